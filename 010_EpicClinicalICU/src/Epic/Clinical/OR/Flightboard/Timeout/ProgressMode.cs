@@ -1,0 +1,12 @@
+namespace Epic.Clinical.OR.Flightboard.Timeout
+{
+    public enum ProgressMode
+    {
+        /// <summary>
+        /// Starts at 1, so a default of 0 matches no member; None must be set explicitly.
+        /// </summary>
+        Right = 1,
+        Left = 2,
+        None = 3
+    }
+}

@@ -1,0 +1,16 @@
+using DorroRio;
+using DorroRio.Security;
+using System.Runtime.Serialization;
+using Epic.ICU.Waveforms.DataModel;
+using System.ComponentModel;
+
+namespace Epic.Clinical.ICU
+{
+    /// <summary>
+    /// Carries no members of its own beyond the base request.
+    /// </summary>
+    [DataContract]
+    public class StartAuditSessionRequest : ECFRequest, INotifyPropertyChanged
+    {
+    }
+}

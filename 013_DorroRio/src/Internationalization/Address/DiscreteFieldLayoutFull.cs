@@ -1,0 +1,58 @@
+using System;
+using System.Xml.Linq;
+using DorroRio.Attributes;
+
+namespace DorroRio.Internationalization.Address
+{
+    /// <summary>
+    /// Full discrete-field layout. It reads the same properties as the condensed layout under D_FUL
+    /// element names.
+    /// </summary>
+    sealed internal class DiscreteFieldLayoutFull : FieldLayout
+    {
+        internal DiscreteFieldLayoutFull(XElement layoutXml)
+        {
+            foreach (XElement element in layoutXml.Elements())
+            {
+                string attribute = element.Attribute("value").Value;
+
+                if (!string.IsNullOrEmpty(attribute))
+                {
+                    switch (element.Name.LocalName)
+                    {
+                        case "D_FUL_FIELD":
+                            // Every number here goes through int.Parse, so a non-numeric or
+                            // out-of-range value throws FormatException or OverflowException and
+                            // stops loading.
+                            Label = (AddressLabels)int.Parse(attribute);
+                            break;
+                        case "D_FUL_USE_AB":
+                            // Any non-zero number turns abbreviations on.
+                            UseLabelAbbreviation = int.Parse(attribute) != 0;
+                            break;
+                        case "D_FUL_1_COLL":
+                            OneColumnRow = int.Parse(attribute);
+                            break;
+                        case "D_FUL_1_COLP":
+                            OneColumnPosition = int.Parse(attribute);
+                            break;
+                        case "D_FUL_1_COLW":
+                            OneColumnWidth = int.Parse(attribute);
+                            break;
+                        case "D_FUL_2_COLL":
+                            // Without D_FUL_2_COLL, TwoColumnRow keeps the NotUsed value set by
+                            // the FieldLayout constructor.
+                            TwoColumnRow = (AddressFieldPosition)int.Parse(attribute);
+                            break;
+                        case "D_FUL_2_COLP":
+                            TwoColumnPosition = int.Parse(attribute);
+                            break;
+                        case "D_FUL_2_COLW":
+                            TwoColumnWidth = int.Parse(attribute);
+                            break;
+                    }
+                }
+            }
+        }
+    }
+}

@@ -1,0 +1,7 @@
+namespace DorroRio.Communication
+{
+  /// <summary>
+  /// Event handler for [InteractiveClient.AsyncExecuteCompleted] events.
+  /// </summary>
+  public delegate void AsyncExecuteCompletedHandler(object sender, AsyncExecuteCompletedEventArgs e);
+}

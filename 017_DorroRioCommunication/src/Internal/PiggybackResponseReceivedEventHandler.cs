@@ -1,0 +1,4 @@
+namespace DorroRio.Communication.Internal
+{
+  public delegate void PiggybackResponseReceivedEventHandler(object sender, PiggybackResponseReceivedEventArgs e);
+}

@@ -1,0 +1,13 @@
+namespace DorroRio.Communication
+{
+	/// <summary>
+	/// A list of subfield parameters.
+	/// </summary>
+	public class SubFieldList : ParameterList
+	{
+		/// <summary>
+		/// Default constructor.
+		/// </summary>
+		public SubFieldList() : base(ParameterType.Subfield) { }
+	}
+}

@@ -1,0 +1,6 @@
+namespace DorroRio.Communication.Internal
+{
+    internal interface INetworkStream : IGenericNetworkStream
+    {
+    }
+}

@@ -1,0 +1,12 @@
+using System.Runtime.Serialization;
+
+namespace DorroRio.Communication
+{
+    /// <summary>
+    /// A blank response from the server.
+    /// </summary>
+    [DataContract]
+    public class NoResponse
+    {
+    }
+}

@@ -1,0 +1,65 @@
+using System.CodeDom.Compiler;
+using System.ComponentModel;
+using System.Diagnostics;
+using System.Globalization;
+using System.Resources;
+
+namespace DorroRio.Context.Properties
+{
+    [GeneratedCode("System.Resources.Tools.StronglyTypedResourceBuilder", "4.0.0.0")]
+    [DebuggerNonUserCode]
+    internal class Resources
+    {
+        private static ResourceManager resourceMan;
+
+        private static CultureInfo resourceCulture;
+
+        internal Resources()
+        {
+        }
+
+        [EditorBrowsable(EditorBrowsableState.Advanced)]
+        internal static ResourceManager ResourceManager
+        {
+            get
+            {
+                if (resourceMan == null)
+                {
+                    ResourceManager temp = new ResourceManager("DorroRio.Context.Properties.Resources", typeof(Resources).Assembly);
+                    resourceMan = temp;
+                }
+
+                return resourceMan;
+            }
+        }
+
+        [EditorBrowsable(EditorBrowsableState.Advanced)]
+        internal static CultureInfo Culture
+        {
+            get
+            {
+                return resourceCulture;
+            }
+            set
+            {
+                resourceCulture = value;
+            }
+        }
+
+        internal static string EpicContext_NoProviderRegistered
+        {
+            get
+            {
+                return ResourceManager.GetString("EpicContext_NoProviderRegistered", resourceCulture);
+            }
+        }
+
+        internal static string EpicContext_SecondCallToRegisterProvider
+        {
+            get
+            {
+                return ResourceManager.GetString("EpicContext_SecondCallToRegisterProvider", resourceCulture);
+            }
+        }
+    }
+}

@@ -1,0 +1,13 @@
+using System;
+
+namespace DorroRio.EDManager.Exceptions {
+  /// <summary>
+  /// Serializable lets the exception cross application domain or remoting boundaries with its
+  /// message intact.
+  /// </summary>
+  [Serializable]
+  public class EDManagerLoginMissingLoginContextException:EDManagerLoginException {
+    public EDManagerLoginMissingLoginContextException(string errorMessage) : base(errorMessage) {
+    }
+  }
+}

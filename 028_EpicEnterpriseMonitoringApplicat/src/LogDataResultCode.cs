@@ -1,0 +1,40 @@
+using Epic.EnterpriseMonitoring.ApplicationData;
+using System.Xml.Schema;
+using System.Diagnostics; // Tracing
+using System.Security.Principal;
+using System.Security.AccessControl;
+using System.ServiceModel;
+using Epic.EnterpriseMonitoring.ApplicationLogic.Logging;
+using Epic.EnterpriseMonitoring.ApplicationLogic.Security;
+
+namespace Epic.EnterpriseMonitoring.ApplicationLogic
+{
+  /// <summary>
+  /// Result types that can occur when attempting to write
+  /// a log entry to a database.
+  /// </summary>
+  public enum LogDataResultCode
+  {
+    /// <summary>
+    /// The call succeeded.
+    /// </summary>
+    Succeeded = 0,
+
+    /// <summary>
+    /// The call failed due to a connection or database timeout
+    /// or connection error.
+    /// </summary>
+    FailedConnectionIssueOrTimeout = 1,
+
+    /// <summary>
+    /// The call failed due to a database or application generated
+    /// error.
+    /// </summary>
+    FailedDatabaseOrApplicationError = 2,
+
+    /// <summary>
+    /// The call failed due to using incorrect paramaters.
+    /// </summary>
+    FailedGeneralError = 3,
+  }
+}

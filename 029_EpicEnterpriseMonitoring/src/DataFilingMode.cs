@@ -1,0 +1,15 @@
+namespace Epic.EnterpriseMonitoring
+{
+  /// <summary>
+  /// The mode in which data is filed.
+  /// </summary>
+  public enum DataFilingMode
+  {
+    /// <summary>
+    /// Zero is the default value, so an uninitialised mode means async with sync fallback.
+    /// </summary>
+    AsyncWithSyncFallback = 0,
+    AsyncOnly = 1,
+    SyncOnly = 2,
+  }
+}

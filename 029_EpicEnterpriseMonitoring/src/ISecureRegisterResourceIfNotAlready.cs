@@ -1,0 +1,7 @@
+namespace Epic.EnterpriseMonitoring
+{
+    internal interface ISecureRegisterResourceIfNotAlready
+    {
+        void RegisterIfNotAlready(string dataFilerUrl, IDataFilerService dataFilerService);
+    }
+}

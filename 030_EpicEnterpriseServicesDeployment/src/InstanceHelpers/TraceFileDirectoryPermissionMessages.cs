@@ -1,0 +1,24 @@
+namespace Epic.EnterpriseServices.Deployment.InstanceHelpers
+{
+    /// <summary>
+    ///     Message writing flags for when setting IIS permissions on the Trace Files directory.
+    ///     Some non-iis enterprise services deployments don't need this.
+    /// </summary>
+    public enum TraceFileDirectoryPermissionMessages
+    {
+        /// <summary>
+        ///     Use the default behavior, where errors are errors
+        /// </summary>
+        AllowErrors = 0,
+
+        /// <summary>
+        ///     Write errors as warnings
+        /// </summary>
+        ErrorsAsWarnings,
+
+        /// <summary>
+        ///     Write errors as Verbose messages
+        /// </summary>
+        ErrorsAsVerbose
+    }
+}

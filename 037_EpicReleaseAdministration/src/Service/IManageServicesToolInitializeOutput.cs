@@ -1,0 +1,16 @@
+using System.Collections.Generic;
+using Epic.Release.Administration.DataClasses;
+
+namespace Epic.Release.Administration.Service
+{
+    /// <summary>
+    /// Initialize output for manage service tool
+    /// </summary>
+    public interface IManageServicesToolInitializeOutput
+    {
+        /// <summary>
+        /// ServiceStatusList
+        /// </summary>
+        IReadOnlyList<ServiceStatusInfo> Services { get; }
+    }
+}

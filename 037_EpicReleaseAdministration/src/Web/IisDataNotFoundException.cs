@@ -1,0 +1,42 @@
+using Epic.Release.Deployment.Extensions;
+using Epic.Release.Deployment.GeneralExtensions;
+using Epic.Release.Deployment.Installation.Web;
+using Epic.Release.Deployment.Logging;
+using Epic.Release.Deployment.Web.IIS;
+using Epic.Release.Deployment.Web.IIS.Entities;
+using System;
+using System.Runtime.Serialization;
+
+namespace Epic.Release.Administration.Web
+{
+    /// <summary>
+    /// Serializable lets the exception cross remoting or app domain boundaries.
+    /// </summary>
+    [Serializable]
+    public class IisDataNotFoundException : Exception
+    {
+        public IisDataNotFoundException()
+        {
+
+        }
+
+
+        public IisDataNotFoundException(string message) : base(message)
+        {
+        }
+
+
+        public IisDataNotFoundException(string message, Exception innerException) : base(message, innerException)
+        {
+        }
+
+        /// <summary>
+        /// The runtime calls this constructor when deserializing; without it, this serializable
+        /// exception cannot be rebuilt across app domains.
+        /// </summary>
+        protected IisDataNotFoundException(SerializationInfo info, StreamingContext context) : base(info, context)
+        {
+        }
+
+    }
+}

@@ -1,0 +1,39 @@
+using System;
+using Microsoft.Web.Administration;
+
+namespace Epic.Release.Administration.Web
+{
+ /// <summary>
+ /// Adapter for <see cref="SectionDefinitionCollection"/>.
+ /// </summary>
+ public class SectionDefinitionCollectionAdapter : ISectionDefinitionCollectionAdapter
+ {
+  private readonly SectionDefinitionCollection _sectionDefinitionCollection;
+
+  #region constructor
+
+  public SectionDefinitionCollectionAdapter(SectionDefinitionCollection sectionDefinitionCollection)
+  {
+   _sectionDefinitionCollection = sectionDefinitionCollection ?? throw new ArgumentNullException(nameof(sectionDefinitionCollection));
+  }
+  #endregion
+  #region public methods
+  /// <summary>
+  /// The new section is saved only when CommitChanges is called on the owning server manager.
+  /// </summary>
+  public ISectionDefinitionAdapter Add(string sectionName)
+  {
+   return new SectionDefinitionAdapter(_sectionDefinitionCollection.Add(sectionName));
+  }
+
+  /// <summary>
+  /// A null lookup result makes the SectionDefinitionAdapter constructor throw
+  /// ArgumentNullException.
+  /// </summary>
+  public ISectionDefinitionAdapter GetSectionDefinition(string sectionName)
+  {
+   return new SectionDefinitionAdapter(_sectionDefinitionCollection[sectionName]);
+  }
+  #endregion
+ }
+}

@@ -1,0 +1,38 @@
+using System;
+using Microsoft.Web.Administration;
+
+namespace Epic.Release.Administration.Web
+{
+ /// <summary>
+ /// Adapter for <see cref="SectionGroupCollection"/>.
+ /// </summary>
+ public class SectionGroupCollectionAdapter : ISectionGroupCollectionAdapter
+ {
+  private readonly SectionGroupCollection _sectionGroupCollection;
+
+  #region constructor
+
+  public SectionGroupCollectionAdapter(SectionGroupCollection sectionGroupCollection)
+  {
+   _sectionGroupCollection = sectionGroupCollection ?? throw new ArgumentNullException(nameof(sectionGroupCollection));
+  }
+  #endregion
+  #region public methods
+  /// <summary>
+  /// A null lookup result makes the SectionGroupAdapter constructor throw ArgumentNullException.
+  /// </summary>
+  public ISectionGroupAdapter GetSectionGroups(string sectionGroupName)
+  {
+   return new SectionGroupAdapter(_sectionGroupCollection[sectionGroupName]);
+  }
+
+  /// <summary>
+  /// The new group is saved only after CommitChanges on the owning server manager.
+  /// </summary>
+  public ISectionGroupAdapter Add(string sectionGroupName)
+  {
+   return new SectionGroupAdapter(_sectionGroupCollection.Add(sectionGroupName));
+  }
+  #endregion
+ }
+}

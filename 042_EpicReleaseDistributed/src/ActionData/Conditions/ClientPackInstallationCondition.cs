@@ -1,0 +1,7 @@
+namespace Epic.Release.Distributed.ActionData.Conditions
+{
+    public class ClientPackInstallationCondition : ConditionBase<ClientPackInstallationConditionFactory, ClientPackInstallationData>
+    {
+
+    }
+}

@@ -1,0 +1,6 @@
+namespace Epic.Release.Distributed.ActionData.Conditions
+{
+    public class FromResultCondition : ConditionBase<FromResultConditionFactory, FromResultConditionInput>
+    {
+    }
+}

@@ -1,0 +1,6 @@
+namespace Epic.Release.Distributed.ActionData.Conditions
+{
+    public class RegistryKeyInstallationCondition : ConditionBase<RegistryKeyInstallationConditionFactory, RegistryKeyInstallationConditionInput>
+    {
+    }
+}

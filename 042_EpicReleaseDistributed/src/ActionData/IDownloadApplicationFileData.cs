@@ -1,0 +1,9 @@
+namespace Epic.Release.Distributed.ActionData
+{
+    public interface IDownloadApplicationFileData : IDownloadFileData
+    {
+        int ApplicationFileId { get; }
+
+        bool IgnoreMaxConnectionLimit { get; }
+    }
+}

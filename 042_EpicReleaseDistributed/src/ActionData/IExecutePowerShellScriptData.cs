@@ -1,0 +1,11 @@
+namespace Epic.Release.Distributed.ActionData
+{
+    public interface IExecutePowerShellScriptData : IDownloadFileData
+    {
+        int ModuleId { get;}
+
+        string ModuleName { get; }
+
+        string Command { get; }
+    }
+}

@@ -1,0 +1,7 @@
+namespace Epic.Release.Distributed.ActionData
+{
+    public interface IInstallAgentData : IDownloadFileData
+    {
+        string CommandArgs { get; }
+    }
+}

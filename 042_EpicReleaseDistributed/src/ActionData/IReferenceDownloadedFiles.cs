@@ -1,0 +1,9 @@
+using System.Collections.Generic;
+
+namespace Epic.Release.Distributed.ActionData
+{
+    public interface IReferenceDownloadedFiles
+    {
+        IDictionary<string, DownloadFileData> FilesReferenced { get; }
+    }
+}

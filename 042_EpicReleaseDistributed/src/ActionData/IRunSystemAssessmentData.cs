@@ -1,0 +1,7 @@
+namespace Epic.Release.Distributed.ActionData
+{
+    public interface IRunSystemAssessmentData : IDistributedActionData
+    {
+        string Context { get; }
+    }
+}

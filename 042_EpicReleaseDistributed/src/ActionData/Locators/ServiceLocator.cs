@@ -1,0 +1,6 @@
+namespace Epic.Release.Distributed.ActionData.Locators;
+
+/// <inheritdoc />
+public class ServiceLocator : LocatorBase<ServiceLocatorFactory, ServiceLocatorInput>
+{
+}

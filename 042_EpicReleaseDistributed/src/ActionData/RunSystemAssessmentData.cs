@@ -1,0 +1,11 @@
+using System;
+
+namespace Epic.Release.Distributed.ActionData;
+
+/// <inheritdoc />
+[Serializable]
+public class RunSystemAssessmentData : IRunSystemAssessmentData
+{
+    /// <inheritdoc />
+    public string Context { get; set; }
+}

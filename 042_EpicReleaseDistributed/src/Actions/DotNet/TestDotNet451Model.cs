@@ -1,0 +1,14 @@
+using System;
+
+namespace Epic.Release.Distributed.Actions.DotNet
+{
+    public class TestDotNet451Model : ITestDotNetModel
+    {
+        public Version MinimumVersion => new Version("4.5.1");
+
+        /// <summary>
+        /// Release value paired with version 4.5.1; the two must change together.
+        /// </summary>
+        public int ReleaseNumber => 378675;
+    }
+}

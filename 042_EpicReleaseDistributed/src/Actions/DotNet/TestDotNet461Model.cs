@@ -1,0 +1,14 @@
+using System;
+
+namespace Epic.Release.Distributed.Actions.DotNet
+{
+    public class TestDotNet461Model : ITestDotNetModel
+    {
+        public Version MinimumVersion => new Version("4.6.1");
+
+        /// <summary>
+        /// Release value paired with version 4.6.1; the two must change together.
+        /// </summary>
+        public int ReleaseNumber => 394254;
+    }
+}

@@ -1,0 +1,57 @@
+using System.Threading;
+using System.Threading.Tasks;
+using Epic.Release.ComponentModel;
+using Epic.Release.Data;
+using Epic.Release.Deployment;
+using Epic.Release.Distributed.Downloads.Models;
+using Epic.Release.Distributed.Http;
+using Epic.Release.Distributed.Http.AppSync;
+using Epic.Release.Diagnostics;
+using Epic.Release.IO;
+using Epic.Release.Log;
+using Epic.Release.Monitoring.DeploymentStatistics;
+using Epic.Release.Net;
+using Epic.Release.Plugin;
+using Epic.Release.Security;
+using Epic.Release.Versioning;
+using Epic.Release.Diagnostics.Tracking;
+using Epic.Release.Distributed.ActionJobs;
+using DorroRio.Security.Security.PricingTier;
+
+namespace Epic.Release.Distributed.Downloads
+{
+    /// <summary>
+    /// Stands in for a real downloader while the server is busy. Both calls finish at once with
+    /// ServerBusy and never touch the destination file, the hash verifier or the job.
+    /// </summary>
+    internal class ServiceUnavailableDownloader : AutomationObservableBase, IDownloader
+    {
+        public bool SupportThirdPartyFileDownloads => true;
+        
+        public Task<DistributedPackageDownloadResult> DownloadAsync(IFileInfo destinationFile, IStreamHashVerifier streamHashVerifier,
+            CancellationToken cancellationToken)
+        {
+            // No source was used, so PackageSourceId stays null and statistics logging stays off.
+            return Task.FromResult(
+                new DistributedPackageDownloadResult()
+            {
+                PackageSourceId = null,
+                ActionStatus = DistributedActionStatus.ServerBusy
+            });
+        }
+
+        /// <summary>
+        /// The job id is ignored. The result is the same busy answer as a single download.
+        /// </summary>
+        public Task<DistributedPackageDownloadResult> DownloadMultipleAsync(IStreamHashVerifier streamHashVerifier, long jobId,
+            CancellationToken cancellationToken)
+        {
+            return Task.FromResult(
+                new DistributedPackageDownloadResult()
+                {
+                    PackageSourceId = null,
+                    ActionStatus = DistributedActionStatus.ServerBusy
+                });
+        }
+    }
+}

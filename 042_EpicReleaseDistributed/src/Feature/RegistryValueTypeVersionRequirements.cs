@@ -1,0 +1,54 @@
+using System;
+
+namespace Epic.Release.Distributed.Feature
+{
+    /// <summary>
+    /// A set of requirements for satisfying a version equal to or greater than a minimum defined value,
+    /// and optionally a maximum value.
+    /// </summary>
+    public class RegistryValueTypeVersionRequirements<T> : IRegistryVersionRequirements<T> where T : struct, IComparable<T>
+    {
+        /// <summary>
+        /// Gets the minimum value that must be satisfied for the requirement to not be violated.
+        /// </summary>
+        public T MinimumVersion { get; set; }
+
+
+        /// <summary>
+        /// Gets the maximum value that must be satisfied for the requirement to not be violated, if defined.
+        /// </summary>
+        T IRegistryVersionRequirements<T>.MaximumVersion => MaximumVersion.Value;
+
+
+        /// <summary>
+        /// Gets whether the maximum value is defined.
+        /// </summary>
+        bool IRegistryVersionRequirements<T>.MaximumVersionDefined => MaximumVersion != null;
+        
+
+        /// <summary>
+        /// Gets the maximum value that must be satisfied for the requirement to not be violated, if defined.
+        /// </summary>
+        public T? MaximumVersion { get; set; }
+
+
+        /// <summary>
+        /// Gets the minimum value that, while not satisfying the requirement, if satisfied,
+        /// means the requirement is not violated, only violated from the standpoint of best practices,
+        /// and thus may generate a "recommended" action but not necessarily a "required" action.
+        /// </summary>
+        T IRegistryVersionRequirements<T>.MinimumCompatibleVersion => MinimumCompatibleVersion.Value;
+
+
+        /// <summary>
+        /// Gets whether the minimum compatible value is defined.
+        /// </summary>
+        bool IRegistryVersionRequirements<T>.MinimumCompatibleVersionDefined => MinimumCompatibleVersion != null;
+
+
+        /// <summary>
+        /// Gets an alternate minimum value that will also allow the requirement to not be violated, if defined.
+        /// </summary>
+        public T? MinimumCompatibleVersion { get; set; }
+    }
+}

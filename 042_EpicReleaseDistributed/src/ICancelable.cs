@@ -1,0 +1,7 @@
+namespace Epic.Release.Distributed
+{
+    public interface ICancelable
+    {
+        void RequestCancellation();
+    }
+}

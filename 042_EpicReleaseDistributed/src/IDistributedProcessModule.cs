@@ -1,0 +1,7 @@
+namespace Epic.Release.Distributed
+{
+    internal interface IDistributedProcessModule
+    {
+        string GetProcessPath();
+    }
+}

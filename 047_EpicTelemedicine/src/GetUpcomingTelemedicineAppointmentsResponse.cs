@@ -1,0 +1,18 @@
+namespace Epic.Telemedicine
+{
+    using System.Collections.Generic;
+    using System.ServiceModel;
+    using Epic.Telemedicine.MyChart;
+
+    
+    /// <summary>
+    /// Appointments is passed through as returned and may be null.
+    /// </summary>
+    public class GetUpcomingTelemedicineAppointmentsResponse
+    {
+        public List<Epic.Telemedicine.Model.TelemedicineAppointment> Appointments { get; set; }
+
+        public bool IsPatientInQueue { get; set; }
+
+    }
+}

@@ -1,0 +1,11 @@
+using Epic.Svc.Serializer.Attributes;
+using Epic.Telemedicine.Model;
+
+namespace Epic.Telemedicine
+{
+
+    public class SetNotificationChoiceResponse
+    {
+        public Error Error { get; set; }
+    }
+}

@@ -1,0 +1,32 @@
+using System;
+
+namespace Epic.Release.Activation.Web
+{
+    /// <summary>
+    /// Represents a factory which creates a <see cref="UpdateMonikerIisApplicationActivator"/> component.
+    /// </summary>
+    public class UpdateMonikerIisApplicationActivatorFactory :
+        ComponentActivatorFactoryBase<IUpdateMonikerIisApplicationConfiguration>
+    {
+        /// <summary>
+        /// Creates the component's object based on the configuration datum.
+        /// </summary>
+        /// <param name="configuration">Deserialized configuration to be applied to the created component.</param>
+        /// <param name="componentActivatorFactoryCreateContext">The context in which the component activator was created.</param>
+        /// <returns>A new instance of <see cref="UpdateMonikerIisApplicationActivator"/>, based on the provided configuration type.</returns>
+        protected internal override IComponentActivator Create(IUpdateMonikerIisApplicationConfiguration configuration,
+            IComponentActivatorFactoryCreateContext componentActivatorFactoryCreateContext)
+        {
+            // The base class already rejects null. This check guards direct calls to this
+            // protected internal overload.
+            if (configuration == null)
+            {
+                throw new ArgumentNullException(nameof(configuration));
+            }
+            
+            // The creation context is not used. Updating the moniker application does not depend
+            // on the machine's state.
+            return new UpdateMonikerIisApplicationActivator(configuration);
+        }
+    }
+}

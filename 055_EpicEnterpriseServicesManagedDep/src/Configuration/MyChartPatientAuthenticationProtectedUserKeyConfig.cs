@@ -1,0 +1,18 @@
+using System;
+
+using Epic.EnterpriseServices.ManagedDeployment.Programs;
+
+namespace Epic.EnterpriseServices.ManagedDeployment.Configuration
+{
+    [Serializable]
+    public class MyChartPatientAuthenticationProtectedUserKeyConfig : ProtectedUserKeyBaseConfig
+    {
+        /// <summary>
+        /// Supplies the key name that the base protected-key configuration uses for this component.
+        /// </summary>
+        protected override string GetKeyName()
+        {
+            return "epic.patientAccessAuthentication";
+        }
+    }
+}

@@ -1,0 +1,14 @@
+namespace Epic.EnterpriseMonitoring.ApplicationData
+{
+    /// <summary>
+    /// Values are powers of two (1, 2, 4), leaving room for flag-style combinations.
+    /// </summary>
+    public enum LevelOfDetail
+    {
+        Low = 1,
+
+        Medium = 2,
+
+        High = 4
+    }
+}

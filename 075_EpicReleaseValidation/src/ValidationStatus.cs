@@ -1,0 +1,15 @@
+namespace Epic.Release.Validation
+{
+  using System;
+
+  [Serializable]
+  public enum ValidationStatus
+  {
+    /// <summary>
+    /// Values rise with severity, from Valid up to Error.
+    /// </summary>
+    Valid = 1,
+    Warning = 2,
+    Error = 3
+  }
+}
