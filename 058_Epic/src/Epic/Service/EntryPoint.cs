@@ -125,7 +125,7 @@ namespace Epic.Service
             AppDomain domain = AppDomain.CreateDomain(hostedApp, AppDomain.CurrentDomain.Evidence, ads);
 
             // Hands the IPC name to the hosted code inside the new domain.
-            domain.SetData("ElsaVioIpcName", ipcName);
+            domain.SetData("EpicSvcIpcName", ipcName);
 
             try
             {
