@@ -82,7 +82,12 @@ namespace DorroRio.Extensions
             string shortcut;
             ExtensionUtils.SplitShortcutString(localeRelativeTime, out shortcut, out offset);
             var locale = LocaleInfo.Current;
-            result.Shortcut = locale.GetTimeShortcut(shortcut);
+            TimeShortcuts timeShortcut;
+            if (!locale.TryGetTimeShortcut(shortcut, out timeShortcut))
+            {
+                throw new ArgumentException(LocalProps.InvalidLocaleshortcut, "localeShortcut");
+            }
+            result.Shortcut = timeShortcut;
             if (!String.IsNullOrEmpty(offset))
             {
                 int intOffsetValue;

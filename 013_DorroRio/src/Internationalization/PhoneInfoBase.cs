@@ -7,7 +7,7 @@ using System.Xml.XPath;
 using DorroRio.Diagnostics;
 using DorroRio.Extensions;
 using DorroRio.Properties;
-using DorroRio.Serialization.DataTank.ChangeTracking;
+using static DorroRio.Serialization.DataTank.ChangeTracking;
 
 namespace DorroRio.Internationalization
 {

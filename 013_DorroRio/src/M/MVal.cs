@@ -731,7 +731,7 @@ namespace DorroRio.M {
         return (-1);
       }
       MVal m = obj as MVal;
-      if (m == null) {
+      if ((object)m == null) {
         throw new ArgumentException("CompareTo obj is not an MVal");
       }
       // Values equal under == return 0; all others are ordered by collation.

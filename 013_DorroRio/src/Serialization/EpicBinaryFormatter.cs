@@ -71,6 +71,16 @@ namespace DorroRio.Serialization
 			context.Flush(serializationStream);
 		}
 
+		/// <summary>
+		/// Writes the <see cref="object"/> graph to the stream through the given object graph context
+		/// (the <see cref="IEpicBinaryFormatter"/> form, for a graph typed as object).
+		/// </summary>
+		[EditorBrowsable(EditorBrowsableState.Advanced)]
+		public void Serialize(Stream serializationStream, object graph, BinarySerializationContext serializationContext, ObjectGraphSerializationContext context)
+		{
+			Serialize(serializationStream, graph, ObjectType, serializationContext, context);
+		}
+
 		public object Deserialize(MemoryStream serializationStream, BinarySerializationContext serializationContext)
 		{
 			var context = new ObjectGraphDeserializationContext();

@@ -185,7 +185,7 @@ namespace DorroRio.Serialization
             {
                 // A "__type" hint is written first when the type has one, and first is cleared so
                 // the next member starts with a comma.
-                var typeInfo = TypeInfo.GetTypeInfo(value);
+                var typeInfo = SerializableTypeInfo.GetTypeInfo(value);
                 string clientTypeHint = typeInfo.ClientTypeHint;
                 if (!string.IsNullOrEmpty(clientTypeHint))
                 {

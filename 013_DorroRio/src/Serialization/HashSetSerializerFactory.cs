@@ -1,4 +1,3 @@
-using DorroRio.Collections.Generic;
 using System;
 
 namespace DorroRio.Serialization {
