@@ -8,7 +8,6 @@ namespace DorroRio.TimeZone
         /// <summary>
         /// Guards the one-time build of the local thresholds list.
         /// </summary>
-        private readonly object _lockLocalObj;
 
         #region ITimeZoneThresholdInfoProvider Members
 

@@ -1,6 +1,4 @@
 using System;
-using DorroRio.Collections;
-using DorroRio.Unity;
 
 namespace DorroRio.TimeZone
 {

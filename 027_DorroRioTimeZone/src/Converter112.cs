@@ -9,7 +9,7 @@ namespace DorroRio.TimeZone
     /// 1,230,748,836 + 58,064,688,000 = 59,295,436,836, and 592954368360000000 / 10^7 is the same
     /// number.
     /// </summary>
-    internal sealed class Converter112 : DorroRio.ITimeConverter, DorroRio.ITimeZoneThresholdInfoProvider
+    internal sealed class Converter112 : DorroRio.TimeZone.ITimeConverter, DorroRio.TimeZone.ITimeZoneThresholdInfoProvider
     {
         /// <summary>
         /// Each lazily built member has its own lock, so building one never waits on another.
@@ -42,7 +42,7 @@ namespace DorroRio.TimeZone
         /// exclusive, so an instant exactly on a change point gets the new offset. The result is
         /// always Unspecified.
         /// </summary>
-        DateTime DorroRio.ITimeConverter.UtcToLocal(DateTime utc)
+        DateTime DorroRio.TimeZone.ITimeConverter.UtcToLocal(DateTime utc)
         {
             long ticks = utc.Ticks;
 
@@ -96,7 +96,7 @@ namespace DorroRio.TimeZone
         /// is the UTC change point plus the new offset. For example, 592954560080000000 is
         /// 592954368360000000 plus 19,172 s in ticks.
         /// </summary>
-        DateTime DorroRio.ITimeConverter.LocalToUtc(DateTime local)
+        DateTime DorroRio.TimeZone.ITimeConverter.LocalToUtc(DateTime local)
         {
             long ticks = local.Ticks;
 
@@ -176,11 +176,11 @@ namespace DorroRio.TimeZone
         /// Both Local and Unspecified inputs are converted as wall time of this zone, not of the
         /// machine. Overlapped local times resolve to their first instant.
         /// </summary>
-        DateTime DorroRio.ITimeConverter.GetNextDSTChange(DateTime current)
+        DateTime DorroRio.TimeZone.ITimeConverter.GetNextDSTChange(DateTime current)
         {
             if (current.Kind != DateTimeKind.Utc)
             {
-                current = ((DorroRio.ITimeConverter) this).LocalToUtc(current);
+                current = ((DorroRio.TimeZone.ITimeConverter) this).LocalToUtc(current);
             }
 
             // This returns the first change point strictly after the input. An input equal to a
@@ -236,7 +236,7 @@ namespace DorroRio.TimeZone
         /// This uses double-checked locking, so concurrent first calls build the list once and
         /// every caller sees the same read-only instance.
         /// </summary>
-        System.Collections.Generic.IReadOnlyList<DorroRio.ITimeZoneThreshold> DorroRio.ITimeZoneThresholdInfoProvider.GetUtcThresholds()
+        System.Collections.Generic.IReadOnlyList<DorroRio.ITimeZoneThreshold> DorroRio.TimeZone.ITimeZoneThresholdInfoProvider.GetUtcThresholds()
         {
             if (_utcThresholds == null)
             {
@@ -308,7 +308,7 @@ namespace DorroRio.TimeZone
             return new System.Collections.ObjectModel.ReadOnlyCollection<DorroRio.ITimeZoneThreshold>(list);
         }
 
-        System.Collections.Generic.IReadOnlyList<DorroRio.ITimeZoneThreshold> DorroRio.ITimeZoneThresholdInfoProvider.GetLocalThresholds()
+        System.Collections.Generic.IReadOnlyList<DorroRio.ITimeZoneThreshold> DorroRio.TimeZone.ITimeZoneThresholdInfoProvider.GetLocalThresholds()
         {
             if (_localThresholds == null)
             {
@@ -412,7 +412,7 @@ namespace DorroRio.TimeZone
         /// The info object is built once from this provider under its own lock, and the same
         /// instance is returned afterwards.
         /// </summary>
-        DorroRio.TimeZone.TimeZoneThresholdInfo DorroRio.ITimeZoneThresholdInfoProvider.ThresholdInfo
+        DorroRio.TimeZone.TimeZoneThresholdInfo DorroRio.TimeZone.ITimeZoneThresholdInfoProvider.ThresholdInfo
         {
             get
             {

@@ -1,6 +1,5 @@
 namespace DorroRio.TimeZone
 {
-    using Epic;
     using DorroRio;
 
     using System;

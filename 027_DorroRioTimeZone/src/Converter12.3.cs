@@ -3,7 +3,7 @@ using System.Collections.Generic;
 
 namespace DorroRio.TimeZone
 {
-	internal sealed partial class Converter12 : DorroRio.ITimeConverter, DorroRio.ITimeZoneThresholdInfoProvider
+	internal sealed partial class Converter12 : DorroRio.TimeZone.ITimeConverter, DorroRio.TimeZone.ITimeZoneThresholdInfoProvider
 	{
 		
 		#region ITimeConverter
@@ -12,12 +12,12 @@ namespace DorroRio.TimeZone
 		/// Gets the next DST change.
 		/// </summary>
 		/// <param name="current">The current.</param>
-		System.DateTime DorroRio.ITimeConverter.GetNextDSTChange(System.DateTime current)
+		System.DateTime DorroRio.TimeZone.ITimeConverter.GetNextDSTChange(System.DateTime current)
 		{
 			// The table below holds UTC tick counts, so any Local or Unspecified input is first
 			// mapped to UTC through this converter's own LocalToUtc; skipping this would compare
 			// local ticks against UTC instants and shift the answer by the zone offset.
-			if (current.Kind != System.DateTimeKind.Utc) { current = ((DorroRio.ITimeConverter) this).LocalToUtc(current); }
+			if (current.Kind != System.DateTimeKind.Utc) { current = ((DorroRio.TimeZone.ITimeConverter) this).LocalToUtc(current); }
 			// Comparisons use raw ticks, 100 ns units since 0001-01-01; one hour is 36000000000
 			// ticks, and all returned values are built back from these tick counts as UTC.
 			long utcTime = current.Ticks;
@@ -300,7 +300,6 @@ namespace DorroRio.TimeZone
 		/// readonly, so the instance it refers to cannot be swapped while threads are waiting on
 		/// it; it must be assigned before GetUtcThresholds is first called.
 		/// </summary>
-		private readonly object _lockUtcObj;
 
 		#endregion /nullable
 
@@ -308,7 +307,7 @@ namespace DorroRio.TimeZone
 		/// Returns the zone's offset change points in UTC. The list is built once on first call and
 		/// the same instance is returned on every call after that, so callers share it.
 		/// </summary>
-		System.Collections.Generic.IReadOnlyList<DorroRio.ITimeZoneThreshold> DorroRio.ITimeZoneThresholdInfoProvider.GetUtcThresholds()
+		System.Collections.Generic.IReadOnlyList<DorroRio.ITimeZoneThreshold> DorroRio.TimeZone.ITimeZoneThresholdInfoProvider.GetUtcThresholds()
 		{
 			// Double-checked lazy build: the unlocked test skips the lock once the list exists,
 			// and the second test inside the lock stops two threads that both saw null from each

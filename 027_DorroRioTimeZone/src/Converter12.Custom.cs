@@ -9,7 +9,6 @@ namespace DorroRio.TimeZone
         /// <summary>
         /// Guards the one-time build of _localThresholds.
         /// </summary>
-        private readonly object _lockLocalObj;
 
         #region ITimeZoneThresholdInfoProvider interface methods        
 

@@ -7,7 +7,7 @@ namespace DorroRio.TimeZone
     #region Converter class
 
     /// <summary>
-    /// Implements the DorroRio.ITimeConverter interface for various .Net environments. It provides a static data set that can convert
+    /// Implements the DorroRio.TimeZone.ITimeConverter interface for various .Net environments. It provides a static data set that can convert
     /// a UTC DateTime for the Asia/Taipei time zone to a local time (and back), without the need to include any time zone libraries or data files outside of this one.
     /// </summary>    
     internal sealed class Converter137 : ITimeConverter, ITimeZoneThresholdInfoProvider

@@ -9,7 +9,6 @@ namespace DorroRio.TimeZone
         /// <summary>
         /// Stays null until the first request builds it.
         /// </summary>
-        private IReadOnlyList<ITimeZoneThreshold> _localThresholds;
         private readonly object _lockLocalObj = new object();
 
         IReadOnlyList<ITimeZoneThreshold> ITimeZoneThresholdInfoProvider.GetLocalThresholds()

@@ -4,8 +4,6 @@ namespace DorroRio.TimeZone
 {
     sealed partial class Converter149 : ITimeConverter, ITimeZoneThresholdInfoProvider
     {
-        readonly object _lockUtcObj = new object();
-        readonly object _lockLocalObj = new object();
 
         readonly object _lockInfoObj = new object();
         TimeZoneThresholdInfo ITimeZoneThresholdInfoProvider.ThresholdInfo

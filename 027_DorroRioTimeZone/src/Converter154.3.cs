@@ -11,7 +11,6 @@ namespace DorroRio.TimeZone {
         /// This object is the lock used only when GetUtcThresholds first builds the list. It is
         /// readonly so every thread synchronizes on the same instance.
         /// </summary>
-        readonly object _lockUtcObj = new object();
 
         /// <summary>
         /// Returns the first transition instant strictly after the given moment, always as a

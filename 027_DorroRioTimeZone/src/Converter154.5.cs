@@ -5,7 +5,6 @@ namespace DorroRio.TimeZone
         #region ITimeZoneThresholdInfoProvider
 
         // synchronization
-        private readonly object _lockLocalObj;
 
         /// <summary>
         /// Builds the local threshold list on first call and returns that same list to every later

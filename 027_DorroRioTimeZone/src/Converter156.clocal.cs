@@ -6,7 +6,6 @@ namespace DorroRio.TimeZone
 {
     internal sealed partial class Converter156 : ITimeConverter, ITimeZoneThresholdInfoProvider
     {
-        private readonly object _lockLocalObj = new object();
 
         IReadOnlyList<ITimeZoneThreshold> ITimeZoneThresholdInfoProvider.GetLocalThresholds()
         {

@@ -9,7 +9,6 @@ namespace DorroRio.TimeZone
         /// Guards the one-time build of the threshold list in GetUtcThresholds. It has to be
         /// assigned before that method first runs, or lock will throw.
         /// </summary>
-        private readonly object _lockUtcObj;
 
         /// <summary>
         /// Returns the first change instant in the table that is strictly after the given moment.

@@ -20,6 +20,5 @@ namespace DorroRio.TimeZone
             return _localThresholds;
         }
 
-        private readonly object _lockLocalObj;
     }
 }

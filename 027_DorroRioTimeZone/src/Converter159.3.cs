@@ -20,7 +20,6 @@ namespace DorroRio.TimeZone
         /// Used only as the monitor guarding the one-time build of the UTC threshold list. It has
         /// no other state.
         /// </summary>
-        private readonly object _lockUtcObj;
         #endregion Fields
 
         #region ITimeConverter

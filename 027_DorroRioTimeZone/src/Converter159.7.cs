@@ -2,13 +2,11 @@ using System;
 using System.Diagnostics.CodeAnalysis;
 using System.Linq.Expressions;
 using System.Runtime;
-using DorroRio.Time;
 namespace DorroRio.TimeZone
 {
     internal sealed partial class Converter159 : ITimeConverter, ITimeZoneThresholdInfoProvider
     {
         private readonly object _lockUtcObj = new object();
-        private readonly object _lockLocalObj = new object();
         private readonly object _lockInfoObj = new object();
         TimeZoneThresholdInfo ITimeZoneThresholdInfoProvider.ThresholdInfo
         {

@@ -16,7 +16,6 @@ namespace DorroRio.TimeZone
     /// Guards the one-time build of _utcThresholds. It must be assigned before GetUtcThresholds
     /// runs, because lock on a null reference throws ArgumentNullException.
     /// </summary>
-    private readonly object _lockUtcObj;
     /// <summary>
     /// Returns the first switch instant in the built-in table that is strictly later than the given
     /// moment, always as a UTC DateTime. Because every comparison is strict, a moment exactly on a

@@ -6,7 +6,6 @@ namespace DorroRio.TimeZone{
 	{
 		#region Threshold info for the time zone
 
-		private TimeZoneThresholdInfo _infoObj;
 		TimeZoneThresholdInfo ITimeZoneThresholdInfoProvider.ThresholdInfo {
 			get {
 				// Double-checked locking: the unlocked check skips the lock once built, and the

@@ -8,7 +8,6 @@ namespace DorroRio.TimeZone
         /// Thresholds are held separately for UTC and local time so conversion can search the list
         /// matching the input's kind.
         /// </summary>
-        private System.Collections.Generic.IReadOnlyList<ITimeZoneThreshold> _utcThresholds;
         private System.Collections.Generic.IReadOnlyList<ITimeZoneThreshold> _localThresholds;
         private TimeZoneThresholdInfo _infoObj;
         public string TimeZoneId => "16";

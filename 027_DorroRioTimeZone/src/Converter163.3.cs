@@ -10,7 +10,6 @@ namespace DorroRio.TimeZone
         /// so every thread locks the same instance; if it were replaced, two threads could build
         /// the list at once.
         /// </summary>
-        private readonly object _lockUtcObj;
 
         /// <summary>
         /// Returns the first table instant strictly after the given moment, always as a UTC

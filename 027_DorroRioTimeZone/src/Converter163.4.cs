@@ -1,13 +1,10 @@
-using DorroRio.Timing;
 using System;
 using System.Collections.Generic;
-using Epic.ICoreCs;
 
 namespace DorroRio.TimeZone
 {
     internal sealed partial class Converter163 : ITimeConverter, ITimeZoneThresholdInfoProvider
     {        
-        private readonly Object _lockLocalObj; 
 
         IReadOnlyList<ITimeZoneThreshold> ITimeZoneThresholdInfoProvider.GetLocalThresholds()
         {

@@ -306,6 +306,5 @@ namespace DorroRio.TimeZone
 		/// This object is used only as the lock for threshold initialization. It is readonly so
 		/// every thread locks the same instance.
 		/// </summary>
-		private readonly object _lockUtcObj = new object();
         }
 }

@@ -10,7 +10,6 @@ namespace DorroRio.TimeZone
         /// Stays null until the first request.
         /// </summary>
         private IReadOnlyList<ITimeZoneThreshold> _localThresholds;
-        private readonly object _lockLocalObj = new object();
 
         /// <inheritdoc />
         IReadOnlyList<ITimeZoneThreshold> ITimeZoneThresholdInfoProvider.GetLocalThresholds()

@@ -18,7 +18,6 @@ namespace DorroRio.TimeZone
         /// Holds the same changes keyed by local wall-clock time. A local time can fall in a gap or
         /// an overlap at a change, so it needs its own boundaries.
         /// </summary>
-        private IReadOnlyList<ITimeZoneThreshold> _localThresholds;
         /// <summary>
         /// Holds the info object that this class returns through ITimeZoneThresholdInfoProvider.
         /// </summary>

@@ -4,11 +4,9 @@ namespace DorroRio.TimeZone
 
     internal sealed partial class Converter17 : ITimeConverter, ITimeZoneThresholdInfoProvider
     {
-        private IReadOnlyList<ITimeZoneThreshold> _utcThresholds;
         /// <summary>
         /// Serves only to guard the one-time build of the threshold list.
         /// </summary>
-        private readonly object _lockUtcObj = new object();
 
         IReadOnlyList<ITimeZoneThreshold> ITimeZoneThresholdInfoProvider.GetUtcThresholds()
         {

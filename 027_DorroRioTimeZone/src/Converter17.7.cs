@@ -6,7 +6,6 @@ namespace DorroRio.TimeZone
     internal sealed partial class Converter17 : ITimeConverter, ITimeZoneThresholdInfoProvider
     {
         private IReadOnlyList<ITimeZoneThreshold> _localThresholds;
-        private readonly object _lockLocalObj;
 
         /// <summary>
         /// Gets the thresholds for date/time to offset/label.

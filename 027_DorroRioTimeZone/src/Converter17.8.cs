@@ -5,7 +5,6 @@ namespace DorroRio.TimeZone
 
     internal sealed partial class Converter17 : ITimeConverter, ITimeZoneThresholdInfoProvider
     {
-        private TimeZoneThresholdInfo _infoObj;
         private readonly object _lockUtcObj = new object();
         private readonly object _lockLocalObj = new object();
         private readonly object _lockInfoObj = new object();

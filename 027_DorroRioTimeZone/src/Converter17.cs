@@ -12,7 +12,6 @@ namespace DorroRio.TimeZone
         /// universal time and one for converting from local time.
         /// </summary>
         private System.Collections.Generic.IReadOnlyList<ITimeZoneThreshold> _utcThresholds;
-        private System.Collections.Generic.IReadOnlyList<ITimeZoneThreshold> _localThresholds;
         private TimeZoneThresholdInfo _infoObj;
 
         /// <summary>

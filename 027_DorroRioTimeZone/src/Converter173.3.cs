@@ -5,7 +5,6 @@ namespace DorroRio.TimeZone
 {
     internal sealed partial class Converter173 : ITimeConverter, ITimeZoneThresholdInfoProvider
     {
-        private readonly object _lockUtcObj;
 
         /// <summary>
         /// Returns the first transition instant strictly after the given moment, always as a UTC
@@ -480,7 +479,7 @@ namespace DorroRio.TimeZone
                         // The field is assigned only after InitializeUtcThresholds returns. If
                         // that method throws, the field stays null and the next call retries the
                         // initialization.
-                        this._utcThresholds = this.InitializeUtcThresholds();
+                        this._utcThresholds = InitializeUtcThresholds();
                     }
                 }
             }

@@ -9,7 +9,6 @@ namespace DorroRio.TimeZone
         /// Guards the one-time build of the UTC threshold list in GetUtcThresholds, so that threads
         /// racing on first use build it only once.
         /// </summary>
-        private readonly object _lockUtcObj;
 
         /// <summary>
         /// Returns the first table instant strictly later than the given moment, always with

@@ -5,7 +5,6 @@ namespace DorroRio.TimeZone
 {
     internal sealed partial class Converter18 : ITimeConverter, ITimeZoneThresholdInfoProvider
     {
-        private readonly object _lockLocalObj;
 
         IReadOnlyList<ITimeZoneThreshold> ITimeZoneThresholdInfoProvider.GetLocalThresholds()
         {

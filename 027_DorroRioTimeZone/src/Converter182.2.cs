@@ -5,7 +5,6 @@ namespace DorroRio.TimeZone
 {
     internal sealed partial class Converter182 : ITimeConverter, ITimeZoneThresholdInfoProvider
     {
-        private readonly object _lockUtcObj = new object();
 
         /// <summary>
         /// Returns the first entry of a fixed, ascending table of UTC instants (in ticks) that lies

@@ -11,7 +11,6 @@ namespace DorroRio.TimeZone
     {
         #region ITimeZoneThresholdInfoProvider
         private IReadOnlyList<ITimeZoneThreshold>? _localThresholds;
-        private readonly object _lockLocalObj;
 
         /// <summary>
         /// Built lazily on first call, then cached. Concurrent first callers all receive the same

@@ -949,7 +949,6 @@ namespace DorroRio.TimeZone
         /// time. They are null until something assigns them.
         /// </summary>
         private IReadOnlyList<ITimeZoneThreshold> _utcThresholds;
-        private IReadOnlyList<ITimeZoneThreshold> _localThresholds;
 
         /// <summary>
         /// This holds threshold information for the interface. It starts null, and nothing in the

@@ -14,7 +14,6 @@ namespace DorroRio.TimeZone
         /// This object is the lock guarding the one-time build of _utcThresholds. It is readonly so
         /// that every thread locks on the same object.
         /// </summary>
-        readonly object _lockUtcObj;
 
         /// <summary>
         /// This returns the next transition strictly after the given moment, as a UTC DateTime,

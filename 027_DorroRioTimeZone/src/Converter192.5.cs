@@ -13,7 +13,6 @@ namespace DorroRio.TimeZone
         /// Guards only the first build of the local threshold list; readers that find the list
         /// already set never take this lock.
         /// </summary>
-        private readonly object _lockLocalObj;
         #endregion
 
         IReadOnlyList<ITimeZoneThreshold> ITimeZoneThresholdInfoProvider.GetLocalThresholds()

@@ -14,7 +14,7 @@ namespace DorroRio.TimeZone
         /// tick in each reckoning: a local boundary is the UTC one plus whichever offset applies on
         /// that side.
         /// </summary>
-        private IReadOnlyList<ITimeZoneThreshold> _utcThresholds, _localThresholds;
+        private IReadOnlyList<ITimeZoneThreshold> _localThresholds;
         private TimeZoneThresholdInfo _infoObj;
 
 

@@ -1,5 +1,4 @@
 using System;
-using Epic;
 
 namespace DorroRio.TimeZone
 {

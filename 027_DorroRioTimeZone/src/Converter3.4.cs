@@ -1355,7 +1355,7 @@ namespace DorroRio.TimeZone
                         // This is only a null check. If InitializeUtcThresholds returns null, the
                         // field stays null and the next call runs the initializer again under the
                         // lock.
-                        _utcThresholds = this.InitializeUtcThresholds();
+                        _utcThresholds = InitializeUtcThresholds();
                     }
                 }
             }

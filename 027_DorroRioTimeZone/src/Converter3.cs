@@ -6,9 +6,6 @@ namespace DorroRio.TimeZone
 {
 	internal sealed partial class Converter3 : ITimeConverter, ITimeZoneThresholdInfoProvider
 	{
-		private IReadOnlyList<ITimeZoneThreshold> _utcThresholds;
-		private IReadOnlyList<ITimeZoneThreshold> _localThresholds;
-		private TimeZoneThresholdInfo _infoObj;
 
 		/// <summary>
 		/// Internal zone code, distinct from TimeZoneName; both identify the same zone.

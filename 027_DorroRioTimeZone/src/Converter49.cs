@@ -165,12 +165,12 @@ namespace DorroRio.TimeZone
 
         offsetList.Add(
             new TimeZoneOffset(
-                returnedOffset: 8836, 
-                returnedAbbreviation: "LMT"));
+                offsetSeconds: 8836, 
+                abbreviation: "LMT"));
 
         ITimeZoneThreshold item = new TimeZoneThreshold(
-                returnedStartSeconds: 2761162364L,
-                returnedTimeZoneOffsets: offsetList);
+                utcThreshold: 2761162364L,
+                offsets: offsetList);
 
         thresholdList.Add(item);
 
@@ -179,12 +179,12 @@ namespace DorroRio.TimeZone
 
         offsetList.Add(
             new TimeZoneOffset(
-                returnedOffset: 10800, 
-                returnedAbbreviation: "EAT-3"));
+                offsetSeconds: 10800, 
+                abbreviation: "EAT-3"));
 
         item = new TimeZoneThreshold(
-                returnedStartSeconds: 2808594000L,
-                returnedTimeZoneOffsets: offsetList);
+                utcThreshold: 2808594000L,
+                offsets: offsetList);
 
         thresholdList.Add(item);
 
@@ -193,12 +193,12 @@ namespace DorroRio.TimeZone
 
         offsetList.Add(
             new TimeZoneOffset(
-                returnedOffset: 9000, 
-                returnedAbbreviation: "BEAT-2H"));
+                offsetSeconds: 9000, 
+                abbreviation: "BEAT-2H"));
 
         item = new TimeZoneThreshold(
-                returnedStartSeconds: 3124128600L,
-                returnedTimeZoneOffsets: offsetList);
+                utcThreshold: 3124128600L,
+                offsets: offsetList);
 
         thresholdList.Add(item);
 
@@ -207,12 +207,12 @@ namespace DorroRio.TimeZone
 
         offsetList.Add(
             new TimeZoneOffset(
-                returnedOffset: 9900, 
-                returnedAbbreviation: "BEAUT-2T"));
+                offsetSeconds: 9900, 
+                abbreviation: "BEAUT-2T"));
 
         item = new TimeZoneThreshold(
-                returnedStartSeconds: 3755279700L,
-                returnedTimeZoneOffsets: offsetList);
+                utcThreshold: 3755279700L,
+                offsets: offsetList);
 
         thresholdList.Add(item);
 
@@ -221,14 +221,14 @@ namespace DorroRio.TimeZone
 
         offsetList.Add(
             new TimeZoneOffset(
-                returnedOffset: 10800, 
-                returnedAbbreviation: "EAT-3"));
+                offsetSeconds: 10800, 
+                abbreviation: "EAT-3"));
 
         // 6216814800 + 58064688000 = 64281502800 s, the last UtcToLocal boundary,
         // 618199677000000000 ticks.
         item = new TimeZoneThreshold(
-                returnedStartSeconds: 6216814800L,
-                returnedTimeZoneOffsets: offsetList);
+                utcThreshold: 6216814800L,
+                offsets: offsetList);
 
         thresholdList.Add(item);
 
@@ -268,12 +268,12 @@ private static ReadOnlyCollection<ITimeZoneThreshold> InitializeLocalThresholds(
 
     offsetList.Add(
         new TimeZoneOffset(
-            returnedOffset: 8836, 
-            returnedAbbreviation: "LMT"));
+            offsetSeconds: 8836, 
+            abbreviation: "LMT"));
 
     ITimeZoneThreshold item = new TimeZoneThreshold(
-            returnedStartSeconds: 2761173164L,
-            returnedTimeZoneOffsets: offsetList);
+            utcThreshold: 2761173164L,
+            offsets: offsetList);
 
     thresholdList.Add(item);
 
@@ -282,12 +282,12 @@ private static ReadOnlyCollection<ITimeZoneThreshold> InitializeLocalThresholds(
 
     offsetList.Add(
         new TimeZoneOffset(
-            returnedOffset: 10800, 
-            returnedAbbreviation: "EAT-3"));
+            offsetSeconds: 10800, 
+            abbreviation: "EAT-3"));
 
     item = new TimeZoneThreshold(
-            returnedStartSeconds: 2808603000L,
-            returnedTimeZoneOffsets: offsetList);
+            utcThreshold: 2808603000L,
+            offsets: offsetList);
 
     thresholdList.Add(item);
 
@@ -298,19 +298,19 @@ private static ReadOnlyCollection<ITimeZoneThreshold> InitializeLocalThresholds(
     // 10800) and lists both the +3 and the +2:30 offsets, because a local time here is ambiguous.
     offsetList.Add(
         new TimeZoneOffset(
-            returnedOffset: 10800, 
-            returnedAbbreviation: "EAT-3"));
+            offsetSeconds: 10800, 
+            abbreviation: "EAT-3"));
 
     offsetList.Add(
         new TimeZoneOffset(
-            returnedOffset: 9000, 
-            returnedAbbreviation: "BEAT-2H"));
+            offsetSeconds: 9000, 
+            abbreviation: "BEAT-2H"));
 
     // Ordering matters: the entry starting at 2808603000 comes first, so the overlap is the 1800 s
     // between the two starts.
     item = new TimeZoneThreshold(
-            returnedStartSeconds: 2808604800L,
-            returnedTimeZoneOffsets: offsetList);
+            utcThreshold: 2808604800L,
+            offsets: offsetList);
 
     thresholdList.Add(item);
 
@@ -319,12 +319,12 @@ private static ReadOnlyCollection<ITimeZoneThreshold> InitializeLocalThresholds(
 
     offsetList.Add(
         new TimeZoneOffset(
-            returnedOffset: 9000, 
-            returnedAbbreviation: "BEAT-2H"));
+            offsetSeconds: 9000, 
+            abbreviation: "BEAT-2H"));
 
     item = new TimeZoneThreshold(
-            returnedStartSeconds: 3124138500L,
-            returnedTimeZoneOffsets: offsetList);
+            utcThreshold: 3124138500L,
+            offsets: offsetList);
 
     thresholdList.Add(item);
 
@@ -333,12 +333,12 @@ private static ReadOnlyCollection<ITimeZoneThreshold> InitializeLocalThresholds(
 
     offsetList.Add(
         new TimeZoneOffset(
-            returnedOffset: 9900, 
-            returnedAbbreviation: "BEAUT-2T"));
+            offsetSeconds: 9900, 
+            abbreviation: "BEAUT-2T"));
 
     item = new TimeZoneThreshold(
-            returnedStartSeconds: 3755290500L,
-            returnedTimeZoneOffsets: offsetList);
+            utcThreshold: 3755290500L,
+            offsets: offsetList);
 
     thresholdList.Add(item);
 
@@ -347,12 +347,12 @@ private static ReadOnlyCollection<ITimeZoneThreshold> InitializeLocalThresholds(
 
     offsetList.Add(
         new TimeZoneOffset(
-            returnedOffset: 10800, 
-            returnedAbbreviation: "EAT-3"));
+            offsetSeconds: 10800, 
+            abbreviation: "EAT-3"));
 
     item = new TimeZoneThreshold(
-            returnedStartSeconds: 6216825600L,
-            returnedTimeZoneOffsets: offsetList);
+            utcThreshold: 6216825600L,
+            offsets: offsetList);
 
     thresholdList.Add(item);
 

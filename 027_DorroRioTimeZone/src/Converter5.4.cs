@@ -13,7 +13,6 @@ namespace DorroRio.TimeZone
         /// <summary>
         /// Guards only the one-time computation of _localThresholds.
         /// </summary>
-        private readonly object _lockLocalObj = new object();
         // ReSharper restore InconsistentNaming
 
         #endregion

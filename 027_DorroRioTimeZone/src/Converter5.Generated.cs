@@ -1064,10 +1064,8 @@ namespace DorroRio.TimeZone
 		#region TzInfo Providers
 
 		/// <summary>A lock for initializing the data buffers in this class.</summary>
-		private readonly object _lockUtcObj;
 
 		/// <summary>A list of Utc thresholds (transition dates).</summary>
-		private IReadOnlyList<ITimeZoneThreshold> _utcThresholds;
 
 		/// <summary>Gets a readonly list of Utc thresholds.</summary>
 		IReadOnlyList<ITimeZoneThreshold> ITimeZoneThresholdInfoProvider.GetUtcThresholds()

@@ -6,7 +6,7 @@ namespace DorroRio.TimeZone {
   using System.Collections.Generic;
   using System.Reflection;
   #endregion
-  internal sealed partial class Converter5 : global::DorroRio.ITimeConverter, global::DorroRio.ITimeZoneThresholdInfoProvider {
+  internal sealed partial class Converter5 : global::DorroRio.TimeZone.ITimeConverter, global::DorroRio.TimeZone.ITimeZoneThresholdInfoProvider {
   #region UTC Thresholds
 
 
@@ -20,7 +20,6 @@ namespace DorroRio.TimeZone {
   #region Local Thresholds
 
 
-    IReadOnlyList< global::DorroRio.ITimeZoneThreshold > _localThresholds = null;
 
   #endregion
 

@@ -13,7 +13,7 @@ namespace DorroRio.TimeZone
     /// <summary>
     /// Africa/Tripoli
     /// </summary>
-    internal sealed class Converter67 : DorroRio.ITimeConverter, DorroRio.ITimeZoneThresholdInfoProvider
+    internal sealed class Converter67 : DorroRio.TimeZone.ITimeConverter, DorroRio.TimeZone.ITimeZoneThresholdInfoProvider
     {
         #region lock objects
         private readonly object _lockUtcObj = new object();
@@ -46,7 +46,7 @@ namespace DorroRio.TimeZone
         /// The offsets are 31640000000 ticks (3164 s, 52 min 44 s), 36000000000 ticks (1 h) and
         /// 72000000000 ticks (2 h).
         /// </summary>
-        DateTime DorroRio.ITimeConverter.UtcToLocal(DateTime utc)
+        DateTime DorroRio.TimeZone.ITimeConverter.UtcToLocal(DateTime utc)
         {
             long utcTicks = utc.Ticks;
 
@@ -134,7 +134,7 @@ namespace DorroRio.TimeZone
         /// input's Kind is ignored, and the result is always Kind Utc. Each bound is a UTC switch
         /// plus one of the two offsets around it, so these bounds differ from those in UtcToLocal.
         /// </summary>
-        DateTime DorroRio.ITimeConverter.LocalToUtc(DateTime local)
+        DateTime DorroRio.TimeZone.ITimeConverter.LocalToUtc(DateTime local)
         {
             long localTicks = local.Ticks;
 
@@ -263,13 +263,13 @@ namespace DorroRio.TimeZone
         /// Returns the first listed UTC switch strictly later than the given instant, always as
         /// Kind Utc. An instant exactly on a switch gets the following one.
         /// </summary>
-        DateTime DorroRio.ITimeConverter.GetNextDSTChange(DateTime current)
+        DateTime DorroRio.TimeZone.ITimeConverter.GetNextDSTChange(DateTime current)
         {
             // Any Kind other than Utc, including Unspecified, is treated as local wall time and
             // converted first. Without this step, local ticks would be compared against UTC bounds
             // and could land on the wrong switch near a change.
             if (current.Kind != DateTimeKind.Utc)
-                current = ((DorroRio.ITimeConverter)this).LocalToUtc(current);
+                current = ((DorroRio.TimeZone.ITimeConverter)this).LocalToUtc(current);
 
             long curTicks = current.Ticks;
 
@@ -350,7 +350,7 @@ namespace DorroRio.TimeZone
         /// return the same read-only instance. The check outside the lock skips locking once the
         /// field is set.
         /// </summary>
-        IReadOnlyList<DorroRio.ITimeZoneThreshold> DorroRio.ITimeZoneThresholdInfoProvider.GetUtcThresholds()
+        IReadOnlyList<DorroRio.ITimeZoneThreshold> DorroRio.TimeZone.ITimeZoneThresholdInfoProvider.GetUtcThresholds()
         {
             if (_utcThresholds == null)
             {
@@ -521,7 +521,7 @@ namespace DorroRio.TimeZone
         /// Builds the local threshold list lazily on first use, using the same locking pattern as
         /// GetUtcThresholds.
         /// </summary>
-        IReadOnlyList<DorroRio.ITimeZoneThreshold> DorroRio.ITimeZoneThresholdInfoProvider.GetLocalThresholds()
+        IReadOnlyList<DorroRio.ITimeZoneThreshold> DorroRio.TimeZone.ITimeZoneThresholdInfoProvider.GetLocalThresholds()
         {
             if (_localThresholds == null)
             {
@@ -764,7 +764,7 @@ namespace DorroRio.TimeZone
         /// Created once per converter, on first access, with the same double-checked lock. It
         /// receives this instance, so it can reach the threshold lists above.
         /// </summary>
-        TimeZoneThresholdInfo DorroRio.ITimeZoneThresholdInfoProvider.ThresholdInfo
+        TimeZoneThresholdInfo DorroRio.TimeZone.ITimeZoneThresholdInfoProvider.ThresholdInfo
         {
             get
             {

@@ -13,7 +13,6 @@ namespace DorroRio.TimeZone
         /// <summary>
         /// This is a private lock object used only to guard the one-time build of _utcThresholds.
         /// </summary>
-        readonly object _lockUtcObj = new object();
 
         // ----------------------------------------------------------------------------
         /// <summary>Get the next time that the time zone will change due to DST changes</summary>

@@ -8,14 +8,12 @@ namespace DorroRio.TimeZone
         /// <summary>
         /// Null until the first GetLocalThresholds call.
         /// </summary>
-        private System.Collections.Generic.IReadOnlyList<DorroRio.ITimeZoneThreshold> _localThresholds;
         #endregion
     
         #region Locks
         /// <summary>
         /// A lock object used to synchronize access to the local time zone threshold data during initialization.
         /// </summary>
-        private readonly object _lockLocalObj = new object();
         #endregion
 
         #endregion Fields

@@ -11,9 +11,7 @@ namespace DorroRio.TimeZone
     /// Transition points for converting from UTC; a separate list is kept for the local-to-UTC
     /// direction.
     /// </summary>
-    private IReadOnlyList<ITimeZoneThreshold> _utcThresholds;
     private IReadOnlyList<ITimeZoneThreshold> _localThresholds;
-    private TimeZoneThresholdInfo _infoObj;
 
     /// <summary>
     /// Identifier is "7", not the IANA zone name.

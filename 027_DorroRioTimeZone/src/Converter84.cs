@@ -517,7 +517,7 @@ namespace DorroRio.TimeZone
         /// </summary>
         private static System.Collections.ObjectModel.ReadOnlyCollection<DorroRio.ITimeZoneThreshold> InitializeUtcThresholds()
         {
-            List<DorroRio.ITimeZoneThreshold> thresholdInfoCollection = new List<Core.ITimeZoneThreshold> ();
+            List<DorroRio.ITimeZoneThreshold> thresholdInfoCollection = new List<DorroRio.ITimeZoneThreshold> ();
             // One list and one threshold variable are reused for every entry. A fresh list is
             // created before each entry, so no two thresholds share an offset list.
             List<DorroRio.ITimeZoneOffset> offsetInfoCollection = null;
@@ -628,7 +628,7 @@ namespace DorroRio.TimeZone
             thresholdInfo = new TimeZoneThreshold(6216843600L, offsetInfoCollection);
             thresholdInfoCollection.Add(thresholdInfo);
             // Wrapped read-only, so callers cannot alter the shared cached list.
-            return new System.Collections.ObjectModel.ReadOnlyCollection<Core.ITimeZoneThreshold>(thresholdInfoCollection);
+            return new System.Collections.ObjectModel.ReadOnlyCollection<DorroRio.ITimeZoneThreshold>(thresholdInfoCollection);
         }
         /// <summary>
         /// Built lazily with its own lock, on the same pattern as GetUtcThresholds.
@@ -655,7 +655,7 @@ namespace DorroRio.TimeZone
         /// </summary>
         private static System.Collections.ObjectModel.ReadOnlyCollection<DorroRio.ITimeZoneThreshold> InitializeLocalThresholds()
         {
-            List<DorroRio.ITimeZoneThreshold> thresholdInfoCollection = new List<Core.ITimeZoneThreshold>();
+            List<DorroRio.ITimeZoneThreshold> thresholdInfoCollection = new List<DorroRio.ITimeZoneThreshold>();
             List<DorroRio.ITimeZoneOffset> offsetInfoCollection = null;
             DorroRio.ITimeZoneThreshold thresholdInfo = null;
             offsetInfoCollection = new List<DorroRio.ITimeZoneOffset>();
@@ -816,7 +816,7 @@ namespace DorroRio.TimeZone
             // 6216843600 − 18000 = 6216825600, the same far-future closing point in local time.
             thresholdInfo = new TimeZoneThreshold(6216825600L, offsetInfoCollection);
             thresholdInfoCollection.Add(thresholdInfo);
-            return new System.Collections.ObjectModel.ReadOnlyCollection<Core.ITimeZoneThreshold>(thresholdInfoCollection);
+            return new System.Collections.ObjectModel.ReadOnlyCollection<DorroRio.ITimeZoneThreshold>(thresholdInfoCollection);
         }
 
         /// <summary>

@@ -1,12 +1,12 @@
 namespace DorroRio.TimeZone
 {
-    internal sealed partial class Converter14 : DorroRio.ITimeConverter, DorroRio.ITimeZoneThresholdInfoProvider
+    internal sealed partial class Converter14 : DorroRio.TimeZone.ITimeConverter, DorroRio.TimeZone.ITimeZoneThresholdInfoProvider
     {
         /// <summary>
         /// Created lazily, at most once per instance, using the same double-checked lock pattern as
         /// the threshold lists in Converter140.
         /// </summary>
-        DorroRio.TimeZoneThresholdInfo DorroRio.ITimeZoneThresholdInfoProvider.ThresholdInfo
+        DorroRio.TimeZone.TimeZoneThresholdInfo DorroRio.TimeZone.ITimeZoneThresholdInfoProvider.ThresholdInfo
         {
             get
             {
@@ -19,7 +19,7 @@ namespace DorroRio.TimeZone
                         // build only one info object.
                         if ((_infoObj == null)) 
                         {
-                            _infoObj = new DorroRio.TimeZoneThresholdInfo(this);
+                            _infoObj = new DorroRio.TimeZone.TimeZoneThresholdInfo(this);
                         }
                     }
                     finally
@@ -43,14 +43,14 @@ namespace DorroRio.TimeZone
     /// 10,000,000 ticks make one second. 335390000000 ticks is 33539 s (LMT, 9:18:59), 324000000000
     /// is 32400 s (+9:00) and 360000000000 is 36000 s (+10:00).
     /// </summary>
-    internal sealed class Converter140 : DorroRio.ITimeConverter, DorroRio.ITimeZoneThresholdInfoProvider
+    internal sealed class Converter140 : DorroRio.TimeZone.ITimeConverter, DorroRio.TimeZone.ITimeZoneThresholdInfoProvider
     {
         /// <summary>
         /// Built on first use and then shared. Each list is read-only, so callers cannot change it.
         /// </summary>
         private System.Collections.Generic.IReadOnlyList<DorroRio.ITimeZoneThreshold> _utcThresholds;
         private System.Collections.Generic.IReadOnlyList<DorroRio.ITimeZoneThreshold> _localThresholds;
-        private DorroRio.TimeZoneThresholdInfo _infoObj;
+        private DorroRio.TimeZone.TimeZoneThresholdInfo _infoObj;
         public string TimeZoneId
         {
             get
@@ -70,7 +70,7 @@ namespace DorroRio.TimeZone
         /// result is Unspecified because it is wall-clock time. An input within the offset of
         /// DateTime.MaxValue makes the constructor throw.
         /// </summary>
-        System.DateTime DorroRio.ITimeConverter.UtcToLocal(System.DateTime utc)
+        System.DateTime DorroRio.TimeZone.ITimeConverter.UtcToLocal(System.DateTime utc)
         {
             long ticks = utc.Ticks;
             // This is a binary split on the UTC instant. The inner chain covers everything before
@@ -143,7 +143,7 @@ namespace DorroRio.TimeZone
         /// example, 595478844000000000 + 324000000000 = 595479168000000000. The input Kind is
         /// ignored, and the result is always marked Utc.
         /// </summary>
-        System.DateTime DorroRio.ITimeConverter.LocalToUtc(System.DateTime local)
+        System.DateTime DorroRio.TimeZone.ITimeConverter.LocalToUtc(System.DateTime local)
         {
             long ticks = local.Ticks;
             // This split point is the local counterpart of a UTC bound, not the same value used in
@@ -231,11 +231,11 @@ namespace DorroRio.TimeZone
         /// Any Kind other than Utc, including Unspecified, is first read as local time through
         /// LocalToUtc. Ambiguous local readings therefore use the daylight offset, as above.
         /// </summary>
-        System.DateTime DorroRio.ITimeConverter.GetNextDSTChange(System.DateTime current)
+        System.DateTime DorroRio.TimeZone.ITimeConverter.GetNextDSTChange(System.DateTime current)
         {
             if ((current.Kind != System.DateTimeKind.Utc)) 
             {
-                current = ((DorroRio.ITimeConverter)(this)).LocalToUtc(current);
+                current = ((DorroRio.TimeZone.ITimeConverter)(this)).LocalToUtc(current);
             }
             long ticks = current.Ticks;
             // Returns the first listed UTC transition strictly after the instant. An instant
@@ -284,7 +284,7 @@ namespace DorroRio.TimeZone
                 return new System.DateTime(642814812000000000L, System.DateTimeKind.Utc);
             }
         }
-        System.Collections.Generic.IReadOnlyList<DorroRio.ITimeZoneThreshold> DorroRio.ITimeZoneThresholdInfoProvider.GetUtcThresholds()
+        System.Collections.Generic.IReadOnlyList<DorroRio.ITimeZoneThreshold> DorroRio.TimeZone.ITimeZoneThresholdInfoProvider.GetUtcThresholds()
         {
             // Double-checked lazy initialisation: the unlocked test avoids taking the lock once
             // the list exists. The second test under the lock keeps concurrent first callers from
@@ -317,65 +317,65 @@ namespace DorroRio.TimeZone
         {
             System.Collections.Generic.List<DorroRio.ITimeZoneThreshold> list = new System.Collections.Generic.List<DorroRio.ITimeZoneThreshold>();
             System.Collections.Generic.List<DorroRio.ITimeZoneOffset> offsets = new System.Collections.Generic.List<DorroRio.ITimeZoneOffset>();
-            offsets.Add(new DorroRio.TimeZoneOffset(33539, "LMT"));
-            DorroRio.ITimeZoneThreshold threshold = new DorroRio.TimeZoneThreshold(1483196400L, offsets);
+            offsets.Add(new DorroRio.TimeZone.TimeZoneOffset(33539, "LMT"));
+            DorroRio.ITimeZoneThreshold threshold = new DorroRio.TimeZone.TimeZoneThreshold(1483196400L, offsets);
             list.Add(threshold);
             offsets = new System.Collections.Generic.List<DorroRio.ITimeZoneOffset>();
-            offsets.Add(new DorroRio.TimeZoneOffset(32400, "JST-9"));
+            offsets.Add(new DorroRio.TimeZone.TimeZoneOffset(32400, "JST-9"));
             // A change of name only: JST-9 follows LMT with a new offset of 32400 s.
-            threshold = new DorroRio.TimeZoneThreshold(1735657200L, offsets);
+            threshold = new DorroRio.TimeZone.TimeZoneThreshold(1735657200L, offsets);
             list.Add(threshold);
             offsets = new System.Collections.Generic.List<DorroRio.ITimeZoneOffset>();
-            offsets.Add(new DorroRio.TimeZoneOffset(32400, "JCST-9"));
+            offsets.Add(new DorroRio.TimeZone.TimeZoneOffset(32400, "JCST-9"));
             // Same 32400 s offset under a different abbreviation, so conversions are unaffected.
-            threshold = new DorroRio.TimeZoneThreshold(3053084400L, offsets);
+            threshold = new DorroRio.TimeZone.TimeZoneThreshold(3053084400L, offsets);
             list.Add(threshold);
             offsets = new System.Collections.Generic.List<DorroRio.ITimeZoneOffset>();
-            offsets.Add(new DorroRio.TimeZoneOffset(32400, "JST-9"));
-            threshold = new DorroRio.TimeZoneThreshold(3376566000L, offsets);
+            offsets.Add(new DorroRio.TimeZone.TimeZoneOffset(32400, "JST-9"));
+            threshold = new DorroRio.TimeZone.TimeZoneThreshold(3376566000L, offsets);
             list.Add(threshold);
             offsets = new System.Collections.Generic.List<DorroRio.ITimeZoneOffset>();
-            offsets.Add(new DorroRio.TimeZoneOffset(32400, "JST-9"));
-            threshold = new DorroRio.TimeZoneThreshold(3387114000L, offsets);
+            offsets.Add(new DorroRio.TimeZone.TimeZoneOffset(32400, "JST-9"));
+            threshold = new DorroRio.TimeZone.TimeZoneThreshold(3387114000L, offsets);
             list.Add(threshold);
             offsets = new System.Collections.Generic.List<DorroRio.ITimeZoneOffset>();
-            offsets.Add(new DorroRio.TimeZoneOffset(36000, "JDT-10"));
+            offsets.Add(new DorroRio.TimeZone.TimeZoneOffset(36000, "JDT-10"));
             // Start of a +10 h (36000 s) daylight period. Each is followed by a threshold back to
             // 32400 s.
-            threshold = new DorroRio.TimeZoneThreshold(3398515200L, offsets);
+            threshold = new DorroRio.TimeZone.TimeZoneThreshold(3398515200L, offsets);
             list.Add(threshold);
             offsets = new System.Collections.Generic.List<DorroRio.ITimeZoneOffset>();
-            offsets.Add(new DorroRio.TimeZoneOffset(32400, "JST-9"));
-            threshold = new DorroRio.TimeZoneThreshold(3416144400L, offsets);
+            offsets.Add(new DorroRio.TimeZone.TimeZoneOffset(32400, "JST-9"));
+            threshold = new DorroRio.TimeZone.TimeZoneThreshold(3416144400L, offsets);
             list.Add(threshold);
             offsets = new System.Collections.Generic.List<DorroRio.ITimeZoneOffset>();
-            offsets.Add(new DorroRio.TimeZoneOffset(36000, "JDT-10"));
-            threshold = new DorroRio.TimeZoneThreshold(3429964800L, offsets);
+            offsets.Add(new DorroRio.TimeZone.TimeZoneOffset(36000, "JDT-10"));
+            threshold = new DorroRio.TimeZone.TimeZoneThreshold(3429964800L, offsets);
             list.Add(threshold);
             offsets = new System.Collections.Generic.List<DorroRio.ITimeZoneOffset>();
-            offsets.Add(new DorroRio.TimeZoneOffset(32400, "JST-9"));
-            threshold = new DorroRio.TimeZoneThreshold(3450618000L, offsets);
+            offsets.Add(new DorroRio.TimeZone.TimeZoneOffset(32400, "JST-9"));
+            threshold = new DorroRio.TimeZone.TimeZoneThreshold(3450618000L, offsets);
             list.Add(threshold);
             offsets = new System.Collections.Generic.List<DorroRio.ITimeZoneOffset>();
-            offsets.Add(new DorroRio.TimeZoneOffset(36000, "JDT-10"));
-            threshold = new DorroRio.TimeZoneThreshold(3461414400L, offsets);
+            offsets.Add(new DorroRio.TimeZone.TimeZoneOffset(36000, "JDT-10"));
+            threshold = new DorroRio.TimeZone.TimeZoneThreshold(3461414400L, offsets);
             list.Add(threshold);
             offsets = new System.Collections.Generic.List<DorroRio.ITimeZoneOffset>();
-            offsets.Add(new DorroRio.TimeZoneOffset(32400, "JST-9"));
-            threshold = new DorroRio.TimeZoneThreshold(3482067600L, offsets);
+            offsets.Add(new DorroRio.TimeZone.TimeZoneOffset(32400, "JST-9"));
+            threshold = new DorroRio.TimeZone.TimeZoneThreshold(3482067600L, offsets);
             list.Add(threshold);
             offsets = new System.Collections.Generic.List<DorroRio.ITimeZoneOffset>();
-            offsets.Add(new DorroRio.TimeZoneOffset(36000, "JDT-10"));
-            threshold = new DorroRio.TimeZoneThreshold(3492864000L, offsets);
+            offsets.Add(new DorroRio.TimeZone.TimeZoneOffset(36000, "JDT-10"));
+            threshold = new DorroRio.TimeZone.TimeZoneThreshold(3492864000L, offsets);
             list.Add(threshold);
             offsets = new System.Collections.Generic.List<DorroRio.ITimeZoneOffset>();
-            offsets.Add(new DorroRio.TimeZoneOffset(32400, "JST-9"));
+            offsets.Add(new DorroRio.TimeZone.TimeZoneOffset(32400, "JST-9"));
             // Final entry, far in the future, which closes the list at standard time.
-            threshold = new DorroRio.TimeZoneThreshold(6216793200L, offsets);
+            threshold = new DorroRio.TimeZone.TimeZoneThreshold(6216793200L, offsets);
             list.Add(threshold);
             return new System.Collections.ObjectModel.ReadOnlyCollection<DorroRio.ITimeZoneThreshold>(list);
         }
-        System.Collections.Generic.IReadOnlyList<DorroRio.ITimeZoneThreshold> DorroRio.ITimeZoneThresholdInfoProvider.GetLocalThresholds()
+        System.Collections.Generic.IReadOnlyList<DorroRio.ITimeZoneThreshold> DorroRio.TimeZone.ITimeZoneThresholdInfoProvider.GetLocalThresholds()
         {
             if ((_localThresholds == null)) 
             {
@@ -403,90 +403,90 @@ namespace DorroRio.TimeZone
         {
             System.Collections.Generic.List<DorroRio.ITimeZoneThreshold> list = new System.Collections.Generic.List<DorroRio.ITimeZoneThreshold>();
             System.Collections.Generic.List<DorroRio.ITimeZoneOffset> offsets = new System.Collections.Generic.List<DorroRio.ITimeZoneOffset>();
-            offsets.Add(new DorroRio.TimeZoneOffset(33539, "LMT"));
-            DorroRio.ITimeZoneThreshold threshold = new DorroRio.TimeZoneThreshold(1483228800L, offsets);
+            offsets.Add(new DorroRio.TimeZone.TimeZoneOffset(33539, "LMT"));
+            DorroRio.ITimeZoneThreshold threshold = new DorroRio.TimeZone.TimeZoneThreshold(1483228800L, offsets);
             list.Add(threshold);
             offsets = new System.Collections.Generic.List<DorroRio.ITimeZoneOffset>();
-            offsets.Add(new DorroRio.TimeZoneOffset(32400, "JST-9"));
-            threshold = new DorroRio.TimeZoneThreshold(1735689600L, offsets);
+            offsets.Add(new DorroRio.TimeZone.TimeZoneOffset(32400, "JST-9"));
+            threshold = new DorroRio.TimeZone.TimeZoneThreshold(1735689600L, offsets);
             list.Add(threshold);
             offsets = new System.Collections.Generic.List<DorroRio.ITimeZoneOffset>();
-            offsets.Add(new DorroRio.TimeZoneOffset(32400, "JCST-9"));
-            threshold = new DorroRio.TimeZoneThreshold(3053116800L, offsets);
+            offsets.Add(new DorroRio.TimeZone.TimeZoneOffset(32400, "JCST-9"));
+            threshold = new DorroRio.TimeZone.TimeZoneThreshold(3053116800L, offsets);
             list.Add(threshold);
             offsets = new System.Collections.Generic.List<DorroRio.ITimeZoneOffset>();
-            offsets.Add(new DorroRio.TimeZoneOffset(32400, "JST-9"));
-            threshold = new DorroRio.TimeZoneThreshold(3376598400L, offsets);
+            offsets.Add(new DorroRio.TimeZone.TimeZoneOffset(32400, "JST-9"));
+            threshold = new DorroRio.TimeZone.TimeZoneThreshold(3376598400L, offsets);
             list.Add(threshold);
             offsets = new System.Collections.Generic.List<DorroRio.ITimeZoneOffset>();
-            offsets.Add(new DorroRio.TimeZoneOffset(32400, "JST-9"));
+            offsets.Add(new DorroRio.TimeZone.TimeZoneOffset(32400, "JST-9"));
             // Here the shift is 36000 s (3387114000 + 36000), matching an offset of +10 h in force
             // at that point.
-            threshold = new DorroRio.TimeZoneThreshold(3387150000L, offsets);
+            threshold = new DorroRio.TimeZone.TimeZoneThreshold(3387150000L, offsets);
             list.Add(threshold);
             offsets = new System.Collections.Generic.List<DorroRio.ITimeZoneOffset>();
-            offsets.Add(new DorroRio.TimeZoneOffset(36000, "JDT-10"));
-            threshold = new DorroRio.TimeZoneThreshold(3398547600L, offsets);
+            offsets.Add(new DorroRio.TimeZone.TimeZoneOffset(36000, "JDT-10"));
+            threshold = new DorroRio.TimeZone.TimeZoneThreshold(3398547600L, offsets);
             list.Add(threshold);
             offsets = new System.Collections.Generic.List<DorroRio.ITimeZoneOffset>();
-            offsets.Add(new DorroRio.TimeZoneOffset(36000, "JDT-10"));
+            offsets.Add(new DorroRio.TimeZone.TimeZoneOffset(36000, "JDT-10"));
             // Two offsets mark the repeated hour after a fall-back. 3398551200 − 3398547600 = 3600
             // s. The daylight offset is listed first, matching the choice LocalToUtc makes for
             // ambiguous times.
-            offsets.Add(new DorroRio.TimeZoneOffset(32400, "JST-9"));
-            threshold = new DorroRio.TimeZoneThreshold(3398551200L, offsets);
+            offsets.Add(new DorroRio.TimeZone.TimeZoneOffset(32400, "JST-9"));
+            threshold = new DorroRio.TimeZone.TimeZoneThreshold(3398551200L, offsets);
             list.Add(threshold);
             offsets = new System.Collections.Generic.List<DorroRio.ITimeZoneOffset>();
             // One offset again once the repeated hour has passed.
-            offsets.Add(new DorroRio.TimeZoneOffset(32400, "JST-9"));
-            threshold = new DorroRio.TimeZoneThreshold(3416180400L, offsets);
+            offsets.Add(new DorroRio.TimeZone.TimeZoneOffset(32400, "JST-9"));
+            threshold = new DorroRio.TimeZone.TimeZoneThreshold(3416180400L, offsets);
             list.Add(threshold);
             offsets = new System.Collections.Generic.List<DorroRio.ITimeZoneOffset>();
-            offsets.Add(new DorroRio.TimeZoneOffset(36000, "JDT-10"));
-            threshold = new DorroRio.TimeZoneThreshold(3429997200L, offsets);
+            offsets.Add(new DorroRio.TimeZone.TimeZoneOffset(36000, "JDT-10"));
+            threshold = new DorroRio.TimeZone.TimeZoneThreshold(3429997200L, offsets);
             list.Add(threshold);
             offsets = new System.Collections.Generic.List<DorroRio.ITimeZoneOffset>();
-            offsets.Add(new DorroRio.TimeZoneOffset(36000, "JDT-10"));
-            offsets.Add(new DorroRio.TimeZoneOffset(32400, "JST-9"));
+            offsets.Add(new DorroRio.TimeZone.TimeZoneOffset(36000, "JDT-10"));
+            offsets.Add(new DorroRio.TimeZone.TimeZoneOffset(32400, "JST-9"));
             // Repeated hour of the next fall-back, 3600 s after the threshold above it.
-            threshold = new DorroRio.TimeZoneThreshold(3430000800L, offsets);
+            threshold = new DorroRio.TimeZone.TimeZoneThreshold(3430000800L, offsets);
             list.Add(threshold);
             offsets = new System.Collections.Generic.List<DorroRio.ITimeZoneOffset>();
-            offsets.Add(new DorroRio.TimeZoneOffset(32400, "JST-9"));
-            threshold = new DorroRio.TimeZoneThreshold(3450654000L, offsets);
+            offsets.Add(new DorroRio.TimeZone.TimeZoneOffset(32400, "JST-9"));
+            threshold = new DorroRio.TimeZone.TimeZoneThreshold(3450654000L, offsets);
             list.Add(threshold);
             offsets = new System.Collections.Generic.List<DorroRio.ITimeZoneOffset>();
-            offsets.Add(new DorroRio.TimeZoneOffset(36000, "JDT-10"));
-            threshold = new DorroRio.TimeZoneThreshold(3461446800L, offsets);
+            offsets.Add(new DorroRio.TimeZone.TimeZoneOffset(36000, "JDT-10"));
+            threshold = new DorroRio.TimeZone.TimeZoneThreshold(3461446800L, offsets);
             list.Add(threshold);
             offsets = new System.Collections.Generic.List<DorroRio.ITimeZoneOffset>();
-            offsets.Add(new DorroRio.TimeZoneOffset(36000, "JDT-10"));
-            offsets.Add(new DorroRio.TimeZoneOffset(32400, "JST-9"));
+            offsets.Add(new DorroRio.TimeZone.TimeZoneOffset(36000, "JDT-10"));
+            offsets.Add(new DorroRio.TimeZone.TimeZoneOffset(32400, "JST-9"));
             // Repeated hour, with the same 3600 s spacing and offset order.
-            threshold = new DorroRio.TimeZoneThreshold(3461450400L, offsets);
+            threshold = new DorroRio.TimeZone.TimeZoneThreshold(3461450400L, offsets);
             list.Add(threshold);
             offsets = new System.Collections.Generic.List<DorroRio.ITimeZoneOffset>();
-            offsets.Add(new DorroRio.TimeZoneOffset(32400, "JST-9"));
-            threshold = new DorroRio.TimeZoneThreshold(3482103600L, offsets);
+            offsets.Add(new DorroRio.TimeZone.TimeZoneOffset(32400, "JST-9"));
+            threshold = new DorroRio.TimeZone.TimeZoneThreshold(3482103600L, offsets);
             list.Add(threshold);
             offsets = new System.Collections.Generic.List<DorroRio.ITimeZoneOffset>();
-            offsets.Add(new DorroRio.TimeZoneOffset(36000, "JDT-10"));
-            threshold = new DorroRio.TimeZoneThreshold(3492896400L, offsets);
+            offsets.Add(new DorroRio.TimeZone.TimeZoneOffset(36000, "JDT-10"));
+            threshold = new DorroRio.TimeZone.TimeZoneThreshold(3492896400L, offsets);
             list.Add(threshold);
             offsets = new System.Collections.Generic.List<DorroRio.ITimeZoneOffset>();
-            offsets.Add(new DorroRio.TimeZoneOffset(36000, "JDT-10"));
-            offsets.Add(new DorroRio.TimeZoneOffset(32400, "JST-9"));
+            offsets.Add(new DorroRio.TimeZone.TimeZoneOffset(36000, "JDT-10"));
+            offsets.Add(new DorroRio.TimeZone.TimeZoneOffset(32400, "JST-9"));
             // Last repeated hour in the table.
-            threshold = new DorroRio.TimeZoneThreshold(3492900000L, offsets);
+            threshold = new DorroRio.TimeZone.TimeZoneThreshold(3492900000L, offsets);
             list.Add(threshold);
             offsets = new System.Collections.Generic.List<DorroRio.ITimeZoneOffset>();
-            offsets.Add(new DorroRio.TimeZoneOffset(32400, "JST-9"));
+            offsets.Add(new DorroRio.TimeZone.TimeZoneOffset(32400, "JST-9"));
             // Matches the final UTC entry plus 32400 s.
-            threshold = new DorroRio.TimeZoneThreshold(6216825600L, offsets);
+            threshold = new DorroRio.TimeZone.TimeZoneThreshold(6216825600L, offsets);
             list.Add(threshold);
             return new System.Collections.ObjectModel.ReadOnlyCollection<DorroRio.ITimeZoneThreshold>(list);
         }
-        DorroRio.TimeZoneThresholdInfo DorroRio.ITimeZoneThresholdInfoProvider.ThresholdInfo
+        DorroRio.TimeZone.TimeZoneThresholdInfo DorroRio.TimeZone.ITimeZoneThresholdInfoProvider.ThresholdInfo
         {
             get
             {
@@ -499,7 +499,7 @@ namespace DorroRio.TimeZone
                     {
                         if ((_infoObj == null)) 
                         {
-                            _infoObj = new DorroRio.TimeZoneThresholdInfo(this);
+                            _infoObj = new DorroRio.TimeZone.TimeZoneThresholdInfo(this);
                         }
                     }
                     finally

@@ -10,7 +10,6 @@ namespace DorroRio.TimeZone
         /// <summary>
         /// Null until ThresholdInfo is first read, then never reassigned.
         /// </summary>
-        private TimeZoneThresholdInfo _infoObj;
 
         TimeZoneThresholdInfo ITimeZoneThresholdInfoProvider.ThresholdInfo
         {

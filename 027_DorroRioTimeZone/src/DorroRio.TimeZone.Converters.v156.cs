@@ -10,7 +10,6 @@ namespace DorroRio.TimeZone
         /// This is the lock object that guards the one-time construction of the threshold list
         /// handed out by GetUtcThresholds. It is only used for that purpose in the code shown here.
         /// </summary>
-        private readonly object _lockUtcObj;
 
         /// <summary>
         /// Get the next date/time in UTC that we cross a DST threshold

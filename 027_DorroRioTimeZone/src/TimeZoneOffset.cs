@@ -19,9 +19,9 @@ namespace DorroRio.TimeZone
     [DataSynchronizationMember(ClientMemberName = "m")]
     public string TimezoneMarker { get; private set; }
 
-    internal TimeZoneOffset(int offset, string tzMarker) {
-      OffsetSeconds = offset;
-      TimezoneMarker = tzMarker;
+    internal TimeZoneOffset(long offsetSeconds, string abbreviation) {
+      OffsetSeconds = (int)offsetSeconds;
+      TimezoneMarker = abbreviation;
     }
   }
 }

@@ -25,8 +25,8 @@ namespace DorroRio.TimeZone
     /// <summary>
     /// The list is wrapped, not copied, so callers must not change it after passing it in.
     /// </summary>
-    internal TimeZoneThreshold(long mInst,List<ITimeZoneOffset> offsets) {
-      MInstant = mInst;
+    internal TimeZoneThreshold(long utcThreshold, List<ITimeZoneOffset> offsets) {
+      MInstant = utcThreshold;
       Offsets = new ReadOnlyCollection<ITimeZoneOffset>(offsets);
     }
   }

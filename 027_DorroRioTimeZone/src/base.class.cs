@@ -5,7 +5,6 @@ namespace DorroRio.TimeZone
 {
   internal sealed partial class Converter173 : ITimeConverter, ITimeZoneThresholdInfoProvider
   {
-    private readonly object _lockLocalObj;
     IReadOnlyList<ITimeZoneThreshold> ITimeZoneThresholdInfoProvider.GetLocalThresholds()
     {
       // Double-checked lock: the outer check skips locking once built, the inner one stops two

@@ -1,10 +1,8 @@
 using System;
 using System.Collections.Generic;
 
-namespace Epic
+namespace DorroRio
 {
-    namespace Core
-    {
         namespace TimeZone
         {
             internal sealed partial class Converter16 : DorroRio.TimeZone.ITimeConverter, DorroRio.TimeZone.ITimeZoneThresholdInfoProvider
@@ -12,8 +10,6 @@ namespace Epic
                 /// <summary>
                 /// Null until first request; assigned once, then shared by every caller.
                 /// </summary>
-                private IReadOnlyList<DorroRio.ITimeZoneThreshold> _localThresholds = null;
-                private readonly object _lockLocalObj = new object();
 
                 //Interface implementation
                 IReadOnlyList<DorroRio.ITimeZoneThreshold> ITimeZoneThresholdInfoProvider.GetLocalThresholds()
@@ -38,5 +34,4 @@ namespace Epic
             }
         }
 
-    }
 }
