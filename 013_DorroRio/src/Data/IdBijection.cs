@@ -38,8 +38,13 @@ namespace DorroRio.Data
         {
             foreach (var value in values)
             {
-                // Add throws on a repeated value: each value has one id.
-                _ids.Add(value, _values.Count);
+                // Every value keeps its place in the list (stored ids depend on it); a value
+                // listed twice is found under its first id.
+                if (!_ids.ContainsKey(value))
+                {
+                    _ids.Add(value, _values.Count);
+                }
+
                 _values.Add(value);
             }
         }

@@ -1,0 +1,87 @@
+using System;
+using System.Collections.Generic;
+using System.Runtime.Serialization;
+using DorroRio.Attributes;
+using DorroRio.Serialization;
+using Xunit;
+
+namespace Proofs.Tests.DorroRioCore
+{
+    [Serializable]
+    public class Node
+    {
+        public string Name;
+        public int Count;
+        public decimal Amount;
+        public DateTime When;
+        public Node Next;
+        public List<string> Tags;
+        public Dictionary<string, int> Scores;
+        public int[] Numbers;
+        [NonSerialized] public int Skipped;
+    }
+
+    [DataContract]
+    [ClientObject("Epic.Node")]
+    public class JsonItem
+    {
+        [DataMember(Name = "n")] public string Name { get; set; }
+        [DataMember] public int Count { get; set; }
+        [DataMember] public List<int> Values { get; set; }
+        public string NotAMember { get; set; }
+    }
+
+    public class SerializationTests
+    {
+        [Fact]
+        public void BinaryFormatter_RoundTripsAGraphWithSharedReferences()
+        {
+            var shared = new Node { Name = "shared", Count = -7 };
+            var root = new Node
+            {
+                Name = "root", Count = 42, Amount = 12.345m, When = new DateTime(2021, 7, 15, 12, 0, 0, DateTimeKind.Utc),
+                Next = shared, Tags = new List<string> { "a", null, "ü" }, Scores = new Dictionary<string, int> { { "x", 1 }, { "y", 2 } },
+                Numbers = new[] { 1, int.MaxValue, int.MinValue }, Skipped = 5,
+            };
+            shared.Next = root; // a cycle
+            var pair = new object[] { root, shared };
+
+            byte[] bytes = EpicBinaryFormatter.ObjectToBytes(pair);
+            var copy = (object[])EpicBinaryFormatter.BytesToObject(bytes);
+
+            var r = (Node)copy[0];
+            var s = (Node)copy[1];
+            Assert.Equal("root", r.Name);
+            Assert.Equal(42, r.Count);
+            Assert.Equal(12.345m, r.Amount);
+            Assert.Equal(root.When, r.When);
+            Assert.Same(s, r.Next);
+            Assert.Same(r, s.Next);
+            Assert.Equal(new List<string> { "a", null, "ü" }, r.Tags);
+            Assert.Equal(2, r.Scores["y"]);
+            Assert.Equal(root.Numbers, r.Numbers);
+            Assert.Equal(0, r.Skipped);
+        }
+
+        [Fact]
+        public void DeepCopy_GivesAnEqualButSeparateGraph()
+        {
+            var root = new Node { Name = "a", Next = new Node { Name = "b" } };
+            var copy = (Node)EpicBinaryFormatter.DeepCopy(root);
+            Assert.NotSame(root.Next, copy.Next);
+            Assert.Equal("b", copy.Next.Name);
+        }
+
+        [Fact]
+        public void JsonSerializer_WritesDataMembersWithTypeHint()
+        {
+            var json = new EpicDataContractJsonSerializer().Serialize(new JsonItem { Name = "q\"", Count = 3, Values = new List<int> { 1, 2 }, NotAMember = "no" });
+            Assert.Contains("\"__type\":\"Epic.Node\"", json);
+            Assert.Contains("\"n\":\"q\\\"\"", json);
+            Assert.Contains("\"Count\":3", json);
+            Assert.Contains("[1,2]", json);
+            Assert.DoesNotContain("NotAMember", json);
+            Assert.DoesNotContain("__type", new EpicDataContractJsonSerializer(true).Serialize(new JsonItem()));
+        }
+    }
+}
