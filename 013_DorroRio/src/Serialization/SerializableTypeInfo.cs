@@ -12,7 +12,7 @@ namespace DorroRio.Serialization
     /// What serialization and change tracking need to know of a type, worked out once by
     /// reflection and cached per type.
     /// </summary>
-    public sealed class SerializableTypeInfo
+    public sealed partial class SerializableTypeInfo
     {
         private const BindingFlags DeclaredInstanceMembers = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly;
 
