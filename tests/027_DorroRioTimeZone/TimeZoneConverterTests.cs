@@ -1,5 +1,6 @@
 using System;
 using System.Linq;
+using DorroRio.Serialization;
 using DorroRio.TimeZone;
 using Xunit;
 
@@ -115,6 +116,17 @@ namespace Proofs.Tests.DorroRioTimeZone
                 Assert.Equal(utc, converter.LocalToUtc(converter.UtcToLocal(utc)));
                 Assert.NotEmpty(converter.ThresholdInfo.Local2UtcMInstants.Concat(converter.ThresholdInfo.Utc2LocalMInstants).DefaultIfEmpty(0));
             }
+        }
+
+        [Fact]
+        public void EDate_WritesUtcInstantsAsTheZonesWallClock_AndReadsThemBack()
+        {
+            var utc = new DateTime(2021, 7, 15, 12, 0, 1, 5, DateTimeKind.Utc);
+            string eDate = EDate.ToEDate(utc, ConverterCache.GetConverter("America/Denver"));
+            Assert.Equal("{\"t\":\"ED\",\"v\":\"2021,7,15,21601005\"}", eDate);
+            Assert.True(EDate.TryFromEDate(eDate, out DateTime local));
+            Assert.Equal(new DateTime(2021, 7, 15, 6, 0, 1, 5), local);
+            Assert.Throws<InvalidOperationException>(() => EDate.ToEDate(utc, null));
         }
     }
 }
