@@ -18,6 +18,9 @@ namespace DorroRio.Attributes.TypingsGeneration
 
         /// <summary>The property and everything it holds, all the way down.</summary>
         Recursive = 3,
+
+        /// <summary>The items the property holds (the property itself may be null).</summary>
+        Items = 4,
     }
 
     /// <summary>
