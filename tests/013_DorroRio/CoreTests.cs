@@ -114,6 +114,8 @@ namespace Proofs.Tests.DorroRioCore
             Assert.False(new MVal(2).SortsAfter(new MVal(10)));
             Assert.True("b".Follows("a"));
             Assert.Equal("9999999999", "(999) 999-9999".RemovePunctuation());
+            Assert.Equal("b", "a^b^c".Piece("^", 2));
+            Assert.Equal("", "a^b".Piece('^', 3));
         }
 
         [Fact]

@@ -83,6 +83,35 @@ namespace DorroRio.Extensions
             return string.CompareOrdinal(value ?? string.Empty, other ?? string.Empty) > 0;
         }
 
+        /// <summary>
+        /// M's $PIECE: the piece number <paramref name="piece"/> (counted from 1) of the string
+        /// split at <paramref name="delimiter"/>, or "" when there are fewer pieces. For example
+        /// "a^b^c".Piece("^", 2) gives "b".
+        /// </summary>
+        public static string Piece(this string value, string delimiter, int piece)
+        {
+            if (string.IsNullOrEmpty(value) || piece < 1)
+            {
+                return string.Empty;
+            }
+
+            if (string.IsNullOrEmpty(delimiter))
+            {
+                return piece == 1 ? value : string.Empty;
+            }
+
+            var pieces = value.Split(new[] { delimiter }, StringSplitOptions.None);
+            return piece <= pieces.Length ? pieces[piece - 1] : string.Empty;
+        }
+
+        /// <summary>
+        /// M's $PIECE with a one-character delimiter.
+        /// </summary>
+        public static string Piece(this string value, char delimiter, int piece)
+        {
+            return value.Piece(delimiter.ToString(), piece);
+        }
+
         private static string ExpandExponent(string value)
         {
             // Beyond decimal's range: move the point by the exponent by hand.
