@@ -53,9 +53,12 @@ namespace DorroRio.Security.Cryptography
 
 			Byte[] result;
 
+			// A fresh encryptor each message: Mono's transform keeps chaining from the last block after a final block.
+			var encryptor = _aes.CreateEncryptor();
+
 			using (MemoryStream msEncrypt = new MemoryStream())
 			{
-				using (CryptoStream encryptionStream = new CryptoStream(msEncrypt, _encryptor, CryptoStreamMode.Write))
+				using (CryptoStream encryptionStream = new CryptoStream(msEncrypt, encryptor, CryptoStreamMode.Write))
 				{
 					encryptionStream.Write(plainText, 0, plainText.Length);
 				}
