@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using DorroRio.Security;
-using DorroRio.Security.UI.Validators;
 
 namespace Epic.Clinical.ICU.ICUMonitor.Utilities
 {

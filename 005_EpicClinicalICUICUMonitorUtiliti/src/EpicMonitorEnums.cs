@@ -16,7 +16,21 @@ namespace Epic.Clinical.ICU.ICUMonitor.Utilities {
         RoomDisplay = 6,
         WarpDriveHyperspace = 8,
         Hyperdrive = 9,
-        SlingshotHyperdrive = 10
+        SlingshotHyperdrive = 10,
+        Agent,
+        Bedside,
+        Canvas,
+        CentralMonitoring,
+        Dashboard,
+        Gui,
+        Hannah,
+        Launcher,
+        ObservationDisplay,
+        ObservationMonitoring,
+        Patient,
+        PatientGroup,
+        PatientList,
+        Watchlist
     }
 
     /// <summary>
@@ -160,7 +174,8 @@ namespace Epic.Clinical.ICU.ICUMonitor.Utilities {
         BMT = 156,
         OccupationalHealth = 157,
         PayerConnect = 161,
-        EUME = 163
+        EUME = 163,
+        ICUMonitor
     }
 
     /// <summary>
@@ -173,7 +188,10 @@ namespace Epic.Clinical.ICU.ICUMonitor.Utilities {
         AbnormalLow = 4,
         AbnormalHigh = 5,
         CriticalLow = 6,
-        CriticalHigh = 7
+        CriticalHigh = 7,
+        L,
+        LL,
+        NONE
     }
 
     /// <summary>
@@ -188,7 +206,11 @@ namespace Epic.Clinical.ICU.ICUMonitor.Utilities {
 
     public enum VideoSoundDeviceType {
         Camera = 1,
-        Speaker = 2
+        Speaker = 2,
+        Bedside,
+        LocalPreferred,
+        Option1,
+        PhysicalPreferred
     }
 
     /// <summary>
@@ -198,7 +220,13 @@ namespace Epic.Clinical.ICU.ICUMonitor.Utilities {
     public enum VideoSoundDestinations {
         CameraOnly = 1,
         SpeakerOnly = 2,
-        CameraOrSpeaker = 3
+        CameraOrSpeaker = 3,
+        Bedside,
+        Both,
+        LocalOnly,
+        Speaker,
+        VideoOnly,
+        VideoOrLocal
     }
 
     /// <summary>
@@ -231,7 +259,9 @@ namespace Epic.Clinical.ICU.ICUMonitor.Utilities {
         Line = 1,
         Scatter = 2,
         Differential = 3,
-        LineWithoutIcon = 4
+        LineWithoutIcon = 4,
+        Bar,
+        Sparkline
     }
 
     /// <summary>
@@ -263,7 +293,20 @@ namespace Epic.Clinical.ICU.ICUMonitor.Utilities {
         Hyperspace = 2,
         LaunchedFromHyperspace = 3,
         None = 4,
-        Hyperdrive = 5
+        Hyperdrive = 5,
+        BackgroundMode,
+        Basic,
+        ButtonLogin,
+        GridSecureTokenLogin,
+        InAppTokenLogin,
+        Integration,
+        Internal,
+        LDAP,
+        NoUserContextClinical,
+        NoUserContextNonClinical,
+        NotLoggedIn,
+        Proximity,
+        Room
     }
 
     /// <summary>
@@ -272,7 +315,8 @@ namespace Epic.Clinical.ICU.ICUMonitor.Utilities {
     public enum IconMode {
         Dark = 1,
         Light = 2,
-        Theme = 3
+        Theme = 3,
+        NoInvert
     }
 
     public enum PermanentSidebarType {
@@ -282,7 +326,9 @@ namespace Epic.Clinical.ICU.ICUMonitor.Utilities {
     public enum PatientListType {
         Null = 0,
         MyList = 1,
-        SystemList = 2
+        SystemList = 2,
+        None,
+        User
     }
 
     /// <summary>
@@ -309,6 +355,9 @@ namespace Epic.Clinical.ICU.ICUMonitor.Utilities {
     /// </summary>
     public enum WorkStationPerformanceMode {
         Standard = 0,
-        Light = 1
+        Light = 1,
+        AvoidGraphicsDataVirtualization,
+        Fast,
+        MaximPerf
     }
 }

@@ -1,4 +1,3 @@
-using Epic.ThinClient;
 using System;
 using System.Net;
 using System.Text.RegularExpressions;

@@ -7,7 +7,14 @@ namespace Epic.Clinical.ICU.ICUMonitor.Utilities {
         Unspecified,
         TokenKeepAlive,
         SignalREventSessionTokenKeepAlive,
-        SessionKeepAlive
+        SessionKeepAlive,
+        Execution,
+        FixedIntervalStartToStart,
+        InputWhenAvailable,
+        LocalMachine,
+        Locked,
+        RepeatInterval,
+        Unlimited
     }
     #endregion
 }

@@ -7,7 +7,9 @@ namespace Epic.Clinical.ICU.ICUMonitor.Utilities {
         /// Starts at 1, so a default value of zero matches neither variant.
         /// </summary>
         LastValue = 1,
-        MaxValue = 2
+        MaxValue = 2,
+        Last,
+        Max
     }
 
     public enum SparklineContentPrioritization {
@@ -41,6 +43,8 @@ namespace Epic.Clinical.ICU.ICUMonitor.Utilities {
         xlarge = 3,
         xxlarge = 4,
         xxxlarge = 5,
-        none = 6
+        none = 6,
+        SIZETYPELARGE,
+        SIZETYPENORMAL
     }
 }

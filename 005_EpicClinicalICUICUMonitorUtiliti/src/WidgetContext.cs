@@ -25,6 +25,20 @@ namespace Epic.Clinical.ICU.ICUMonitor.Utilities {
         TwoWayVideoIsActive = 1 << 12,
         UseLowPerformanceTransition = 1 << 13,
         VideoCanMoveWithinADashboard = 1 << 14,
-        VideoShownInView = 1 << 15
+        VideoShownInView = 1 << 15,
+        Body = 1L << 16,
+        CodeStatus = 1L << 17,
+        CommunityHealth = 1L << 18,
+        DashboardView = 1L << 19,
+        DisplayStretching = 1L << 20,
+        ExpandedSpotlightView = 1L << 21,
+        HospitalMedicine = 1L << 22,
+        HospitalMedicineNoPatient = 1L << 23,
+        ICUNoLayout = 1L << 24,
+        MonitorSelection = 1L << 25,
+        OutpatientMedicine = 1L << 26,
+        SpotlightView = 1L << 27,
+        SuppressSpotlightAnimation = 1L << 28,
+        ViewBoxScaling = 1L << 29
     }
 }

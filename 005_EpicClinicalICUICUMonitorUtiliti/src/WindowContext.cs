@@ -16,6 +16,16 @@ namespace Epic.Clinical.ICU.ICUMonitor.Utilities {
         IsAnimating = 1 << 1,
         PatientHasActiveCode = 1 << 3,
         TwoWayVideoIsActive = 1 << 4,
-        VideoCanMoveWithinADashboard = 1 << 5
+        VideoCanMoveWithinADashboard = 1 << 5,
+        Any = 1L << 6,
+        AnyPreferOpen = 1L << 7,
+        ApplicationIsActivelyMonitored = 1L << 8,
+        HasActiveVideo = 1L << 9,
+        Hidden = 1L << 10,
+        IsInCriticalTask = 1L << 11,
+        Login = 1L << 12,
+        MainWindowIsActive = 1L << 13,
+        Startup = 1L << 14,
+        Theme = 1L << 15
     }
 }

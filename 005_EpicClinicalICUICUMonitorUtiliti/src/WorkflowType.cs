@@ -7,6 +7,12 @@ namespace Epic.Clinical.ICU.ICUMonitor.Utilities {
         PatientLoad = 0,
         PatientRefresh = 1,
         AccordionLoad = 2,
-        AccordionPopup = 3
+        AccordionPopup = 3,
+        DataRefresh,
+        ICUMonitor,
+        ImagingWorkflow,
+        LabsWorkflow,
+        LayoutInfoManager,
+        MonitorNative
     }
 }

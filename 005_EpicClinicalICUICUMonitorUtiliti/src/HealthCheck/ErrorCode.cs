@@ -46,5 +46,9 @@ namespace Epic.Clinical.ICU.ICUMonitor.Utilities.HealthCheck {
         /// The trailing comma is allowed; new codes for this block continue at 36142.
         /// </summary>
         MissingBedsideConfiguration = 36141,
+        EpicWorkstationConnectionFileLoadError,
+        EpicWorkstationConnectionFileNotFound,
+        EpicWorkstationCustomAppConnectionFileLocationInvalid,
+        EpicWorkstationEnvironmentConnectionInfoNotFound
     }
 }

@@ -10,6 +10,7 @@ namespace Epic.Clinical.ICU.ICUMonitor.Utilities.HealthCheck {
         Error = 0,
         Warning,
         Verbose,
-        Debug
+        Debug,
+        Information
     }
 }

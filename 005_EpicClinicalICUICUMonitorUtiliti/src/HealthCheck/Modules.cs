@@ -15,6 +15,7 @@ namespace Epic.Clinical.ICU.ICUMonitor.Utilities.HealthCheck {
         WatchListGeneral = 2020,
         UnitMapGeneral = 2030,
         RoomDisplayGeneral = 2040,
-        BedsideGeneral = 2050
+        BedsideGeneral = 2050,
+        EpicWorkstation
     }
 }

@@ -9,6 +9,8 @@ namespace Epic.Clinical.ICU.ICUMonitor.Utilities.HealthCheck {
         /// </summary>
         Valid = 1,
         Warning = 2,
-        Error = 3
+        Error = 3,
+        Invalid,
+        PartiallyValid
     }
 }
