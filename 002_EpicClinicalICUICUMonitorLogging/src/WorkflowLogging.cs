@@ -387,7 +387,26 @@ namespace Epic.Clinical.ICU.ICUMonitor.Logging
         ConfigError,   //A potential issue in local configuration, such as settings not in place
         Event,         //General events that should be logged to track what ICU Monitor is doing, but not critical events. This will typically map to an event log entry in Windows as Information
         Performance,   //Performance related event; items that would normally be used for tracing performance bottlenecks in the system.   
-        Video          //Calls and WPF elements surrounding the videos. 
+        Video,         //Calls and WPF elements surrounding the videos. 
+        Application,
+        Browse,
+        CIA,
+        DataDependencyFailure,
+        Debug,
+        FileAndUserLog,
+        Info,
+        Information,
+        IntegrationAgent,
+        LowPriority,
+        Misc,
+        MonitorInformation,
+        Notification,
+        TechnicalPerformance,
+        Tracing,
+        VideoSoundPlayer,
+        Warning,
+        WebRequestResponse,
+        Widget
     }
 
     /// <summary>
@@ -517,6 +536,8 @@ namespace Epic.Clinical.ICU.ICUMonitor.Logging
         /// <summary>
         /// Log absolutely everything to the event log.
         /// </summary>
-        All = 6
+        All = 6,
+
+        Maximum = All
     }
 }
