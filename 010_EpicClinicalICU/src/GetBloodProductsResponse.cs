@@ -8,11 +8,8 @@ namespace Epic.Clinical.ICU {
 	using System.Windows;
 
 	using Epic.Clinical.ICU.ICUMonitor.Utilities;
-	using Epic.ICU.Waveforms.DataModel;
 	using DorroRio;
 	using DorroRio.Security;
-	using ICUMonitor.Utilities.Mapping;
-	using DorroRio.Communication;
 	using System.Runtime.Remoting;
 	using System.ComponentModel.Design;
 	

@@ -8,8 +8,6 @@ namespace Epic.Clinical.ICU {
 	using Epic.Clinical.ICU.ICUMonitor.Utilities;
 	using DorroRio;
 	using DorroRio.Security;
-	using ICUMonitor.Utilities.Mapping;
-	using DorroRio.Communication;
 	using System.Runtime.Remoting;
 	using System.ComponentModel.Design;
 	

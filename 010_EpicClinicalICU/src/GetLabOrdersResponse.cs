@@ -1,5 +1,4 @@
 using Epic.Clinical.ICU.ICUMonitor.Utilities;
-using Epic.PatientAccess.Util;
 using System;
 using System.Collections.ObjectModel;
 using System.ComponentModel;

@@ -5,7 +5,7 @@ namespace Epic.Clinical.ICU
     /// serialized, so a new field needs the attribute to reach the client.
     /// </summary>
     [System.Runtime.Serialization.DataContractAttribute()]
-    public class InitializePatientListResponse : DorroRio.Communication.ECFResponse, System.ComponentModel.INotifyPropertyChanged
+    public class InitializePatientListResponse : ECFResponse, System.ComponentModel.INotifyPropertyChanged
     {
         
         private string _InstanceID;

@@ -1,8 +1,6 @@
 using System;
 using System.Runtime.Serialization;
 using DorroRio;
-using Epic.Clinical.ICU.ServiceObjects;
-using DorroRio.Communication;
 
 namespace Epic.Clinical.ICU
 {

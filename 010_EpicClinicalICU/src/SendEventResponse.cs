@@ -1,7 +1,6 @@
 using DorroRio;
 using DorroRio.Security;
 using System.Runtime.Serialization;
-using Epic.ICU.Waveforms.DataModel;
 
 namespace Epic.Clinical.ICU
 {

@@ -1,7 +1,6 @@
 using DorroRio;
 using DorroRio.Security;
 using System.Runtime.Serialization;
-using Epic.ICU.Waveforms.DataModel;
 using System.ComponentModel;
 
 namespace Epic.Clinical.ICU

@@ -1,6 +1,5 @@
 using DorroRio;
 using DorroRio.Security;
-using Epic.ICU.Waveforms.DataModel;
 using System.ComponentModel;
 using System.Runtime.Serialization;
 
