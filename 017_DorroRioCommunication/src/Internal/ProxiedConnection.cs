@@ -10,6 +10,7 @@ namespace DorroRio.Communication.Internal
     using DorroRio.Helpers;
     using Helpers;
     using DorroRio.Communication;
+    using DorroRio.Communication.Configuration;
     using System.Security.Cryptography;
     using DorroRio.Security.KeyInfrastructure;
     using DorroRio.Security.KeyExchange;

@@ -6,6 +6,7 @@ namespace DorroRio.Communication.Security
     using System.Runtime.InteropServices;
     using System.Security;
     using System.Threading;
+    using DorroRio.Security;
 
     /// <summary>
     /// Provides information (name, directory, etc) about an application and when executed,
