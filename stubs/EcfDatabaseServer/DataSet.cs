@@ -1,0 +1,55 @@
+// Stand-in data of the database server stand-in: the environment it reports and the users it knows, read from XML.
+using System;
+using System.Collections.Generic;
+using System.Xml.Linq;
+
+namespace EcfDatabaseServer
+{
+    public sealed class DataSet
+    {
+        public string Environment { get; set; } = "PROOFS";
+
+        public string Version { get; set; } = "10.2";
+
+        public string TimeZone { get; set; } = "UTC";
+
+        public string Culture { get; set; } = "EN-US";
+
+        public Dictionary<string, User> Users { get; } = new Dictionary<string, User>(StringComparer.OrdinalIgnoreCase);
+
+        public static DataSet Load(string file)
+        {
+            XElement root = XDocument.Load(file).Root;
+            var data = new DataSet
+            {
+                Environment = (string)root.Attribute("environment") ?? "PROOFS",
+                Version = (string)root.Attribute("version") ?? "10.2",
+                TimeZone = (string)root.Attribute("timeZone") ?? "UTC",
+                Culture = (string)root.Attribute("culture") ?? "EN-US"
+            };
+            foreach (XElement user in root.Elements("user"))
+            {
+                data.Users[(string)user.Attribute("id")] = new User
+                {
+                    Id = (string)user.Attribute("id"),
+                    Name = (string)user.Attribute("name"),
+                    PasswordHash = (string)user.Attribute("passwordHash"),
+                    ExpiresInDays = (int?)user.Attribute("expiresInDays") ?? 0
+                };
+            }
+
+            return data;
+        }
+
+        public sealed class User
+        {
+            public string Id { get; set; }
+
+            public string Name { get; set; }
+
+            public string PasswordHash { get; set; }
+
+            public int ExpiresInDays { get; set; }
+        }
+    }
+}
