@@ -7,7 +7,6 @@ using System.Net;
 using System.Threading;
 using System.Security.Principal;
 using DorroRio.Security;
-using DorroRio.CommBroker;
 using DorroRio.Security.KeyExchange;
 using DorroRio.Communication.Configuration;
 
@@ -1719,7 +1718,7 @@ namespace DorroRio.Communication
             cmd.Request = request;
             cmd.Execute();
             // The user id changes only on success. On any other result the current user stays.
-            if (cmd.Response.Result == LoginResult.ResultCode.Success)
+            if (cmd.Response.Result == LoginStatus.Success)
             {
                 this.SetUserId(cmd.Response.UserCode, true);
             }

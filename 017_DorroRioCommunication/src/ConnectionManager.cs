@@ -193,7 +193,7 @@ public sealed class ConnectionManager : IDisposable
         string behaviorConfiguration,
         CacheLicensingModel licensingModel,
         string applicationName)
-        : this(logicalEnvironmentConfiguration, poolingEnabled, new ConnectionOptions(null, licensingModel)
+        : this(logicalEnvironmentConfiguration, poolingEnabled, new ConnectionOptions((string)null, licensingModel)
             {
                 BehaviorConfiguration = behaviorConfiguration,
                 ApplicationName = applicationName,

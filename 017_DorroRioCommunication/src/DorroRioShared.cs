@@ -55,3 +55,68 @@ namespace DorroRio.Attributes.TypingsGeneration
         public string Path { get; private set; }
     }
 }
+
+namespace DorroRio.Attributes
+{
+    /// <summary>How far a non-nullable marking reaches: the property and its elements, its items only, or all below it.</summary>
+    public enum NonNullableMode
+    {
+        PropertyAndElements,
+        Items,
+        Recursive,
+        WithGenerics
+    }
+
+    /// <summary>Marks a data member the server never sends as null.</summary>
+    [AttributeUsage(AttributeTargets.Property | AttributeTargets.Field, AllowMultiple = false)]
+    public sealed class NonNullableAttribute : Attribute
+    {
+        public NonNullableAttribute()
+            : this(NonNullableMode.PropertyAndElements)
+        {
+        }
+
+        public NonNullableAttribute(NonNullableMode mode)
+        {
+            Mode = mode;
+        }
+
+        public NonNullableMode Mode { get; private set; }
+    }
+}
+
+namespace DorroRio.DataTable
+{
+    using System.Collections;
+
+    /// <summary>A table filled from a DataTable value the server sends: its parameters, column definitions and rows.</summary>
+    public interface IDataTable
+    {
+        Type ColumnDefinitionListType { get; }
+
+        Type ColumnDefinitionType { get; }
+
+        Type RowType { get; }
+
+        IList GetColumnDefinitions();
+
+        void AddColumnDefinition(IDataColumn column);
+
+        void SetParameter(string parameter, string value);
+
+        void AddRow(IDataRow row);
+    }
+
+    /// <summary>One column definition; SetParameter answers true when the value does not fit the parameter.</summary>
+    public interface IDataColumn
+    {
+        bool SetParameter(string parameter, string value);
+    }
+
+    public interface IDataRow
+    {
+        void SetColumnDefinitions(IList columns);
+
+        void SetData(string[] values);
+    }
+}

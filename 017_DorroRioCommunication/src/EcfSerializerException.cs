@@ -36,7 +36,7 @@ public sealed class EcfSerializerException : EcfException
     /// <param name="propertyName">The property name that could not be deserialized.</param>
     /// <param name="propertyType">The property type that could not be deserialized to.</param>
     /// <param name="innerException">Inner exception of this exception.</param>
-    internal EcfSerializerException(string propertyName, Type propertyType, EcfSerializerException innerException)
+    internal EcfSerializerException(string propertyName, Type propertyType, EcfSerializerException innerException = null)
         : base(
              string.Format(
                  CultureInfo.CurrentCulture,

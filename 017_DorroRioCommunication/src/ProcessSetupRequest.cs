@@ -3,7 +3,6 @@ using System.Linq;
 using System.Runtime.Serialization;
 using DorroRio.Attributes.TypingsGeneration;
 using DorroRio.Communication.Security;
-using DorroRio.Communication.Security.BetterLogin;
 using DorroRio.Interfaces;
 using DorroRio.Security;
 

@@ -7,9 +7,6 @@ using DorroRio.Attributes;
 using DorroRio.Attributes.TypingsGeneration;
 using DorroRio.Interfaces;
 using DorroRio.Security;
-using DorroRio.Security.Impersonation;
-using DorroRio.Services.Application;
-using DorroRio.Utilities;
 
 namespace DorroRio.Communication
 {

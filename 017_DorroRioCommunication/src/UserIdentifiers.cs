@@ -1,4 +1,3 @@
-using DorroRio.Communication.Security.BetterLogin;
 using System.Runtime.Serialization;
 
 namespace DorroRio.Communication

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Xml;
-using DorroRio.Communication.Exceptions;
 using DorroRio.Communication.Properties;
 
 namespace DorroRio.Communication.Configuration

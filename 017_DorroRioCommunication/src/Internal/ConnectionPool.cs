@@ -375,7 +375,7 @@ namespace DorroRio.Communication.Internal
 									// ignore errors here, the login results will be checked below to communicate the try catch error
 								}
 
-								if (loginResult == null || loginResult.Result != LoginResult.ResultEnum.Success)
+								if (loginResult == null || loginResult.Result != LoginStatus.Success)
 								{
 									// the call to SetBackgroundUser failed, so close the connection
 									// this error should not normally happen
@@ -401,7 +401,7 @@ namespace DorroRio.Communication.Internal
 									// ignore errors here, the login results will be checked below to communicate the try catch error
 								}
 
-								if (loginResult == null || loginResult.Result != LoginResult.ResultEnum.Success)
+								if (loginResult == null || loginResult.Result != LoginStatus.Success)
 								{
 									// the call to LoginForConnectionPool failed, so close the connection
 									// this error should not normally happen
@@ -912,7 +912,7 @@ namespace DorroRio.Communication.Internal
 					// it is not released here.
 					Connection newConnection = GetConnection(true);
 					LoginResult loginResult = Authentication.LoginForConnectionPool(newConnection, userId, password);
-					if (loginResult.Result == LoginResult.ResultEnum.Success)
+					if (loginResult.Result == LoginStatus.Success)
 					{
 						// remember values to be used if a user logs off, then logs in again later
 						_userId = userId;
@@ -932,7 +932,7 @@ namespace DorroRio.Communication.Internal
 						// GetConnection takes off the idle list before the loop below runs.
 						lastConnection = GetConnection(true);
 						LoginResult loginResult = Authentication.LoginForConnectionPool(lastConnection, userId, password);
-						if (loginResult.Result == LoginResult.ResultEnum.Success)
+						if (loginResult.Result == LoginStatus.Success)
 						{
 							// make sure the .net object for this connection saves state data before the next command
 							lastConnection.InternalConnection.SaveStateNextCommand = true;
@@ -952,7 +952,7 @@ namespace DorroRio.Communication.Internal
 									// On failure, the idle entries after i were logged in by
 									// earlier iterations, so they are logged out again, as is
 									// lastConnection. Entries before i were never touched.
-									if (tempLoginResult.Result != LoginResult.ResultEnum.Success)
+									if (tempLoginResult.Result != LoginStatus.Success)
 									{
 										// an error has occurred for an idle connection - set all the remaining connections back to not logged in since the flow cannot continue, return the connection, and return the results
 										for (int j = _idleConnections.Count - 1; j > i; j--)
@@ -991,7 +991,7 @@ namespace DorroRio.Communication.Internal
 							}
 
 							// verify that the login results were successful before logging in the connection pool with the user, or exit the method
-							if (loginResult.Result == LoginResult.ResultEnum.Success)
+							if (loginResult.Result == LoginStatus.Success)
 							{
 								// remember values to be used if a user logs off, then logs in again later
 								_userId = userId;
@@ -1037,7 +1037,7 @@ namespace DorroRio.Communication.Internal
 				{
 					Connection newConnection = GetConnection(true);
 					LoginResult loginResult = newConnection.SetBackgroundUser(application, module, true);
-					if (loginResult.Result == LoginResult.ResultEnum.Success)
+					if (loginResult.Result == LoginStatus.Success)
 					{
 						// remember values to be used if a user logs off, then logs in again later
 						_application = application;
@@ -1056,7 +1056,7 @@ namespace DorroRio.Communication.Internal
 						lastConnection = GetConnection(true);
 						LoginResult loginResult = lastConnection.SetBackgroundUser(application, module, true);
 
-						if (loginResult.Result == LoginResult.ResultEnum.Success)
+						if (loginResult.Result == LoginStatus.Success)
 						{
 							// make sure the .net object for this connection saves state data before the next command
 							lastConnection.InternalConnection.SaveStateNextCommand = true;
@@ -1073,7 +1073,7 @@ namespace DorroRio.Communication.Internal
 									// do not throw an exception, the login results will be checked below to communicate the try catch error
 									tempLoginResult = c.SetBackgroundUser(application, module, true);
 
-									if (tempLoginResult.Result != LoginResult.ResultEnum.Success)
+									if (tempLoginResult.Result != LoginStatus.Success)
 									{
 										// an error has occurred for an idle connection - set all the remaining connections back to not logged in since the flow cannot continue, return the connection, and return the results
 										for (int j = _idleConnections.Count - 1; j > i; j--)
@@ -1112,7 +1112,7 @@ namespace DorroRio.Communication.Internal
 							}
 
 							// verify that the login results were successful before logging in the connection pool with the user, or exit the method
-							if (loginResult.Result == LoginResult.ResultEnum.Success)
+							if (loginResult.Result == LoginStatus.Success)
 							{
 								// remember values to be used if a user logs off, then logs in again later
 								_application = application;
@@ -1322,7 +1322,7 @@ namespace DorroRio.Communication.Internal
 							// not setting the UserCode, since it is an output variable and will automatically be set
 							loginResult = Authentication.LoginForConnectionPool(_nonPooledConnection, _userId, DecryptValue(_passwordBytes));
 						}
-						if (loginResult != null && loginResult.Result != LoginResult.ResultEnum.Success)
+						if (loginResult != null && loginResult.Result != LoginStatus.Success)
 						{
 							// On failure the remembered login is cleared before throwing, so the
 							// next connection opens without retrying it, and the manager is told
@@ -1441,7 +1441,7 @@ namespace DorroRio.Communication.Internal
 						// not setting the UserCode, since it is an output variable and will automatically be set
 						loginResult = Authentication.LoginForConnectionPool(connection, _userId, DecryptValue(_passwordBytes));
 					}
-					if (loginResult != null && loginResult.Result != LoginResult.ResultEnum.Success)
+					if (loginResult != null && loginResult.Result != LoginStatus.Success)
 					{
 						string expectedCallName = _userId == null ? "SetBackgroundUser" : "Login";
 						// remove the reference of the connection so it will not be used again below in another try catch handler when the exception is thrown

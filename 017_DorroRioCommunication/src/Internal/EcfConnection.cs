@@ -24,6 +24,8 @@ namespace DorroRio.Communication.Internal
     using DorroRio.Security.KeyExchange;
     using DorroRio.Security.KeyInfrastructure;
     using DorroRio.Serialization;
+    using ApplicationInfo = DorroRio.Communication.Security.ApplicationInfo;
+    using SerializableTypeInfo = DorroRio.Communication.Serialization.SerializableTypeInfo;
 
     /// <summary>
     /// EcfConnection is a connection to a remote server process using the ECF protocol.
@@ -1933,7 +1935,7 @@ namespace DorroRio.Communication.Internal
                             // If the lock cannot be obtained, or the stored GUID or public key
                             // changed, the rotation is rejected with "-1" and no key pair is
                             // created. The handshake then continues with the application flags.
-                            if (!this._keyInfrastructure.TryObtainLock(ref keyLock))
+                            if (!this._keyInfrastructure.TryObtainLock(out keyLock))
                             {
                                 this.WriteStringWithLength(RejectEkiAutoKeyRotationFromClient, networkStream, buffer);
                             }
@@ -5565,7 +5567,7 @@ namespace DorroRio.Communication.Internal
                         int pauseTimeframeLeft;
                         envPaused = this.ConnectionWrapper.EnvironmentIsPaused(out gracePeriodLeft, out pauseTimeframeLeft);
                     }
-                    catch (OperationCanceledException ex) when (ex.Data.Contains(TreatTimeoutDuringEnvironmentPauseAsECFExceptionDataKey))
+                    catch (OperationCanceledException ex) when (ex.Data.Contains(Connection.TreatTimeoutDuringEnvironmentPauseAsECFExceptionDataKey))
                     {
                         EcfConnectionException toThrow = new EcfConnectionException("Environment paused.", this.ClientInfo.ServerHostName, this.ClientInfo.ServerPort);
                         toThrow.Data["ExceptionReason"] = "15072";

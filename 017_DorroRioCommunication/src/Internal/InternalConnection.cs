@@ -390,6 +390,8 @@ namespace DorroRio.Communication.Internal
 
 		protected EndianEncodeDelegate _endianEncode;
 
+		protected static readonly Encoding Windows1252Encoding = Connection.Windows1252Encoding;
+
 		private Encoding _overrideEncoding;
 
 		/// <summary>

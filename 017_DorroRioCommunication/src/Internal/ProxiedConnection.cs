@@ -6,9 +6,6 @@ namespace DorroRio.Communication.Internal
     using System;
     using System.Linq;
     using System.Net.Sockets;
-    using DorroRio.Exceptions;
-    using DorroRio.Helpers;
-    using Helpers;
     using DorroRio.Communication;
     using DorroRio.Communication.Configuration;
     using System.Security.Cryptography;

@@ -7,7 +7,7 @@ using System.Collections.Generic;
 namespace DorroRio.Communication.Security
 {
     /// <summary>Encrypts the text of commands and properties of a session.</summary>
-    public interface IEDBCommCryptWrapper
+    public interface IEDBCommCryptWrapper : IDisposable
     {
         string Encrypt(string plain);
 

@@ -15,6 +15,8 @@ using DorroRio.Serialization;
 
 namespace DorroRio.Communication.Serialization
 {
+    using DataTable = System.Data.DataTable;
+
     /// <summary>
     /// Handles serializing to/deserializing from Epic Compact Format.
     /// </summary>

@@ -508,6 +508,24 @@ namespace DorroRio.Communication.Properties {
         }
         
         /// <summary>
+        ///   Looks up a localized string similar to The connection expected TLS negotiation with server &quot;{0}:{1}&quot; to succeed, but the server did not negotiate TLS..
+        /// </summary>
+        internal static string EcfConnection_ConnectionExpectedTLSNegotiationToSucceed {
+            get {
+                return ResourceManager.GetString("EcfConnection_ConnectionExpectedTLSNegotiationToSucceed", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Only AES encryption is supported on this platform, and the server did not provide an AES key..
+        /// </summary>
+        internal static string EcfConnection_AESEncryptionOnly {
+            get {
+                return ResourceManager.GetString("EcfConnection_AESEncryptionOnly", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Looks up a localized string similar to Opening connection while closed has invalid state &quot;{0}&quot;..
         /// </summary>
         internal static string EcfConnection_ConnectionStateIsInvalid {

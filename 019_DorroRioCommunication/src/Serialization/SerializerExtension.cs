@@ -23,17 +23,17 @@ namespace DorroRio.Communication.Serialization
         [EditorBrowsable(EditorBrowsableState.Advanced)]
         public static ShouldSuppressDeserializingExceptionCallback ShouldSuppressDeserializingException { get; set; }
 
-        internal static string CommandName(Dictionary<string, object> contextValues)
+        internal static string CommandName(this Dictionary<string, object> contextValues)
         {
             return GetContextValue(CommandNameContextKey, contextValues);
         }
 
-        internal static string ParentClassName(Dictionary<string, object> contextValues)
+        internal static string ParentClassName(this Dictionary<string, object> contextValues)
         {
             return GetContextValue(ParentClassNameContextKey, contextValues);
         }
 
-        internal static string PropertyName(Dictionary<string, object> contextValues)
+        internal static string PropertyName(this Dictionary<string, object> contextValues)
         {
             return GetContextValue(PropertyNameContextKey, contextValues);
         }

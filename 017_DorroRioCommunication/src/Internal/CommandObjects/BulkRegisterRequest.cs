@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 
 using DorroRio.Attributes;
-using DorroRio.Utility;
 using DorroRio.Communication.Configuration;
 using DorroRio.Communication.Security;
 

@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using System.Linq;
 
 using DorroRio.Attributes;
-using DorroRio.Utility;
 using DorroRio.Communication.Configuration;
 using DorroRio.Communication.Security;
 

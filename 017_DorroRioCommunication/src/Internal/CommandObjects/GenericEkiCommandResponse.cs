@@ -1,7 +1,6 @@
 using DorroRio.Attributes;
 using DorroRio.Communication.Configuration;
 using DorroRio.Communication.Security;
-using DorroRio.Utility;
 
 namespace DorroRio.Communication.Internal.CommandObjects
 {

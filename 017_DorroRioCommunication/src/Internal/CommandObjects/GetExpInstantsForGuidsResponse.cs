@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using DorroRio.Attributes;
 using DorroRio.Communication.Configuration;
 using DorroRio.Communication.Security;
-using DorroRio.Utility;
 
 namespace DorroRio.Communication.Internal.CommandObjects
 {

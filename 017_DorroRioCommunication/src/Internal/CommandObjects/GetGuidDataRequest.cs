@@ -3,7 +3,6 @@ using System.Runtime.Serialization;
 
 using DorroRio.Communication.Configuration;
 using DorroRio.Communication.Security;
-using DorroRio.Utility;
 
 namespace DorroRio.Communication.Internal.CommandObjects
 {

@@ -2,7 +2,6 @@ using System.Collections.Generic;
 
 using DorroRio.Attributes;
 using DorroRio.Communication.Configuration;
-using DorroRio.Utility;
 
 namespace DorroRio.Communication.Internal.CommandObjects
 {

@@ -21,5 +21,9 @@ namespace DorroRio.Communication.Internal.CommandObjects
         [DataMember,
          EditorBrowsable(EditorBrowsableState.Advanced)]
         public bool PooledInteractiveLogout { get; set; }
+
+        [DataMember,
+         EditorBrowsable(EditorBrowsableState.Advanced)]
+        public bool MakeTraceOnErrors { get; set; }
     }
 }
