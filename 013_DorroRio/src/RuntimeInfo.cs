@@ -22,5 +22,11 @@ namespace DorroRio
         /// Whether this is an internal environment, as the hook set on the tracing adapter says.
         /// </summary>
         public bool IsInternalEnvironment => InternalTraceWriter.IsInternalEnvironment();
+
+        public static bool IsWindows => System.Runtime.InteropServices.RuntimeInformation.IsOSPlatform(System.Runtime.InteropServices.OSPlatform.Windows);
+
+        public static bool IsLinux => System.Runtime.InteropServices.RuntimeInformation.IsOSPlatform(System.Runtime.InteropServices.OSPlatform.Linux);
+
+        public static bool IsMacOS => System.Runtime.InteropServices.RuntimeInformation.IsOSPlatform(System.Runtime.InteropServices.OSPlatform.OSX);
     }
 }

@@ -10,6 +10,8 @@ namespace DorroRio.Performance
     public enum InstrumentationSettings
     {
         Off = 0x0,
-        InstrumentationEnabled = 0x1
+        None = Off,
+        InstrumentationEnabled = 0x1,
+        InstrumentOnlyLastCall = 0x2
     }
 }
