@@ -1,7 +1,5 @@
 using Epic.Clinical.ICU.ServiceObjects;
 using Epic.Clinical.ICU.ICUMonitor.Utilities;
-using Epic.Clinical.ICU.ICUMonitor.Services.WebBlobAWS;
-using Epic.Release.Version44.Epic.Monitor;
 
 namespace Epic.Clinical.ICU.ICUMonitor.Services
 {    
@@ -32,6 +30,7 @@ namespace Epic.Clinical.ICU.ICUMonitor.Services
         WaveformsOpenStripView = 10,
         WaveformsOpenStripAnnotate = 11,
         WaveformsSaveAnnotation = 12,
-        VisualizationTooltip = 13
+        VisualizationTooltip = 13,
+        Monitor = 14
     }
 }

@@ -641,6 +641,104 @@ namespace Epic.Clinical.ICU.ICUMonitor.Services
             return _result;
         }
 
+        /// <summary>
+        /// Sends one command over the screen's connection and returns the server's answer, an
+        /// instance of the command's response type (the request type's name with Response for
+        /// Request, in the same assembly). A broken connection is retried like ExecuteBulkRPC; an
+        /// error the server answers with is not retried and is thrown as a ServiceLayerException.
+        /// </summary>
+        public static object ExecuteCommand(ServiceCommand serviceCommand, object request, string screenIdentifier)
+        {
+            SetMonitorSession(request as ECFRequest);
+            Type responseType = GetResponseType(serviceCommand, request);
+
+            object result = null;
+            int i = 0;
+            bool failed = true;
+            while (failed && i < NumberOfConnectionAttempts(MAXIMUM_CONNECTION_ATTEMPTS, 0))
+            {
+                try
+                {
+                    _ConnectionLock.AcquireReaderLock(-1);
+                    try
+                    {
+                        Connection conn = GetConnection(screenIdentifier);
+                        if (conn == null)
+                        {
+                            return null;
+                        }
+
+                        Command command = conn.CreateCommand(serviceCommand.CommandName, responseType);
+                        command.Request = request;
+
+                        var callTimer = Stopwatch.StartNew();
+                        command.Execute();
+                        callTimer.Stop();
+                        MessageLogging.Log(string.Concat(serviceCommand.CommandName, " client=", callTimer.Elapsed.ToString("s\\.fff"), "s"), TraceEventType.Verbose, LogEntryType.Tracing, "ECF");
+
+                        result = command.Response;
+                        failed = false;
+                    }
+                    finally
+                    {
+                        _ConnectionLock.ReleaseReaderLock();
+                    }
+                }
+                catch (EcfServerException e)
+                {
+                    // The server answered with an error: sending it again gets the same answer.
+                    throw new ServiceLayerException(Properties.Resources.ServicesECFExecute + " " + serviceCommand.CommandName + ": " + e.ServerMessage, e);
+                }
+                catch (EcfConnectionException e)
+                {
+                    failed = true;
+                    MessageLogging.Log("ECFConnection: " + serviceCommand.CommandName + " connection interrupted, attempting to reconnect : " + e?.Message, e.StackTrace, TraceEventType.Error);
+                }
+                catch (ServerPauseException)
+                {
+                    failed = false;
+                    EnvironmentNotResponding();
+                }
+                catch (ServiceLayerException)
+                {
+                    throw;
+                }
+                catch (Exception e)
+                {
+                    throw new ServiceLayerException(Properties.Resources.ServicesECFExecute + " " + serviceCommand.CommandName, e);
+                }
+                i++;
+                if (failed)
+                {
+                    System.Threading.Thread.Sleep(TIME_BETWEEN_CONNECTION_ATTEMPTS);
+                }
+            }
+            if (failed)
+            {
+                EnvironmentNotResponding();
+            }
+            return result;
+        }
+
+        /// <summary>
+        /// XRequest answers with XResponse from the same assembly; otherwise the command's name
+        /// with Response, in the contracts' assembly.
+        /// </summary>
+        private static Type GetResponseType(ServiceCommand serviceCommand, object request)
+        {
+            Type responseType = null;
+            if (request != null && request.GetType().FullName.EndsWith("Request"))
+            {
+                string name = request.GetType().FullName;
+                responseType = request.GetType().Assembly.GetType(name.Substring(0, name.Length - "Request".Length) + "Response");
+            }
+            if (responseType == null)
+            {
+                responseType = Type.GetType(serviceCommand.CommandName + "Response, " + typeof(ECFObject).Assembly.FullName);
+            }
+            return responseType ?? typeof(ECFResponse);
+        }
+
         public static Func<string, string> GetSessionID { get; set; } = null;
 
         public static Func<bool> LockSessionTokens { get; set; } = null;

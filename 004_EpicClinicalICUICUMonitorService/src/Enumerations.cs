@@ -84,7 +84,50 @@ namespace Epic.Clinical.ICU.ICUMonitor.Services
         Hyperdrive_UserStateChange = 1000058,
         Hyperdrive_PatientOpen = 1000059,
         Hyperdrive_PatientOpenRequestIssued = 1000060,
-        Hyperdrive_PatientOpenRequestCompleted = 1000061
+        Hyperdrive_PatientOpenRequestCompleted = 1000061,
+        CloseAlert = 1000062,
+        CodeFlowsheet = 1000063,
+        CodeLabs = 1000064,
+        CodeStatus = 1000065,
+        CodeStatusChanged = 1000066,
+        CodeStatusChangedComplete = 1000067,
+        CodeStatusProcessingComplete = 1000068,
+        DocClosed = 1000069,
+        EMRNotificationMessage = 1000070,
+        EncounterChanged = 1000071,
+        EncounterInvalidated = 1000072,
+        Event = 1000073,
+        ForcedRefreshData = 1000074,
+        GeneralCodeStatus = 1000075,
+        Integration_NewCsn = 1000076,
+        Integration_NewPatient = 1000077,
+        Integration_NoCsnAvailable = 1000078,
+        Integration_PatientChanged = 1000079,
+        Integration_PatientNotAccessible = 1000080,
+        Integration_PatientNotFound = 1000081,
+        LabOrder = 1000082,
+        LongServiceMessageClear = 1000083,
+        LongServiceMessageRed = 1000084,
+        LongServiceMessageYellow = 1000085,
+        MedicationAdministration = 1000086,
+        NewPatientBTGOverride = 1000087,
+        None = 1000088,
+        Notification_PatientList = 1000089,
+        Notification_UserNotification = 1000090,
+        PatientRefreshFail = 1000091,
+        PreNewPatient = 1000092,
+        RTLSProviderLogin = 1000093,
+        RTLSProviderLogout = 1000094,
+        RefreshDataOnce = 1000095,
+        RefreshDataPeriodic = 1000096,
+        Reloaded_Jconn_Server = 1000097,
+        TouchLessRefreshData = 1000098,
+        UnZoomRequested = 1000099,
+        Unknown = 1000100,
+        VerifiedLabOrders = 1000101,
+        VisuallyRefreshData = 1000102,
+        WidgetLayoutChanged = 1000103,
+        ZoomRequested = 1000104
     }
 
     /// <summary>
@@ -110,7 +153,9 @@ namespace Epic.Clinical.ICU.ICUMonitor.Services
         /// method.
         /// </summary>
         EpicMonitorNotificationService = 1,
-        InterconnectEventNotification = 2
+        InterconnectEventNotification = 2,
+        ActiveConnection = 3,
+        Interconnect = 4
     }
 
     /// <summary>
@@ -176,7 +221,8 @@ namespace Epic.Clinical.ICU.ICUMonitor.Services
         WatchList = 3,
         RTLS = 4,
         UnitMap = 5,
-        WatchStation = 6
+        WatchStation = 6,
+        PatientSpecificView = 7
     }
 
     /// <summary>
@@ -190,6 +236,11 @@ namespace Epic.Clinical.ICU.ICUMonitor.Services
         /// </summary>
         PatientHasActiveCode = 1,
         Default = 100,
-        RTLSArrival = 101
+        RTLSArrival = 101,
+        ClearScreen = 102,
+        NotificationPopup = 103,
+        RTLS = 104,
+        RTLSLogin = 105,
+        Unspecified = 106
     }
 }

@@ -2,10 +2,7 @@ using System.Collections.Generic;
 using Epic.Clinical.ICU.ICUMonitor.Utilities;
 using System.Windows.Threading;
 using System.ServiceModel;
-using Epic.Clinical.ICU.ICUMonitor.Services.HSIntegration;
-using Epic.Clinical.ICU.ICUMonitor.Services.InstanceManager;
 using System.Windows;
-using Epic.Clinical.ICU.Utilities;
 using Epic.Clinical.ICU.ICUMonitor.Services.MPDM;
 using Epic.Clinical.ICU.ServiceObjects;
 using System.Security.Policy;
@@ -13,8 +10,6 @@ using EIPICUIntegAgent04;
 using System.Runtime.Remoting.Messaging;
 using Epic.Clinical.ICU.ICUMonitor.Services.ClientIntegrationAgent;
 using static Epic.Clinical.ICU.ICUMonitor.Services.MonitorEvent;
-using Epic.Clinical.ICU.ICUMonitor.Services.ICUMobile;
-using Epic.Clinical.ICU.ServiceObjects.Database;
 
 namespace Epic.Clinical.ICU.ICUMonitor.Services
 {

@@ -6,8 +6,6 @@ using System.Diagnostics;
 using System.Windows.Threading;
 using DorroRio.Communication;
 using static Epic.Clinical.ICU.ICUMonitor.Services.ServiceLayer;
-using Epic.Clinical.ICU.ICUMonitor.Services.HSIntegration;
-using Epic.Clinical.ICU.ICUMonitor.Services.GeneralOutput;
 
 namespace Epic.Clinical.ICU.ICUMonitor.Services
 {

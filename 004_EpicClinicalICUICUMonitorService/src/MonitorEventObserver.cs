@@ -1,10 +1,8 @@
 using System;
 using System.Collections.Generic;
 using System.Threading.Tasks;
-using Epic.Clinical.ICU.ICUMonitor.ServiceObjects;
 using Epic.Clinical.ICU.ICUMonitor.Utilities;
 using Epic.Clinical.ICU.ICUMonitor.Logging;
-using DorroRio.Database;
 
 namespace Epic.Clinical.ICU.ICUMonitor.Services
 {

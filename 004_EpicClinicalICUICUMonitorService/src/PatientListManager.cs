@@ -10,6 +10,7 @@ using Epic.Clinical.ICU.ICUMonitor.Logging;
 using Epic.Clinical.ICU.ICUMonitor.Services.MPDM;
 using Epic.Clinical.ICU.ICUMonitor.Utilities;
 using Epic.Clinical.ICU.PerformanceUtilities;
+using Epic.Clinical.ICU.ServiceObjects;
 
 namespace Epic.Clinical.ICU.ICUMonitor.Services
 {

@@ -6,7 +6,6 @@ using System.Windows;
 using System.Windows.Media;
 using System.Xml;
 using System.Xml.Serialization;
-using Epic.Clinical.ICU.ICUMonitor.ServiceObjects;
 
 namespace Epic.Clinical.ICU.ICUMonitor.Services
 {

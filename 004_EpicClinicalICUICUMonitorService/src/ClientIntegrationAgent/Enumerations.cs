@@ -59,6 +59,7 @@ namespace Epic.Clinical.ICU.ICUMonitor.Services.ClientIntegrationAgent
         /// Hyperdrive client integration
         /// </summary>
         HyperdriveClient,
+        Unknown
     }
 
     /// <summary>

@@ -1,7 +1,6 @@
 using System;
 using System.Windows;
 using System.Windows.Controls;
-using Epic.Clinical.ICU.ICUMonitor.DataAccess;
 using Epic.Clinical.ICU.ICUMonitor.Logging;
 using Epic.Clinical.ICU.ICUMonitor.Services;
 using Epic.Clinical.ICU.ICUMonitor.Utilities;
@@ -9,7 +8,6 @@ using Epic.Clinical.ICU.PerformanceUtilities;
 using Epic.Clinical.ICU.ServiceObjects;
 using DorroRio;
 using System.Diagnostics;
-using Epic.Clinical.ICU.ICUMonitor.Interfaces;
 using System.Threading.Tasks;
 
 namespace Epic.Clinical.ICU.ICUMonitor.Services.ClientIntegrationAgent

@@ -5,9 +5,7 @@ using System.Threading;
 using System.Windows;
 using System.Windows.Threading;
 using Epic.Clinical.ICU.ICUMonitor.Logging;
-using Epic.Clinical.ICU.ICUMonitor.Services.SessionLevelTracking;
 using Epic.Clinical.ICU.ICUMonitor.Utilities;
-using Epic.Clinical.ICU.ICUMonitor.Utilities.Enumerations;
 using EIPICUIntegAgent04;
 
 namespace Epic.Clinical.ICU.ICUMonitor.Services.ClientIntegrationAgent

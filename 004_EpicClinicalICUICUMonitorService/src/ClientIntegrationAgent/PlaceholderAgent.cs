@@ -1,4 +1,3 @@
-using Epic.Clinical.ICU.ICUMonitor.ServiceObjects.Communication;
 using Epic.Clinical.ICU.ICUMonitor.Utilities;
 
 using System;

@@ -25,6 +25,7 @@ namespace Epic.Clinical.ICU.ICUMonitor.Services.WBS
         /// Photo
         /// </summary>
         Photo = 50,
+        WhiteboardAnnotations = 6
     }
 
     /// <summary>
@@ -41,5 +42,6 @@ namespace Epic.Clinical.ICU.ICUMonitor.Services.WBS
         /// svg
         /// </summary>
         svg,
+        XML
     }
 }
