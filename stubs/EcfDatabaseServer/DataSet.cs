@@ -17,6 +17,9 @@ namespace EcfDatabaseServer
 
         public Dictionary<string, User> Users { get; } = new Dictionary<string, User>(StringComparer.OrdinalIgnoreCase);
 
+        /// <summary>User id of the background user of an application and module, keyed "APPLICATION^MODULE" (case-insensitive).</summary>
+        public Dictionary<string, string> BackgroundUsers { get; } = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase);
+
         public static DataSet Load(string file)
         {
             XElement root = XDocument.Load(file).Root;
@@ -36,6 +39,11 @@ namespace EcfDatabaseServer
                     PasswordHash = (string)user.Attribute("passwordHash"),
                     ExpiresInDays = (int?)user.Attribute("expiresInDays") ?? 0
                 };
+            }
+
+            foreach (XElement background in root.Elements("backgroundUser"))
+            {
+                data.BackgroundUsers[(string)background.Attribute("application") + "^" + (string)background.Attribute("module")] = (string)background.Attribute("user");
             }
 
             return data;

@@ -22,6 +22,9 @@ namespace EcfDatabaseServer
     {
         private const string ProtocolVersion = "02.00.02";
         private const string EncryptionPrefix = "\u00102\u0010";
+
+        /// <summary>Commands whose requests carry credentials: the client sends them encrypted with the session key.</summary>
+        private static readonly string[] EncryptedCommands = { "DorroRio.Control.Login", "DorroRio.Control.Authenticate", "DorroRio.Control.SetBackgroundUser" };
         private static int s_sessionCounter;
 
         private readonly DataSet _data;
@@ -108,6 +111,10 @@ namespace EcfDatabaseServer
             catch (SocketException)
             {
             }
+            catch (Exception ex)
+            {
+                Console.Error.WriteLine("EcfServer: session ended: " + ex);
+            }
             finally
             {
                 lock (_clients)
@@ -126,6 +133,7 @@ namespace EcfDatabaseServer
             private readonly Dictionary<string, string> _clientEntries = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase);
             private byte[] _sessionKey;
             private string _loggedInUser;
+            private string _workstation;
 
             public Session(DataSet data, Stream stream)
             {
@@ -182,6 +190,11 @@ namespace EcfDatabaseServer
 
                 // Key of the old (RC4) mode: a flag byte, then the key; then the names of commands sent encrypted.
                 WriteItem(new byte[] { 0 }.Concat(Windows1252.GetBytes(NewHex(8))).ToArray());
+                foreach (string command in EncryptedCommands)
+                {
+                    WriteItem(command);
+                }
+
                 WriteItem(string.Empty);
 
                 string serverClassInformation = NewHex(16);
@@ -213,15 +226,18 @@ namespace EcfDatabaseServer
 
                 // ECDH: answer the client's public key with ours and prove the agreed key with the encrypted process id.
                 string serverPublicKey = string.Empty, validation = string.Empty;
-                IEECDiffieHellman keyExchange = ECDiffieHellmanFactory.GetKeyObj();
-                if (!string.IsNullOrEmpty(keyExchange.PublicKey) && _clientEntries.TryGetValue("ClientPubKey", out string clientKey) && !string.IsNullOrEmpty(clientKey))
+                IEECDiffieHellman keyExchange = NewKeyExchange();
+                if (keyExchange != null && !string.IsNullOrEmpty(keyExchange.PublicKey) && _clientEntries.TryGetValue("ClientPubKey", out string clientKey) && !string.IsNullOrEmpty(clientKey))
                 {
                     _sessionKey = Convert.FromBase64String(keyExchange.GetSecretKey(clientKey));
                     serverPublicKey = keyExchange.PublicKey;
                     validation = AES.Aes256EncryptBase64(_processId, _sessionKey, null);
                 }
 
-                string encryptionMode = _clientEntries.TryGetValue("EncMode", out string mode) ? mode : "0";
+                // The mode the client asks for; a client that could not build its key object asks for none, and gets
+                // the AES (new) mode when its capabilities show it knows AES.
+                string encryptionMode = _clientEntries.TryGetValue("EncMode", out string mode) ? mode
+                    : clientCapabilities.Split(',').Contains("AESSecondaryHandshake") ? "1" : "0";
                 var info = new string[23];
                 info[0] = _processId;
                 info[1] = "^||PPG(" + _processId + ")";
@@ -246,6 +262,19 @@ namespace EcfDatabaseServer
                 WriteItem(string.Join("\x0001", info));
             }
 
+            /// <summary>The ECDH key object, or null where the platform has no CNG (as on Mono, where the class cannot load).</summary>
+            private static IEECDiffieHellman NewKeyExchange()
+            {
+                try
+                {
+                    return ECDiffieHellmanFactory.GetKeyObj();
+                }
+                catch (TypeLoadException)
+                {
+                    return null;
+                }
+            }
+
             private void Answer(Request request)
             {
                 switch (request.Command)
@@ -260,6 +289,12 @@ namespace EcfDatabaseServer
 
                         WriteResponse(new[] { ("Value", Convert.ToBase64String(_sessionKey)) });
                         break;
+                    case "DorroRio.Control.ValidateWorkstationId":
+                        ValidateWorkstation(request);
+                        break;
+                    case "DorroRio.Control.SetBackgroundUser":
+                        SetBackgroundUser(request);
+                        break;
                     case "DorroRio.Control.Login":
                         Login(request);
                         break;
@@ -271,6 +306,57 @@ namespace EcfDatabaseServer
                         WriteError("Command " + request.Command + " is not defined on " + _data.Environment);
                         break;
                 }
+            }
+
+            /// <summary>
+            /// Names the client's workstation: the name it sends, else the host name from its client information. The
+            /// workstation gets process globals of its own.
+            /// </summary>
+            private void ValidateWorkstation(Request request)
+            {
+                request.Properties.TryGetValue("wsName", out string name);
+                if (string.IsNullOrEmpty(name))
+                {
+                    _clientEntries.TryGetValue("Hostname", out name);
+                }
+
+                if (string.IsNullOrEmpty(name))
+                {
+                    WriteResponse(new[] { ("errorMessage", "The workstation has no name.") });
+                    return;
+                }
+
+                _workstation = name.ToUpperInvariant();
+                WriteResponse(new[]
+                {
+                    ("wsId", _workstation),
+                    ("TemporaryPPG", "^||TMP(" + _processId + ")"),
+                    ("ScratchPPG", "^||SCR(" + _processId + ")"),
+                    ("AuditPPG", "^||AUD(" + _processId + ")"),
+                    ("IsReadOnly", "0")
+                });
+            }
+
+            /// <summary>Logs in the background user the data set names for the application and module asked for.</summary>
+            private void SetBackgroundUser(Request request)
+            {
+                request.Properties.TryGetValue("Application", out string application);
+                request.Properties.TryGetValue("Module", out string module);
+                string userId = _data.BackgroundUsers.TryGetValue((application ?? string.Empty) + "^" + (module ?? string.Empty), out string id) ? id : null;
+                if (userId == null || !_data.Users.TryGetValue(userId, out DataSet.User user))
+                {
+                    WriteError("No background user is set up for application " + application + ", module " + module + ".");
+                    return;
+                }
+
+                _loggedInUser = user.Id;
+                WriteResponse(new[]
+                {
+                    ("Result", "0"),
+                    ("UserCode", user.Id),
+                    ("UserName", user.Name),
+                    ("Expiration", user.ExpiresInDays.ToString())
+                });
             }
 
             private void Login(Request request)
@@ -327,6 +413,12 @@ namespace EcfDatabaseServer
                 }
 
                 byte[] header = ReadExact(lengthBytes[0] | (lengthBytes[1] << 8));
+                if (header.Length <= 1)
+                {
+                    // An empty header closes the connection; a lone type byte detaches the client from it.
+                    return null;
+                }
+
                 bool encrypted = header[0] == 0x02;
                 var request = new Request();
                 for (int i = 1; i + 2 < header.Length;)

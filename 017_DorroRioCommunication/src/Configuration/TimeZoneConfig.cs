@@ -83,7 +83,7 @@ namespace DorroRio.Communication.Configuration
     private void UpdateCalculatedValue()
     {
       _calculatedValue = UseApplicationTimeZone ?
-        TimeZone.CurrentTimeZone.StandardName : ValueFromConfig;
+        System.TimeZone.CurrentTimeZone.StandardName : ValueFromConfig;
 
       if (_calculatedValue != null && _calculatedValue.Contains("%"))
       {

@@ -3951,8 +3951,8 @@ namespace DorroRio.Communication.Internal
             if (this.ServerInfo.EnabledForSelectiveEnc)
             {
                 // With selective encryption the server then sends encrypted command names, one per
-                // item, until an empty item.
-                while ((len = this.ReadHandshakeData(buffer, endTime, networkStream)) > 0)
+                // item, until an empty item. Each item gets a buffer of its own length, as the key did.
+                while ((len = this.ReadHandshakeData(ref buffer, endTime, networkStream)) > 0)
                 {
                     string cmdName = Encoding.GetString(buffer, 0, len);
                     this.ServerInfo.AddEncryptedCommand(cmdName);
