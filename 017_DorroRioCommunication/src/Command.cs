@@ -26,6 +26,14 @@ namespace DorroRio.Communication
 		internal event ConnectionChangingEventHandler ConnectionChanging;
 
 		/// <summary>
+		/// A command that expects no response (020's CommandExecutor.ExecuteCommand).
+		/// </summary>
+		public Command(string name, Connection connection)
+			: this(name, connection, (Type)null)
+		{
+		}
+
+		/// <summary>
 		/// responseType may be null. The Response setter then skips its type checks.
 		/// </summary>
 		public Command(string name, Connection connection, Type responseType)

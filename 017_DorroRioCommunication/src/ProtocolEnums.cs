@@ -49,6 +49,7 @@ namespace DorroRio.Communication
     public enum CommandGroupState
     {
         NoCommands,
+        Empty = NoCommands,
         AllNotExecuted,
         Executing,
         AllSucceeded,

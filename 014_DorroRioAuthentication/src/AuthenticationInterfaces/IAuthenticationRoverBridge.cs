@@ -1,5 +1,5 @@
 using System.Collections.Generic;
-using DorroRio.Authentication.AuthenticationCommon;
+using static DorroRio.Authentication.AuthenticationCommon;
 
 namespace DorroRio.Authentication.AuthenticationInterfaces
 {
