@@ -56,35 +56,6 @@ namespace DorroRio.Attributes.TypingsGeneration
     }
 }
 
-namespace DorroRio.Attributes
-{
-    /// <summary>How far a non-nullable marking reaches: the property and its elements, its items only, or all below it.</summary>
-    public enum NonNullableMode
-    {
-        PropertyAndElements,
-        Items,
-        Recursive,
-        WithGenerics
-    }
-
-    /// <summary>Marks a data member the server never sends as null.</summary>
-    [AttributeUsage(AttributeTargets.Property | AttributeTargets.Field, AllowMultiple = false)]
-    public sealed class NonNullableAttribute : Attribute
-    {
-        public NonNullableAttribute()
-            : this(NonNullableMode.PropertyAndElements)
-        {
-        }
-
-        public NonNullableAttribute(NonNullableMode mode)
-        {
-            Mode = mode;
-        }
-
-        public NonNullableMode Mode { get; private set; }
-    }
-}
-
 namespace DorroRio.DataTable
 {
     using System.Collections;

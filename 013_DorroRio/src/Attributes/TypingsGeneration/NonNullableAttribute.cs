@@ -18,6 +18,8 @@ namespace DorroRio.Attributes.TypingsGeneration
 
         /// <summary>The property and everything it holds, all the way down.</summary>
         Recursive = 3,
+
+        Items = 4,
     }
 
     /// <summary>

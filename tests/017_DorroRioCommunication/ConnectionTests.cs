@@ -1,0 +1,57 @@
+using System;
+using System.IO;
+using DorroRio.Communication;
+using DorroRio.Communication.Configuration;
+using EcfDatabaseServer;
+using Xunit;
+
+namespace Proofs.Tests.DorroRioCommunication
+{
+    [Collection("EcfServer")]
+    public class ConnectionTests
+    {
+        internal static EcfServer StartServer()
+        {
+            string data = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "data.xml");
+            var server = new EcfServer(DataSet.Load(data));
+            server.Start(0);
+            return server;
+        }
+
+        /// <summary>The settings that point the client at the stand-in: AppConnection.config and an environment file.</summary>
+        internal static Connection Connect(EcfServer server)
+        {
+            string dir = ProgramRunner.TempFolder("ecf" + server.Port);
+            File.WriteAllText(Path.Combine(dir, "AppConnection.config"),
+                "<ApplicationConnectionConfiguration xmlns='http://EpicSystems.com/Schemas/Foundations/2007-04/ECF/AppConnectionConfig'/>");
+            File.WriteAllText(Path.Combine(dir, "PROOFS.env.config"),
+                "<EnvironmentConfiguration xmlns='http://epicsystems.com/schemas/Foundations/2007-04/ECF/EnvConfig'><LogicalEnvironments>" +
+                "<LogicalEnvironment Id='PROOFS'><Connections><Connection><Hostname>127.0.0.1</Hostname><Port>" + server.Port +
+                "</Port></Connection></Connections></LogicalEnvironment></LogicalEnvironments></EnvironmentConfiguration>");
+            EnvironmentConfiguration.Load(Path.Combine(dir, "AppConnection.config"));
+            return Connection.Create("PROOFS", ConnectionTypes.Primary);
+        }
+
+        [Fact]
+        public void Connect_ExchangesKeysAndRunsCommands_ServerErrorAndLostConnectionSurface()
+        {
+            using (EcfServer server = StartServer())
+            {
+                Connection connection = Connect(server);
+                Assert.Equal(ConnectionState.Open, connection.State);
+
+                LoginResult login = connection.SetBackgroundUser("PROOFS", "MONITOR");
+                Assert.Equal(LoginStatus.Success, login.Result);
+                Assert.Equal("Monitor Service", login.UserName);
+                Assert.Equal("MONITOR1", connection.UserId);
+
+                var failure = Assert.Throws<EcfCommandException>(() => connection.SetBackgroundUser("PROOFS", "NONE"));
+                Assert.StartsWith("No background user", failure.Reason);
+                Assert.Equal("DorroRio.Control.SetBackgroundUser", failure.CommandName);
+
+                server.Stop();
+                Assert.ThrowsAny<Exception>(() => Connect(server).SetBackgroundUser("PROOFS", "MONITOR"));
+            }
+        }
+    }
+}
