@@ -15,6 +15,9 @@ namespace EcfDatabaseServer
 
         public string Culture { get; set; } = "EN-US";
 
+        /// <summary>The fixed key applications of this environment are configured with; they prove it in the handshake.</summary>
+        public string FixedKey { get; set; } = "FIXED_KEY_PLACEHOLDER";
+
         public Dictionary<string, User> Users { get; } = new Dictionary<string, User>(StringComparer.OrdinalIgnoreCase);
 
         /// <summary>User id of the background user of an application and module, keyed "APPLICATION^MODULE" (case-insensitive).</summary>
@@ -28,7 +31,8 @@ namespace EcfDatabaseServer
                 Environment = (string)root.Attribute("environment") ?? "PROOFS",
                 Version = (string)root.Attribute("version") ?? "10.2",
                 TimeZone = (string)root.Attribute("timeZone") ?? "UTC",
-                Culture = (string)root.Attribute("culture") ?? "EN-US"
+                Culture = (string)root.Attribute("culture") ?? "EN-US",
+                FixedKey = (string)root.Attribute("fixedKey") ?? "FIXED_KEY_PLACEHOLDER"
             };
             foreach (XElement user in root.Elements("user"))
             {

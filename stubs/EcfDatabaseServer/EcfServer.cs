@@ -200,10 +200,8 @@ namespace EcfDatabaseServer
                 string serverClassInformation = NewHex(16);
                 WriteItem(serverClassInformation);
                 string applicationHash = ReadLengthString();
-                if (!applicationHash.StartsWith(_clientEntries.TryGetValue("Exe", out string exe) ? exe + "," : ",", StringComparison.OrdinalIgnoreCase))
-                {
-                    throw new IOException("Application hash names another application");
-                }
+                _clientEntries.TryGetValue("Exe", out string exe);
+                bool authorized = applicationHash == SessionHash(exe, _data.FixedKey, serverClassInformation);
 
                 while (true)
                 {
@@ -221,7 +219,13 @@ namespace EcfDatabaseServer
                     }
                 }
 
-                WriteItem(new byte[] { 1 });
+                // 1: the application proved it holds the environment's fixed key; anything else refuses it.
+                WriteItem(new byte[] { (byte)(authorized ? 1 : 0) });
+                if (!authorized)
+                {
+                    throw new IOException("Application " + exe + " sent a wrong application hash");
+                }
+
                 WriteItem(string.Empty);
 
                 // ECDH: answer the client's public key with ours and prove the agreed key with the encrypted process id.
@@ -651,6 +655,30 @@ namespace EcfDatabaseServer
                 }
 
                 return BitConverter.ToString(data).Replace("-", string.Empty);
+            }
+
+            /// <summary>
+            /// The application hash a client with the fixed key sends: its name, then the SHA-1 of the fixed key's bytes
+            /// followed by the bytes of the hex process information, as five big-endian unsigned numbers.
+            /// </summary>
+            private static string SessionHash(string applicationName, string fixedKey, string hexInformation)
+            {
+                byte[] key = Windows1252.GetBytes(fixedKey);
+                byte[] information = Enumerable.Range(0, hexInformation.Length / 2)
+                    .Select(i => Convert.ToByte(hexInformation.Substring(i * 2, 2), 16)).ToArray();
+                byte[] hash;
+                using (var sha1 = SHA1.Create())
+                {
+                    hash = sha1.ComputeHash(key.Concat(information).ToArray());
+                }
+
+                var pieces = new List<string> { applicationName };
+                for (int offset = 0; offset < hash.Length; offset += 4)
+                {
+                    pieces.Add(((uint)(hash[offset] << 24 | hash[offset + 1] << 16 | hash[offset + 2] << 8 | hash[offset + 3])).ToString());
+                }
+
+                return string.Join(",", pieces);
             }
 
             /// <summary>Days since 31 December 1840 and seconds of the day, the server's instant format.</summary>

@@ -19,7 +19,7 @@ namespace Proofs.Tests.DorroRioCommunication
         }
 
         /// <summary>The settings that point the client at the stand-in: AppConnection.config and an environment file.</summary>
-        internal static Connection Connect(EcfServer server)
+        internal static Connection Connect(EcfServer server, string fixedKey = null)
         {
             string dir = ProgramRunner.TempFolder("ecf" + server.Port);
             File.WriteAllText(Path.Combine(dir, "AppConnection.config"),
@@ -27,7 +27,7 @@ namespace Proofs.Tests.DorroRioCommunication
             File.WriteAllText(Path.Combine(dir, "PROOFS.env.config"),
                 "<EnvironmentConfiguration xmlns='http://epicsystems.com/schemas/Foundations/2007-04/ECF/EnvConfig'><LogicalEnvironments>" +
                 "<LogicalEnvironment Id='PROOFS'><Connections><Connection><Hostname>127.0.0.1</Hostname><Port>" + server.Port +
-                "</Port></Connection></Connections></LogicalEnvironment></LogicalEnvironments></EnvironmentConfiguration>");
+                "</Port>" + (fixedKey == null ? "" : "<FixedKey>" + fixedKey + "</FixedKey>") + "</Connection></Connections></LogicalEnvironment></LogicalEnvironments></EnvironmentConfiguration>");
             EnvironmentConfiguration.Load(Path.Combine(dir, "AppConnection.config"));
             return Connection.Create("PROOFS", ConnectionTypes.Primary);
         }
@@ -51,6 +51,16 @@ namespace Proofs.Tests.DorroRioCommunication
 
                 server.Stop();
                 Assert.ThrowsAny<Exception>(() => Connect(server).SetBackgroundUser("PROOFS", "MONITOR"));
+            }
+        }
+
+        [Fact]
+        public void Connect_RefusesAnApplicationWithoutTheEnvironmentsFixedKey()
+        {
+            using (EcfServer server = StartServer())
+            {
+                var refused = Assert.Throws<EcfConnectionException>(() => Connect(server, "ANOTHER_KEY"));
+                Assert.Equal("15131", refused.InnerException.Data["ExceptionReason"]);
             }
         }
     }
