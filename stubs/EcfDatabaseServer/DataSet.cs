@@ -15,7 +15,13 @@ namespace EcfDatabaseServer
 
         public string Culture { get; set; } = "EN-US";
 
+        /// <summary>The fixed key applications of this environment are configured with; they prove it in the handshake.</summary>
+        public string FixedKey { get; set; } = "FIXED_KEY_PLACEHOLDER";
+
         public Dictionary<string, User> Users { get; } = new Dictionary<string, User>(StringComparer.OrdinalIgnoreCase);
+
+        /// <summary>User id of the background user of an application and module, keyed "APPLICATION^MODULE" (case-insensitive).</summary>
+        public Dictionary<string, string> BackgroundUsers { get; } = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase);
 
         public static DataSet Load(string file)
         {
@@ -25,7 +31,8 @@ namespace EcfDatabaseServer
                 Environment = (string)root.Attribute("environment") ?? "PROOFS",
                 Version = (string)root.Attribute("version") ?? "10.2",
                 TimeZone = (string)root.Attribute("timeZone") ?? "UTC",
-                Culture = (string)root.Attribute("culture") ?? "EN-US"
+                Culture = (string)root.Attribute("culture") ?? "EN-US",
+                FixedKey = (string)root.Attribute("fixedKey") ?? "FIXED_KEY_PLACEHOLDER"
             };
             foreach (XElement user in root.Elements("user"))
             {
@@ -36,6 +43,11 @@ namespace EcfDatabaseServer
                     PasswordHash = (string)user.Attribute("passwordHash"),
                     ExpiresInDays = (int?)user.Attribute("expiresInDays") ?? 0
                 };
+            }
+
+            foreach (XElement background in root.Elements("backgroundUser"))
+            {
+                data.BackgroundUsers[(string)background.Attribute("application") + "^" + (string)background.Attribute("module")] = (string)background.Attribute("user");
             }
 
             return data;
