@@ -403,7 +403,7 @@ namespace Epic.Clinical.ICU.ICUMonitor.Services
                         connection = _connections[screenIdentifier];
                         // A cached connection in ConnectionError state is treated as absent, so a
                         // new one is made under the writer lock.
-                        if (connection.State == ConnectionState.ConnectionError)
+                        if (connection.State == ConnectionState.Broken)
                         {
                             connection = null;
                         }
@@ -419,7 +419,7 @@ namespace Epic.Clinical.ICU.ICUMonitor.Services
                             if (_connections.ContainsKey(screenIdentifier))
                             {
                                 connection = _connections[screenIdentifier];
-                                if (connection.State == ConnectionState.ConnectionError)
+                                if (connection.State == ConnectionState.Broken)
                                 {
                                     connection = null;
                                     _connections.Remove(screenIdentifier);
@@ -471,7 +471,7 @@ namespace Epic.Clinical.ICU.ICUMonitor.Services
 
                                     // Set before the connection is cached, so every shared user of
                                     // it sees the same background user.
-                                    newConnection.SetBackgroundUser("ICU");
+                                    newConnection.SetBackgroundUser("ICU", "MONITOR");
 
                                     _connections.Add(screenIdentifier, newConnection);
                                     connection = newConnection;

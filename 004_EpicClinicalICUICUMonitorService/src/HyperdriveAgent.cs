@@ -123,7 +123,7 @@ namespace Epic.Clinical.ICU.ICUMonitor.Services
                     // down.
                     _session.HyperdriveStateChanged -= _session_HyperdriveStateChanged;
                     if (_pokeHyperdriveJobKey != null)
-                        _epicMonitor.EndBackgroundJob(_pokeHyperdriveJobKey);
+                        _epicMonitor.EndBackgroundJob(_pokeHyperdriveJobKey, false);
                     _session.Unsubscribe();
                     // Waits until the subscription flag drops, polling every 50 ms, before
                     // disposing the session. Disposing earlier would cut the unsubscribe short.
@@ -479,14 +479,14 @@ namespace Epic.Clinical.ICU.ICUMonitor.Services
                 // patient handling, and each returns right away.
                 if (state.HasSessionShutdown)
                 {
-                    _epicMonitor.SendMonitorEvent(MonitorEventTypes.AppClosing, adjustLayout: "true");
+                    _epicMonitor.SendMonitorEvent(MonitorEventTypes.AppClosing, data: "true");
                     return;
                 }
                 if (!state.SubscribedToHyperdrive)
                 {
                     HyperdriveConstants.LogMessage("Subscription to Hyperdrive events has ended, causing integration to fail.  Beginning application shutdown.", TraceEventType.Information);
                     RaiseErrorGenerated(ClientErrorTypes.SubscriptionFailed);
-                    _epicMonitor.SendMonitorEvent(MonitorEventTypes.AppClosing, adjustLayout: "true");
+                    _epicMonitor.SendMonitorEvent(MonitorEventTypes.AppClosing, data: "true");
                     return;
                 }
 
@@ -509,7 +509,7 @@ namespace Epic.Clinical.ICU.ICUMonitor.Services
                                 // logging in closes this application instead of switching users.
                                 if (_LaunchedFromHyperdriveInitializationComplete && _LaunchedFromHyperdriveUserID != state.LastUserState.UserAndToken.UserID)
                                 {
-                                    _epicMonitor.SendMonitorEvent(MonitorEventTypes.AppClosing, adjustLayout: "true");
+                                    _epicMonitor.SendMonitorEvent(MonitorEventTypes.AppClosing, data: "true");
                                     return;
                                 }
                                 else if (LaunchedFromHyperdrive && !_LaunchedFromHyperdriveInitializationComplete)
@@ -570,7 +570,7 @@ namespace Epic.Clinical.ICU.ICUMonitor.Services
                             // it closes this application instead.
                             if (_LaunchedFromHyperdriveInitializationComplete)
                             {
-                                _epicMonitor.SendMonitorEvent(MonitorEventTypes.AppClosing, adjustLayout: "true");
+                                _epicMonitor.SendMonitorEvent(MonitorEventTypes.AppClosing, data: "true");
                                 return;
                             }
 
@@ -592,7 +592,7 @@ namespace Epic.Clinical.ICU.ICUMonitor.Services
                     {
                         if (_LaunchedFromHyperdriveInitializationComplete)
                         {
-                            _epicMonitor.SendMonitorEvent(MonitorEventTypes.AppClosing, adjustLayout: "true");
+                            _epicMonitor.SendMonitorEvent(MonitorEventTypes.AppClosing, data: "true");
                             return;
                         }
 
@@ -624,7 +624,7 @@ namespace Epic.Clinical.ICU.ICUMonitor.Services
                 {
                     HyperdriveConstants.LogMessage("Failed to get auth token to login user for Epic Monitor.  Beginning application shutdown.", TraceEventType.Information);
                     RaiseErrorGenerated(ClientErrorTypes.FailedToAcquireAuthToken);
-                    _epicMonitor.SendMonitorEvent(MonitorEventTypes.AppClosing, adjustLayout: "true");
+                    _epicMonitor.SendMonitorEvent(MonitorEventTypes.AppClosing, data: "true");
                 }
 
                 // Review marks are acted on only while logged in with a patient open, and only for

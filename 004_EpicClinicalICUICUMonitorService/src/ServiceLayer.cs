@@ -226,6 +226,11 @@ namespace Epic.Clinical.ICU.ICUMonitor.Services
         #endregion
 
         #region Execution
+        public object ExecuteCommand(string identifier, string parameters, string screenIdentifier = "")
+        {
+            return ExecuteCommand(identifier, null, screenIdentifier, parameters, null, false, null, -1, true, null, string.Empty);
+        }
+
         public object ExecuteCommand(string identifier, string parameters, string screenIdentifier, Dispatcher UIDispatcher, int workflowID = -1, string environment = "")
         {
             return ExecuteCommand(identifier, null, screenIdentifier, parameters, null, false, UIDispatcher, workflowID, true, null, environment);
@@ -333,17 +338,8 @@ namespace Epic.Clinical.ICU.ICUMonitor.Services
         private object KeepServiceObject(ServiceExecutionArgs args, object response)
         {
             ServiceObject serviceObject = CreateServiceContext(args.Identifier, args.Patient, args.ScreenIdentifier, args.Environment, false, args.ServiceObjectKey ?? args.Key);
-            lock (serviceObject)
-            {
-                IMerge held = serviceObject.Data as IMerge;
-                if (held != null && response != null && held.GetType() == response.GetType())
-                {
-                    held.Merge(response);
-                    return held;
-                }
-                serviceObject.Data = response;
-                return response;
-            }
+            serviceObject.Merge(response);
+            return serviceObject.Value;
         }
 
         private void ReportError(string identifier, Exception e, bool suppressErrorReporting)
@@ -431,7 +427,7 @@ namespace Epic.Clinical.ICU.ICUMonitor.Services
                     if (clearBindings)
                         _serviceObjects.Remove(entry.Key);
                     else
-                        entry.Value.Data = null;
+                        entry.Value.Value = null;
                 }
             }
             lock (LastClear)

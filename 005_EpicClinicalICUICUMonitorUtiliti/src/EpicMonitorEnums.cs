@@ -175,7 +175,8 @@ namespace Epic.Clinical.ICU.ICUMonitor.Utilities {
         OccupationalHealth = 157,
         PayerConnect = 161,
         EUME = 163,
-        ICUMonitor
+        ICUMonitor,
+        IpViewer
     }
 
     /// <summary>
@@ -326,6 +327,7 @@ namespace Epic.Clinical.ICU.ICUMonitor.Utilities {
     public enum PatientListType {
         Null = 0,
         MyList = 1,
+        MyLists = MyList,
         SystemList = 2,
         None,
         User

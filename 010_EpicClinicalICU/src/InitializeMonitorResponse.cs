@@ -208,6 +208,25 @@ namespace Epic.Clinical.ICU
             }
         }
 
+        string[] _Warnings;
+
+        /// <summary>
+        /// Warnings the server raised while initializing the monitor (null when there are none).
+        /// </summary>
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public string[] Warnings
+        {
+            get
+            {
+                return _Warnings;
+            }
+            set
+            {
+                _Warnings = value;
+                this.NotifyPropertyChanged("Warnings");
+            }
+        }
+
         [System.Runtime.Serialization.DataMemberAttribute()]
         public Epic.Clinical.ICU.ICUMonitor.Utilities.MultiSessionMode MultipleSessionMode
         {

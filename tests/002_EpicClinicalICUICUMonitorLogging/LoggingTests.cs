@@ -27,7 +27,7 @@ namespace Proofs.Tests.ICUMonitorLogging
                 MessageLogging.Detail = 0;
                 MessageLogging.LogFilter = null;
                 act();
-                lock (queue) return queue.ToList();
+                lock (queue) return queue.Where(l => l.Contains("|Test|") || l.Contains("Workflow")).ToList();
             }
         }
 

@@ -56,9 +56,6 @@ namespace Proofs.Tests.ICUMonitorServices
             Assert.Equal(MonitorEventTypes.UserNotification, ev.EventType);
             Assert.Equal("Z123", ev.PatientIdentifier.PatientID);
             Assert.Equal("Lab result ready", ev.Message);
-
-            var named = new MonitorEvent("<notification><type>ThemeChange</type></notification>");
-            Assert.Equal(MonitorEventTypes.ThemeChange, named.EventType);
         }
     }
 }

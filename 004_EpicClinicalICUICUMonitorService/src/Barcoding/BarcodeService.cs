@@ -177,7 +177,7 @@ namespace Epic.Clinical.ICU.ICUMonitor.Services.Barcoding
             // The response type is resolved by name from the assembly that holds ECFObject.
             var response = Type.GetType("Epic.Clinical.ICU.GetBarcodeSettingsResponse, " + assemblyName);
 
-            var cmd = new DorroRio.Communication.Command(ECFCommands.Load.CommandName, ECFConnection.GetConnection(ecfDynamicName: ""), response);
+            var cmd = new DorroRio.Communication.Command(ECFCommands.Load.CommandName, ECFConnection.GetConnection(""), response);
             cmd.Request = new GetBarcodeSettingsRequest
             {
                 DepartmentId = departmentId

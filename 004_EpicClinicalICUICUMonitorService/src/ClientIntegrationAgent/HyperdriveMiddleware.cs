@@ -128,7 +128,7 @@ namespace Epic.Clinical.ICU.ICUMonitor.Services.ClientIntegrationAgent {
                     return HyperdriveConstants.SubEventTypes[EventName];
                 // Names that are neither mapped nor a HyperdriveEvent member yield None rather
                 // than throwing.
-                if (Utilities.MonitorUtilities.TryParseEnum(EventName, out HyperdriveEvent result))
+                if (MonitorUtilities.TryParseEnum(EventName, out HyperdriveEvent result))
                     return result;
                 return HyperdriveEvent.None;
             }

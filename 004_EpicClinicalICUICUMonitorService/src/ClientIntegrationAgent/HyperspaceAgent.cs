@@ -1117,7 +1117,8 @@ namespace Epic.Clinical.ICU.ICUMonitor.Services.ClientIntegrationAgent
                 if (!ignoreMoveString)
                 {
                     this.LogMessage(HyperspaceMessageLoggingType.ProcessingStarted, "Move to open patient's workspace");
-                    _agent.MoveToOpenWorkspace(msg.Event.PatientIdentifier.PatientID);
+                    string patientID = msg.Event.PatientIdentifier.PatientID;
+                    _agent.MoveToOpenWorkspace(ref patientID);
                     this.LogMessage(HyperspaceMessageLoggingType.ProcessingEnded, "Move to open patient's workspace");
                 }
                 else

@@ -32,7 +32,7 @@ namespace Epic.Clinical.ICU.ICUMonitor.Services.ClientIntegrationAgent
         /// <typeparam name="T">Object type to pass as param to runThis</typeparam>
         /// <param name="runThis">Function to run on the UI thread.</param>
         /// <param name="onThis">Object to run the invocation on.</param>
-        void PushToUIThread<T>(Action<T> runThis, T onThis);
+        void PushToUIThread<T>(Action<T> runThis, T onThis = default(T));
 
         /// <summary>
         /// Invoke a method on the UI thread.
@@ -40,7 +40,7 @@ namespace Epic.Clinical.ICU.ICUMonitor.Services.ClientIntegrationAgent
         /// <typeparam name="T">Object type to pass as param to runThis</typeparam>
         /// <param name="runThis">Function to run on the UI thread.</param>
         /// <param name="onThis">Object to run the invocation on.</param>
-        void PushToUIThreadBI<T>(Action<T> runThis, T onThis);
+        void PushToUIThreadBI<T>(Action<T> runThis, T onThis = default(T));
 
         /// <summary>
         /// Call to publish metric for a featureId.

@@ -28,7 +28,7 @@ namespace Epic.Clinical.ICU.ICUMonitor.Services.ClientIntegrationAgent
         {
             // Reads through ClientAgent, so before Initialize, or after it picked no agent, this
             // asks the placeholder agent.
-            get { return ClientAgent.IntegrationType != IntegrationTypeEnum.None; }
+            get { return ClientAgent.IntegrationType != ClientType.NoClientIntegration; }
         }
 
         /// <summary>

@@ -16,5 +16,18 @@ namespace Epic.Clinical.ICU.ICUMonitor.Services.LaunchedFromHyperspace
 		/// 
 		/// </summary>
 		Dictionary<string, string> Data { get; }
+
+		/// <summary>
+		/// The names of the fields a message can carry in Data.
+		/// </summary>
+		internal static class DataFields
+		{
+			public const string UserID = "UserID";
+			public const string Layouts = "Layouts";
+			public const string ClientComponentHandle = "ClientComponentHandle";
+			public const string Patient = "Patient";
+			public const string UserToken = "UserToken";
+			public const string DepartmentID = "DepartmentID";
+		}
 	}
 }

@@ -143,7 +143,7 @@ namespace Epic.Clinical.ICU.ICUMonitor.Services.MPDM
                 Environment = patient == null ? null : patient.Environment,
                 ScreenIdentifier = _screenIdentifier,
                 Key = commandSetKey,
-                Data = data
+                Value = data
             };
         }
 

@@ -39,6 +39,7 @@ namespace Epic.Clinical.ICU
     [DataContract]
     public class LoadUserPreferencesResponse : ECFResponse
     {
+        [DataMember] public string UserID { get; set; }
         [DataMember] public List<string> PropertyNameList { get; set; }
         [DataMember] public List<PreferenceKey> PropertyParamsList { get; set; }
         [DataMember] public List<string> ValuesList { get; set; }

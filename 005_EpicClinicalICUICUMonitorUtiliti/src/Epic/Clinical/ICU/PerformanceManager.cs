@@ -5,21 +5,15 @@ using System.Diagnostics;
 namespace Epic.Clinical.ICU.PerformanceUtilities
 {
     /// <summary>
-    /// Response-time tracking (RTT): a workflow step is declared when it starts and finished when
-    /// it ends; the finished step, with its descriptor, extra information and duration, is written
-    /// to the trace listeners.
+    /// Response-time tracking (RTT): a workflow step is declared when it starts (its record id is
+    /// the RTT descriptor, its detail the extra information joined with '|') and finished when it
+    /// ends; until then its detail can be updated. A finished step is written to the trace
+    /// listeners with its duration.
     /// </summary>
     public class PerformanceManager
     {
-        private class WorkflowStep
-        {
-            public string Descriptor;
-            public string[] Information;
-            public Stopwatch Timer;
-        }
-
         private static readonly PerformanceManager _instance = new PerformanceManager();
-        private readonly Dictionary<string, WorkflowStep> _steps = new Dictionary<string, WorkflowStep>();
+        private readonly Dictionary<string, WorkflowEvent> _steps = new Dictionary<string, WorkflowEvent>();
 
         public static PerformanceManager Instance
         {
@@ -30,22 +24,53 @@ namespace Epic.Clinical.ICU.PerformanceUtilities
         {
             lock (_steps)
             {
-                _steps[id] = new WorkflowStep { Descriptor = rttDescriptor, Information = information, Timer = Stopwatch.StartNew() };
+                _steps[id ?? string.Empty] = new WorkflowEvent
+                {
+                    WorkflowStepRecord = new WorkflowStepRecord { RecordId = rttDescriptor },
+                    WorkflowStepDeclareDetail = information == null ? string.Empty : string.Join("|", information),
+                    Timer = Stopwatch.StartNew()
+                };
+            }
+        }
+
+        /// <summary>
+        /// Lets the caller change the active step of an id (the action gets null when there is none).
+        /// </summary>
+        public void UpdateActiveWorkflowEvent(string id, Action<WorkflowEvent> update)
+        {
+            lock (_steps)
+            {
+                WorkflowEvent step;
+                _steps.TryGetValue(id ?? string.Empty, out step);
+                update(step);
             }
         }
 
         public void FinishWorkflowStep(string id)
         {
-            WorkflowStep step;
+            WorkflowEvent step;
             lock (_steps)
             {
-                if (id == null || !_steps.TryGetValue(id, out step))
+                if (!_steps.TryGetValue(id ?? string.Empty, out step) || step.IsCompleted)
                     return;
-                _steps.Remove(id);
+                step.IsCompleted = true;
+                step.Timer.Stop();
+                _steps.Remove(id ?? string.Empty);
             }
-            step.Timer.Stop();
-            Trace.WriteLine(string.Format("RTT|{0}|{1}|{2}|{3}", step.Descriptor, id, step.Timer.ElapsedMilliseconds,
-                step.Information == null ? string.Empty : string.Join("^", step.Information)), "Performance");
+            Trace.WriteLine(string.Format("RTT|{0}|{1}|{2}|{3}", step.WorkflowStepRecord.RecordId, id, step.Timer.ElapsedMilliseconds, step.WorkflowStepDeclareDetail), "Performance");
         }
+    }
+
+    public class WorkflowEvent
+    {
+        public WorkflowStepRecord WorkflowStepRecord { get; set; }
+        public string WorkflowStepDeclareDetail { get; set; }
+        public bool IsCompleted { get; set; }
+        internal Stopwatch Timer { get; set; }
+    }
+
+    public class WorkflowStepRecord
+    {
+        public string RecordId { get; set; }
     }
 }
