@@ -689,6 +689,11 @@ namespace Epic.Clinical.ICU.ICUMonitor.Services
                     // The server answered with an error: sending it again gets the same answer.
                     throw new ServiceLayerException(Properties.Resources.ServicesECFExecute + " " + serviceCommand.CommandName + ": " + e.ServerMessage, e);
                 }
+                catch (EcfCommandException e)
+                {
+                    // The server refused the command itself.
+                    throw new ServiceLayerException(Properties.Resources.ServicesECFExecute + " " + serviceCommand.CommandName + ": " + e.Reason, e);
+                }
                 catch (EcfConnectionException e)
                 {
                     failed = true;

@@ -59,3 +59,46 @@ namespace Proofs.Tests.ICUMonitorServices
         }
     }
 }
+
+namespace Proofs.Tests.ICUMonitorServices
+{
+    using System;
+    using System.IO;
+    using System.Xml.Linq;
+    using DorroRio.Communication.Configuration;
+    using EcfDatabaseServer;
+
+    [Collection("EcfServer")]
+    public class ServerCommandTests
+    {
+        [Fact]
+        public void ACommandTheServerRefusesSurfacesAsAServiceLayerError()
+        {
+            string dir = ProgramRunner.TempFolder("icu-ecf");
+            var data = XDocument.Load(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "data.xml"));
+            data.Root.Add(new XElement("backgroundUser", new XAttribute("application", "ICU"), new XAttribute("module", "MONITOR"), new XAttribute("user", "MONITOR1")));
+            data.Save(Path.Combine(dir, "data.xml"));
+            using (var server = new EcfServer(DataSet.Load(Path.Combine(dir, "data.xml"))))
+            {
+                server.Start(0);
+                File.WriteAllText(Path.Combine(dir, "AppConnection.config"),
+                    "<ApplicationConnectionConfiguration xmlns='http://EpicSystems.com/Schemas/Foundations/2007-04/ECF/AppConnectionConfig'/>");
+                File.WriteAllText(Path.Combine(dir, "PROOFS.env.config"),
+                    "<EnvironmentConfiguration xmlns='http://epicsystems.com/schemas/Foundations/2007-04/ECF/EnvConfig'><LogicalEnvironments>" +
+                    "<LogicalEnvironment Id='PROOFS'><Connections><Connection><Hostname>127.0.0.1</Hostname><Port>" + server.Port +
+                    "</Port></Connection></Connections></LogicalEnvironment></LogicalEnvironments></EnvironmentConfiguration>");
+                EnvironmentConfiguration.Load(Path.Combine(dir, "AppConnection.config"));
+                File.WriteAllText(Path.Combine(dir, "Services.config"),
+                    "<Services><DefaultEnvironment>PROOFS</DefaultEnvironment><Command><Identifier>LoadUserPreferences</Identifier>" +
+                    "<CommandName>Epic.Clinical.ICU.LoadUserPreferences</CommandName></Command></Services>");
+                ServiceLayer.Instance.LoadConfiguration(Path.Combine(dir, "Services.config"));
+                string reported = null;
+                ServiceLayer.Instance.ServerErrorDuringExecution += m => reported = m;
+
+                var refused = Assert.Throws<ServiceLayerException>(() => ServiceLayer.Instance.ExecuteCommand("LoadUserPreferences", "", "", false, null, -1, false));
+                Assert.Contains("Epic.Clinical.ICU.LoadUserPreferences is not defined on PROOFS", ServiceLayer.GetExceptionMessages(refused));
+                Assert.Contains("not defined", reported);
+            }
+        }
+    }
+}
