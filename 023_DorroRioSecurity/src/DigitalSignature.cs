@@ -6,7 +6,9 @@ using System.Xml;
 
 namespace DorroRio.Security
 {
-    public class DigitalSignature
+    // Named DigitalSignature before; that name is also the namespace DorroRio.Security.DigitalSignature (part 051),
+    // and an assembly seeing both cannot name that namespace (CS0434).
+    public class DigitalSignatureUtility
     {
         public static void Sign(X509Certificate2 cert,
             byte[] data,
