@@ -25,6 +25,12 @@ namespace Proofs.Tests.DorroRioSecurity
                 Assert.Equal("SELECT 1", crypt.Decrypt(second));
             }
             Assert.Throws<ArgumentException>(() => new DBCommCrypt(new byte[16]));
+
+            byte[] aad = Encoding.ASCII.GetBytes("hdr"), gcmKey = KeyDerivation.AesGenerateKeyBytes(128);
+            byte[] sealedMessage = AESGCM.Encrypt(Encoding.UTF8.GetBytes("vitals"), gcmKey, aad);
+            Assert.Equal("vitals", Encoding.UTF8.GetString(AESGCM.Decrypt(sealedMessage, gcmKey, aad.Length)));
+            sealedMessage[sealedMessage.Length - 1] ^= 1;
+            Assert.Null(AESGCM.Decrypt(sealedMessage, gcmKey, aad.Length));
         }
 
         [Fact]
