@@ -134,6 +134,7 @@ namespace EcfDatabaseServer
             private byte[] _sessionKey;
             private string _loggedInUser;
             private string _workstation;
+            private bool _encryptReply;
 
             public Session(DataSet data, Stream stream)
             {
@@ -403,6 +404,7 @@ namespace EcfDatabaseServer
             private sealed class Request
             {
                 public string Command;
+                public bool Encrypted;
                 public string UserHeader;
                 public readonly Dictionary<string, string> Properties = new Dictionary<string, string>(StringComparer.Ordinal);
             }
@@ -424,7 +426,8 @@ namespace EcfDatabaseServer
                 }
 
                 bool encrypted = header[0] == 0x02;
-                var request = new Request();
+                var request = new Request { Encrypted = encrypted };
+                _encryptReply = encrypted;
                 for (int i = 1; i + 2 < header.Length;)
                 {
                     int length = header[i] | (header[i + 1] << 8);
@@ -510,16 +513,22 @@ namespace EcfDatabaseServer
 
             #region Responses
 
-            /// <summary>A data packet ('L') with one definition and one value record a property, the footer ('F') and the terminating packet.</summary>
+            /// <summary>
+            /// A data packet ('L') with one definition and one value record a property, the footer ('F') and the
+            /// terminating packet. The reply to an encrypted request has its names and values encrypted too (flag 0x80).
+            /// </summary>
             private void WriteResponse(IEnumerable<(string Name, string Value)> properties)
             {
                 var records = new MemoryStream();
                 int id = 0;
-                foreach ((string name, string value) in properties)
+                byte flags = (byte)(_encryptReply ? 0x80 : 0x00);
+                foreach ((string plainName, string plainValue) in properties)
                 {
                     id++;
+                    string name = _encryptReply ? Crypt().Encrypt(plainName) : plainName;
+                    string value = _encryptReply && !string.IsNullOrEmpty(plainValue) ? Crypt().Encrypt(plainValue) : plainValue;
                     byte[] nameBytes = Windows1252.GetBytes(name);
-                    records.Write(new byte[] { 0x02, 0x00, 0x00 }, 0, 3);
+                    records.Write(new byte[] { 0x02, 0x00, flags }, 0, 3);
                     records.Write(BitConverter.GetBytes(id), 0, 4);
                     records.Write(BitConverter.GetBytes(0), 0, 4);
                     records.WriteByte((byte)nameBytes.Length);
