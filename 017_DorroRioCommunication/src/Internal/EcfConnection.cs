@@ -25,7 +25,6 @@ namespace DorroRio.Communication.Internal
     using DorroRio.Security.KeyInfrastructure;
     using DorroRio.Serialization;
     using ApplicationInfo = DorroRio.Communication.Security.ApplicationInfo;
-    using SerializableTypeInfo = DorroRio.Communication.Serialization.SerializableTypeInfo;
 
     /// <summary>
     /// EcfConnection is a connection to a remote server process using the ECF protocol.
