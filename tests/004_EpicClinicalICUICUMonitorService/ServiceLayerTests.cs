@@ -98,6 +98,17 @@ namespace Proofs.Tests.ICUMonitorServices
                 var refused = Assert.Throws<ServiceLayerException>(() => ServiceLayer.Instance.ExecuteCommand("LoadUserPreferences", "", "", false, null, -1, false));
                 Assert.Contains("Epic.Clinical.ICU.LoadUserPreferences is not defined on PROOFS", ServiceLayer.GetExceptionMessages(refused));
                 Assert.Contains("not defined", reported);
+
+                // The audit trail sends its patients and mnemonics from its work queue; the stand-in refuses the command too.
+                ServiceLayer.Instance.AddIdentifiers("AuditTrail", new ECFCommand("AuditTrail", "Epic.Clinical.ICU.AuditTrail"));
+                var patients = AuditTrail.GetPatientsFromPatientListEntries(new[] { new PatientListEntry { PatientID = "Z123", EnvironmentID = "PROOFS" }, null, new PatientListEntry() });
+                Assert.Single(patients);
+                var request = (AuditTrailRequest)ServiceLayer.Instance.BuildCommandRequest("AuditTrail", "EventDescriptor=EPIC_MONITOR^PatientList={{0}}^Mnemonics={{1}}",
+                    new object[] { patients.ToArray(), new[] { new AuditEventMnemonic("PAT_LST_NAME", "Unit 4") } }, null);
+                Assert.Equal("Z123", request.PatientList[0].PatientID);
+                Assert.Equal("Unit 4", request.Mnemonics[0].Value);
+                string auditError = ServiceLayer.GetExceptionMessages(Assert.Throws<ServiceLayerException>(() => ServiceLayer.Instance.ExecuteCommand(new ServiceExecutionArgs { Identifier = "AuditTrail", RequestObject = request })));
+                Assert.Contains("Epic.Clinical.ICU.AuditTrail is not defined", auditError);
             }
         }
     }
