@@ -37,7 +37,7 @@ namespace Proofs.Tests.DorroRioCommunication
         {
             using (EcfServer server = StartServer())
             {
-                Connection connection = Connect(server);
+                Connection connection = Connect(server), spare = Connect(server);
                 Assert.Equal(ConnectionState.Open, connection.State);
 
                 LoginResult login = connection.SetBackgroundUser("PROOFS", "MONITOR");
@@ -50,7 +50,8 @@ namespace Proofs.Tests.DorroRioCommunication
                 Assert.Equal("DorroRio.Control.SetBackgroundUser", failure.CommandName);
 
                 server.Stop();
-                Assert.ThrowsAny<Exception>(() => Connect(server).SetBackgroundUser("PROOFS", "MONITOR"));
+                Assert.Throws<EcfConnectionException>(() => spare.SetBackgroundUser("PROOFS", "MONITOR"));
+                Assert.Equal(ConnectionState.Broken, spare.State);
             }
         }
 
