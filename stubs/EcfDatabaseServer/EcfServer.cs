@@ -413,16 +413,31 @@ namespace EcfDatabaseServer
             private Request ReadRequest()
             {
                 byte[] lengthBytes = new byte[2];
-                if (!TryReadExact(lengthBytes))
+                byte[] header;
+                while (true)
                 {
-                    return null;
-                }
+                    if (!TryReadExact(lengthBytes))
+                    {
+                        return null;
+                    }
 
-                byte[] header = ReadExact(lengthBytes[0] | (lengthBytes[1] << 8));
-                if (header.Length <= 1)
-                {
-                    // An empty header closes the connection; a lone type byte detaches the client from it.
-                    return null;
+                    header = ReadExact(lengthBytes[0] | (lengthBytes[1] << 8));
+                    if (header.Length > 1)
+                    {
+                        break;
+                    }
+
+                    // An empty header closes the connection and a lone type byte is a control message: 0x03 keeps
+                    // the connection alive, 0x07 asks for the server's status, anything else (0x02) detaches.
+                    if (header.Length == 1 && header[0] == 0x07)
+                    {
+                        WritePacket((byte)'S', Windows1252.GetBytes("UP"));
+                        _stream.Flush();
+                    }
+                    else if (header.Length == 0 || header[0] != 0x03)
+                    {
+                        return null;
+                    }
                 }
 
                 bool encrypted = header[0] == 0x02;

@@ -39,6 +39,7 @@ namespace Proofs.Tests.DorroRioCommunication
             {
                 Connection connection = Connect(server), spare = Connect(server);
                 Assert.Equal(ConnectionState.Open, connection.State);
+                Assert.Equal("UP", ConnectionManager.Create("PROOFS", CacheLicensingModel.Basic).CheckServerStatus(ConnectionTypes.Primary));
 
                 LoginResult login = connection.SetBackgroundUser("PROOFS", "MONITOR");
                 Assert.Equal(LoginStatus.Success, login.Result);
