@@ -1,7 +1,9 @@
-// Written from the callers in DorroRio.Communication (parts 017/019), which use it and which no part defined.
 namespace DorroRio.Interfaces
 {
-    /// <summary>The host's reverification handshake passed through with token validation requests.</summary>
+    /// <summary>
+    /// The handshake a host hands with a login or setup request so the server can verify the host
+    /// again (carried by the communication requests; the host program supplies it).
+    /// </summary>
     public interface IHostReverificationRequest
     {
     }
