@@ -111,4 +111,83 @@ namespace DorroRio.PatientAgent.Exceptions
         /// </summary>
         public PatientAgentFunctionNoBackendServiceException(string message) : base(message) { }
     }
+
+    /// <summary>
+    /// No Patient Agent could be created on this system, or it did not initialize.
+    /// </summary>
+    [Serializable()]
+    public class PatientAgentInitializeFailedException : PatientAgentException
+    {
+        public PatientAgentInitializeFailedException(string message) : base(message) { }
+    }
+
+    /// <summary>
+    /// This Exception extends the Patient Agent Function exceptions and represents a situation
+    /// where there is no contact (encounter) to act on.
+    /// </summary>
+    [Serializable()]
+    public class PatientAgentFunctionNoContactException : PatientAgentFunctionException
+    {
+        public PatientAgentFunctionNoContactException(string message) : base(message) { }
+    }
+
+    /// <summary>
+    /// This Exception extends the Patient Agent Function exceptions and represents a situation
+    /// where the agent has no EDManager to reach Hyperspace through.
+    /// </summary>
+    [Serializable()]
+    public class PatientAgentFunctionNoEDManagerException : PatientAgentFunctionException
+    {
+        public PatientAgentFunctionNoEDManagerException(string message) : base(message) { }
+    }
+
+    /// <summary>
+    /// This Exception extends the Patient Agent Function exceptions and represents a situation
+    /// where Hyperspace is not running.
+    /// </summary>
+    [Serializable()]
+    public class PatientAgentFunctionNoHyperspaceException : PatientAgentFunctionException
+    {
+        public PatientAgentFunctionNoHyperspaceException(string message) : base(message) { }
+    }
+
+    /// <summary>
+    /// This Exception extends the Patient Agent Function exceptions and represents a situation
+    /// where no patient is open.
+    /// </summary>
+    [Serializable()]
+    public class PatientAgentFunctionNoPatientException : PatientAgentFunctionException
+    {
+        public PatientAgentFunctionNoPatientException(string message) : base(message) { }
+    }
+
+    /// <summary>
+    /// This Exception extends the Patient Agent Function exceptions and represents a situation
+    /// where the agent was not given a service descriptor.
+    /// </summary>
+    [Serializable()]
+    public class PatientAgentFunctionNoServiceDescriptorException : PatientAgentFunctionException
+    {
+        public PatientAgentFunctionNoServiceDescriptorException(string message) : base(message) { }
+    }
+
+    /// <summary>
+    /// This Exception extends the Patient Agent Function exceptions and represents a situation
+    /// where the agent has not been initialized.
+    /// </summary>
+    [Serializable()]
+    public class PatientAgentFunctionNotInitializedException : PatientAgentFunctionException
+    {
+        public PatientAgentFunctionNotInitializedException(string message) : base(message) { }
+    }
+
+    /// <summary>
+    /// This Exception extends the Patient Agent Function exceptions and represents a situation
+    /// where the agent or the RPC it ran hit a run-time error.
+    /// </summary>
+    [Serializable()]
+    public class PatientAgentFunctionRunTimeErrorException : PatientAgentFunctionException
+    {
+        public PatientAgentFunctionRunTimeErrorException(string message) : base(message) { }
+    }
 }
