@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Runtime.InteropServices;
 
-using AuthenticationCommon;
+using static DorroRio.Authentication.AuthenticationCommon;
 
 using DorroRio.Authentication;
 using DorroRio.Authentication.AuthenticationInterfaces;

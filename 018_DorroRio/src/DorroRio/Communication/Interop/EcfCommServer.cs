@@ -86,9 +86,9 @@ namespace DorroRio.Communication.Interop
 
         public bool DBServerActive
         {
-            // Blocked counts as active, so calls made while the environment is paused still go
+            // Executing counts as active, so calls made while another command runs still go
             // through instead of failing with NotConnected.
-            get { return ((_ecfConnection != null) && (_ecfConnection.State == ConnectionState.Connected || _ecfConnection.State == ConnectionState.Blocked)); }
+            get { return ((_ecfConnection != null) && (_ecfConnection.State == ConnectionState.Open || _ecfConnection.State == ConnectionState.Executing)); }
         }
 
         public string HostName
