@@ -1,4 +1,8 @@
+using System;
+using System.IO;
+using System.Linq;
 using DesktopClient;
+using Microsoft.Win32;
 using DorroRio.PatientAgent;
 using DorroRio.PatientAgent.Exceptions;
 using Xunit;
@@ -9,6 +13,7 @@ namespace Proofs.Tests.PatientAgent
     /// 065's PatientAgent following the client's patient: its COM component (the client's patient agent wrapper,
     /// a stand-in here) is handed to it as its constructor would after activation, and calls back on its sink.
     /// </summary>
+    [Collection("Registry")]
     public class PatientAgentTests
     {
         static (DorroRio.PatientAgent.PatientAgent, EDPatientAgent) Connect()
@@ -52,6 +57,29 @@ namespace Proofs.Tests.PatientAgent
             PatientAgentErrorCode? failed = null;
             agent.RequestContactSerialNumber(null, (sender, code, text) => failed = code);
             Assert.Equal(PatientAgentErrorCode.NoContact, failed);
+        }
+
+        [Fact]
+        public void OpensItsFileLogAsTheRegistrySaysBeforeCreatingItsComponent()
+        {
+            const string key = @"SOFTWARE\Wow6432Node\Epic Systems Corporation\Hyperspace\FileLogging";
+            string dir = ProgramRunner.TempFolder("ptagentlog");
+            using (RegistryKey logging = Registry.LocalMachine.CreateSubKey(key))
+            {
+                logging.SetValue("Enabled", "1");
+                logging.SetValue("LogFileDirectory", dir);
+            }
+            try
+            {
+                // the component is created by ProgID through COM, which Mono lacks
+                Assert.Throws<NotImplementedException>(() => new DorroRio.PatientAgent.PatientAgent("Tests"));
+                // the log file is named into the directory with a Windows separator
+                Assert.Single(Directory.GetFiles(Path.GetDirectoryName(dir)), f => Path.GetFileName(f).StartsWith(Path.GetFileName(dir) + @"\PatientAgent_"));
+            }
+            finally
+            {
+                Registry.LocalMachine.DeleteSubKeyTree(key, false);
+            }
         }
     }
 }
