@@ -46,6 +46,9 @@ namespace Proofs.Tests.CommunicationInterop
                 Assert.Equal("10.2", (string)comm.InvokeSpecial("GETSERVERVERSION", null));
                 Assert.Equal("UTC", (string)comm.InvokeSpecial("GETTIMEZONE", null));
                 Assert.StartsWith("127.0.0.1", (string)comm.InvokeSpecial("LOCAL_ADDR", null));
+                Assert.Null(comm.InvokeSpecial("SETUSERID", "DOCTOR1"));
+                Assert.Null(comm.InvokeSpecial("SETHSI", "1"));
+                Assert.Contains("LoggedInUserId: DOCTOR1", (string)comm.ClientInfo);
                 Assert.Equal(false, (object)comm.InvokeSpecial("NOSUCHVERB", null));
                 Assert.Equal(22, (int)comm.ErrorCode);
                 comm.Destroy();
