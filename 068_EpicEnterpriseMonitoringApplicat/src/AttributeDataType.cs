@@ -18,6 +18,11 @@ namespace Epic.EnterpriseMonitoring.ApplicationData
         /// <summary>
         /// Attribute contains a timestamp; for example, Date and Time.
         /// </summary>
-        Timestamp
+        Timestamp,
+        // Members its callers in other versions use.
+        Double,
+        DateTime,
+        Int32,
+        ID
     }
 }

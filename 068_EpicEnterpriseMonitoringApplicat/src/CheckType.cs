@@ -39,6 +39,18 @@ namespace Epic.EnterpriseMonitoring.ApplicationData
         /// Check runs on a web app server to validate the startup.
         /// </summary>
         WebApp = 0x20,
+        // Members its callers in other versions use.
+        Windows = 0x40,
+        WindowsEventLog = 0x80,
+        WindowsPerfCounters = 0x100,
+        WindowsRegistryKeyCount = 0x200,
+        WindowsProcess = 0x400,
+        Cache = 0x800,
+        Remote = 0x1000,
+        Server = 0x2000,
+        Log = 0x4000,
+        Query = 0x8000,
+        DatabaseCheckFromVm = 0x10000
     }
 
 }

@@ -66,6 +66,17 @@ namespace Epic.EnterpriseMonitoring.ApplicationData
         /// Represents "Age >="
         /// </summary>
         [Description("Age >=")]
-        TimeStampAge
+        TimeStampAge,
+        // Members its callers in other versions use.
+        IsEmpty,
+        IsNotEmpty,
+        Null,
+        NotNull,
+        EqualTo,
+        NotEqualTo,
+        Like,
+        AtLeast,
+        AtMost,
+        Older
     }
 }

@@ -27,6 +27,11 @@ namespace Epic.EnterpriseMonitoring.ApplicationData
         /// <summary>
         /// logs alarm to the SNMP trap log
         /// </summary>
-        trap
+        trap,
+        // Members its callers in other versions use.
+        Trap,
+        EmailOnly,
+        Both,
+        PagerOnly
     }
 }

@@ -32,6 +32,10 @@ namespace Epic.EnterpriseMonitoring.ApplicationData
         ErrorMidWay,
 
         [Description("Stopped (Transaction log filling up)")]
-        StoppedLogSpace
+        StoppedLogSpace,
+        // Members its callers in other versions use.
+        NotRunning,
+        InProgress,
+        Success
     }
 }

@@ -9,6 +9,10 @@ namespace Epic.EnterpriseMonitoring.ApplicationData
 
         Medium = 2,
 
-        High = 4
+        High = 4,
+        // Members its callers in other versions use.
+        debug_check = 5,
+        Maximum = 6,
+        Light = 7
     }
 }

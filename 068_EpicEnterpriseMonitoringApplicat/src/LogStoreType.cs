@@ -7,6 +7,11 @@ namespace Epic.EnterpriseMonitoring.ApplicationData
     {
         Legacy = 1,
         DataLogs = 2,
-        DataLogsAndDataInstants = 3
+        DataLogsAndDataInstants = 3,
+        // Members its callers in other versions use.
+        Overwrite = 4,
+        PerResource = 5,
+        AnyName = 6,
+        LogType1Context = 7
     }
 }

@@ -18,7 +18,11 @@ namespace Epic.EnterpriseMonitoring.ApplicationData
         [Description("Resource Type")]
         ResourceType = 2,
         [Description("Individual Resource")]
-        IndividualResource = 3
+        IndividualResource = 3,
+        // Members its callers in other versions use.
+        Solution = 4,
+        Category = 5,
+        ResourceInstance = 6
     }
 
     /// <summary>

@@ -8,6 +8,9 @@ namespace Epic.EnterpriseMonitoring.ApplicationData
         LessThan = 1,
         GreaterThan = 2,
         Equal = 4,
-        NotEqual = 8
+        NotEqual = 8,
+        // Members its callers in other versions use.
+        GreaterThanOrEqual = 0x10,
+        LessThanOrEqual = 0x20
     }
 }

@@ -87,6 +87,23 @@ namespace Epic.EnterpriseMonitoring.ApplicationData
 
         [Description("Stargate Client")]
         [XmlEnum("17")]
-        StargateClient = 17
+        StargateClient = 17,
+        // Members its callers in other versions use.
+        All = 18,
+        WCFService = 19,
+        EpicRelayService = 20,
+        VSphere = 21,
+        SqlServer = 22,
+        Server = 23,
+        HostItem = 24,
+        ComputerResourceType = 25,
+        HIEnterpriseIntegration = 26,
+        LogType = 27,
+        Unregistered = 28,
+        Failure = 29,
+        DiscDrive = 30,
+        PerfCounter = 31,
+        Host = 32,
+        Machine = 33
     }
 }

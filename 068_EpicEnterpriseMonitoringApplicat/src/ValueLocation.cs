@@ -9,6 +9,20 @@ namespace Epic.EnterpriseMonitoring.ApplicationData
 
         DataProvider = 2,
 
-        UI = 3
+        UI = 3,
+        // Members its callers in other versions use.
+        RightAligned = 4,
+        LeftAligned = 5,
+        Import = 6,
+        Remote = 7,
+        Local = 8,
+        Utc = 9,
+        artificial = 10,
+        natural = 11,
+        External = 12,
+        Internal = 13,
+        Client = 14,
+        Server = 15,
+        Datapoint = 16
     }
 }
