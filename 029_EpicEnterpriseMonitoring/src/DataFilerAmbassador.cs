@@ -462,7 +462,7 @@ namespace Epic.EnterpriseMonitoring
                 {
                     string hostname = _bsyncAddress.Uri.Host;
                     string msmqBase = AsyncDataFilerHelper.GetMsmqBase(_bsyncAddress.Uri.Segments);
-                    string msmqAddress = AsyncDataFilerHelper.GetMsmqAddressFromUrl(DataFilerUrl, useTransactionalQueue: false);
+                    string msmqAddress = AsyncDataFilerHelper.GetMsmqAddressFromUrl(DataFilerUrl, useLocalHost: false);
 
                     _msmqDFName = AsyncDataFilerHelper.BuildMsmqDirectFormatName(msmqBase, hostname);
                     _asyncAddress = new EndpointAddress(msmqAddress);
