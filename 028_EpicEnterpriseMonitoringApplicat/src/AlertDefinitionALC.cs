@@ -5,12 +5,7 @@ using Epic.EnterpriseMonitoring.ApplicationData;
 using Epic.EnterpriseMonitoring.DataAccessLayer;
 using Epic.EnterpriseMonitoring.DataAccessLayer.DataCache;
 using System.Linq;
-using Epic.Utilities.Common;
 using System.Runtime.Serialization.Formatters.Binary;
-using Epic.EnterpriseMonitoring.Utilities;
-using Epic.EnterpriseMonitoring.DataAccessLayer.DataAmbassadorProxy;
-using Epic.EnterpriseMonitoring.Web.Model;
-using Epic.EnterpriseMonitoring.Web.StatusData.Specific;
 
 namespace Epic.EnterpriseMonitoring.ApplicationLogic
 {
@@ -171,7 +166,7 @@ namespace Epic.EnterpriseMonitoring.ApplicationLogic
             {
                 // This block runs on success and failure alike. The cache is reset and reloaded
                 // before the locks are released.
-                DataCache.AlertsCache.ResetCache();
+                DataAccessLayer.DataCache.AlertsCache.ResetCache();
                 AlertDAC.GetInstance().EnsureCurrentDataset();
                 AlertDAC.GetInstance().GetAlertDefinitionDS();
                 ReleaseAlertDefinitionLockBatch(attrIDs, user, session);
@@ -275,7 +270,7 @@ namespace Epic.EnterpriseMonitoring.ApplicationLogic
             }
             finally
             {
-                DataCache.AlertsCache.ResetCache();
+                DataAccessLayer.DataCache.AlertsCache.ResetCache();
                 AlertDAC.GetInstance().EnsureCurrentDataset();
                 AlertDAC.GetInstance().GetAlertDefinitionDS();
                 ReleaseAlertDefinitionLockBatch(attrIDs, user, session);

@@ -154,7 +154,7 @@ namespace Epic.EnterpriseMonitoring.ApplicationLogic
 		[SuppressMessage("Microsoft.Design", "CA1031:DoNotCatchGeneralExceptionTypes", Justification = "We want to catch and preserve exceptions in AttributeValueRows.")]
 		public Dictionary<int, List<AlertDefinitionDS.AlertSeverityRow>> Evaluate(InternalLogDS.LogRow logRecord)
 		{
-			var currentResource = DataCache.ResourceCacheAccessor.By(logRecord.ResID);
+			var currentResource = DataAccessLayer.DataCache.ResourceCacheAccessor.By(logRecord.ResID);
 			if (currentResource == null)
 			{
 				throw new UndefinedResourceException(logRecord.ResID);

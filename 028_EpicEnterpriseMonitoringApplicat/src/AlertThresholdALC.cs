@@ -353,7 +353,7 @@ namespace Epic.EnterpriseMonitoring.ApplicationLogic
                     {
                         // The severity code's ColorCode fills the Severity macro. The code is
                         // looked up by the alerted severity, not by the severity row.
-                        StandAloneTables.SeverityCodeRow traitRow = alertDAC.GetSeverityCodes().FindBySeverity(severity);
+                        ApplicationData.StandAloneTables.SeverityCodeRow traitRow = alertDAC.GetSeverityCodes().FindBySeverity(severity);
                         var mv = new MacroValues
                         {
                             AlertID = currentAlertID,

@@ -1,10 +1,9 @@
 using System;
 using Epic.EnterpriseMonitoring.ApplicationData;
 using Epic.EnterpriseMonitoring.ApplicationData.StandAloneTables;
-using Epic.EnterpriseMonitoring.ApplicationData.ResourceDS;
+using static Epic.EnterpriseMonitoring.ApplicationData.ResourceDS;
 using Epic.EnterpriseMonitoring.DataAccessLayer.DataCache;
-using Epic.EnterpriseMonitoring.DataFilerAmbassador;
-using Epic.EnterpriseMonitoring.Monitoring;
+using static Epic.EnterpriseMonitoring.DataFilerAmbassador;
 using Epic.EnterpriseMonitoring.NetTalk;
 
 namespace Epic.EnterpriseMonitoring.ApplicationLogic

@@ -6,7 +6,7 @@ using System.Linq;
 using System.Reflection;
 using System.Threading;
 using Epic.EnterpriseMonitoring.ApplicationData;
-using Epic.EnterpriseMonitoring.ApplicationData.ResourceDS;
+using static Epic.EnterpriseMonitoring.ApplicationData.ResourceDS;
 using Epic.EnterpriseMonitoring.ApplicationData.StandAloneTables;
 using Epic.EnterpriseMonitoring.DataAccessLayer;
 using Epic.EnterpriseMonitoring.DataAccessLayer.DataCache;

@@ -13,7 +13,6 @@ using System.Xml.Serialization;
 using Epic.EnterpriseMonitoring.ApplicationData;
 using Epic.EnterpriseMonitoring.DataAccessLayer;
 using Epic.EnterpriseMonitoring.DataAccessLayer.DataCache;
-using Epic.EnterpriseMonitoring.Web.Configuration;
 using Lextm.SharpSnmpLib;
 using Lextm.SharpSnmpLib.Messaging;
 

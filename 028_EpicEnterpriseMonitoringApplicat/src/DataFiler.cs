@@ -507,7 +507,7 @@ namespace Epic.EnterpriseMonitoring.ApplicationLogic
                 // never reach this handler.
                 ex.SetResource(resDetails.FullyQualifiedDomainName, hostName, instance, environment);
                 ex.SetPayload(resDetails);
-                CommonALC.LogError(ex, sendEmail: CommonALC.ShouldSendEmail(ex), suppressExceptionToCaller: true);
+                CommonALC.LogError(ex, sendEmail: CommonALC.ShouldSendEmail(ex));
                 resID = -1;
             }
             return resID;
@@ -618,7 +618,7 @@ namespace Epic.EnterpriseMonitoring.ApplicationLogic
             catch (Exception ex)
             {
                 ex.SetResource(fullyQualifiedDomainName, hostName, instance, environment);
-                CommonALC.LogError(ex, sendEmail: CommonALC.ShouldSendEmail(ex), suppressExceptionToCaller: true);
+                CommonALC.LogError(ex, sendEmail: CommonALC.ShouldSendEmail(ex));
             }
             return resID;
         }
@@ -858,7 +858,7 @@ namespace Epic.EnterpriseMonitoring.ApplicationLogic
                 // Exceptions are logged but not passed on. The return value is the resource ID if
                 // at least one tag was applied before the failure, otherwise -1.
                 ex.SetResource(fullyQualifiedDomainName, hostName, instance, environment);
-                CommonALC.LogError(ex, sendEmail: CommonALC.ShouldSendEmail(ex), suppressExceptionToCaller: true);
+                CommonALC.LogError(ex, sendEmail: CommonALC.ShouldSendEmail(ex));
             }
             return resourceID;
         }
@@ -894,7 +894,7 @@ namespace Epic.EnterpriseMonitoring.ApplicationLogic
             }
             catch (Exception ex)
             {
-                CommonALC.LogError(ex, sendEmail: CommonALC.ShouldSendEmail(ex), suppressExceptionToCaller: true);
+                CommonALC.LogError(ex, sendEmail: CommonALC.ShouldSendEmail(ex));
             }
         }
 

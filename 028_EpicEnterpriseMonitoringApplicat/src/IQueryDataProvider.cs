@@ -3,7 +3,6 @@ using System.Data;
 using System.Runtime.InteropServices;
 using System.Security.Principal;
 using Epic.EnterpriseMonitoring.ApplicationData;
-using Epic.EnterpriseMonitoring.ApplicationLogic.ProviderLoader;
 
 namespace Epic.EnterpriseMonitoring.ApplicationLogic
 {  

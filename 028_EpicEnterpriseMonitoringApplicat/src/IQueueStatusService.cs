@@ -3,6 +3,7 @@ using System.CodeDom.Compiler;
 using System.ServiceModel;
 using Epic.EnterpriseMonitoring.ApplicationData;
 
+namespace Epic.EnterpriseMonitoring.ApplicationLogic {
 [ServiceContractAttribute(Namespace = "urn:fenvelia-com:EnterpriseMonitoring.2007-04.Services", ConfigurationName = "IQueueStatusService")]
 [GeneratedCode("System.ServiceModel", "3.0.0.0")]
 public interface IQueueStatusService
@@ -15,4 +16,5 @@ public interface IQueueStatusService
 
   [OperationContractAttribute(Action = "urn:fenvelia-com:EnterpriseMonitoring.2007-04.Services/IQueueStatusService/GetADFFilingStats", ReplyAction = "urn:fenvelia-com:EnterpriseMonitoring.2007-04.Services/IQueueStatusService/GetADFFilingStatsResponse")]
   EntryList GetADFFilingStats(LevelOfDetail level);
+}
 }

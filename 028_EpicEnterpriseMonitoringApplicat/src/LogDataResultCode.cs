@@ -4,8 +4,6 @@ using System.Diagnostics; // Tracing
 using System.Security.Principal;
 using System.Security.AccessControl;
 using System.ServiceModel;
-using Epic.EnterpriseMonitoring.ApplicationLogic.Logging;
-using Epic.EnterpriseMonitoring.ApplicationLogic.Security;
 
 namespace Epic.EnterpriseMonitoring.ApplicationLogic
 {
@@ -36,5 +34,10 @@ namespace Epic.EnterpriseMonitoring.ApplicationLogic
     /// The call failed due to using incorrect paramaters.
     /// </summary>
     FailedGeneralError = 3,
+
+    // Members its callers in other versions use.
+    Failed = 4,
+
+    FailedQueue = 5,
   }
 }

@@ -2,6 +2,7 @@ using System;
 using System.Configuration;
 using System.Web.Configuration;
 using System.Web.Security;
+using Epic.EnterpriseMonitoring.ApplicationData;
 
 namespace Epic.EnterpriseMonitoring.ApplicationLogic
 {
@@ -238,7 +239,7 @@ namespace Epic.EnterpriseMonitoring.ApplicationLogic
             string errorMessage;
             // The from and cc values are left null for SendMail to handle. The returned error
             // message is discarded and only the boolean reaches the caller.
-            return CommonALC.SendMail(from, cc, address, subject, message, true, emailOnlyIfAbsent: false, errorMessage: out errorMessage);
+            return CommonALC.SendMail(null, from, address, subject, message, true, true, null, out errorMessage);
         }
 
         /// <summary>
@@ -252,7 +253,7 @@ namespace Epic.EnterpriseMonitoring.ApplicationLogic
             string message = $"Your System Pulse account '{username}' has been locked due to invalid password attempts. Contact an administrator who can clear the lock.";
 
             string errorMessage;
-            return CommonALC.SendMail(from, cc, address, subject, message, true, emailOnlyIfAbsent: false, errorMessage: out errorMessage);
+            return CommonALC.SendMail(null, from, address, subject, message, true, true, null, out errorMessage);
         }
 
         /// <summary>
@@ -271,7 +272,7 @@ namespace Epic.EnterpriseMonitoring.ApplicationLogic
             string message = $"The password for your account '{user.UserName}' has changed. Contact administrator user '{adminUser}' to obtain your new password, then log in and change your password at {CommonUtilities.LoginUri}.";
 
             string errorMessage;
-            return CommonALC.SendMail(from, cc, user.Email, subject, message, true, emailOnlyIfAbsent: false, errorMessage: out errorMessage);
+            return CommonALC.SendMail(null, from, user.Email, subject, message, true, true, null, out errorMessage);
         }
 
         /// <summary>
@@ -310,7 +311,7 @@ namespace Epic.EnterpriseMonitoring.ApplicationLogic
                 string errorMessage;
                 // All addresses are joined with commas into one recipient field, so a single
                 // message reaches every admin.
-                return CommonALC.SendMail(from, cc, string.Join(",", emailToList.ToArray()), subject, message, true, emailOnlyIfAbsent: false, errorMessage: out errorMessage);
+                return CommonALC.SendMail(null, from, string.Join(",", emailToList.ToArray()), subject, message, true, true, null, out errorMessage);
             }
 
             // Reached when no administrator has an email address. Nothing is sent.

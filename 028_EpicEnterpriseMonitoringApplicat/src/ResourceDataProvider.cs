@@ -40,7 +40,7 @@ namespace Epic.EnterpriseMonitoring.ApplicationLogic
 			ApplicationData.ResourceDS.ResourceDataTable dt;
 			// Reads from the resource cache, not the DAC. Only the first matching row is checked,
 			// and only when the lookup succeeds.
-			return DataCache.ResourceCacheAccessor.TryBy(model, out dt) && dt[0].MonitoringDisabled;
+			return DataAccessLayer.DataCache.ResourceCacheAccessor.TryBy(model, out dt) && dt[0].MonitoringDisabled;
 		}
 	}
 }

@@ -104,6 +104,7 @@ namespace Epic.EnterpriseMonitoring.ApplicationData
         DiscDrive = 30,
         PerfCounter = 31,
         Host = 32,
-        Machine = 33
+        Machine = 33,
+        ServiceInstance = 34
     }
 }

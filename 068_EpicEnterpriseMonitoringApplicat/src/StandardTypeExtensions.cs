@@ -41,6 +41,14 @@ namespace Epic.EnterpriseMonitoring.ApplicationData
 		}
 
 		/// <summary>
+		/// Formats a value for storage and transfer: the culture-invariant form of <see cref="ValueLocation.Database"/>.
+		/// </summary>
+		public static string ToStringEx(this object value)
+		{
+			return value.ToStringEx(ValueLocation.Database);
+		}
+
+		/// <summary>
 		/// Method to perform context-specific formatting on a value before converting it to a <see cref="string"/>.
 		/// </summary>
 		/// <param name="value">The value to format.</param>

@@ -1,5 +1,3 @@
-using Epic.EnterpriseMonitoring.ApplicationData.Rules;
-using Epic.EnterpriseMonitoring.ApplicationLogic.DataLogging;
 using Epic.EnterpriseMonitoring.DataAccessLayer;
 
 namespace Epic.EnterpriseMonitoring.ApplicationLogic.Alerting

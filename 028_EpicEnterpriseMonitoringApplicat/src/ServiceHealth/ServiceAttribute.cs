@@ -1,6 +1,6 @@
 using System;
 
-using Epic.EnterpriseMonitoring.ApplicationData.ResourceDS;
+using static Epic.EnterpriseMonitoring.ApplicationData.ResourceDS;
 
 namespace Epic.EnterpriseMonitoring.ApplicationLogic.ServiceHealth
 {

@@ -3,11 +3,11 @@ using System.Linq;
 using System.Text.RegularExpressions;
 using Epic.EnterpriseMonitoring.ApplicationData;
 using Epic.EnterpriseMonitoring.DataAccessLayer;
-using Epic.EnterpriseMonitoring.ApplicationData.LogTypeDS;
-using Epic.EnterpriseMonitoring.ApplicationData.ResourceDS;
+using static Epic.EnterpriseMonitoring.ApplicationData.LogTypeDS;
+using static Epic.EnterpriseMonitoring.ApplicationData.ResourceDS;
 using System;
 using Epic.EnterpriseMonitoring.DataAccessLayer.DataCache;
-using Epic.EnterpriseMonitoring.ApplicationData.AlertDS;
+using static Epic.EnterpriseMonitoring.ApplicationData.AlertDS;
 
 namespace Epic.EnterpriseMonitoring.ApplicationLogic.ServiceHealth
 {

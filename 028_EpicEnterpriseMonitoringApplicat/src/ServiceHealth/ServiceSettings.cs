@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 
 using Epic.EnterpriseMonitoring.ApplicationData;
-using Epic.EnterpriseMonitoring.ApplicationData.ResourceDS;
+using static Epic.EnterpriseMonitoring.ApplicationData.ResourceDS;
 
 namespace Epic.EnterpriseMonitoring.ApplicationLogic.ServiceHealth
 {

@@ -3,8 +3,6 @@ using System.Collections.Generic;
 using System.Data;
 using System.Linq;
 using Epic.EnterpriseMonitoring.ApplicationData;
-using Epic.EnterpriseMonitoring.ApplicationData.LogTypeDSTableAdapters;
-using Epic.EnterpriseMonitoring.ApplicationData.ResourceDSTableAdapters;
 using Epic.EnterpriseMonitoring.DataAccessLayer;
 
 namespace Epic.EnterpriseMonitoring.ApplicationLogic.ServiceHealth
@@ -169,7 +167,7 @@ namespace Epic.EnterpriseMonitoring.ApplicationLogic.ServiceHealth
                     }
                 }
                 List<int> sourceResourceIDs = _myResourceDac.GetResourceIDsForTags(new int[] { envTypeTag.TagID }, true,
-                    (int)ResourceType.ServiceInstance, commandTimeout);
+                    (int)ResourceTypes.ServiceInstance, commandTimeout);
 
                 // Destinations are the ServiceInstance resources carrying only the environment
                 // tag; sources are the resources matched by the service-tag combinations.

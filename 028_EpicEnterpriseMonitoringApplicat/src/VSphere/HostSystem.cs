@@ -4,7 +4,6 @@ using System.Globalization;
 
 namespace Epic.EnterpriseMonitoring.ApplicationLogic.VSphere
 {
-    using Vim25Api = Vim25Service;
 
     internal class HostSystem : IHostSystem
     {

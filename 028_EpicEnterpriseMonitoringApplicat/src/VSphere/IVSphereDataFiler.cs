@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using System.Collections.Concurrent;
 
 using Epic.EnterpriseMonitoring.ApplicationData;
-using Epic.EnterpriseMonitoring.ApplicationLogic.DataLogging;
 using Epic.EnterpriseMonitoring.DataAccessLayer;
 
 namespace Epic.EnterpriseMonitoring.ApplicationLogic.VSphere

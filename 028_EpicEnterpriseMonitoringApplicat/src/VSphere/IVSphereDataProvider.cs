@@ -1,5 +1,4 @@
 using Epic.EnterpriseMonitoring.ApplicationData;
-using Epic.EnterpriseMonitoring.Web;
 using Vim25Api;
 
 namespace Epic.EnterpriseMonitoring.ApplicationLogic.VSphere

@@ -7,11 +7,7 @@ using System.Threading;
 using Microsoft.Win32;
 
 using Epic.EnterpriseMonitoring.ApplicationData;
-using Epic.EnterpriseMonitoring.ApplicationLogic.ProviderLoader;
-using Epic.EnterpriseMonitoring.ApplicationLogic.Logging;
-using Epic.EnterpriseMonitoring.DataAccessLayer.DataProviders;
 using Epic.EnterpriseMonitoring.DataAccessLayer;
-using BaseLibrary;
 
 
 namespace Epic.EnterpriseMonitoring.ApplicationLogic.VSphere

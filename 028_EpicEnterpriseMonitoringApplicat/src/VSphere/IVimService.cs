@@ -5,7 +5,6 @@ using System.Linq;
 
 using Vim25Api;
 
-using Epic.EnterpriseMonitoring.ApplicationLogic.Logging;
 
 namespace Epic.EnterpriseMonitoring.ApplicationLogic.VSphere
 {

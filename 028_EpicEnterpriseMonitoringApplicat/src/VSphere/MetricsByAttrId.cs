@@ -128,25 +128,25 @@ namespace Epic.EnterpriseMonitoring.ApplicationLogic.VSphere
                 {
                     Attributes.VmName, new VSphereMetric[]
                     {  
-                        new VSphereMetric(VirtualMachine, "name"),
+                        new VSphereMetric(MetricLevel.VirtualMachine, "name"),
                     }
                 },
                 {
                     Attributes.VmGuestName, new VSphereMetric[]
                     {  
-                        new VSphereMetric(VirtualMachine, "guest.hostName"),
+                        new VSphereMetric(MetricLevel.VirtualMachine, "guest.hostName"),
                     }
                 },
                 {
                     Attributes.VmPowerState, new VSphereMetric[]
                     {  
-                        new VSphereMetric(VirtualMachine, "runtime.powerState"),
+                        new VSphereMetric(MetricLevel.VirtualMachine, "runtime.powerState"),
                     }
                 },
                 {
                     Attributes.VmCoreCount, new VSphereMetric[]
                     {  
-                        new VSphereMetric(VirtualMachine, "config.hardware.numCPU"),
+                        new VSphereMetric(MetricLevel.VirtualMachine, "config.hardware.numCPU"),
                     }
                 },
                 {
@@ -202,16 +202,16 @@ namespace Epic.EnterpriseMonitoring.ApplicationLogic.VSphere
                 {
                     Attributes.CpuPercentProv, new VSphereMetric[]
                     {  
-                        new VSphereMetric(VirtualMachine, "config.hardware.numCPU"),
-                        new VSphereMetric(VirtualMachine, "runtime.powerState"),
+                        new VSphereMetric(MetricLevel.VirtualMachine, "config.hardware.numCPU"),
+                        new VSphereMetric(MetricLevel.VirtualMachine, "runtime.powerState"),
                         new VSphereMetric(Host, "hardware.cpuInfo.numCpuCores"),
                     }
                 },
                 {
                     Attributes.CpuProvOffTar, new VSphereMetric[]
                     {  
-                        new VSphereMetric(VirtualMachine, "config.hardware.numCPU"),
-                        new VSphereMetric(VirtualMachine, "runtime.powerState"),
+                        new VSphereMetric(MetricLevel.VirtualMachine, "config.hardware.numCPU"),
+                        new VSphereMetric(MetricLevel.VirtualMachine, "runtime.powerState"),
                         new VSphereMetric(Host, "hardware.cpuInfo.numCpuCores"),
                     }
                 },
@@ -230,14 +230,14 @@ namespace Epic.EnterpriseMonitoring.ApplicationLogic.VSphere
                 {
                     Attributes.NumberOfVms, new VSphereMetric[]
                     {  
-                        new VSphereMetric(VirtualMachine, "name"),
-                        new VSphereMetric(VirtualMachine, "runtime.powerState"),
+                        new VSphereMetric(MetricLevel.VirtualMachine, "name"),
+                        new VSphereMetric(MetricLevel.VirtualMachine, "runtime.powerState"),
                     }
                 },
                 {
                     Attributes.CpuVmName, new VSphereMetric[]
                     {  
-                        new VSphereMetric(VirtualMachine, "name"),
+                        new VSphereMetric(MetricLevel.VirtualMachine, "name"),
                     }
                 },
                 {
@@ -267,7 +267,7 @@ namespace Epic.EnterpriseMonitoring.ApplicationLogic.VSphere
                 {
                     Attributes.MemVmName, new VSphereMetric[]
                     {  
-                        new VSphereMetric(VirtualMachine, "name"),
+                        new VSphereMetric(MetricLevel.VirtualMachine, "name"),
                     }
                 },
                 {

@@ -32,6 +32,10 @@ namespace Epic.EnterpriseMonitoring.ApplicationData {
         
         private AlertSeverityDataTable tableAlertSeverity;
         
+        private AlertRecipientGroupDataTable tableAlertRecipientGroup;
+        
+        private AlertRecipientGroupMembershipDataTable tableAlertRecipientGroupMembership;
+        
         private AlertUserDataTable tableAlertUser;
         
         private System.Data.DataRelation relationFK_AlertContext_AlertAttribute;
@@ -75,6 +79,12 @@ namespace Epic.EnterpriseMonitoring.ApplicationData {
                 }
                 if ((ds.Tables["AlertSeverity"] != null)) {
                     this.Tables.Add(new AlertSeverityDataTable(ds.Tables["AlertSeverity"]));
+                }
+                if ((ds.Tables["AlertRecipientGroup"] != null)) {
+                    this.Tables.Add(new AlertRecipientGroupDataTable(ds.Tables["AlertRecipientGroup"]));
+                }
+                if ((ds.Tables["AlertRecipientGroupMembership"] != null)) {
+                    this.Tables.Add(new AlertRecipientGroupMembershipDataTable(ds.Tables["AlertRecipientGroupMembership"]));
                 }
                 if ((ds.Tables["AlertUser"] != null)) {
                     this.Tables.Add(new AlertUserDataTable(ds.Tables["AlertUser"]));
@@ -133,6 +143,22 @@ namespace Epic.EnterpriseMonitoring.ApplicationData {
         
         [System.ComponentModel.Browsable(false)]
         [System.ComponentModel.DesignerSerializationVisibilityAttribute(System.ComponentModel.DesignerSerializationVisibility.Content)]
+        public AlertRecipientGroupDataTable AlertRecipientGroup {
+            get {
+                return this.tableAlertRecipientGroup;
+            }
+        }
+        
+        [System.ComponentModel.Browsable(false)]
+        [System.ComponentModel.DesignerSerializationVisibilityAttribute(System.ComponentModel.DesignerSerializationVisibility.Content)]
+        public AlertRecipientGroupMembershipDataTable AlertRecipientGroupMembership {
+            get {
+                return this.tableAlertRecipientGroupMembership;
+            }
+        }
+        
+        [System.ComponentModel.Browsable(false)]
+        [System.ComponentModel.DesignerSerializationVisibilityAttribute(System.ComponentModel.DesignerSerializationVisibility.Content)]
         public AlertUserDataTable AlertUser {
             get {
                 return this.tableAlertUser;
@@ -185,6 +211,12 @@ namespace Epic.EnterpriseMonitoring.ApplicationData {
             if ((ds.Tables["AlertSeverity"] != null)) {
                 this.Tables.Add(new AlertSeverityDataTable(ds.Tables["AlertSeverity"]));
             }
+            if ((ds.Tables["AlertRecipientGroup"] != null)) {
+                this.Tables.Add(new AlertRecipientGroupDataTable(ds.Tables["AlertRecipientGroup"]));
+            }
+            if ((ds.Tables["AlertRecipientGroupMembership"] != null)) {
+                this.Tables.Add(new AlertRecipientGroupMembershipDataTable(ds.Tables["AlertRecipientGroupMembership"]));
+            }
             if ((ds.Tables["AlertUser"] != null)) {
                 this.Tables.Add(new AlertUserDataTable(ds.Tables["AlertUser"]));
             }
@@ -230,6 +262,18 @@ namespace Epic.EnterpriseMonitoring.ApplicationData {
                     this.tableAlertSeverity.InitVars();
                 }
             }
+            this.tableAlertRecipientGroup = ((AlertRecipientGroupDataTable)(this.Tables["AlertRecipientGroup"]));
+            if ((initTable == true)) {
+                if ((this.tableAlertRecipientGroup != null)) {
+                    this.tableAlertRecipientGroup.InitVars();
+                }
+            }
+            this.tableAlertRecipientGroupMembership = ((AlertRecipientGroupMembershipDataTable)(this.Tables["AlertRecipientGroupMembership"]));
+            if ((initTable == true)) {
+                if ((this.tableAlertRecipientGroupMembership != null)) {
+                    this.tableAlertRecipientGroupMembership.InitVars();
+                }
+            }
             this.tableAlertUser = ((AlertUserDataTable)(this.Tables["AlertUser"]));
             if ((initTable == true)) {
                 if ((this.tableAlertUser != null)) {
@@ -257,6 +301,10 @@ namespace Epic.EnterpriseMonitoring.ApplicationData {
             this.Tables.Add(this.tableAlertTimeSlot);
             this.tableAlertSeverity = new AlertSeverityDataTable();
             this.Tables.Add(this.tableAlertSeverity);
+            this.tableAlertRecipientGroup = new AlertRecipientGroupDataTable();
+            this.Tables.Add(this.tableAlertRecipientGroup);
+            this.tableAlertRecipientGroupMembership = new AlertRecipientGroupMembershipDataTable();
+            this.Tables.Add(this.tableAlertRecipientGroupMembership);
             this.tableAlertUser = new AlertUserDataTable();
             this.Tables.Add(this.tableAlertUser);
             this.relationFK_AlertContext_AlertAttribute = new System.Data.DataRelation("FK_AlertContext_AlertAttribute", new System.Data.DataColumn[] {
@@ -293,6 +341,14 @@ namespace Epic.EnterpriseMonitoring.ApplicationData {
             return false;
         }
         
+        private bool ShouldSerializeAlertRecipientGroup() {
+            return false;
+        }
+        
+        private bool ShouldSerializeAlertRecipientGroupMembership() {
+            return false;
+        }
+        
         private bool ShouldSerializeAlertUser() {
             return false;
         }
@@ -311,6 +367,10 @@ namespace Epic.EnterpriseMonitoring.ApplicationData {
         
         public delegate void AlertSeverityRowChangeEventHandler(object sender, AlertSeverityRowChangeEvent e);
         
+        public delegate void AlertRecipientGroupRowChangeEventHandler(object sender, AlertRecipientGroupRowChangeEvent e);
+        
+        public delegate void AlertRecipientGroupMembershipRowChangeEventHandler(object sender, AlertRecipientGroupMembershipRowChangeEvent e);
+        
         public delegate void AlertUserRowChangeEventHandler(object sender, AlertUserRowChangeEvent e);
         
         [System.Serializable()]
@@ -318,6 +378,8 @@ namespace Epic.EnterpriseMonitoring.ApplicationData {
         public partial class AlertAttributeDataTable : System.Data.TypedTableBase<AlertAttributeRow> {
             
             private System.Data.DataColumn columnAlertAttrID;
+            
+            private System.Data.DataColumn columnLastUpdateAt;
             
             private System.Data.DataColumn columnAttrID;
             
@@ -371,6 +433,12 @@ namespace Epic.EnterpriseMonitoring.ApplicationData {
             public System.Data.DataColumn AlertAttrIDColumn {
                 get {
                     return this.columnAlertAttrID;
+                }
+            }
+            
+            public System.Data.DataColumn LastUpdateAtColumn {
+                get {
+                    return this.columnLastUpdateAt;
                 }
             }
             
@@ -434,10 +502,11 @@ namespace Epic.EnterpriseMonitoring.ApplicationData {
                 this.Rows.Add(row);
             }
             
-            public AlertAttributeRow AddAlertAttributeRow(int AttrID, string AttrName, string ResGroup, int ResID, string ResDisplayName, string WhatToDo, bool Disabled) {
+            public AlertAttributeRow AddAlertAttributeRow(System.DateTime LastUpdateAt, int AttrID, string AttrName, string ResGroup, int ResID, string ResDisplayName, string WhatToDo, bool Disabled) {
                 AlertAttributeRow rowAlertAttributeRow = ((AlertAttributeRow)(this.NewRow()));
                 rowAlertAttributeRow.ItemArray = new object[] {
                         null,
+                        LastUpdateAt,
                         AttrID,
                         AttrName,
                         ResGroup,
@@ -466,6 +535,7 @@ namespace Epic.EnterpriseMonitoring.ApplicationData {
             
             internal void InitVars() {
                 this.columnAlertAttrID = this.Columns["AlertAttrID"];
+                this.columnLastUpdateAt = this.Columns["LastUpdateAt"];
                 this.columnAttrID = this.Columns["AttrID"];
                 this.columnAttrName = this.Columns["AttrName"];
                 this.columnResGroup = this.Columns["ResGroup"];
@@ -478,6 +548,8 @@ namespace Epic.EnterpriseMonitoring.ApplicationData {
             private void InitClass() {
                 this.columnAlertAttrID = new System.Data.DataColumn("AlertAttrID", typeof(int), null, System.Data.MappingType.Element);
                 this.Columns.Add(this.columnAlertAttrID);
+                this.columnLastUpdateAt = new System.Data.DataColumn("LastUpdateAt", typeof(System.DateTime), null, System.Data.MappingType.Element);
+                this.Columns.Add(this.columnLastUpdateAt);
                 this.columnAttrID = new System.Data.DataColumn("AttrID", typeof(int), null, System.Data.MappingType.Element);
                 this.Columns.Add(this.columnAttrID);
                 this.columnAttrName = new System.Data.DataColumn("AttrName", typeof(string), null, System.Data.MappingType.Element);
@@ -563,6 +635,20 @@ namespace Epic.EnterpriseMonitoring.ApplicationData {
                 }
                 set {
                     this[this.tableAlertAttribute.AlertAttrIDColumn] = value;
+                }
+            }
+            
+            public System.DateTime LastUpdateAt {
+                get {
+                    try {
+                        return ((System.DateTime)(this[this.tableAlertAttribute.LastUpdateAtColumn]));
+                    }
+                    catch (System.InvalidCastException e) {
+                        throw new System.Data.StrongTypingException("The value is DBNull.", e);
+                    }
+                }
+                set {
+                    this[this.tableAlertAttribute.LastUpdateAtColumn] = value;
                 }
             }
             
@@ -664,6 +750,14 @@ namespace Epic.EnterpriseMonitoring.ApplicationData {
                 }
             }
             
+            public bool IsLastUpdateAtNull() {
+                return this.IsNull(this.tableAlertAttribute.LastUpdateAtColumn);
+            }
+            
+            public void SetLastUpdateAtNull() {
+                this[this.tableAlertAttribute.LastUpdateAtColumn] = System.Convert.DBNull;
+            }
+            
             public bool IsAttrIDNull() {
                 return this.IsNull(this.tableAlertAttribute.AttrIDColumn);
             }
@@ -756,6 +850,8 @@ namespace Epic.EnterpriseMonitoring.ApplicationData {
             
             private System.Data.DataColumn columnAlertCtxID;
             
+            private System.Data.DataColumn columnLastUpdateAt;
+            
             private System.Data.DataColumn columnAlertAttrID;
             
             private System.Data.DataColumn columnContext;
@@ -808,6 +904,12 @@ namespace Epic.EnterpriseMonitoring.ApplicationData {
             public System.Data.DataColumn AlertCtxIDColumn {
                 get {
                     return this.columnAlertCtxID;
+                }
+            }
+            
+            public System.Data.DataColumn LastUpdateAtColumn {
+                get {
+                    return this.columnLastUpdateAt;
                 }
             }
             
@@ -871,10 +973,11 @@ namespace Epic.EnterpriseMonitoring.ApplicationData {
                 this.Rows.Add(row);
             }
             
-            public AlertContextRow AddAlertContextRow(AlertAttributeRow parentAlertAttributeRowByFK_AlertContext_AlertAttribute, string Context, string ClassName, bool Excluded, bool IsRegex, int LineNumber, bool Disabled) {
+            public AlertContextRow AddAlertContextRow(System.DateTime LastUpdateAt, AlertAttributeRow parentAlertAttributeRowByFK_AlertContext_AlertAttribute, string Context, string ClassName, bool Excluded, bool IsRegex, int LineNumber, bool Disabled) {
                 AlertContextRow rowAlertContextRow = ((AlertContextRow)(this.NewRow()));
                 rowAlertContextRow.ItemArray = new object[] {
                         null,
+                        LastUpdateAt,
                         parentAlertAttributeRowByFK_AlertContext_AlertAttribute[0],
                         Context,
                         ClassName,
@@ -903,6 +1006,7 @@ namespace Epic.EnterpriseMonitoring.ApplicationData {
             
             internal void InitVars() {
                 this.columnAlertCtxID = this.Columns["AlertCtxID"];
+                this.columnLastUpdateAt = this.Columns["LastUpdateAt"];
                 this.columnAlertAttrID = this.Columns["AlertAttrID"];
                 this.columnContext = this.Columns["Context"];
                 this.columnClassName = this.Columns["ClassName"];
@@ -915,6 +1019,8 @@ namespace Epic.EnterpriseMonitoring.ApplicationData {
             private void InitClass() {
                 this.columnAlertCtxID = new System.Data.DataColumn("AlertCtxID", typeof(int), null, System.Data.MappingType.Element);
                 this.Columns.Add(this.columnAlertCtxID);
+                this.columnLastUpdateAt = new System.Data.DataColumn("LastUpdateAt", typeof(System.DateTime), null, System.Data.MappingType.Element);
+                this.Columns.Add(this.columnLastUpdateAt);
                 this.columnAlertAttrID = new System.Data.DataColumn("AlertAttrID", typeof(int), null, System.Data.MappingType.Element);
                 this.Columns.Add(this.columnAlertAttrID);
                 this.columnContext = new System.Data.DataColumn("Context", typeof(string), null, System.Data.MappingType.Element);
@@ -1000,6 +1106,20 @@ namespace Epic.EnterpriseMonitoring.ApplicationData {
                 }
                 set {
                     this[this.tableAlertContext.AlertCtxIDColumn] = value;
+                }
+            }
+            
+            public System.DateTime LastUpdateAt {
+                get {
+                    try {
+                        return ((System.DateTime)(this[this.tableAlertContext.LastUpdateAtColumn]));
+                    }
+                    catch (System.InvalidCastException e) {
+                        throw new System.Data.StrongTypingException("The value is DBNull.", e);
+                    }
+                }
+                set {
+                    this[this.tableAlertContext.LastUpdateAtColumn] = value;
                 }
             }
             
@@ -1110,6 +1230,14 @@ namespace Epic.EnterpriseMonitoring.ApplicationData {
                 }
             }
             
+            public bool IsLastUpdateAtNull() {
+                return this.IsNull(this.tableAlertContext.LastUpdateAtColumn);
+            }
+            
+            public void SetLastUpdateAtNull() {
+                this[this.tableAlertContext.LastUpdateAtColumn] = System.Convert.DBNull;
+            }
+            
             public bool IsAlertAttrIDNull() {
                 return this.IsNull(this.tableAlertContext.AlertAttrIDColumn);
             }
@@ -1202,6 +1330,8 @@ namespace Epic.EnterpriseMonitoring.ApplicationData {
             
             private System.Data.DataColumn columnAlertTmStID;
             
+            private System.Data.DataColumn columnLastUpdateAt;
+            
             private System.Data.DataColumn columnAlertCtxID;
             
             private System.Data.DataColumn columnTimeSlotID;
@@ -1252,6 +1382,12 @@ namespace Epic.EnterpriseMonitoring.ApplicationData {
             public System.Data.DataColumn AlertTmStIDColumn {
                 get {
                     return this.columnAlertTmStID;
+                }
+            }
+            
+            public System.Data.DataColumn LastUpdateAtColumn {
+                get {
+                    return this.columnLastUpdateAt;
                 }
             }
             
@@ -1309,10 +1445,11 @@ namespace Epic.EnterpriseMonitoring.ApplicationData {
                 this.Rows.Add(row);
             }
             
-            public AlertTimeSlotRow AddAlertTimeSlotRow(AlertContextRow parentAlertContextRowByFK_AlertTimeSlot_AlertContext, short TimeSlotID, string TimeSlotName, int LineNumber, bool Disabled, string WhatToDo) {
+            public AlertTimeSlotRow AddAlertTimeSlotRow(System.DateTime LastUpdateAt, AlertContextRow parentAlertContextRowByFK_AlertTimeSlot_AlertContext, short TimeSlotID, string TimeSlotName, int LineNumber, bool Disabled, string WhatToDo) {
                 AlertTimeSlotRow rowAlertTimeSlotRow = ((AlertTimeSlotRow)(this.NewRow()));
                 rowAlertTimeSlotRow.ItemArray = new object[] {
                         null,
+                        LastUpdateAt,
                         parentAlertContextRowByFK_AlertTimeSlot_AlertContext[0],
                         TimeSlotID,
                         TimeSlotName,
@@ -1340,6 +1477,7 @@ namespace Epic.EnterpriseMonitoring.ApplicationData {
             
             internal void InitVars() {
                 this.columnAlertTmStID = this.Columns["AlertTmStID"];
+                this.columnLastUpdateAt = this.Columns["LastUpdateAt"];
                 this.columnAlertCtxID = this.Columns["AlertCtxID"];
                 this.columnTimeSlotID = this.Columns["TimeSlotID"];
                 this.columnTimeSlotName = this.Columns["TimeSlotName"];
@@ -1351,6 +1489,8 @@ namespace Epic.EnterpriseMonitoring.ApplicationData {
             private void InitClass() {
                 this.columnAlertTmStID = new System.Data.DataColumn("AlertTmStID", typeof(int), null, System.Data.MappingType.Element);
                 this.Columns.Add(this.columnAlertTmStID);
+                this.columnLastUpdateAt = new System.Data.DataColumn("LastUpdateAt", typeof(System.DateTime), null, System.Data.MappingType.Element);
+                this.Columns.Add(this.columnLastUpdateAt);
                 this.columnAlertCtxID = new System.Data.DataColumn("AlertCtxID", typeof(int), null, System.Data.MappingType.Element);
                 this.Columns.Add(this.columnAlertCtxID);
                 this.columnTimeSlotID = new System.Data.DataColumn("TimeSlotID", typeof(short), null, System.Data.MappingType.Element);
@@ -1434,6 +1574,20 @@ namespace Epic.EnterpriseMonitoring.ApplicationData {
                 }
                 set {
                     this[this.tableAlertTimeSlot.AlertTmStIDColumn] = value;
+                }
+            }
+            
+            public System.DateTime LastUpdateAt {
+                get {
+                    try {
+                        return ((System.DateTime)(this[this.tableAlertTimeSlot.LastUpdateAtColumn]));
+                    }
+                    catch (System.InvalidCastException e) {
+                        throw new System.Data.StrongTypingException("The value is DBNull.", e);
+                    }
+                }
+                set {
+                    this[this.tableAlertTimeSlot.LastUpdateAtColumn] = value;
                 }
             }
             
@@ -1530,6 +1684,14 @@ namespace Epic.EnterpriseMonitoring.ApplicationData {
                 }
             }
             
+            public bool IsLastUpdateAtNull() {
+                return this.IsNull(this.tableAlertTimeSlot.LastUpdateAtColumn);
+            }
+            
+            public void SetLastUpdateAtNull() {
+                this[this.tableAlertTimeSlot.LastUpdateAtColumn] = System.Convert.DBNull;
+            }
+            
             public bool IsAlertCtxIDNull() {
                 return this.IsNull(this.tableAlertTimeSlot.AlertCtxIDColumn);
             }
@@ -1614,6 +1776,8 @@ namespace Epic.EnterpriseMonitoring.ApplicationData {
             
             private System.Data.DataColumn columnAlertSvrID;
             
+            private System.Data.DataColumn columnLastUpdateAt;
+            
             private System.Data.DataColumn columnAlertTmStID;
             
             private System.Data.DataColumn columnSetName;
@@ -1666,6 +1830,12 @@ namespace Epic.EnterpriseMonitoring.ApplicationData {
             public System.Data.DataColumn AlertSvrIDColumn {
                 get {
                     return this.columnAlertSvrID;
+                }
+            }
+            
+            public System.Data.DataColumn LastUpdateAtColumn {
+                get {
+                    return this.columnLastUpdateAt;
                 }
             }
             
@@ -1729,10 +1899,11 @@ namespace Epic.EnterpriseMonitoring.ApplicationData {
                 this.Rows.Add(row);
             }
             
-            public AlertSeverityRow AddAlertSeverityRow(AlertTimeSlotRow parentAlertTimeSlotRowByFK_AlertSeverity_AlertTimeSlot, string SetName, short Severity, string Operator, string Threshold, int Extent, int Snooze) {
+            public AlertSeverityRow AddAlertSeverityRow(System.DateTime LastUpdateAt, AlertTimeSlotRow parentAlertTimeSlotRowByFK_AlertSeverity_AlertTimeSlot, string SetName, short Severity, string Operator, string Threshold, int Extent, int Snooze) {
                 AlertSeverityRow rowAlertSeverityRow = ((AlertSeverityRow)(this.NewRow()));
                 rowAlertSeverityRow.ItemArray = new object[] {
                         null,
+                        LastUpdateAt,
                         parentAlertTimeSlotRowByFK_AlertSeverity_AlertTimeSlot[0],
                         SetName,
                         Severity,
@@ -1761,6 +1932,7 @@ namespace Epic.EnterpriseMonitoring.ApplicationData {
             
             internal void InitVars() {
                 this.columnAlertSvrID = this.Columns["AlertSvrID"];
+                this.columnLastUpdateAt = this.Columns["LastUpdateAt"];
                 this.columnAlertTmStID = this.Columns["AlertTmStID"];
                 this.columnSetName = this.Columns["SetName"];
                 this.columnSeverity = this.Columns["Severity"];
@@ -1773,6 +1945,8 @@ namespace Epic.EnterpriseMonitoring.ApplicationData {
             private void InitClass() {
                 this.columnAlertSvrID = new System.Data.DataColumn("AlertSvrID", typeof(int), null, System.Data.MappingType.Element);
                 this.Columns.Add(this.columnAlertSvrID);
+                this.columnLastUpdateAt = new System.Data.DataColumn("LastUpdateAt", typeof(System.DateTime), null, System.Data.MappingType.Element);
+                this.Columns.Add(this.columnLastUpdateAt);
                 this.columnAlertTmStID = new System.Data.DataColumn("AlertTmStID", typeof(int), null, System.Data.MappingType.Element);
                 this.Columns.Add(this.columnAlertTmStID);
                 this.columnSetName = new System.Data.DataColumn("SetName", typeof(string), null, System.Data.MappingType.Element);
@@ -1858,6 +2032,20 @@ namespace Epic.EnterpriseMonitoring.ApplicationData {
                 }
                 set {
                     this[this.tableAlertSeverity.AlertSvrIDColumn] = value;
+                }
+            }
+            
+            public System.DateTime LastUpdateAt {
+                get {
+                    try {
+                        return ((System.DateTime)(this[this.tableAlertSeverity.LastUpdateAtColumn]));
+                    }
+                    catch (System.InvalidCastException e) {
+                        throw new System.Data.StrongTypingException("The value is DBNull.", e);
+                    }
+                }
+                set {
+                    this[this.tableAlertSeverity.LastUpdateAtColumn] = value;
                 }
             }
             
@@ -1968,6 +2156,14 @@ namespace Epic.EnterpriseMonitoring.ApplicationData {
                 }
             }
             
+            public bool IsLastUpdateAtNull() {
+                return this.IsNull(this.tableAlertSeverity.LastUpdateAtColumn);
+            }
+            
+            public void SetLastUpdateAtNull() {
+                this[this.tableAlertSeverity.LastUpdateAtColumn] = System.Convert.DBNull;
+            }
+            
             public bool IsAlertTmStIDNull() {
                 return this.IsNull(this.tableAlertSeverity.AlertTmStIDColumn);
             }
@@ -2042,6 +2238,547 @@ namespace Epic.EnterpriseMonitoring.ApplicationData {
             }
             
             public AlertSeverityRow Row {
+                get {
+                    return this.eventRow;
+                }
+            }
+            
+            public System.Data.DataRowAction Action {
+                get {
+                    return this.eventAction;
+                }
+            }
+        }
+        
+        [System.Serializable()]
+        [System.Diagnostics.DebuggerStepThrough()]
+        public partial class AlertRecipientGroupDataTable : System.Data.TypedTableBase<AlertRecipientGroupRow> {
+            
+            private System.Data.DataColumn columnAlertGroupID;
+            
+            private System.Data.DataColumn columnGroupName;
+            
+            public AlertRecipientGroupDataTable() : 
+                    base() {
+                this.TableName = "AlertRecipientGroup";
+                this.InitClass();
+            }
+            
+            protected AlertRecipientGroupDataTable(System.Runtime.Serialization.SerializationInfo info, System.Runtime.Serialization.StreamingContext context) : 
+                    base(info, context) {
+                this.InitVars();
+            }
+            
+            internal AlertRecipientGroupDataTable(System.Data.DataTable table) : 
+                    base() {
+                this.TableName = table.TableName;
+                if ((table.CaseSensitive != table.DataSet.CaseSensitive)) {
+                    this.CaseSensitive = table.CaseSensitive;
+                }
+                if ((table.Locale.ToString() != table.DataSet.Locale.ToString())) {
+                    this.Locale = table.Locale;
+                }
+                if ((table.Namespace != table.DataSet.Namespace)) {
+                    this.Namespace = table.Namespace;
+                }
+                this.Prefix = table.Prefix;
+                this.MinimumCapacity = table.MinimumCapacity;
+                this.DisplayExpression = table.DisplayExpression;
+            }
+            
+            [System.ComponentModel.Browsable(false)]
+            public int Count {
+                get {
+                    return this.Rows.Count;
+                }
+            }
+            
+            public System.Data.DataColumn AlertGroupIDColumn {
+                get {
+                    return this.columnAlertGroupID;
+                }
+            }
+            
+            public System.Data.DataColumn GroupNameColumn {
+                get {
+                    return this.columnGroupName;
+                }
+            }
+            
+            public AlertRecipientGroupRow this[int index] {
+                get {
+                    return ((AlertRecipientGroupRow)(this.Rows[index]));
+                }
+            }
+            
+            public event AlertRecipientGroupRowChangeEventHandler AlertRecipientGroupRowChanged;
+            
+            public event AlertRecipientGroupRowChangeEventHandler AlertRecipientGroupRowChanging;
+            
+            public event AlertRecipientGroupRowChangeEventHandler AlertRecipientGroupRowDeleted;
+            
+            public event AlertRecipientGroupRowChangeEventHandler AlertRecipientGroupRowDeleting;
+            
+            public void AddAlertRecipientGroupRow(AlertRecipientGroupRow row) {
+                this.Rows.Add(row);
+            }
+            
+            public AlertRecipientGroupRow AddAlertRecipientGroupRow(int AlertGroupID, string GroupName) {
+                AlertRecipientGroupRow rowAlertRecipientGroupRow = ((AlertRecipientGroupRow)(this.NewRow()));
+                rowAlertRecipientGroupRow.ItemArray = new object[] {
+                        AlertGroupID,
+                        GroupName};
+                this.Rows.Add(rowAlertRecipientGroupRow);
+                return rowAlertRecipientGroupRow;
+            }
+            
+            public AlertRecipientGroupRow FindByAlertGroupID(int AlertGroupID) {
+                return ((AlertRecipientGroupRow)(this.Rows.Find(new object[] {
+                            AlertGroupID})));
+            }
+            
+            public override System.Data.DataTable Clone() {
+                AlertRecipientGroupDataTable cln = ((AlertRecipientGroupDataTable)(base.Clone()));
+                cln.InitVars();
+                return cln;
+            }
+            
+            protected override System.Data.DataTable CreateInstance() {
+                return new AlertRecipientGroupDataTable();
+            }
+            
+            internal void InitVars() {
+                this.columnAlertGroupID = this.Columns["AlertGroupID"];
+                this.columnGroupName = this.Columns["GroupName"];
+            }
+            
+            private void InitClass() {
+                this.columnAlertGroupID = new System.Data.DataColumn("AlertGroupID", typeof(int), null, System.Data.MappingType.Element);
+                this.Columns.Add(this.columnAlertGroupID);
+                this.columnGroupName = new System.Data.DataColumn("GroupName", typeof(string), null, System.Data.MappingType.Element);
+                this.Columns.Add(this.columnGroupName);
+                this.Constraints.Add(new System.Data.UniqueConstraint("Constraint1", new System.Data.DataColumn[] {
+                                this.columnAlertGroupID}, true));
+                this.columnAlertGroupID.AllowDBNull = false;
+                this.columnAlertGroupID.Unique = true;
+            }
+            
+            public AlertRecipientGroupRow NewAlertRecipientGroupRow() {
+                return ((AlertRecipientGroupRow)(this.NewRow()));
+            }
+            
+            protected override System.Data.DataRow NewRowFromBuilder(System.Data.DataRowBuilder builder) {
+                return new AlertRecipientGroupRow(builder);
+            }
+            
+            protected override System.Type GetRowType() {
+                return typeof(AlertRecipientGroupRow);
+            }
+            
+            protected override void OnRowChanged(System.Data.DataRowChangeEventArgs e) {
+                base.OnRowChanged(e);
+                if ((this.AlertRecipientGroupRowChanged != null)) {
+                    this.AlertRecipientGroupRowChanged(this, new AlertRecipientGroupRowChangeEvent(((AlertRecipientGroupRow)(e.Row)), e.Action));
+                }
+            }
+            
+            protected override void OnRowChanging(System.Data.DataRowChangeEventArgs e) {
+                base.OnRowChanging(e);
+                if ((this.AlertRecipientGroupRowChanging != null)) {
+                    this.AlertRecipientGroupRowChanging(this, new AlertRecipientGroupRowChangeEvent(((AlertRecipientGroupRow)(e.Row)), e.Action));
+                }
+            }
+            
+            protected override void OnRowDeleted(System.Data.DataRowChangeEventArgs e) {
+                base.OnRowDeleted(e);
+                if ((this.AlertRecipientGroupRowDeleted != null)) {
+                    this.AlertRecipientGroupRowDeleted(this, new AlertRecipientGroupRowChangeEvent(((AlertRecipientGroupRow)(e.Row)), e.Action));
+                }
+            }
+            
+            protected override void OnRowDeleting(System.Data.DataRowChangeEventArgs e) {
+                base.OnRowDeleting(e);
+                if ((this.AlertRecipientGroupRowDeleting != null)) {
+                    this.AlertRecipientGroupRowDeleting(this, new AlertRecipientGroupRowChangeEvent(((AlertRecipientGroupRow)(e.Row)), e.Action));
+                }
+            }
+            
+            public void RemoveAlertRecipientGroupRow(AlertRecipientGroupRow row) {
+                this.Rows.Remove(row);
+            }
+        }
+        
+        [System.Diagnostics.DebuggerStepThrough()]
+        public partial class AlertRecipientGroupRow : System.Data.DataRow {
+            
+            private AlertRecipientGroupDataTable tableAlertRecipientGroup;
+            
+            internal AlertRecipientGroupRow(System.Data.DataRowBuilder rb) : 
+                    base(rb) {
+                this.tableAlertRecipientGroup = ((AlertRecipientGroupDataTable)(this.Table));
+            }
+            
+            public int AlertGroupID {
+                get {
+                    return ((int)(this[this.tableAlertRecipientGroup.AlertGroupIDColumn]));
+                }
+                set {
+                    this[this.tableAlertRecipientGroup.AlertGroupIDColumn] = value;
+                }
+            }
+            
+            public string GroupName {
+                get {
+                    try {
+                        return ((string)(this[this.tableAlertRecipientGroup.GroupNameColumn]));
+                    }
+                    catch (System.InvalidCastException e) {
+                        throw new System.Data.StrongTypingException("The value is DBNull.", e);
+                    }
+                }
+                set {
+                    this[this.tableAlertRecipientGroup.GroupNameColumn] = value;
+                }
+            }
+            
+            public bool IsGroupNameNull() {
+                return this.IsNull(this.tableAlertRecipientGroup.GroupNameColumn);
+            }
+            
+            public void SetGroupNameNull() {
+                this[this.tableAlertRecipientGroup.GroupNameColumn] = System.Convert.DBNull;
+            }
+        }
+        
+        [System.Diagnostics.DebuggerStepThrough()]
+        public class AlertRecipientGroupRowChangeEvent : System.EventArgs {
+            
+            private AlertRecipientGroupRow eventRow;
+            
+            private System.Data.DataRowAction eventAction;
+            
+            public AlertRecipientGroupRowChangeEvent(AlertRecipientGroupRow row, System.Data.DataRowAction action) {
+                this.eventRow = row;
+                this.eventAction = action;
+            }
+            
+            public AlertRecipientGroupRow Row {
+                get {
+                    return this.eventRow;
+                }
+            }
+            
+            public System.Data.DataRowAction Action {
+                get {
+                    return this.eventAction;
+                }
+            }
+        }
+        
+        [System.Serializable()]
+        [System.Diagnostics.DebuggerStepThrough()]
+        public partial class AlertRecipientGroupMembershipDataTable : System.Data.TypedTableBase<AlertRecipientGroupMembershipRow> {
+            
+            private System.Data.DataColumn columnAlertGroupID;
+            
+            private System.Data.DataColumn columnUsername;
+            
+            private System.Data.DataColumn columnEmailAddress;
+            
+            private System.Data.DataColumn columnIsEmail;
+            
+            private System.Data.DataColumn columnIsPager;
+            
+            public AlertRecipientGroupMembershipDataTable() : 
+                    base() {
+                this.TableName = "AlertRecipientGroupMembership";
+                this.InitClass();
+            }
+            
+            protected AlertRecipientGroupMembershipDataTable(System.Runtime.Serialization.SerializationInfo info, System.Runtime.Serialization.StreamingContext context) : 
+                    base(info, context) {
+                this.InitVars();
+            }
+            
+            internal AlertRecipientGroupMembershipDataTable(System.Data.DataTable table) : 
+                    base() {
+                this.TableName = table.TableName;
+                if ((table.CaseSensitive != table.DataSet.CaseSensitive)) {
+                    this.CaseSensitive = table.CaseSensitive;
+                }
+                if ((table.Locale.ToString() != table.DataSet.Locale.ToString())) {
+                    this.Locale = table.Locale;
+                }
+                if ((table.Namespace != table.DataSet.Namespace)) {
+                    this.Namespace = table.Namespace;
+                }
+                this.Prefix = table.Prefix;
+                this.MinimumCapacity = table.MinimumCapacity;
+                this.DisplayExpression = table.DisplayExpression;
+            }
+            
+            [System.ComponentModel.Browsable(false)]
+            public int Count {
+                get {
+                    return this.Rows.Count;
+                }
+            }
+            
+            public System.Data.DataColumn AlertGroupIDColumn {
+                get {
+                    return this.columnAlertGroupID;
+                }
+            }
+            
+            public System.Data.DataColumn UsernameColumn {
+                get {
+                    return this.columnUsername;
+                }
+            }
+            
+            public System.Data.DataColumn EmailAddressColumn {
+                get {
+                    return this.columnEmailAddress;
+                }
+            }
+            
+            public System.Data.DataColumn IsEmailColumn {
+                get {
+                    return this.columnIsEmail;
+                }
+            }
+            
+            public System.Data.DataColumn IsPagerColumn {
+                get {
+                    return this.columnIsPager;
+                }
+            }
+            
+            public AlertRecipientGroupMembershipRow this[int index] {
+                get {
+                    return ((AlertRecipientGroupMembershipRow)(this.Rows[index]));
+                }
+            }
+            
+            public event AlertRecipientGroupMembershipRowChangeEventHandler AlertRecipientGroupMembershipRowChanged;
+            
+            public event AlertRecipientGroupMembershipRowChangeEventHandler AlertRecipientGroupMembershipRowChanging;
+            
+            public event AlertRecipientGroupMembershipRowChangeEventHandler AlertRecipientGroupMembershipRowDeleted;
+            
+            public event AlertRecipientGroupMembershipRowChangeEventHandler AlertRecipientGroupMembershipRowDeleting;
+            
+            public void AddAlertRecipientGroupMembershipRow(AlertRecipientGroupMembershipRow row) {
+                this.Rows.Add(row);
+            }
+            
+            public AlertRecipientGroupMembershipRow AddAlertRecipientGroupMembershipRow(int AlertGroupID, string Username, string EmailAddress, bool IsEmail, bool IsPager) {
+                AlertRecipientGroupMembershipRow rowAlertRecipientGroupMembershipRow = ((AlertRecipientGroupMembershipRow)(this.NewRow()));
+                rowAlertRecipientGroupMembershipRow.ItemArray = new object[] {
+                        AlertGroupID,
+                        Username,
+                        EmailAddress,
+                        IsEmail,
+                        IsPager};
+                this.Rows.Add(rowAlertRecipientGroupMembershipRow);
+                return rowAlertRecipientGroupMembershipRow;
+            }
+            
+            public AlertRecipientGroupMembershipRow FindByAlertGroupIDUsername(int AlertGroupID, string Username) {
+                return ((AlertRecipientGroupMembershipRow)(this.Rows.Find(new object[] {
+                            AlertGroupID,
+                            Username})));
+            }
+            
+            public override System.Data.DataTable Clone() {
+                AlertRecipientGroupMembershipDataTable cln = ((AlertRecipientGroupMembershipDataTable)(base.Clone()));
+                cln.InitVars();
+                return cln;
+            }
+            
+            protected override System.Data.DataTable CreateInstance() {
+                return new AlertRecipientGroupMembershipDataTable();
+            }
+            
+            internal void InitVars() {
+                this.columnAlertGroupID = this.Columns["AlertGroupID"];
+                this.columnUsername = this.Columns["Username"];
+                this.columnEmailAddress = this.Columns["EmailAddress"];
+                this.columnIsEmail = this.Columns["IsEmail"];
+                this.columnIsPager = this.Columns["IsPager"];
+            }
+            
+            private void InitClass() {
+                this.columnAlertGroupID = new System.Data.DataColumn("AlertGroupID", typeof(int), null, System.Data.MappingType.Element);
+                this.Columns.Add(this.columnAlertGroupID);
+                this.columnUsername = new System.Data.DataColumn("Username", typeof(string), null, System.Data.MappingType.Element);
+                this.Columns.Add(this.columnUsername);
+                this.columnEmailAddress = new System.Data.DataColumn("EmailAddress", typeof(string), null, System.Data.MappingType.Element);
+                this.Columns.Add(this.columnEmailAddress);
+                this.columnIsEmail = new System.Data.DataColumn("IsEmail", typeof(bool), null, System.Data.MappingType.Element);
+                this.Columns.Add(this.columnIsEmail);
+                this.columnIsPager = new System.Data.DataColumn("IsPager", typeof(bool), null, System.Data.MappingType.Element);
+                this.Columns.Add(this.columnIsPager);
+                this.Constraints.Add(new System.Data.UniqueConstraint("Constraint1", new System.Data.DataColumn[] {
+                                this.columnAlertGroupID,
+                                this.columnUsername}, true));
+                this.columnAlertGroupID.AllowDBNull = false;
+                this.columnUsername.AllowDBNull = false;
+            }
+            
+            public AlertRecipientGroupMembershipRow NewAlertRecipientGroupMembershipRow() {
+                return ((AlertRecipientGroupMembershipRow)(this.NewRow()));
+            }
+            
+            protected override System.Data.DataRow NewRowFromBuilder(System.Data.DataRowBuilder builder) {
+                return new AlertRecipientGroupMembershipRow(builder);
+            }
+            
+            protected override System.Type GetRowType() {
+                return typeof(AlertRecipientGroupMembershipRow);
+            }
+            
+            protected override void OnRowChanged(System.Data.DataRowChangeEventArgs e) {
+                base.OnRowChanged(e);
+                if ((this.AlertRecipientGroupMembershipRowChanged != null)) {
+                    this.AlertRecipientGroupMembershipRowChanged(this, new AlertRecipientGroupMembershipRowChangeEvent(((AlertRecipientGroupMembershipRow)(e.Row)), e.Action));
+                }
+            }
+            
+            protected override void OnRowChanging(System.Data.DataRowChangeEventArgs e) {
+                base.OnRowChanging(e);
+                if ((this.AlertRecipientGroupMembershipRowChanging != null)) {
+                    this.AlertRecipientGroupMembershipRowChanging(this, new AlertRecipientGroupMembershipRowChangeEvent(((AlertRecipientGroupMembershipRow)(e.Row)), e.Action));
+                }
+            }
+            
+            protected override void OnRowDeleted(System.Data.DataRowChangeEventArgs e) {
+                base.OnRowDeleted(e);
+                if ((this.AlertRecipientGroupMembershipRowDeleted != null)) {
+                    this.AlertRecipientGroupMembershipRowDeleted(this, new AlertRecipientGroupMembershipRowChangeEvent(((AlertRecipientGroupMembershipRow)(e.Row)), e.Action));
+                }
+            }
+            
+            protected override void OnRowDeleting(System.Data.DataRowChangeEventArgs e) {
+                base.OnRowDeleting(e);
+                if ((this.AlertRecipientGroupMembershipRowDeleting != null)) {
+                    this.AlertRecipientGroupMembershipRowDeleting(this, new AlertRecipientGroupMembershipRowChangeEvent(((AlertRecipientGroupMembershipRow)(e.Row)), e.Action));
+                }
+            }
+            
+            public void RemoveAlertRecipientGroupMembershipRow(AlertRecipientGroupMembershipRow row) {
+                this.Rows.Remove(row);
+            }
+        }
+        
+        [System.Diagnostics.DebuggerStepThrough()]
+        public partial class AlertRecipientGroupMembershipRow : System.Data.DataRow {
+            
+            private AlertRecipientGroupMembershipDataTable tableAlertRecipientGroupMembership;
+            
+            internal AlertRecipientGroupMembershipRow(System.Data.DataRowBuilder rb) : 
+                    base(rb) {
+                this.tableAlertRecipientGroupMembership = ((AlertRecipientGroupMembershipDataTable)(this.Table));
+            }
+            
+            public int AlertGroupID {
+                get {
+                    return ((int)(this[this.tableAlertRecipientGroupMembership.AlertGroupIDColumn]));
+                }
+                set {
+                    this[this.tableAlertRecipientGroupMembership.AlertGroupIDColumn] = value;
+                }
+            }
+            
+            public string Username {
+                get {
+                    return ((string)(this[this.tableAlertRecipientGroupMembership.UsernameColumn]));
+                }
+                set {
+                    this[this.tableAlertRecipientGroupMembership.UsernameColumn] = value;
+                }
+            }
+            
+            public string EmailAddress {
+                get {
+                    try {
+                        return ((string)(this[this.tableAlertRecipientGroupMembership.EmailAddressColumn]));
+                    }
+                    catch (System.InvalidCastException e) {
+                        throw new System.Data.StrongTypingException("The value is DBNull.", e);
+                    }
+                }
+                set {
+                    this[this.tableAlertRecipientGroupMembership.EmailAddressColumn] = value;
+                }
+            }
+            
+            public bool IsEmail {
+                get {
+                    try {
+                        return ((bool)(this[this.tableAlertRecipientGroupMembership.IsEmailColumn]));
+                    }
+                    catch (System.InvalidCastException e) {
+                        throw new System.Data.StrongTypingException("The value is DBNull.", e);
+                    }
+                }
+                set {
+                    this[this.tableAlertRecipientGroupMembership.IsEmailColumn] = value;
+                }
+            }
+            
+            public bool IsPager {
+                get {
+                    try {
+                        return ((bool)(this[this.tableAlertRecipientGroupMembership.IsPagerColumn]));
+                    }
+                    catch (System.InvalidCastException e) {
+                        throw new System.Data.StrongTypingException("The value is DBNull.", e);
+                    }
+                }
+                set {
+                    this[this.tableAlertRecipientGroupMembership.IsPagerColumn] = value;
+                }
+            }
+            
+            public bool IsEmailAddressNull() {
+                return this.IsNull(this.tableAlertRecipientGroupMembership.EmailAddressColumn);
+            }
+            
+            public void SetEmailAddressNull() {
+                this[this.tableAlertRecipientGroupMembership.EmailAddressColumn] = System.Convert.DBNull;
+            }
+            
+            public bool IsIsEmailNull() {
+                return this.IsNull(this.tableAlertRecipientGroupMembership.IsEmailColumn);
+            }
+            
+            public void SetIsEmailNull() {
+                this[this.tableAlertRecipientGroupMembership.IsEmailColumn] = System.Convert.DBNull;
+            }
+            
+            public bool IsIsPagerNull() {
+                return this.IsNull(this.tableAlertRecipientGroupMembership.IsPagerColumn);
+            }
+            
+            public void SetIsPagerNull() {
+                this[this.tableAlertRecipientGroupMembership.IsPagerColumn] = System.Convert.DBNull;
+            }
+        }
+        
+        [System.Diagnostics.DebuggerStepThrough()]
+        public class AlertRecipientGroupMembershipRowChangeEvent : System.EventArgs {
+            
+            private AlertRecipientGroupMembershipRow eventRow;
+            
+            private System.Data.DataRowAction eventAction;
+            
+            public AlertRecipientGroupMembershipRowChangeEvent(AlertRecipientGroupMembershipRow row, System.Data.DataRowAction action) {
+                this.eventRow = row;
+                this.eventAction = action;
+            }
+            
+            public AlertRecipientGroupMembershipRow Row {
                 get {
                     return this.eventRow;
                 }

@@ -233,7 +233,17 @@ namespace Epic.EnterpriseMonitoring.ApplicationData {
             
             private System.Data.DataColumn columnAttrID;
             
+            private System.Data.DataColumn columnCntxID;
+            
             private System.Data.DataColumn columnContext;
+            
+            private System.Data.DataColumn columnValue;
+            
+            private System.Data.DataColumn columnTimeStamp;
+            
+            private System.Data.DataColumn columnSeverity;
+            
+            private System.Data.DataColumn columnIsStale;
             
             public LatestValueDataTable() : 
                     base() {
@@ -282,9 +292,39 @@ namespace Epic.EnterpriseMonitoring.ApplicationData {
                 }
             }
             
+            public System.Data.DataColumn CntxIDColumn {
+                get {
+                    return this.columnCntxID;
+                }
+            }
+            
             public System.Data.DataColumn ContextColumn {
                 get {
                     return this.columnContext;
+                }
+            }
+            
+            public System.Data.DataColumn ValueColumn {
+                get {
+                    return this.columnValue;
+                }
+            }
+            
+            public System.Data.DataColumn TimeStampColumn {
+                get {
+                    return this.columnTimeStamp;
+                }
+            }
+            
+            public System.Data.DataColumn SeverityColumn {
+                get {
+                    return this.columnSeverity;
+                }
+            }
+            
+            public System.Data.DataColumn IsStaleColumn {
+                get {
+                    return this.columnIsStale;
                 }
             }
             
@@ -306,14 +346,26 @@ namespace Epic.EnterpriseMonitoring.ApplicationData {
                 this.Rows.Add(row);
             }
             
-            public LatestValueRow AddLatestValueRow(int ResID, int AttrID, string Context) {
+            public LatestValueRow AddLatestValueRow(int ResID, int AttrID, int CntxID, string Context, string Value, System.DateTime TimeStamp, short Severity, int IsStale) {
                 LatestValueRow rowLatestValueRow = ((LatestValueRow)(this.NewRow()));
                 rowLatestValueRow.ItemArray = new object[] {
                         ResID,
                         AttrID,
-                        Context};
+                        CntxID,
+                        Context,
+                        Value,
+                        TimeStamp,
+                        Severity,
+                        IsStale};
                 this.Rows.Add(rowLatestValueRow);
                 return rowLatestValueRow;
+            }
+            
+            public LatestValueRow FindByResIDAttrIDCntxID(int ResID, int AttrID, int CntxID) {
+                return ((LatestValueRow)(this.Rows.Find(new object[] {
+                            ResID,
+                            AttrID,
+                            CntxID})));
             }
             
             public override System.Data.DataTable Clone() {
@@ -329,7 +381,12 @@ namespace Epic.EnterpriseMonitoring.ApplicationData {
             internal void InitVars() {
                 this.columnResID = this.Columns["ResID"];
                 this.columnAttrID = this.Columns["AttrID"];
+                this.columnCntxID = this.Columns["CntxID"];
                 this.columnContext = this.Columns["Context"];
+                this.columnValue = this.Columns["Value"];
+                this.columnTimeStamp = this.Columns["TimeStamp"];
+                this.columnSeverity = this.Columns["Severity"];
+                this.columnIsStale = this.Columns["IsStale"];
             }
             
             private void InitClass() {
@@ -337,8 +394,25 @@ namespace Epic.EnterpriseMonitoring.ApplicationData {
                 this.Columns.Add(this.columnResID);
                 this.columnAttrID = new System.Data.DataColumn("AttrID", typeof(int), null, System.Data.MappingType.Element);
                 this.Columns.Add(this.columnAttrID);
+                this.columnCntxID = new System.Data.DataColumn("CntxID", typeof(int), null, System.Data.MappingType.Element);
+                this.Columns.Add(this.columnCntxID);
                 this.columnContext = new System.Data.DataColumn("Context", typeof(string), null, System.Data.MappingType.Element);
                 this.Columns.Add(this.columnContext);
+                this.columnValue = new System.Data.DataColumn("Value", typeof(string), null, System.Data.MappingType.Element);
+                this.Columns.Add(this.columnValue);
+                this.columnTimeStamp = new System.Data.DataColumn("TimeStamp", typeof(System.DateTime), null, System.Data.MappingType.Element);
+                this.Columns.Add(this.columnTimeStamp);
+                this.columnSeverity = new System.Data.DataColumn("Severity", typeof(short), null, System.Data.MappingType.Element);
+                this.Columns.Add(this.columnSeverity);
+                this.columnIsStale = new System.Data.DataColumn("IsStale", typeof(int), null, System.Data.MappingType.Element);
+                this.Columns.Add(this.columnIsStale);
+                this.Constraints.Add(new System.Data.UniqueConstraint("Constraint1", new System.Data.DataColumn[] {
+                                this.columnResID,
+                                this.columnAttrID,
+                                this.columnCntxID}, true));
+                this.columnResID.AllowDBNull = false;
+                this.columnAttrID.AllowDBNull = false;
+                this.columnCntxID.AllowDBNull = false;
             }
             
             public LatestValueRow NewLatestValueRow() {
@@ -398,12 +472,7 @@ namespace Epic.EnterpriseMonitoring.ApplicationData {
             
             public int ResID {
                 get {
-                    try {
-                        return ((int)(this[this.tableLatestValue.ResIDColumn]));
-                    }
-                    catch (System.InvalidCastException e) {
-                        throw new System.Data.StrongTypingException("The value is DBNull.", e);
-                    }
+                    return ((int)(this[this.tableLatestValue.ResIDColumn]));
                 }
                 set {
                     this[this.tableLatestValue.ResIDColumn] = value;
@@ -412,15 +481,19 @@ namespace Epic.EnterpriseMonitoring.ApplicationData {
             
             public int AttrID {
                 get {
-                    try {
-                        return ((int)(this[this.tableLatestValue.AttrIDColumn]));
-                    }
-                    catch (System.InvalidCastException e) {
-                        throw new System.Data.StrongTypingException("The value is DBNull.", e);
-                    }
+                    return ((int)(this[this.tableLatestValue.AttrIDColumn]));
                 }
                 set {
                     this[this.tableLatestValue.AttrIDColumn] = value;
+                }
+            }
+            
+            public int CntxID {
+                get {
+                    return ((int)(this[this.tableLatestValue.CntxIDColumn]));
+                }
+                set {
+                    this[this.tableLatestValue.CntxIDColumn] = value;
                 }
             }
             
@@ -438,20 +511,60 @@ namespace Epic.EnterpriseMonitoring.ApplicationData {
                 }
             }
             
-            public bool IsResIDNull() {
-                return this.IsNull(this.tableLatestValue.ResIDColumn);
+            public string Value {
+                get {
+                    try {
+                        return ((string)(this[this.tableLatestValue.ValueColumn]));
+                    }
+                    catch (System.InvalidCastException e) {
+                        throw new System.Data.StrongTypingException("The value is DBNull.", e);
+                    }
+                }
+                set {
+                    this[this.tableLatestValue.ValueColumn] = value;
+                }
             }
             
-            public void SetResIDNull() {
-                this[this.tableLatestValue.ResIDColumn] = System.Convert.DBNull;
+            public System.DateTime TimeStamp {
+                get {
+                    try {
+                        return ((System.DateTime)(this[this.tableLatestValue.TimeStampColumn]));
+                    }
+                    catch (System.InvalidCastException e) {
+                        throw new System.Data.StrongTypingException("The value is DBNull.", e);
+                    }
+                }
+                set {
+                    this[this.tableLatestValue.TimeStampColumn] = value;
+                }
             }
             
-            public bool IsAttrIDNull() {
-                return this.IsNull(this.tableLatestValue.AttrIDColumn);
+            public short Severity {
+                get {
+                    try {
+                        return ((short)(this[this.tableLatestValue.SeverityColumn]));
+                    }
+                    catch (System.InvalidCastException e) {
+                        throw new System.Data.StrongTypingException("The value is DBNull.", e);
+                    }
+                }
+                set {
+                    this[this.tableLatestValue.SeverityColumn] = value;
+                }
             }
             
-            public void SetAttrIDNull() {
-                this[this.tableLatestValue.AttrIDColumn] = System.Convert.DBNull;
+            public int IsStale {
+                get {
+                    try {
+                        return ((int)(this[this.tableLatestValue.IsStaleColumn]));
+                    }
+                    catch (System.InvalidCastException e) {
+                        throw new System.Data.StrongTypingException("The value is DBNull.", e);
+                    }
+                }
+                set {
+                    this[this.tableLatestValue.IsStaleColumn] = value;
+                }
             }
             
             public bool IsContextNull() {
@@ -460,6 +573,38 @@ namespace Epic.EnterpriseMonitoring.ApplicationData {
             
             public void SetContextNull() {
                 this[this.tableLatestValue.ContextColumn] = System.Convert.DBNull;
+            }
+            
+            public bool IsValueNull() {
+                return this.IsNull(this.tableLatestValue.ValueColumn);
+            }
+            
+            public void SetValueNull() {
+                this[this.tableLatestValue.ValueColumn] = System.Convert.DBNull;
+            }
+            
+            public bool IsTimeStampNull() {
+                return this.IsNull(this.tableLatestValue.TimeStampColumn);
+            }
+            
+            public void SetTimeStampNull() {
+                this[this.tableLatestValue.TimeStampColumn] = System.Convert.DBNull;
+            }
+            
+            public bool IsSeverityNull() {
+                return this.IsNull(this.tableLatestValue.SeverityColumn);
+            }
+            
+            public void SetSeverityNull() {
+                this[this.tableLatestValue.SeverityColumn] = System.Convert.DBNull;
+            }
+            
+            public bool IsIsStaleNull() {
+                return this.IsNull(this.tableLatestValue.IsStaleColumn);
+            }
+            
+            public void SetIsStaleNull() {
+                this[this.tableLatestValue.IsStaleColumn] = System.Convert.DBNull;
             }
         }
         

@@ -28,6 +28,8 @@ namespace Epic.EnterpriseMonitoring.ApplicationData {
         
         private AttributeDataTable tableAttribute;
         
+        private System.Data.DataRelation relationFK_Attribute_LogType;
+        
         public LogTypeDS() {
             this.BeginInit();
             this.InitClass();
@@ -162,6 +164,7 @@ namespace Epic.EnterpriseMonitoring.ApplicationData {
                     this.tableAttribute.InitVars();
                 }
             }
+            this.relationFK_Attribute_LogType = this.Relations["FK_Attribute_LogType"];
         }
         
         private void InitClass() {
@@ -175,6 +178,10 @@ namespace Epic.EnterpriseMonitoring.ApplicationData {
             this.Tables.Add(this.tableLogType);
             this.tableAttribute = new AttributeDataTable();
             this.Tables.Add(this.tableAttribute);
+            this.relationFK_Attribute_LogType = new System.Data.DataRelation("FK_Attribute_LogType", new System.Data.DataColumn[] {
+                        this.tableLogType.IDColumn}, new System.Data.DataColumn[] {
+                        this.tableAttribute.LogTypeIDColumn}, false);
+            this.Relations.Add(this.relationFK_Attribute_LogType);
         }
         
         private bool ShouldSerializeLogType() {
@@ -202,6 +209,32 @@ namespace Epic.EnterpriseMonitoring.ApplicationData {
             private System.Data.DataColumn columnID;
             
             private System.Data.DataColumn columnName;
+            
+            private System.Data.DataColumn columnDisplayName;
+            
+            private System.Data.DataColumn columnResourceTypeID;
+            
+            private System.Data.DataColumn columnContextName;
+            
+            private System.Data.DataColumn columnStoreType;
+            
+            private System.Data.DataColumn columnUniqueContext;
+            
+            private System.Data.DataColumn columnIsEvent;
+            
+            private System.Data.DataColumn columnIsSnapshot;
+            
+            private System.Data.DataColumn columnStoreLatestValues;
+            
+            private System.Data.DataColumn columnTableValueInsert;
+            
+            private System.Data.DataColumn columnBkgUpdateLV;
+            
+            private System.Data.DataColumn columnAlertingDisabled;
+            
+            private System.Data.DataColumn columnDescription;
+            
+            private System.Data.DataColumn columnExpectedMessageFrequency;
             
             public LogTypeDataTable() : 
                     base() {
@@ -250,6 +283,84 @@ namespace Epic.EnterpriseMonitoring.ApplicationData {
                 }
             }
             
+            public System.Data.DataColumn DisplayNameColumn {
+                get {
+                    return this.columnDisplayName;
+                }
+            }
+            
+            public System.Data.DataColumn ResourceTypeIDColumn {
+                get {
+                    return this.columnResourceTypeID;
+                }
+            }
+            
+            public System.Data.DataColumn ContextNameColumn {
+                get {
+                    return this.columnContextName;
+                }
+            }
+            
+            public System.Data.DataColumn StoreTypeColumn {
+                get {
+                    return this.columnStoreType;
+                }
+            }
+            
+            public System.Data.DataColumn UniqueContextColumn {
+                get {
+                    return this.columnUniqueContext;
+                }
+            }
+            
+            public System.Data.DataColumn IsEventColumn {
+                get {
+                    return this.columnIsEvent;
+                }
+            }
+            
+            public System.Data.DataColumn IsSnapshotColumn {
+                get {
+                    return this.columnIsSnapshot;
+                }
+            }
+            
+            public System.Data.DataColumn StoreLatestValuesColumn {
+                get {
+                    return this.columnStoreLatestValues;
+                }
+            }
+            
+            public System.Data.DataColumn TableValueInsertColumn {
+                get {
+                    return this.columnTableValueInsert;
+                }
+            }
+            
+            public System.Data.DataColumn BkgUpdateLVColumn {
+                get {
+                    return this.columnBkgUpdateLV;
+                }
+            }
+            
+            public System.Data.DataColumn AlertingDisabledColumn {
+                get {
+                    return this.columnAlertingDisabled;
+                }
+            }
+            
+            public System.Data.DataColumn DescriptionColumn {
+                get {
+                    return this.columnDescription;
+                }
+            }
+            
+            public System.Data.DataColumn ExpectedMessageFrequencyColumn {
+                get {
+                    return this.columnExpectedMessageFrequency;
+                }
+            }
+            
             public LogTypeRow this[int index] {
                 get {
                     return ((LogTypeRow)(this.Rows[index]));
@@ -268,11 +379,24 @@ namespace Epic.EnterpriseMonitoring.ApplicationData {
                 this.Rows.Add(row);
             }
             
-            public LogTypeRow AddLogTypeRow(int ID, string Name) {
+            public LogTypeRow AddLogTypeRow(int ID, string Name, string DisplayName, int ResourceTypeID, string ContextName, int StoreType, bool UniqueContext, bool IsEvent, bool IsSnapshot, bool StoreLatestValues, bool TableValueInsert, bool BkgUpdateLV, bool AlertingDisabled, string Description, int ExpectedMessageFrequency) {
                 LogTypeRow rowLogTypeRow = ((LogTypeRow)(this.NewRow()));
                 rowLogTypeRow.ItemArray = new object[] {
                         ID,
-                        Name};
+                        Name,
+                        DisplayName,
+                        ResourceTypeID,
+                        ContextName,
+                        StoreType,
+                        UniqueContext,
+                        IsEvent,
+                        IsSnapshot,
+                        StoreLatestValues,
+                        TableValueInsert,
+                        BkgUpdateLV,
+                        AlertingDisabled,
+                        Description,
+                        ExpectedMessageFrequency};
                 this.Rows.Add(rowLogTypeRow);
                 return rowLogTypeRow;
             }
@@ -295,6 +419,19 @@ namespace Epic.EnterpriseMonitoring.ApplicationData {
             internal void InitVars() {
                 this.columnID = this.Columns["ID"];
                 this.columnName = this.Columns["Name"];
+                this.columnDisplayName = this.Columns["DisplayName"];
+                this.columnResourceTypeID = this.Columns["ResourceTypeID"];
+                this.columnContextName = this.Columns["ContextName"];
+                this.columnStoreType = this.Columns["StoreType"];
+                this.columnUniqueContext = this.Columns["UniqueContext"];
+                this.columnIsEvent = this.Columns["IsEvent"];
+                this.columnIsSnapshot = this.Columns["IsSnapshot"];
+                this.columnStoreLatestValues = this.Columns["StoreLatestValues"];
+                this.columnTableValueInsert = this.Columns["TableValueInsert"];
+                this.columnBkgUpdateLV = this.Columns["BkgUpdateLV"];
+                this.columnAlertingDisabled = this.Columns["AlertingDisabled"];
+                this.columnDescription = this.Columns["Description"];
+                this.columnExpectedMessageFrequency = this.Columns["ExpectedMessageFrequency"];
             }
             
             private void InitClass() {
@@ -302,6 +439,32 @@ namespace Epic.EnterpriseMonitoring.ApplicationData {
                 this.Columns.Add(this.columnID);
                 this.columnName = new System.Data.DataColumn("Name", typeof(string), null, System.Data.MappingType.Element);
                 this.Columns.Add(this.columnName);
+                this.columnDisplayName = new System.Data.DataColumn("DisplayName", typeof(string), null, System.Data.MappingType.Element);
+                this.Columns.Add(this.columnDisplayName);
+                this.columnResourceTypeID = new System.Data.DataColumn("ResourceTypeID", typeof(int), null, System.Data.MappingType.Element);
+                this.Columns.Add(this.columnResourceTypeID);
+                this.columnContextName = new System.Data.DataColumn("ContextName", typeof(string), null, System.Data.MappingType.Element);
+                this.Columns.Add(this.columnContextName);
+                this.columnStoreType = new System.Data.DataColumn("StoreType", typeof(int), null, System.Data.MappingType.Element);
+                this.Columns.Add(this.columnStoreType);
+                this.columnUniqueContext = new System.Data.DataColumn("UniqueContext", typeof(bool), null, System.Data.MappingType.Element);
+                this.Columns.Add(this.columnUniqueContext);
+                this.columnIsEvent = new System.Data.DataColumn("IsEvent", typeof(bool), null, System.Data.MappingType.Element);
+                this.Columns.Add(this.columnIsEvent);
+                this.columnIsSnapshot = new System.Data.DataColumn("IsSnapshot", typeof(bool), null, System.Data.MappingType.Element);
+                this.Columns.Add(this.columnIsSnapshot);
+                this.columnStoreLatestValues = new System.Data.DataColumn("StoreLatestValues", typeof(bool), null, System.Data.MappingType.Element);
+                this.Columns.Add(this.columnStoreLatestValues);
+                this.columnTableValueInsert = new System.Data.DataColumn("TableValueInsert", typeof(bool), null, System.Data.MappingType.Element);
+                this.Columns.Add(this.columnTableValueInsert);
+                this.columnBkgUpdateLV = new System.Data.DataColumn("BkgUpdateLV", typeof(bool), null, System.Data.MappingType.Element);
+                this.Columns.Add(this.columnBkgUpdateLV);
+                this.columnAlertingDisabled = new System.Data.DataColumn("AlertingDisabled", typeof(bool), null, System.Data.MappingType.Element);
+                this.Columns.Add(this.columnAlertingDisabled);
+                this.columnDescription = new System.Data.DataColumn("Description", typeof(string), null, System.Data.MappingType.Element);
+                this.Columns.Add(this.columnDescription);
+                this.columnExpectedMessageFrequency = new System.Data.DataColumn("ExpectedMessageFrequency", typeof(int), null, System.Data.MappingType.Element);
+                this.Columns.Add(this.columnExpectedMessageFrequency);
                 this.Constraints.Add(new System.Data.UniqueConstraint("Constraint1", new System.Data.DataColumn[] {
                                 this.columnID}, true));
                 this.columnID.AllowDBNull = false;
@@ -386,12 +549,302 @@ namespace Epic.EnterpriseMonitoring.ApplicationData {
                 }
             }
             
+            public string DisplayName {
+                get {
+                    try {
+                        return ((string)(this[this.tableLogType.DisplayNameColumn]));
+                    }
+                    catch (System.InvalidCastException e) {
+                        throw new System.Data.StrongTypingException("The value is DBNull.", e);
+                    }
+                }
+                set {
+                    this[this.tableLogType.DisplayNameColumn] = value;
+                }
+            }
+            
+            public int ResourceTypeID {
+                get {
+                    try {
+                        return ((int)(this[this.tableLogType.ResourceTypeIDColumn]));
+                    }
+                    catch (System.InvalidCastException e) {
+                        throw new System.Data.StrongTypingException("The value is DBNull.", e);
+                    }
+                }
+                set {
+                    this[this.tableLogType.ResourceTypeIDColumn] = value;
+                }
+            }
+            
+            public string ContextName {
+                get {
+                    try {
+                        return ((string)(this[this.tableLogType.ContextNameColumn]));
+                    }
+                    catch (System.InvalidCastException e) {
+                        throw new System.Data.StrongTypingException("The value is DBNull.", e);
+                    }
+                }
+                set {
+                    this[this.tableLogType.ContextNameColumn] = value;
+                }
+            }
+            
+            public int StoreType {
+                get {
+                    try {
+                        return ((int)(this[this.tableLogType.StoreTypeColumn]));
+                    }
+                    catch (System.InvalidCastException e) {
+                        throw new System.Data.StrongTypingException("The value is DBNull.", e);
+                    }
+                }
+                set {
+                    this[this.tableLogType.StoreTypeColumn] = value;
+                }
+            }
+            
+            public bool UniqueContext {
+                get {
+                    try {
+                        return ((bool)(this[this.tableLogType.UniqueContextColumn]));
+                    }
+                    catch (System.InvalidCastException e) {
+                        throw new System.Data.StrongTypingException("The value is DBNull.", e);
+                    }
+                }
+                set {
+                    this[this.tableLogType.UniqueContextColumn] = value;
+                }
+            }
+            
+            public bool IsEvent {
+                get {
+                    try {
+                        return ((bool)(this[this.tableLogType.IsEventColumn]));
+                    }
+                    catch (System.InvalidCastException e) {
+                        throw new System.Data.StrongTypingException("The value is DBNull.", e);
+                    }
+                }
+                set {
+                    this[this.tableLogType.IsEventColumn] = value;
+                }
+            }
+            
+            public bool IsSnapshot {
+                get {
+                    try {
+                        return ((bool)(this[this.tableLogType.IsSnapshotColumn]));
+                    }
+                    catch (System.InvalidCastException e) {
+                        throw new System.Data.StrongTypingException("The value is DBNull.", e);
+                    }
+                }
+                set {
+                    this[this.tableLogType.IsSnapshotColumn] = value;
+                }
+            }
+            
+            public bool StoreLatestValues {
+                get {
+                    try {
+                        return ((bool)(this[this.tableLogType.StoreLatestValuesColumn]));
+                    }
+                    catch (System.InvalidCastException e) {
+                        throw new System.Data.StrongTypingException("The value is DBNull.", e);
+                    }
+                }
+                set {
+                    this[this.tableLogType.StoreLatestValuesColumn] = value;
+                }
+            }
+            
+            public bool TableValueInsert {
+                get {
+                    try {
+                        return ((bool)(this[this.tableLogType.TableValueInsertColumn]));
+                    }
+                    catch (System.InvalidCastException e) {
+                        throw new System.Data.StrongTypingException("The value is DBNull.", e);
+                    }
+                }
+                set {
+                    this[this.tableLogType.TableValueInsertColumn] = value;
+                }
+            }
+            
+            public bool BkgUpdateLV {
+                get {
+                    try {
+                        return ((bool)(this[this.tableLogType.BkgUpdateLVColumn]));
+                    }
+                    catch (System.InvalidCastException e) {
+                        throw new System.Data.StrongTypingException("The value is DBNull.", e);
+                    }
+                }
+                set {
+                    this[this.tableLogType.BkgUpdateLVColumn] = value;
+                }
+            }
+            
+            public bool AlertingDisabled {
+                get {
+                    try {
+                        return ((bool)(this[this.tableLogType.AlertingDisabledColumn]));
+                    }
+                    catch (System.InvalidCastException e) {
+                        throw new System.Data.StrongTypingException("The value is DBNull.", e);
+                    }
+                }
+                set {
+                    this[this.tableLogType.AlertingDisabledColumn] = value;
+                }
+            }
+            
+            public string Description {
+                get {
+                    try {
+                        return ((string)(this[this.tableLogType.DescriptionColumn]));
+                    }
+                    catch (System.InvalidCastException e) {
+                        throw new System.Data.StrongTypingException("The value is DBNull.", e);
+                    }
+                }
+                set {
+                    this[this.tableLogType.DescriptionColumn] = value;
+                }
+            }
+            
+            public int ExpectedMessageFrequency {
+                get {
+                    try {
+                        return ((int)(this[this.tableLogType.ExpectedMessageFrequencyColumn]));
+                    }
+                    catch (System.InvalidCastException e) {
+                        throw new System.Data.StrongTypingException("The value is DBNull.", e);
+                    }
+                }
+                set {
+                    this[this.tableLogType.ExpectedMessageFrequencyColumn] = value;
+                }
+            }
+            
             public bool IsNameNull() {
                 return this.IsNull(this.tableLogType.NameColumn);
             }
             
             public void SetNameNull() {
                 this[this.tableLogType.NameColumn] = System.Convert.DBNull;
+            }
+            
+            public bool IsDisplayNameNull() {
+                return this.IsNull(this.tableLogType.DisplayNameColumn);
+            }
+            
+            public void SetDisplayNameNull() {
+                this[this.tableLogType.DisplayNameColumn] = System.Convert.DBNull;
+            }
+            
+            public bool IsResourceTypeIDNull() {
+                return this.IsNull(this.tableLogType.ResourceTypeIDColumn);
+            }
+            
+            public void SetResourceTypeIDNull() {
+                this[this.tableLogType.ResourceTypeIDColumn] = System.Convert.DBNull;
+            }
+            
+            public bool IsContextNameNull() {
+                return this.IsNull(this.tableLogType.ContextNameColumn);
+            }
+            
+            public void SetContextNameNull() {
+                this[this.tableLogType.ContextNameColumn] = System.Convert.DBNull;
+            }
+            
+            public bool IsStoreTypeNull() {
+                return this.IsNull(this.tableLogType.StoreTypeColumn);
+            }
+            
+            public void SetStoreTypeNull() {
+                this[this.tableLogType.StoreTypeColumn] = System.Convert.DBNull;
+            }
+            
+            public bool IsUniqueContextNull() {
+                return this.IsNull(this.tableLogType.UniqueContextColumn);
+            }
+            
+            public void SetUniqueContextNull() {
+                this[this.tableLogType.UniqueContextColumn] = System.Convert.DBNull;
+            }
+            
+            public bool IsIsEventNull() {
+                return this.IsNull(this.tableLogType.IsEventColumn);
+            }
+            
+            public void SetIsEventNull() {
+                this[this.tableLogType.IsEventColumn] = System.Convert.DBNull;
+            }
+            
+            public bool IsIsSnapshotNull() {
+                return this.IsNull(this.tableLogType.IsSnapshotColumn);
+            }
+            
+            public void SetIsSnapshotNull() {
+                this[this.tableLogType.IsSnapshotColumn] = System.Convert.DBNull;
+            }
+            
+            public bool IsStoreLatestValuesNull() {
+                return this.IsNull(this.tableLogType.StoreLatestValuesColumn);
+            }
+            
+            public void SetStoreLatestValuesNull() {
+                this[this.tableLogType.StoreLatestValuesColumn] = System.Convert.DBNull;
+            }
+            
+            public bool IsTableValueInsertNull() {
+                return this.IsNull(this.tableLogType.TableValueInsertColumn);
+            }
+            
+            public void SetTableValueInsertNull() {
+                this[this.tableLogType.TableValueInsertColumn] = System.Convert.DBNull;
+            }
+            
+            public bool IsBkgUpdateLVNull() {
+                return this.IsNull(this.tableLogType.BkgUpdateLVColumn);
+            }
+            
+            public void SetBkgUpdateLVNull() {
+                this[this.tableLogType.BkgUpdateLVColumn] = System.Convert.DBNull;
+            }
+            
+            public bool IsAlertingDisabledNull() {
+                return this.IsNull(this.tableLogType.AlertingDisabledColumn);
+            }
+            
+            public void SetAlertingDisabledNull() {
+                this[this.tableLogType.AlertingDisabledColumn] = System.Convert.DBNull;
+            }
+            
+            public bool IsDescriptionNull() {
+                return this.IsNull(this.tableLogType.DescriptionColumn);
+            }
+            
+            public void SetDescriptionNull() {
+                this[this.tableLogType.DescriptionColumn] = System.Convert.DBNull;
+            }
+            
+            public bool IsExpectedMessageFrequencyNull() {
+                return this.IsNull(this.tableLogType.ExpectedMessageFrequencyColumn);
+            }
+            
+            public void SetExpectedMessageFrequencyNull() {
+                this[this.tableLogType.ExpectedMessageFrequencyColumn] = System.Convert.DBNull;
+            }
+            
+            public AttributeRow[] GetAttributeRows() {
+                return ((AttributeRow[])(this.GetChildRows(this.Table.ChildRelations["FK_Attribute_LogType"])));
             }
         }
         
@@ -429,6 +882,20 @@ namespace Epic.EnterpriseMonitoring.ApplicationData {
             private System.Data.DataColumn columnLogTypeID;
             
             private System.Data.DataColumn columnName;
+            
+            private System.Data.DataColumn columnDisplayName;
+            
+            private System.Data.DataColumn columnDataType;
+            
+            private System.Data.DataColumn columnEffectiveStatus;
+            
+            private System.Data.DataColumn columnNullValue;
+            
+            private System.Data.DataColumn columnStoreMaxSev;
+            
+            private System.Data.DataColumn columnHelpText;
+            
+            private System.Data.DataColumn columnSecured;
             
             public AttributeDataTable() : 
                     base() {
@@ -483,6 +950,48 @@ namespace Epic.EnterpriseMonitoring.ApplicationData {
                 }
             }
             
+            public System.Data.DataColumn DisplayNameColumn {
+                get {
+                    return this.columnDisplayName;
+                }
+            }
+            
+            public System.Data.DataColumn DataTypeColumn {
+                get {
+                    return this.columnDataType;
+                }
+            }
+            
+            public System.Data.DataColumn EffectiveStatusColumn {
+                get {
+                    return this.columnEffectiveStatus;
+                }
+            }
+            
+            public System.Data.DataColumn NullValueColumn {
+                get {
+                    return this.columnNullValue;
+                }
+            }
+            
+            public System.Data.DataColumn StoreMaxSevColumn {
+                get {
+                    return this.columnStoreMaxSev;
+                }
+            }
+            
+            public System.Data.DataColumn HelpTextColumn {
+                get {
+                    return this.columnHelpText;
+                }
+            }
+            
+            public System.Data.DataColumn SecuredColumn {
+                get {
+                    return this.columnSecured;
+                }
+            }
+            
             public AttributeRow this[int index] {
                 get {
                     return ((AttributeRow)(this.Rows[index]));
@@ -501,12 +1010,19 @@ namespace Epic.EnterpriseMonitoring.ApplicationData {
                 this.Rows.Add(row);
             }
             
-            public AttributeRow AddAttributeRow(int ID, int LogTypeID, string Name) {
+            public AttributeRow AddAttributeRow(int ID, LogTypeRow parentLogTypeRowByFK_Attribute_LogType, string Name, string DisplayName, int DataType, int EffectiveStatus, string NullValue, bool StoreMaxSev, string HelpText, bool Secured) {
                 AttributeRow rowAttributeRow = ((AttributeRow)(this.NewRow()));
                 rowAttributeRow.ItemArray = new object[] {
                         ID,
-                        LogTypeID,
-                        Name};
+                        parentLogTypeRowByFK_Attribute_LogType[0],
+                        Name,
+                        DisplayName,
+                        DataType,
+                        EffectiveStatus,
+                        NullValue,
+                        StoreMaxSev,
+                        HelpText,
+                        Secured};
                 this.Rows.Add(rowAttributeRow);
                 return rowAttributeRow;
             }
@@ -530,6 +1046,13 @@ namespace Epic.EnterpriseMonitoring.ApplicationData {
                 this.columnID = this.Columns["ID"];
                 this.columnLogTypeID = this.Columns["LogTypeID"];
                 this.columnName = this.Columns["Name"];
+                this.columnDisplayName = this.Columns["DisplayName"];
+                this.columnDataType = this.Columns["DataType"];
+                this.columnEffectiveStatus = this.Columns["EffectiveStatus"];
+                this.columnNullValue = this.Columns["NullValue"];
+                this.columnStoreMaxSev = this.Columns["StoreMaxSev"];
+                this.columnHelpText = this.Columns["HelpText"];
+                this.columnSecured = this.Columns["Secured"];
             }
             
             private void InitClass() {
@@ -539,6 +1062,20 @@ namespace Epic.EnterpriseMonitoring.ApplicationData {
                 this.Columns.Add(this.columnLogTypeID);
                 this.columnName = new System.Data.DataColumn("Name", typeof(string), null, System.Data.MappingType.Element);
                 this.Columns.Add(this.columnName);
+                this.columnDisplayName = new System.Data.DataColumn("DisplayName", typeof(string), null, System.Data.MappingType.Element);
+                this.Columns.Add(this.columnDisplayName);
+                this.columnDataType = new System.Data.DataColumn("DataType", typeof(int), null, System.Data.MappingType.Element);
+                this.Columns.Add(this.columnDataType);
+                this.columnEffectiveStatus = new System.Data.DataColumn("EffectiveStatus", typeof(int), null, System.Data.MappingType.Element);
+                this.Columns.Add(this.columnEffectiveStatus);
+                this.columnNullValue = new System.Data.DataColumn("NullValue", typeof(string), null, System.Data.MappingType.Element);
+                this.Columns.Add(this.columnNullValue);
+                this.columnStoreMaxSev = new System.Data.DataColumn("StoreMaxSev", typeof(bool), null, System.Data.MappingType.Element);
+                this.Columns.Add(this.columnStoreMaxSev);
+                this.columnHelpText = new System.Data.DataColumn("HelpText", typeof(string), null, System.Data.MappingType.Element);
+                this.Columns.Add(this.columnHelpText);
+                this.columnSecured = new System.Data.DataColumn("Secured", typeof(bool), null, System.Data.MappingType.Element);
+                this.Columns.Add(this.columnSecured);
                 this.Constraints.Add(new System.Data.UniqueConstraint("Constraint1", new System.Data.DataColumn[] {
                                 this.columnID}, true));
                 this.columnID.AllowDBNull = false;
@@ -637,6 +1174,113 @@ namespace Epic.EnterpriseMonitoring.ApplicationData {
                 }
             }
             
+            public string DisplayName {
+                get {
+                    try {
+                        return ((string)(this[this.tableAttribute.DisplayNameColumn]));
+                    }
+                    catch (System.InvalidCastException e) {
+                        throw new System.Data.StrongTypingException("The value is DBNull.", e);
+                    }
+                }
+                set {
+                    this[this.tableAttribute.DisplayNameColumn] = value;
+                }
+            }
+            
+            public int DataType {
+                get {
+                    try {
+                        return ((int)(this[this.tableAttribute.DataTypeColumn]));
+                    }
+                    catch (System.InvalidCastException e) {
+                        throw new System.Data.StrongTypingException("The value is DBNull.", e);
+                    }
+                }
+                set {
+                    this[this.tableAttribute.DataTypeColumn] = value;
+                }
+            }
+            
+            public int EffectiveStatus {
+                get {
+                    try {
+                        return ((int)(this[this.tableAttribute.EffectiveStatusColumn]));
+                    }
+                    catch (System.InvalidCastException e) {
+                        throw new System.Data.StrongTypingException("The value is DBNull.", e);
+                    }
+                }
+                set {
+                    this[this.tableAttribute.EffectiveStatusColumn] = value;
+                }
+            }
+            
+            public string NullValue {
+                get {
+                    try {
+                        return ((string)(this[this.tableAttribute.NullValueColumn]));
+                    }
+                    catch (System.InvalidCastException e) {
+                        throw new System.Data.StrongTypingException("The value is DBNull.", e);
+                    }
+                }
+                set {
+                    this[this.tableAttribute.NullValueColumn] = value;
+                }
+            }
+            
+            public bool StoreMaxSev {
+                get {
+                    try {
+                        return ((bool)(this[this.tableAttribute.StoreMaxSevColumn]));
+                    }
+                    catch (System.InvalidCastException e) {
+                        throw new System.Data.StrongTypingException("The value is DBNull.", e);
+                    }
+                }
+                set {
+                    this[this.tableAttribute.StoreMaxSevColumn] = value;
+                }
+            }
+            
+            public string HelpText {
+                get {
+                    try {
+                        return ((string)(this[this.tableAttribute.HelpTextColumn]));
+                    }
+                    catch (System.InvalidCastException e) {
+                        throw new System.Data.StrongTypingException("The value is DBNull.", e);
+                    }
+                }
+                set {
+                    this[this.tableAttribute.HelpTextColumn] = value;
+                }
+            }
+            
+            public bool Secured {
+                get {
+                    try {
+                        return ((bool)(this[this.tableAttribute.SecuredColumn]));
+                    }
+                    catch (System.InvalidCastException e) {
+                        throw new System.Data.StrongTypingException("The value is DBNull.", e);
+                    }
+                }
+                set {
+                    this[this.tableAttribute.SecuredColumn] = value;
+                }
+            }
+            
+            public LogTypeRow LogTypeRow {
+                get {
+                    return ((LogTypeRow)(this.GetParentRow(this.Table.ParentRelations["FK_Attribute_LogType"])));
+                }
+                set {
+                    this.SetParentRow(value, this.Table.ParentRelations["FK_Attribute_LogType"]);
+                }
+            }
+            
             public bool IsLogTypeIDNull() {
                 return this.IsNull(this.tableAttribute.LogTypeIDColumn);
             }
@@ -651,6 +1295,62 @@ namespace Epic.EnterpriseMonitoring.ApplicationData {
             
             public void SetNameNull() {
                 this[this.tableAttribute.NameColumn] = System.Convert.DBNull;
+            }
+            
+            public bool IsDisplayNameNull() {
+                return this.IsNull(this.tableAttribute.DisplayNameColumn);
+            }
+            
+            public void SetDisplayNameNull() {
+                this[this.tableAttribute.DisplayNameColumn] = System.Convert.DBNull;
+            }
+            
+            public bool IsDataTypeNull() {
+                return this.IsNull(this.tableAttribute.DataTypeColumn);
+            }
+            
+            public void SetDataTypeNull() {
+                this[this.tableAttribute.DataTypeColumn] = System.Convert.DBNull;
+            }
+            
+            public bool IsEffectiveStatusNull() {
+                return this.IsNull(this.tableAttribute.EffectiveStatusColumn);
+            }
+            
+            public void SetEffectiveStatusNull() {
+                this[this.tableAttribute.EffectiveStatusColumn] = System.Convert.DBNull;
+            }
+            
+            public bool IsNullValueNull() {
+                return this.IsNull(this.tableAttribute.NullValueColumn);
+            }
+            
+            public void SetNullValueNull() {
+                this[this.tableAttribute.NullValueColumn] = System.Convert.DBNull;
+            }
+            
+            public bool IsStoreMaxSevNull() {
+                return this.IsNull(this.tableAttribute.StoreMaxSevColumn);
+            }
+            
+            public void SetStoreMaxSevNull() {
+                this[this.tableAttribute.StoreMaxSevColumn] = System.Convert.DBNull;
+            }
+            
+            public bool IsHelpTextNull() {
+                return this.IsNull(this.tableAttribute.HelpTextColumn);
+            }
+            
+            public void SetHelpTextNull() {
+                this[this.tableAttribute.HelpTextColumn] = System.Convert.DBNull;
+            }
+            
+            public bool IsSecuredNull() {
+                return this.IsNull(this.tableAttribute.SecuredColumn);
+            }
+            
+            public void SetSecuredNull() {
+                this[this.tableAttribute.SecuredColumn] = System.Convert.DBNull;
             }
         }
         

@@ -30,6 +30,20 @@ namespace Epic.EnterpriseMonitoring.ApplicationData {
         
         private ResourceTypeDataTable tableResourceType;
         
+        private TagDataTable tableTag;
+        
+        private ResourceTagDataTable tableResourceTag;
+        
+        private ServiceDataTable tableService;
+        
+        private Service_AttributeDataTable tableService_Attribute;
+        
+        private Service_MessageDataTable tableService_Message;
+        
+        private Service_TagDataTable tableService_Tag;
+        
+        private System.Data.DataRelation relationFK_Resource_Host;
+        
         public ResourceDS() {
             this.BeginInit();
             this.InitClass();
@@ -60,6 +74,24 @@ namespace Epic.EnterpriseMonitoring.ApplicationData {
                 }
                 if ((ds.Tables["ResourceType"] != null)) {
                     this.Tables.Add(new ResourceTypeDataTable(ds.Tables["ResourceType"]));
+                }
+                if ((ds.Tables["Tag"] != null)) {
+                    this.Tables.Add(new TagDataTable(ds.Tables["Tag"]));
+                }
+                if ((ds.Tables["ResourceTag"] != null)) {
+                    this.Tables.Add(new ResourceTagDataTable(ds.Tables["ResourceTag"]));
+                }
+                if ((ds.Tables["Service"] != null)) {
+                    this.Tables.Add(new ServiceDataTable(ds.Tables["Service"]));
+                }
+                if ((ds.Tables["Service_Attribute"] != null)) {
+                    this.Tables.Add(new Service_AttributeDataTable(ds.Tables["Service_Attribute"]));
+                }
+                if ((ds.Tables["Service_Message"] != null)) {
+                    this.Tables.Add(new Service_MessageDataTable(ds.Tables["Service_Message"]));
+                }
+                if ((ds.Tables["Service_Tag"] != null)) {
+                    this.Tables.Add(new Service_TagDataTable(ds.Tables["Service_Tag"]));
                 }
                 this.DataSetName = ds.DataSetName;
                 this.Prefix = ds.Prefix;
@@ -102,6 +134,54 @@ namespace Epic.EnterpriseMonitoring.ApplicationData {
         public ResourceTypeDataTable ResourceType {
             get {
                 return this.tableResourceType;
+            }
+        }
+        
+        [System.ComponentModel.Browsable(false)]
+        [System.ComponentModel.DesignerSerializationVisibilityAttribute(System.ComponentModel.DesignerSerializationVisibility.Content)]
+        public TagDataTable Tag {
+            get {
+                return this.tableTag;
+            }
+        }
+        
+        [System.ComponentModel.Browsable(false)]
+        [System.ComponentModel.DesignerSerializationVisibilityAttribute(System.ComponentModel.DesignerSerializationVisibility.Content)]
+        public ResourceTagDataTable ResourceTag {
+            get {
+                return this.tableResourceTag;
+            }
+        }
+        
+        [System.ComponentModel.Browsable(false)]
+        [System.ComponentModel.DesignerSerializationVisibilityAttribute(System.ComponentModel.DesignerSerializationVisibility.Content)]
+        public ServiceDataTable Service {
+            get {
+                return this.tableService;
+            }
+        }
+        
+        [System.ComponentModel.Browsable(false)]
+        [System.ComponentModel.DesignerSerializationVisibilityAttribute(System.ComponentModel.DesignerSerializationVisibility.Content)]
+        public Service_AttributeDataTable Service_Attribute {
+            get {
+                return this.tableService_Attribute;
+            }
+        }
+        
+        [System.ComponentModel.Browsable(false)]
+        [System.ComponentModel.DesignerSerializationVisibilityAttribute(System.ComponentModel.DesignerSerializationVisibility.Content)]
+        public Service_MessageDataTable Service_Message {
+            get {
+                return this.tableService_Message;
+            }
+        }
+        
+        [System.ComponentModel.Browsable(false)]
+        [System.ComponentModel.DesignerSerializationVisibilityAttribute(System.ComponentModel.DesignerSerializationVisibility.Content)]
+        public Service_TagDataTable Service_Tag {
+            get {
+                return this.tableService_Tag;
             }
         }
         
@@ -148,6 +228,24 @@ namespace Epic.EnterpriseMonitoring.ApplicationData {
             if ((ds.Tables["ResourceType"] != null)) {
                 this.Tables.Add(new ResourceTypeDataTable(ds.Tables["ResourceType"]));
             }
+            if ((ds.Tables["Tag"] != null)) {
+                this.Tables.Add(new TagDataTable(ds.Tables["Tag"]));
+            }
+            if ((ds.Tables["ResourceTag"] != null)) {
+                this.Tables.Add(new ResourceTagDataTable(ds.Tables["ResourceTag"]));
+            }
+            if ((ds.Tables["Service"] != null)) {
+                this.Tables.Add(new ServiceDataTable(ds.Tables["Service"]));
+            }
+            if ((ds.Tables["Service_Attribute"] != null)) {
+                this.Tables.Add(new Service_AttributeDataTable(ds.Tables["Service_Attribute"]));
+            }
+            if ((ds.Tables["Service_Message"] != null)) {
+                this.Tables.Add(new Service_MessageDataTable(ds.Tables["Service_Message"]));
+            }
+            if ((ds.Tables["Service_Tag"] != null)) {
+                this.Tables.Add(new Service_TagDataTable(ds.Tables["Service_Tag"]));
+            }
             this.DataSetName = ds.DataSetName;
             this.Prefix = ds.Prefix;
             this.Namespace = ds.Namespace;
@@ -184,6 +282,43 @@ namespace Epic.EnterpriseMonitoring.ApplicationData {
                     this.tableResourceType.InitVars();
                 }
             }
+            this.tableTag = ((TagDataTable)(this.Tables["Tag"]));
+            if ((initTable == true)) {
+                if ((this.tableTag != null)) {
+                    this.tableTag.InitVars();
+                }
+            }
+            this.tableResourceTag = ((ResourceTagDataTable)(this.Tables["ResourceTag"]));
+            if ((initTable == true)) {
+                if ((this.tableResourceTag != null)) {
+                    this.tableResourceTag.InitVars();
+                }
+            }
+            this.tableService = ((ServiceDataTable)(this.Tables["Service"]));
+            if ((initTable == true)) {
+                if ((this.tableService != null)) {
+                    this.tableService.InitVars();
+                }
+            }
+            this.tableService_Attribute = ((Service_AttributeDataTable)(this.Tables["Service_Attribute"]));
+            if ((initTable == true)) {
+                if ((this.tableService_Attribute != null)) {
+                    this.tableService_Attribute.InitVars();
+                }
+            }
+            this.tableService_Message = ((Service_MessageDataTable)(this.Tables["Service_Message"]));
+            if ((initTable == true)) {
+                if ((this.tableService_Message != null)) {
+                    this.tableService_Message.InitVars();
+                }
+            }
+            this.tableService_Tag = ((Service_TagDataTable)(this.Tables["Service_Tag"]));
+            if ((initTable == true)) {
+                if ((this.tableService_Tag != null)) {
+                    this.tableService_Tag.InitVars();
+                }
+            }
+            this.relationFK_Resource_Host = this.Relations["FK_Resource_Host"];
         }
         
         private void InitClass() {
@@ -199,6 +334,22 @@ namespace Epic.EnterpriseMonitoring.ApplicationData {
             this.Tables.Add(this.tableHost);
             this.tableResourceType = new ResourceTypeDataTable();
             this.Tables.Add(this.tableResourceType);
+            this.tableTag = new TagDataTable();
+            this.Tables.Add(this.tableTag);
+            this.tableResourceTag = new ResourceTagDataTable();
+            this.Tables.Add(this.tableResourceTag);
+            this.tableService = new ServiceDataTable();
+            this.Tables.Add(this.tableService);
+            this.tableService_Attribute = new Service_AttributeDataTable();
+            this.Tables.Add(this.tableService_Attribute);
+            this.tableService_Message = new Service_MessageDataTable();
+            this.Tables.Add(this.tableService_Message);
+            this.tableService_Tag = new Service_TagDataTable();
+            this.Tables.Add(this.tableService_Tag);
+            this.relationFK_Resource_Host = new System.Data.DataRelation("FK_Resource_Host", new System.Data.DataColumn[] {
+                        this.tableHost.ResIDColumn}, new System.Data.DataColumn[] {
+                        this.tableResource.IDColumn}, false);
+            this.Relations.Add(this.relationFK_Resource_Host);
         }
         
         private bool ShouldSerializeResource() {
@@ -213,6 +364,30 @@ namespace Epic.EnterpriseMonitoring.ApplicationData {
             return false;
         }
         
+        private bool ShouldSerializeTag() {
+            return false;
+        }
+        
+        private bool ShouldSerializeResourceTag() {
+            return false;
+        }
+        
+        private bool ShouldSerializeService() {
+            return false;
+        }
+        
+        private bool ShouldSerializeService_Attribute() {
+            return false;
+        }
+        
+        private bool ShouldSerializeService_Message() {
+            return false;
+        }
+        
+        private bool ShouldSerializeService_Tag() {
+            return false;
+        }
+        
         private void SchemaChanged(object sender, System.ComponentModel.CollectionChangeEventArgs e) {
             if ((e.Action == System.ComponentModel.CollectionChangeAction.Remove)) {
                 this.InitVars();
@@ -224,6 +399,18 @@ namespace Epic.EnterpriseMonitoring.ApplicationData {
         public delegate void HostRowChangeEventHandler(object sender, HostRowChangeEvent e);
         
         public delegate void ResourceTypeRowChangeEventHandler(object sender, ResourceTypeRowChangeEvent e);
+        
+        public delegate void TagRowChangeEventHandler(object sender, TagRowChangeEvent e);
+        
+        public delegate void ResourceTagRowChangeEventHandler(object sender, ResourceTagRowChangeEvent e);
+        
+        public delegate void ServiceRowChangeEventHandler(object sender, ServiceRowChangeEvent e);
+        
+        public delegate void Service_AttributeRowChangeEventHandler(object sender, Service_AttributeRowChangeEvent e);
+        
+        public delegate void Service_MessageRowChangeEventHandler(object sender, Service_MessageRowChangeEvent e);
+        
+        public delegate void Service_TagRowChangeEventHandler(object sender, Service_TagRowChangeEvent e);
         
         [System.Serializable()]
         [System.Diagnostics.DebuggerStepThrough()]
@@ -243,9 +430,21 @@ namespace Epic.EnterpriseMonitoring.ApplicationData {
             
             private System.Data.DataColumn columnResourceGroup;
             
+            private System.Data.DataColumn columnDisplayName;
+            
+            private System.Data.DataColumn columnLongName;
+            
             private System.Data.DataColumn columnAlertingDisabled;
             
             private System.Data.DataColumn columnAlertingDisabledExpiration;
+            
+            private System.Data.DataColumn columnMonitoringDisabled;
+            
+            private System.Data.DataColumn columnMonitoringInterval;
+            
+            private System.Data.DataColumn columnMarkForDelete;
+            
+            private System.Data.DataColumn columnMaxTimeStamp;
             
             public ResourceDataTable() : 
                     base() {
@@ -324,6 +523,18 @@ namespace Epic.EnterpriseMonitoring.ApplicationData {
                 }
             }
             
+            public System.Data.DataColumn DisplayNameColumn {
+                get {
+                    return this.columnDisplayName;
+                }
+            }
+            
+            public System.Data.DataColumn LongNameColumn {
+                get {
+                    return this.columnLongName;
+                }
+            }
+            
             public System.Data.DataColumn AlertingDisabledColumn {
                 get {
                     return this.columnAlertingDisabled;
@@ -333,6 +544,30 @@ namespace Epic.EnterpriseMonitoring.ApplicationData {
             public System.Data.DataColumn AlertingDisabledExpirationColumn {
                 get {
                     return this.columnAlertingDisabledExpiration;
+                }
+            }
+            
+            public System.Data.DataColumn MonitoringDisabledColumn {
+                get {
+                    return this.columnMonitoringDisabled;
+                }
+            }
+            
+            public System.Data.DataColumn MonitoringIntervalColumn {
+                get {
+                    return this.columnMonitoringInterval;
+                }
+            }
+            
+            public System.Data.DataColumn MarkForDeleteColumn {
+                get {
+                    return this.columnMarkForDelete;
+                }
+            }
+            
+            public System.Data.DataColumn MaxTimeStampColumn {
+                get {
+                    return this.columnMaxTimeStamp;
                 }
             }
             
@@ -354,18 +589,24 @@ namespace Epic.EnterpriseMonitoring.ApplicationData {
                 this.Rows.Add(row);
             }
             
-            public ResourceRow AddResourceRow(int ID, string HostName, string FullyQualifiedDomainName, string Instance, string Environment, int ResourceTypeID, string ResourceGroup, bool AlertingDisabled, System.DateTime AlertingDisabledExpiration) {
+            public ResourceRow AddResourceRow(HostRow parentHostRowByFK_Resource_Host, string HostName, string FullyQualifiedDomainName, string Instance, string Environment, int ResourceTypeID, string ResourceGroup, string DisplayName, string LongName, bool AlertingDisabled, System.DateTime AlertingDisabledExpiration, bool MonitoringDisabled, int MonitoringInterval, bool MarkForDelete, System.DateTime MaxTimeStamp) {
                 ResourceRow rowResourceRow = ((ResourceRow)(this.NewRow()));
                 rowResourceRow.ItemArray = new object[] {
-                        ID,
+                        parentHostRowByFK_Resource_Host[0],
                         HostName,
                         FullyQualifiedDomainName,
                         Instance,
                         Environment,
                         ResourceTypeID,
                         ResourceGroup,
+                        DisplayName,
+                        LongName,
                         AlertingDisabled,
-                        AlertingDisabledExpiration};
+                        AlertingDisabledExpiration,
+                        MonitoringDisabled,
+                        MonitoringInterval,
+                        MarkForDelete,
+                        MaxTimeStamp};
                 this.Rows.Add(rowResourceRow);
                 return rowResourceRow;
             }
@@ -393,8 +634,14 @@ namespace Epic.EnterpriseMonitoring.ApplicationData {
                 this.columnEnvironment = this.Columns["Environment"];
                 this.columnResourceTypeID = this.Columns["ResourceTypeID"];
                 this.columnResourceGroup = this.Columns["ResourceGroup"];
+                this.columnDisplayName = this.Columns["DisplayName"];
+                this.columnLongName = this.Columns["LongName"];
                 this.columnAlertingDisabled = this.Columns["AlertingDisabled"];
                 this.columnAlertingDisabledExpiration = this.Columns["AlertingDisabledExpiration"];
+                this.columnMonitoringDisabled = this.Columns["MonitoringDisabled"];
+                this.columnMonitoringInterval = this.Columns["MonitoringInterval"];
+                this.columnMarkForDelete = this.Columns["MarkForDelete"];
+                this.columnMaxTimeStamp = this.Columns["MaxTimeStamp"];
             }
             
             private void InitClass() {
@@ -412,10 +659,22 @@ namespace Epic.EnterpriseMonitoring.ApplicationData {
                 this.Columns.Add(this.columnResourceTypeID);
                 this.columnResourceGroup = new System.Data.DataColumn("ResourceGroup", typeof(string), null, System.Data.MappingType.Element);
                 this.Columns.Add(this.columnResourceGroup);
+                this.columnDisplayName = new System.Data.DataColumn("DisplayName", typeof(string), null, System.Data.MappingType.Element);
+                this.Columns.Add(this.columnDisplayName);
+                this.columnLongName = new System.Data.DataColumn("LongName", typeof(string), null, System.Data.MappingType.Element);
+                this.Columns.Add(this.columnLongName);
                 this.columnAlertingDisabled = new System.Data.DataColumn("AlertingDisabled", typeof(bool), null, System.Data.MappingType.Element);
                 this.Columns.Add(this.columnAlertingDisabled);
                 this.columnAlertingDisabledExpiration = new System.Data.DataColumn("AlertingDisabledExpiration", typeof(System.DateTime), null, System.Data.MappingType.Element);
                 this.Columns.Add(this.columnAlertingDisabledExpiration);
+                this.columnMonitoringDisabled = new System.Data.DataColumn("MonitoringDisabled", typeof(bool), null, System.Data.MappingType.Element);
+                this.Columns.Add(this.columnMonitoringDisabled);
+                this.columnMonitoringInterval = new System.Data.DataColumn("MonitoringInterval", typeof(int), null, System.Data.MappingType.Element);
+                this.Columns.Add(this.columnMonitoringInterval);
+                this.columnMarkForDelete = new System.Data.DataColumn("MarkForDelete", typeof(bool), null, System.Data.MappingType.Element);
+                this.Columns.Add(this.columnMarkForDelete);
+                this.columnMaxTimeStamp = new System.Data.DataColumn("MaxTimeStamp", typeof(System.DateTime), null, System.Data.MappingType.Element);
+                this.Columns.Add(this.columnMaxTimeStamp);
                 this.Constraints.Add(new System.Data.UniqueConstraint("Constraint1", new System.Data.DataColumn[] {
                                 this.columnID}, true));
                 this.columnID.AllowDBNull = false;
@@ -570,6 +829,34 @@ namespace Epic.EnterpriseMonitoring.ApplicationData {
                 }
             }
             
+            public string DisplayName {
+                get {
+                    try {
+                        return ((string)(this[this.tableResource.DisplayNameColumn]));
+                    }
+                    catch (System.InvalidCastException e) {
+                        throw new System.Data.StrongTypingException("The value is DBNull.", e);
+                    }
+                }
+                set {
+                    this[this.tableResource.DisplayNameColumn] = value;
+                }
+            }
+            
+            public string LongName {
+                get {
+                    try {
+                        return ((string)(this[this.tableResource.LongNameColumn]));
+                    }
+                    catch (System.InvalidCastException e) {
+                        throw new System.Data.StrongTypingException("The value is DBNull.", e);
+                    }
+                }
+                set {
+                    this[this.tableResource.LongNameColumn] = value;
+                }
+            }
+            
             public bool AlertingDisabled {
                 get {
                     try {
@@ -595,6 +882,71 @@ namespace Epic.EnterpriseMonitoring.ApplicationData {
                 }
                 set {
                     this[this.tableResource.AlertingDisabledExpirationColumn] = value;
+                }
+            }
+            
+            public bool MonitoringDisabled {
+                get {
+                    try {
+                        return ((bool)(this[this.tableResource.MonitoringDisabledColumn]));
+                    }
+                    catch (System.InvalidCastException e) {
+                        throw new System.Data.StrongTypingException("The value is DBNull.", e);
+                    }
+                }
+                set {
+                    this[this.tableResource.MonitoringDisabledColumn] = value;
+                }
+            }
+            
+            public int MonitoringInterval {
+                get {
+                    try {
+                        return ((int)(this[this.tableResource.MonitoringIntervalColumn]));
+                    }
+                    catch (System.InvalidCastException e) {
+                        throw new System.Data.StrongTypingException("The value is DBNull.", e);
+                    }
+                }
+                set {
+                    this[this.tableResource.MonitoringIntervalColumn] = value;
+                }
+            }
+            
+            public bool MarkForDelete {
+                get {
+                    try {
+                        return ((bool)(this[this.tableResource.MarkForDeleteColumn]));
+                    }
+                    catch (System.InvalidCastException e) {
+                        throw new System.Data.StrongTypingException("The value is DBNull.", e);
+                    }
+                }
+                set {
+                    this[this.tableResource.MarkForDeleteColumn] = value;
+                }
+            }
+            
+            public System.DateTime MaxTimeStamp {
+                get {
+                    try {
+                        return ((System.DateTime)(this[this.tableResource.MaxTimeStampColumn]));
+                    }
+                    catch (System.InvalidCastException e) {
+                        throw new System.Data.StrongTypingException("The value is DBNull.", e);
+                    }
+                }
+                set {
+                    this[this.tableResource.MaxTimeStampColumn] = value;
+                }
+            }
+            
+            public HostRow HostRow {
+                get {
+                    return ((HostRow)(this.GetParentRow(this.Table.ParentRelations["FK_Resource_Host"])));
+                }
+                set {
+                    this.SetParentRow(value, this.Table.ParentRelations["FK_Resource_Host"]);
                 }
             }
             
@@ -646,6 +998,22 @@ namespace Epic.EnterpriseMonitoring.ApplicationData {
                 this[this.tableResource.ResourceGroupColumn] = System.Convert.DBNull;
             }
             
+            public bool IsDisplayNameNull() {
+                return this.IsNull(this.tableResource.DisplayNameColumn);
+            }
+            
+            public void SetDisplayNameNull() {
+                this[this.tableResource.DisplayNameColumn] = System.Convert.DBNull;
+            }
+            
+            public bool IsLongNameNull() {
+                return this.IsNull(this.tableResource.LongNameColumn);
+            }
+            
+            public void SetLongNameNull() {
+                this[this.tableResource.LongNameColumn] = System.Convert.DBNull;
+            }
+            
             public bool IsAlertingDisabledNull() {
                 return this.IsNull(this.tableResource.AlertingDisabledColumn);
             }
@@ -660,6 +1028,38 @@ namespace Epic.EnterpriseMonitoring.ApplicationData {
             
             public void SetAlertingDisabledExpirationNull() {
                 this[this.tableResource.AlertingDisabledExpirationColumn] = System.Convert.DBNull;
+            }
+            
+            public bool IsMonitoringDisabledNull() {
+                return this.IsNull(this.tableResource.MonitoringDisabledColumn);
+            }
+            
+            public void SetMonitoringDisabledNull() {
+                this[this.tableResource.MonitoringDisabledColumn] = System.Convert.DBNull;
+            }
+            
+            public bool IsMonitoringIntervalNull() {
+                return this.IsNull(this.tableResource.MonitoringIntervalColumn);
+            }
+            
+            public void SetMonitoringIntervalNull() {
+                this[this.tableResource.MonitoringIntervalColumn] = System.Convert.DBNull;
+            }
+            
+            public bool IsMarkForDeleteNull() {
+                return this.IsNull(this.tableResource.MarkForDeleteColumn);
+            }
+            
+            public void SetMarkForDeleteNull() {
+                this[this.tableResource.MarkForDeleteColumn] = System.Convert.DBNull;
+            }
+            
+            public bool IsMaxTimeStampNull() {
+                return this.IsNull(this.tableResource.MaxTimeStampColumn);
+            }
+            
+            public void SetMaxTimeStampNull() {
+                this[this.tableResource.MaxTimeStampColumn] = System.Convert.DBNull;
             }
         }
         
@@ -693,6 +1093,18 @@ namespace Epic.EnterpriseMonitoring.ApplicationData {
         public partial class HostDataTable : System.Data.TypedTableBase<HostRow> {
             
             private System.Data.DataColumn columnResID;
+            
+            private System.Data.DataColumn columnName;
+            
+            private System.Data.DataColumn columnPullListenerPort;
+            
+            private System.Data.DataColumn columnPullEnabled;
+            
+            private System.Data.DataColumn columnPullHttps;
+            
+            private System.Data.DataColumn columnEsmpPort;
+            
+            private System.Data.DataColumn columnEsmpPullEnabled;
             
             public HostDataTable() : 
                     base() {
@@ -735,6 +1147,42 @@ namespace Epic.EnterpriseMonitoring.ApplicationData {
                 }
             }
             
+            public System.Data.DataColumn NameColumn {
+                get {
+                    return this.columnName;
+                }
+            }
+            
+            public System.Data.DataColumn PullListenerPortColumn {
+                get {
+                    return this.columnPullListenerPort;
+                }
+            }
+            
+            public System.Data.DataColumn PullEnabledColumn {
+                get {
+                    return this.columnPullEnabled;
+                }
+            }
+            
+            public System.Data.DataColumn PullHttpsColumn {
+                get {
+                    return this.columnPullHttps;
+                }
+            }
+            
+            public System.Data.DataColumn EsmpPortColumn {
+                get {
+                    return this.columnEsmpPort;
+                }
+            }
+            
+            public System.Data.DataColumn EsmpPullEnabledColumn {
+                get {
+                    return this.columnEsmpPullEnabled;
+                }
+            }
+            
             public HostRow this[int index] {
                 get {
                     return ((HostRow)(this.Rows[index]));
@@ -753,10 +1201,16 @@ namespace Epic.EnterpriseMonitoring.ApplicationData {
                 this.Rows.Add(row);
             }
             
-            public HostRow AddHostRow(int ResID) {
+            public HostRow AddHostRow(int ResID, string Name, int PullListenerPort, bool PullEnabled, bool PullHttps, int EsmpPort, bool EsmpPullEnabled) {
                 HostRow rowHostRow = ((HostRow)(this.NewRow()));
                 rowHostRow.ItemArray = new object[] {
-                        ResID};
+                        ResID,
+                        Name,
+                        PullListenerPort,
+                        PullEnabled,
+                        PullHttps,
+                        EsmpPort,
+                        EsmpPullEnabled};
                 this.Rows.Add(rowHostRow);
                 return rowHostRow;
             }
@@ -778,11 +1232,29 @@ namespace Epic.EnterpriseMonitoring.ApplicationData {
             
             internal void InitVars() {
                 this.columnResID = this.Columns["ResID"];
+                this.columnName = this.Columns["Name"];
+                this.columnPullListenerPort = this.Columns["PullListenerPort"];
+                this.columnPullEnabled = this.Columns["PullEnabled"];
+                this.columnPullHttps = this.Columns["PullHttps"];
+                this.columnEsmpPort = this.Columns["EsmpPort"];
+                this.columnEsmpPullEnabled = this.Columns["EsmpPullEnabled"];
             }
             
             private void InitClass() {
                 this.columnResID = new System.Data.DataColumn("ResID", typeof(int), null, System.Data.MappingType.Element);
                 this.Columns.Add(this.columnResID);
+                this.columnName = new System.Data.DataColumn("Name", typeof(string), null, System.Data.MappingType.Element);
+                this.Columns.Add(this.columnName);
+                this.columnPullListenerPort = new System.Data.DataColumn("PullListenerPort", typeof(int), null, System.Data.MappingType.Element);
+                this.Columns.Add(this.columnPullListenerPort);
+                this.columnPullEnabled = new System.Data.DataColumn("PullEnabled", typeof(bool), null, System.Data.MappingType.Element);
+                this.Columns.Add(this.columnPullEnabled);
+                this.columnPullHttps = new System.Data.DataColumn("PullHttps", typeof(bool), null, System.Data.MappingType.Element);
+                this.Columns.Add(this.columnPullHttps);
+                this.columnEsmpPort = new System.Data.DataColumn("EsmpPort", typeof(int), null, System.Data.MappingType.Element);
+                this.Columns.Add(this.columnEsmpPort);
+                this.columnEsmpPullEnabled = new System.Data.DataColumn("EsmpPullEnabled", typeof(bool), null, System.Data.MappingType.Element);
+                this.Columns.Add(this.columnEsmpPullEnabled);
                 this.Constraints.Add(new System.Data.UniqueConstraint("Constraint1", new System.Data.DataColumn[] {
                                 this.columnResID}, true));
                 this.columnResID.AllowDBNull = false;
@@ -851,6 +1323,142 @@ namespace Epic.EnterpriseMonitoring.ApplicationData {
                 set {
                     this[this.tableHost.ResIDColumn] = value;
                 }
+            }
+            
+            public string Name {
+                get {
+                    try {
+                        return ((string)(this[this.tableHost.NameColumn]));
+                    }
+                    catch (System.InvalidCastException e) {
+                        throw new System.Data.StrongTypingException("The value is DBNull.", e);
+                    }
+                }
+                set {
+                    this[this.tableHost.NameColumn] = value;
+                }
+            }
+            
+            public int PullListenerPort {
+                get {
+                    try {
+                        return ((int)(this[this.tableHost.PullListenerPortColumn]));
+                    }
+                    catch (System.InvalidCastException e) {
+                        throw new System.Data.StrongTypingException("The value is DBNull.", e);
+                    }
+                }
+                set {
+                    this[this.tableHost.PullListenerPortColumn] = value;
+                }
+            }
+            
+            public bool PullEnabled {
+                get {
+                    try {
+                        return ((bool)(this[this.tableHost.PullEnabledColumn]));
+                    }
+                    catch (System.InvalidCastException e) {
+                        throw new System.Data.StrongTypingException("The value is DBNull.", e);
+                    }
+                }
+                set {
+                    this[this.tableHost.PullEnabledColumn] = value;
+                }
+            }
+            
+            public bool PullHttps {
+                get {
+                    try {
+                        return ((bool)(this[this.tableHost.PullHttpsColumn]));
+                    }
+                    catch (System.InvalidCastException e) {
+                        throw new System.Data.StrongTypingException("The value is DBNull.", e);
+                    }
+                }
+                set {
+                    this[this.tableHost.PullHttpsColumn] = value;
+                }
+            }
+            
+            public int EsmpPort {
+                get {
+                    try {
+                        return ((int)(this[this.tableHost.EsmpPortColumn]));
+                    }
+                    catch (System.InvalidCastException e) {
+                        throw new System.Data.StrongTypingException("The value is DBNull.", e);
+                    }
+                }
+                set {
+                    this[this.tableHost.EsmpPortColumn] = value;
+                }
+            }
+            
+            public bool EsmpPullEnabled {
+                get {
+                    try {
+                        return ((bool)(this[this.tableHost.EsmpPullEnabledColumn]));
+                    }
+                    catch (System.InvalidCastException e) {
+                        throw new System.Data.StrongTypingException("The value is DBNull.", e);
+                    }
+                }
+                set {
+                    this[this.tableHost.EsmpPullEnabledColumn] = value;
+                }
+            }
+            
+            public bool IsNameNull() {
+                return this.IsNull(this.tableHost.NameColumn);
+            }
+            
+            public void SetNameNull() {
+                this[this.tableHost.NameColumn] = System.Convert.DBNull;
+            }
+            
+            public bool IsPullListenerPortNull() {
+                return this.IsNull(this.tableHost.PullListenerPortColumn);
+            }
+            
+            public void SetPullListenerPortNull() {
+                this[this.tableHost.PullListenerPortColumn] = System.Convert.DBNull;
+            }
+            
+            public bool IsPullEnabledNull() {
+                return this.IsNull(this.tableHost.PullEnabledColumn);
+            }
+            
+            public void SetPullEnabledNull() {
+                this[this.tableHost.PullEnabledColumn] = System.Convert.DBNull;
+            }
+            
+            public bool IsPullHttpsNull() {
+                return this.IsNull(this.tableHost.PullHttpsColumn);
+            }
+            
+            public void SetPullHttpsNull() {
+                this[this.tableHost.PullHttpsColumn] = System.Convert.DBNull;
+            }
+            
+            public bool IsEsmpPortNull() {
+                return this.IsNull(this.tableHost.EsmpPortColumn);
+            }
+            
+            public void SetEsmpPortNull() {
+                this[this.tableHost.EsmpPortColumn] = System.Convert.DBNull;
+            }
+            
+            public bool IsEsmpPullEnabledNull() {
+                return this.IsNull(this.tableHost.EsmpPullEnabledColumn);
+            }
+            
+            public void SetEsmpPullEnabledNull() {
+                this[this.tableHost.EsmpPullEnabledColumn] = System.Convert.DBNull;
+            }
+            
+            public ResourceRow[] GetResourceRows() {
+                return ((ResourceRow[])(this.GetChildRows(this.Table.ChildRelations["FK_Resource_Host"])));
             }
         }
         
@@ -1092,6 +1700,2196 @@ namespace Epic.EnterpriseMonitoring.ApplicationData {
             }
             
             public ResourceTypeRow Row {
+                get {
+                    return this.eventRow;
+                }
+            }
+            
+            public System.Data.DataRowAction Action {
+                get {
+                    return this.eventAction;
+                }
+            }
+        }
+        
+        [System.Serializable()]
+        [System.Diagnostics.DebuggerStepThrough()]
+        public partial class TagDataTable : System.Data.TypedTableBase<TagRow> {
+            
+            private System.Data.DataColumn columnTagID;
+            
+            private System.Data.DataColumn columnName;
+            
+            private System.Data.DataColumn columnDisplayName;
+            
+            private System.Data.DataColumn columnDescription;
+            
+            private System.Data.DataColumn columnDisabled;
+            
+            private System.Data.DataColumn columnEnvTypeTag;
+            
+            public TagDataTable() : 
+                    base() {
+                this.TableName = "Tag";
+                this.InitClass();
+            }
+            
+            protected TagDataTable(System.Runtime.Serialization.SerializationInfo info, System.Runtime.Serialization.StreamingContext context) : 
+                    base(info, context) {
+                this.InitVars();
+            }
+            
+            internal TagDataTable(System.Data.DataTable table) : 
+                    base() {
+                this.TableName = table.TableName;
+                if ((table.CaseSensitive != table.DataSet.CaseSensitive)) {
+                    this.CaseSensitive = table.CaseSensitive;
+                }
+                if ((table.Locale.ToString() != table.DataSet.Locale.ToString())) {
+                    this.Locale = table.Locale;
+                }
+                if ((table.Namespace != table.DataSet.Namespace)) {
+                    this.Namespace = table.Namespace;
+                }
+                this.Prefix = table.Prefix;
+                this.MinimumCapacity = table.MinimumCapacity;
+                this.DisplayExpression = table.DisplayExpression;
+            }
+            
+            [System.ComponentModel.Browsable(false)]
+            public int Count {
+                get {
+                    return this.Rows.Count;
+                }
+            }
+            
+            public System.Data.DataColumn TagIDColumn {
+                get {
+                    return this.columnTagID;
+                }
+            }
+            
+            public System.Data.DataColumn NameColumn {
+                get {
+                    return this.columnName;
+                }
+            }
+            
+            public System.Data.DataColumn DisplayNameColumn {
+                get {
+                    return this.columnDisplayName;
+                }
+            }
+            
+            public System.Data.DataColumn DescriptionColumn {
+                get {
+                    return this.columnDescription;
+                }
+            }
+            
+            public System.Data.DataColumn DisabledColumn {
+                get {
+                    return this.columnDisabled;
+                }
+            }
+            
+            public System.Data.DataColumn EnvTypeTagColumn {
+                get {
+                    return this.columnEnvTypeTag;
+                }
+            }
+            
+            public TagRow this[int index] {
+                get {
+                    return ((TagRow)(this.Rows[index]));
+                }
+            }
+            
+            public event TagRowChangeEventHandler TagRowChanged;
+            
+            public event TagRowChangeEventHandler TagRowChanging;
+            
+            public event TagRowChangeEventHandler TagRowDeleted;
+            
+            public event TagRowChangeEventHandler TagRowDeleting;
+            
+            public void AddTagRow(TagRow row) {
+                this.Rows.Add(row);
+            }
+            
+            public TagRow AddTagRow(int TagID, string Name, string DisplayName, string Description, bool Disabled, bool EnvTypeTag) {
+                TagRow rowTagRow = ((TagRow)(this.NewRow()));
+                rowTagRow.ItemArray = new object[] {
+                        TagID,
+                        Name,
+                        DisplayName,
+                        Description,
+                        Disabled,
+                        EnvTypeTag};
+                this.Rows.Add(rowTagRow);
+                return rowTagRow;
+            }
+            
+            public TagRow FindByTagID(int TagID) {
+                return ((TagRow)(this.Rows.Find(new object[] {
+                            TagID})));
+            }
+            
+            public override System.Data.DataTable Clone() {
+                TagDataTable cln = ((TagDataTable)(base.Clone()));
+                cln.InitVars();
+                return cln;
+            }
+            
+            protected override System.Data.DataTable CreateInstance() {
+                return new TagDataTable();
+            }
+            
+            internal void InitVars() {
+                this.columnTagID = this.Columns["TagID"];
+                this.columnName = this.Columns["Name"];
+                this.columnDisplayName = this.Columns["DisplayName"];
+                this.columnDescription = this.Columns["Description"];
+                this.columnDisabled = this.Columns["Disabled"];
+                this.columnEnvTypeTag = this.Columns["EnvTypeTag"];
+            }
+            
+            private void InitClass() {
+                this.columnTagID = new System.Data.DataColumn("TagID", typeof(int), null, System.Data.MappingType.Element);
+                this.Columns.Add(this.columnTagID);
+                this.columnName = new System.Data.DataColumn("Name", typeof(string), null, System.Data.MappingType.Element);
+                this.Columns.Add(this.columnName);
+                this.columnDisplayName = new System.Data.DataColumn("DisplayName", typeof(string), null, System.Data.MappingType.Element);
+                this.Columns.Add(this.columnDisplayName);
+                this.columnDescription = new System.Data.DataColumn("Description", typeof(string), null, System.Data.MappingType.Element);
+                this.Columns.Add(this.columnDescription);
+                this.columnDisabled = new System.Data.DataColumn("Disabled", typeof(bool), null, System.Data.MappingType.Element);
+                this.Columns.Add(this.columnDisabled);
+                this.columnEnvTypeTag = new System.Data.DataColumn("EnvTypeTag", typeof(bool), null, System.Data.MappingType.Element);
+                this.Columns.Add(this.columnEnvTypeTag);
+                this.Constraints.Add(new System.Data.UniqueConstraint("Constraint1", new System.Data.DataColumn[] {
+                                this.columnTagID}, true));
+                this.columnTagID.AllowDBNull = false;
+                this.columnTagID.Unique = true;
+            }
+            
+            public TagRow NewTagRow() {
+                return ((TagRow)(this.NewRow()));
+            }
+            
+            protected override System.Data.DataRow NewRowFromBuilder(System.Data.DataRowBuilder builder) {
+                return new TagRow(builder);
+            }
+            
+            protected override System.Type GetRowType() {
+                return typeof(TagRow);
+            }
+            
+            protected override void OnRowChanged(System.Data.DataRowChangeEventArgs e) {
+                base.OnRowChanged(e);
+                if ((this.TagRowChanged != null)) {
+                    this.TagRowChanged(this, new TagRowChangeEvent(((TagRow)(e.Row)), e.Action));
+                }
+            }
+            
+            protected override void OnRowChanging(System.Data.DataRowChangeEventArgs e) {
+                base.OnRowChanging(e);
+                if ((this.TagRowChanging != null)) {
+                    this.TagRowChanging(this, new TagRowChangeEvent(((TagRow)(e.Row)), e.Action));
+                }
+            }
+            
+            protected override void OnRowDeleted(System.Data.DataRowChangeEventArgs e) {
+                base.OnRowDeleted(e);
+                if ((this.TagRowDeleted != null)) {
+                    this.TagRowDeleted(this, new TagRowChangeEvent(((TagRow)(e.Row)), e.Action));
+                }
+            }
+            
+            protected override void OnRowDeleting(System.Data.DataRowChangeEventArgs e) {
+                base.OnRowDeleting(e);
+                if ((this.TagRowDeleting != null)) {
+                    this.TagRowDeleting(this, new TagRowChangeEvent(((TagRow)(e.Row)), e.Action));
+                }
+            }
+            
+            public void RemoveTagRow(TagRow row) {
+                this.Rows.Remove(row);
+            }
+        }
+        
+        [System.Diagnostics.DebuggerStepThrough()]
+        public partial class TagRow : System.Data.DataRow {
+            
+            private TagDataTable tableTag;
+            
+            internal TagRow(System.Data.DataRowBuilder rb) : 
+                    base(rb) {
+                this.tableTag = ((TagDataTable)(this.Table));
+            }
+            
+            public int TagID {
+                get {
+                    return ((int)(this[this.tableTag.TagIDColumn]));
+                }
+                set {
+                    this[this.tableTag.TagIDColumn] = value;
+                }
+            }
+            
+            public string Name {
+                get {
+                    try {
+                        return ((string)(this[this.tableTag.NameColumn]));
+                    }
+                    catch (System.InvalidCastException e) {
+                        throw new System.Data.StrongTypingException("The value is DBNull.", e);
+                    }
+                }
+                set {
+                    this[this.tableTag.NameColumn] = value;
+                }
+            }
+            
+            public string DisplayName {
+                get {
+                    try {
+                        return ((string)(this[this.tableTag.DisplayNameColumn]));
+                    }
+                    catch (System.InvalidCastException e) {
+                        throw new System.Data.StrongTypingException("The value is DBNull.", e);
+                    }
+                }
+                set {
+                    this[this.tableTag.DisplayNameColumn] = value;
+                }
+            }
+            
+            public string Description {
+                get {
+                    try {
+                        return ((string)(this[this.tableTag.DescriptionColumn]));
+                    }
+                    catch (System.InvalidCastException e) {
+                        throw new System.Data.StrongTypingException("The value is DBNull.", e);
+                    }
+                }
+                set {
+                    this[this.tableTag.DescriptionColumn] = value;
+                }
+            }
+            
+            public bool Disabled {
+                get {
+                    try {
+                        return ((bool)(this[this.tableTag.DisabledColumn]));
+                    }
+                    catch (System.InvalidCastException e) {
+                        throw new System.Data.StrongTypingException("The value is DBNull.", e);
+                    }
+                }
+                set {
+                    this[this.tableTag.DisabledColumn] = value;
+                }
+            }
+            
+            public bool EnvTypeTag {
+                get {
+                    try {
+                        return ((bool)(this[this.tableTag.EnvTypeTagColumn]));
+                    }
+                    catch (System.InvalidCastException e) {
+                        throw new System.Data.StrongTypingException("The value is DBNull.", e);
+                    }
+                }
+                set {
+                    this[this.tableTag.EnvTypeTagColumn] = value;
+                }
+            }
+            
+            public bool IsNameNull() {
+                return this.IsNull(this.tableTag.NameColumn);
+            }
+            
+            public void SetNameNull() {
+                this[this.tableTag.NameColumn] = System.Convert.DBNull;
+            }
+            
+            public bool IsDisplayNameNull() {
+                return this.IsNull(this.tableTag.DisplayNameColumn);
+            }
+            
+            public void SetDisplayNameNull() {
+                this[this.tableTag.DisplayNameColumn] = System.Convert.DBNull;
+            }
+            
+            public bool IsDescriptionNull() {
+                return this.IsNull(this.tableTag.DescriptionColumn);
+            }
+            
+            public void SetDescriptionNull() {
+                this[this.tableTag.DescriptionColumn] = System.Convert.DBNull;
+            }
+            
+            public bool IsDisabledNull() {
+                return this.IsNull(this.tableTag.DisabledColumn);
+            }
+            
+            public void SetDisabledNull() {
+                this[this.tableTag.DisabledColumn] = System.Convert.DBNull;
+            }
+            
+            public bool IsEnvTypeTagNull() {
+                return this.IsNull(this.tableTag.EnvTypeTagColumn);
+            }
+            
+            public void SetEnvTypeTagNull() {
+                this[this.tableTag.EnvTypeTagColumn] = System.Convert.DBNull;
+            }
+        }
+        
+        [System.Diagnostics.DebuggerStepThrough()]
+        public class TagRowChangeEvent : System.EventArgs {
+            
+            private TagRow eventRow;
+            
+            private System.Data.DataRowAction eventAction;
+            
+            public TagRowChangeEvent(TagRow row, System.Data.DataRowAction action) {
+                this.eventRow = row;
+                this.eventAction = action;
+            }
+            
+            public TagRow Row {
+                get {
+                    return this.eventRow;
+                }
+            }
+            
+            public System.Data.DataRowAction Action {
+                get {
+                    return this.eventAction;
+                }
+            }
+        }
+        
+        [System.Serializable()]
+        [System.Diagnostics.DebuggerStepThrough()]
+        public partial class ResourceTagDataTable : System.Data.TypedTableBase<ResourceTagRow> {
+            
+            private System.Data.DataColumn columnResID;
+            
+            private System.Data.DataColumn columnTagID;
+            
+            private System.Data.DataColumn columnEnabled;
+            
+            public ResourceTagDataTable() : 
+                    base() {
+                this.TableName = "ResourceTag";
+                this.InitClass();
+            }
+            
+            protected ResourceTagDataTable(System.Runtime.Serialization.SerializationInfo info, System.Runtime.Serialization.StreamingContext context) : 
+                    base(info, context) {
+                this.InitVars();
+            }
+            
+            internal ResourceTagDataTable(System.Data.DataTable table) : 
+                    base() {
+                this.TableName = table.TableName;
+                if ((table.CaseSensitive != table.DataSet.CaseSensitive)) {
+                    this.CaseSensitive = table.CaseSensitive;
+                }
+                if ((table.Locale.ToString() != table.DataSet.Locale.ToString())) {
+                    this.Locale = table.Locale;
+                }
+                if ((table.Namespace != table.DataSet.Namespace)) {
+                    this.Namespace = table.Namespace;
+                }
+                this.Prefix = table.Prefix;
+                this.MinimumCapacity = table.MinimumCapacity;
+                this.DisplayExpression = table.DisplayExpression;
+            }
+            
+            [System.ComponentModel.Browsable(false)]
+            public int Count {
+                get {
+                    return this.Rows.Count;
+                }
+            }
+            
+            public System.Data.DataColumn ResIDColumn {
+                get {
+                    return this.columnResID;
+                }
+            }
+            
+            public System.Data.DataColumn TagIDColumn {
+                get {
+                    return this.columnTagID;
+                }
+            }
+            
+            public System.Data.DataColumn EnabledColumn {
+                get {
+                    return this.columnEnabled;
+                }
+            }
+            
+            public ResourceTagRow this[int index] {
+                get {
+                    return ((ResourceTagRow)(this.Rows[index]));
+                }
+            }
+            
+            public event ResourceTagRowChangeEventHandler ResourceTagRowChanged;
+            
+            public event ResourceTagRowChangeEventHandler ResourceTagRowChanging;
+            
+            public event ResourceTagRowChangeEventHandler ResourceTagRowDeleted;
+            
+            public event ResourceTagRowChangeEventHandler ResourceTagRowDeleting;
+            
+            public void AddResourceTagRow(ResourceTagRow row) {
+                this.Rows.Add(row);
+            }
+            
+            public ResourceTagRow AddResourceTagRow(int ResID, int TagID, bool Enabled) {
+                ResourceTagRow rowResourceTagRow = ((ResourceTagRow)(this.NewRow()));
+                rowResourceTagRow.ItemArray = new object[] {
+                        ResID,
+                        TagID,
+                        Enabled};
+                this.Rows.Add(rowResourceTagRow);
+                return rowResourceTagRow;
+            }
+            
+            public ResourceTagRow FindByResIDTagID(int ResID, int TagID) {
+                return ((ResourceTagRow)(this.Rows.Find(new object[] {
+                            ResID,
+                            TagID})));
+            }
+            
+            public override System.Data.DataTable Clone() {
+                ResourceTagDataTable cln = ((ResourceTagDataTable)(base.Clone()));
+                cln.InitVars();
+                return cln;
+            }
+            
+            protected override System.Data.DataTable CreateInstance() {
+                return new ResourceTagDataTable();
+            }
+            
+            internal void InitVars() {
+                this.columnResID = this.Columns["ResID"];
+                this.columnTagID = this.Columns["TagID"];
+                this.columnEnabled = this.Columns["Enabled"];
+            }
+            
+            private void InitClass() {
+                this.columnResID = new System.Data.DataColumn("ResID", typeof(int), null, System.Data.MappingType.Element);
+                this.Columns.Add(this.columnResID);
+                this.columnTagID = new System.Data.DataColumn("TagID", typeof(int), null, System.Data.MappingType.Element);
+                this.Columns.Add(this.columnTagID);
+                this.columnEnabled = new System.Data.DataColumn("Enabled", typeof(bool), null, System.Data.MappingType.Element);
+                this.Columns.Add(this.columnEnabled);
+                this.Constraints.Add(new System.Data.UniqueConstraint("Constraint1", new System.Data.DataColumn[] {
+                                this.columnResID,
+                                this.columnTagID}, true));
+                this.columnResID.AllowDBNull = false;
+                this.columnTagID.AllowDBNull = false;
+            }
+            
+            public ResourceTagRow NewResourceTagRow() {
+                return ((ResourceTagRow)(this.NewRow()));
+            }
+            
+            protected override System.Data.DataRow NewRowFromBuilder(System.Data.DataRowBuilder builder) {
+                return new ResourceTagRow(builder);
+            }
+            
+            protected override System.Type GetRowType() {
+                return typeof(ResourceTagRow);
+            }
+            
+            protected override void OnRowChanged(System.Data.DataRowChangeEventArgs e) {
+                base.OnRowChanged(e);
+                if ((this.ResourceTagRowChanged != null)) {
+                    this.ResourceTagRowChanged(this, new ResourceTagRowChangeEvent(((ResourceTagRow)(e.Row)), e.Action));
+                }
+            }
+            
+            protected override void OnRowChanging(System.Data.DataRowChangeEventArgs e) {
+                base.OnRowChanging(e);
+                if ((this.ResourceTagRowChanging != null)) {
+                    this.ResourceTagRowChanging(this, new ResourceTagRowChangeEvent(((ResourceTagRow)(e.Row)), e.Action));
+                }
+            }
+            
+            protected override void OnRowDeleted(System.Data.DataRowChangeEventArgs e) {
+                base.OnRowDeleted(e);
+                if ((this.ResourceTagRowDeleted != null)) {
+                    this.ResourceTagRowDeleted(this, new ResourceTagRowChangeEvent(((ResourceTagRow)(e.Row)), e.Action));
+                }
+            }
+            
+            protected override void OnRowDeleting(System.Data.DataRowChangeEventArgs e) {
+                base.OnRowDeleting(e);
+                if ((this.ResourceTagRowDeleting != null)) {
+                    this.ResourceTagRowDeleting(this, new ResourceTagRowChangeEvent(((ResourceTagRow)(e.Row)), e.Action));
+                }
+            }
+            
+            public void RemoveResourceTagRow(ResourceTagRow row) {
+                this.Rows.Remove(row);
+            }
+        }
+        
+        [System.Diagnostics.DebuggerStepThrough()]
+        public partial class ResourceTagRow : System.Data.DataRow {
+            
+            private ResourceTagDataTable tableResourceTag;
+            
+            internal ResourceTagRow(System.Data.DataRowBuilder rb) : 
+                    base(rb) {
+                this.tableResourceTag = ((ResourceTagDataTable)(this.Table));
+            }
+            
+            public int ResID {
+                get {
+                    return ((int)(this[this.tableResourceTag.ResIDColumn]));
+                }
+                set {
+                    this[this.tableResourceTag.ResIDColumn] = value;
+                }
+            }
+            
+            public int TagID {
+                get {
+                    return ((int)(this[this.tableResourceTag.TagIDColumn]));
+                }
+                set {
+                    this[this.tableResourceTag.TagIDColumn] = value;
+                }
+            }
+            
+            public bool Enabled {
+                get {
+                    try {
+                        return ((bool)(this[this.tableResourceTag.EnabledColumn]));
+                    }
+                    catch (System.InvalidCastException e) {
+                        throw new System.Data.StrongTypingException("The value is DBNull.", e);
+                    }
+                }
+                set {
+                    this[this.tableResourceTag.EnabledColumn] = value;
+                }
+            }
+            
+            public bool IsEnabledNull() {
+                return this.IsNull(this.tableResourceTag.EnabledColumn);
+            }
+            
+            public void SetEnabledNull() {
+                this[this.tableResourceTag.EnabledColumn] = System.Convert.DBNull;
+            }
+        }
+        
+        [System.Diagnostics.DebuggerStepThrough()]
+        public class ResourceTagRowChangeEvent : System.EventArgs {
+            
+            private ResourceTagRow eventRow;
+            
+            private System.Data.DataRowAction eventAction;
+            
+            public ResourceTagRowChangeEvent(ResourceTagRow row, System.Data.DataRowAction action) {
+                this.eventRow = row;
+                this.eventAction = action;
+            }
+            
+            public ResourceTagRow Row {
+                get {
+                    return this.eventRow;
+                }
+            }
+            
+            public System.Data.DataRowAction Action {
+                get {
+                    return this.eventAction;
+                }
+            }
+        }
+        
+        [System.Serializable()]
+        [System.Diagnostics.DebuggerStepThrough()]
+        public partial class ServiceDataTable : System.Data.TypedTableBase<ServiceRow> {
+            
+            private System.Data.DataColumn columnServiceID;
+            
+            private System.Data.DataColumn columnName;
+            
+            private System.Data.DataColumn columnDisplayName;
+            
+            private System.Data.DataColumn columnGroupName;
+            
+            private System.Data.DataColumn columnDescription;
+            
+            private System.Data.DataColumn columnDisabled;
+            
+            private System.Data.DataColumn columnDefaultRedMessage;
+            
+            private System.Data.DataColumn columnDefaultOrangeMessage;
+            
+            private System.Data.DataColumn columnDefaultYellowMessage;
+            
+            private System.Data.DataColumn columnLastUpdate;
+            
+            private System.Data.DataColumn columnRequireAllServiceTags;
+            
+            public ServiceDataTable() : 
+                    base() {
+                this.TableName = "Service";
+                this.InitClass();
+            }
+            
+            protected ServiceDataTable(System.Runtime.Serialization.SerializationInfo info, System.Runtime.Serialization.StreamingContext context) : 
+                    base(info, context) {
+                this.InitVars();
+            }
+            
+            internal ServiceDataTable(System.Data.DataTable table) : 
+                    base() {
+                this.TableName = table.TableName;
+                if ((table.CaseSensitive != table.DataSet.CaseSensitive)) {
+                    this.CaseSensitive = table.CaseSensitive;
+                }
+                if ((table.Locale.ToString() != table.DataSet.Locale.ToString())) {
+                    this.Locale = table.Locale;
+                }
+                if ((table.Namespace != table.DataSet.Namespace)) {
+                    this.Namespace = table.Namespace;
+                }
+                this.Prefix = table.Prefix;
+                this.MinimumCapacity = table.MinimumCapacity;
+                this.DisplayExpression = table.DisplayExpression;
+            }
+            
+            [System.ComponentModel.Browsable(false)]
+            public int Count {
+                get {
+                    return this.Rows.Count;
+                }
+            }
+            
+            public System.Data.DataColumn ServiceIDColumn {
+                get {
+                    return this.columnServiceID;
+                }
+            }
+            
+            public System.Data.DataColumn NameColumn {
+                get {
+                    return this.columnName;
+                }
+            }
+            
+            public System.Data.DataColumn DisplayNameColumn {
+                get {
+                    return this.columnDisplayName;
+                }
+            }
+            
+            public System.Data.DataColumn GroupNameColumn {
+                get {
+                    return this.columnGroupName;
+                }
+            }
+            
+            public System.Data.DataColumn DescriptionColumn {
+                get {
+                    return this.columnDescription;
+                }
+            }
+            
+            public System.Data.DataColumn DisabledColumn {
+                get {
+                    return this.columnDisabled;
+                }
+            }
+            
+            public System.Data.DataColumn DefaultRedMessageColumn {
+                get {
+                    return this.columnDefaultRedMessage;
+                }
+            }
+            
+            public System.Data.DataColumn DefaultOrangeMessageColumn {
+                get {
+                    return this.columnDefaultOrangeMessage;
+                }
+            }
+            
+            public System.Data.DataColumn DefaultYellowMessageColumn {
+                get {
+                    return this.columnDefaultYellowMessage;
+                }
+            }
+            
+            public System.Data.DataColumn LastUpdateColumn {
+                get {
+                    return this.columnLastUpdate;
+                }
+            }
+            
+            public System.Data.DataColumn RequireAllServiceTagsColumn {
+                get {
+                    return this.columnRequireAllServiceTags;
+                }
+            }
+            
+            public ServiceRow this[int index] {
+                get {
+                    return ((ServiceRow)(this.Rows[index]));
+                }
+            }
+            
+            public event ServiceRowChangeEventHandler ServiceRowChanged;
+            
+            public event ServiceRowChangeEventHandler ServiceRowChanging;
+            
+            public event ServiceRowChangeEventHandler ServiceRowDeleted;
+            
+            public event ServiceRowChangeEventHandler ServiceRowDeleting;
+            
+            public void AddServiceRow(ServiceRow row) {
+                this.Rows.Add(row);
+            }
+            
+            public ServiceRow AddServiceRow(int ServiceID, string Name, string DisplayName, string GroupName, string Description, bool Disabled, string DefaultRedMessage, string DefaultOrangeMessage, string DefaultYellowMessage, System.DateTime LastUpdate, bool RequireAllServiceTags) {
+                ServiceRow rowServiceRow = ((ServiceRow)(this.NewRow()));
+                rowServiceRow.ItemArray = new object[] {
+                        ServiceID,
+                        Name,
+                        DisplayName,
+                        GroupName,
+                        Description,
+                        Disabled,
+                        DefaultRedMessage,
+                        DefaultOrangeMessage,
+                        DefaultYellowMessage,
+                        LastUpdate,
+                        RequireAllServiceTags};
+                this.Rows.Add(rowServiceRow);
+                return rowServiceRow;
+            }
+            
+            public ServiceRow FindByServiceID(int ServiceID) {
+                return ((ServiceRow)(this.Rows.Find(new object[] {
+                            ServiceID})));
+            }
+            
+            public override System.Data.DataTable Clone() {
+                ServiceDataTable cln = ((ServiceDataTable)(base.Clone()));
+                cln.InitVars();
+                return cln;
+            }
+            
+            protected override System.Data.DataTable CreateInstance() {
+                return new ServiceDataTable();
+            }
+            
+            internal void InitVars() {
+                this.columnServiceID = this.Columns["ServiceID"];
+                this.columnName = this.Columns["Name"];
+                this.columnDisplayName = this.Columns["DisplayName"];
+                this.columnGroupName = this.Columns["GroupName"];
+                this.columnDescription = this.Columns["Description"];
+                this.columnDisabled = this.Columns["Disabled"];
+                this.columnDefaultRedMessage = this.Columns["DefaultRedMessage"];
+                this.columnDefaultOrangeMessage = this.Columns["DefaultOrangeMessage"];
+                this.columnDefaultYellowMessage = this.Columns["DefaultYellowMessage"];
+                this.columnLastUpdate = this.Columns["LastUpdate"];
+                this.columnRequireAllServiceTags = this.Columns["RequireAllServiceTags"];
+            }
+            
+            private void InitClass() {
+                this.columnServiceID = new System.Data.DataColumn("ServiceID", typeof(int), null, System.Data.MappingType.Element);
+                this.Columns.Add(this.columnServiceID);
+                this.columnName = new System.Data.DataColumn("Name", typeof(string), null, System.Data.MappingType.Element);
+                this.Columns.Add(this.columnName);
+                this.columnDisplayName = new System.Data.DataColumn("DisplayName", typeof(string), null, System.Data.MappingType.Element);
+                this.Columns.Add(this.columnDisplayName);
+                this.columnGroupName = new System.Data.DataColumn("GroupName", typeof(string), null, System.Data.MappingType.Element);
+                this.Columns.Add(this.columnGroupName);
+                this.columnDescription = new System.Data.DataColumn("Description", typeof(string), null, System.Data.MappingType.Element);
+                this.Columns.Add(this.columnDescription);
+                this.columnDisabled = new System.Data.DataColumn("Disabled", typeof(bool), null, System.Data.MappingType.Element);
+                this.Columns.Add(this.columnDisabled);
+                this.columnDefaultRedMessage = new System.Data.DataColumn("DefaultRedMessage", typeof(string), null, System.Data.MappingType.Element);
+                this.Columns.Add(this.columnDefaultRedMessage);
+                this.columnDefaultOrangeMessage = new System.Data.DataColumn("DefaultOrangeMessage", typeof(string), null, System.Data.MappingType.Element);
+                this.Columns.Add(this.columnDefaultOrangeMessage);
+                this.columnDefaultYellowMessage = new System.Data.DataColumn("DefaultYellowMessage", typeof(string), null, System.Data.MappingType.Element);
+                this.Columns.Add(this.columnDefaultYellowMessage);
+                this.columnLastUpdate = new System.Data.DataColumn("LastUpdate", typeof(System.DateTime), null, System.Data.MappingType.Element);
+                this.Columns.Add(this.columnLastUpdate);
+                this.columnRequireAllServiceTags = new System.Data.DataColumn("RequireAllServiceTags", typeof(bool), null, System.Data.MappingType.Element);
+                this.Columns.Add(this.columnRequireAllServiceTags);
+                this.Constraints.Add(new System.Data.UniqueConstraint("Constraint1", new System.Data.DataColumn[] {
+                                this.columnServiceID}, true));
+                this.columnServiceID.AllowDBNull = false;
+                this.columnServiceID.Unique = true;
+            }
+            
+            public ServiceRow NewServiceRow() {
+                return ((ServiceRow)(this.NewRow()));
+            }
+            
+            protected override System.Data.DataRow NewRowFromBuilder(System.Data.DataRowBuilder builder) {
+                return new ServiceRow(builder);
+            }
+            
+            protected override System.Type GetRowType() {
+                return typeof(ServiceRow);
+            }
+            
+            protected override void OnRowChanged(System.Data.DataRowChangeEventArgs e) {
+                base.OnRowChanged(e);
+                if ((this.ServiceRowChanged != null)) {
+                    this.ServiceRowChanged(this, new ServiceRowChangeEvent(((ServiceRow)(e.Row)), e.Action));
+                }
+            }
+            
+            protected override void OnRowChanging(System.Data.DataRowChangeEventArgs e) {
+                base.OnRowChanging(e);
+                if ((this.ServiceRowChanging != null)) {
+                    this.ServiceRowChanging(this, new ServiceRowChangeEvent(((ServiceRow)(e.Row)), e.Action));
+                }
+            }
+            
+            protected override void OnRowDeleted(System.Data.DataRowChangeEventArgs e) {
+                base.OnRowDeleted(e);
+                if ((this.ServiceRowDeleted != null)) {
+                    this.ServiceRowDeleted(this, new ServiceRowChangeEvent(((ServiceRow)(e.Row)), e.Action));
+                }
+            }
+            
+            protected override void OnRowDeleting(System.Data.DataRowChangeEventArgs e) {
+                base.OnRowDeleting(e);
+                if ((this.ServiceRowDeleting != null)) {
+                    this.ServiceRowDeleting(this, new ServiceRowChangeEvent(((ServiceRow)(e.Row)), e.Action));
+                }
+            }
+            
+            public void RemoveServiceRow(ServiceRow row) {
+                this.Rows.Remove(row);
+            }
+        }
+        
+        [System.Diagnostics.DebuggerStepThrough()]
+        public partial class ServiceRow : System.Data.DataRow {
+            
+            private ServiceDataTable tableService;
+            
+            internal ServiceRow(System.Data.DataRowBuilder rb) : 
+                    base(rb) {
+                this.tableService = ((ServiceDataTable)(this.Table));
+            }
+            
+            public int ServiceID {
+                get {
+                    return ((int)(this[this.tableService.ServiceIDColumn]));
+                }
+                set {
+                    this[this.tableService.ServiceIDColumn] = value;
+                }
+            }
+            
+            public string Name {
+                get {
+                    try {
+                        return ((string)(this[this.tableService.NameColumn]));
+                    }
+                    catch (System.InvalidCastException e) {
+                        throw new System.Data.StrongTypingException("The value is DBNull.", e);
+                    }
+                }
+                set {
+                    this[this.tableService.NameColumn] = value;
+                }
+            }
+            
+            public string DisplayName {
+                get {
+                    try {
+                        return ((string)(this[this.tableService.DisplayNameColumn]));
+                    }
+                    catch (System.InvalidCastException e) {
+                        throw new System.Data.StrongTypingException("The value is DBNull.", e);
+                    }
+                }
+                set {
+                    this[this.tableService.DisplayNameColumn] = value;
+                }
+            }
+            
+            public string GroupName {
+                get {
+                    try {
+                        return ((string)(this[this.tableService.GroupNameColumn]));
+                    }
+                    catch (System.InvalidCastException e) {
+                        throw new System.Data.StrongTypingException("The value is DBNull.", e);
+                    }
+                }
+                set {
+                    this[this.tableService.GroupNameColumn] = value;
+                }
+            }
+            
+            public string Description {
+                get {
+                    try {
+                        return ((string)(this[this.tableService.DescriptionColumn]));
+                    }
+                    catch (System.InvalidCastException e) {
+                        throw new System.Data.StrongTypingException("The value is DBNull.", e);
+                    }
+                }
+                set {
+                    this[this.tableService.DescriptionColumn] = value;
+                }
+            }
+            
+            public bool Disabled {
+                get {
+                    try {
+                        return ((bool)(this[this.tableService.DisabledColumn]));
+                    }
+                    catch (System.InvalidCastException e) {
+                        throw new System.Data.StrongTypingException("The value is DBNull.", e);
+                    }
+                }
+                set {
+                    this[this.tableService.DisabledColumn] = value;
+                }
+            }
+            
+            public string DefaultRedMessage {
+                get {
+                    try {
+                        return ((string)(this[this.tableService.DefaultRedMessageColumn]));
+                    }
+                    catch (System.InvalidCastException e) {
+                        throw new System.Data.StrongTypingException("The value is DBNull.", e);
+                    }
+                }
+                set {
+                    this[this.tableService.DefaultRedMessageColumn] = value;
+                }
+            }
+            
+            public string DefaultOrangeMessage {
+                get {
+                    try {
+                        return ((string)(this[this.tableService.DefaultOrangeMessageColumn]));
+                    }
+                    catch (System.InvalidCastException e) {
+                        throw new System.Data.StrongTypingException("The value is DBNull.", e);
+                    }
+                }
+                set {
+                    this[this.tableService.DefaultOrangeMessageColumn] = value;
+                }
+            }
+            
+            public string DefaultYellowMessage {
+                get {
+                    try {
+                        return ((string)(this[this.tableService.DefaultYellowMessageColumn]));
+                    }
+                    catch (System.InvalidCastException e) {
+                        throw new System.Data.StrongTypingException("The value is DBNull.", e);
+                    }
+                }
+                set {
+                    this[this.tableService.DefaultYellowMessageColumn] = value;
+                }
+            }
+            
+            public System.DateTime LastUpdate {
+                get {
+                    try {
+                        return ((System.DateTime)(this[this.tableService.LastUpdateColumn]));
+                    }
+                    catch (System.InvalidCastException e) {
+                        throw new System.Data.StrongTypingException("The value is DBNull.", e);
+                    }
+                }
+                set {
+                    this[this.tableService.LastUpdateColumn] = value;
+                }
+            }
+            
+            public bool RequireAllServiceTags {
+                get {
+                    try {
+                        return ((bool)(this[this.tableService.RequireAllServiceTagsColumn]));
+                    }
+                    catch (System.InvalidCastException e) {
+                        throw new System.Data.StrongTypingException("The value is DBNull.", e);
+                    }
+                }
+                set {
+                    this[this.tableService.RequireAllServiceTagsColumn] = value;
+                }
+            }
+            
+            public bool IsNameNull() {
+                return this.IsNull(this.tableService.NameColumn);
+            }
+            
+            public void SetNameNull() {
+                this[this.tableService.NameColumn] = System.Convert.DBNull;
+            }
+            
+            public bool IsDisplayNameNull() {
+                return this.IsNull(this.tableService.DisplayNameColumn);
+            }
+            
+            public void SetDisplayNameNull() {
+                this[this.tableService.DisplayNameColumn] = System.Convert.DBNull;
+            }
+            
+            public bool IsGroupNameNull() {
+                return this.IsNull(this.tableService.GroupNameColumn);
+            }
+            
+            public void SetGroupNameNull() {
+                this[this.tableService.GroupNameColumn] = System.Convert.DBNull;
+            }
+            
+            public bool IsDescriptionNull() {
+                return this.IsNull(this.tableService.DescriptionColumn);
+            }
+            
+            public void SetDescriptionNull() {
+                this[this.tableService.DescriptionColumn] = System.Convert.DBNull;
+            }
+            
+            public bool IsDisabledNull() {
+                return this.IsNull(this.tableService.DisabledColumn);
+            }
+            
+            public void SetDisabledNull() {
+                this[this.tableService.DisabledColumn] = System.Convert.DBNull;
+            }
+            
+            public bool IsDefaultRedMessageNull() {
+                return this.IsNull(this.tableService.DefaultRedMessageColumn);
+            }
+            
+            public void SetDefaultRedMessageNull() {
+                this[this.tableService.DefaultRedMessageColumn] = System.Convert.DBNull;
+            }
+            
+            public bool IsDefaultOrangeMessageNull() {
+                return this.IsNull(this.tableService.DefaultOrangeMessageColumn);
+            }
+            
+            public void SetDefaultOrangeMessageNull() {
+                this[this.tableService.DefaultOrangeMessageColumn] = System.Convert.DBNull;
+            }
+            
+            public bool IsDefaultYellowMessageNull() {
+                return this.IsNull(this.tableService.DefaultYellowMessageColumn);
+            }
+            
+            public void SetDefaultYellowMessageNull() {
+                this[this.tableService.DefaultYellowMessageColumn] = System.Convert.DBNull;
+            }
+            
+            public bool IsLastUpdateNull() {
+                return this.IsNull(this.tableService.LastUpdateColumn);
+            }
+            
+            public void SetLastUpdateNull() {
+                this[this.tableService.LastUpdateColumn] = System.Convert.DBNull;
+            }
+            
+            public bool IsRequireAllServiceTagsNull() {
+                return this.IsNull(this.tableService.RequireAllServiceTagsColumn);
+            }
+            
+            public void SetRequireAllServiceTagsNull() {
+                this[this.tableService.RequireAllServiceTagsColumn] = System.Convert.DBNull;
+            }
+        }
+        
+        [System.Diagnostics.DebuggerStepThrough()]
+        public class ServiceRowChangeEvent : System.EventArgs {
+            
+            private ServiceRow eventRow;
+            
+            private System.Data.DataRowAction eventAction;
+            
+            public ServiceRowChangeEvent(ServiceRow row, System.Data.DataRowAction action) {
+                this.eventRow = row;
+                this.eventAction = action;
+            }
+            
+            public ServiceRow Row {
+                get {
+                    return this.eventRow;
+                }
+            }
+            
+            public System.Data.DataRowAction Action {
+                get {
+                    return this.eventAction;
+                }
+            }
+        }
+        
+        [System.Serializable()]
+        [System.Diagnostics.DebuggerStepThrough()]
+        public partial class Service_AttributeDataTable : System.Data.TypedTableBase<Service_AttributeRow> {
+            
+            private System.Data.DataColumn columnServiceID;
+            
+            private System.Data.DataColumn columnAttrID;
+            
+            private System.Data.DataColumn columnContextMatch;
+            
+            private System.Data.DataColumn columnWeight;
+            
+            private System.Data.DataColumn columnCritical;
+            
+            private System.Data.DataColumn columnIncludeRed;
+            
+            private System.Data.DataColumn columnIncludeOrange;
+            
+            private System.Data.DataColumn columnIncludeYellow;
+            
+            public Service_AttributeDataTable() : 
+                    base() {
+                this.TableName = "Service_Attribute";
+                this.InitClass();
+            }
+            
+            protected Service_AttributeDataTable(System.Runtime.Serialization.SerializationInfo info, System.Runtime.Serialization.StreamingContext context) : 
+                    base(info, context) {
+                this.InitVars();
+            }
+            
+            internal Service_AttributeDataTable(System.Data.DataTable table) : 
+                    base() {
+                this.TableName = table.TableName;
+                if ((table.CaseSensitive != table.DataSet.CaseSensitive)) {
+                    this.CaseSensitive = table.CaseSensitive;
+                }
+                if ((table.Locale.ToString() != table.DataSet.Locale.ToString())) {
+                    this.Locale = table.Locale;
+                }
+                if ((table.Namespace != table.DataSet.Namespace)) {
+                    this.Namespace = table.Namespace;
+                }
+                this.Prefix = table.Prefix;
+                this.MinimumCapacity = table.MinimumCapacity;
+                this.DisplayExpression = table.DisplayExpression;
+            }
+            
+            [System.ComponentModel.Browsable(false)]
+            public int Count {
+                get {
+                    return this.Rows.Count;
+                }
+            }
+            
+            public System.Data.DataColumn ServiceIDColumn {
+                get {
+                    return this.columnServiceID;
+                }
+            }
+            
+            public System.Data.DataColumn AttrIDColumn {
+                get {
+                    return this.columnAttrID;
+                }
+            }
+            
+            public System.Data.DataColumn ContextMatchColumn {
+                get {
+                    return this.columnContextMatch;
+                }
+            }
+            
+            public System.Data.DataColumn WeightColumn {
+                get {
+                    return this.columnWeight;
+                }
+            }
+            
+            public System.Data.DataColumn CriticalColumn {
+                get {
+                    return this.columnCritical;
+                }
+            }
+            
+            public System.Data.DataColumn IncludeRedColumn {
+                get {
+                    return this.columnIncludeRed;
+                }
+            }
+            
+            public System.Data.DataColumn IncludeOrangeColumn {
+                get {
+                    return this.columnIncludeOrange;
+                }
+            }
+            
+            public System.Data.DataColumn IncludeYellowColumn {
+                get {
+                    return this.columnIncludeYellow;
+                }
+            }
+            
+            public Service_AttributeRow this[int index] {
+                get {
+                    return ((Service_AttributeRow)(this.Rows[index]));
+                }
+            }
+            
+            public event Service_AttributeRowChangeEventHandler Service_AttributeRowChanged;
+            
+            public event Service_AttributeRowChangeEventHandler Service_AttributeRowChanging;
+            
+            public event Service_AttributeRowChangeEventHandler Service_AttributeRowDeleted;
+            
+            public event Service_AttributeRowChangeEventHandler Service_AttributeRowDeleting;
+            
+            public void AddService_AttributeRow(Service_AttributeRow row) {
+                this.Rows.Add(row);
+            }
+            
+            public Service_AttributeRow AddService_AttributeRow(int ServiceID, int AttrID, string ContextMatch, double Weight, bool Critical, bool IncludeRed, bool IncludeOrange, bool IncludeYellow) {
+                Service_AttributeRow rowService_AttributeRow = ((Service_AttributeRow)(this.NewRow()));
+                rowService_AttributeRow.ItemArray = new object[] {
+                        ServiceID,
+                        AttrID,
+                        ContextMatch,
+                        Weight,
+                        Critical,
+                        IncludeRed,
+                        IncludeOrange,
+                        IncludeYellow};
+                this.Rows.Add(rowService_AttributeRow);
+                return rowService_AttributeRow;
+            }
+            
+            public Service_AttributeRow FindByServiceIDAttrID(int ServiceID, int AttrID) {
+                return ((Service_AttributeRow)(this.Rows.Find(new object[] {
+                            ServiceID,
+                            AttrID})));
+            }
+            
+            public override System.Data.DataTable Clone() {
+                Service_AttributeDataTable cln = ((Service_AttributeDataTable)(base.Clone()));
+                cln.InitVars();
+                return cln;
+            }
+            
+            protected override System.Data.DataTable CreateInstance() {
+                return new Service_AttributeDataTable();
+            }
+            
+            internal void InitVars() {
+                this.columnServiceID = this.Columns["ServiceID"];
+                this.columnAttrID = this.Columns["AttrID"];
+                this.columnContextMatch = this.Columns["ContextMatch"];
+                this.columnWeight = this.Columns["Weight"];
+                this.columnCritical = this.Columns["Critical"];
+                this.columnIncludeRed = this.Columns["IncludeRed"];
+                this.columnIncludeOrange = this.Columns["IncludeOrange"];
+                this.columnIncludeYellow = this.Columns["IncludeYellow"];
+            }
+            
+            private void InitClass() {
+                this.columnServiceID = new System.Data.DataColumn("ServiceID", typeof(int), null, System.Data.MappingType.Element);
+                this.Columns.Add(this.columnServiceID);
+                this.columnAttrID = new System.Data.DataColumn("AttrID", typeof(int), null, System.Data.MappingType.Element);
+                this.Columns.Add(this.columnAttrID);
+                this.columnContextMatch = new System.Data.DataColumn("ContextMatch", typeof(string), null, System.Data.MappingType.Element);
+                this.Columns.Add(this.columnContextMatch);
+                this.columnWeight = new System.Data.DataColumn("Weight", typeof(double), null, System.Data.MappingType.Element);
+                this.Columns.Add(this.columnWeight);
+                this.columnCritical = new System.Data.DataColumn("Critical", typeof(bool), null, System.Data.MappingType.Element);
+                this.Columns.Add(this.columnCritical);
+                this.columnIncludeRed = new System.Data.DataColumn("IncludeRed", typeof(bool), null, System.Data.MappingType.Element);
+                this.Columns.Add(this.columnIncludeRed);
+                this.columnIncludeOrange = new System.Data.DataColumn("IncludeOrange", typeof(bool), null, System.Data.MappingType.Element);
+                this.Columns.Add(this.columnIncludeOrange);
+                this.columnIncludeYellow = new System.Data.DataColumn("IncludeYellow", typeof(bool), null, System.Data.MappingType.Element);
+                this.Columns.Add(this.columnIncludeYellow);
+                this.Constraints.Add(new System.Data.UniqueConstraint("Constraint1", new System.Data.DataColumn[] {
+                                this.columnServiceID,
+                                this.columnAttrID}, true));
+                this.columnServiceID.AllowDBNull = false;
+                this.columnAttrID.AllowDBNull = false;
+            }
+            
+            public Service_AttributeRow NewService_AttributeRow() {
+                return ((Service_AttributeRow)(this.NewRow()));
+            }
+            
+            protected override System.Data.DataRow NewRowFromBuilder(System.Data.DataRowBuilder builder) {
+                return new Service_AttributeRow(builder);
+            }
+            
+            protected override System.Type GetRowType() {
+                return typeof(Service_AttributeRow);
+            }
+            
+            protected override void OnRowChanged(System.Data.DataRowChangeEventArgs e) {
+                base.OnRowChanged(e);
+                if ((this.Service_AttributeRowChanged != null)) {
+                    this.Service_AttributeRowChanged(this, new Service_AttributeRowChangeEvent(((Service_AttributeRow)(e.Row)), e.Action));
+                }
+            }
+            
+            protected override void OnRowChanging(System.Data.DataRowChangeEventArgs e) {
+                base.OnRowChanging(e);
+                if ((this.Service_AttributeRowChanging != null)) {
+                    this.Service_AttributeRowChanging(this, new Service_AttributeRowChangeEvent(((Service_AttributeRow)(e.Row)), e.Action));
+                }
+            }
+            
+            protected override void OnRowDeleted(System.Data.DataRowChangeEventArgs e) {
+                base.OnRowDeleted(e);
+                if ((this.Service_AttributeRowDeleted != null)) {
+                    this.Service_AttributeRowDeleted(this, new Service_AttributeRowChangeEvent(((Service_AttributeRow)(e.Row)), e.Action));
+                }
+            }
+            
+            protected override void OnRowDeleting(System.Data.DataRowChangeEventArgs e) {
+                base.OnRowDeleting(e);
+                if ((this.Service_AttributeRowDeleting != null)) {
+                    this.Service_AttributeRowDeleting(this, new Service_AttributeRowChangeEvent(((Service_AttributeRow)(e.Row)), e.Action));
+                }
+            }
+            
+            public void RemoveService_AttributeRow(Service_AttributeRow row) {
+                this.Rows.Remove(row);
+            }
+        }
+        
+        [System.Diagnostics.DebuggerStepThrough()]
+        public partial class Service_AttributeRow : System.Data.DataRow {
+            
+            private Service_AttributeDataTable tableService_Attribute;
+            
+            internal Service_AttributeRow(System.Data.DataRowBuilder rb) : 
+                    base(rb) {
+                this.tableService_Attribute = ((Service_AttributeDataTable)(this.Table));
+            }
+            
+            public int ServiceID {
+                get {
+                    return ((int)(this[this.tableService_Attribute.ServiceIDColumn]));
+                }
+                set {
+                    this[this.tableService_Attribute.ServiceIDColumn] = value;
+                }
+            }
+            
+            public int AttrID {
+                get {
+                    return ((int)(this[this.tableService_Attribute.AttrIDColumn]));
+                }
+                set {
+                    this[this.tableService_Attribute.AttrIDColumn] = value;
+                }
+            }
+            
+            public string ContextMatch {
+                get {
+                    try {
+                        return ((string)(this[this.tableService_Attribute.ContextMatchColumn]));
+                    }
+                    catch (System.InvalidCastException e) {
+                        throw new System.Data.StrongTypingException("The value is DBNull.", e);
+                    }
+                }
+                set {
+                    this[this.tableService_Attribute.ContextMatchColumn] = value;
+                }
+            }
+            
+            public double Weight {
+                get {
+                    try {
+                        return ((double)(this[this.tableService_Attribute.WeightColumn]));
+                    }
+                    catch (System.InvalidCastException e) {
+                        throw new System.Data.StrongTypingException("The value is DBNull.", e);
+                    }
+                }
+                set {
+                    this[this.tableService_Attribute.WeightColumn] = value;
+                }
+            }
+            
+            public bool Critical {
+                get {
+                    try {
+                        return ((bool)(this[this.tableService_Attribute.CriticalColumn]));
+                    }
+                    catch (System.InvalidCastException e) {
+                        throw new System.Data.StrongTypingException("The value is DBNull.", e);
+                    }
+                }
+                set {
+                    this[this.tableService_Attribute.CriticalColumn] = value;
+                }
+            }
+            
+            public bool IncludeRed {
+                get {
+                    try {
+                        return ((bool)(this[this.tableService_Attribute.IncludeRedColumn]));
+                    }
+                    catch (System.InvalidCastException e) {
+                        throw new System.Data.StrongTypingException("The value is DBNull.", e);
+                    }
+                }
+                set {
+                    this[this.tableService_Attribute.IncludeRedColumn] = value;
+                }
+            }
+            
+            public bool IncludeOrange {
+                get {
+                    try {
+                        return ((bool)(this[this.tableService_Attribute.IncludeOrangeColumn]));
+                    }
+                    catch (System.InvalidCastException e) {
+                        throw new System.Data.StrongTypingException("The value is DBNull.", e);
+                    }
+                }
+                set {
+                    this[this.tableService_Attribute.IncludeOrangeColumn] = value;
+                }
+            }
+            
+            public bool IncludeYellow {
+                get {
+                    try {
+                        return ((bool)(this[this.tableService_Attribute.IncludeYellowColumn]));
+                    }
+                    catch (System.InvalidCastException e) {
+                        throw new System.Data.StrongTypingException("The value is DBNull.", e);
+                    }
+                }
+                set {
+                    this[this.tableService_Attribute.IncludeYellowColumn] = value;
+                }
+            }
+            
+            public bool IsContextMatchNull() {
+                return this.IsNull(this.tableService_Attribute.ContextMatchColumn);
+            }
+            
+            public void SetContextMatchNull() {
+                this[this.tableService_Attribute.ContextMatchColumn] = System.Convert.DBNull;
+            }
+            
+            public bool IsWeightNull() {
+                return this.IsNull(this.tableService_Attribute.WeightColumn);
+            }
+            
+            public void SetWeightNull() {
+                this[this.tableService_Attribute.WeightColumn] = System.Convert.DBNull;
+            }
+            
+            public bool IsCriticalNull() {
+                return this.IsNull(this.tableService_Attribute.CriticalColumn);
+            }
+            
+            public void SetCriticalNull() {
+                this[this.tableService_Attribute.CriticalColumn] = System.Convert.DBNull;
+            }
+            
+            public bool IsIncludeRedNull() {
+                return this.IsNull(this.tableService_Attribute.IncludeRedColumn);
+            }
+            
+            public void SetIncludeRedNull() {
+                this[this.tableService_Attribute.IncludeRedColumn] = System.Convert.DBNull;
+            }
+            
+            public bool IsIncludeOrangeNull() {
+                return this.IsNull(this.tableService_Attribute.IncludeOrangeColumn);
+            }
+            
+            public void SetIncludeOrangeNull() {
+                this[this.tableService_Attribute.IncludeOrangeColumn] = System.Convert.DBNull;
+            }
+            
+            public bool IsIncludeYellowNull() {
+                return this.IsNull(this.tableService_Attribute.IncludeYellowColumn);
+            }
+            
+            public void SetIncludeYellowNull() {
+                this[this.tableService_Attribute.IncludeYellowColumn] = System.Convert.DBNull;
+            }
+        }
+        
+        [System.Diagnostics.DebuggerStepThrough()]
+        public class Service_AttributeRowChangeEvent : System.EventArgs {
+            
+            private Service_AttributeRow eventRow;
+            
+            private System.Data.DataRowAction eventAction;
+            
+            public Service_AttributeRowChangeEvent(Service_AttributeRow row, System.Data.DataRowAction action) {
+                this.eventRow = row;
+                this.eventAction = action;
+            }
+            
+            public Service_AttributeRow Row {
+                get {
+                    return this.eventRow;
+                }
+            }
+            
+            public System.Data.DataRowAction Action {
+                get {
+                    return this.eventAction;
+                }
+            }
+        }
+        
+        [System.Serializable()]
+        [System.Diagnostics.DebuggerStepThrough()]
+        public partial class Service_MessageDataTable : System.Data.TypedTableBase<Service_MessageRow> {
+            
+            private System.Data.DataColumn columnServiceID;
+            
+            private System.Data.DataColumn columnTagID;
+            
+            private System.Data.DataColumn columnMessage;
+            
+            private System.Data.DataColumn columnRecommendedActionMessage;
+            
+            private System.Data.DataColumn columnStartTime;
+            
+            private System.Data.DataColumn columnEndTime;
+            
+            private System.Data.DataColumn columnLastMessageUpdateTime;
+            
+            private System.Data.DataColumn columnServiceIssueStatus;
+            
+            public Service_MessageDataTable() : 
+                    base() {
+                this.TableName = "Service_Message";
+                this.InitClass();
+            }
+            
+            protected Service_MessageDataTable(System.Runtime.Serialization.SerializationInfo info, System.Runtime.Serialization.StreamingContext context) : 
+                    base(info, context) {
+                this.InitVars();
+            }
+            
+            internal Service_MessageDataTable(System.Data.DataTable table) : 
+                    base() {
+                this.TableName = table.TableName;
+                if ((table.CaseSensitive != table.DataSet.CaseSensitive)) {
+                    this.CaseSensitive = table.CaseSensitive;
+                }
+                if ((table.Locale.ToString() != table.DataSet.Locale.ToString())) {
+                    this.Locale = table.Locale;
+                }
+                if ((table.Namespace != table.DataSet.Namespace)) {
+                    this.Namespace = table.Namespace;
+                }
+                this.Prefix = table.Prefix;
+                this.MinimumCapacity = table.MinimumCapacity;
+                this.DisplayExpression = table.DisplayExpression;
+            }
+            
+            [System.ComponentModel.Browsable(false)]
+            public int Count {
+                get {
+                    return this.Rows.Count;
+                }
+            }
+            
+            public System.Data.DataColumn ServiceIDColumn {
+                get {
+                    return this.columnServiceID;
+                }
+            }
+            
+            public System.Data.DataColumn TagIDColumn {
+                get {
+                    return this.columnTagID;
+                }
+            }
+            
+            public System.Data.DataColumn MessageColumn {
+                get {
+                    return this.columnMessage;
+                }
+            }
+            
+            public System.Data.DataColumn RecommendedActionMessageColumn {
+                get {
+                    return this.columnRecommendedActionMessage;
+                }
+            }
+            
+            public System.Data.DataColumn StartTimeColumn {
+                get {
+                    return this.columnStartTime;
+                }
+            }
+            
+            public System.Data.DataColumn EndTimeColumn {
+                get {
+                    return this.columnEndTime;
+                }
+            }
+            
+            public System.Data.DataColumn LastMessageUpdateTimeColumn {
+                get {
+                    return this.columnLastMessageUpdateTime;
+                }
+            }
+            
+            public System.Data.DataColumn ServiceIssueStatusColumn {
+                get {
+                    return this.columnServiceIssueStatus;
+                }
+            }
+            
+            public Service_MessageRow this[int index] {
+                get {
+                    return ((Service_MessageRow)(this.Rows[index]));
+                }
+            }
+            
+            public event Service_MessageRowChangeEventHandler Service_MessageRowChanged;
+            
+            public event Service_MessageRowChangeEventHandler Service_MessageRowChanging;
+            
+            public event Service_MessageRowChangeEventHandler Service_MessageRowDeleted;
+            
+            public event Service_MessageRowChangeEventHandler Service_MessageRowDeleting;
+            
+            public void AddService_MessageRow(Service_MessageRow row) {
+                this.Rows.Add(row);
+            }
+            
+            public Service_MessageRow AddService_MessageRow(int ServiceID, int TagID, string Message, string RecommendedActionMessage, System.DateTime StartTime, System.DateTime EndTime, System.DateTime LastMessageUpdateTime, int ServiceIssueStatus) {
+                Service_MessageRow rowService_MessageRow = ((Service_MessageRow)(this.NewRow()));
+                rowService_MessageRow.ItemArray = new object[] {
+                        ServiceID,
+                        TagID,
+                        Message,
+                        RecommendedActionMessage,
+                        StartTime,
+                        EndTime,
+                        LastMessageUpdateTime,
+                        ServiceIssueStatus};
+                this.Rows.Add(rowService_MessageRow);
+                return rowService_MessageRow;
+            }
+            
+            public Service_MessageRow FindByServiceIDTagID(int ServiceID, int TagID) {
+                return ((Service_MessageRow)(this.Rows.Find(new object[] {
+                            ServiceID,
+                            TagID})));
+            }
+            
+            public override System.Data.DataTable Clone() {
+                Service_MessageDataTable cln = ((Service_MessageDataTable)(base.Clone()));
+                cln.InitVars();
+                return cln;
+            }
+            
+            protected override System.Data.DataTable CreateInstance() {
+                return new Service_MessageDataTable();
+            }
+            
+            internal void InitVars() {
+                this.columnServiceID = this.Columns["ServiceID"];
+                this.columnTagID = this.Columns["TagID"];
+                this.columnMessage = this.Columns["Message"];
+                this.columnRecommendedActionMessage = this.Columns["RecommendedActionMessage"];
+                this.columnStartTime = this.Columns["StartTime"];
+                this.columnEndTime = this.Columns["EndTime"];
+                this.columnLastMessageUpdateTime = this.Columns["LastMessageUpdateTime"];
+                this.columnServiceIssueStatus = this.Columns["ServiceIssueStatus"];
+            }
+            
+            private void InitClass() {
+                this.columnServiceID = new System.Data.DataColumn("ServiceID", typeof(int), null, System.Data.MappingType.Element);
+                this.Columns.Add(this.columnServiceID);
+                this.columnTagID = new System.Data.DataColumn("TagID", typeof(int), null, System.Data.MappingType.Element);
+                this.Columns.Add(this.columnTagID);
+                this.columnMessage = new System.Data.DataColumn("Message", typeof(string), null, System.Data.MappingType.Element);
+                this.Columns.Add(this.columnMessage);
+                this.columnRecommendedActionMessage = new System.Data.DataColumn("RecommendedActionMessage", typeof(string), null, System.Data.MappingType.Element);
+                this.Columns.Add(this.columnRecommendedActionMessage);
+                this.columnStartTime = new System.Data.DataColumn("StartTime", typeof(System.DateTime), null, System.Data.MappingType.Element);
+                this.Columns.Add(this.columnStartTime);
+                this.columnEndTime = new System.Data.DataColumn("EndTime", typeof(System.DateTime), null, System.Data.MappingType.Element);
+                this.Columns.Add(this.columnEndTime);
+                this.columnLastMessageUpdateTime = new System.Data.DataColumn("LastMessageUpdateTime", typeof(System.DateTime), null, System.Data.MappingType.Element);
+                this.Columns.Add(this.columnLastMessageUpdateTime);
+                this.columnServiceIssueStatus = new System.Data.DataColumn("ServiceIssueStatus", typeof(int), null, System.Data.MappingType.Element);
+                this.Columns.Add(this.columnServiceIssueStatus);
+                this.Constraints.Add(new System.Data.UniqueConstraint("Constraint1", new System.Data.DataColumn[] {
+                                this.columnServiceID,
+                                this.columnTagID}, true));
+                this.columnServiceID.AllowDBNull = false;
+                this.columnTagID.AllowDBNull = false;
+            }
+            
+            public Service_MessageRow NewService_MessageRow() {
+                return ((Service_MessageRow)(this.NewRow()));
+            }
+            
+            protected override System.Data.DataRow NewRowFromBuilder(System.Data.DataRowBuilder builder) {
+                return new Service_MessageRow(builder);
+            }
+            
+            protected override System.Type GetRowType() {
+                return typeof(Service_MessageRow);
+            }
+            
+            protected override void OnRowChanged(System.Data.DataRowChangeEventArgs e) {
+                base.OnRowChanged(e);
+                if ((this.Service_MessageRowChanged != null)) {
+                    this.Service_MessageRowChanged(this, new Service_MessageRowChangeEvent(((Service_MessageRow)(e.Row)), e.Action));
+                }
+            }
+            
+            protected override void OnRowChanging(System.Data.DataRowChangeEventArgs e) {
+                base.OnRowChanging(e);
+                if ((this.Service_MessageRowChanging != null)) {
+                    this.Service_MessageRowChanging(this, new Service_MessageRowChangeEvent(((Service_MessageRow)(e.Row)), e.Action));
+                }
+            }
+            
+            protected override void OnRowDeleted(System.Data.DataRowChangeEventArgs e) {
+                base.OnRowDeleted(e);
+                if ((this.Service_MessageRowDeleted != null)) {
+                    this.Service_MessageRowDeleted(this, new Service_MessageRowChangeEvent(((Service_MessageRow)(e.Row)), e.Action));
+                }
+            }
+            
+            protected override void OnRowDeleting(System.Data.DataRowChangeEventArgs e) {
+                base.OnRowDeleting(e);
+                if ((this.Service_MessageRowDeleting != null)) {
+                    this.Service_MessageRowDeleting(this, new Service_MessageRowChangeEvent(((Service_MessageRow)(e.Row)), e.Action));
+                }
+            }
+            
+            public void RemoveService_MessageRow(Service_MessageRow row) {
+                this.Rows.Remove(row);
+            }
+        }
+        
+        [System.Diagnostics.DebuggerStepThrough()]
+        public partial class Service_MessageRow : System.Data.DataRow {
+            
+            private Service_MessageDataTable tableService_Message;
+            
+            internal Service_MessageRow(System.Data.DataRowBuilder rb) : 
+                    base(rb) {
+                this.tableService_Message = ((Service_MessageDataTable)(this.Table));
+            }
+            
+            public int ServiceID {
+                get {
+                    return ((int)(this[this.tableService_Message.ServiceIDColumn]));
+                }
+                set {
+                    this[this.tableService_Message.ServiceIDColumn] = value;
+                }
+            }
+            
+            public int TagID {
+                get {
+                    return ((int)(this[this.tableService_Message.TagIDColumn]));
+                }
+                set {
+                    this[this.tableService_Message.TagIDColumn] = value;
+                }
+            }
+            
+            public string Message {
+                get {
+                    try {
+                        return ((string)(this[this.tableService_Message.MessageColumn]));
+                    }
+                    catch (System.InvalidCastException e) {
+                        throw new System.Data.StrongTypingException("The value is DBNull.", e);
+                    }
+                }
+                set {
+                    this[this.tableService_Message.MessageColumn] = value;
+                }
+            }
+            
+            public string RecommendedActionMessage {
+                get {
+                    try {
+                        return ((string)(this[this.tableService_Message.RecommendedActionMessageColumn]));
+                    }
+                    catch (System.InvalidCastException e) {
+                        throw new System.Data.StrongTypingException("The value is DBNull.", e);
+                    }
+                }
+                set {
+                    this[this.tableService_Message.RecommendedActionMessageColumn] = value;
+                }
+            }
+            
+            public System.DateTime StartTime {
+                get {
+                    try {
+                        return ((System.DateTime)(this[this.tableService_Message.StartTimeColumn]));
+                    }
+                    catch (System.InvalidCastException e) {
+                        throw new System.Data.StrongTypingException("The value is DBNull.", e);
+                    }
+                }
+                set {
+                    this[this.tableService_Message.StartTimeColumn] = value;
+                }
+            }
+            
+            public System.DateTime EndTime {
+                get {
+                    try {
+                        return ((System.DateTime)(this[this.tableService_Message.EndTimeColumn]));
+                    }
+                    catch (System.InvalidCastException e) {
+                        throw new System.Data.StrongTypingException("The value is DBNull.", e);
+                    }
+                }
+                set {
+                    this[this.tableService_Message.EndTimeColumn] = value;
+                }
+            }
+            
+            public System.DateTime LastMessageUpdateTime {
+                get {
+                    try {
+                        return ((System.DateTime)(this[this.tableService_Message.LastMessageUpdateTimeColumn]));
+                    }
+                    catch (System.InvalidCastException e) {
+                        throw new System.Data.StrongTypingException("The value is DBNull.", e);
+                    }
+                }
+                set {
+                    this[this.tableService_Message.LastMessageUpdateTimeColumn] = value;
+                }
+            }
+            
+            public int ServiceIssueStatus {
+                get {
+                    try {
+                        return ((int)(this[this.tableService_Message.ServiceIssueStatusColumn]));
+                    }
+                    catch (System.InvalidCastException e) {
+                        throw new System.Data.StrongTypingException("The value is DBNull.", e);
+                    }
+                }
+                set {
+                    this[this.tableService_Message.ServiceIssueStatusColumn] = value;
+                }
+            }
+            
+            public bool IsMessageNull() {
+                return this.IsNull(this.tableService_Message.MessageColumn);
+            }
+            
+            public void SetMessageNull() {
+                this[this.tableService_Message.MessageColumn] = System.Convert.DBNull;
+            }
+            
+            public bool IsRecommendedActionMessageNull() {
+                return this.IsNull(this.tableService_Message.RecommendedActionMessageColumn);
+            }
+            
+            public void SetRecommendedActionMessageNull() {
+                this[this.tableService_Message.RecommendedActionMessageColumn] = System.Convert.DBNull;
+            }
+            
+            public bool IsStartTimeNull() {
+                return this.IsNull(this.tableService_Message.StartTimeColumn);
+            }
+            
+            public void SetStartTimeNull() {
+                this[this.tableService_Message.StartTimeColumn] = System.Convert.DBNull;
+            }
+            
+            public bool IsEndTimeNull() {
+                return this.IsNull(this.tableService_Message.EndTimeColumn);
+            }
+            
+            public void SetEndTimeNull() {
+                this[this.tableService_Message.EndTimeColumn] = System.Convert.DBNull;
+            }
+            
+            public bool IsLastMessageUpdateTimeNull() {
+                return this.IsNull(this.tableService_Message.LastMessageUpdateTimeColumn);
+            }
+            
+            public void SetLastMessageUpdateTimeNull() {
+                this[this.tableService_Message.LastMessageUpdateTimeColumn] = System.Convert.DBNull;
+            }
+            
+            public bool IsServiceIssueStatusNull() {
+                return this.IsNull(this.tableService_Message.ServiceIssueStatusColumn);
+            }
+            
+            public void SetServiceIssueStatusNull() {
+                this[this.tableService_Message.ServiceIssueStatusColumn] = System.Convert.DBNull;
+            }
+        }
+        
+        [System.Diagnostics.DebuggerStepThrough()]
+        public class Service_MessageRowChangeEvent : System.EventArgs {
+            
+            private Service_MessageRow eventRow;
+            
+            private System.Data.DataRowAction eventAction;
+            
+            public Service_MessageRowChangeEvent(Service_MessageRow row, System.Data.DataRowAction action) {
+                this.eventRow = row;
+                this.eventAction = action;
+            }
+            
+            public Service_MessageRow Row {
+                get {
+                    return this.eventRow;
+                }
+            }
+            
+            public System.Data.DataRowAction Action {
+                get {
+                    return this.eventAction;
+                }
+            }
+        }
+        
+        [System.Serializable()]
+        [System.Diagnostics.DebuggerStepThrough()]
+        public partial class Service_TagDataTable : System.Data.TypedTableBase<Service_TagRow> {
+            
+            private System.Data.DataColumn columnServiceID;
+            
+            private System.Data.DataColumn columnTagID;
+            
+            public Service_TagDataTable() : 
+                    base() {
+                this.TableName = "Service_Tag";
+                this.InitClass();
+            }
+            
+            protected Service_TagDataTable(System.Runtime.Serialization.SerializationInfo info, System.Runtime.Serialization.StreamingContext context) : 
+                    base(info, context) {
+                this.InitVars();
+            }
+            
+            internal Service_TagDataTable(System.Data.DataTable table) : 
+                    base() {
+                this.TableName = table.TableName;
+                if ((table.CaseSensitive != table.DataSet.CaseSensitive)) {
+                    this.CaseSensitive = table.CaseSensitive;
+                }
+                if ((table.Locale.ToString() != table.DataSet.Locale.ToString())) {
+                    this.Locale = table.Locale;
+                }
+                if ((table.Namespace != table.DataSet.Namespace)) {
+                    this.Namespace = table.Namespace;
+                }
+                this.Prefix = table.Prefix;
+                this.MinimumCapacity = table.MinimumCapacity;
+                this.DisplayExpression = table.DisplayExpression;
+            }
+            
+            [System.ComponentModel.Browsable(false)]
+            public int Count {
+                get {
+                    return this.Rows.Count;
+                }
+            }
+            
+            public System.Data.DataColumn ServiceIDColumn {
+                get {
+                    return this.columnServiceID;
+                }
+            }
+            
+            public System.Data.DataColumn TagIDColumn {
+                get {
+                    return this.columnTagID;
+                }
+            }
+            
+            public Service_TagRow this[int index] {
+                get {
+                    return ((Service_TagRow)(this.Rows[index]));
+                }
+            }
+            
+            public event Service_TagRowChangeEventHandler Service_TagRowChanged;
+            
+            public event Service_TagRowChangeEventHandler Service_TagRowChanging;
+            
+            public event Service_TagRowChangeEventHandler Service_TagRowDeleted;
+            
+            public event Service_TagRowChangeEventHandler Service_TagRowDeleting;
+            
+            public void AddService_TagRow(Service_TagRow row) {
+                this.Rows.Add(row);
+            }
+            
+            public Service_TagRow AddService_TagRow(int ServiceID, int TagID) {
+                Service_TagRow rowService_TagRow = ((Service_TagRow)(this.NewRow()));
+                rowService_TagRow.ItemArray = new object[] {
+                        ServiceID,
+                        TagID};
+                this.Rows.Add(rowService_TagRow);
+                return rowService_TagRow;
+            }
+            
+            public Service_TagRow FindByServiceIDTagID(int ServiceID, int TagID) {
+                return ((Service_TagRow)(this.Rows.Find(new object[] {
+                            ServiceID,
+                            TagID})));
+            }
+            
+            public override System.Data.DataTable Clone() {
+                Service_TagDataTable cln = ((Service_TagDataTable)(base.Clone()));
+                cln.InitVars();
+                return cln;
+            }
+            
+            protected override System.Data.DataTable CreateInstance() {
+                return new Service_TagDataTable();
+            }
+            
+            internal void InitVars() {
+                this.columnServiceID = this.Columns["ServiceID"];
+                this.columnTagID = this.Columns["TagID"];
+            }
+            
+            private void InitClass() {
+                this.columnServiceID = new System.Data.DataColumn("ServiceID", typeof(int), null, System.Data.MappingType.Element);
+                this.Columns.Add(this.columnServiceID);
+                this.columnTagID = new System.Data.DataColumn("TagID", typeof(int), null, System.Data.MappingType.Element);
+                this.Columns.Add(this.columnTagID);
+                this.Constraints.Add(new System.Data.UniqueConstraint("Constraint1", new System.Data.DataColumn[] {
+                                this.columnServiceID,
+                                this.columnTagID}, true));
+                this.columnServiceID.AllowDBNull = false;
+                this.columnTagID.AllowDBNull = false;
+            }
+            
+            public Service_TagRow NewService_TagRow() {
+                return ((Service_TagRow)(this.NewRow()));
+            }
+            
+            protected override System.Data.DataRow NewRowFromBuilder(System.Data.DataRowBuilder builder) {
+                return new Service_TagRow(builder);
+            }
+            
+            protected override System.Type GetRowType() {
+                return typeof(Service_TagRow);
+            }
+            
+            protected override void OnRowChanged(System.Data.DataRowChangeEventArgs e) {
+                base.OnRowChanged(e);
+                if ((this.Service_TagRowChanged != null)) {
+                    this.Service_TagRowChanged(this, new Service_TagRowChangeEvent(((Service_TagRow)(e.Row)), e.Action));
+                }
+            }
+            
+            protected override void OnRowChanging(System.Data.DataRowChangeEventArgs e) {
+                base.OnRowChanging(e);
+                if ((this.Service_TagRowChanging != null)) {
+                    this.Service_TagRowChanging(this, new Service_TagRowChangeEvent(((Service_TagRow)(e.Row)), e.Action));
+                }
+            }
+            
+            protected override void OnRowDeleted(System.Data.DataRowChangeEventArgs e) {
+                base.OnRowDeleted(e);
+                if ((this.Service_TagRowDeleted != null)) {
+                    this.Service_TagRowDeleted(this, new Service_TagRowChangeEvent(((Service_TagRow)(e.Row)), e.Action));
+                }
+            }
+            
+            protected override void OnRowDeleting(System.Data.DataRowChangeEventArgs e) {
+                base.OnRowDeleting(e);
+                if ((this.Service_TagRowDeleting != null)) {
+                    this.Service_TagRowDeleting(this, new Service_TagRowChangeEvent(((Service_TagRow)(e.Row)), e.Action));
+                }
+            }
+            
+            public void RemoveService_TagRow(Service_TagRow row) {
+                this.Rows.Remove(row);
+            }
+        }
+        
+        [System.Diagnostics.DebuggerStepThrough()]
+        public partial class Service_TagRow : System.Data.DataRow {
+            
+            private Service_TagDataTable tableService_Tag;
+            
+            internal Service_TagRow(System.Data.DataRowBuilder rb) : 
+                    base(rb) {
+                this.tableService_Tag = ((Service_TagDataTable)(this.Table));
+            }
+            
+            public int ServiceID {
+                get {
+                    return ((int)(this[this.tableService_Tag.ServiceIDColumn]));
+                }
+                set {
+                    this[this.tableService_Tag.ServiceIDColumn] = value;
+                }
+            }
+            
+            public int TagID {
+                get {
+                    return ((int)(this[this.tableService_Tag.TagIDColumn]));
+                }
+                set {
+                    this[this.tableService_Tag.TagIDColumn] = value;
+                }
+            }
+        }
+        
+        [System.Diagnostics.DebuggerStepThrough()]
+        public class Service_TagRowChangeEvent : System.EventArgs {
+            
+            private Service_TagRow eventRow;
+            
+            private System.Data.DataRowAction eventAction;
+            
+            public Service_TagRowChangeEvent(Service_TagRow row, System.Data.DataRowAction action) {
+                this.eventRow = row;
+                this.eventAction = action;
+            }
+            
+            public Service_TagRow Row {
                 get {
                     return this.eventRow;
                 }

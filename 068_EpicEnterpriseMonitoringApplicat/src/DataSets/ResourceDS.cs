@@ -2,6 +2,26 @@ namespace Epic.EnterpriseMonitoring.ApplicationData
 {
     public partial class ResourceDS
     {
+        public partial class ResourceRow
+        {
+            /// <summary>The kinds of resources the resource-down alerts tell apart.</summary>
+            public enum ResType
+            {
+                Resource = 0,
+                WindowsServer = 1,
+                WebSite = 2,
+                Database = 3,
+                Port = 4,
+                DNS = 5,
+                Link = 6,
+                ServerScript = 7,
+                ExtendedMonitor = 8,
+                VMHost = 9,
+            }
+
+            public string ResourceGroupForDisplay => this.IsResourceGroupNull() || string.IsNullOrEmpty(this.ResourceGroup) ? "[Ungrouped]" : this.ResourceGroup;
+        }
+
         public partial class ResourceDataTable
         {
             /// <summary>
