@@ -19,10 +19,11 @@ namespace Epic.EnterpriseMonitoring.ApplicationData
         /// Attribute contains a timestamp; for example, Date and Time.
         /// </summary>
         Timestamp,
-        // Members its callers in other versions use.
-        Double,
-        DateTime,
-        Int32,
-        ID
+        // Names its callers in other versions use: numeric data as Double and Int32, timestamps
+        // as DateTime, and IDs.
+        Double = Numeric,
+        DateTime = Timestamp,
+        Int32 = Numeric,
+        ID = 3
     }
 }

@@ -69,7 +69,8 @@ namespace Epic.EnterpriseMonitoring.DataAccessLayer
         private AlertDefinitionDS SelectDefinitions(string attributeFilter, params object[] parameters)
         {
             var ds = new AlertDefinitionDS { EnforceConstraints = false };
-            Fill(ds.AlertAttribute, "SELECT a.* FROM alertattributes a WHERE " + attributeFilter + " ORDER BY a.alertattrid", parameters);
+            Fill(ds.AlertAttribute, "SELECT a.*, t.name AS attrname, r.displayname AS resdisplayname FROM alertattributes a LEFT JOIN attributes t ON t.id = a.attrid " +
+                                    "LEFT JOIN resources r ON r.id = a.resid WHERE " + attributeFilter + " ORDER BY a.alertattrid", parameters);
             var ids = ds.AlertAttribute.Select(a => a.AlertAttrID).ToArray();
             Fill(ds.AlertContext, "SELECT * FROM alertcontexts WHERE alertattrid = ANY(@ids) ORDER BY alertctxid", "@ids", ids);
             ids = ds.AlertContext.Select(c => c.AlertCtxID).ToArray();
@@ -97,7 +98,7 @@ namespace Epic.EnterpriseMonitoring.DataAccessLayer
                 var key = table.PrimaryKey[0];
                 foreach (DataRow row in table.Rows.Cast<DataRow>().Where(r => r.RowState == DataRowState.Deleted).ToList())
                 {
-                    Execute($"DELETE FROM {tableName.ToLowerInvariant()}s WHERE {key.ColumnName.ToLowerInvariant()} = @id", "@id", row[key, DataRowVersion.Original]);
+                    Execute($"DELETE FROM {DbTable(tableName)} WHERE {key.ColumnName.ToLowerInvariant()} = @id", "@id", row[key, DataRowVersion.Original]);
                     changed = true;
                 }
             }
@@ -116,16 +117,15 @@ namespace Epic.EnterpriseMonitoring.DataAccessLayer
                     }
                     if (row.RowState == DataRowState.Added)
                     {
-                        var id = Scalar($"INSERT INTO {tableName.ToLowerInvariant()}s ({string.Join(", ", columns.Select(c => c.ColumnName.ToLowerInvariant()))}) " +
+                        var id = Scalar($"INSERT INTO {DbTable(tableName)} ({string.Join(", ", columns.Select(c => c.ColumnName.ToLowerInvariant()))}) " +
                                         $"VALUES ({string.Join(", ", columns.Select(c => "@" + c.ColumnName.ToLowerInvariant()))}) RETURNING {key.ColumnName.ToLowerInvariant()}", parameters.ToArray());
-                        key.ReadOnly = false;
-                        row[key] = Convert.ToInt32(id);
+                        SetKey(row, key, id);
                     }
                     else
                     {
                         parameters.Add("@id");
                         parameters.Add(row[key]);
-                        Execute($"UPDATE {tableName.ToLowerInvariant()}s SET {string.Join(", ", columns.Select(c => c.ColumnName.ToLowerInvariant() + " = @" + c.ColumnName.ToLowerInvariant()))} " +
+                        Execute($"UPDATE {DbTable(tableName)} SET {string.Join(", ", columns.Select(c => c.ColumnName.ToLowerInvariant() + " = @" + c.ColumnName.ToLowerInvariant()))} " +
                                 $"WHERE {key.ColumnName.ToLowerInvariant()} = @id", parameters.ToArray());
                     }
                     changed = true;
@@ -138,13 +138,16 @@ namespace Epic.EnterpriseMonitoring.DataAccessLayer
         private static readonly Dictionary<string, string[]> Stored = new Dictionary<string, string[]>
         {
             { "AlertAttribute", new[] { "AttrID", "ResGroup", "ResID", "WhatToDo", "Disabled" } },
-            { "AlertContext", new[] { "AlertAttrID", "Context", "ClassName", "Excluded", "IsRegex", "LineNumber", "Disabled", "CntxID" } },
+            { "AlertContext", new[] { "AlertAttrID", "Context", "ClassName", "Excluded", "IsRegex", "LineNumber", "Disabled" } },
             { "AlertTimeSlot", new[] { "AlertCtxID", "TimeSlotID", "LineNumber", "Disabled", "WhatToDo" } },
             { "AlertSeverity", new[] { "AlertTmStID", "SetName", "Severity", "Operator", "Threshold", "Extent", "Snooze" } },
             { "AlertUser", new[] { "AlertSvrID", "ContactMethod", "AlertGroupID", "Username", "EmailAddress", "Disabled" } },
         };
 
         private static string[] StoredColumns(string tableName) => Stored[tableName];
+
+        /// <summary>The database table of a data set table.</summary>
+        private static string DbTable(string tableName) => tableName == "AlertSeverity" ? "alertseverities" : tableName.ToLowerInvariant() + "s";
 
         /// <summary>
         /// Takes the edit lock on the attribute's definitions for the user and session; where
@@ -209,7 +212,7 @@ namespace Epic.EnterpriseMonitoring.DataAccessLayer
                 var key = table.PrimaryKey[0];
                 foreach (DataRow row in table.Rows.Cast<DataRow>().Where(r => r.RowState == DataRowState.Deleted).ToList())
                 {
-                    Execute($"DELETE FROM {tableName.ToLowerInvariant()}s WHERE {key.ColumnName.ToLowerInvariant()} = @id", "@id", row[key, DataRowVersion.Original]);
+                    Execute($"DELETE FROM {DbTable(tableName)} WHERE {key.ColumnName.ToLowerInvariant()} = @id", "@id", row[key, DataRowVersion.Original]);
                 }
             }
             foreach (var tableName in new[] { "CurrentAlert", "CurrentAlertLog", "AlertMessage" })
@@ -227,16 +230,15 @@ namespace Epic.EnterpriseMonitoring.DataAccessLayer
                     }
                     if (row.RowState == DataRowState.Added)
                     {
-                        var id = Scalar($"INSERT INTO {tableName.ToLowerInvariant()}s ({string.Join(", ", columns.Select(c => c.ColumnName.ToLowerInvariant()))}) " +
+                        var id = Scalar($"INSERT INTO {DbTable(tableName)} ({string.Join(", ", columns.Select(c => c.ColumnName.ToLowerInvariant()))}) " +
                                         $"VALUES ({string.Join(", ", columns.Select(c => "@" + c.ColumnName.ToLowerInvariant()))}) RETURNING {key.ColumnName.ToLowerInvariant()}", parameters.ToArray());
-                        key.ReadOnly = false;
-                        row[key] = Convert.ChangeType(id, key.DataType);
+                        SetKey(row, key, id);
                     }
                     else
                     {
                         parameters.Add("@id");
                         parameters.Add(row[key]);
-                        Execute($"UPDATE {tableName.ToLowerInvariant()}s SET {string.Join(", ", columns.Select(c => c.ColumnName.ToLowerInvariant() + " = @" + c.ColumnName.ToLowerInvariant()))} " +
+                        Execute($"UPDATE {DbTable(tableName)} SET {string.Join(", ", columns.Select(c => c.ColumnName.ToLowerInvariant() + " = @" + c.ColumnName.ToLowerInvariant()))} " +
                                 $"WHERE {key.ColumnName.ToLowerInvariant()} = @id", parameters.ToArray());
                     }
                 }

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Configuration;
 using System.Data;
 using System.IO;
+using System.Linq;
 using Npgsql;
 
 namespace Epic.EnterpriseMonitoring.DataAccessLayer
@@ -66,7 +67,8 @@ namespace Epic.EnterpriseMonitoring.DataAccessLayer
 
         internal static NpgsqlConnection OpenConnection()
         {
-            var connectionString = ConnectionString;
+            // The data access classes keep their own transactions, so connections never join an ambient one.
+            var connectionString = new NpgsqlConnectionStringBuilder(ConnectionString) { Enlist = false }.ConnectionString;
             var connection = new NpgsqlConnection(connectionString);
             try
             {
@@ -236,6 +238,26 @@ namespace Epic.EnterpriseMonitoring.DataAccessLayer
                 }
                 return table;
             });
+        }
+
+        /// <summary>
+        /// Gives a new row the key the database assigned, and its child rows (through the data
+        /// set's relations) the same value.
+        /// </summary>
+        protected static void SetKey(DataRow row, DataColumn key, object value)
+        {
+            var children = row.Table.ChildRelations.Cast<DataRelation>()
+                .Where(r => r.ParentColumns.Length == 1 && r.ParentColumns[0] == key)
+                .Select(r => new { Column = r.ChildColumns[0], Rows = row.GetChildRows(r) }).ToList();
+            key.ReadOnly = false;
+            row[key] = Convert.ChangeType(value, key.DataType);
+            foreach (var child in children)
+            {
+                foreach (var childRow in child.Rows)
+                {
+                    childRow[child.Column] = row[key];
+                }
+            }
         }
 
         /// <summary>A value of a nullable typed column, or null.</summary>

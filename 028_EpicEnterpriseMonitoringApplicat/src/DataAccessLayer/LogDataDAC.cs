@@ -53,8 +53,9 @@ namespace Epic.EnterpriseMonitoring.DataAccessLayer
                         "@timestamp", log.TimeStamp, "@appid", ValueOrNull(log, logDataSet.Log.AppIDColumn), "@description", ValueOrNull(log, logDataSet.Log.DescriptionColumn),
                         "@xmldata", ValueOrNull(log, logDataSet.Log.XMLDataColumn), "@lastdatalogid", ValueOrNull(log, logDataSet.Log.LastDataLogIDColumn),
                         "@ispulleddata", ValueOrNull(log, logDataSet.Log.IsPulledDataColumn), "@resdown", resDown));
-                    log.LogID = logID;
-                    foreach (var value in log.GetAttributeValueRows())
+                    var values = log.GetAttributeValueRows();
+                    SetKey(log, logDataSet.Log.LogIDColumn, logID);
+                    foreach (var value in values)
                     {
                         try
                         {
@@ -123,7 +124,7 @@ namespace Epic.EnterpriseMonitoring.DataAccessLayer
         /// <summary>True where the resource has an unresolved "no recent data" alert open.</summary>
         public bool IsResDown(int resID, int resourceTypeID)
         {
-            return Convert.ToInt64(Scalar("SELECT count(*) FROM currentalerts a JOIN attributes t ON t.id = a.attrid WHERE a.resid = @resid AND NOT a.resolved AND t.name LIKE 'NoRecentData%'",
+            return Convert.ToInt64(Scalar("SELECT count(*) FROM currentalerts a JOIN attributes t ON t.id = a.attrid WHERE a.resid = @resid AND a.active AND t.name LIKE 'NoRecentData%'",
                 "@resid", resID)) > 0;
         }
 

@@ -37,13 +37,13 @@ namespace Epic.EnterpriseMonitoring.DataAccessLayer
 
         public TimeStampRow SelectTimeStamp(string name)
         {
-            var table = Fill(new TimeStampDataTable(), "SELECT name, description, timestamp FROM timestamps WHERE name = @name", "@name", name);
+            var table = Fill(new TimeStampDataTable(), "SELECT name, description, timestamp, now() at time zone 'utc' AS currentdbservertime FROM timestamps WHERE name = @name", "@name", name);
             return table.FirstOrDefault();
         }
 
         public TimeStampDataTable SelectTimeStamps(string prefix)
         {
-            return Fill(new TimeStampDataTable(), "SELECT name, description, timestamp FROM timestamps WHERE name LIKE @prefix", "@prefix", prefix + "%");
+            return Fill(new TimeStampDataTable(), "SELECT name, description, timestamp, now() at time zone 'utc' AS currentdbservertime FROM timestamps WHERE name LIKE @prefix", "@prefix", prefix + "%");
         }
 
         public void UpsertTimeStamp(string name, string description)
@@ -212,8 +212,8 @@ namespace Epic.EnterpriseMonitoring.DataAccessLayer
 
         public void UpdateCheckStatus(int resID, int logTypeID, int checkID, DateTime timeStamp, string status, string addlInfo)
         {
-            Execute("INSERT INTO latesthichecks (resid, logtypeid, checkid, timestamp, status, addlinfo) VALUES (@resid, @logtypeid, @checkid, @timestamp, @status, @addlinfo) " +
-                    "ON CONFLICT (resid, logtypeid, checkid) DO UPDATE SET timestamp = EXCLUDED.timestamp, status = EXCLUDED.status, addlinfo = EXCLUDED.addlinfo",
+            Execute("INSERT INTO latesthichecks (resid, logtypeid, checkid, timestamp, status, additionalinfo) VALUES (@resid, @logtypeid, @checkid, @timestamp, @status, @addlinfo) " +
+                    "ON CONFLICT (resid, logtypeid, checkid) DO UPDATE SET timestamp = EXCLUDED.timestamp, status = EXCLUDED.status, additionalinfo = EXCLUDED.additionalinfo",
                 "@resid", resID, "@logtypeid", logTypeID, "@checkid", checkID, "@timestamp", timeStamp, "@status", status, "@addlinfo", addlInfo);
         }
 

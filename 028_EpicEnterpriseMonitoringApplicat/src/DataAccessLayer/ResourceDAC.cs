@@ -24,7 +24,7 @@ namespace Epic.EnterpriseMonitoring.DataAccessLayer
             var ds = new ResourceDS();
             ds.EnforceConstraints = false;
             Fill(ds.ResourceType, "SELECT id, name FROM resourcetypes ORDER BY id");
-            Fill(ds.Host, "SELECT resid, name, pulllistenerport, esmpport, usehttps FROM hosts ORDER BY resid");
+            Fill(ds.Host, "SELECT * FROM hosts ORDER BY resid");
             Fill(ds.Resource, $"SELECT {ResourceColumns} FROM resources ORDER BY id");
             return ds;
         }
@@ -52,7 +52,7 @@ namespace Epic.EnterpriseMonitoring.DataAccessLayer
                               "(lower(hostname) = lower(@hostname) OR (coalesce(@fqdn, '') <> '' AND lower(fullyqualifieddomainname) = lower(@fqdn))) " +
                               "AND lower(instance) = lower(@instance) AND lower(environment) = lower(@environment) ORDER BY id",
                 "@hostname", hostName ?? string.Empty, "@fqdn", fullyQualifiedDomainName ?? string.Empty, "@instance", instance ?? string.Empty, "@environment", environment ?? string.Empty);
-            Fill(ds.Host, "SELECT resid, name, pulllistenerport, esmpport, usehttps FROM hosts WHERE resid = ANY(@ids)", "@ids", ds.Resource.Select(r => r.ID).ToArray());
+            Fill(ds.Host, "SELECT * FROM hosts WHERE resid = ANY(@ids)", "@ids", ds.Resource.Select(r => r.ID).ToArray());
             return ds.Resource.FirstOrDefault();
         }
 
@@ -119,13 +119,13 @@ namespace Epic.EnterpriseMonitoring.DataAccessLayer
 
         public int UpdateWebAppHost(string hostName, int resID, int port, bool useHttps)
         {
-            return Execute("UPDATE hosts SET name = @name, pulllistenerport = @port, usehttps = @https WHERE resid = @resid",
+            return Execute("UPDATE hosts SET name = @name, pulllistenerport = @port, pullhttps = @https WHERE resid = @resid",
                 "@resid", resID, "@name", hostName, "@port", port, "@https", useHttps);
         }
 
         public void InsertWebAppHost(string hostName, int resID, int port, bool useHttps)
         {
-            Execute("INSERT INTO hosts (resid, name, pulllistenerport, usehttps) VALUES (@resid, @name, @port, @https)",
+            Execute("INSERT INTO hosts (resid, name, pulllistenerport, pullhttps) VALUES (@resid, @name, @port, @https)",
                 "@resid", resID, "@name", hostName, "@port", port, "@https", useHttps);
         }
 

@@ -538,8 +538,10 @@ namespace Epic.EnterpriseMonitoring.ApplicationData {
                 this.columnCurrentAlertID.AutoIncrementSeed = -1;
                 this.columnCurrentAlertID.AutoIncrementStep = -1;
                 this.columnCurrentAlertID.AllowDBNull = false;
-                this.columnCurrentAlertID.ReadOnly = true;
                 this.columnCurrentAlertID.Unique = true;
+                this.columnActive.DefaultValue = false;
+                this.columnIsWorstActive.DefaultValue = false;
+                this.columnTrapIssued.DefaultValue = false;
             }
             
             public CurrentAlertRow NewCurrentAlertRow() {
@@ -636,12 +638,7 @@ namespace Epic.EnterpriseMonitoring.ApplicationData {
             
             public string Context {
                 get {
-                    try {
-                        return ((string)(this[this.tableCurrentAlert.ContextColumn]));
-                    }
-                    catch (System.InvalidCastException e) {
-                        throw new System.Data.StrongTypingException("The value is DBNull.", e);
-                    }
+                    return this.IsNull(this.tableCurrentAlert.ContextColumn) ? null : ((string)(this[this.tableCurrentAlert.ContextColumn]));
                 }
                 set {
                     this[this.tableCurrentAlert.ContextColumn] = value;
@@ -664,12 +661,7 @@ namespace Epic.EnterpriseMonitoring.ApplicationData {
             
             public string SetName {
                 get {
-                    try {
-                        return ((string)(this[this.tableCurrentAlert.SetNameColumn]));
-                    }
-                    catch (System.InvalidCastException e) {
-                        throw new System.Data.StrongTypingException("The value is DBNull.", e);
-                    }
+                    return this.IsNull(this.tableCurrentAlert.SetNameColumn) ? null : ((string)(this[this.tableCurrentAlert.SetNameColumn]));
                 }
                 set {
                     this[this.tableCurrentAlert.SetNameColumn] = value;
@@ -1109,8 +1101,8 @@ namespace Epic.EnterpriseMonitoring.ApplicationData {
                 this.columnCurrentAlertLogID.AutoIncrementSeed = -1;
                 this.columnCurrentAlertLogID.AutoIncrementStep = -1;
                 this.columnCurrentAlertLogID.AllowDBNull = false;
-                this.columnCurrentAlertLogID.ReadOnly = true;
                 this.columnCurrentAlertLogID.Unique = true;
+                this.columnSatisfied.DefaultValue = false;
             }
             
             public CurrentAlertLogRow NewCurrentAlertLogRow() {
@@ -1519,7 +1511,6 @@ namespace Epic.EnterpriseMonitoring.ApplicationData {
                 this.columnAlertMessageID.AutoIncrementSeed = -1;
                 this.columnAlertMessageID.AutoIncrementStep = -1;
                 this.columnAlertMessageID.AllowDBNull = false;
-                this.columnAlertMessageID.ReadOnly = true;
                 this.columnAlertMessageID.Unique = true;
             }
             
@@ -1603,12 +1594,7 @@ namespace Epic.EnterpriseMonitoring.ApplicationData {
             
             public string ContactMethod {
                 get {
-                    try {
-                        return ((string)(this[this.tableAlertMessage.ContactMethodColumn]));
-                    }
-                    catch (System.InvalidCastException e) {
-                        throw new System.Data.StrongTypingException("The value is DBNull.", e);
-                    }
+                    return this.IsNull(this.tableAlertMessage.ContactMethodColumn) ? null : ((string)(this[this.tableAlertMessage.ContactMethodColumn]));
                 }
                 set {
                     this[this.tableAlertMessage.ContactMethodColumn] = value;
@@ -1617,12 +1603,7 @@ namespace Epic.EnterpriseMonitoring.ApplicationData {
             
             public string ContactAddress {
                 get {
-                    try {
-                        return ((string)(this[this.tableAlertMessage.ContactAddressColumn]));
-                    }
-                    catch (System.InvalidCastException e) {
-                        throw new System.Data.StrongTypingException("The value is DBNull.", e);
-                    }
+                    return this.IsNull(this.tableAlertMessage.ContactAddressColumn) ? null : ((string)(this[this.tableAlertMessage.ContactAddressColumn]));
                 }
                 set {
                     this[this.tableAlertMessage.ContactAddressColumn] = value;
@@ -1631,12 +1612,7 @@ namespace Epic.EnterpriseMonitoring.ApplicationData {
             
             public string Username {
                 get {
-                    try {
-                        return ((string)(this[this.tableAlertMessage.UsernameColumn]));
-                    }
-                    catch (System.InvalidCastException e) {
-                        throw new System.Data.StrongTypingException("The value is DBNull.", e);
-                    }
+                    return this.IsNull(this.tableAlertMessage.UsernameColumn) ? null : ((string)(this[this.tableAlertMessage.UsernameColumn]));
                 }
                 set {
                     this[this.tableAlertMessage.UsernameColumn] = value;
@@ -1673,12 +1649,7 @@ namespace Epic.EnterpriseMonitoring.ApplicationData {
             
             public string Message {
                 get {
-                    try {
-                        return ((string)(this[this.tableAlertMessage.MessageColumn]));
-                    }
-                    catch (System.InvalidCastException e) {
-                        throw new System.Data.StrongTypingException("The value is DBNull.", e);
-                    }
+                    return this.IsNull(this.tableAlertMessage.MessageColumn) ? null : ((string)(this[this.tableAlertMessage.MessageColumn]));
                 }
                 set {
                     this[this.tableAlertMessage.MessageColumn] = value;
@@ -2023,12 +1994,7 @@ namespace Epic.EnterpriseMonitoring.ApplicationData {
             
             public string Context {
                 get {
-                    try {
-                        return ((string)(this[this.tableCurrentAlertSeverity.ContextColumn]));
-                    }
-                    catch (System.InvalidCastException e) {
-                        throw new System.Data.StrongTypingException("The value is DBNull.", e);
-                    }
+                    return this.IsNull(this.tableCurrentAlertSeverity.ContextColumn) ? null : ((string)(this[this.tableCurrentAlertSeverity.ContextColumn]));
                 }
                 set {
                     this[this.tableCurrentAlertSeverity.ContextColumn] = value;

@@ -570,8 +570,8 @@ namespace Epic.EnterpriseMonitoring.ApplicationData {
                 this.columnAlertAttrID.AutoIncrementSeed = -1;
                 this.columnAlertAttrID.AutoIncrementStep = -1;
                 this.columnAlertAttrID.AllowDBNull = false;
-                this.columnAlertAttrID.ReadOnly = true;
                 this.columnAlertAttrID.Unique = true;
+                this.columnDisabled.DefaultValue = false;
             }
             
             public AlertAttributeRow NewAlertAttributeRow() {
@@ -668,12 +668,7 @@ namespace Epic.EnterpriseMonitoring.ApplicationData {
             
             public string AttrName {
                 get {
-                    try {
-                        return ((string)(this[this.tableAlertAttribute.AttrNameColumn]));
-                    }
-                    catch (System.InvalidCastException e) {
-                        throw new System.Data.StrongTypingException("The value is DBNull.", e);
-                    }
+                    return this.IsNull(this.tableAlertAttribute.AttrNameColumn) ? null : ((string)(this[this.tableAlertAttribute.AttrNameColumn]));
                 }
                 set {
                     this[this.tableAlertAttribute.AttrNameColumn] = value;
@@ -682,12 +677,7 @@ namespace Epic.EnterpriseMonitoring.ApplicationData {
             
             public string ResGroup {
                 get {
-                    try {
-                        return ((string)(this[this.tableAlertAttribute.ResGroupColumn]));
-                    }
-                    catch (System.InvalidCastException e) {
-                        throw new System.Data.StrongTypingException("The value is DBNull.", e);
-                    }
+                    return this.IsNull(this.tableAlertAttribute.ResGroupColumn) ? null : ((string)(this[this.tableAlertAttribute.ResGroupColumn]));
                 }
                 set {
                     this[this.tableAlertAttribute.ResGroupColumn] = value;
@@ -710,12 +700,7 @@ namespace Epic.EnterpriseMonitoring.ApplicationData {
             
             public string ResDisplayName {
                 get {
-                    try {
-                        return ((string)(this[this.tableAlertAttribute.ResDisplayNameColumn]));
-                    }
-                    catch (System.InvalidCastException e) {
-                        throw new System.Data.StrongTypingException("The value is DBNull.", e);
-                    }
+                    return this.IsNull(this.tableAlertAttribute.ResDisplayNameColumn) ? null : ((string)(this[this.tableAlertAttribute.ResDisplayNameColumn]));
                 }
                 set {
                     this[this.tableAlertAttribute.ResDisplayNameColumn] = value;
@@ -724,12 +709,7 @@ namespace Epic.EnterpriseMonitoring.ApplicationData {
             
             public string WhatToDo {
                 get {
-                    try {
-                        return ((string)(this[this.tableAlertAttribute.WhatToDoColumn]));
-                    }
-                    catch (System.InvalidCastException e) {
-                        throw new System.Data.StrongTypingException("The value is DBNull.", e);
-                    }
+                    return this.IsNull(this.tableAlertAttribute.WhatToDoColumn) ? null : ((string)(this[this.tableAlertAttribute.WhatToDoColumn]));
                 }
                 set {
                     this[this.tableAlertAttribute.WhatToDoColumn] = value;
@@ -1041,8 +1021,10 @@ namespace Epic.EnterpriseMonitoring.ApplicationData {
                 this.columnAlertCtxID.AutoIncrementSeed = -1;
                 this.columnAlertCtxID.AutoIncrementStep = -1;
                 this.columnAlertCtxID.AllowDBNull = false;
-                this.columnAlertCtxID.ReadOnly = true;
                 this.columnAlertCtxID.Unique = true;
+                this.columnExcluded.DefaultValue = false;
+                this.columnIsRegex.DefaultValue = false;
+                this.columnDisabled.DefaultValue = false;
             }
             
             public AlertContextRow NewAlertContextRow() {
@@ -1139,12 +1121,7 @@ namespace Epic.EnterpriseMonitoring.ApplicationData {
             
             public string Context {
                 get {
-                    try {
-                        return ((string)(this[this.tableAlertContext.ContextColumn]));
-                    }
-                    catch (System.InvalidCastException e) {
-                        throw new System.Data.StrongTypingException("The value is DBNull.", e);
-                    }
+                    return this.IsNull(this.tableAlertContext.ContextColumn) ? null : ((string)(this[this.tableAlertContext.ContextColumn]));
                 }
                 set {
                     this[this.tableAlertContext.ContextColumn] = value;
@@ -1153,12 +1130,7 @@ namespace Epic.EnterpriseMonitoring.ApplicationData {
             
             public string ClassName {
                 get {
-                    try {
-                        return ((string)(this[this.tableAlertContext.ClassNameColumn]));
-                    }
-                    catch (System.InvalidCastException e) {
-                        throw new System.Data.StrongTypingException("The value is DBNull.", e);
-                    }
+                    return this.IsNull(this.tableAlertContext.ClassNameColumn) ? null : ((string)(this[this.tableAlertContext.ClassNameColumn]));
                 }
                 set {
                     this[this.tableAlertContext.ClassNameColumn] = value;
@@ -1509,8 +1481,8 @@ namespace Epic.EnterpriseMonitoring.ApplicationData {
                 this.columnAlertTmStID.AutoIncrementSeed = -1;
                 this.columnAlertTmStID.AutoIncrementStep = -1;
                 this.columnAlertTmStID.AllowDBNull = false;
-                this.columnAlertTmStID.ReadOnly = true;
                 this.columnAlertTmStID.Unique = true;
+                this.columnDisabled.DefaultValue = false;
             }
             
             public AlertTimeSlotRow NewAlertTimeSlotRow() {
@@ -1621,12 +1593,7 @@ namespace Epic.EnterpriseMonitoring.ApplicationData {
             
             public string TimeSlotName {
                 get {
-                    try {
-                        return ((string)(this[this.tableAlertTimeSlot.TimeSlotNameColumn]));
-                    }
-                    catch (System.InvalidCastException e) {
-                        throw new System.Data.StrongTypingException("The value is DBNull.", e);
-                    }
+                    return this.IsNull(this.tableAlertTimeSlot.TimeSlotNameColumn) ? null : ((string)(this[this.tableAlertTimeSlot.TimeSlotNameColumn]));
                 }
                 set {
                     this[this.tableAlertTimeSlot.TimeSlotNameColumn] = value;
@@ -1663,12 +1630,7 @@ namespace Epic.EnterpriseMonitoring.ApplicationData {
             
             public string WhatToDo {
                 get {
-                    try {
-                        return ((string)(this[this.tableAlertTimeSlot.WhatToDoColumn]));
-                    }
-                    catch (System.InvalidCastException e) {
-                        throw new System.Data.StrongTypingException("The value is DBNull.", e);
-                    }
+                    return this.IsNull(this.tableAlertTimeSlot.WhatToDoColumn) ? null : ((string)(this[this.tableAlertTimeSlot.WhatToDoColumn]));
                 }
                 set {
                     this[this.tableAlertTimeSlot.WhatToDoColumn] = value;
@@ -1967,7 +1929,6 @@ namespace Epic.EnterpriseMonitoring.ApplicationData {
                 this.columnAlertSvrID.AutoIncrementSeed = -1;
                 this.columnAlertSvrID.AutoIncrementStep = -1;
                 this.columnAlertSvrID.AllowDBNull = false;
-                this.columnAlertSvrID.ReadOnly = true;
                 this.columnAlertSvrID.Unique = true;
             }
             
@@ -2065,12 +2026,7 @@ namespace Epic.EnterpriseMonitoring.ApplicationData {
             
             public string SetName {
                 get {
-                    try {
-                        return ((string)(this[this.tableAlertSeverity.SetNameColumn]));
-                    }
-                    catch (System.InvalidCastException e) {
-                        throw new System.Data.StrongTypingException("The value is DBNull.", e);
-                    }
+                    return this.IsNull(this.tableAlertSeverity.SetNameColumn) ? null : ((string)(this[this.tableAlertSeverity.SetNameColumn]));
                 }
                 set {
                     this[this.tableAlertSeverity.SetNameColumn] = value;
@@ -2093,12 +2049,7 @@ namespace Epic.EnterpriseMonitoring.ApplicationData {
             
             public string Operator {
                 get {
-                    try {
-                        return ((string)(this[this.tableAlertSeverity.OperatorColumn]));
-                    }
-                    catch (System.InvalidCastException e) {
-                        throw new System.Data.StrongTypingException("The value is DBNull.", e);
-                    }
+                    return this.IsNull(this.tableAlertSeverity.OperatorColumn) ? null : ((string)(this[this.tableAlertSeverity.OperatorColumn]));
                 }
                 set {
                     this[this.tableAlertSeverity.OperatorColumn] = value;
@@ -2107,12 +2058,7 @@ namespace Epic.EnterpriseMonitoring.ApplicationData {
             
             public string Threshold {
                 get {
-                    try {
-                        return ((string)(this[this.tableAlertSeverity.ThresholdColumn]));
-                    }
-                    catch (System.InvalidCastException e) {
-                        throw new System.Data.StrongTypingException("The value is DBNull.", e);
-                    }
+                    return this.IsNull(this.tableAlertSeverity.ThresholdColumn) ? null : ((string)(this[this.tableAlertSeverity.ThresholdColumn]));
                 }
                 set {
                     this[this.tableAlertSeverity.ThresholdColumn] = value;
@@ -2429,12 +2375,7 @@ namespace Epic.EnterpriseMonitoring.ApplicationData {
             
             public string GroupName {
                 get {
-                    try {
-                        return ((string)(this[this.tableAlertRecipientGroup.GroupNameColumn]));
-                    }
-                    catch (System.InvalidCastException e) {
-                        throw new System.Data.StrongTypingException("The value is DBNull.", e);
-                    }
+                    return this.IsNull(this.tableAlertRecipientGroup.GroupNameColumn) ? null : ((string)(this[this.tableAlertRecipientGroup.GroupNameColumn]));
                 }
                 set {
                     this[this.tableAlertRecipientGroup.GroupNameColumn] = value;
@@ -2624,6 +2565,8 @@ namespace Epic.EnterpriseMonitoring.ApplicationData {
                                 this.columnUsername}, true));
                 this.columnAlertGroupID.AllowDBNull = false;
                 this.columnUsername.AllowDBNull = false;
+                this.columnIsEmail.DefaultValue = false;
+                this.columnIsPager.DefaultValue = false;
             }
             
             public AlertRecipientGroupMembershipRow NewAlertRecipientGroupMembershipRow() {
@@ -2701,12 +2644,7 @@ namespace Epic.EnterpriseMonitoring.ApplicationData {
             
             public string EmailAddress {
                 get {
-                    try {
-                        return ((string)(this[this.tableAlertRecipientGroupMembership.EmailAddressColumn]));
-                    }
-                    catch (System.InvalidCastException e) {
-                        throw new System.Data.StrongTypingException("The value is DBNull.", e);
-                    }
+                    return this.IsNull(this.tableAlertRecipientGroupMembership.EmailAddressColumn) ? null : ((string)(this[this.tableAlertRecipientGroupMembership.EmailAddressColumn]));
                 }
                 set {
                     this[this.tableAlertRecipientGroupMembership.EmailAddressColumn] = value;
@@ -2976,8 +2914,8 @@ namespace Epic.EnterpriseMonitoring.ApplicationData {
                 this.columnAlertUserID.AutoIncrementSeed = -1;
                 this.columnAlertUserID.AutoIncrementStep = -1;
                 this.columnAlertUserID.AllowDBNull = false;
-                this.columnAlertUserID.ReadOnly = true;
                 this.columnAlertUserID.Unique = true;
+                this.columnDisabled.DefaultValue = false;
             }
             
             public AlertUserRow NewAlertUserRow() {
@@ -3060,12 +2998,7 @@ namespace Epic.EnterpriseMonitoring.ApplicationData {
             
             public string ContactMethod {
                 get {
-                    try {
-                        return ((string)(this[this.tableAlertUser.ContactMethodColumn]));
-                    }
-                    catch (System.InvalidCastException e) {
-                        throw new System.Data.StrongTypingException("The value is DBNull.", e);
-                    }
+                    return this.IsNull(this.tableAlertUser.ContactMethodColumn) ? null : ((string)(this[this.tableAlertUser.ContactMethodColumn]));
                 }
                 set {
                     this[this.tableAlertUser.ContactMethodColumn] = value;
@@ -3088,12 +3021,7 @@ namespace Epic.EnterpriseMonitoring.ApplicationData {
             
             public string Username {
                 get {
-                    try {
-                        return ((string)(this[this.tableAlertUser.UsernameColumn]));
-                    }
-                    catch (System.InvalidCastException e) {
-                        throw new System.Data.StrongTypingException("The value is DBNull.", e);
-                    }
+                    return this.IsNull(this.tableAlertUser.UsernameColumn) ? null : ((string)(this[this.tableAlertUser.UsernameColumn]));
                 }
                 set {
                     this[this.tableAlertUser.UsernameColumn] = value;
@@ -3102,12 +3030,7 @@ namespace Epic.EnterpriseMonitoring.ApplicationData {
             
             public string EmailAddress {
                 get {
-                    try {
-                        return ((string)(this[this.tableAlertUser.EmailAddressColumn]));
-                    }
-                    catch (System.InvalidCastException e) {
-                        throw new System.Data.StrongTypingException("The value is DBNull.", e);
-                    }
+                    return this.IsNull(this.tableAlertUser.EmailAddressColumn) ? null : ((string)(this[this.tableAlertUser.EmailAddressColumn]));
                 }
                 set {
                     this[this.tableAlertUser.EmailAddressColumn] = value;
@@ -3116,12 +3039,7 @@ namespace Epic.EnterpriseMonitoring.ApplicationData {
             
             public string GroupName {
                 get {
-                    try {
-                        return ((string)(this[this.tableAlertUser.GroupNameColumn]));
-                    }
-                    catch (System.InvalidCastException e) {
-                        throw new System.Data.StrongTypingException("The value is DBNull.", e);
-                    }
+                    return this.IsNull(this.tableAlertUser.GroupNameColumn) ? null : ((string)(this[this.tableAlertUser.GroupNameColumn]));
                 }
                 set {
                     this[this.tableAlertUser.GroupNameColumn] = value;

@@ -288,6 +288,7 @@ namespace Epic.EnterpriseMonitoring.ApplicationData {
                                 this.columnClientID}, true));
                 this.columnClientID.AllowDBNull = false;
                 this.columnClientID.Unique = true;
+                this.columnMarkedForDelete.DefaultValue = false;
             }
             
             public ClientsRow NewClientsRow() {

@@ -435,8 +435,9 @@ namespace Epic.EnterpriseMonitoring.ApplicationData {
                 this.columnLogID.AutoIncrementSeed = -1;
                 this.columnLogID.AutoIncrementStep = -1;
                 this.columnLogID.AllowDBNull = false;
-                this.columnLogID.ReadOnly = true;
                 this.columnLogID.Unique = true;
+                this.columnIsPulledData.DefaultValue = false;
+                this.columnCanAffectAlerts.DefaultValue = false;
             }
             
             public LogRow NewLogRow() {
@@ -547,12 +548,7 @@ namespace Epic.EnterpriseMonitoring.ApplicationData {
             
             public string Context {
                 get {
-                    try {
-                        return ((string)(this[this.tableLog.ContextColumn]));
-                    }
-                    catch (System.InvalidCastException e) {
-                        throw new System.Data.StrongTypingException("The value is DBNull.", e);
-                    }
+                    return this.IsNull(this.tableLog.ContextColumn) ? null : ((string)(this[this.tableLog.ContextColumn]));
                 }
                 set {
                     this[this.tableLog.ContextColumn] = value;
@@ -589,12 +585,7 @@ namespace Epic.EnterpriseMonitoring.ApplicationData {
             
             public string Description {
                 get {
-                    try {
-                        return ((string)(this[this.tableLog.DescriptionColumn]));
-                    }
-                    catch (System.InvalidCastException e) {
-                        throw new System.Data.StrongTypingException("The value is DBNull.", e);
-                    }
+                    return this.IsNull(this.tableLog.DescriptionColumn) ? null : ((string)(this[this.tableLog.DescriptionColumn]));
                 }
                 set {
                     this[this.tableLog.DescriptionColumn] = value;
@@ -603,12 +594,7 @@ namespace Epic.EnterpriseMonitoring.ApplicationData {
             
             public string XMLData {
                 get {
-                    try {
-                        return ((string)(this[this.tableLog.XMLDataColumn]));
-                    }
-                    catch (System.InvalidCastException e) {
-                        throw new System.Data.StrongTypingException("The value is DBNull.", e);
-                    }
+                    return this.IsNull(this.tableLog.XMLDataColumn) ? null : ((string)(this[this.tableLog.XMLDataColumn]));
                 }
                 set {
                     this[this.tableLog.XMLDataColumn] = value;
@@ -1001,12 +987,7 @@ namespace Epic.EnterpriseMonitoring.ApplicationData {
             
             public string Value {
                 get {
-                    try {
-                        return ((string)(this[this.tableAttributeValue.ValueColumn]));
-                    }
-                    catch (System.InvalidCastException e) {
-                        throw new System.Data.StrongTypingException("The value is DBNull.", e);
-                    }
+                    return this.IsNull(this.tableAttributeValue.ValueColumn) ? null : ((string)(this[this.tableAttributeValue.ValueColumn]));
                 }
                 set {
                     this[this.tableAttributeValue.ValueColumn] = value;

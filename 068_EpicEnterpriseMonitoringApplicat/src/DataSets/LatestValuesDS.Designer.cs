@@ -499,12 +499,7 @@ namespace Epic.EnterpriseMonitoring.ApplicationData {
             
             public string Context {
                 get {
-                    try {
-                        return ((string)(this[this.tableLatestValue.ContextColumn]));
-                    }
-                    catch (System.InvalidCastException e) {
-                        throw new System.Data.StrongTypingException("The value is DBNull.", e);
-                    }
+                    return this.IsNull(this.tableLatestValue.ContextColumn) ? null : ((string)(this[this.tableLatestValue.ContextColumn]));
                 }
                 set {
                     this[this.tableLatestValue.ContextColumn] = value;
@@ -513,12 +508,7 @@ namespace Epic.EnterpriseMonitoring.ApplicationData {
             
             public string Value {
                 get {
-                    try {
-                        return ((string)(this[this.tableLatestValue.ValueColumn]));
-                    }
-                    catch (System.InvalidCastException e) {
-                        throw new System.Data.StrongTypingException("The value is DBNull.", e);
-                    }
+                    return this.IsNull(this.tableLatestValue.ValueColumn) ? null : ((string)(this[this.tableLatestValue.ValueColumn]));
                 }
                 set {
                     this[this.tableLatestValue.ValueColumn] = value;

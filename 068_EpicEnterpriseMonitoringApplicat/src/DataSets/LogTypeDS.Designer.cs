@@ -469,6 +469,13 @@ namespace Epic.EnterpriseMonitoring.ApplicationData {
                                 this.columnID}, true));
                 this.columnID.AllowDBNull = false;
                 this.columnID.Unique = true;
+                this.columnUniqueContext.DefaultValue = false;
+                this.columnIsEvent.DefaultValue = false;
+                this.columnIsSnapshot.DefaultValue = false;
+                this.columnStoreLatestValues.DefaultValue = false;
+                this.columnTableValueInsert.DefaultValue = false;
+                this.columnBkgUpdateLV.DefaultValue = false;
+                this.columnAlertingDisabled.DefaultValue = false;
             }
             
             public LogTypeRow NewLogTypeRow() {
@@ -537,12 +544,7 @@ namespace Epic.EnterpriseMonitoring.ApplicationData {
             
             public string Name {
                 get {
-                    try {
-                        return ((string)(this[this.tableLogType.NameColumn]));
-                    }
-                    catch (System.InvalidCastException e) {
-                        throw new System.Data.StrongTypingException("The value is DBNull.", e);
-                    }
+                    return this.IsNull(this.tableLogType.NameColumn) ? null : ((string)(this[this.tableLogType.NameColumn]));
                 }
                 set {
                     this[this.tableLogType.NameColumn] = value;
@@ -551,12 +553,7 @@ namespace Epic.EnterpriseMonitoring.ApplicationData {
             
             public string DisplayName {
                 get {
-                    try {
-                        return ((string)(this[this.tableLogType.DisplayNameColumn]));
-                    }
-                    catch (System.InvalidCastException e) {
-                        throw new System.Data.StrongTypingException("The value is DBNull.", e);
-                    }
+                    return this.IsNull(this.tableLogType.DisplayNameColumn) ? null : ((string)(this[this.tableLogType.DisplayNameColumn]));
                 }
                 set {
                     this[this.tableLogType.DisplayNameColumn] = value;
@@ -579,12 +576,7 @@ namespace Epic.EnterpriseMonitoring.ApplicationData {
             
             public string ContextName {
                 get {
-                    try {
-                        return ((string)(this[this.tableLogType.ContextNameColumn]));
-                    }
-                    catch (System.InvalidCastException e) {
-                        throw new System.Data.StrongTypingException("The value is DBNull.", e);
-                    }
+                    return this.IsNull(this.tableLogType.ContextNameColumn) ? null : ((string)(this[this.tableLogType.ContextNameColumn]));
                 }
                 set {
                     this[this.tableLogType.ContextNameColumn] = value;
@@ -705,12 +697,7 @@ namespace Epic.EnterpriseMonitoring.ApplicationData {
             
             public string Description {
                 get {
-                    try {
-                        return ((string)(this[this.tableLogType.DescriptionColumn]));
-                    }
-                    catch (System.InvalidCastException e) {
-                        throw new System.Data.StrongTypingException("The value is DBNull.", e);
-                    }
+                    return this.IsNull(this.tableLogType.DescriptionColumn) ? null : ((string)(this[this.tableLogType.DescriptionColumn]));
                 }
                 set {
                     this[this.tableLogType.DescriptionColumn] = value;
@@ -1080,6 +1067,8 @@ namespace Epic.EnterpriseMonitoring.ApplicationData {
                                 this.columnID}, true));
                 this.columnID.AllowDBNull = false;
                 this.columnID.Unique = true;
+                this.columnStoreMaxSev.DefaultValue = false;
+                this.columnSecured.DefaultValue = false;
             }
             
             public AttributeRow NewAttributeRow() {
@@ -1162,12 +1151,7 @@ namespace Epic.EnterpriseMonitoring.ApplicationData {
             
             public string Name {
                 get {
-                    try {
-                        return ((string)(this[this.tableAttribute.NameColumn]));
-                    }
-                    catch (System.InvalidCastException e) {
-                        throw new System.Data.StrongTypingException("The value is DBNull.", e);
-                    }
+                    return this.IsNull(this.tableAttribute.NameColumn) ? null : ((string)(this[this.tableAttribute.NameColumn]));
                 }
                 set {
                     this[this.tableAttribute.NameColumn] = value;
@@ -1176,12 +1160,7 @@ namespace Epic.EnterpriseMonitoring.ApplicationData {
             
             public string DisplayName {
                 get {
-                    try {
-                        return ((string)(this[this.tableAttribute.DisplayNameColumn]));
-                    }
-                    catch (System.InvalidCastException e) {
-                        throw new System.Data.StrongTypingException("The value is DBNull.", e);
-                    }
+                    return this.IsNull(this.tableAttribute.DisplayNameColumn) ? null : ((string)(this[this.tableAttribute.DisplayNameColumn]));
                 }
                 set {
                     this[this.tableAttribute.DisplayNameColumn] = value;
@@ -1218,12 +1197,7 @@ namespace Epic.EnterpriseMonitoring.ApplicationData {
             
             public string NullValue {
                 get {
-                    try {
-                        return ((string)(this[this.tableAttribute.NullValueColumn]));
-                    }
-                    catch (System.InvalidCastException e) {
-                        throw new System.Data.StrongTypingException("The value is DBNull.", e);
-                    }
+                    return this.IsNull(this.tableAttribute.NullValueColumn) ? null : ((string)(this[this.tableAttribute.NullValueColumn]));
                 }
                 set {
                     this[this.tableAttribute.NullValueColumn] = value;
@@ -1246,12 +1220,7 @@ namespace Epic.EnterpriseMonitoring.ApplicationData {
             
             public string HelpText {
                 get {
-                    try {
-                        return ((string)(this[this.tableAttribute.HelpTextColumn]));
-                    }
-                    catch (System.InvalidCastException e) {
-                        throw new System.Data.StrongTypingException("The value is DBNull.", e);
-                    }
+                    return this.IsNull(this.tableAttribute.HelpTextColumn) ? null : ((string)(this[this.tableAttribute.HelpTextColumn]));
                 }
                 set {
                     this[this.tableAttribute.HelpTextColumn] = value;

@@ -362,8 +362,8 @@ namespace Epic.EnterpriseMonitoring.ApplicationData {
                 this.columnPurgeConfigID.AutoIncrementSeed = -1;
                 this.columnPurgeConfigID.AutoIncrementStep = -1;
                 this.columnPurgeConfigID.AllowDBNull = false;
-                this.columnPurgeConfigID.ReadOnly = true;
                 this.columnPurgeConfigID.Unique = true;
+                this.columnToBeDeleted.DefaultValue = false;
             }
             
             public PurgeConfigRow NewPurgeConfigRow() {
@@ -432,12 +432,7 @@ namespace Epic.EnterpriseMonitoring.ApplicationData {
             
             public string TableName {
                 get {
-                    try {
-                        return ((string)(this[this.tablePurgeConfig.TableNameColumn]));
-                    }
-                    catch (System.InvalidCastException e) {
-                        throw new System.Data.StrongTypingException("The value is DBNull.", e);
-                    }
+                    return this.IsNull(this.tablePurgeConfig.TableNameColumn) ? null : ((string)(this[this.tablePurgeConfig.TableNameColumn]));
                 }
                 set {
                     this[this.tablePurgeConfig.TableNameColumn] = value;
@@ -488,12 +483,7 @@ namespace Epic.EnterpriseMonitoring.ApplicationData {
             
             public string ResGroup {
                 get {
-                    try {
-                        return ((string)(this[this.tablePurgeConfig.ResGroupColumn]));
-                    }
-                    catch (System.InvalidCastException e) {
-                        throw new System.Data.StrongTypingException("The value is DBNull.", e);
-                    }
+                    return this.IsNull(this.tablePurgeConfig.ResGroupColumn) ? null : ((string)(this[this.tablePurgeConfig.ResGroupColumn]));
                 }
                 set {
                     this[this.tablePurgeConfig.ResGroupColumn] = value;

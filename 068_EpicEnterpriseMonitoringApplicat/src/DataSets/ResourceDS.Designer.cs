@@ -679,6 +679,9 @@ namespace Epic.EnterpriseMonitoring.ApplicationData {
                                 this.columnID}, true));
                 this.columnID.AllowDBNull = false;
                 this.columnID.Unique = true;
+                this.columnAlertingDisabled.DefaultValue = false;
+                this.columnMonitoringDisabled.DefaultValue = false;
+                this.columnMarkForDelete.DefaultValue = false;
             }
             
             public ResourceRow NewResourceRow() {
@@ -747,12 +750,7 @@ namespace Epic.EnterpriseMonitoring.ApplicationData {
             
             public string HostName {
                 get {
-                    try {
-                        return ((string)(this[this.tableResource.HostNameColumn]));
-                    }
-                    catch (System.InvalidCastException e) {
-                        throw new System.Data.StrongTypingException("The value is DBNull.", e);
-                    }
+                    return this.IsNull(this.tableResource.HostNameColumn) ? null : ((string)(this[this.tableResource.HostNameColumn]));
                 }
                 set {
                     this[this.tableResource.HostNameColumn] = value;
@@ -761,12 +759,7 @@ namespace Epic.EnterpriseMonitoring.ApplicationData {
             
             public string FullyQualifiedDomainName {
                 get {
-                    try {
-                        return ((string)(this[this.tableResource.FullyQualifiedDomainNameColumn]));
-                    }
-                    catch (System.InvalidCastException e) {
-                        throw new System.Data.StrongTypingException("The value is DBNull.", e);
-                    }
+                    return this.IsNull(this.tableResource.FullyQualifiedDomainNameColumn) ? null : ((string)(this[this.tableResource.FullyQualifiedDomainNameColumn]));
                 }
                 set {
                     this[this.tableResource.FullyQualifiedDomainNameColumn] = value;
@@ -775,12 +768,7 @@ namespace Epic.EnterpriseMonitoring.ApplicationData {
             
             public string Instance {
                 get {
-                    try {
-                        return ((string)(this[this.tableResource.InstanceColumn]));
-                    }
-                    catch (System.InvalidCastException e) {
-                        throw new System.Data.StrongTypingException("The value is DBNull.", e);
-                    }
+                    return this.IsNull(this.tableResource.InstanceColumn) ? null : ((string)(this[this.tableResource.InstanceColumn]));
                 }
                 set {
                     this[this.tableResource.InstanceColumn] = value;
@@ -789,12 +777,7 @@ namespace Epic.EnterpriseMonitoring.ApplicationData {
             
             public string Environment {
                 get {
-                    try {
-                        return ((string)(this[this.tableResource.EnvironmentColumn]));
-                    }
-                    catch (System.InvalidCastException e) {
-                        throw new System.Data.StrongTypingException("The value is DBNull.", e);
-                    }
+                    return this.IsNull(this.tableResource.EnvironmentColumn) ? null : ((string)(this[this.tableResource.EnvironmentColumn]));
                 }
                 set {
                     this[this.tableResource.EnvironmentColumn] = value;
@@ -817,12 +800,7 @@ namespace Epic.EnterpriseMonitoring.ApplicationData {
             
             public string ResourceGroup {
                 get {
-                    try {
-                        return ((string)(this[this.tableResource.ResourceGroupColumn]));
-                    }
-                    catch (System.InvalidCastException e) {
-                        throw new System.Data.StrongTypingException("The value is DBNull.", e);
-                    }
+                    return this.IsNull(this.tableResource.ResourceGroupColumn) ? null : ((string)(this[this.tableResource.ResourceGroupColumn]));
                 }
                 set {
                     this[this.tableResource.ResourceGroupColumn] = value;
@@ -831,12 +809,7 @@ namespace Epic.EnterpriseMonitoring.ApplicationData {
             
             public string DisplayName {
                 get {
-                    try {
-                        return ((string)(this[this.tableResource.DisplayNameColumn]));
-                    }
-                    catch (System.InvalidCastException e) {
-                        throw new System.Data.StrongTypingException("The value is DBNull.", e);
-                    }
+                    return this.IsNull(this.tableResource.DisplayNameColumn) ? null : ((string)(this[this.tableResource.DisplayNameColumn]));
                 }
                 set {
                     this[this.tableResource.DisplayNameColumn] = value;
@@ -845,12 +818,7 @@ namespace Epic.EnterpriseMonitoring.ApplicationData {
             
             public string LongName {
                 get {
-                    try {
-                        return ((string)(this[this.tableResource.LongNameColumn]));
-                    }
-                    catch (System.InvalidCastException e) {
-                        throw new System.Data.StrongTypingException("The value is DBNull.", e);
-                    }
+                    return this.IsNull(this.tableResource.LongNameColumn) ? null : ((string)(this[this.tableResource.LongNameColumn]));
                 }
                 set {
                     this[this.tableResource.LongNameColumn] = value;
@@ -1259,6 +1227,9 @@ namespace Epic.EnterpriseMonitoring.ApplicationData {
                                 this.columnResID}, true));
                 this.columnResID.AllowDBNull = false;
                 this.columnResID.Unique = true;
+                this.columnPullEnabled.DefaultValue = false;
+                this.columnPullHttps.DefaultValue = false;
+                this.columnEsmpPullEnabled.DefaultValue = false;
             }
             
             public HostRow NewHostRow() {
@@ -1327,12 +1298,7 @@ namespace Epic.EnterpriseMonitoring.ApplicationData {
             
             public string Name {
                 get {
-                    try {
-                        return ((string)(this[this.tableHost.NameColumn]));
-                    }
-                    catch (System.InvalidCastException e) {
-                        throw new System.Data.StrongTypingException("The value is DBNull.", e);
-                    }
+                    return this.IsNull(this.tableHost.NameColumn) ? null : ((string)(this[this.tableHost.NameColumn]));
                 }
                 set {
                     this[this.tableHost.NameColumn] = value;
@@ -1666,12 +1632,7 @@ namespace Epic.EnterpriseMonitoring.ApplicationData {
             
             public string Name {
                 get {
-                    try {
-                        return ((string)(this[this.tableResourceType.NameColumn]));
-                    }
-                    catch (System.InvalidCastException e) {
-                        throw new System.Data.StrongTypingException("The value is DBNull.", e);
-                    }
+                    return this.IsNull(this.tableResourceType.NameColumn) ? null : ((string)(this[this.tableResourceType.NameColumn]));
                 }
                 set {
                     this[this.tableResourceType.NameColumn] = value;
@@ -1871,6 +1832,8 @@ namespace Epic.EnterpriseMonitoring.ApplicationData {
                                 this.columnTagID}, true));
                 this.columnTagID.AllowDBNull = false;
                 this.columnTagID.Unique = true;
+                this.columnDisabled.DefaultValue = false;
+                this.columnEnvTypeTag.DefaultValue = false;
             }
             
             public TagRow NewTagRow() {
@@ -1939,12 +1902,7 @@ namespace Epic.EnterpriseMonitoring.ApplicationData {
             
             public string Name {
                 get {
-                    try {
-                        return ((string)(this[this.tableTag.NameColumn]));
-                    }
-                    catch (System.InvalidCastException e) {
-                        throw new System.Data.StrongTypingException("The value is DBNull.", e);
-                    }
+                    return this.IsNull(this.tableTag.NameColumn) ? null : ((string)(this[this.tableTag.NameColumn]));
                 }
                 set {
                     this[this.tableTag.NameColumn] = value;
@@ -1953,12 +1911,7 @@ namespace Epic.EnterpriseMonitoring.ApplicationData {
             
             public string DisplayName {
                 get {
-                    try {
-                        return ((string)(this[this.tableTag.DisplayNameColumn]));
-                    }
-                    catch (System.InvalidCastException e) {
-                        throw new System.Data.StrongTypingException("The value is DBNull.", e);
-                    }
+                    return this.IsNull(this.tableTag.DisplayNameColumn) ? null : ((string)(this[this.tableTag.DisplayNameColumn]));
                 }
                 set {
                     this[this.tableTag.DisplayNameColumn] = value;
@@ -1967,12 +1920,7 @@ namespace Epic.EnterpriseMonitoring.ApplicationData {
             
             public string Description {
                 get {
-                    try {
-                        return ((string)(this[this.tableTag.DescriptionColumn]));
-                    }
-                    catch (System.InvalidCastException e) {
-                        throw new System.Data.StrongTypingException("The value is DBNull.", e);
-                    }
+                    return this.IsNull(this.tableTag.DescriptionColumn) ? null : ((string)(this[this.tableTag.DescriptionColumn]));
                 }
                 set {
                     this[this.tableTag.DescriptionColumn] = value;
@@ -2198,6 +2146,7 @@ namespace Epic.EnterpriseMonitoring.ApplicationData {
                                 this.columnTagID}, true));
                 this.columnResID.AllowDBNull = false;
                 this.columnTagID.AllowDBNull = false;
+                this.columnEnabled.DefaultValue = false;
             }
             
             public ResourceTagRow NewResourceTagRow() {
@@ -2540,6 +2489,8 @@ namespace Epic.EnterpriseMonitoring.ApplicationData {
                                 this.columnServiceID}, true));
                 this.columnServiceID.AllowDBNull = false;
                 this.columnServiceID.Unique = true;
+                this.columnDisabled.DefaultValue = false;
+                this.columnRequireAllServiceTags.DefaultValue = false;
             }
             
             public ServiceRow NewServiceRow() {
@@ -2608,12 +2559,7 @@ namespace Epic.EnterpriseMonitoring.ApplicationData {
             
             public string Name {
                 get {
-                    try {
-                        return ((string)(this[this.tableService.NameColumn]));
-                    }
-                    catch (System.InvalidCastException e) {
-                        throw new System.Data.StrongTypingException("The value is DBNull.", e);
-                    }
+                    return this.IsNull(this.tableService.NameColumn) ? null : ((string)(this[this.tableService.NameColumn]));
                 }
                 set {
                     this[this.tableService.NameColumn] = value;
@@ -2622,12 +2568,7 @@ namespace Epic.EnterpriseMonitoring.ApplicationData {
             
             public string DisplayName {
                 get {
-                    try {
-                        return ((string)(this[this.tableService.DisplayNameColumn]));
-                    }
-                    catch (System.InvalidCastException e) {
-                        throw new System.Data.StrongTypingException("The value is DBNull.", e);
-                    }
+                    return this.IsNull(this.tableService.DisplayNameColumn) ? null : ((string)(this[this.tableService.DisplayNameColumn]));
                 }
                 set {
                     this[this.tableService.DisplayNameColumn] = value;
@@ -2636,12 +2577,7 @@ namespace Epic.EnterpriseMonitoring.ApplicationData {
             
             public string GroupName {
                 get {
-                    try {
-                        return ((string)(this[this.tableService.GroupNameColumn]));
-                    }
-                    catch (System.InvalidCastException e) {
-                        throw new System.Data.StrongTypingException("The value is DBNull.", e);
-                    }
+                    return this.IsNull(this.tableService.GroupNameColumn) ? null : ((string)(this[this.tableService.GroupNameColumn]));
                 }
                 set {
                     this[this.tableService.GroupNameColumn] = value;
@@ -2650,12 +2586,7 @@ namespace Epic.EnterpriseMonitoring.ApplicationData {
             
             public string Description {
                 get {
-                    try {
-                        return ((string)(this[this.tableService.DescriptionColumn]));
-                    }
-                    catch (System.InvalidCastException e) {
-                        throw new System.Data.StrongTypingException("The value is DBNull.", e);
-                    }
+                    return this.IsNull(this.tableService.DescriptionColumn) ? null : ((string)(this[this.tableService.DescriptionColumn]));
                 }
                 set {
                     this[this.tableService.DescriptionColumn] = value;
@@ -2678,12 +2609,7 @@ namespace Epic.EnterpriseMonitoring.ApplicationData {
             
             public string DefaultRedMessage {
                 get {
-                    try {
-                        return ((string)(this[this.tableService.DefaultRedMessageColumn]));
-                    }
-                    catch (System.InvalidCastException e) {
-                        throw new System.Data.StrongTypingException("The value is DBNull.", e);
-                    }
+                    return this.IsNull(this.tableService.DefaultRedMessageColumn) ? null : ((string)(this[this.tableService.DefaultRedMessageColumn]));
                 }
                 set {
                     this[this.tableService.DefaultRedMessageColumn] = value;
@@ -2692,12 +2618,7 @@ namespace Epic.EnterpriseMonitoring.ApplicationData {
             
             public string DefaultOrangeMessage {
                 get {
-                    try {
-                        return ((string)(this[this.tableService.DefaultOrangeMessageColumn]));
-                    }
-                    catch (System.InvalidCastException e) {
-                        throw new System.Data.StrongTypingException("The value is DBNull.", e);
-                    }
+                    return this.IsNull(this.tableService.DefaultOrangeMessageColumn) ? null : ((string)(this[this.tableService.DefaultOrangeMessageColumn]));
                 }
                 set {
                     this[this.tableService.DefaultOrangeMessageColumn] = value;
@@ -2706,12 +2627,7 @@ namespace Epic.EnterpriseMonitoring.ApplicationData {
             
             public string DefaultYellowMessage {
                 get {
-                    try {
-                        return ((string)(this[this.tableService.DefaultYellowMessageColumn]));
-                    }
-                    catch (System.InvalidCastException e) {
-                        throw new System.Data.StrongTypingException("The value is DBNull.", e);
-                    }
+                    return this.IsNull(this.tableService.DefaultYellowMessageColumn) ? null : ((string)(this[this.tableService.DefaultYellowMessageColumn]));
                 }
                 set {
                     this[this.tableService.DefaultYellowMessageColumn] = value;
@@ -3037,6 +2953,10 @@ namespace Epic.EnterpriseMonitoring.ApplicationData {
                                 this.columnAttrID}, true));
                 this.columnServiceID.AllowDBNull = false;
                 this.columnAttrID.AllowDBNull = false;
+                this.columnCritical.DefaultValue = false;
+                this.columnIncludeRed.DefaultValue = false;
+                this.columnIncludeOrange.DefaultValue = false;
+                this.columnIncludeYellow.DefaultValue = false;
             }
             
             public Service_AttributeRow NewService_AttributeRow() {
@@ -3114,12 +3034,7 @@ namespace Epic.EnterpriseMonitoring.ApplicationData {
             
             public string ContextMatch {
                 get {
-                    try {
-                        return ((string)(this[this.tableService_Attribute.ContextMatchColumn]));
-                    }
-                    catch (System.InvalidCastException e) {
-                        throw new System.Data.StrongTypingException("The value is DBNull.", e);
-                    }
+                    return this.IsNull(this.tableService_Attribute.ContextMatchColumn) ? null : ((string)(this[this.tableService_Attribute.ContextMatchColumn]));
                 }
                 set {
                     this[this.tableService_Attribute.ContextMatchColumn] = value;
@@ -3532,12 +3447,7 @@ namespace Epic.EnterpriseMonitoring.ApplicationData {
             
             public string Message {
                 get {
-                    try {
-                        return ((string)(this[this.tableService_Message.MessageColumn]));
-                    }
-                    catch (System.InvalidCastException e) {
-                        throw new System.Data.StrongTypingException("The value is DBNull.", e);
-                    }
+                    return this.IsNull(this.tableService_Message.MessageColumn) ? null : ((string)(this[this.tableService_Message.MessageColumn]));
                 }
                 set {
                     this[this.tableService_Message.MessageColumn] = value;
@@ -3546,12 +3456,7 @@ namespace Epic.EnterpriseMonitoring.ApplicationData {
             
             public string RecommendedActionMessage {
                 get {
-                    try {
-                        return ((string)(this[this.tableService_Message.RecommendedActionMessageColumn]));
-                    }
-                    catch (System.InvalidCastException e) {
-                        throw new System.Data.StrongTypingException("The value is DBNull.", e);
-                    }
+                    return this.IsNull(this.tableService_Message.RecommendedActionMessageColumn) ? null : ((string)(this[this.tableService_Message.RecommendedActionMessageColumn]));
                 }
                 set {
                     this[this.tableService_Message.RecommendedActionMessageColumn] = value;

@@ -240,12 +240,7 @@ namespace Epic.EnterpriseMonitoring.ApplicationData.StandAloneTables {
             
             public string Description {
                 get {
-                    try {
-                        return ((string)(this[this.tableTimeStamp.DescriptionColumn]));
-                    }
-                    catch (System.InvalidCastException e) {
-                        throw new System.Data.StrongTypingException("The value is DBNull.", e);
-                    }
+                    return this.IsNull(this.tableTimeStamp.DescriptionColumn) ? null : ((string)(this[this.tableTimeStamp.DescriptionColumn]));
                 }
                 set {
                     this[this.tableTimeStamp.DescriptionColumn] = value;
@@ -627,6 +622,7 @@ namespace Epic.EnterpriseMonitoring.ApplicationData.StandAloneTables {
                                 this.columnCheckID}, true));
                 this.columnCheckID.AllowDBNull = false;
                 this.columnCheckID.Unique = true;
+                this.columnDisabled.DefaultValue = false;
             }
             
             public HIChecksRow NewHIChecksRow() {
@@ -696,12 +692,7 @@ namespace Epic.EnterpriseMonitoring.ApplicationData.StandAloneTables {
             
             public string Mnemonic {
                 get {
-                    try {
-                        return ((string)(this[this.tableHIChecks.MnemonicColumn]));
-                    }
-                    catch (System.InvalidCastException e) {
-                        throw new System.Data.StrongTypingException("The value is DBNull.", e);
-                    }
+                    return this.IsNull(this.tableHIChecks.MnemonicColumn) ? null : ((string)(this[this.tableHIChecks.MnemonicColumn]));
                 }
                 set {
                     this[this.tableHIChecks.MnemonicColumn] = value;
@@ -710,12 +701,7 @@ namespace Epic.EnterpriseMonitoring.ApplicationData.StandAloneTables {
             
             public string Name {
                 get {
-                    try {
-                        return ((string)(this[this.tableHIChecks.NameColumn]));
-                    }
-                    catch (System.InvalidCastException e) {
-                        throw new System.Data.StrongTypingException("The value is DBNull.", e);
-                    }
+                    return this.IsNull(this.tableHIChecks.NameColumn) ? null : ((string)(this[this.tableHIChecks.NameColumn]));
                 }
                 set {
                     this[this.tableHIChecks.NameColumn] = value;
@@ -1330,12 +1316,7 @@ namespace Epic.EnterpriseMonitoring.ApplicationData.StandAloneTables {
             
             public string Status {
                 get {
-                    try {
-                        return ((string)(this[this.tableLatestHIChecks.StatusColumn]));
-                    }
-                    catch (System.InvalidCastException e) {
-                        throw new System.Data.StrongTypingException("The value is DBNull.", e);
-                    }
+                    return this.IsNull(this.tableLatestHIChecks.StatusColumn) ? null : ((string)(this[this.tableLatestHIChecks.StatusColumn]));
                 }
                 set {
                     this[this.tableLatestHIChecks.StatusColumn] = value;
@@ -1344,12 +1325,7 @@ namespace Epic.EnterpriseMonitoring.ApplicationData.StandAloneTables {
             
             public string AdditionalInfo {
                 get {
-                    try {
-                        return ((string)(this[this.tableLatestHIChecks.AdditionalInfoColumn]));
-                    }
-                    catch (System.InvalidCastException e) {
-                        throw new System.Data.StrongTypingException("The value is DBNull.", e);
-                    }
+                    return this.IsNull(this.tableLatestHIChecks.AdditionalInfoColumn) ? null : ((string)(this[this.tableLatestHIChecks.AdditionalInfoColumn]));
                 }
                 set {
                     this[this.tableLatestHIChecks.AdditionalInfoColumn] = value;
@@ -1588,12 +1564,7 @@ namespace Epic.EnterpriseMonitoring.ApplicationData.StandAloneTables {
             
             public string ColorCode {
                 get {
-                    try {
-                        return ((string)(this[this.tableSeverityCode.ColorCodeColumn]));
-                    }
-                    catch (System.InvalidCastException e) {
-                        throw new System.Data.StrongTypingException("The value is DBNull.", e);
-                    }
+                    return this.IsNull(this.tableSeverityCode.ColorCodeColumn) ? null : ((string)(this[this.tableSeverityCode.ColorCodeColumn]));
                 }
                 set {
                     this[this.tableSeverityCode.ColorCodeColumn] = value;
@@ -1828,12 +1799,7 @@ namespace Epic.EnterpriseMonitoring.ApplicationData.StandAloneTables {
             
             public string Name {
                 get {
-                    try {
-                        return ((string)(this[this.tableContext.NameColumn]));
-                    }
-                    catch (System.InvalidCastException e) {
-                        throw new System.Data.StrongTypingException("The value is DBNull.", e);
-                    }
+                    return this.IsNull(this.tableContext.NameColumn) ? null : ((string)(this[this.tableContext.NameColumn]));
                 }
                 set {
                     this[this.tableContext.NameColumn] = value;
@@ -2110,12 +2076,7 @@ namespace Epic.EnterpriseMonitoring.ApplicationData.StandAloneTables {
             
             public string FileSystem {
                 get {
-                    try {
-                        return ((string)(this[this.tableCacheGrowthMonitorMetrics.FileSystemColumn]));
-                    }
-                    catch (System.InvalidCastException e) {
-                        throw new System.Data.StrongTypingException("The value is DBNull.", e);
-                    }
+                    return this.IsNull(this.tableCacheGrowthMonitorMetrics.FileSystemColumn) ? null : ((string)(this[this.tableCacheGrowthMonitorMetrics.FileSystemColumn]));
                 }
                 set {
                     this[this.tableCacheGrowthMonitorMetrics.FileSystemColumn] = value;
@@ -2124,12 +2085,7 @@ namespace Epic.EnterpriseMonitoring.ApplicationData.StandAloneTables {
             
             public string DataSet {
                 get {
-                    try {
-                        return ((string)(this[this.tableCacheGrowthMonitorMetrics.DataSetColumn]));
-                    }
-                    catch (System.InvalidCastException e) {
-                        throw new System.Data.StrongTypingException("The value is DBNull.", e);
-                    }
+                    return this.IsNull(this.tableCacheGrowthMonitorMetrics.DataSetColumn) ? null : ((string)(this[this.tableCacheGrowthMonitorMetrics.DataSetColumn]));
                 }
                 set {
                     this[this.tableCacheGrowthMonitorMetrics.DataSetColumn] = value;

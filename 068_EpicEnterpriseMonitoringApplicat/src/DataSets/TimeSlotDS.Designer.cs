@@ -381,12 +381,7 @@ namespace Epic.EnterpriseMonitoring.ApplicationData {
             
             public string Name {
                 get {
-                    try {
-                        return ((string)(this[this.tableTimeSlot.NameColumn]));
-                    }
-                    catch (System.InvalidCastException e) {
-                        throw new System.Data.StrongTypingException("The value is DBNull.", e);
-                    }
+                    return this.IsNull(this.tableTimeSlot.NameColumn) ? null : ((string)(this[this.tableTimeSlot.NameColumn]));
                 }
                 set {
                     this[this.tableTimeSlot.NameColumn] = value;
@@ -645,12 +640,7 @@ namespace Epic.EnterpriseMonitoring.ApplicationData {
             
             public string StartTime {
                 get {
-                    try {
-                        return ((string)(this[this.tableTimeSlotDetail.StartTimeColumn]));
-                    }
-                    catch (System.InvalidCastException e) {
-                        throw new System.Data.StrongTypingException("The value is DBNull.", e);
-                    }
+                    return this.IsNull(this.tableTimeSlotDetail.StartTimeColumn) ? null : ((string)(this[this.tableTimeSlotDetail.StartTimeColumn]));
                 }
                 set {
                     this[this.tableTimeSlotDetail.StartTimeColumn] = value;
@@ -659,12 +649,7 @@ namespace Epic.EnterpriseMonitoring.ApplicationData {
             
             public string EndTime {
                 get {
-                    try {
-                        return ((string)(this[this.tableTimeSlotDetail.EndTimeColumn]));
-                    }
-                    catch (System.InvalidCastException e) {
-                        throw new System.Data.StrongTypingException("The value is DBNull.", e);
-                    }
+                    return this.IsNull(this.tableTimeSlotDetail.EndTimeColumn) ? null : ((string)(this[this.tableTimeSlotDetail.EndTimeColumn]));
                 }
                 set {
                     this[this.tableTimeSlotDetail.EndTimeColumn] = value;

@@ -56,9 +56,10 @@ def gen(specfile, outdir, ns):
             x.append('        <xs:element name="%s">' % t['name']); x.append('          <xs:complexType>'); x.append('            <xs:sequence>')
             for c, ty, fl in t['cols']:
                 a = ''
-                if 'auto' in fl: a += ' msdata:ReadOnly="true" msdata:AutoIncrement="true" msdata:AutoIncrementSeed="-1" msdata:AutoIncrementStep="-1"'
+                if 'auto' in fl: a += ' msdata:AutoIncrement="true" msdata:AutoIncrementSeed="-1" msdata:AutoIncrementStep="-1"'
                 if ty == 'Guid': a += ' msdata:DataType="System.Guid, mscorlib" type="xs:string"'
                 else: a += ' type="%s"' % XT[ty]
+                if ty == 'bool' and 'key' not in fl: a += ' default="false"'
                 if not ('key' in fl or 'req' in fl): a += ' minOccurs="0"'
                 x.append('              <xs:element name="%s"%s />' % (c, a))
             x.append('            </xs:sequence>'); x.append('          </xs:complexType>'); x.append('        </xs:element>')
@@ -91,6 +92,9 @@ def gen(specfile, outdir, ns):
         s = s.replace('base(table.TableName) {', 'base() {\n                this.TableName = table.TableName;')
         s = re.sub(r'public class (\w+) : System\.Data\.DataSet', r'public partial class \1 : System.Data.DataSet', s)
         s = re.sub(r'public class (\w+Row) : System\.Data\.DataRow', r'public partial class \1 : System.Data.DataRow', s)
+        # String columns read DBNull as null (the nullValue "_null" of the Visual Studio designer).
+        s = re.sub(r'try \{\s*return \(\(string\)\(this\[(this\.table\w+\.\w+Column)\]\)\);\s*\}\s*catch \(System\.InvalidCastException e\) \{\s*throw new System\.Data\.StrongTypingException\("StrongTyping_CananotAccessDBNull", e\);\s*\}',
+                   r'return this.IsNull(\1) ? null : ((string)(this[\1]));', s)
         s = s.replace('"StrongTyping_CananotAccessDBNull"', '"The value is DBNull."')
         s = s.replace('this.Locale = new System.Globalization.CultureInfo("en-US");', 'this.Locale = System.Globalization.CultureInfo.CurrentCulture;')
         if ds['sa']:
