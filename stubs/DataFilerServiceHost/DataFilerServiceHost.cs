@@ -39,6 +39,19 @@ namespace DataFilerServiceHost
         [OperationContract(Action = Names.Ns + "/LogOldData", ReplyAction = Names.Ns + "/IDataFilerService/LogOldDataResponse")]
         [XmlSerializerFormat]
         int LogOldData(string FullyQualifiedDomainName, string HostName, string Instance, string Environment, EntryList Entries);
+
+        [OperationContract(Action = Names.Ns + "/RegisterHost", ReplyAction = Names.Ns + "/IDataFilerService/RegisterHostResponse")]
+        [XmlSerializerFormat]
+        int RegisterHost(string FullyQualifiedDomainName, string HostName, string instance, string environment, int Port);
+
+        [OperationContract(Action = Names.Ns + "/HIChkServiceHostConnectivityDetails", ReplyAction = Names.Ns + "/IDataFilerService/HIChkServiceHostConnectivityDetailsResponse")]
+        string HIChkServiceHostConnectivityDetails(string FullyQualifiedDomainName, string hostName, string instance, string application, int port, bool useHttps);
+
+        [OperationContract(Action = Names.Ns + "/UpdateHostNetworkName", ReplyAction = Names.Ns + "/IDataFilerService/UpdateHostNetworkNameResponse")]
+        int UpdateHostNetworkName(string FullyQualifiedDomainName, string hostname, string instance, string environment, string customNetworkName);
+
+        [OperationContract(Action = Names.Ns + "/UpdateHostHttps", ReplyAction = Names.Ns + "/IDataFilerService/UpdateHostHttpsResponse")]
+        int UpdateHostHttps(string FullyQualifiedDomainName, string hostname, string instance, string environment, bool useHttps);
     }
 
     [ServiceBehavior(InstanceContextMode = InstanceContextMode.Single, ConcurrencyMode = ConcurrencyMode.Multiple)]
@@ -57,6 +70,34 @@ namespace DataFilerServiceHost
 
         public int LogOldData(string FullyQualifiedDomainName, string HostName, string Instance, string Environment, EntryList Entries)
             => (int)DataFiler.InternalLogData(FullyQualifiedDomainName, HostName, Instance, Environment, Entries, true);
+
+        public int RegisterHost(string FullyQualifiedDomainName, string HostName, string instance, string environment, int Port)
+            => DataFiler.RegisterHost(FullyQualifiedDomainName, HostName, instance, environment, Port);
+
+        /// <summary>The server pings the agent's check service back (CheckHelper).</summary>
+        public string HIChkServiceHostConnectivityDetails(string FullyQualifiedDomainName, string hostName, string instance, string application, int port, bool useHttps)
+            => CheckHelper.HIChkServiceHostConnectivityDetails(FullyQualifiedDomainName, hostName, instance, application, port, useHttps);
+
+        // The site's own store of a host's network name and https flag is not in this repository:
+        // the stand-in keeps what it is sent, for registered resources, in memory.
+        private readonly System.Collections.Concurrent.ConcurrentDictionary<string, object> _hostSettings = new System.Collections.Concurrent.ConcurrentDictionary<string, object>();
+
+        private int KeepHostSetting(string fqdn, string hostname, string instance, string environment, string setting, object value)
+        {
+            var resource = Epic.EnterpriseMonitoring.DataAccessLayer.ResourceDAC.GetInstance().SelectResource(fqdn, hostname, instance, environment);
+            if (resource == null)
+            {
+                return -1;
+            }
+            _hostSettings[resource.ID + "/" + setting] = value;
+            return 1;
+        }
+
+        public int UpdateHostNetworkName(string FullyQualifiedDomainName, string hostname, string instance, string environment, string customNetworkName)
+            => KeepHostSetting(FullyQualifiedDomainName, hostname, instance, environment, "NetworkName", customNetworkName);
+
+        public int UpdateHostHttps(string FullyQualifiedDomainName, string hostname, string instance, string environment, bool useHttps)
+            => KeepHostSetting(FullyQualifiedDomainName, hostname, instance, environment, "Https", useHttps);
 
         /// <summary>Serves the data filer on the URL (http) until the host is closed.</summary>
         public static ServiceHost Open(string url)
