@@ -8,7 +8,7 @@ using System.Net.Sockets;
 using System.Xml.Serialization;
 
 using Epic.EnterpriseMonitoring.ApplicationData;
-using Epic.EnterpriseMonitoring.DataFilerAmbassador;
+using static Epic.EnterpriseMonitoring.DataFilerAmbassador;
 using Epic.EnterpriseMonitoring.WindowsDataProvider.Configuration;
 
 namespace Epic.EnterpriseMonitoring.WindowsDataProvider.Monitoring
