@@ -19,6 +19,43 @@ namespace Epic.EnterpriseMonitoring.WindowsDataProvider.Monitoring
         static DataFilerConnectionManager s_dataFilerManager;
 
         /// <summary>
+        /// Reads Config\CitrixStartup.config under the application path (the process's folder
+        /// where none is given, handed back through the ref) and takes the data filer connections.
+        /// False where the configuration cannot be read; collectionStarted tells whether it turns
+        /// collection on.
+        /// </summary>
+        public static bool Initialize(DataFilerConnectionManager dataFilerManager, ref string applicationPath, List<string> warnings, out bool collectionStarted)
+        {
+            collectionStarted = false;
+            if (string.IsNullOrEmpty(applicationPath))
+            {
+                applicationPath = AppDomain.CurrentDomain.BaseDirectory;
+            }
+            try
+            {
+                var file = System.IO.Path.Combine(applicationPath, "Config", "CitrixStartup.config");
+                if (!System.IO.File.Exists(file))
+                {
+                    warnings.Add("Citrix startup configuration file not found: " + file);
+                    return false;
+                }
+                Configuration.CitrixStartupConfiguration configuration;
+                using (var stream = new System.IO.FileStream(file, System.IO.FileMode.Open, System.IO.FileAccess.Read, System.IO.FileShare.ReadWrite))
+                {
+                    configuration = (Configuration.CitrixStartupConfiguration)new System.Xml.Serialization.XmlSerializer(typeof(Configuration.CitrixStartupConfiguration)).Deserialize(stream);
+                }
+                s_dataFilerManager = dataFilerManager;
+                collectionStarted = configuration.On;
+                return true;
+            }
+            catch (Exception ex)
+            {
+                warnings.Add("Citrix startup configuration could not be read: " + ex.Message);
+                return false;
+            }
+        }
+
+        /// <summary>
         /// Startup satisfier provider main method
         /// Collects and sends metrics.
         /// </summary>
@@ -252,8 +289,8 @@ namespace Epic.EnterpriseMonitoring.WindowsDataProvider.Monitoring
 
             try
             {
-                // s_dataFilerManager is never assigned in this class; if it is null, the resulting
-                // exception is caught below and nothing is sent.
+                // Before Initialize has set s_dataFilerManager, the resulting exception is caught
+                // below and nothing is sent.
                 foreach (var connection in s_dataFilerManager.Connections)
                 {
                     var connectionToDataFiler = connection.Value;

@@ -189,4 +189,33 @@ namespace Epic.EnterpriseMonitoring.WindowsDataProvider.Configuration
         [XmlAttribute("name")]
         public string Name { get; set; }
     }
+
+    /// <summary>The Windows services whose status the agent reports.</summary>
+    [Serializable]
+    [XmlRoot("ServiceStatus")]
+    public class ServiceStatusConfiguration
+    {
+        [XmlAttribute("on")]
+        public bool On { get; set; }
+
+        [XmlElement("Service")]
+        public List<Service> Services { get; set; } = new List<Service>();
+    }
+
+    /// <summary>A Windows service, by its service name.</summary>
+    [Serializable]
+    public class Service
+    {
+        [XmlAttribute("name")]
+        public string Name { get; set; }
+    }
+
+    /// <summary>Whether the agent collects Citrix session start-up times.</summary>
+    [Serializable]
+    [XmlRoot("CitrixStartup")]
+    public class CitrixStartupConfiguration
+    {
+        [XmlAttribute("on")]
+        public bool On { get; set; }
+    }
 }
