@@ -136,9 +136,12 @@ namespace Epic.EnterpriseMonitoring.WindowsDataProvider.Configuration
         public List<Benchmark> BenchMarkList { get; set; } = new List<Benchmark>();
     }
 
-    /// <summary>A benchmark: its calculation, how much work or how long, and how often (minutes).</summary>
+    /// <summary>
+    /// A benchmark: its calculation, how much work or how long, and how often (minutes). The
+    /// queue orders benchmarks by when they run next, then by their place in the configuration.
+    /// </summary>
     [Serializable]
-    public class Benchmark
+    public class Benchmark : IComparable<Benchmark>
     {
         [XmlAttribute("name")]
         public string Name { get; set; }
@@ -162,6 +165,12 @@ namespace Epic.EnterpriseMonitoring.WindowsDataProvider.Configuration
         /// <summary>The benchmark's place in the configuration, which orders benchmarks due at the same time.</summary>
         [XmlIgnore]
         public int ParsePosition { get; set; }
+
+        public int CompareTo(Benchmark other)
+        {
+            int byTime = NextTimeToRun.CompareTo(other.NextTimeToRun);
+            return byTime != 0 ? byTime : ParsePosition.CompareTo(other.ParsePosition);
+        }
     }
 
     /// <summary>The hosts whose reachability the agent tests, how often (minutes) and with what packet size.</summary>
