@@ -1,5 +1,4 @@
 using System;
-using System.Data;
 using System.Net;
 using System.Text;
 using DataFilerServiceHost;
@@ -25,15 +24,6 @@ namespace Proofs.Tests.EnterpriseMonitoring
         private static DataFilerServiceClient Client(string url)
             => new DataFilerServiceClient(HICheckCommon.GetBasicHttpBinding(new Uri(url)), new System.ServiceModel.EndpointAddress(url));
 
-        private static DataRow Add(DataSet data, string table, params object[] values)
-        {
-            var row = data.Tables[table].NewRow();
-            for (int i = 0; i < values.Length; i += 2)
-                row[(string)values[i]] = values[i + 1];
-            data.Tables[table].Rows.Add(row);
-            return row;
-        }
-
         [Fact]
         public void DataFiler_FilesMetricsSentOverSoapAndRaisesTheAlertOfTheThresholdSet()
         {
@@ -47,13 +37,12 @@ namespace Proofs.Tests.EnterpriseMonitoring
                 Assert.True(resID > 0);
 
                 // The threshold: Load above 90 is red, for this resource.
+                var threshold = new AlertDefinitionSet.AlertSeverity { Severity = (short)SeverityLevel.Red, SetName = "Default", OperatorEnum = ConditionOperator.GreaterThan, Threshold = "90", Extent = 0 };
+                var slot = new AlertDefinitionSet.AlertTimeSlot { LineNumber = 1, AlertSeverities = { threshold } };
+                var context = new AlertDefinitionSet.AlertContext { Context = "*", ClassName = "", LineNumber = 1, AlertTimeSlots = { slot } };
+                var set = new AlertDefinitionSet { AlertAttributes = { new AlertDefinitionSet.AlertAttribute { AttrID = MonitoringDatabase.LoadAttrID, ResID = resID, AlertContexts = { context } } } };
                 var definitions = new AlertDefinitionDS();
-                var attribute = Add(definitions, "AlertAttribute", "AttrID", MonitoringDatabase.LoadAttrID, "ResID", resID, "WhatToDo", "", "Disabled", false);
-                var context = Add(definitions, "AlertContext", "AlertAttrID", attribute["AlertAttrID"], "Context", "*", "ClassName", "", "Excluded", false,
-                    "IsRegex", false, "LineNumber", 1, "Disabled", false);
-                var slot = Add(definitions, "AlertTimeSlot", "AlertCtxID", context["AlertCtxID"], "LineNumber", 1, "Disabled", false);
-                Add(definitions, "AlertSeverity", "AlertTmStID", slot["AlertTmStID"], "SetName", "Default", "Severity", (short)SeverityLevel.Red,
-                    "Operator", ">", "Threshold", "90", "Extent", 0, "Snooze", 1);
+                set.UpdateAlertDefinitionDS(definitions);
                 Assert.Equal("", AlertDefinitionALC.SaveData(definitions, "proofs", "session", LockAcquisitionMode.Normal));
 
                 Assert.Equal(0, client.LogData(host, host, "", "", Load("42"), 0));

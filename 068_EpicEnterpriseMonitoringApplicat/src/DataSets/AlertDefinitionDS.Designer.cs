@@ -1024,6 +1024,7 @@ namespace Epic.EnterpriseMonitoring.ApplicationData {
                 this.columnAlertCtxID.Unique = true;
                 this.columnExcluded.DefaultValue = false;
                 this.columnIsRegex.DefaultValue = false;
+                this.columnLineNumber.DefaultValue = 0;
                 this.columnDisabled.DefaultValue = false;
             }
             
@@ -1482,6 +1483,7 @@ namespace Epic.EnterpriseMonitoring.ApplicationData {
                 this.columnAlertTmStID.AutoIncrementStep = -1;
                 this.columnAlertTmStID.AllowDBNull = false;
                 this.columnAlertTmStID.Unique = true;
+                this.columnLineNumber.DefaultValue = 0;
                 this.columnDisabled.DefaultValue = false;
             }
             
@@ -1930,6 +1932,9 @@ namespace Epic.EnterpriseMonitoring.ApplicationData {
                 this.columnAlertSvrID.AutoIncrementStep = -1;
                 this.columnAlertSvrID.AllowDBNull = false;
                 this.columnAlertSvrID.Unique = true;
+                this.columnSeverity.DefaultValue = 0;
+                this.columnExtent.DefaultValue = 1;
+                this.columnSnooze.DefaultValue = 1;
             }
             
             public AlertSeverityRow NewAlertSeverityRow() {

@@ -60,6 +60,8 @@ def gen(specfile, outdir, ns):
                 if ty == 'Guid': a += ' msdata:DataType="System.Guid, mscorlib" type="xs:string"'
                 else: a += ' type="%s"' % XT[ty]
                 if ty == 'bool' and 'key' not in fl: a += ' default="false"'
+                for f in fl:
+                    if f.startswith('default='): a += ' default="%s"' % f[8:]
                 if not ('key' in fl or 'req' in fl): a += ' minOccurs="0"'
                 x.append('              <xs:element name="%s"%s />' % (c, a))
             x.append('            </xs:sequence>'); x.append('          </xs:complexType>'); x.append('        </xs:element>')
