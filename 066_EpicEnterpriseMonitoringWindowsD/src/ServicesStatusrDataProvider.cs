@@ -114,7 +114,17 @@ namespace Epic.EnterpriseMonitoring.WindowsDataProvider.Monitoring
             s_threadCounter.Increment();
             try
             {
-                var entries = CollectStatus();
+                EntryList entries;
+                try
+                {
+                    entries = CollectStatus();
+                }
+                catch (Exception ex)
+                {
+                    // The service control manager cannot be read (it is Windows'; Mono does not implement it).
+                    Trace.WriteLine("Reading the service status failed: " + ex.Message);
+                    return;
+                }
                 foreach (var connection in input.DataFilerConnections.Connections)
                 {
                     try
