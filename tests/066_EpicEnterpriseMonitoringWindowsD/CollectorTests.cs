@@ -92,5 +92,20 @@ namespace Proofs.Tests.EnterpriseMonitoring
             Assert.Equal(-1, interval);
             Assert.Single(warnings);
         }
+
+        [Fact]
+        public void ServiceStatus_ReadsTheServicesToReportAndRefusesAMissingConfiguration()
+        {
+            var input = new ServiceStatusDataProviderInput { DataFilerConnections = Connections(new RecordingDataFiler()), CollectionServiceStatusIntervalMinutes = 60,
+                ApplicationPath = AppFolder("ServiceStatus.config", "<ServiceStatus on=\"true\"><Service name=\"sshd\" /><Service name=\"cron\" /><Service name=\"\" /></ServiceStatus>") };
+            var warnings = new List<string>();
+            Assert.True(ServicesStatusrDataProvider.Initialize(input, warnings, out int result));
+            Assert.Equal(2, result);
+            Assert.Equal(new[] { "Error: Service name required" }, warnings);
+
+            input.ApplicationPath = ProgramRunner.TempFolder("wdp");
+            Assert.False(ServicesStatusrDataProvider.Initialize(input, warnings, out result));
+            Assert.Equal(-1, result);
+        }
     }
 }
