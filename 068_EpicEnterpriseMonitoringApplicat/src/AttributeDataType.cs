@@ -18,6 +18,12 @@ namespace Epic.EnterpriseMonitoring.ApplicationData
         /// <summary>
         /// Attribute contains a timestamp; for example, Date and Time.
         /// </summary>
-        Timestamp
+        Timestamp,
+        // Names its callers in other versions use: numeric data as Double and Int32, timestamps
+        // as DateTime, and IDs.
+        Double = Numeric,
+        DateTime = Timestamp,
+        Int32 = Numeric,
+        ID = 3
     }
 }
