@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using System.ServiceModel;
 using DataFilerServiceHost;
 using Epic.EnterpriseMonitoring;
@@ -9,16 +10,6 @@ using Xunit;
 
 namespace Proofs.Tests.EnterpriseMonitoring
 {
-    /// <summary>A check the agent offers: it reports the processor count of the machine.</summary>
-    [SPCheck("PROOFS-CPUS")]
-    public class ProcessorCountCheck : ICheck
-    {
-        public bool IsCheckSupported() => true;
-
-        public ResultFromCheck DoCheck(LevelOfDetail level)
-            => new ResultFromCheck { Status = CheckStatus.ok, StatusTime = DateTime.UtcNow, AddlInfo = "processors=" + Environment.ProcessorCount };
-    }
-
     public class CheckServiceTests
     {
         // The agent side runs in a domain of its own with a program as its entry assembly, as in an
@@ -43,6 +34,30 @@ namespace Proofs.Tests.EnterpriseMonitoring
             }
         }
 
+        /// <summary>A check plug-in the agent offers, as a DLL beside it: it reports the processor count of the machine.</summary>
+        private static void CompileCheckPlugin(string agentFolder)
+        {
+            const string source = @"using System; using Epic.EnterpriseMonitoring.ApplicationData;
+                [SPCheck(""PROOFS-CPUS"")] public class ProcessorCountCheck : ICheck {
+                    public bool IsCheckSupported() { return true; }
+                    public ResultFromCheck DoCheck(LevelOfDetail level) {
+                        return new ResultFromCheck { Status = CheckStatus.ok, StatusTime = DateTime.UtcNow, AddlInfo = ""processors="" + Environment.ProcessorCount }; } }";
+            var options = new System.CodeDom.Compiler.CompilerParameters(new[] { "System.dll", Path.Combine(agentFolder, "Epic.EnterpriseMonitoring.ApplicationData.dll") },
+                Path.Combine(agentFolder, "Epic.Proofs.Checks.dll"));
+            var result = new Microsoft.CSharp.CSharpCodeProvider().CompileAssemblyFromSource(options, source);
+            Assert.False(result.Errors.HasErrors, string.Join("\n", result.Errors.Cast<System.CodeDom.Compiler.CompilerError>()));
+        }
+
+        private static void ResolveFromTestFolder()
+        {
+            string testFolder = (string)AppDomain.CurrentDomain.GetData("testFolder");
+            AppDomain.CurrentDomain.AssemblyResolve += (sender, e) =>
+            {
+                string file = Path.Combine(testFolder, new System.Reflection.AssemblyName(e.Name).Name + ".dll");
+                return File.Exists(file) ? System.Reflection.Assembly.LoadFrom(file) : null;
+            };
+        }
+
         [Fact]
         public void Ambassador_OpensTheCheckServiceTheServerPingsBackAndItAnswersAChecksRequest()
         {
@@ -50,8 +65,17 @@ namespace Proofs.Tests.EnterpriseMonitoring
             string filerUrl = $"http://127.0.0.1:{MonitoringDatabase.FreePort()}/DataFiler.svc";
             using (DataFilerService.Open(filerUrl))
             {
-                var agent = AppDomain.CreateDomain("agent", null, AppDomain.CurrentDomain.SetupInformation);
-                agent.ExecuteAssembly(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "DataFilerServiceHost.exe"));
+                // The agent's own folder holds the agent's files (the check service scans its "*Epic*.dll");
+                // everything else resolves from the test folder.
+                string testFolder = AppDomain.CurrentDomain.BaseDirectory, agentFolder = ProgramRunner.TempFolder("agent");
+                foreach (string file in Directory.GetFiles(testFolder))
+                    if (!Path.GetFileName(file).Contains("Epic") || Path.GetFileName(file).StartsWith("Epic.EnterpriseMonitoring"))
+                        File.Copy(file, Path.Combine(agentFolder, Path.GetFileName(file)));
+                var agent = AppDomain.CreateDomain("agent", null, new AppDomainSetup { ApplicationBase = agentFolder });
+                CompileCheckPlugin(agentFolder);
+                agent.SetData("testFolder", testFolder);
+                agent.DoCallBack(ResolveFromTestFolder);
+                agent.ExecuteAssembly(Path.Combine(agentFolder, "DataFilerServiceHost.exe"));
                 agent.SetData("filerUrl", filerUrl);
                 agent.SetData("checkPort", MonitoringDatabase.FreePort());
                 agent.DoCallBack(AgentSide);

@@ -73,8 +73,9 @@ namespace Proofs.Tests.PatientAgent
             {
                 // the component is created by ProgID through COM, which Mono lacks
                 Assert.Throws<NotImplementedException>(() => new DorroRio.PatientAgent.PatientAgent("Tests"));
-                // the log file is named into the directory with a Windows separator
-                Assert.Single(Directory.GetFiles(Path.GetDirectoryName(dir)), f => Path.GetFileName(f).StartsWith(Path.GetFileName(dir) + @"\PatientAgent_"));
+                // the log file is named into the directory with a Windows separator: beside it, or in it under MONO_IOMAP
+                Assert.NotEmpty(Directory.GetFiles(Path.GetDirectoryName(dir), Path.GetFileName(dir) + @"\PatientAgent_*")
+                    .Concat(Directory.GetFiles(dir, "PatientAgent_*")));
             }
             finally
             {
