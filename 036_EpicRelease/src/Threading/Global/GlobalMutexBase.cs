@@ -39,7 +39,7 @@ namespace Epic.Release.Threading.Global
 
 		#region IGlobalSynchronizer Members
 
-		void IGlobalSynchronizerThreadAffine.Obtain()
+		IDisposable IGlobalSynchronizerThreadAffine.Obtain()
 		{
 			try
 			{
@@ -55,6 +55,8 @@ namespace Epic.Release.Threading.Global
 			{
 				throw new ObtainSynchronizerException("Error obtaining synchronization structure \"" + Name + "\".", ex);
 			}
+
+			return this;
 		}
 
 		bool IGlobalSynchronizerThreadAffine.IsAvailable()

@@ -9,7 +9,7 @@ namespace Epic.Release.Threading.Global {
     /// </summary>
     public interface IGlobalSynchronizer : IGlobalSynchronizerRoot, IDisposable {
         Task<bool> IsAvailableAsync();
-        Task ObtainAsync();
+        Task<IDisposable> ObtainAsync();
     }
 
 }

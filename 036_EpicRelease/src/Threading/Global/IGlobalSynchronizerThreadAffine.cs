@@ -8,7 +8,7 @@ namespace Epic.Release.Threading.Global {
     /// </summary>
     public interface IGlobalSynchronizerThreadAffine : IGlobalSynchronizerRoot, IDisposable {
         bool IsAvailable();
-        void Obtain();
+        IDisposable Obtain();
     }
 
 }

@@ -1,0 +1,6 @@
+namespace Epic.Release.ArgumentParsing
+{
+	public class ArgumentParsingException : System.Exception
+	{
+	}
+}

@@ -1,0 +1,6 @@
+namespace Epic.Release.ArgumentParsing
+{
+	public interface IArgumentDefinition
+	{
+	}
+}

@@ -1,0 +1,6 @@
+namespace Epic.Release.Data
+{
+	public class TryResult<TResult, TError>
+	{
+	}
+}

@@ -1,0 +1,6 @@
+namespace Epic.Release.IO
+{
+	public interface IStreamHashVerifier
+	{
+	}
+}

@@ -1,0 +1,9 @@
+namespace Epic.Release.Security
+{
+	public enum HashAlgorithmType
+	{
+		Unknown = 0,
+		MD5,
+		Sha256
+	}
+}
