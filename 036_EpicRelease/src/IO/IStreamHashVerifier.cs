@@ -1,6 +1,0 @@
-namespace Epic.Release.IO
-{
-	public interface IStreamHashVerifier
-	{
-	}
-}

@@ -1,0 +1,7 @@
+namespace Epic.Release.Security
+{
+	public interface IFileHashVerifier
+	{
+		bool VerifyHash();
+	}
+}
