@@ -1,0 +1,7 @@
+namespace Epic.Release.Diagnostics
+{
+    public interface IPerformanceCounterCategoryReader : IAutomationObservable
+    {
+        bool CategoryExistsAndContainsAllExpectedCounters();
+    }
+}
