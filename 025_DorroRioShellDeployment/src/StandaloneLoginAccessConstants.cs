@@ -17,12 +17,12 @@ namespace DorroRio.Shell.Deployment {
         public const string AllowXPath = AuthorizationXPath + "/allow";
         public const string UsersAttributeName = "users";
         public const string StandaloneLoginMethodsRuleName = "DenyStandaloneLoginMethodsRule";
-        public const MajorVersion MinimumStandaloneVersion = MajorVersion.Version84;
-        public const MajorVersion MinimumExternalOnlyVersion = MajorVersion.Version102;
-        public const MajorVersion MinimumOAuth2MajorVersion = MajorVersion.Version97;
-        public const MajorVersion MinimumLoginAccessSettingsVersion = MajorVersion.Version101;
-        public const MajorVersion MinimumLoginAccessSettingsInKuiperVersion = MajorVersion.Version102;
-        public const MajorVersion MinimumPerimeterServerVersion = MajorVersion.Version108;
+        public const MajorVersion MinimumStandaloneVersion = MajorVersion.Epic2018;
+        public const MajorVersion MinimumExternalOnlyVersion = MajorVersion.EpicMay2022;
+        public const MajorVersion MinimumOAuth2MajorVersion = MajorVersion.EpicMay2021;
+        public const MajorVersion MinimumLoginAccessSettingsVersion = MajorVersion.EpicFebruary2022;
+        public const MajorVersion MinimumLoginAccessSettingsInKuiperVersion = MajorVersion.EpicMay2022;
+        public const MajorVersion MinimumPerimeterServerVersion = MajorVersion.EpicFebruary2024;
 
         public static readonly IReadOnlyList<string> LoginAccessSettingsUpdateNames = new[] { "C9903842", "C9806936", "C9709437", "C9611740"};
     }

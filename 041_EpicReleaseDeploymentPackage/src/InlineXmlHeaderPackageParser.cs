@@ -12,7 +12,7 @@ namespace Epic.Release.Deployment.Package
         { }
 
         // This package parser supports package version 93 only.
-        public override MajorVersion? MaximumAllowedPackageVersion { get { return MajorVersion._93; } }
+        public override MajorVersion? MaximumAllowedPackageVersion { get { return MajorVersion.EpicMay2020; } }
 
         // This package extract path (used by the public Extract method) should
         // be assigned the zip extenstion by default because the package

@@ -31,7 +31,7 @@ namespace Epic.PatientAccess.Distributed
                 yield return GetHealthCheckValidation(application);
                 // The H2G link check only runs from November2019 on, and it always reads the full
                 // response, not just the status.
-                if ( _settings.Version.IsGreaterThanOrEqualTo( MajorVersion.November2019 ))
+                if ( _settings.Version.IsGreaterThanOrEqualTo( MajorVersion.EpicNovember2019 ))
                 {
                     yield return new MyChartH2GConnectivityValidation(application.Website, application.WebApplicationName,
                         _settings.SslRequired, false);
@@ -42,7 +42,7 @@ namespace Epic.PatientAccess.Distributed
         private IValidation GetHealthCheckValidation(WebApplicationWebsiteModel application)
         {
             // From August2020 on, the detailed JSON page replaces the simple default.asp check.
-            if (_settings.Version.IsGreaterThanOrEqualTo(MajorVersion.August2020))
+            if (_settings.Version.IsGreaterThanOrEqualTo(MajorVersion.EpicAugust2020))
             {
                 return GetRobustHealthCheckValidation(application);
             }

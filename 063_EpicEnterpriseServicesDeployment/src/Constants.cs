@@ -115,7 +115,7 @@ namespace Epic.EnterpriseServices.DeploymentUtilities
 		/// <summary>
 		/// The minimum release version to use user name password encryption against.
 		/// </summary>
-		public const MajorVersion EncryptedCredentialsMinimumVersion = MajorVersion.Nov2011;
+		public const MajorVersion EncryptedCredentialsMinimumVersion = MajorVersion.Epic2012;
 
 		/// <summary>
 		/// Contains the Guids of the mobile upgrade versions.

@@ -115,7 +115,7 @@ namespace Epic.EnterpriseServices.Deployment.InstanceHelpers
         {
             // Only major versions are compared, so every minor release of the cut-off major
             // qualifies.
-            return _newVersion != null && VersionHelper.ToVersion(MajorVersion.Feb2025).Major <= _newVersion.Major;
+            return _newVersion != null && VersionHelper.ToVersion(MajorVersion.EpicFebruary2025).Major <= _newVersion.Major;
         }
 
         private bool IsDotConfigFile()

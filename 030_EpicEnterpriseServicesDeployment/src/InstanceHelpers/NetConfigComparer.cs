@@ -423,7 +423,7 @@ namespace Epic.EnterpriseServices.Deployment.InstanceHelpers
                     existingEnvironment.ConnectionTypes.EpicTcpConfiguration.HostName = coupler.HostName;
                     // Before V2017 the TCP name is written empty, and
                     // CheckEnvironmentNameHasChanged does not compare it for those versions.
-                    if (VersionHelper.IsLessThan(VersionHelper.GetMajorVersion(_packageVersion), MajorVersion.V2017))
+                    if (VersionHelper.IsLessThan(VersionHelper.GetMajorVersion(_packageVersion), MajorVersion.Epic2017))
                     {
                         existingEnvironment.ConnectionTypes.EpicTcpConfiguration.Name = string.Empty;
                     }
@@ -654,7 +654,7 @@ namespace Epic.EnterpriseServices.Deployment.InstanceHelpers
         /// </summary>
         private string GetFunctionalType(OdbcEnvironmentUserCoupler coupler)
         {
-            if (VersionHelper.IsLessThan(VersionHelper.GetMajorVersion(_packageVersion), MajorVersion.V2017))
+            if (VersionHelper.IsLessThan(VersionHelper.GetMajorVersion(_packageVersion), MajorVersion.Epic2017))
             {
                 if (coupler.Id == 1)
                 {
@@ -675,7 +675,7 @@ namespace Epic.EnterpriseServices.Deployment.InstanceHelpers
         /// </summary>
         private string GetLogicalEnvironmentId(OdbcEnvironmentUserCoupler coupler)
         {
-            if (VersionHelper.IsLessThan(VersionHelper.GetMajorVersion(_packageVersion), MajorVersion.V2017))
+            if (VersionHelper.IsLessThan(VersionHelper.GetMajorVersion(_packageVersion), MajorVersion.Epic2017))
             {
                 if (coupler.Id == 1)
                 {
@@ -706,7 +706,7 @@ namespace Epic.EnterpriseServices.Deployment.InstanceHelpers
 
         private bool CheckEnvironmentNameHasChanged(EpicNetConfiguration.Environment environment, OdbcEnvironmentUserCoupler coupler)
         {
-            if (VersionHelper.IsLessThan(VersionHelper.GetMajorVersion(_packageVersion), MajorVersion.V2017))
+            if (VersionHelper.IsLessThan(VersionHelper.GetMajorVersion(_packageVersion), MajorVersion.Epic2017))
             {
                 return false;
             }

@@ -27,7 +27,7 @@ namespace Epic.Release.Distributed.Versioning
             foreach (var expectedEnvMajorVersion in _configuration.ExpectedEnvironmentMajorVersions)
             {
                 if (!environmentMajorVersionResponse.EnvironmentToMajorVersionMap.TryGetValue(expectedEnvMajorVersion.EnvironmentId, out var actualMajorVersion) ||
-                    actualMajorVersion == MajorVersion.Unknown)
+                    actualMajorVersion == MajorVersion.None)
                 {
                     OnError(new CannotConnectToEnvErrorData(expectedEnvMajorVersion.EnvironmentName, this));
                 }

@@ -26,9 +26,9 @@ namespace DorroRio.Printing.Deployment.Configuration.PdfReactor
         /// A version above V89 and below V91 falls in neither range. It is listed and can become
         /// the lowest, but it sets neither flag.
         /// </summary>
-        private const MajorVersion LatestVersionThatUsesOldPdfReactor = MajorVersion.V89;
-        private const MajorVersion EarliestVersionThatUsesOldPdfReactor = MajorVersion.V83;
-        internal const MajorVersion EarliestVersionThatUsesNewPdfReactor = MajorVersion.V91;
+        private const MajorVersion LatestVersionThatUsesOldPdfReactor = MajorVersion.EpicAugust2019;
+        private const MajorVersion EarliestVersionThatUsesOldPdfReactor = MajorVersion.Epic2017;
+        internal const MajorVersion EarliestVersionThatUsesNewPdfReactor = MajorVersion.EpicNovember2019;
         private readonly RegistryKeyFactory _registryKeyFactory;
         private readonly MajorVersionRange _rangeOfVersionsUsingOlderPdfReactor;
 
@@ -98,7 +98,7 @@ namespace DorroRio.Printing.Deployment.Configuration.PdfReactor
                     // The literals V83 and V91 equal the constants above, so change them together.
                     // Versions below V83 are listed, but they set no flag and never become the
                     // lowest.
-                    if (!VersionHelper.IsLessThan(folderVersion, MajorVersion.V83))
+                    if (!VersionHelper.IsLessThan(folderVersion, MajorVersion.Epic2017))
                     {
                         // Both flags can end up true when old and new versions are installed side
                         // by side.
@@ -106,7 +106,7 @@ namespace DorroRio.Printing.Deployment.Configuration.PdfReactor
                         {
                             isUsingVersion8 = true;
                         }
-                        else if (VersionHelper.IsGreaterThanOrEqualTo(folderVersion, MajorVersion.V91))
+                        else if (VersionHelper.IsGreaterThanOrEqualTo(folderVersion, MajorVersion.EpicNovember2019))
                         {
                             isUsingVersion10 = true;
                         }

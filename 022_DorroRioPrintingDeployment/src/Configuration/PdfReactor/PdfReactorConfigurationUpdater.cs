@@ -22,7 +22,7 @@ namespace DorroRio.Printing.Deployment.Configuration.PdfReactor
         private const string ProviderPath = @"root\CIMv2";
         private const string CallNameAttr = "setInitParameter";
         private const string TimeoutArgName = "conversionTimeout";
-        private const MajorVersion EarliestVersionThatPdfReactorIsDisabled = MajorVersion.Version98;
+        private const MajorVersion EarliestVersionThatPdfReactorIsDisabled = MajorVersion.EpicAugust2021;
         private readonly int _timeout;
 
         private readonly IPdfReactorInstallationFinder _pdfReactorInstallationFinder;
@@ -477,7 +477,7 @@ namespace DorroRio.Printing.Deployment.Configuration.PdfReactor
             }
 
             if (!epsVersionInformation.UsesPdfReactorVersion10 ||
-                epsVersionInformation.LowestMajorVersionForPdfReactor == MajorVersion.Unknown)
+                epsVersionInformation.LowestMajorVersionForPdfReactor == MajorVersion.None)
             {
                 return false;
             }
@@ -500,7 +500,7 @@ namespace DorroRio.Printing.Deployment.Configuration.PdfReactor
         {
 
             var epsMajorVersions = epsVersionInformation.EpsMajorVersions;
-            var versionRange = new MajorVersionRange(MajorVersion.Version91, MajorVersion.Version97);
+            var versionRange = new MajorVersionRange(MajorVersion.EpicNovember2019, MajorVersion.EpicMay2021);
             foreach (var majorVersion in epsMajorVersions)
             {
                 if (versionRange.Contains(majorVersion))

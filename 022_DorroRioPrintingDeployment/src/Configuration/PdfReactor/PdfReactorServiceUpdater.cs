@@ -15,7 +15,7 @@ namespace DorroRio.Printing.Deployment.Configuration.PdfReactor
         /// When the lowest EPS major version is at least Version98, the newer service may be
         /// disabled through the registry value.
         /// </summary>
-        private const MajorVersion EarliestVersionThatPdfReactorIsDisabled = MajorVersion.Version98;
+        private const MajorVersion EarliestVersionThatPdfReactorIsDisabled = MajorVersion.EpicAugust2021;
 
         private readonly ExtendedServiceControllerFactory _extendedServiceControllerFactory;
         private readonly IPdfReactorRegistryKeyChecker _pdfReactorRegistryKeyChecker;
@@ -49,7 +49,7 @@ namespace DorroRio.Printing.Deployment.Configuration.PdfReactor
             // are unknown.
             var epsVersionInformation = _epsVersionFinder.FindEpsVersions();
             if (epsVersionInformation == null ||
-                epsVersionInformation.LowestMajorVersionForPdfReactor == MajorVersion.Unknown)
+                epsVersionInformation.LowestMajorVersionForPdfReactor == MajorVersion.None)
             {
                 OnDebug("Not changing PDFreactor service because EPS version of the server cannot be determined.");
                 return;
