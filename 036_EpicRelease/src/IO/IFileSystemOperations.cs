@@ -1,6 +1,13 @@
 namespace Epic.Release.IO
 {
+	/// <summary>
+	/// The file system, by kind of operation.
+	/// </summary>
 	public interface IFileSystemOperations
 	{
+		IFileSystemFileOperations File { get; }
+		IFileSystemDirectoryOperations Directory { get; }
+		IFileSystemPathOperations Path { get; }
+		IFileSystemJsonOperations Json { get; }
 	}
 }
