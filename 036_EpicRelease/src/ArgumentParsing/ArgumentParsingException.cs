@@ -1,6 +1,16 @@
+using System;
+
 namespace Epic.Release.ArgumentParsing
 {
-	public class ArgumentParsingException : System.Exception
+	[Serializable]
+	public class ArgumentParsingException : Exception
 	{
+		public ArgumentParsingException(string message) : base(message)
+		{
+		}
+
+		public ArgumentParsingException(string message, Exception innerException) : base(message, innerException)
+		{
+		}
 	}
 }

@@ -1,6 +1,10 @@
 namespace Epic.Release.ArgumentParsing
 {
-	public interface IOptionalArgumentDefinition
+	/// <summary>
+	/// A definition whose value may be left out after the flag; DefaultValue then stands for it.
+	/// </summary>
+	public interface IOptionalArgumentDefinition : IArgumentDefinition
 	{
+		object DefaultValue { get; }
 	}
 }
