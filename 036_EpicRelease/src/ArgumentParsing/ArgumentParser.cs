@@ -135,6 +135,8 @@ namespace Epic.Release.ArgumentParsing
 				value = default;
 				return false;
 			}
+
+			public bool TryGet<T>(Enum flag, out T value) => TryGet(flag?.ToString(), out value);
 		}
 	}
 }

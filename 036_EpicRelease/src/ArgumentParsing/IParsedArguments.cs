@@ -13,5 +13,7 @@ namespace Epic.Release.ArgumentParsing
 		/// The value read for the named flag; false when the flag was not given or carries no value of type T.
 		/// </summary>
 		bool TryGet<T>(string flagName, out T value);
+
+		bool TryGet<T>(Enum flag, out T value);
 	}
 }

@@ -25,9 +25,11 @@ namespace Epic.Release.IO
 		public IDirectoryInfo Root => new DirectoryInfoAdapter(_directoryInfo.Root);
 
 		public void Create() => _directoryInfo.Create();
+		public void Delete() => _directoryInfo.Delete();
+		public void Delete(bool recursive) => _directoryInfo.Delete(recursive);
 		public void Refresh() => _directoryInfo.Refresh();
 
-		public IEnumerable<IDirectoryInfo> EnumerateDirectories(string searchPattern, SearchOption searchOption)
+		public IEnumerable<IDirectoryInfo> EnumerateDirectories(string searchPattern = "*", SearchOption searchOption = SearchOption.TopDirectoryOnly)
 			=> _directoryInfo.EnumerateDirectories(searchPattern, searchOption).Select(d => (IDirectoryInfo)new DirectoryInfoAdapter(d));
 
 		public IEnumerable<IDirectoryInfo> EnumerateDirectoriesWithoutReparsePoints()
@@ -35,7 +37,7 @@ namespace Epic.Release.IO
 				.Where(d => (d.Attributes & FileAttributes.ReparsePoint) == 0)
 				.Select(d => (IDirectoryInfo)new DirectoryInfoAdapter(d));
 
-		public IEnumerable<IFileInfo> EnumerateFiles(string searchPattern, SearchOption searchOption)
+		public IEnumerable<IFileInfo> EnumerateFiles(string searchPattern = "*", SearchOption searchOption = SearchOption.TopDirectoryOnly)
 			=> _directoryInfo.EnumerateFiles(searchPattern, searchOption).Select(f => (IFileInfo)new FileInfoAdapter(f));
 
 		public IFileInfo GetFile(string relativePath) => new FileInfoAdapter(FileSystemOperations.CombinePath(FullName, relativePath));

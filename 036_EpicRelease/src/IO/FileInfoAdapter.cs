@@ -23,6 +23,7 @@ namespace Epic.Release.IO
 		public IDirectoryInfo Directory => _fileInfo.Directory == null ? null : new DirectoryInfoAdapter(_fileInfo.Directory);
 		public bool Exists => _fileInfo.Exists;
 		public long Length => _fileInfo.Length;
+		public FileAttributes Attributes => _fileInfo.Attributes;
 
 		public void Delete() => _fileInfo.Delete();
 		public void Refresh() => _fileInfo.Refresh();

@@ -167,9 +167,14 @@ namespace Epic.Release.IO
 		/// <summary>
 		/// Deletes the file if it exists, read-only or not, retrying while it is in use. True when it is gone.
 		/// </summary>
-		public static bool RobustDeleteFile(string path)
+		public static bool RobustDeleteFile(string path) => RobustDeleteFile(path, out _);
+
+		/// <summary>
+		/// As RobustDeleteFile(path); on failure errorMessage says why.
+		/// </summary>
+		public static bool RobustDeleteFile(string path, out string errorMessage)
 		{
-			return Retry(() =>
+			return Retry(out errorMessage, () =>
 			{
 				if (File.Exists(path))
 				{
@@ -335,19 +340,23 @@ namespace Epic.Release.IO
 			}
 		}
 
-		private static bool Retry(Action action)
+		private static bool Retry(Action action) => Retry(out _, action);
+
+		private static bool Retry(out string errorMessage, Action action)
 		{
 			for (int attempt = 1; ; attempt++)
 			{
 				try
 				{
 					action();
+					errorMessage = null;
 					return true;
 				}
 				catch (Exception ex) when (ex is IOException || ex is UnauthorizedAccessException)
 				{
 					if (attempt >= RetryCount)
 					{
+						errorMessage = ex.Message;
 						return false;
 					}
 

@@ -15,15 +15,17 @@ namespace Epic.Release.IO
 		IDirectoryInfo Root { get; }
 
 		void Create();
+		void Delete();
+		void Delete(bool recursive);
 		void Refresh();
-		IEnumerable<IDirectoryInfo> EnumerateDirectories(string searchPattern, SearchOption searchOption);
+		IEnumerable<IDirectoryInfo> EnumerateDirectories(string searchPattern = "*", SearchOption searchOption = SearchOption.TopDirectoryOnly);
 
 		/// <summary>
 		/// The immediate subdirectories that are not reparse points (junctions, symbolic links).
 		/// </summary>
 		IEnumerable<IDirectoryInfo> EnumerateDirectoriesWithoutReparsePoints();
 
-		IEnumerable<IFileInfo> EnumerateFiles(string searchPattern, SearchOption searchOption);
+		IEnumerable<IFileInfo> EnumerateFiles(string searchPattern = "*", SearchOption searchOption = SearchOption.TopDirectoryOnly);
 
 		/// <summary>
 		/// The file at the given path relative to this directory.

@@ -14,6 +14,7 @@ namespace Epic.Release.IO
 		IDirectoryInfo Directory { get; }
 		bool Exists { get; }
 		long Length { get; }
+		FileAttributes Attributes { get; }
 
 		void Delete();
 		void Refresh();

@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using Epic.Release.Diagnostics;
 
 namespace Epic.Release.IO
@@ -24,5 +25,11 @@ namespace Epic.Release.IO
 
 		bool TryCreateDirectory(string path);
 		bool RobustCopyDirectory(string sourcePath, string destinationPath, RobustDirectoryCopyOptions options);
+
+		/// <summary>
+		/// Moves the content of the source directory into the destination, replacing files there; the excluded
+		/// source paths (and what is under them) stay where they are.
+		/// </summary>
+		bool RobustMoveDirectory(string sourcePath, string destinationPath, IEnumerable<string> excludedPathsFromSource);
 	}
 }

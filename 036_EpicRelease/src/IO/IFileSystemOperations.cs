@@ -9,5 +9,6 @@ namespace Epic.Release.IO
 		IFileSystemDirectoryOperations Directory { get; }
 		IFileSystemPathOperations Path { get; }
 		IFileSystemJsonOperations Json { get; }
+		IFileSystemCompareOperations Compare { get; }
 	}
 }

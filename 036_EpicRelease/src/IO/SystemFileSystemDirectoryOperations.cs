@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Text.RegularExpressions;
@@ -99,6 +100,60 @@ namespace Epic.Release.IO
 			}
 
 			return Report(succeeded, "RobustCopyDirectory", "Failed to copy the directory \"" + sourcePath + "\" to \"" + destinationPath + "\".");
+		}
+
+		public bool RobustMoveDirectory(string sourcePath, string destinationPath, IEnumerable<string> excludedPathsFromSource)
+		{
+			var excluded = (excludedPathsFromSource ?? Enumerable.Empty<string>())
+				.Select(p => Path.GetFullPath(FileSystemOperations.TrimEndSeparators(p))).ToList();
+
+			bool IsExcluded(string path) => excluded.Any(e => string.Equals(e, path, StringComparison.OrdinalIgnoreCase));
+
+			bool Move(DirectoryInfo source, string destination)
+			{
+				if (!FileSystemOperations.TryCreateDirectory(destination))
+				{
+					return false;
+				}
+
+				foreach (FileInfo file in source.GetFiles().Where(f => !IsExcluded(f.FullName)))
+				{
+					if (!FileSystemOperations.RobustFileMove(file.FullName, FileSystemOperations.CombinePath(destination, file.Name)))
+					{
+						return false;
+					}
+				}
+
+				foreach (DirectoryInfo child in source.GetDirectories().Where(d => !IsExcluded(d.FullName)))
+				{
+					if (!Move(child, FileSystemOperations.CombinePath(destination, child.Name)))
+					{
+						return false;
+					}
+
+					if (!child.EnumerateFileSystemInfos().Any())
+					{
+						child.Delete();
+					}
+				}
+
+				return true;
+			}
+
+			OnDebug("Moving directory \"" + sourcePath + "\" to \"" + destinationPath + "\".");
+			bool succeeded;
+			try
+			{
+				var sourceDirectory = new DirectoryInfo(sourcePath);
+				succeeded = sourceDirectory.Exists && Move(sourceDirectory, destinationPath);
+			}
+			catch (Exception ex) when (ex is IOException || ex is UnauthorizedAccessException)
+			{
+				OnDebug(ex);
+				succeeded = false;
+			}
+
+			return Report(succeeded, "RobustMoveDirectory", "Failed to move the directory \"" + sourcePath + "\" to \"" + destinationPath + "\".");
 		}
 
 		private bool Report(bool succeeded, string errorId, string message)

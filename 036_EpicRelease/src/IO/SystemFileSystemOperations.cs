@@ -9,5 +9,6 @@ namespace Epic.Release.IO
 		public IFileSystemDirectoryOperations Directory { get; } = new SystemFileSystemDirectoryOperations();
 		public IFileSystemPathOperations Path { get; } = new FileSystemPathOperations();
 		public IFileSystemJsonOperations Json { get; } = new SystemFileSystemJsonOperations();
+		public IFileSystemCompareOperations Compare { get; } = new FileSystemCompareOperations();
 	}
 }
