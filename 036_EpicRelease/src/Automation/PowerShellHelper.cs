@@ -46,7 +46,7 @@ namespace Epic.Release.Automation
             }
         }
 
-        public static ErrorRecord Translate(MessageEventArgs<ErrorData> e)
+        public static ErrorRecord Translate(this MessageEventArgs<ErrorData> e)
         {
             return Translate(e.Message);
         }
@@ -54,7 +54,7 @@ namespace Epic.Release.Automation
         /// <summary>
         /// The error record PowerShell shows for the error: its exception, id, category and target.
         /// </summary>
-        public static ErrorRecord Translate(ErrorData errorData)
+        public static ErrorRecord Translate(this ErrorData errorData)
         {
             if (errorData == null)
             {

@@ -1,4 +1,6 @@
 using System;
+using System.Collections.Concurrent;
+using System.Threading.Tasks;
 
 namespace Epic.Release.Diagnostics
 {
@@ -21,6 +23,63 @@ namespace Epic.Release.Diagnostics
             }
 
             return new ConfiguredObservable(observable, options);
+        }
+
+        /// <summary>
+        /// A view of the observable that holds its messages until WaitMessages raises them on the
+        /// waiting thread.
+        /// </summary>
+        public static ISynchronizedAutomationObservable Synchronized(IAutomationObservable observable)
+        {
+            return new SynchronizedObservable(observable);
+        }
+
+        private sealed class SynchronizedObservable : AutomationObservableBase, ISynchronizedAutomationObservable
+        {
+            private readonly BlockingCollection<Action> _messages = new BlockingCollection<Action>();
+            private readonly IDisposable _subscription;
+
+            public SynchronizedObservable(IAutomationObservable observable)
+            {
+                _subscription = SubscribeTo(observable);
+            }
+
+            protected override void OnError(MessageEventArgs<ErrorData> e) => _messages.Add(() => base.OnError(e));
+
+            protected override void OnWarning(MessageEventArgs<ErrorData> e) => _messages.Add(() => base.OnWarning(e));
+
+            protected override void OnVerbose(MessageEventArgs<string> e) => _messages.Add(() => base.OnVerbose(e));
+
+            protected override void OnDebug(MessageEventArgs<string> e) => _messages.Add(() => base.OnDebug(e));
+
+            protected override void OnProgress(MessageEventArgs<ProgressActivity> e)
+            {
+                // The activity changes as it goes on, so the record is copied as it is now.
+                MessageEventArgs<ProgressActivity> record = new MessageEventArgs<ProgressActivity>(new ProgressActivity(e.Message, e.Message.ParentActivityId));
+                _messages.Add(() => base.OnProgress(record));
+            }
+
+            public void WaitMessages(Task task)
+            {
+                Action raise;
+                while (!task.IsCompleted)
+                {
+                    if (_messages.TryTake(out raise, 50))
+                    {
+                        raise();
+                    }
+                }
+
+                while (_messages.TryTake(out raise))
+                {
+                    raise();
+                }
+            }
+
+            public void Dispose()
+            {
+                _subscription.Dispose();
+            }
         }
 
         private sealed class ConfiguredObservable : IAutomationObservable

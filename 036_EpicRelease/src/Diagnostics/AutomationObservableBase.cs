@@ -62,6 +62,11 @@ namespace Epic.Release.Diagnostics
             OnVerbose(new MessageEventArgs<string>(message));
         }
 
+        protected void OnVerbose(string format, params object[] args)
+        {
+            OnVerbose(String.Format(format, args));
+        }
+
         protected virtual void OnDebug(MessageEventArgs<string> e)
         {
             DebugLogged?.Invoke(this, e);

@@ -12,20 +12,15 @@ namespace Epic.Release.Diagnostics
     [KnownType(typeof(KnowledgebaseErrorData))]
     public class ErrorData
     {
-        public ErrorData(Exception exception) : this(exception, null, ErrorDataType.Unknown, null)
-        {
-        }
-
-        public ErrorData(Exception exception, string errorId, ErrorDataType category) : this(exception, errorId, category, null)
-        {
-        }
-
-        public ErrorData(Exception exception, string errorId, ErrorDataType category, object targetObject)
+        /// <summary>
+        /// message is kept as the error id, the short text that names the failure.
+        /// </summary>
+        public ErrorData(Exception exception, string message = null, ErrorDataType errorDataType = ErrorDataType.Unknown, object eventData = null)
         {
             Exception    = exception ?? throw new ArgumentNullException(nameof(exception));
-            ErrorId      = errorId;
-            Category     = category;
-            TargetObject = targetObject;
+            ErrorId      = message;
+            Category     = errorDataType;
+            TargetObject = eventData;
         }
 
         [DataMember]

@@ -3,7 +3,7 @@ namespace Epic.Release.Diagnostics
     /// <summary>
     /// A logger whose entries carry a numeric id (an event id, a knowledge base number).
     /// </summary>
-    public interface IKnowledgebaseLogger
+    public interface IKnowledgebaseLogger : ILogger
     {
         void WriteError(string error, int id);
 
