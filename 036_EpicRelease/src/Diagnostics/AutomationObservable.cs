@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Concurrent;
+using System.Collections.Generic;
 using System.Threading.Tasks;
 
 namespace Epic.Release.Diagnostics
@@ -93,18 +94,23 @@ namespace Epic.Release.Diagnostics
                 _options    = options;
             }
 
+            // The verbose handlers that carry errors and warnings, by the subscriber's handler.
+            private readonly Dictionary<EventHandler<MessageEventArgs<string>>, EventHandler<MessageEventArgs<ErrorData>>> _asVerbose = new Dictionary<EventHandler<MessageEventArgs<string>>, EventHandler<MessageEventArgs<ErrorData>>>();
+
+            private bool ErrorsPass => !_options.ErrorAsWarning && !_options.ErrorAndWarningAsVerbose;
+
             public event EventHandler<MessageEventArgs<ErrorData>> ErrorLogged
             {
                 add
                 {
-                    if (!_options.ErrorAsWarning)
+                    if (ErrorsPass)
                     {
                         _observable.ErrorLogged += value;
                     }
                 }
                 remove
                 {
-                    if (!_options.ErrorAsWarning)
+                    if (ErrorsPass)
                     {
                         _observable.ErrorLogged -= value;
                     }
@@ -115,26 +121,63 @@ namespace Epic.Release.Diagnostics
             {
                 add
                 {
-                    _observable.WarningLogged += value;
-                    if (_options.ErrorAsWarning)
+                    if (!_options.ErrorAndWarningAsVerbose)
                     {
-                        _observable.ErrorLogged += value;
+                        _observable.WarningLogged += value;
+                        if (_options.ErrorAsWarning)
+                        {
+                            _observable.ErrorLogged += value;
+                        }
                     }
                 }
                 remove
                 {
-                    _observable.WarningLogged -= value;
-                    if (_options.ErrorAsWarning)
+                    if (!_options.ErrorAndWarningAsVerbose)
                     {
-                        _observable.ErrorLogged -= value;
+                        _observable.WarningLogged -= value;
+                        if (_options.ErrorAsWarning)
+                        {
+                            _observable.ErrorLogged -= value;
+                        }
                     }
                 }
             }
 
             public event EventHandler<MessageEventArgs<string>> VerboseLogged
             {
-                add { _observable.VerboseLogged += value; }
-                remove { _observable.VerboseLogged -= value; }
+                add
+                {
+                    _observable.VerboseLogged += value;
+                    if (_options.ErrorAndWarningAsVerbose && (value != null))
+                    {
+                        EventHandler<MessageEventArgs<ErrorData>> asVerbose = (sender, e) => value(sender, new MessageEventArgs<string>(e.Message.Exception.Message));
+                        lock (_asVerbose)
+                        {
+                            _asVerbose[value] = asVerbose;
+                        }
+
+                        _observable.ErrorLogged   += asVerbose;
+                        _observable.WarningLogged += asVerbose;
+                    }
+                }
+                remove
+                {
+                    _observable.VerboseLogged -= value;
+                    EventHandler<MessageEventArgs<ErrorData>> asVerbose = null;
+                    lock (_asVerbose)
+                    {
+                        if ((value != null) && _asVerbose.TryGetValue(value, out asVerbose))
+                        {
+                            _asVerbose.Remove(value);
+                        }
+                    }
+
+                    if (asVerbose != null)
+                    {
+                        _observable.ErrorLogged   -= asVerbose;
+                        _observable.WarningLogged -= asVerbose;
+                    }
+                }
             }
 
             public event EventHandler<MessageEventArgs<string>> DebugLogged

@@ -9,5 +9,10 @@ namespace Epic.Release.Diagnostics
         /// Its errors reach the subscribers as warnings.
         /// </summary>
         public bool ErrorAsWarning { get; set; }
+
+        /// <summary>
+        /// Its errors and warnings reach the subscribers as verbose messages of their text.
+        /// </summary>
+        public bool ErrorAndWarningAsVerbose { get; set; }
     }
 }
