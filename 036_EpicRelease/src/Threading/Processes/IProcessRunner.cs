@@ -4,10 +4,11 @@ using Epic.Release.Diagnostics;
 namespace Epic.Release.Threading.Processes {
 
     /// <summary>
-    /// The resulting task yields the exit code; runs are observable for automation diagnostics.
+    /// The result carries the exit code and the captured output; runs are observable for automation diagnostics.
     /// </summary>
     public interface IProcessRunner : IAutomationObservable {
-        Task<int> RunAsync(IProcessRunnerInput input);
+        Task<IProcessOutput> RunAsync(IProcessRunnerInput input);
+        IProcessOutput Run(IProcessRunnerInput input);
     }
 
 }
