@@ -69,7 +69,7 @@ namespace Epic.EnterpriseServices.Deployment.InstanceHelpers
                 {
                     OnDebug(lookupEx);
                 }
-                if (owner.Translatable == IdentityReferenceTranslatableStatus.NotFound)
+                if (owner.Translatable == IdentityReferenceTranslatableStatus.Untranslatable)
                 {
                     OnWarning($"The SID for account {owner} could not be found.  The NTAccount will be used as a fallback mechanism");
                 }

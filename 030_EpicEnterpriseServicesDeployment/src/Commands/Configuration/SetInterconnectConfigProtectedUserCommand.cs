@@ -220,7 +220,7 @@ namespace Epic.EnterpriseServices.Deployment.Commands.Configuration
         private void AddUserToRegistrySecurity(RegistrySecurity regSecurity, EncapsulatedIdentityReference user)
         {
             // Use SID if it's been translated
-            if (user.Translatable != IdentityReferenceTranslatableStatus.NotTranslatable)
+            if (user.Translatable != IdentityReferenceTranslatableStatus.Untranslatable)
             {
                 // ExecuteKey has the same value as ReadKey, so these accounts get read access
                 // only. InheritanceFlags.None limits the rule to this key and not its subkeys.
