@@ -10,5 +10,6 @@ namespace Epic.Release.IO
 		IFileSystemPathOperations Path { get; }
 		IFileSystemJsonOperations Json { get; }
 		IFileSystemCompareOperations Compare { get; }
+		IFileSystemSecurityOperations Security { get; }
 	}
 }

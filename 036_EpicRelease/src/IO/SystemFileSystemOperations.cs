@@ -10,5 +10,6 @@ namespace Epic.Release.IO
 		public IFileSystemPathOperations Path { get; } = new FileSystemPathOperations();
 		public IFileSystemJsonOperations Json { get; } = new SystemFileSystemJsonOperations();
 		public IFileSystemCompareOperations Compare { get; } = new FileSystemCompareOperations();
+		public IFileSystemSecurityOperations Security { get; } = new FileSystemSecurityOperations();
 	}
 }
