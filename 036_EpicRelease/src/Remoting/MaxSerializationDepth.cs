@@ -1,18 +1,12 @@
 namespace Epic.Release.Remoting
 {
-    /// <summary>
-    /// Depths for RehydrationHelper.PreserializeObject.
-    /// </summary>
-    public static class MaxSerializationDepth
-    {
-        /// <summary>
-        /// The object becomes its string.
-        /// </summary>
-        public const int String = 0;
-
-        /// <summary>
-        /// The object becomes a bag of its properties, each as its string.
-        /// </summary>
-        public const int ObjectPropertyBag = 1;
-    }
+	/// <summary>
+	/// How deep an object is kept when it crosses a PowerShell remoting boundary: String keeps only its text,
+	/// ObjectPropertyBag its properties as text.
+	/// </summary>
+	public enum MaxSerializationDepth
+	{
+		String = 0,
+		ObjectPropertyBag = 1
+	}
 }
