@@ -178,6 +178,17 @@ namespace Proofs.Tests.EpicRelease
             public TestMutex(string name, int timeout) : base(new GlobalSynchronizerInput<MutexAccessRule> { BaseName = name, TimeoutMilliseconds = timeout })
             {
             }
+
+            public IGlobalSynchronizerThreadAffine AsThreadAffine() => this;
+        }
+
+        private static T OnOwnThread<T>(Func<T> work)
+        {
+            T result = default;
+            var thread = new System.Threading.Thread(() => result = work());
+            thread.Start();
+            thread.Join();
+            return result;
         }
 
         [Fact]
@@ -187,23 +198,12 @@ namespace Proofs.Tests.EpicRelease
             IGlobalSynchronizerThreadAffine first = new TestMutex(name, 1000);
             IDisposable held = first.Obtain();
 
-            var other = Task.Run(() =>
-            {
-                IGlobalSynchronizerThreadAffine second = new TestMutex(name, 0);
-                return Record.Exception(() => second.Obtain());
-            }).Result;
+            Exception other = OnOwnThread(() => Record.Exception(() => new TestMutex(name, 0).AsThreadAffine().Obtain()));
             Assert.IsType<ObtainSynchronizerException>(other);
             Assert.IsType<ObtainSynchronizerTimeoutException>(other.InnerException);
 
             held.Dispose();
-            Assert.True(Task.Run(() =>
-            {
-                IGlobalSynchronizerThreadAffine third = new TestMutex(name, 0);
-                using (third.Obtain())
-                {
-                    return true;
-                }
-            }).Result);
+            Assert.Null(OnOwnThread(() => Record.Exception(() => new TestMutex(name, 0).AsThreadAffine().Obtain().Dispose())));
             Assert.Throws<ArgumentNullException>(() => new TestMutex(" ", 0));
         }
     }
