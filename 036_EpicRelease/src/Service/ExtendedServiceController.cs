@@ -92,6 +92,13 @@ namespace Epic.Release.Service
 			ChangeConfig(NativeMethods.SERVICE_NO_CHANGE, username, password);
 		}
 
+		public void UpdateBinaryPath(string binaryPath)
+		{
+			ThrowIfFailed(NativeMethods.ChangeServiceConfig(_controller.ServiceHandle,
+				NativeMethods.SERVICE_NO_CHANGE, NativeMethods.SERVICE_NO_CHANGE, NativeMethods.SERVICE_NO_CHANGE,
+				binaryPath, null, IntPtr.Zero, null, null, null, null));
+		}
+
 		/// <summary>
 		/// SHA-256 (Base64) of the password the service control manager keeps for the service account, or null when
 		/// none is stored. The password is an LSA secret, readable only by an administrator on Windows.

@@ -26,6 +26,7 @@ namespace Epic.Release.Service
 
 		void UpdateStartType(ServiceStartMode startType);
 		void UpdateServiceAccount(string username, string password);
+		void UpdateBinaryPath(string binaryPath);
 		string GetPasswordHash();
 
 		ServiceFailureActionSettings GetFailureActions();

@@ -1,0 +1,7 @@
+namespace Epic.Release.Service
+{
+	public interface IServiceOperatorFactory
+	{
+		IServiceOperator GetServiceOperator();
+	}
+}
