@@ -52,11 +52,38 @@ namespace Epic.Release.IO
 	{
 		IDesiredPermissions AllowDesiredPermissions { get; }
 		IDesiredPermissions DenyDesiredPermissions { get; }
+
+		/// <summary>
+		/// Whether all the account's existing rules are dropped when its permissions change.
+		/// </summary>
+		bool ResetAllPermissionsForIdentityIfChanging { get; }
+
+		string DesiredPermissionsToString();
 	}
 
 	public class DesiredPermissionsSet : IDesiredPermissionsSet
 	{
 		public IDesiredPermissions AllowDesiredPermissions { get; set; }
 		public IDesiredPermissions DenyDesiredPermissions { get; set; }
+		public bool ResetAllPermissionsForIdentityIfChanging { get; set; }
+
+		/// <summary>
+		/// "Allow: ...; Deny: ..." with the rights of each rule that is set.
+		/// </summary>
+		public string DesiredPermissionsToString()
+		{
+			var parts = new List<string>();
+			if (AllowDesiredPermissions != null)
+			{
+				parts.Add("Allow: " + AllowDesiredPermissions.DesiredRights);
+			}
+
+			if (DenyDesiredPermissions != null)
+			{
+				parts.Add("Deny: " + DenyDesiredPermissions.DesiredRights);
+			}
+
+			return parts.Count == 0 ? "none" : string.Join("; ", parts);
+		}
 	}
 }
