@@ -3,12 +3,12 @@ using System.Text;
 using Epic.Release.Distributed.Registry;
 using Epic.Release.IO;
 
-namespace Epic.Release.Data
+namespace Epic.Release.Distributed
 {
 	/// <summary>
 	/// Loads and saves one settings object as a JSON file in the client's ProgramData directory. A missing file
 	/// loads as the default object (from createDefault, else a new T). Kept in this part because it reads the
-	/// directory from IRegistryModule.
+	/// directory from IRegistryModule (its callers all see Epic.Release.Distributed).
 	/// </summary>
 	public class DataAccessor<T>
 	{
