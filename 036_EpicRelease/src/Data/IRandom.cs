@@ -8,6 +8,11 @@ namespace Epic.Release.Data
 		byte[] Get(int count);
 
 		/// <summary>
+		/// Random bytes none of which is zero.
+		/// </summary>
+		byte[] GetNonZero(int count);
+
+		/// <summary>
 		/// A number from minValue to maxValue, both included.
 		/// </summary>
 		int GetInt32(int minValue, int maxValue);

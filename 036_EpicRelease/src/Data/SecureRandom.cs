@@ -21,6 +21,17 @@ namespace Epic.Release.Data
 			return bytes;
 		}
 
+		public byte[] GetNonZero(int count)
+		{
+			var bytes = new byte[count];
+			lock (Generator)
+			{
+				Generator.GetNonZeroBytes(bytes);
+			}
+
+			return bytes;
+		}
+
 		public int GetInt32(int minValue, int maxValue)
 		{
 			if (minValue > maxValue)
