@@ -162,6 +162,20 @@ namespace Proofs.Tests.EpicRelease
         }
 
         [Fact]
+        public void DataTransformsAndRandom_RoundTripHexAndStayInInclusiveRange()
+        {
+            Assert.Equal("00FF1A", Transform.ConvertBytesToHex(Transform.ConvertHexStringToBytes("00ff1a")));
+            Assert.Throws<FormatException>(() => Transform.ConvertHexStringToBytes("abc"));
+
+            var random = new SecureRandom();
+            var seen = new HashSet<int>(Enumerable.Range(0, 300).Select(_ => random.GetInt32(0, 2)));
+            Assert.Equal(new[] { 0, 1, 2 }, seen.OrderBy(x => x));
+            Assert.Equal(7, random.GetInt32(7, 7));
+            Assert.DoesNotContain((byte)0, random.GetNonZero(64));
+            Assert.InRange(new RandomTimeGenerator(random).FromMinutes(1), TimeSpan.Zero, TimeSpan.FromMinutes(1));
+        }
+
+        [Fact]
         public void StringFormatter_SplitsQuotesPluralizesAndFillsNames()
         {
             Assert.Equal(new[] { @"C:\Program Files\IC\EpicSvcMaster-x86.exe", "Foo" }, StringFormatter.ParseCommandPieces("\"C:\\Program Files\\IC\\EpicSvcMaster-x86.exe\"  Foo").ToArray());
