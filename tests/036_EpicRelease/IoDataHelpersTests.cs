@@ -2,13 +2,10 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using System.Security.AccessControl;
-using System.Threading.Tasks;
 using Epic.Release.ArgumentParsing;
 using Epic.Release.Data;
 using Epic.Release.IO;
 using Epic.Release.Text;
-using Epic.Release.Threading.Global;
 using Epic.Release.Windows;
 using Microsoft.Win32;
 using Xunit;
@@ -171,40 +168,6 @@ namespace Proofs.Tests.EpicRelease
             string qualified = StringFormatter.QualifyWindowsInstallerPropertyValue("say \"hi\"");
             Assert.Equal("\"say \"\"hi\"\"\"", qualified);
             Assert.Equal("say \"hi\"", StringFormatter.UnqualifyDoubleQuoteValue(qualified));
-        }
-
-        private class TestMutex : GlobalMutexBase
-        {
-            public TestMutex(string name, int timeout) : base(new GlobalSynchronizerInput<MutexAccessRule> { BaseName = name, TimeoutMilliseconds = timeout })
-            {
-            }
-        }
-
-        [Fact]
-        public void GlobalMutex_ObtainReturnsTheLockAndDisposingReleasesIt()
-        {
-            string name = "Proofs036-" + Guid.NewGuid().ToString("N");
-            IGlobalSynchronizerThreadAffine first = new TestMutex(name, 1000);
-            IDisposable held = first.Obtain();
-
-            var other = Task.Run(() =>
-            {
-                IGlobalSynchronizerThreadAffine second = new TestMutex(name, 0);
-                return Record.Exception(() => second.Obtain());
-            }).Result;
-            Assert.IsType<ObtainSynchronizerException>(other);
-            Assert.IsType<ObtainSynchronizerTimeoutException>(other.InnerException);
-
-            held.Dispose();
-            Assert.True(Task.Run(() =>
-            {
-                IGlobalSynchronizerThreadAffine third = new TestMutex(name, 0);
-                using (third.Obtain())
-                {
-                    return true;
-                }
-            }).Result);
-            Assert.Throws<ArgumentNullException>(() => new TestMutex(" ", 0));
         }
     }
 }

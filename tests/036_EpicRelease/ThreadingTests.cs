@@ -39,6 +39,7 @@ namespace Proofs.Tests.EpicRelease
 
             held.Dispose();
             Assert.Null(OnOtherThread(name, 1000));
+            Assert.Throws<ArgumentNullException>(() => new NamedMutex(" ", 0));
         }
 
         private static Exception OnOtherThread(string name, int timeout)
