@@ -3,7 +3,7 @@ using Xunit;
 
 namespace Proofs.Tests.EpicRelease
 {
-    public class CounterCmdletTests
+    public class PowerShellJobTests
     {
         private const string Counter = "$c = [pscustomobject]@{Name='Requests';HelpText='h';CounterType='NumberOfItems32'}; ";
 
@@ -45,6 +45,18 @@ namespace Proofs.Tests.EpicRelease
             Assert.Contains("user=ad\\user;pass=pa55", output);
             Assert.Contains("secure=s3cret", output);
             Assert.Contains("sql=sa;True", output);
+        }
+
+        [Fact]
+        public void TrustedHostConfiguration_ReadsThePolicyAndStopsAtTheElevationCheckBeforeWSMan()
+        {
+            var (output, error) = Pwsh.Run(
+                "$t = [Epic.Release.Remoting.TrustedHostConfiguration]; 'gpo=' + $t::IsGroupPolicySet(); " +
+                "try { $t::Add('host1') } catch { 'stop=' + $_.Exception.InnerException.GetType().Name }");
+
+            Assert.Contains("gpo=False", output);
+            // Windows' principal (then WSMan:) is where this machine stops.
+            Assert.Contains("stop=PlatformNotSupportedException", output);
         }
     }
 }
