@@ -58,6 +58,25 @@ namespace Proofs.Tests.EpicRelease
         }
 
         [Fact]
+        public void Synchronized_RaisesMessagesOfAnotherThreadOnTheWaitingThread()
+        {
+            var step = new Step();
+            var threads = new System.Collections.Generic.List<int>();
+            using (ISynchronizedAutomationObservable synchronized = AutomationObservable.Synchronized(step))
+            {
+                synchronized.VerboseLogged += (s, e) => threads.Add(System.Threading.Thread.CurrentThread.ManagedThreadId);
+                synchronized.WarningLogged += (s, e) => threads.Add(System.Threading.Thread.CurrentThread.ManagedThreadId);
+                synchronized.ErrorLogged += (s, e) => threads.Add(System.Threading.Thread.CurrentThread.ManagedThreadId);
+
+                Task run = Task.Factory.StartNew(step.Execute, TaskCreationOptions.LongRunning);
+                synchronized.WaitMessages(run);
+            }
+
+            Assert.Equal(3, threads.Count);
+            Assert.All(threads, id => Assert.Equal(System.Threading.Thread.CurrentThread.ManagedThreadId, id));
+        }
+
+        [Fact]
         public async Task OperationWrapper_ReturnsTheResultOrTheExceptionThrown()
         {
             OperationResult<int> ok = OperationWrapper.RunOperation(() => 4);
