@@ -2,10 +2,13 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Security.AccessControl;
+using System.Threading.Tasks;
 using Epic.Release.ArgumentParsing;
 using Epic.Release.Data;
 using Epic.Release.IO;
 using Epic.Release.Text;
+using Epic.Release.Threading.Global;
 using Epic.Release.Windows;
 using Microsoft.Win32;
 using Xunit;
@@ -168,6 +171,40 @@ namespace Proofs.Tests.EpicRelease
             string qualified = StringFormatter.QualifyWindowsInstallerPropertyValue("say \"hi\"");
             Assert.Equal("\"say \"\"hi\"\"\"", qualified);
             Assert.Equal("say \"hi\"", StringFormatter.UnqualifyDoubleQuoteValue(qualified));
+        }
+
+        private class TestMutex : GlobalMutexBase
+        {
+            public TestMutex(string name, int timeout) : base(new GlobalSynchronizerInput<MutexAccessRule> { BaseName = name, TimeoutMilliseconds = timeout })
+            {
+            }
+
+            public IGlobalSynchronizerThreadAffine AsThreadAffine() => this;
+        }
+
+        private static T OnOwnThread<T>(Func<T> work)
+        {
+            T result = default;
+            var thread = new System.Threading.Thread(() => result = work());
+            thread.Start();
+            thread.Join();
+            return result;
+        }
+
+        [Fact]
+        public void GlobalMutex_ObtainReturnsTheLockAndDisposingReleasesIt()
+        {
+            string name = "Proofs036-" + Guid.NewGuid().ToString("N");
+            IGlobalSynchronizerThreadAffine first = new TestMutex(name, 1000);
+            IDisposable held = first.Obtain();
+
+            Exception other = OnOwnThread(() => Record.Exception(() => new TestMutex(name, 0).AsThreadAffine().Obtain()));
+            Assert.IsType<ObtainSynchronizerException>(other);
+            Assert.IsType<ObtainSynchronizerTimeoutException>(other.InnerException);
+
+            held.Dispose();
+            Assert.Null(OnOwnThread(() => Record.Exception(() => new TestMutex(name, 0).AsThreadAffine().Obtain().Dispose())));
+            Assert.Throws<ArgumentNullException>(() => new TestMutex(" ", 0));
         }
     }
 }
