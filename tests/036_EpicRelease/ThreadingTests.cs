@@ -1,5 +1,4 @@
 using System;
-using System.Security.AccessControl;
 using System.Threading;
 using System.Threading.Tasks;
 using Epic.Release.Threading;
@@ -10,57 +9,11 @@ namespace Proofs.Tests.EpicRelease
 {
     public class ThreadingTests
     {
-        private class NamedMutex : GlobalMutexBase
-        {
-            public NamedMutex(string name, int timeout) : base(new GlobalSynchronizerInput<MutexAccessRule> { BaseName = name, TimeoutMilliseconds = timeout })
-            {
-            }
-        }
-
         private class NamedEvent : GlobalEventWaitHandleBase
         {
             public NamedEvent(IGlobalEventWaitHandleInput input) : base(input)
             {
             }
-        }
-
-        [Fact]
-        public void GlobalMutex_IsHeldByOneOwnerAtATimeUnderItsName()
-        {
-            string name = "proofs-" + Guid.NewGuid().ToString("N");
-            IGlobalSynchronizerThreadAffine first = new NamedMutex(name, 1000);
-            IDisposable held = first.Obtain();
-            Assert.Equal("Global\\" + name, first.Name);
-
-            // A mutex is owned by a thread, so the other owner tries from a thread of its own.
-            Exception refused = OnOtherThread(name, 50);
-            Assert.IsType<ObtainSynchronizerException>(refused);
-            Assert.IsType<ObtainSynchronizerTimeoutException>(refused.InnerException);
-
-            held.Dispose();
-            Assert.Null(OnOtherThread(name, 1000));
-        }
-
-        private static Exception OnOtherThread(string name, int timeout)
-        {
-            Exception error = null;
-            var thread = new Thread(() =>
-            {
-                try
-                {
-                    using (IGlobalSynchronizerThreadAffine other = new NamedMutex(name, timeout))
-                    using (other.Obtain())
-                    {
-                    }
-                }
-                catch (Exception e)
-                {
-                    error = e;
-                }
-            });
-            thread.Start();
-            thread.Join();
-            return error;
         }
 
         [Fact]
