@@ -196,6 +196,30 @@ namespace Proofs.Tests.EpicRelease
             public IGlobalSynchronizerThreadAffine AsThreadAffine() => this;
         }
 
+        private class TestSemaphore : GlobalSemaphoreMutexBase
+        {
+            public TestSemaphore(string name) : base(new GlobalSynchronizerInput<SemaphoreAccessRule> { BaseName = name, TimeoutMilliseconds = 0 })
+            {
+            }
+        }
+
+        [Fact]
+        public async Task GlobalSemaphore_IsHeldAcrossAwaitsUntilTheLockIsDisposed()
+        {
+            string name = "Proofs036S-" + Guid.NewGuid().ToString("N");
+            IGlobalSynchronizer first = new TestSemaphore(name);
+            IDisposable held = await first.ObtainAsync();
+            await Task.Yield();
+
+            IGlobalSynchronizer second = new TestSemaphore(name);
+            Assert.False(await second.IsAvailableAsync());
+            var refused = await Assert.ThrowsAsync<ObtainSynchronizerException>(() => second.ObtainAsync());
+            Assert.IsType<ObtainSynchronizerTimeoutException>(refused.InnerException);
+
+            held.Dispose();
+            Assert.True(await second.IsAvailableAsync());
+        }
+
         private static T OnOwnThread<T>(Func<T> work)
         {
             T result = default;
