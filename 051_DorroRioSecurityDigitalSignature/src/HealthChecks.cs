@@ -124,7 +124,7 @@ namespace DorroRio.Security.DigitalSignature.Distributed
             // comparison uses String.StartsWith(string), which is culture-sensitive.
             if (response.StartsWith(SuccessBodyStart))
             {
-                return new ValidationResult(ValidationStatus.Pass, $"Healthy status from {RequestedUrl}: '{response}'");
+                return new ValidationResult(ValidationStatus.Valid, $"Healthy status from {RequestedUrl}: '{response}'");
             }
 
             // StatusMessageContext decides whether this failure counts as an error or only a

@@ -66,7 +66,7 @@ namespace Epic.Reporting.Analytical.SlicerDicer.Distributed
         {
             var uri = RequestedUrl;
 
-            return validationStatus == ValidationStatus.Passed
+            return validationStatus == ValidationStatus.Valid
                 ? $"Health status from {uri}"
                 : $"Health check failed from {uri}";
         }
@@ -75,8 +75,8 @@ namespace Epic.Reporting.Analytical.SlicerDicer.Distributed
         {
             // The comparison is ordinal and case-sensitive, so "valid" or a null Status fails.
             var validationStatus = (ResponseObject.Status == SlicerDicerComprehensiveHealthPageValidationApiResult.SuccessStatus)
-                ? ValidationStatus.Passed
-                : ValidationStatus.Failed;
+                ? ValidationStatus.Valid
+                : ValidationStatus.Error;
 
             var description = GetValidationDescription(validationStatus);
 

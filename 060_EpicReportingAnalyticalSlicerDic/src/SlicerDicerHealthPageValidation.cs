@@ -39,7 +39,7 @@ namespace Epic.Reporting.Analytical.SlicerDicer.Distributed
             // The body must be exactly "true"; surrounding whitespace, a newline or "True" fails.
             if (responseBody == HealthyResponse)
             {
-                return new ValidationResult(ValidationStatus.Passed, $"Healthy status from {RequestedUrl} ({responseBody})");
+                return new ValidationResult(ValidationStatus.Valid, $"Healthy status from {RequestedUrl} ({responseBody})");
             }
             else
             {

@@ -1,7 +1,5 @@
 using System;
 using Epic.Release.Validation;
-using Epic.Release.Validation.ConfigurationValidation;
-using Epic.Release.Validation.StatusHandling;
 using Epic.Release.Validation.Web;
 
 namespace Epic.PatientAccess.Distributed
@@ -35,7 +33,7 @@ namespace Epic.PatientAccess.Distributed
                     StatusMessageContext.GetErrorOrWarningResult(string.Format(
                         "Redirected to error page when checking health page at {0}", RequestedUrl));
             }
-            return new ValidationResult(ValidationStatus.Successful,
+            return new ValidationResult(ValidationStatus.Valid,
                 string.Format("Successful health page at {0}", RequestedUrl));
         }
 

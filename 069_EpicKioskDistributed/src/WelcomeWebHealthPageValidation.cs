@@ -94,7 +94,7 @@ namespace Epic.Kiosk.Distributed
 				return ValidationStatus.Warning;
 			}
 
-			return ValidationStatus.Ok;
+			return ValidationStatus.Valid;
 		}
 
 		private string GetValidationMessageFromStatus(ValidationStatus validationStatus)
@@ -104,7 +104,7 @@ namespace Epic.Kiosk.Distributed
 			var uiPage = GetUIHealthPage(RequestedUrl);
 			switch (validationStatus)
 			{
-				case ValidationStatus.Ok:
+				case ValidationStatus.Valid:
 					return string.Format("Healthy status from {0}", uiPage);
 				case ValidationStatus.Warning:
 					return string.Format("Health check from {0} had warnings", uiPage);

@@ -51,8 +51,8 @@ namespace Epic.Reporting.Analytical.BIRestfulWebServer.Distributed
         {
             // Any nonzero status is a failure, whatever its value.
             var validationStatus = ResponseObject.Status == BIRestfulHealthApiResult.SuccessStatus
-                ? ValidationStatus.Success
-                : ValidationStatus.Failure;
+                ? ValidationStatus.Valid
+                : ValidationStatus.Error;
 
             var validationDescription = GetValidationDescription(validationStatus);
 
@@ -62,7 +62,7 @@ namespace Epic.Reporting.Analytical.BIRestfulWebServer.Distributed
         private string GetValidationDescription(ValidationStatus validationStatus)
         {
             var requestedUri = RequestedUrl;
-            return validationStatus == ValidationStatus.Success
+            return validationStatus == ValidationStatus.Valid
                 ? $@"Health status from {requestedUri}"
                 : $@"Health check fail from {requestedUri}";
         }

@@ -106,7 +106,7 @@ namespace DorroRio.WebBlobService.Distributed
             // in the body counts as an unsupported reply.
             if (responseBody.Equals(WebBlobServiceWebRequestValidation.OkStatus) || responseBody.Equals(WebBlobServiceWebRequestValidation.OkStatusOld))
             {
-                return new ValidationResult(ValidationStatus.Success, $"Health check to {this.RequestedUrl} returns '{responseBody}'");
+                return new ValidationResult(ValidationStatus.Valid, $"Health check to {this.RequestedUrl} returns '{responseBody}'");
             }
 
             // The summary link uses the external host name so the person reading the result can
