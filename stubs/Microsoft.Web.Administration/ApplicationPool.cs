@@ -44,7 +44,7 @@ namespace Microsoft.Web.Administration
 
         public string Name => (string)_pool.Attribute("name");
 
-        public bool AutoStart => (bool?)_pool.Attribute("autoStart") ?? (bool?)_defaults?.Attribute("autoStart") ?? true;
+        private bool AutoStart => (bool?)_pool.Attribute("autoStart") ?? (bool?)_defaults?.Attribute("autoStart") ?? true;
 
         public ObjectState State => AutoStart ? ObjectState.Started : ObjectState.Stopped;
     }

@@ -17,8 +17,6 @@ namespace Microsoft.Web.Administration
             _bindings = bindings?.Elements("binding").Select(element => new Binding(element)).ToList() ?? new List<Binding>();
         }
 
-        public int Count => _bindings.Count;
-
         public IEnumerator<Binding> GetEnumerator() => _bindings.GetEnumerator();
 
         IEnumerator IEnumerable.GetEnumerator() => GetEnumerator();
@@ -35,7 +33,7 @@ namespace Microsoft.Web.Administration
 
         public string Protocol => (string)_binding.Attribute("protocol");
 
-        public string BindingInformation => (string)_binding.Attribute("bindingInformation");
+        private string BindingInformation => (string)_binding.Attribute("bindingInformation");
 
         /// <summary>
         /// http and https bindings are "IP:Port:Host"; the others (net.tcp, net.pipe, ...) are not.

@@ -1,6 +1,6 @@
 // Stand-in for IIS's Microsoft.Web.Administration.ServerManager (IIS is a host program, not here).
 // It reads the sites, applications, bindings and application pools of an applicationHost.config file, as IIS keeps
-// them: %windir%\System32\inetsrv\config\applicationHost.config, or the path given to the constructor.
+// them: %windir%\System32\inetsrv\config\applicationHost.config (set windir to point it at a folder of this machine).
 // Only the members the project calls are here.
 using System;
 using System.IO;
@@ -18,7 +18,7 @@ namespace Microsoft.Web.Administration
         {
         }
 
-        public ServerManager(string applicationHostConfigurationPath)
+        private ServerManager(string applicationHostConfigurationPath)
         {
             if (applicationHostConfigurationPath == null)
             {
@@ -32,7 +32,7 @@ namespace Microsoft.Web.Administration
         /// <summary>
         /// Where IIS keeps its configuration: under the Windows folder named by %windir%.
         /// </summary>
-        public static string DefaultApplicationHostConfigurationPath =>
+        private static string DefaultApplicationHostConfigurationPath =>
             Path.Combine(Environment.GetEnvironmentVariable("windir") ?? Environment.GetFolderPath(Environment.SpecialFolder.Windows),
                 "System32", "inetsrv", "config", "applicationHost.config");
 

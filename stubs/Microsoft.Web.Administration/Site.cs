@@ -64,8 +64,6 @@ namespace Microsoft.Web.Administration
         /// </summary>
         public Application this[string path] => this.FirstOrDefault(app => string.Equals(app.Path, path, StringComparison.OrdinalIgnoreCase));
 
-        public int Count => _site.Elements("application").Count();
-
         public IEnumerator<Application> GetEnumerator()
         {
             return _site.Elements("application").Select(element => new Application(element, _site.Element("applicationDefaults"), _defaults)).GetEnumerator();
@@ -100,7 +98,7 @@ namespace Microsoft.Web.Administration
         public VirtualDirectoryCollection VirtualDirectories => new VirtualDirectoryCollection(_application);
     }
 
-    public sealed class VirtualDirectoryCollection : IEnumerable<VirtualDirectory>
+    public sealed class VirtualDirectoryCollection
     {
         private readonly List<VirtualDirectory> _directories;
 
@@ -112,10 +110,6 @@ namespace Microsoft.Web.Administration
         public int Count => _directories.Count;
 
         public VirtualDirectory this[int index] => _directories[index];
-
-        public IEnumerator<VirtualDirectory> GetEnumerator() => _directories.GetEnumerator();
-
-        IEnumerator IEnumerable.GetEnumerator() => GetEnumerator();
     }
 
     public sealed class VirtualDirectory
@@ -126,8 +120,6 @@ namespace Microsoft.Web.Administration
         {
             _directory = directory;
         }
-
-        public string Path => (string)_directory.Attribute("path");
 
         public string PhysicalPath => (string)_directory.Attribute("physicalPath");
     }
