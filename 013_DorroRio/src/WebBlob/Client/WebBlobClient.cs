@@ -1,4 +1,4 @@
-// Stand-in for the maker's Web Blob Server client (DorroRio.WebBlob.Client): stores and fetches files on a web blob
+// The Web Blob Server client (DorroRio.WebBlob.Client): stores and fetches files on a web blob
 // server over HTTP (PUT and GET of {server}/blobs/{module}/{file name}), authorized by a token the application server
 // issued for one module and user. Written from the ICU monitor's calls.
 using System;
