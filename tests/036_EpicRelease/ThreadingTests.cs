@@ -1,0 +1,38 @@
+using System;
+using System.Threading;
+using System.Threading.Tasks;
+using Epic.Release.Threading;
+using Xunit;
+
+namespace Proofs.Tests.EpicRelease
+{
+    public class ThreadingTests
+    {
+        [Fact]
+        public async Task AsyncWaitHandles_ManualResetReleasesAllAutoResetOneAtATime()
+        {
+            var started = new AsyncEventWaitHandle();
+            Assert.False(await started.WaitAsync(TimeSpan.FromMilliseconds(50), CancellationToken.None));
+            started.Set();
+            Assert.True(await started.WaitAsync(TimeSpan.FromMilliseconds(50), CancellationToken.None));
+            Assert.True(await started.WaitAsync(TimeSpan.Zero, CancellationToken.None));
+            await Assert.ThrowsAnyAsync<OperationCanceledException>(() => new AsyncEventWaitHandle().WaitAsync(TimeSpan.FromSeconds(5), new CancellationTokenSource(50).Token));
+
+            using (var gate = AsyncResetEventWaitHandle.CreateWaiting())
+            {
+                gate.Set();
+                gate.Set();
+                Assert.True(await gate.WaitAsync(TimeSpan.Zero, CancellationToken.None));
+                Assert.False(await gate.WaitAsync(TimeSpan.FromMilliseconds(50), CancellationToken.None));
+            }
+
+            using (var lockHandle = AsyncResetEventWaitHandle.CreateAvailable())
+            {
+                await lockHandle.WaitAsync(CancellationToken.None);
+                Assert.False(await lockHandle.WaitAsync(TimeSpan.Zero, CancellationToken.None));
+                lockHandle.Release();
+                Assert.True(await lockHandle.WaitAsync(TimeSpan.Zero, CancellationToken.None));
+            }
+        }
+    }
+}
