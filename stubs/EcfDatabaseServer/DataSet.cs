@@ -23,6 +23,9 @@ namespace EcfDatabaseServer
         /// <summary>User id of the background user of an application and module, keyed "APPLICATION^MODULE" (case-insensitive).</summary>
         public Dictionary<string, string> BackgroundUsers { get; } = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase);
 
+        /// <summary>The patients, patient lists, pending events and saved preferences the ICU monitor's commands read.</summary>
+        public IcuData Icu { get; private set; } = new IcuData();
+
         public static DataSet Load(string file)
         {
             XElement root = XDocument.Load(file).Root;
@@ -50,6 +53,7 @@ namespace EcfDatabaseServer
                 data.BackgroundUsers[(string)background.Attribute("application") + "^" + (string)background.Attribute("module")] = (string)background.Attribute("user");
             }
 
+            data.Icu = IcuData.Load(root);
             return data;
         }
 

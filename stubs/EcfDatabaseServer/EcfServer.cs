@@ -18,7 +18,7 @@ using DorroRio.Security.KeyExchange;
 
 namespace EcfDatabaseServer
 {
-    public sealed class EcfServer : IDisposable
+    public sealed partial class EcfServer : IDisposable
     {
         private const string ProtocolVersion = "02.00.02";
         private const string EncryptionPrefix = "\u00102\u0010";
@@ -125,7 +125,7 @@ namespace EcfDatabaseServer
         }
 
         /// <summary>One client connection: the handshake, then one command after another.</summary>
-        private sealed class Session
+        private sealed partial class Session
         {
             private readonly DataSet _data;
             private readonly Stream _stream;
@@ -308,6 +308,11 @@ namespace EcfDatabaseServer
                         WriteResponse(new (string, string)[0]);
                         break;
                     default:
+                        if (AnswerIcu(request))
+                        {
+                            break;
+                        }
+
                         WriteError("Command " + request.Command + " is not defined on " + _data.Environment);
                         break;
                 }
@@ -407,6 +412,7 @@ namespace EcfDatabaseServer
                 public bool Encrypted;
                 public string UserHeader;
                 public readonly Dictionary<string, string> Properties = new Dictionary<string, string>(StringComparer.Ordinal);
+                public readonly List<byte[]> Packets = new List<byte[]>();
             }
 
             /// <summary>Reads one command: the header elements, then the body packets up to an empty one. Null when the client is gone.</summary>
@@ -470,6 +476,7 @@ namespace EcfDatabaseServer
                     }
 
                     byte[] packet = ReadExact(length);
+                    request.Packets.Add(packet);
                     ParseRecords(packet, 1, names, values);
                 }
 

@@ -89,14 +89,14 @@ namespace Proofs.Tests.ICUMonitorServices
                     "</Port></Connection></Connections></LogicalEnvironment></LogicalEnvironments></EnvironmentConfiguration>");
                 EnvironmentConfiguration.Load(Path.Combine(dir, "AppConnection.config"));
                 File.WriteAllText(Path.Combine(dir, "Services.config"),
-                    "<Services><DefaultEnvironment>PROOFS</DefaultEnvironment><Command><Identifier>LoadUserPreferences</Identifier>" +
-                    "<CommandName>Epic.Clinical.ICU.LoadUserPreferences</CommandName></Command></Services>");
+                    "<Services><DefaultEnvironment>PROOFS</DefaultEnvironment><Command><Identifier>ClearPatientList</Identifier>" +
+                    "<CommandName>Epic.Clinical.ICU.ClearPatientList</CommandName></Command></Services>");
                 ServiceLayer.Instance.LoadConfiguration(Path.Combine(dir, "Services.config"));
                 string reported = null;
                 ServiceLayer.Instance.ServerErrorDuringExecution += m => reported = m;
 
-                var refused = Assert.Throws<ServiceLayerException>(() => ServiceLayer.Instance.ExecuteCommand("LoadUserPreferences", "", "", false, null, -1, false));
-                Assert.Contains("Epic.Clinical.ICU.LoadUserPreferences is not defined on PROOFS", ServiceLayer.GetExceptionMessages(refused));
+                var refused = Assert.Throws<ServiceLayerException>(() => ServiceLayer.Instance.ExecuteCommand("ClearPatientList", "", "", false, null, -1, false));
+                Assert.Contains("Epic.Clinical.ICU.ClearPatientList is not defined on PROOFS", ServiceLayer.GetExceptionMessages(refused));
                 Assert.Contains("not defined", reported);
 
                 // The audit trail sends its patients and mnemonics from its work queue; the stand-in refuses the command too.

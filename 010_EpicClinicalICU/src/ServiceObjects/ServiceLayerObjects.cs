@@ -150,6 +150,16 @@ namespace Epic.Clinical.ICU
     {
     }
 
+    /// <summary>
+    /// The patients whose events the monitor wants: PatientIDs and Contexts are parallel comma lists.
+    /// </summary>
+    [DataContract]
+    public class SubscribeEventsRequest : ECFRequest
+    {
+        [DataMember] public string PatientIDs { get; set; }
+        [DataMember] public string Contexts { get; set; }
+    }
+
     [DataContract]
     public class SubscribeEventsResponse : ECFResponse
     {
