@@ -89,7 +89,7 @@ namespace Epic.Release.Communication.OperationalDatabase
             this.Port = environmentConfig.Port;
             this.FixedKey = environmentConfig.FixedKey;
             this.TimeZone = environmentConfig.TimeZone;
-            this.TlsPreference = environmentConfig.TlsPreference;
+            this.TlsPreference = environmentConfig.TlsPreference.ToOdb();
             this.TlsRequireCrl = environmentConfig.TlsRequireCrl;
             this.EcfProxyEnabled = environmentConfig.ProxyEnabled;
         }
@@ -218,9 +218,9 @@ namespace Epic.Release.Communication.OperationalDatabase
             int port = Remoting.RehydrationHelper.GetPropertyOrDefault(environment, "Port", -1);
             string fixedKey = Remoting.RehydrationHelper.GetPropertyOrDefault<string>(environment, "FixedKey");
             string timeZone = Remoting.RehydrationHelper.GetPropertyOrDefault(environment, "TimeZone", string.Empty);
-            // A missing TlsPreference falls back to TlsRequired. Missing booleans become false,
+            // A missing TlsPreference falls back to Required. Missing booleans become false,
             // and a missing TimeZone becomes empty.
-            TlsPreferenceOptions tlsPreference = Remoting.RehydrationHelper.GetPropertyOrDefault(environment, "TlsPreference", TlsPreferenceOptions.TlsRequired);
+            TlsPreferenceOptions tlsPreference = Remoting.RehydrationHelper.GetPropertyOrDefault(environment, "TlsPreference", TlsPreferenceOptions.Required);
             bool tlsRequireCrl = Remoting.RehydrationHelper.GetPropertyOrDefault(environment, "TlsRequireCrl", false);
             bool ecfProxyEnabled = Remoting.RehydrationHelper.GetPropertyOrDefault(environment, "EcfProxyEnabled", false);
 
@@ -664,7 +664,7 @@ namespace Epic.Release.Communication.OperationalDatabase
                 !string.Equals(environmentConfig.HostName, odbConfig.Hostname, StringComparison.OrdinalIgnoreCase) ||
                 environmentConfig.Port != odbConfig.Port ||
                 !string.Equals(environmentConfig.FixedKey, odbConfig.FixedKey, StringComparison.Ordinal) ||
-                environmentConfig.TlsPreference != odbConfig.TlsPreference ||
+                environmentConfig.TlsPreference != odbConfig.TlsPreference.ToEcf() ||
                 environmentConfig.TlsRequireCrl != odbConfig.TlsRequireCrl ||
                 environmentConfig.ProxyEnabled != odbConfig.EcfProxyEnabled;
         }
@@ -703,7 +703,7 @@ namespace Epic.Release.Communication.OperationalDatabase
             EnvironmentConfig config = new EnvironmentConfig(environment.Hostname, environment.Port, environment.FixedKey, environment.Id)
             {
                 Name = overrideName ?? environment.Id,
-                TlsPreference = environment.TlsPreference,
+                TlsPreference = environment.TlsPreference.ToEcf(),
                 TlsRequireCrl = environment.TlsRequireCrl,
                 ProxyEnabled = environment.EcfProxyEnabled
             };

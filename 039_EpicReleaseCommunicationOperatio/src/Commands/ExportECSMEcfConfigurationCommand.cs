@@ -117,7 +117,7 @@ namespace Epic.Release.Communication.OperationalDatabase.Commands
 
           // Declining this prompt skips the write for this path only; the loop goes on to the next
           // path.
-          if (PowerShellHelper.ShouldProcessOrSimulate(this, "Storing ECF Configuration to " + filepath, "Store specified environments?", "Storing ECF Configuration", ref simulation))
+          if (PowerShellHelper.ShouldProcessOrSimulate(this, "Storing ECF Configuration to " + filepath, "Store specified environments?", "Storing ECF Configuration", out simulation))
           {
           if (!simulation)
             {

@@ -35,6 +35,20 @@ namespace Epic.Release.Communication.OperationalDatabase.Commands
         /// This is called once per incoming object. Each PSObject from the pipeline or argument is
         /// turned into an OdbEnvironment by the factory.
         /// </summary>
+        /// <summary>True where the parameter is an array: the result is then always an OdbEnvironment[].</summary>
+        public bool IsArray { get; set; }
+
+        public override object Transform(EngineIntrinsics engineIntrinsics, object inputData)
+        {
+            object result = base.Transform(engineIntrinsics, inputData);
+            if (!IsArray || result == null)
+            {
+                return result;
+            }
+
+            return result is object[] items ? Array.ConvertAll(items, item => (OdbEnvironment)item) : new[] { (OdbEnvironment)result };
+        }
+
         protected override object RehydrateOne(EngineIntrinsics c, PSObject item)
         {
             return _odbEnvironmentFactory.Create(item);

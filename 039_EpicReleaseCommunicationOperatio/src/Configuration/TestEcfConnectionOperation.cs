@@ -2,7 +2,6 @@ using System;
 using System.Management.Automation;
 using System.Security;
 using Epic.Release.Diagnostics;
-using Epic.Release.Exceptions.Operational;
 
 namespace Epic.Release.Communication.OperationalDatabase.Configuration
 {

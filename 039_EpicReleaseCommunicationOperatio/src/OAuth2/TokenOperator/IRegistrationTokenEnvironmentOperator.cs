@@ -1,4 +1,3 @@
-using Epic.Release.Communication.OperationalDatabase.OAuth2.TokenManager;
 
 namespace Epic.Release.Communication.OperationalDatabase.OAuth2.TokenOperator
 {
