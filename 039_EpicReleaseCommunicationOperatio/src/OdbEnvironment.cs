@@ -25,7 +25,7 @@ namespace Epic.Release.Communication.OperationalDatabase
         /// Every element written uses this namespace. The attributes (Id, Enabled, Version, Type)
         /// are written without a namespace.
         /// </summary>
-        private static readonly XNamespace XmlnsEnvConfig = "http://vendor.example/schemas/Foundations/2007-04/ECF/EnvConfig";
+        private static readonly XNamespace XmlnsEnvConfig = EnvironmentConfigurationConfig.InnerSectionNamespace;
 
         #endregion // Static Members
 

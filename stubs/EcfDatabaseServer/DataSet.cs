@@ -26,6 +26,9 @@ namespace EcfDatabaseServer
         /// <summary>The patients, patient lists, pending events and saved preferences the ICU monitor's commands read.</summary>
         public IcuData Icu { get; private set; } = new IcuData();
 
+        /// <summary>Master file records by INI (DorroRio.Database.RecordSearch).</summary>
+        public List<Record> Records { get; } = new List<Record>();
+
         public static DataSet Load(string file)
         {
             XElement root = XDocument.Load(file).Root;
@@ -53,8 +56,34 @@ namespace EcfDatabaseServer
                 data.BackgroundUsers[(string)background.Attribute("application") + "^" + (string)background.Attribute("module")] = (string)background.Attribute("user");
             }
 
+            foreach (XElement record in root.Elements("record"))
+            {
+                data.Records.Add(new Record
+                {
+                    Ini = (string)record.Attribute("ini"),
+                    Id = (string)record.Attribute("id"),
+                    ExternalId = (string)record.Attribute("externalId"),
+                    Name = (string)record.Attribute("name"),
+                    State = (string)record.Attribute("state") ?? "active"
+                });
+            }
+
             data.Icu = IcuData.Load(root);
             return data;
+        }
+
+        /// <summary>A master file record; State is active, inactive, deleted (intentionally) or lost (not intentionally deleted).</summary>
+        public sealed class Record
+        {
+            public string Ini { get; set; }
+
+            public string Id { get; set; }
+
+            public string ExternalId { get; set; }
+
+            public string Name { get; set; }
+
+            public string State { get; set; }
         }
 
         public sealed class User

@@ -308,7 +308,7 @@ namespace EcfDatabaseServer
                         WriteResponse(new (string, string)[0]);
                         break;
                     default:
-                        if (AnswerIcu(request))
+                        if (AnswerIcu(request) || AnswerDatabase(request))
                         {
                             break;
                         }

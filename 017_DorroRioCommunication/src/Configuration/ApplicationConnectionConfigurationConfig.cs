@@ -23,7 +23,7 @@ namespace DorroRio.Communication.Configuration
 
         private const string OuterSectionName = "epic.core.ecf.appconnection";
 
-        private const string InnerSectionNamespace = "http://EpicSystems.com/Schemas/Foundations/2007-04/ECF/AppConnectionConfig";
+        internal const string InnerSectionNamespace = "http://EpicSystems.com/Schemas/Foundations/2007-04/ECF/AppConnectionConfig";
 
         /// <summary>
         /// Initializes a new instance of the <see cref="ApplicationConnectionConfigurationConfig"/> class.

@@ -14,7 +14,8 @@ namespace DorroRio.Communication.Configuration
 
         private const string OuterSectionName = "epic.core.ecf.environments";
 
-        private const string InnerSectionNamespace = "http://epicsystems.com/schemas/Foundations/2007-04/ECF/EnvConfig";
+        /// <summary>The XML namespace of environment configuration files (writers of such files use it too).</summary>
+        public const string InnerSectionNamespace = "http://epicsystems.com/schemas/Foundations/2007-04/ECF/EnvConfig";
 
         /// <summary>
         /// Creates a new empty environment configuration node.

@@ -12,7 +12,7 @@ namespace DorroRio.Models
     /// </summary>
     public class ApplicationConfigFile
     {
-        private static readonly XNamespace Ns = "http://EpicSystems.com/Schemas/Foundations/2007-04/ECF/AppConnectionConfig";
+        private static readonly XNamespace Ns = DorroRio.Communication.Configuration.ApplicationConnectionConfigurationConfig.InnerSectionNamespace;
         private const string RootName = "ApplicationConnectionConfiguration";
 
         private XDocument _document;

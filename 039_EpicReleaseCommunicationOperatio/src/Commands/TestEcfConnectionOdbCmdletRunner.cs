@@ -31,13 +31,14 @@ namespace Epic.Release.Communication.OperationalDatabase.Commands
                 catch (Exception ex)
                 {
                     string message = "Failed to connect to " + environment.Id + ". " + ex.Message;
+                    var error = new Exception(message, ex);
                     switch (errorMessageType)
                     {
                         case MessageType.Error:
-                            OnError(new ErrorData(ex, message, ErrorDataType.Operational, environment));
+                            OnError(new ErrorData(error, string.Empty, ErrorDataType.Operational, environment));
                             break;
                         case MessageType.Warning:
-                            OnWarning(new ErrorData(ex, message, ErrorDataType.Operational, environment));
+                            OnWarning(new ErrorData(error, string.Empty, ErrorDataType.Operational, environment));
                             break;
                         case MessageType.Debug:
                             OnDebug(message);
