@@ -123,7 +123,8 @@ namespace Epic.Release.Communication.OperationalDatabase
             }
             catch (EcfException ex)
             {
-                throw new ApplicationException("Could not " + what + ": " + ex.Message, ex);
+                // A command the server refused says why in Reason; the message only names the error packet.
+                throw new ApplicationException("Could not " + what + ": " + ((ex as EcfCommandException)?.Reason ?? ex.Message), ex);
             }
         }
 

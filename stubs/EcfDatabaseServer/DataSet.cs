@@ -29,6 +29,9 @@ namespace EcfDatabaseServer
         /// <summary>Master file records by INI (DorroRio.Database.RecordSearch).</summary>
         public List<Record> Records { get; } = new List<Record>();
 
+        /// <summary>Category lists: the categories of each INI and item (DorroRio.Database.Search.CategorySearch).</summary>
+        public List<Category> Categories { get; } = new List<Category>();
+
         public static DataSet Load(string file)
         {
             XElement root = XDocument.Load(file).Root;
@@ -68,6 +71,18 @@ namespace EcfDatabaseServer
                 });
             }
 
+            foreach (XElement category in root.Elements("category"))
+            {
+                data.Categories.Add(new Category
+                {
+                    Ini = (string)category.Attribute("ini"),
+                    Item = (string)category.Attribute("item"),
+                    Number = (string)category.Attribute("number"),
+                    Title = (string)category.Attribute("title"),
+                    Abbr = (string)category.Attribute("abbr")
+                });
+            }
+
             data.Icu = IcuData.Load(root);
             return data;
         }
@@ -84,6 +99,19 @@ namespace EcfDatabaseServer
             public string Name { get; set; }
 
             public string State { get; set; }
+        }
+
+        public sealed class Category
+        {
+            public string Ini { get; set; }
+
+            public string Item { get; set; }
+
+            public string Number { get; set; }
+
+            public string Title { get; set; }
+
+            public string Abbr { get; set; }
         }
 
         public sealed class User

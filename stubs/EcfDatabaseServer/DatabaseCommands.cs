@@ -18,6 +18,12 @@ namespace EcfDatabaseServer
 
             private bool AnswerDatabase(Request request)
             {
+                if (request.Command == "DorroRio.Database.Search.CategorySearch" || request.Command == "DorroRio.Database.Search.CategorySearchMore")
+                {
+                    CategorySearch(ReadObject(request));
+                    return true;
+                }
+
                 if (request.Command != "DorroRio.Database.RecordSearch")
                 {
                     return false;
@@ -53,6 +59,37 @@ namespace EcfDatabaseServer
                     new EcfNode("ContinueAfter", (skip + page.Count).ToString())
                 });
                 return true;
+            }
+        
+            /// <summary>
+            /// The categories of Database (INI) and Item whose title starts with SearchText or whose number is it, in
+            /// number order, NumberPerFetch at a time; TempGlobal carries how many were handed out (the More command
+            /// goes on from there).
+            /// </summary>
+            private void CategorySearch(EcfNode body)
+            {
+                string ini = body.Get("Database"), item = body.Get("Item"), text = body.Get("SearchText") ?? string.Empty;
+                List<DataSet.Category> list = _data.Categories
+                    .Where(c => string.Equals(c.Ini, ini, StringComparison.OrdinalIgnoreCase) && c.Item == item).ToList();
+                if (list.Count == 0)
+                {
+                    WriteError("There is no category list " + ini + " " + item + " on " + _data.Environment);
+                    return;
+                }
+
+                List<DataSet.Category> found = list
+                    .Where(c => c.Number == text || (c.Title ?? string.Empty).StartsWith(text, StringComparison.OrdinalIgnoreCase))
+                    .OrderBy(c => int.TryParse(c.Number, out int n) ? n : int.MaxValue).ToList();
+                int.TryParse(body.Get("TempGlobal"), out int skip);
+                int.TryParse(body.Get("NumberPerFetch"), out int size);
+                List<DataSet.Category> page = found.Skip(skip).Take(size > 0 ? size : found.Count).ToList();
+                WriteObject(new[]
+                {
+                    EcfNode.List("Categories", page.Select(c => EcfNode.Object(null, EcfNode.Object("Category",
+                        new EcfNode("Title", c.Title), new EcfNode("Number", c.Number), new EcfNode("Abbr", c.Abbr))))),
+                    new EcfNode("NumberOfMatches", found.Count.ToString()),
+                    new EcfNode("TempGlobal", (skip + page.Count).ToString())
+                });
             }
         }
     }

@@ -45,6 +45,13 @@ namespace Proofs.Tests.OperationalDatabase
                 Assert.Equal(new[] { "ICU East", "ICU Old", "ICU West" }, departments.GetDepartments("ICU", 0, true).Select(d => d.Title));
                 Assert.Equal(new[] { "10", "11" }, departments.GetDepartments("ICU", 2, false).Select(d => d.InternalId));
                 Assert.Equal("ICU West", departments.GetDepartmentDisplay("11"));
+
+                // Categories come two at a time; the executor asks for more until a short page.
+                var categories = new CategorySearchExecutor(connection);
+                Assert.Equal(new[] { "MD", "RN", "RPH", "RT", "NP" }, categories.GetCategories("EMP", "7", 2).Select(c => c.Abbr));
+                Assert.Equal("Nurse Practitioner", categories.GetSpecificCategory("EMP", "7", "Nurse P").Title);
+                var refused = Assert.Throws<ApplicationException>(() => categories.GetCategoryAbbreviations("EMP", "99"));
+                Assert.True(refused.Message.Contains("There is no category list EMP 99"), refused.Message);
             }
         }
 
