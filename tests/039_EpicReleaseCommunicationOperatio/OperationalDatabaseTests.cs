@@ -107,5 +107,25 @@ namespace Proofs.Tests.OperationalDatabase
                 }
             }
         }
+
+        [Fact]
+        public void ExportsMergeEnvironmentsAndAppConnectionKeepsItsWorkstationWithoutOverwrite()
+        {
+            string dir = ProgramRunner.TempFolder("odb-merge");
+            string module = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Epic.Release.Communication.OperationalDatabase.dll");
+            (string output, string error) = Pwsh.Run(
+                "Import-Module '" + module + "'; $d = '" + dir + "'\n" +
+                "Save-AppConnectionConfiguration -Path \"$d/AppConnection.config\" -WorkstationId WS1 -Overwrite\n" +
+                "Save-AppConnectionConfiguration -Path \"$d/AppConnection.config\" -WorkstationId WS2 -EnvironmentDirectories $d\n" +
+                "foreach ($id in 'ONE','TWO') { Export-ECSMECFConfiguration -EnvironmentConfiguration ([pscustomobject]@{Id=$id;Hostname='127.0.0.1';Port=1;FixedKey='K'}) -Path \"$d/all.env.config\" -Confirm:$false }\n" +
+                "Export-ECSMClientConfiguration -EnvironmentConfiguration ([pscustomobject]@{Id='ONE';Hostname='h';Port=1;FixedKey='K'}) -Path \"$d/c.env\" -DefaultEnvId TWO 2>&1 | % { 'E: ' + $_ }\n");
+            Assert.True(error == "", error + output);
+            Assert.Contains("E: Failure while exporting", output);
+            Assert.False(File.Exists(Path.Combine(dir, "c.env")));
+
+            EnvironmentConfiguration.Load(Path.Combine(dir, "AppConnection.config"));
+            Assert.Equal("WS1", EnvironmentConfiguration.ApplicationConnectionConfiguration.WorkstationId.Id);
+            Assert.Equal(new[] { "one", "two" }, EnvironmentConfiguration.Environments.OrderBy(e => e));
+        }
     }
 }
