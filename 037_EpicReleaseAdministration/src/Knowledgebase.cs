@@ -3,18 +3,14 @@ using System.Globalization;
 using System.IO;
 using System.Web;
 using Epic.Release;
-using Epic.Release.Administration.Deployment;
-using Epic.Release.Administration.Folder;
 using Epic.Release.Administration.Printing;
 using Epic.Release.Administration.Service;
 using Epic.Release.Administration.Shortcuts;
 using Epic.Release.Administration.SymbolicLinks;
-using Epic.Release.Administration.Uninstall;
 using Epic.Release.Administration.Web;
 using Epic.Release.Diagnostics;
 using Epic.Release.Deployment;
 using Microsoft.Web.Administration;
-using Epic.Release.Administration.RTLCSS;
 
 namespace Epic.Release.Administration
 {

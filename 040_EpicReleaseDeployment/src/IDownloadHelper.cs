@@ -1,3 +1,4 @@
+using Epic.Release.Administration;
 using Epic.Release.IO;
 using Epic.Release.Security;
 

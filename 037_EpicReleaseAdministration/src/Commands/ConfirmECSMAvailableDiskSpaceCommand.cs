@@ -10,13 +10,13 @@ namespace Epic.Release.Administration.Commands
     /// Confirms if there is enough space on a provided drive for this application to be installed
     /// Also takes into account space needed for certain services that may run on this machine
     /// </summary>
-    [Cmdlet(VerbsCommon.Confirm, CmdletNoun, RemotingCapability = RemotingCapability.PowerShell)]
+    [Cmdlet(VerbsLifecycle.Confirm, CmdletNoun, RemotingCapability = RemotingCapability.PowerShell)]
     [OutputType(typeof(bool))]
     public class ConfirmECSMAvailableDiskSpaceCommand : Cmdlet
     {
 #pragma warning disable 1591
         private const string CmdletNoun = "ECSMAvailableDiskSpace";
-        private const string CmdletVerb = VerbsCommon.Confirm;
+        private const string CmdletVerb = VerbsLifecycle.Confirm;
         public const string CmdletName = CmdletVerb + "-" + CmdletNoun;
 #pragma warning restore 1591
 

@@ -1,6 +1,5 @@
 using System;
 using System.Management.Automation;
-using Epic.Release.Administration.Packaging;
 using Epic.Release.Remoting;
 
 namespace Epic.Release.Administration.Commands

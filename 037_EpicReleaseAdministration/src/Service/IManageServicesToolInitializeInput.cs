@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using Epic.Release.Administration.DataClasses;
 
 namespace Epic.Release.Administration.Service
 {

@@ -10,7 +10,6 @@ using System.ServiceProcess;
 using Epic.Release.Data;
 using Epic.Release.Deployment;
 using Epic.Release.IO;
-using Epic.Release.Management;
 using Epic.Release.Security;
 using Epic.Release.Service;
 

@@ -4,8 +4,6 @@ using System.Management.Automation;
 using System.Security;
 using Epic.Release.Deployment;
 using Epic.Release.Diagnostics;
-using Epic.Release.Interactivity;
-using Epic.Release.Interactivity.Security;  
 using Epic.Release.Security;
 using Epic.Release.Versioning;
 using Microsoft.Win32;

@@ -1,6 +1,4 @@
 using Epic.Release.Versioning;
-using Epic.Release.Interactivity;
-using Epic.Release.Interactivity.Security;
 using Epic.Release.Security;
 using Microsoft.Win32;
 using Microsoft.Web.Administration;

@@ -1,8 +1,6 @@
 using System.Linq;
 using System.Security;
 using Epic.Release.Versioning;
-using Epic.Release.Interactivity;
-using Epic.Release.Interactivity.Security;
 using Epic.Release.Security;
 using Microsoft.Win32;
 using Microsoft.Web.Administration;

@@ -1,4 +1,3 @@
-using Epic.Release.Web;
 
 namespace Epic.Release.Administration.Web
 {

@@ -4,7 +4,6 @@ using System.ServiceProcess;
 using Microsoft.Web.Administration;
 
 using System.Management.Automation;
-using Epic.Release.Administration.Security;
 using Epic.Release.Deployment;
 using Epic.Release.Diagnostics;
 

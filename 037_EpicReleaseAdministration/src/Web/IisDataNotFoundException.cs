@@ -1,9 +1,3 @@
-using Epic.Release.Deployment.Extensions;
-using Epic.Release.Deployment.GeneralExtensions;
-using Epic.Release.Deployment.Installation.Web;
-using Epic.Release.Deployment.Logging;
-using Epic.Release.Deployment.Web.IIS;
-using Epic.Release.Deployment.Web.IIS.Entities;
 using System;
 using System.Runtime.Serialization;
 

@@ -1,10 +1,8 @@
 using System;
 using System.Management.Automation;
 using System.ServiceProcess;
-using Epic.Release.Administration.Diagnostics;
 using Epic.Release.Automation;
 using Epic.Release.Diagnostics;
-using Epic.Release.Management;
 using Epic.Release.Service;
 
 namespace Epic.Release.Administration.Service.Commands
@@ -21,10 +19,10 @@ namespace Epic.Release.Administration.Service.Commands
    ///   Boolean
    ///   True if all wildcarded service names specified resolve to actual ECSM service names; False otherwise. Outputs True if no ECSM services could be found for the specified names.
    /// </remarks>
-   [Cmdlet(VerbsDiagnostic.Assert, "EcsmService", RemotingCapability = RemotingCapability.OwnedByCommand)]
+   [Cmdlet(VerbsLifecycle.Assert, "EcsmService", RemotingCapability = RemotingCapability.OwnedByCommand)]
    public class AssertEcsmServiceCommand : Cmdlet
    {
-      private const string CmdletVerb = VerbsDiagnostic.Assert;
+      private const string CmdletVerb = VerbsLifecycle.Assert;
       private const string CmdletNoun = "EcsmService";
 
       /// <summary>

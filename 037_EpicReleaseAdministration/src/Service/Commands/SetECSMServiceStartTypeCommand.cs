@@ -54,5 +54,10 @@ namespace Epic.Release.Administration.Service.Commands
         protected override void CommandService(IExtendedServiceController service)
         {
         }
+
+        /// <summary>
+        /// Never asked for: with no DesiredStatus there is no wait that could time out.
+        /// </summary>
+        protected override ErrorData GetTimeoutError(string serviceName, string machineName, int seconds, System.Exception timeoutException) => null;
     }
 }

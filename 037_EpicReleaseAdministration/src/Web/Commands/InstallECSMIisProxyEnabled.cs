@@ -6,7 +6,7 @@ namespace Epic.Release.Administration.Web.Commands
     /// <summary>
     /// A Cmdlet that sets the IIS application request routing proxy to be enabled.
     /// </summary>
-    [Cmdlet(VerbsData.Install, InstallECSMIisProxyEnabled.CmdletNoun, RemotingCapability = RemotingCapability.PowerShell)]
+    [Cmdlet(VerbsLifecycle.Install, InstallECSMIisProxyEnabled.CmdletNoun, RemotingCapability = RemotingCapability.PowerShell)]
     [OutputType(typeof(PSObject))]
     public class InstallECSMIisProxyEnabled : Cmdlet
     {
@@ -18,7 +18,7 @@ namespace Epic.Release.Administration.Web.Commands
         /// <summary>
         /// The verb of the command.
         /// </summary>
-        private const string CmdletVerb = VerbsData.Install;
+        private const string CmdletVerb = VerbsLifecycle.Install;
 
         /// <summary>
         /// The IIS operations instance.

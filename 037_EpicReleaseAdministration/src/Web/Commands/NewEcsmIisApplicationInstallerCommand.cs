@@ -1,4 +1,3 @@
-using Epic.Release.Administration.Web.Security;
 using Epic.Release.Automation;
 using Epic.Release.Diagnostics;
 using Epic.Release.IO;

@@ -1,4 +1,3 @@
-using Epic.Release.Administration.Web.Commands.AppPoolIdentityPresets;
 using Epic.Release.Automation;
 using Epic.Release.Diagnostics;
 using Epic.Release.IO;
