@@ -23,7 +23,7 @@ namespace Epic.Release.Administration
             Core = new PackageInfoCoreXml(document);
             // Payload settings exist only from the XmlPayloadDirectoryMap schema onward. For older
             // schemas PayloadConfiguration stays null, so callers must check it.
-            if (Core.Schema >= SchemaVersion.XmlPayloadDirectoryMap)
+            if (Core.Schema >= SchemaVersion.Payload)
             {
                 PayloadConfiguration = new PackageInfoPayloadXml(document);
             }

@@ -46,7 +46,15 @@ namespace Epic.Release.Deployment
 			/// <summary>
 			/// No context.
 			/// </summary>
-			None = 0
+			None = 0,
+
+			// The installers also tag messages by their source; such messages belong to every context.
+			Machine = All,
+			Package = All,
+			Custom = All,
+			Document = All,
+			CurrentActivity = All,
+			PackageMethod = All
 		}
 
 		/// <summary>

@@ -28,6 +28,8 @@ namespace Microsoft.Web.Administration
 
         public ConfigurationAttributeCollection Attributes => new ConfigurationAttributeCollection(this);
 
+        public ConfigurationAttribute GetAttribute(string attributeName) => new ConfigurationAttribute(this, attributeName);
+
         public object GetAttributeValue(string attributeName)
         {
             string value = Element.Attribute(attributeName)?.Value;
@@ -175,6 +177,16 @@ namespace Microsoft.Web.Administration
         {
             Element.Add(element.Element);
             element.Element = Element.Elements().Last();
+            return element;
+        }
+
+        public ConfigurationElement AddAt(int index, ConfigurationElement element)
+        {
+            XElement before = Items().ElementAtOrDefault(index);
+            if (before == null)
+                return Add(element);
+            before.AddBeforeSelf(element.Element);
+            element.Element = before.ElementsBeforeSelf().Last();
             return element;
         }
 

@@ -51,7 +51,7 @@ namespace Epic.Release.Administration.Commands
             {
                 // Unset parameters arrive as their defaults: null Drive, zero PackageSize and zero
                 // RequiredRemainingSpace.
-                bool hasEnoughSpace = diskSpaceOperations.HasEnoughSpaceNoBuffer(PackageSize, RequiredRemainingSpace);
+                bool hasEnoughSpace = diskSpaceOperations.HasEnoughSpace(PackageSize, RequiredRemainingSpace);
                 if (!hasEnoughSpace)
                 {
                     // WriteError is non-terminating, so the bool below is still written.

@@ -209,7 +209,7 @@ namespace Epic.Release.Administration.Printing
 
                     OnDebug(
                         $"Retry deploying failure print {PluralizeQueue(failedPrinters.Count)} " +
-                        $"{string.Join(",", StringFormatter.GetItemsWrappedWithQuotes(failedPrinters))}");
+                        $"{string.Join(",", StringFormatter.GetItemsWrappedWithQuotes(failedPrinters.Select(p => p.ToString())))}");
                     processRecordResult = AddPrinters(failedPrinters, overwrite, concurrent);
                 }
 
@@ -453,7 +453,7 @@ namespace Epic.Release.Administration.Printing
                 for (int i = 0; elementsQueue.Count > 0 && i < 10; i++)
                 {
                     messageBuilder.AppendLine(
-                        string.Join(",", StringFormatter.GetItemsWrappedWithQuotes(elementsQueue.DequeueMultiple(10))));
+                        string.Join(",", StringFormatter.GetItemsWrappedWithQuotes(elementsQueue.DequeueMultiple(10).Select(e => e.ToString()))));
                 }
 
                 OnVerbose(messageBuilder.ToString());

@@ -107,12 +107,12 @@ namespace Epic.Release.Administration.Printing
             // descriptor and comments treat them as equal.
             Printer printerToCompare = obj as Printer;
             return printerToCompare != null
-                && EqualityHelper.AreStringsEqual(StringComparer.OrdinalIgnoreCase, PrinterPath, printerToCompare.PrinterPath, allowNullEqualToEmpty: false)
-                && EqualityHelper.AreStringsEqual(StringComparer.OrdinalIgnoreCase, PrinterDriverName, printerToCompare.PrinterDriverName, allowNullEqualToEmpty: false)
-                && EqualityHelper.AreStringsEqual(StringComparer.OrdinalIgnoreCase, HostAddress, printerToCompare.HostAddress, allowNullEqualToEmpty: false)
-                && EqualityHelper.AreStringsEqual(StringComparer.OrdinalIgnoreCase, Location, printerToCompare.Location, allowNullEqualToEmpty: true)
-                && EqualityHelper.AreStringsEqual(StringComparer.OrdinalIgnoreCase, RoutingDescriptor, printerToCompare.RoutingDescriptor, allowNullEqualToEmpty: true)
-                && EqualityHelper.AreStringsEqual(StringComparer.OrdinalIgnoreCase, Comments, printerToCompare.Comments, allowNullEqualToEmpty: true)
+                && EqualityHelper.AreStringsEqual(StringComparer.OrdinalIgnoreCase, PrinterPath, printerToCompare.PrinterPath, nullEqualsEmpty: false)
+                && EqualityHelper.AreStringsEqual(StringComparer.OrdinalIgnoreCase, PrinterDriverName, printerToCompare.PrinterDriverName, nullEqualsEmpty: false)
+                && EqualityHelper.AreStringsEqual(StringComparer.OrdinalIgnoreCase, HostAddress, printerToCompare.HostAddress, nullEqualsEmpty: false)
+                && EqualityHelper.AreStringsEqual(StringComparer.OrdinalIgnoreCase, Location, printerToCompare.Location, nullEqualsEmpty: true)
+                && EqualityHelper.AreStringsEqual(StringComparer.OrdinalIgnoreCase, RoutingDescriptor, printerToCompare.RoutingDescriptor, nullEqualsEmpty: true)
+                && EqualityHelper.AreStringsEqual(StringComparer.OrdinalIgnoreCase, Comments, printerToCompare.Comments, nullEqualsEmpty: true)
                 && DefaultTray.Equals(printerToCompare.DefaultTray);
         }
 

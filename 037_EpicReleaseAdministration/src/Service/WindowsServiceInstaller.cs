@@ -203,7 +203,7 @@ namespace Epic.Release.Administration.Service
                if (!localService.Exists)
                {
                   OnVerbose(String.Format("The {0} service cannot be found.", Name));
-                  return InstallationStatus.NotInstalled;
+                  return InstallationStatus.Absent;
                }
 
                // A service that should be running but is not is a mismatch even if every setting
@@ -212,7 +212,7 @@ namespace Epic.Release.Administration.Service
                if (ShouldServiceBeRunning() && !isCurrentServiceEffectivelyRunning)
                {
                   OnVerbose(String.Format("The {0} service is not running but is expected to be running", Name));
-                  return InstallationStatus.RequiresIntervention;
+                  return InstallationStatus.InstalledInDifferentConfiguration;
                }
                // The executable path, account name, description and start mode are read from the
                // WMI Win32_Service instance for this service.
@@ -223,13 +223,13 @@ namespace Epic.Release.Administration.Service
                   // collected below.
                   if (!CheckServicePath(managementObject, localService.ServiceName))
                   {
-                     return InstallationStatus.RequiresIntervention;
+                     return InstallationStatus.InstalledInDifferentConfiguration;
                   }
 
                   // This may be RequiresIntervention or FileSystemError (a SID lookup failed), and
                   // it is passed on unchanged.
                   var serviceAccountInstallStatus = GetServiceAccountInstallStatus(managementObject, localService.ServiceName);
-                  if (serviceAccountInstallStatus != InstallationStatus.Matches)
+                  if (serviceAccountInstallStatus != InstallationStatus.Installed)
                   {
                      return serviceAccountInstallStatus;
                   }
@@ -273,13 +273,13 @@ namespace Epic.Release.Administration.Service
                      {
                         // RequiresIntervention makes InstallInternal stop and uninstall the
                         // service before installing it again.
-                        return InstallationStatus.RequiresIntervention;
+                        return InstallationStatus.InstalledInDifferentConfiguration;
                      }
                   }
                }
 
                OnVerbose(String.Format("The {0} service is installed.", localService.ServiceName));
-               return InstallationStatus.Matches;
+               return InstallationStatus.Installed;
             }
          }
          catch (Exception ex)
@@ -511,7 +511,7 @@ namespace Epic.Release.Administration.Service
             // LocalSystem is a predefined local account used by the service control manager.
             OnVerbose(String.Format("The {0} service is installed but is running under the LocalSystem account.", currentServiceName));
             OnDebug(String.Format("Service account security context: LocalSystem, Installer service account security context: User"));
-            return InstallationStatus.RequiresIntervention;
+            return InstallationStatus.InstalledInDifferentConfiguration;
          }
 
          // Some special identities will be determined to not to be the same as the specified service account (e.g. specified account is a domain account, machine has LocalSystem)
@@ -521,7 +521,7 @@ namespace Epic.Release.Administration.Service
          {
             OnVerbose(String.Format("The {0} service is installed but is not running under the specified service account security context.", currentServiceName));
             OnDebug(String.Format("Service user: {0}, Installer specified service user: {1}", currentStartName, userNameFromPsCredential));
-            return InstallationStatus.RequiresIntervention;
+            return InstallationStatus.InstalledInDifferentConfiguration;
          }
 
          // Comparing SID to SID instead of name to name because LSA authenticated string may not be the same as the one entered by the user
@@ -557,17 +557,17 @@ namespace Epic.Release.Administration.Service
             }
             // InstallInternal also stops, uninstalls and reinstalls the service when the status is
             // FileSystemError.
-            return InstallationStatus.FileSystemError;
+            return InstallationStatus.Broken;
          }
 
          if (!userNameInstallerSid.Equals(currentServiceUserSid))
          {
             OnVerbose(String.Format("The {0} service is installed but is running under a different account name than what is specified by the installer.", currentServiceName));
             OnDebug(String.Format("Service user: {0}, Installer specified service user: {1}", currentStartName, userNameFromPsCredential));
-            return InstallationStatus.RequiresIntervention;
+            return InstallationStatus.InstalledInDifferentConfiguration;
          }
 
-         return InstallationStatus.Matches;
+         return InstallationStatus.Installed;
       }
 
       private InstallationStatus GetLocalSystemAccountInstallStatus(string currentServiceName, string currentStartName)
@@ -578,10 +578,10 @@ namespace Epic.Release.Administration.Service
          {
             OnVerbose(String.Format("The {0} service is installed but is not running under the specified service account security context.", currentServiceName));
             OnDebug(String.Format("Service user: {0}, Installer specified service user: LocalSystem", currentStartName));
-            return InstallationStatus.RequiresIntervention;
+            return InstallationStatus.InstalledInDifferentConfiguration;
          }
 
-         return InstallationStatus.Matches;
+         return InstallationStatus.Installed;
       }
 
       private InstallationStatus GetLocalServiceAccountInstallStatus(string currentServiceName, string currentStartName)
@@ -591,7 +591,7 @@ namespace Epic.Release.Administration.Service
             // LocalSystem is a predefined local account used by the service control manager.
             OnVerbose(String.Format("The {0} service is installed but is running under the LocalSystem account.", currentServiceName));
             OnDebug(String.Format("Service account security context: LocalSystem, Installer service account security context: LocalService"));
-            return InstallationStatus.RequiresIntervention;
+            return InstallationStatus.InstalledInDifferentConfiguration;
          }
 
          // Only the full NT AUTHORITY\LocalService form, in any case, matches.
@@ -599,10 +599,10 @@ namespace Epic.Release.Administration.Service
          {
             OnVerbose(String.Format("The {0} service is installed but is not running under the specified service account security context.", currentServiceName));
             OnDebug(String.Format(@"Service user: {0}, Installer specified service user: NT AUTHORITY\LocalService", currentStartName));
-            return InstallationStatus.RequiresIntervention;
+            return InstallationStatus.InstalledInDifferentConfiguration;
          }
 
-         return InstallationStatus.Matches;
+         return InstallationStatus.Installed;
       }
 
       private InstallationStatus GetNetworkServiceAccountInstallStatus(string currentServiceName, string currentStartName)
@@ -612,7 +612,7 @@ namespace Epic.Release.Administration.Service
             // LocalSystem is a predefined local account used by the service control manager.
             OnVerbose(String.Format("The {0} service is installed but is running under the LocalSystem account.", currentServiceName));
             OnDebug(String.Format("Service account security context: LocalSystem, Installer service account security context: NetworkService"));
-            return InstallationStatus.RequiresIntervention;
+            return InstallationStatus.InstalledInDifferentConfiguration;
          }
 
          // Only the full NT AUTHORITY\NetworkService form, in any case, matches.
@@ -620,10 +620,10 @@ namespace Epic.Release.Administration.Service
          {
             OnVerbose(String.Format("The {0} service is installed but is not running under the specified service account security context.", currentServiceName));
             OnDebug(String.Format(@"Service user: {0}, Installer specified service user: NT AUTHORITY\NetworkService", currentStartName));
-            return InstallationStatus.RequiresIntervention;
+            return InstallationStatus.InstalledInDifferentConfiguration;
          }
 
-         return InstallationStatus.Matches;
+         return InstallationStatus.Installed;
       }
 
       /// <summary>
@@ -660,9 +660,9 @@ namespace Epic.Release.Administration.Service
          {
             // A service that exists but differs from the wanted settings is removed first, and a
             // repair always removes it. For NotInstalled the install proceeds directly.
-            if (((LastStatus == InstallationStatus.RequiresIntervention)
-                 || (LastStatus == InstallationStatus.FileSystemError)
-                 || (LastStatus == InstallationStatus.VersionMismatch))
+            if (((LastStatus == InstallationStatus.InstalledInDifferentConfiguration)
+                 || (LastStatus == InstallationStatus.Broken)
+                 || (LastStatus == InstallationStatus.Incompatible))
                 || isRepair)
             {
                // Passing true only changes the log text.

@@ -183,13 +183,13 @@ namespace Epic.Release.Administration.Shortcuts
                 if (!Directory.Exists(FullShortcutFolder))
                 {
                     OnVerbose($"The directory {FullShortcutFolder} does not exist.");
-                    return InstallationStatus.NotInstalled;
+                    return InstallationStatus.Absent;
                 }
 
                 if (!File.Exists(FullShortcutPath))
                 {
                     OnVerbose($"The shortcut {FullShortcutPath} does not exist.");
-                    return InstallationStatus.NotInstalled;
+                    return InstallationStatus.Absent;
                 }
                 else if (string.IsNullOrEmpty(TargetPath))
                 {
@@ -257,7 +257,7 @@ namespace Epic.Release.Administration.Shortcuts
                         $"Installer parameters: {_input.Parameters}, " +
                         $"Shortcut comment, {shortcut.Description}, " +
                         $"Installer comment, {_input.ApplicationName + " " + _input.IdentifyingComment}");
-                    return InstallationStatus.Corrupt;
+                    return InstallationStatus.Broken;
                 }
 
                 OnVerbose($"The shortcut {FullShortcutPath} is installed");

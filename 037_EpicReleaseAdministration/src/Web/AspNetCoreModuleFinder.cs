@@ -53,7 +53,7 @@ namespace Epic.Release.Administration.Web
                 // first one with Install equal to 1 decides.
                 foreach (string subKeyName in key.GetSubKeyNames())
                 {
-                    if (subKeyName.Contains(ModuleNameFragment, StringComparison.OrdinalIgnoreCase))
+                    if (subKeyName.IndexOf(ModuleNameFragment, StringComparison.OrdinalIgnoreCase) >= 0)
                     {
                         using (IReadOnlyRegistryKey subKey = key.OpenSubKeyReadOnly(subKeyName))
                         {

@@ -283,7 +283,7 @@ namespace Epic.Release.Administration.Web
                 {
                     OnError(Knowledgebase.GetIisAppPoolOrWebSiteEmpty(this));
                     _canInstall = false;
-                    return InstallationStatus.Error;
+                    return InstallationStatus.Unknown;
                 }
 
                 // Validated before IIS is opened, so a bad name never reaches ServerManager
@@ -292,7 +292,7 @@ namespace Epic.Release.Administration.Web
                 {
                     OnError(Knowledgebase.GetInvalidIisAppPoolName(ApplicationPoolName, this));
                     _canInstall = false;
-                    return InstallationStatus.Error;
+                    return InstallationStatus.Unknown;
                 }
 
                 using (ServerManager serverManager = new ServerManager())
@@ -600,18 +600,18 @@ namespace Epic.Release.Administration.Web
                     // Has something that requires an error to be thrown if force is not specified
                     if (isInDifferentConfig)
                     {
-                        return InstallationStatus.InDifferentConfiguration;
+                        return InstallationStatus.InstalledInDifferentConfiguration;
                     }
 
                     // Everything exists and is exactly the same as requested
-                    return InstallationStatus.Present;
+                    return InstallationStatus.Installed;
                 }
             }
             catch (Exception ex)
             {
                 OnError(Knowledgebase.GetUnexpectedIisGetStatusError(ex, this));
                 OnDebug(ex);
-                return InstallationStatus.Error;
+                return InstallationStatus.Unknown;
             }
         }
 
@@ -914,7 +914,7 @@ namespace Epic.Release.Administration.Web
             }
             else
             {
-                string userName = CredentialHelper.PSCredToPlain(ApplicationPoolCredential, out var password);
+                string userName = CredentialHelper.PSCredToPlain(ApplicationPoolCredential, out string password);
 
                 isCredentialDifferent = applicationPool.ProcessModel.IdentityType != ProcessModelIdentityType.SpecificUser
                                         || !StringComparer.OrdinalIgnoreCase.Equals(applicationPool.ProcessModel.UserName, userName)
@@ -1728,7 +1728,7 @@ namespace Epic.Release.Administration.Web
             // Ssl adds the requirement and NoSsl removes it, neither committing. A false result
             // from either call, or any other option value, is reported as an SSL setup error. This
             // acts on ApplicationPath, so the same setting is applied once per virtual path.
-            if (!((SslFlagOption == SslFlagOptions.Ssl && IisFunctions.SetSiteSecurityWithoutCommit(WebsiteName, ApplicationPath, serverManager)) || (SslFlagOption == SslFlagOptions.NoSsl && IisFunctions.RemoveSiteSecurityWithoutCommit(WebsiteName, ApplicationPath, serverManager))))
+            if (!((SslFlagOption == SslFlagOptions.Ssl && IisFunctions.SetSiteSecurityWithoutCommit(WebsiteName, ApplicationPath, serverManager)) || (SslFlagOption == SslFlagOptions.None && IisFunctions.RemoveSiteSecurityWithoutCommit(WebsiteName, ApplicationPath, serverManager))))
             {
                 OnError(Knowledgebase.GetIisSslSetupError(this));
                 return;

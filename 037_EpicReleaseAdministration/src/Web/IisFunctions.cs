@@ -745,7 +745,7 @@ namespace Epic.Release.Administration.Web
         /// null or longer than 64 characters is invalid. An empty string passes. The character set
         /// must stay in step with what SanitizeAppPoolName strips.
         /// </summary>
-        public static Boolean IsValidAppPoolName(String appPoolName)
+        public static Boolean IsValidAppPoolName(this String appPoolName)
         {
             const string regex = @"[\\/""\|<>:\*\?\]\[\+=;,@&]";
             const int maxAppPoolNameLength = 64;
@@ -1163,7 +1163,7 @@ namespace Epic.Release.Administration.Web
         /// Changes only the in-memory pool; the caller commits. An IdleTimeout of zero turns off
         /// idle shutdown, and startMode is set through the indexer as a raw attribute.
         /// </summary>
-        public static void SetEpicAppPoolDefaultSettings(ApplicationPool applicationPool)
+        public static void SetEpicAppPoolDefaultSettings(this ApplicationPool applicationPool)
         {
             if (applicationPool == null)
                 throw new ArgumentNullException("applicationPool");

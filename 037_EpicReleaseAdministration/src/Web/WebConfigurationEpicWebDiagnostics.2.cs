@@ -157,7 +157,7 @@ namespace Epic.Release.Administration.Web
             {
                 // Failures are reported as warnings, so SetConfiguration does not throw from this
                 // block.
-                OnWarning(Knowledgebase.GetTraceLogSettingsError(e, this));
+                OnWarning(Knowledgebase.GetTraceLogSettingsError(e, this, TraceXDirectory));
                 OnDebug(e);
 
                 try
