@@ -82,7 +82,10 @@ namespace Epic.Release.Administration.Service
       /// <see cref="ServiceAccount.LocalService"/>, 
       /// <see cref="ServiceAccount.NetworkService"/>, or 
       /// <see cref="ServiceAccount.User"/>.</value>
-      public ServiceAccount ServiceAccount { get; set; } = ServiceAccount.LocalSystem;
+      public ServiceAccount ServiceAccount { get { return (ServiceAccount)_serviceAccount; } set { _serviceAccount = value; } }
+
+      // Kept boxed: PowerShell 7 lacks ServiceAccount, and a field of that type would stop the class (and the module) loading.
+      private object _serviceAccount = ServiceAccount.LocalSystem;
 
       /// <summary>
       /// Gets or sets the service credential used to install the service.

@@ -46,7 +46,10 @@ namespace Epic.Release.Administration.Service.Commands
       /// Gets or sets the service account to check.
       /// </summary>
       [Parameter(Mandatory = true)]
-      public ServiceAccount ServiceAccount { get; set; }
+      public ServiceAccount ServiceAccount { get { return (ServiceAccount)_serviceAccount; } set { _serviceAccount = value; } }
+
+      // Kept boxed: PowerShell 7 lacks ServiceAccount, and a field of that type would stop the class (and the module) loading.
+      private object _serviceAccount;
 
       /// <summary>
       /// Only required if the AssertEcsmService is verifying the ecsm service username.
