@@ -15,7 +15,7 @@ namespace Microsoft.Web.Administration
             _manager = manager;
         }
 
-        internal override ApplicationPool Wrap(XElement element) => new ApplicationPool(element, _manager);
+        internal override ApplicationPool Create(XElement element) => new ApplicationPool(element, _manager);
 
         public ApplicationPool this[string name] => Find(name);
 
@@ -221,7 +221,7 @@ namespace Microsoft.Web.Administration
     {
         internal ScheduleCollection(XElement element) : base(element, "add", "value") { }
 
-        internal override Schedule Wrap(XElement element) => new Schedule(element);
+        internal override Schedule Create(XElement element) => new Schedule(element);
 
         public Schedule Add(TimeSpan time) => AddItem(new XAttribute("value", ConfigurationElement.Format(time)));
     }

@@ -21,7 +21,12 @@ namespace Microsoft.Web.Administration
             _keyAttribute = keyAttribute;
         }
 
-        internal abstract T Wrap(XElement element);
+        // One object per element, as IIS hands out: callers compare them by reference.
+        private static readonly System.Runtime.CompilerServices.ConditionalWeakTable<XElement, T> Objects = new System.Runtime.CompilerServices.ConditionalWeakTable<XElement, T>();
+
+        internal abstract T Create(XElement element);
+
+        internal T Wrap(XElement element) => Objects.GetValue(element, Create);
 
         public int Count => Element.Elements(_itemTag).Count();
 
@@ -59,7 +64,7 @@ namespace Microsoft.Web.Administration
             _manager = manager;
         }
 
-        internal override Site Wrap(XElement element) => new Site(element, _manager);
+        internal override Site Create(XElement element) => new Site(element, _manager);
 
         public Site this[string name] => Find(name);
 
@@ -144,7 +149,7 @@ namespace Microsoft.Web.Administration
             _manager = manager;
         }
 
-        internal override Application Wrap(XElement element) => new Application(element, _manager);
+        internal override Application Create(XElement element) => new Application(element, _manager);
 
         public Application this[string path] => Find(path);
 
@@ -193,7 +198,7 @@ namespace Microsoft.Web.Administration
     {
         internal VirtualDirectoryCollection(XElement application) : base(application, "virtualDirectory", "path") { }
 
-        internal override VirtualDirectory Wrap(XElement element) => new VirtualDirectory(element);
+        internal override VirtualDirectory Create(XElement element) => new VirtualDirectory(element);
 
         public VirtualDirectory this[string path] => Find(path);
 
@@ -234,7 +239,7 @@ namespace Microsoft.Web.Administration
     {
         internal BindingCollection(XElement element) : base(element, "binding", "bindingInformation") { }
 
-        internal override Binding Wrap(XElement element) => new Binding(element);
+        internal override Binding Create(XElement element) => new Binding(element);
 
         public Binding Add(string bindingInformation, string bindingProtocol) =>
             AddItem(new XAttribute("protocol", bindingProtocol), new XAttribute("bindingInformation", bindingInformation));

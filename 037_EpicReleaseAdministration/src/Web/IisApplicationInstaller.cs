@@ -1213,11 +1213,15 @@ namespace Epic.Release.Administration.Web
             {
 
                 bool status = true;
-                EncapsulatedIdentityReference identity;
+                EncapsulatedIdentityReference identity = null;
 
                 // ApplicationPoolIdentity resolves from the type alone. Any other type uses the
                 // credential's user name, so a credential must be present for those types.
-                if (ApplicationPoolIdentityType == ProcessModelIdentityType.ApplicationPoolIdentity)
+                // The identity only serves the NTFS permissions, so it is not looked up when they are skipped.
+                if (SkipNtfsPermissionSetup)
+                {
+                }
+                else if (ApplicationPoolIdentityType == ProcessModelIdentityType.ApplicationPoolIdentity)
                 {
                     identity = _appPoolOperations.GetApplicationPoolUser(ApplicationPoolIdentityType);
                 }
