@@ -27,12 +27,12 @@ namespace Epic.Release.Administration.Web
   }
 
   /// <summary>
-  /// A null lookup result makes the SectionDefinitionAdapter constructor throw
-  /// ArgumentNullException.
+  /// A missing section gives null, which callers test for.
   /// </summary>
   public ISectionDefinitionAdapter GetSectionDefinition(string sectionName)
   {
-   return new SectionDefinitionAdapter(_sectionDefinitionCollection[sectionName]);
+   SectionDefinition definition = _sectionDefinitionCollection[sectionName];
+   return definition == null ? null : new SectionDefinitionAdapter(definition);
   }
   #endregion
  }

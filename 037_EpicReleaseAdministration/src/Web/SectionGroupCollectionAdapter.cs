@@ -19,11 +19,12 @@ namespace Epic.Release.Administration.Web
   #endregion
   #region public methods
   /// <summary>
-  /// A null lookup result makes the SectionGroupAdapter constructor throw ArgumentNullException.
+  /// A missing group gives null, which callers test for.
   /// </summary>
   public ISectionGroupAdapter GetSectionGroups(string sectionGroupName)
   {
-   return new SectionGroupAdapter(_sectionGroupCollection[sectionGroupName]);
+   SectionGroup group = _sectionGroupCollection[sectionGroupName];
+   return group == null ? null : new SectionGroupAdapter(group);
   }
 
   /// <summary>
