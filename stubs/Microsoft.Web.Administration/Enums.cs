@@ -3,8 +3,6 @@ using System;
 
 namespace Microsoft.Web.Administration
 {
-    public enum ObjectState { Starting = 0, Started = 1, Stopping = 2, Stopped = 3, Unknown = 4 }
-
     public enum OverrideMode { Unknown = 0, Inherit = 1, Allow = 2, Deny = 3 }
 
     public enum ManagedPipelineMode { Integrated = 0, Classic = 1 }

@@ -1,5 +1,7 @@
-// Stand-in for IIS's Microsoft.Web.Administration: ServerManager over the stand-in's applicationHost.config, kept in the
-// folder the IIS_STANDIN_FOLDER environment variable names (else the user's local application data, "IisStandIn").
+// Stand-in for IIS's Microsoft.Web.Administration.ServerManager (IIS is a host program, not here): the sites,
+// applications, virtual directories, bindings, application pools and configuration sections of an
+// applicationHost.config, where IIS keeps it: %windir%\System32\inetsrv\config\applicationHost.config (set windir to
+// point it at a folder of this machine). A missing file is a fresh IIS (Default Web Site, DefaultAppPool).
 // Run-time states (pool/site started or stopped) go to runtime.xml beside it, at once, as IIS's WAS keeps them.
 using System;
 using System.Collections.Generic;
@@ -11,13 +13,11 @@ namespace Microsoft.Web.Administration
 {
     public class ServerManager : IDisposable
     {
-        public const string FolderVariable = "IIS_STANDIN_FOLDER";
-
         private readonly Configuration _applicationHost;
         private readonly List<Configuration> _webConfigurations = new List<Configuration>();
         internal readonly string RuntimePath;
 
-        public ServerManager() : this(Path.Combine(Folder, "applicationHost.config")) { }
+        public ServerManager() : this(DefaultApplicationHostConfigurationPath) { }
 
         public ServerManager(string applicationHostConfigurationPath)
         {
@@ -28,16 +28,9 @@ namespace Microsoft.Web.Administration
             _applicationHost = new Configuration(applicationHostConfigurationPath, document);
         }
 
-        internal static string Folder
-        {
-            get
-            {
-                string folder = Environment.GetEnvironmentVariable(FolderVariable);
-                return string.IsNullOrEmpty(folder)
-                    ? Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "IisStandIn")
-                    : folder;
-            }
-        }
+        private static string DefaultApplicationHostConfigurationPath =>
+            Path.Combine(Environment.GetEnvironmentVariable("windir") ?? Environment.GetFolderPath(Environment.SpecialFolder.Windows),
+                "System32", "inetsrv", "config", "applicationHost.config");
 
         private XElement HostSection(string name) => _applicationHost.GetSection("system.applicationHost/" + name).Element;
 

@@ -5,7 +5,7 @@ namespace Proofs.Tests.EpicReleaseAdministration
 {
     /// <summary>
     /// Runs a script in pwsh, in a folder of its own, with Epic.Release.Administration imported as the README's command
-    /// does; the IIS stand-in keeps its configuration in that folder.
+    /// does; that folder is %windir%, so the IIS stand-in keeps its configuration under it.
     /// </summary>
     internal static class AdminPwsh
     {
@@ -18,7 +18,7 @@ namespace Proofs.Tests.EpicReleaseAdministration
             prepare?.Invoke(dir);
             File.WriteAllText(Path.Combine(dir, "run.ps1"), "Import-Module '" + dll + "'; " + script);
             using (var p = ProgramRunner.Start(pwsh, "-NoProfile -NonInteractive -File run.ps1", dir,
-                ("NO_COLOR", "1"), ("IIS_STANDIN_FOLDER", Path.Combine(dir, "iis"))))
+                ("NO_COLOR", "1"), ("windir", dir)))
             {
                 var error = p.StandardError.ReadToEndAsync();
                 string output = p.StandardOutput.ReadToEnd();
@@ -26,6 +26,8 @@ namespace Proofs.Tests.EpicReleaseAdministration
                 return (output, error.Result, dir);
             }
         }
+
+        public static string IisFile(string dir, string name) => Path.Combine(dir, "System32", "inetsrv", "config", name);
 
         /// <summary>Error text with PowerShell's line wrapping and gutter removed.</summary>
         public static string Flat(string text) =>

@@ -15,13 +15,13 @@ namespace Proofs.Tests.EpicReleaseAdministration
         {
             var (output, error, dir) = AdminPwsh.Run(Installer +
                 "$i | Install-ECSMPackage -ErrorAction SilentlyContinue -ErrorVariable e | Out-Null; 'err=' + ($e -join ' '); 'installed=' + ($i | Test-ECSMPackage).Status; " +
-                "Stop-ECSMIisApplicationPool -Name ProofsPool; 'stopped=' + (Select-String -Path iis/runtime.xml -Pattern 'Stopped' -Quiet); " +
+                "Stop-ECSMIisApplicationPool -Name ProofsPool; 'stopped=' + (Select-String -Path System32/inetsrv/config/runtime.xml -Pattern 'Stopped' -Quiet); " +
                 "Start-ECSMIisApplicationPool -Name ProofsPool; $i | Uninstall-ECSMPackage | Out-Null; 'removed=' + ($i | Test-ECSMPackage).Status");
 
             Assert.Contains("installed=Installed", output);
             Assert.Contains("stopped=True", output);
             Assert.Contains("removed=Absent", output);
-            string config = File.ReadAllText(Path.Combine(dir, "iis", "applicationHost.config"));
+            string config = File.ReadAllText(AdminPwsh.IisFile(dir, "applicationHost.config"));
             Assert.DoesNotContain("ProofsPool", config); // the unused pool went with its application
             // Windows stop: the defaults for the virtual path first ask the registry whether classic ASP is installed.
             Assert.Contains("err=An error occurred when configuring virtual path", output);
@@ -48,7 +48,7 @@ namespace Proofs.Tests.EpicReleaseAdministration
             Assert.True(error.Length == 0, error);
             Assert.Contains("before=False", output);
             Assert.Contains("after=True", output);
-            string config = File.ReadAllText(Path.Combine(dir, "iis", "applicationHost.config"));
+            string config = File.ReadAllText(AdminPwsh.IisFile(dir, "applicationHost.config"));
             Assert.Contains("<section name=\"proxy\" />", config);
             Assert.Contains("<proxy enabled=\"true\" />", config);
         }

@@ -1,4 +1,3 @@
-
 namespace Epic.Release.Administration.Web
 {
     /// <summary>

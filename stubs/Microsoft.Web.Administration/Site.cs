@@ -176,10 +176,16 @@ namespace Microsoft.Web.Administration
             set { SetAttributeValue("path", value); }
         }
 
-        /// <summary>The pool named on the application, else the site's application defaults, else DefaultAppPool.</summary>
+        /// <summary>The pool named on the application, else the site's, then all sites' application defaults, else DefaultAppPool.</summary>
         public string ApplicationPoolName
         {
-            get { return GetString("applicationPool") ?? (string)Element.Parent?.Element("applicationDefaults")?.Attribute("applicationPool") ?? "DefaultAppPool"; }
+            get
+            {
+                return GetString("applicationPool")
+                    ?? (string)Element.Parent?.Element("applicationDefaults")?.Attribute("applicationPool")
+                    ?? (string)Element.Parent?.Parent?.Element("applicationDefaults")?.Attribute("applicationPool")
+                    ?? "DefaultAppPool";
+            }
             set { SetAttributeValue("applicationPool", value); }
         }
 
@@ -232,76 +238,6 @@ namespace Microsoft.Web.Administration
         {
             get { return GetString("password", ""); }
             set { SetAttributeValue("password", value); }
-        }
-    }
-
-    public sealed class BindingCollection : ConfigurationElementCollectionBase<Binding>
-    {
-        internal BindingCollection(XElement element) : base(element, "binding", "bindingInformation") { }
-
-        internal override Binding Create(XElement element) => new Binding(element);
-
-        public Binding Add(string bindingInformation, string bindingProtocol) =>
-            AddItem(new XAttribute("protocol", bindingProtocol), new XAttribute("bindingInformation", bindingInformation));
-
-        public Binding Add(string bindingInformation, byte[] certificateHash, string certificateStoreName)
-        {
-            Binding binding = Add(bindingInformation, "https");
-            binding.CertificateHash = certificateHash;
-            binding.CertificateStoreName = certificateStoreName;
-            return binding;
-        }
-    }
-
-    /// <summary>A binding: protocol and "address:port:host" binding information.</summary>
-    public sealed class Binding : ConfigurationElement
-    {
-        internal Binding(XElement element) : base(element) { }
-
-        public string Protocol
-        {
-            get { return GetString("protocol"); }
-            set { SetAttributeValue("protocol", value); }
-        }
-
-        public string BindingInformation
-        {
-            get { return GetString("bindingInformation"); }
-            set { SetAttributeValue("bindingInformation", value); }
-        }
-
-        public bool IsIPPortHostBinding => Protocol == "http" || Protocol == "https" || Protocol == "ftp";
-
-        private string[] Parts => (BindingInformation ?? "").Split(':');
-
-        public string Host => IsIPPortHostBinding && Parts.Length > 2 ? Parts[2] : "";
-
-        public IPEndPoint EndPoint
-        {
-            get
-            {
-                string[] parts = Parts;
-                if (!IsIPPortHostBinding || parts.Length < 2 || !int.TryParse(parts[1], out int port))
-                    return null;
-                IPAddress address = parts[0] == "*" || parts[0] == "" ? IPAddress.Any : IPAddress.Parse(parts[0].Trim('[', ']'));
-                return new IPEndPoint(address, port);
-            }
-        }
-
-        public byte[] CertificateHash
-        {
-            get
-            {
-                string hash = GetString("certificateHash");
-                return string.IsNullOrEmpty(hash) ? null : Enumerable.Range(0, hash.Length / 2).Select(i => Convert.ToByte(hash.Substring(i * 2, 2), 16)).ToArray();
-            }
-            set { SetAttributeValue("certificateHash", value == null ? null : string.Concat(value.Select(b => b.ToString("X2")))); }
-        }
-
-        public string CertificateStoreName
-        {
-            get { return GetString("certificateStoreName"); }
-            set { SetAttributeValue("certificateStoreName", value); }
         }
     }
 }
