@@ -1,126 +1,243 @@
-// Stand-in for IIS's Microsoft.Web.Administration sites: a <site> of applicationHost.config with its applications
-// and bindings. Only the members the project calls are here.
+// Stand-in for IIS's Microsoft.Web.Administration: sites, their applications, virtual directories and bindings,
+// each the <site>/<application>/<virtualDirectory>/<binding> element of the stand-in's applicationHost.config.
 using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
+using System.Net;
 using System.Xml.Linq;
 
 namespace Microsoft.Web.Administration
 {
-    public sealed class SiteCollection : IEnumerable<Site>
+    /// <summary>A typed collection of an element's items.</summary>
+    public abstract class ConfigurationElementCollectionBase<T> : ConfigurationElement, IEnumerable<T> where T : ConfigurationElement
     {
-        private readonly XElement _sites;
+        private readonly string _itemTag;
+        private readonly string _keyAttribute;
 
-        internal SiteCollection(XElement sites)
+        internal ConfigurationElementCollectionBase(XElement element, string itemTag, string keyAttribute) : base(element)
         {
-            _sites = sites;
+            _itemTag = itemTag;
+            _keyAttribute = keyAttribute;
         }
 
-        /// <summary>
-        /// The site of that name (case-insensitive, as IIS), or null.
-        /// </summary>
-        public Site this[string name] => this.FirstOrDefault(site => string.Equals(site.Name, name, StringComparison.OrdinalIgnoreCase));
+        // One object per element, as IIS hands out: callers compare them by reference.
+        private static readonly System.Runtime.CompilerServices.ConditionalWeakTable<XElement, T> Objects = new System.Runtime.CompilerServices.ConditionalWeakTable<XElement, T>();
 
-        public IEnumerator<Site> GetEnumerator()
+        internal abstract T Create(XElement element);
+
+        internal T Wrap(XElement element) => Objects.GetValue(element, Create);
+
+        public int Count => Element.Elements(_itemTag).Count();
+
+        public T this[int index] => Wrap(Element.Elements(_itemTag).ElementAt(index));
+
+        /// <summary>The item whose key is name, or null.</summary>
+        protected T Find(string key)
         {
-            return _sites.Elements("site").Select(element => new Site(element, _sites.Element("applicationDefaults"))).GetEnumerator();
+            XElement item = Element.Elements(_itemTag).FirstOrDefault(e => string.Equals((string)e.Attribute(_keyAttribute), key, StringComparison.OrdinalIgnoreCase));
+            return item == null ? null : Wrap(item);
         }
+
+        internal T AddItem(params object[] content)
+        {
+            var item = new XElement(_itemTag, content);
+            Element.Add(item);
+            return Wrap(item);
+        }
+
+        public void Remove(T element) => element.Element.Remove();
+
+        public void Clear() => Element.Elements(_itemTag).Remove();
+
+        public IEnumerator<T> GetEnumerator() => Element.Elements(_itemTag).Select(Wrap).ToList().GetEnumerator();
 
         IEnumerator IEnumerable.GetEnumerator() => GetEnumerator();
     }
 
-    public sealed class Site
+    public sealed class SiteCollection : ConfigurationElementCollectionBase<Site>
     {
-        private readonly XElement _site;
-        private readonly XElement _defaults;
+        private readonly ServerManager _manager;
 
-        internal Site(XElement site, XElement defaults)
+        internal SiteCollection(XElement element, ServerManager manager) : base(element, "site", "name")
         {
-            _site     = site;
-            _defaults = defaults;
+            _manager = manager;
         }
 
-        public string Name => (string)_site.Attribute("name");
+        internal override Site Create(XElement element) => new Site(element, _manager);
 
-        public ApplicationCollection Applications => new ApplicationCollection(_site, _defaults);
+        public Site this[string name] => Find(name);
 
-        public BindingCollection Bindings => new BindingCollection(_site.Element("bindings"));
+        public Site Add(string name, string bindingInformation, string physicalPath) => Add(name, "http", bindingInformation, physicalPath);
+
+        public Site Add(string name, string bindingProtocol, string bindingInformation, string physicalPath)
+        {
+            long id = this.Select(s => s.Id).DefaultIfEmpty(0).Max() + 1;
+            Site site = AddItem(new XAttribute("name", name), new XAttribute("id", id));
+            site.Applications.Add("/", physicalPath);
+            site.Bindings.Add(bindingInformation, bindingProtocol);
+            return site;
+        }
     }
 
-    public sealed class ApplicationCollection : IEnumerable<Application>
+    public sealed class Site : ConfigurationElement
     {
-        private readonly XElement _site;
-        private readonly XElement _defaults;
+        private readonly ServerManager _manager;
 
-        internal ApplicationCollection(XElement site, XElement defaults)
+        internal Site(XElement element, ServerManager manager) : base(element)
         {
-            _site     = site;
-            _defaults = defaults;
+            _manager = manager;
         }
 
-        /// <summary>
-        /// The application at that path ("/App", case-insensitive), or null.
-        /// </summary>
-        public Application this[string path] => this.FirstOrDefault(app => string.Equals(app.Path, path, StringComparison.OrdinalIgnoreCase));
-
-        public IEnumerator<Application> GetEnumerator()
+        public string Name
         {
-            return _site.Elements("application").Select(element => new Application(element, _site.Element("applicationDefaults"), _defaults)).GetEnumerator();
+            get { return GetString("name"); }
+            set { SetAttributeValue("name", value); }
         }
 
-        IEnumerator IEnumerable.GetEnumerator() => GetEnumerator();
+        public long Id => GetLong("id", 0);
+
+        public bool ServerAutoStart
+        {
+            get { return GetBool("serverAutoStart", true); }
+            set { SetAttributeValue("serverAutoStart", value); }
+        }
+
+        public ApplicationCollection Applications => new ApplicationCollection(Element, _manager);
+
+        public BindingCollection Bindings => new BindingCollection(Child(Element, "bindings"));
+
+        public SiteLogFile LogFile => new SiteLogFile(Child(Element, "logFile"));
+
+        public ObjectState State => _manager.GetRuntimeState("site", Name, ServerAutoStart);
+
+        public ObjectState Start() => _manager.SetRuntimeState("site", Name, ObjectState.Started);
+
+        public ObjectState Stop() => _manager.SetRuntimeState("site", Name, ObjectState.Stopped);
     }
 
-    public sealed class Application
+    public sealed class SiteDefaults : ConfigurationElement
     {
-        private readonly XElement _application;
-        private readonly XElement _siteDefaults;
-        private readonly XElement _defaults;
+        internal SiteDefaults(XElement element) : base(element) { }
 
-        internal Application(XElement application, XElement siteDefaults, XElement defaults)
-        {
-            _application  = application;
-            _siteDefaults = siteDefaults;
-            _defaults     = defaults;
-        }
-
-        public string Path => (string)_application.Attribute("path");
-
-        /// <summary>
-        /// The application's own pool, else the site's application default, else the server's (IIS inherits the same way).
-        /// </summary>
-        public string ApplicationPoolName => (string)_application.Attribute("applicationPool")
-            ?? (string)_siteDefaults?.Attribute("applicationPool")
-            ?? (string)_defaults?.Attribute("applicationPool")
-            ?? "DefaultAppPool";
-
-        public VirtualDirectoryCollection VirtualDirectories => new VirtualDirectoryCollection(_application);
+        public SiteLogFile LogFile => new SiteLogFile(Child(Element, "logFile"));
     }
 
-    public sealed class VirtualDirectoryCollection
+    public sealed class SiteLogFile : ConfigurationElement
     {
-        private readonly List<VirtualDirectory> _directories;
+        internal SiteLogFile(XElement element) : base(element) { }
 
-        internal VirtualDirectoryCollection(XElement application)
+        public LogExtFileFlags LogExtFileFlags
         {
-            _directories = application.Elements("virtualDirectory").Select(element => new VirtualDirectory(element)).ToList();
+            get { return GetEnum("logExtFileFlags", LogExtFileFlags.Date | LogExtFileFlags.Time | LogExtFileFlags.ClientIP); }
+            set { SetAttributeValue("logExtFileFlags", value); }
         }
 
-        public int Count => _directories.Count;
-
-        public VirtualDirectory this[int index] => _directories[index];
+        public string Directory
+        {
+            get { return GetString("directory", @"%SystemDrive%\inetpub\logs\LogFiles"); }
+            set { SetAttributeValue("directory", value); }
+        }
     }
 
-    public sealed class VirtualDirectory
+    public sealed class ApplicationCollection : ConfigurationElementCollectionBase<Application>
     {
-        private readonly XElement _directory;
+        private readonly ServerManager _manager;
 
-        internal VirtualDirectory(XElement directory)
+        internal ApplicationCollection(XElement site, ServerManager manager) : base(site, "application", "path")
         {
-            _directory = directory;
+            _manager = manager;
         }
 
-        public string PhysicalPath => (string)_directory.Attribute("physicalPath");
+        internal override Application Create(XElement element) => new Application(element, _manager);
+
+        public Application this[string path] => Find(path);
+
+        public Application Add(string path, string physicalPath)
+        {
+            Application application = AddItem(new XAttribute("path", path));
+            application.VirtualDirectories.Add("/", physicalPath);
+            return application;
+        }
+    }
+
+    public sealed class Application : ConfigurationElement
+    {
+        private readonly ServerManager _manager;
+
+        internal Application(XElement element, ServerManager manager) : base(element)
+        {
+            _manager = manager;
+        }
+
+        public string Path
+        {
+            get { return GetString("path"); }
+            set { SetAttributeValue("path", value); }
+        }
+
+        /// <summary>The pool named on the application, else the site's, then all sites' application defaults, else DefaultAppPool.</summary>
+        public string ApplicationPoolName
+        {
+            get
+            {
+                return GetString("applicationPool")
+                    ?? (string)Element.Parent?.Element("applicationDefaults")?.Attribute("applicationPool")
+                    ?? (string)Element.Parent?.Parent?.Element("applicationDefaults")?.Attribute("applicationPool")
+                    ?? "DefaultAppPool";
+            }
+            set { SetAttributeValue("applicationPool", value); }
+        }
+
+        public string EnabledProtocols
+        {
+            get { return GetString("enabledProtocols", "http"); }
+            set { SetAttributeValue("enabledProtocols", value); }
+        }
+
+        public VirtualDirectoryCollection VirtualDirectories => new VirtualDirectoryCollection(Element);
+
+        public Configuration GetWebConfiguration() => _manager.GetWebConfiguration((string)Element.Parent.Attribute("name"), Path);
+    }
+
+    public sealed class VirtualDirectoryCollection : ConfigurationElementCollectionBase<VirtualDirectory>
+    {
+        internal VirtualDirectoryCollection(XElement application) : base(application, "virtualDirectory", "path") { }
+
+        internal override VirtualDirectory Create(XElement element) => new VirtualDirectory(element);
+
+        public VirtualDirectory this[string path] => Find(path);
+
+        public VirtualDirectory Add(string path, string physicalPath) =>
+            AddItem(new XAttribute("path", path), new XAttribute("physicalPath", physicalPath ?? ""));
+    }
+
+    public sealed class VirtualDirectory : ConfigurationElement
+    {
+        internal VirtualDirectory(XElement element) : base(element) { }
+
+        public string Path
+        {
+            get { return GetString("path"); }
+            set { SetAttributeValue("path", value); }
+        }
+
+        public string PhysicalPath
+        {
+            get { return GetString("physicalPath"); }
+            set { SetAttributeValue("physicalPath", value); }
+        }
+
+        public string UserName
+        {
+            get { return GetString("userName", ""); }
+            set { SetAttributeValue("userName", value); }
+        }
+
+        public string Password
+        {
+            get { return GetString("password", ""); }
+            set { SetAttributeValue("password", value); }
+        }
     }
 }
