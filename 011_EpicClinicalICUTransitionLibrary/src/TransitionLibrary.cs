@@ -32,9 +32,9 @@ namespace Epic.Clinical.ICU.TransitionLibrary {
             // order must match.
             System.Windows.Media.Animation.DoubleAnimationUsingKeyFrames doubleAnimationUsingKeyFrames = this._switch.Children[0] as System.Windows.Media.Animation.DoubleAnimationUsingKeyFrames;
             System.Windows.Media.Animation.DoubleAnimationUsingKeyFrames doubleAnimationUsingKeyFrames2 = this._switch.Children[1] as System.Windows.Media.Animation.DoubleAnimationUsingKeyFrames;
-            if ((Direction == Epic.Clinical.ICU.TransitionLibrary.TransitionDirection.Forward)) {
+            if ((Direction == Epic.Clinical.ICU.TransitionLibrary.TransitionDirection.RightToLeft)) {
                 this.ToTransform.X = width;
-                // Forward: From overshoots to -width-75 at 0.35 s, then settles at -width at 0.5
+                // RightToLeft: From overshoots to -width-75 at 0.35 s, then settles at -width at 0.5
                 // s. To starts at +width, reaches -75, then settles at 0. With width 800: From
                 // goes 0 → -875 → -800, and To goes 800 → -75 → 0.
                 doubleAnimationUsingKeyFrames.KeyFrames[0].Value = ((0 - width) 
