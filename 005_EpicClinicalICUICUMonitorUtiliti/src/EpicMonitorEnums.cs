@@ -355,6 +355,21 @@ namespace Epic.Clinical.ICU.ICUMonitor.Utilities {
     /// <summary>
     /// Standard is zero, so a default value is the standard mode.
     /// </summary>
+    /// <summary>
+    /// Row density of the patient list: Low/Medium/High/ExtremeHigh follow the number of rows
+    /// shown; Normal/Roomy/Cozy/Compact are the densities a user picks.
+    /// </summary>
+    public enum DisplayDensityCategory {
+        Low,
+        Medium,
+        High,
+        ExtremeHigh,
+        Normal,
+        Roomy,
+        Cozy,
+        Compact
+    }
+
     public enum WorkStationPerformanceMode {
         Standard = 0,
         Light = 1,

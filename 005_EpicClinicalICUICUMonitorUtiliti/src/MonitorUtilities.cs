@@ -719,6 +719,14 @@ namespace Epic.Clinical.ICU.ICUMonitor.Utilities
 			return result;
 		}
 
+		/// <summary>
+		/// The enabled image of an icon, under the given folder or the default icon folder.
+		/// </summary>
+		public static BitmapImage FilenameToImage(string identifier, string uri = null)
+		{
+			return FilenameToImage(identifier, uri, true);
+		}
+
 		public static BitmapImage FilenameToImage(string identifier, string uri, bool defaultEnabled, bool useCache = true, IconMode iconMode = IconMode.Theme,
 			bool allowFallbackURI = true)
 		{
