@@ -16,6 +16,14 @@ namespace Epic.Clinical.ICU.ICUMonitor.Services
     }
 
     /// <summary>
+    /// Intents carried by monitor events, valued as the MonitorEventTypes that announce them.
+    /// </summary>
+    public enum IntentCodes
+    {
+        ApplicationEnding = MonitorEventTypes.AppClosing
+    }
+
+    /// <summary>
     /// Types of events raised within the monitor.
     /// </summary>
     public enum MonitorEventTypes

@@ -324,7 +324,7 @@ namespace Epic.Clinical.ICU.ICUMonitor.WidgetLibrary.ViewModels
             }
         }
 
-        private Utilities.GraphVisualizationMode _GraphMode = Utilities.GraphVisualizationMode.sparkLine;
+        private Utilities.GraphVisualizationMode _GraphMode = Utilities.GraphVisualizationMode.Sparkline;
 
         /// <summary>
         /// Gets or sets the sort order for this FlowsheetRow.

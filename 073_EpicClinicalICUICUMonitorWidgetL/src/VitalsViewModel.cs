@@ -298,7 +298,7 @@ namespace Epic.Clinical.ICU.ICUMonitor.WidgetLibrary.ViewModels
         /// Gets or sets the time zone for this view model.
         /// If the view model has no time zone, we return the current time zone from the utilities.
         /// </summary>
-        public Core.TimeZone.ITimeConverter TimeZone
+        public DorroRio.TimeZone.ITimeConverter TimeZone
         {
             get
             {

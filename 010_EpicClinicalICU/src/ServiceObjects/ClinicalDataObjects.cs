@@ -56,7 +56,7 @@ namespace Epic.Clinical.ICU
     /// One result of a lab component.
     /// </summary>
     [DataContract]
-    public class ResultObject : ECFObject
+    public class ResultObject : ECFObject, IGraphableColumn
     {
         [DataMember] public string Key { get; set; }
         [DataMember] public string DisplayName { get; set; }
@@ -71,6 +71,12 @@ namespace Epic.Clinical.ICU
         [DataMember] public DateTime Instant { get; set; }
         [DataMember] public DateTime PrioritizedInstant { get; set; }
         [DataMember] public DateTime LastUpdatedInstant { get; set; }
+        [DataMember] public bool isUnvalidated { get; set; }
+        [DataMember] public bool IgnorePoint { get; set; }
+
+        string IGraphableColumn.Comment { get { return ResultComment; } }
+        string IGraphableColumn.RawValue { get { return ResultValue; } }
+        string IGraphableColumn.DisplayValue { get { return ResultValue; } }
     }
 
     /// <summary>
@@ -184,6 +190,7 @@ namespace Epic.Clinical.ICU
         [DataMember] public string WarnMaxDia { get; set; }
         [DataMember] public int LookbackHours { get; set; }
         [DataMember] public DateTime SyncUpdatedInstant { get; set; }
+        [DataMember] public ObservableCollection<FlowsheetCol> FlowsheetCols { get; set; }
     }
 
     [DataContract]
@@ -211,6 +218,8 @@ namespace Epic.Clinical.ICU
         [DataMember] public string LastAdminRate { get; set; }
         [DataMember] public string LastAdminRateUnit { get; set; }
         [DataMember] public string CurrentMARHoldIndicator { get; set; }
+        [DataMember] public List<AdminObject> Admins { get; set; }
+        [DataMember] public List<string> MedicationCategories { get; set; }
 
         public bool IsOnMARHold { get; private set; }
 
@@ -267,6 +276,7 @@ namespace Epic.Clinical.ICU
     [DataContract]
     public class LDAObject : MergeableRow
     {
+        [DataMember] public string LDATypes { get; set; }
     }
 
     [DataContract]
@@ -301,7 +311,7 @@ namespace Epic.Clinical.ICU
         [DataMember] public string Footer { get; set; }
         [DataMember] public string Color { get; set; }
         [DataMember] public string DataSource { get; set; }
-        [DataMember] public string MetricSource { get; set; }
+        [DataMember] public int MetricSource { get; set; }
         [DataMember] public string MetricType { get; set; }
         [DataMember] public int RefreshRate { get; set; }
         [DataMember] public bool ShowColumnHeaders { get; set; }
@@ -309,6 +319,8 @@ namespace Epic.Clinical.ICU
         [DataMember] public bool ShowLastMeasureBold { get; set; }
         [DataMember] public bool ShowStatusIndicator { get; set; }
         [DataMember] public bool TransposeDisplay { get; set; }
+        [DataMember] public RadarComponentColumnConfigurationObject[] ColumnConfiguration { get; set; }
+        [DataMember] public RadarComponentThresholdObject[] Thresholds { get; set; }
     }
 
     /// <summary>
