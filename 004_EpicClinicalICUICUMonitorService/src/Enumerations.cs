@@ -135,7 +135,8 @@ namespace Epic.Clinical.ICU.ICUMonitor.Services
         VerifiedLabOrders = 1000101,
         VisuallyRefreshData = 1000102,
         WidgetLayoutChanged = 1000103,
-        ZoomRequested = 1000104
+        ZoomRequested = 1000104,
+        ChangeFontSize = 1000105
     }
 
     /// <summary>
@@ -144,9 +145,9 @@ namespace Epic.Clinical.ICU.ICUMonitor.Services
     public enum MonitorPatientChangeSource
     {
         /// <summary>
-        /// There is no zero member, so a default MonitorPatientChangeSource is not a named value
-        /// and equals neither EpicMonitor nor Hyperspace.
+        /// None, the zero member, is a change from neither EpicMonitor nor Hyperspace.
         /// </summary>
+        None = 0,
         EpicMonitor = 1,
         Hyperspace = 2
     }

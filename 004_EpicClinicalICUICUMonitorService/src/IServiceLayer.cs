@@ -53,6 +53,7 @@ namespace Epic.Clinical.ICU.ICUMonitor.Services
         /// </summary>
         string ExecuteBulkRPC(string command, params string[] arguments);
         object ExecuteCommand(ServiceExecutionArgs args);
+        object ExecuteCommand(string identifier, string parameters, string screenIdentifier = "");
         /// <summary>
         /// The Dispatcher overloads deliver results on the UI thread. A workflowID of -1 means no
         /// workflow, and an empty environment uses DefaultEnvironment.

@@ -356,6 +356,17 @@ namespace Epic.Clinical.ICU.ICUMonitor.Utilities {
     /// Standard is zero, so a default value is the standard mode.
     /// </summary>
     /// <summary>
+    /// Whether the capture utility records the window, plays a recording back, or overrides the
+    /// live layout with a captured one.
+    /// </summary>
+    public enum CaptureModeType {
+        Disabled,
+        Record,
+        Playback,
+        OverRide
+    }
+
+    /// <summary>
     /// Row density of the patient list: Low/Medium/High/ExtremeHigh follow the number of rows
     /// shown; Normal/Roomy/Cozy/Compact are the densities a user picks.
     /// </summary>
@@ -372,6 +383,7 @@ namespace Epic.Clinical.ICU.ICUMonitor.Utilities {
 
     public enum WorkStationPerformanceMode {
         Standard = 0,
+        Normal = Standard,
         Light = 1,
         AvoidGraphicsDataVirtualization,
         Fast,

@@ -9,6 +9,6 @@ namespace Epic.Clinical.ICU.ICUMonitor.Utilities {
         /// <summary>
         /// Returns false when no job matched the key.
         /// </summary>
-        bool EndJob(ScheduledBackgroundJobKey key, bool runFinalTime);
+        bool EndJob(ScheduledBackgroundJobKey key, bool runFinalTime = false);
     }
 }

@@ -96,7 +96,7 @@ namespace Epic.Clinical.ICU.ICUMonitor.Utilities
         /// <param name="key">The subscription key for the job to end.</param>
         /// <param name="runFinalTime">Determines whether an in-progress job should complete before ending.</param>
         /// <returns>Returns whether the dispose was valid or not.</returns>
-        public bool EndJob(ScheduledBackgroundJobKey key, bool runFinalTime)
+        public bool EndJob(ScheduledBackgroundJobKey key, bool runFinalTime = false)
         {
             lock (_jobs)
             {

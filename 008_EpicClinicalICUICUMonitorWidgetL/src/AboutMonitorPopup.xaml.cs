@@ -1,4 +1,4 @@
-using AppShell;
+using static Epic.Clinical.ICU.ICUMonitor.WidgetLibrary.LayoutControls.AppShell;
 using Epic.Clinical.ICU.ICUMonitor.Logging;
 using Epic.Clinical.ICU.ICUMonitor.Services;
 using Epic.Clinical.ICU.ICUMonitor.Utilities;

@@ -5,7 +5,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Epic.Clinical.ICU.ICUMonitor.WidgetLibrary.ViewModels;
-using Epic.Clinical.ICU.ICUMonitor.WidgetLibrary.Utility;
 using System.Windows;
 using System.Windows.Media;
 

@@ -11,7 +11,7 @@ using System.Windows.Shapes;
 using System.Windows.Threading;
 using Epic.Clinical.ICU.ICUMonitor.WidgetLibrary.ViewModels;
 using System.Collections.ObjectModel;
-using Epic.Clinical.ICU.ICUMonitor.WidgetLibrary.ViewModels.UndoRedoItem;
+using static Epic.Clinical.ICU.ICUMonitor.WidgetLibrary.ViewModels.UndoRedoItem;
 
 namespace Epic.Clinical.ICU.ICUMonitor.WidgetLibrary.LayoutControls
 {

@@ -446,7 +446,7 @@ namespace Epic.Clinical.ICU.ICUMonitor.WidgetLibrary.LayoutControls
                 {
                     return false;
                 }
-                return (ServiceLayer.Instance.InitializationInfo.PatientLookupMethod != SessionMethod.None);
+                return (ServiceLayer.Instance.InitializationInfo.PatientLookupMethod != PatientLookupMethod.UserSelect);
             }
         }
 

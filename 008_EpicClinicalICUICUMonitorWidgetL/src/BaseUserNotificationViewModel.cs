@@ -6,7 +6,6 @@ using System.Windows.Media.Imaging;
 using Epic.Clinical.ICU.ICUMonitor.Logging;
 using Epic.Clinical.ICU.ICUMonitor.Services;
 using Epic.Clinical.ICU.ICUMonitor.Services.WBS;
-using Epic.Clinical.ICU.ICUMonitor.WidgetLibrary.Utility;
 using Epic.Clinical.ICU.ICUMonitor.WidgetLibrary.ViewModels;
 using Epic.Clinical.ICU.ServiceObjects;
 

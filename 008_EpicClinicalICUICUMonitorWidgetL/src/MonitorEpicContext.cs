@@ -30,7 +30,7 @@ namespace Epic.Clinical.ICU.ICUMonitor.WidgetLibrary.LayoutControls
                     {
                         // The connection runs under the background user rather than the logged-in
                         // user.
-                        _conn.SetBackgroundUser("ICU");
+                        _conn.SetBackgroundUser("ICU", null);
                     }
                 }
                 return _conn;

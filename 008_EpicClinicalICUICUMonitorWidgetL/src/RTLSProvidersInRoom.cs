@@ -12,10 +12,8 @@ using System.Windows.Input;
 using System.Windows.Threading;
 using Epic.Clinical.ICU.ICUMonitor.Logging;
 using Epic.Clinical.ICU.ICUMonitor.Services;
-using Epic.Clinical.ICU.ICUMonitor.Services.DimmerService;
 using Epic.Clinical.ICU.ICUMonitor.Services.WBS;
 using Epic.Clinical.ICU.ICUMonitor.Utilities;
-using Epic.Clinical.ICU.ICUMonitor.WidgetLibrary.Utility;
 using Epic.Clinical.ICU.ICUMonitor.WidgetLibrary.ViewModels;
 
 namespace Epic.Clinical.ICU.ICUMonitor.WidgetLibrary.LayoutControls

@@ -10,7 +10,8 @@ namespace Epic.Clinical.ICU.ICUMonitor.WidgetLibrary.LayoutControls
         Unspecified,
         IsVisible,
         PartiallyVisible,
-        NotVisible
+        NotVisible,
+        Closed
     }
 
     /// <summary>

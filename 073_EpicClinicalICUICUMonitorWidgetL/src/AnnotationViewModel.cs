@@ -27,6 +27,16 @@ namespace Epic.Clinical.ICU.ICUMonitor.WidgetLibrary.ViewModels
         public AnnotationViewModel()
         {
             Annotations = new ObservableCollection<Annotation>();
+            Annotations.CollectionChanged += (s, e) =>
+            {
+                if (e.NewItems != null && (CurrentMode == AnnotationMode.Erase || CurrentMode == AnnotationMode.Freeze))
+                {
+                    foreach (Annotation added in e.NewItems)
+                    {
+                        added.AllowRemoval = false;
+                    }
+                }
+            };
             _undoRedo = new UndoRedoControl(this);
             UndoCommand = new MonitorCommand(o => _undoRedo.Undo(), o => true);
             RedoCommand = new MonitorCommand(o => _undoRedo.Redo(), o => true);
@@ -66,6 +76,20 @@ namespace Epic.Clinical.ICU.ICUMonitor.WidgetLibrary.ViewModels
             CurrentColor = Brushes.Red;
             CurrentTextSize = 24;
         }
+
+        /// <summary>
+        /// Counts erase gestures; a new gesture may erase everything on the board.
+        /// </summary>
+        public void TickOperationCount()
+        {
+            OperationCount++;
+            foreach (Annotation annotation in Annotations)
+            {
+                annotation.AllowRemoval = true;
+            }
+        }
+
+        public int OperationCount { get; private set; }
 
         public void MoveToCorner(bool left, bool top)
         {
@@ -154,6 +178,12 @@ namespace Epic.Clinical.ICU.ICUMonitor.WidgetLibrary.ViewModels
         }
 
         public Brush Color { get; set; }
+
+        /// <summary>
+        /// False for the pieces an erase gesture leaves behind, until the next gesture starts, so
+        /// one gesture does not erase what it has just cut.
+        /// </summary>
+        public bool AllowRemoval { get; set; } = true;
 
         public event System.ComponentModel.PropertyChangedEventHandler PropertyChanged;
 

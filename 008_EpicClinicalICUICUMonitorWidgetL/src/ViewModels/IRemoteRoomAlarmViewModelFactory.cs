@@ -2,7 +2,6 @@ namespace Epic.Clinical.ICU.ICUMonitor.WidgetLibrary.LayoutControls.ViewModels
 {
     using System;
     using System.Diagnostics;
-    using Epic.Clinical.ICU.ICUMonitor.WidgetLibrary.DragScrolling.ViewModels;
     using Epic.Clinical.ICU.ServiceObjects;
     using DorroRio.TimeZone;
 

@@ -135,8 +135,8 @@ namespace Epic.Clinical.ICU
         [DataMember] public string Severity { get; set; }
         [DataMember] public string Color { get; set; }
         [DataMember] public string Icon { get; set; }
-        [DataMember] public int SortPriority { get; set; }
-        [DataMember] public bool AudioRepeat { get; set; }
+        [DataMember] public int? SortPriority { get; set; }
+        [DataMember] public int AudioRepeat { get; set; }
     }
 
     [DataContract]
