@@ -6,6 +6,13 @@ namespace Epic.Clinical.ICU.ICUMonitor.MonitorView
     public enum Arrangement
     {
         /// <summary>
+        /// No arrangement chosen; Default is the content's own, Previous the one before the last
+        /// change.
+        /// </summary>
+        Unset = 0,
+        Default = -1,
+        Previous = -2,
+        /// <summary>
         /// Trend components
         /// </summary>
         Trend = 1,

@@ -3,7 +3,7 @@
 using Epic.Clinical.ICU.ICUMonitor.Logging;
 using Epic.Clinical.ICU.ICUMonitor.Services;
 using Epic.Clinical.ICU.ICUMonitor.Utilities;
-using Epic.Clinical.ICU.ICUMonitor.WidgetLibrary.LayoutControls.AppShell;
+using static Epic.Clinical.ICU.ICUMonitor.WidgetLibrary.LayoutControls.AppShell;
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Windows;
 using System.Windows.Threading;
-using Epic.Clinical.ICU.EnhancedCapture;
 using Epic.Clinical.ICU.ICUMonitor.Logging;
 using Epic.Clinical.ICU.ICUMonitor.Services;
 using Epic.Clinical.ICU.ICUMonitor.Utilities;
@@ -239,7 +238,7 @@ namespace Epic.Clinical.ICU.ICUMonitor.MonitorView
             loadDashboardParameterString += "^PatientID=" + activePatient.PatientID + "^PatientDAT=" + activePatientDAT + "^DisableViewOverrides=" + (!allowViewOverrides);
 
             //Request the desired layout
-            object responseUncast = _ServiceLayerInstance.ExecuteCommand(LOAD_DASHBOARD_LAYOUT_COMMAND_IDENTIFIER, loadDashboardParameterString, request.ScreenIdentifier, activeWorkflowID: _activeWorkflowIDForScreen[request.ScreenIdentifier]);
+            object responseUncast = _ServiceLayerInstance.ExecuteCommand(LOAD_DASHBOARD_LAYOUT_COMMAND_IDENTIFIER, loadDashboardParameterString, request.ScreenIdentifier, null, workflowID: _activeWorkflowIDForScreen[request.ScreenIdentifier]);
             LoadDashboardLayoutResponse response = responseUncast as LoadDashboardLayoutResponse;
             return response;
         }
@@ -411,8 +410,9 @@ namespace Epic.Clinical.ICU.ICUMonitor.MonitorView
                 GET_DASHBOARD_LAYOUTS_INFO_COMMAND_IDENTIFIER,
                 parameterString,
                 "",
-                inParameterIsArrayOfString: true,
-                param2: originalLayoutIDs.ToArray()) as GetDashboardLayoutsInfoResponse;
+                false,
+                null,
+                values: new object[] { originalLayoutIDs.ToArray() }) as GetDashboardLayoutsInfoResponse;
 
             // On a null response the caller gets an empty array, and LayoutsInfo keeps its
             // previous value.
@@ -451,7 +451,7 @@ namespace Epic.Clinical.ICU.ICUMonitor.MonitorView
             string parameterString = "PatientID=" + activePatientID + "^PatientDAT=" + activePatientDAT + "^Layouts={{0}}";
             lock (LayoutsInfo)
             {
-                return _ServiceLayerInstance.ExecuteCommand(GET_OVERRIDE_LAYOUTS_COMMAND_IDENTIFIER, parameterString, request.ScreenIdentifier, inParameterIsArrayOfString: true, param2: LayoutsInfo.AvailableLayouts) as GetOverrideLayoutsResponse;
+                return _ServiceLayerInstance.ExecuteCommand(GET_OVERRIDE_LAYOUTS_COMMAND_IDENTIFIER, parameterString, request.ScreenIdentifier, false, null, values: new object[] { LayoutsInfo.AvailableLayouts }) as GetOverrideLayoutsResponse;
             }
         }
 
@@ -562,7 +562,7 @@ namespace Epic.Clinical.ICU.ICUMonitor.MonitorView
             string parameterString = "PatientID=" + activePatientID + "^PatientDAT=" + activePatientDAT + "^Layouts={{0}}";
             return
                 _ServiceLayerInstance.ExecuteCommand(GET_OVERRIDE_LAYOUTS_COMMAND_IDENTIFIER, parameterString,
-                    request.ScreenIdentifier, inParameterIsArrayOfString: true, param2: new AvailableLayouts[] { layoutToCheck })
+                    request.ScreenIdentifier, false, null, values: new object[] { new AvailableLayouts[] { layoutToCheck } })
                     as GetOverrideLayoutsResponse;
         }
 

@@ -13,7 +13,7 @@ using Epic.Clinical.ICU.ICUMonitor.MonitorView.Properties;
 using Epic.Clinical.ICU.ICUMonitor.Services;
 using Epic.Clinical.ICU.ICUMonitor.Utilities;
 using Epic.Clinical.ICU.ICUMonitor.WidgetLibrary.LayoutControls;
-using Epic.Clinical.ICU.ICUMonitor.WidgetLibrary.LayoutControls.AppShell;
+using static Epic.Clinical.ICU.ICUMonitor.WidgetLibrary.LayoutControls.AppShell;
 using Epic.Clinical.ICU.ICUMonitor.WidgetLibrary.ViewModels;
 
 namespace Epic.Clinical.ICU.ICUMonitor.MonitorView {

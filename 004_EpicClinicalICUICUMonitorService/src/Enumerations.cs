@@ -136,7 +136,12 @@ namespace Epic.Clinical.ICU.ICUMonitor.Services
         VisuallyRefreshData = 1000102,
         WidgetLayoutChanged = 1000103,
         ZoomRequested = 1000104,
-        ChangeFontSize = 1000105
+        ChangeFontSize = 1000105,
+        NotificationRequestMessage = 1000106,
+        NotificationResponseMessage = 1000107,
+        SpotlightWorkflow = 1000108,
+        EndSpotlightWorkflow = 1000109,
+        PatientChanged = 1000110
     }
 
     /// <summary>
@@ -203,7 +208,10 @@ namespace Epic.Clinical.ICU.ICUMonitor.Services
         /// <summary>
         /// The value 6 is not used, so IndexCard stays at 7 and casting 6 gives an unnamed value.
         /// </summary>
-        IndexCard = 7
+        IndexCard = 7,
+        NotRequired = 8,
+        Bedside = 9,
+        NextPatientProcedureCloser = 10
     }
 
     /// <summary>

@@ -41,3 +41,19 @@ namespace Epic.Clinical.ICU.ServiceObjects
         }
     }
 }
+
+namespace Epic.Clinical.ICU.ICUMonitor.Services
+{
+    /// <summary>
+    /// A widget's server command as its layout defines it: the command, its parameters, the data
+    /// fields and look-back hours to load, and whether it runs only on demand.
+    /// </summary>
+    public class MonitorServiceCommand
+    {
+        public string Identifier { get; set; }
+        public string Parameters { get; set; }
+        public string DataFields { get; set; }
+        public int Lookback { get; set; }
+        public bool OnDemand { get; set; }
+    }
+}

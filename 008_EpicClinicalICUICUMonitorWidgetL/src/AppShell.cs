@@ -916,7 +916,7 @@ namespace Epic.Clinical.ICU.ICUMonitor.WidgetLibrary.LayoutControls
         /// <summary>
         /// Builds the error text for an exception
         /// </summary>
-        public virtual string GetErrorTextFromException(Exception ex, string primaryExceptionStringFormat, string internalExceptionFormat = "", bool forceStackTrace = false)
+        public virtual string GetErrorTextFromException(Exception ex, string primaryExceptionStringFormat = "{0}", string internalExceptionFormat = "", bool forceStackTrace = false)
         {
             return string.Empty;
         }

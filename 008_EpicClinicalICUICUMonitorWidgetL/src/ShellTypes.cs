@@ -66,7 +66,7 @@ namespace Epic.Clinical.ICU.ICUMonitor.WidgetLibrary.LayoutControls
 
         public static Dictionary<string, BaseUserNotificationViewModel> UserNotifications { get; } = new Dictionary<string, BaseUserNotificationViewModel>();
 
-        protected ContextManager<LayoutViewContext, LayoutView> _viewContextManager;
+        private ContextManager<LayoutViewContext, LayoutView> _viewContextManager;
         protected string _screenIdentifier;
 
         public LayoutView() : this(null)
@@ -76,16 +76,25 @@ namespace Epic.Clinical.ICU.ICUMonitor.WidgetLibrary.LayoutControls
         public LayoutView(string screenIdentifier)
         {
             _screenIdentifier = screenIdentifier;
+            GenerateContextManager();
+        }
+
+        /// <summary>
+        /// Creates the manager of this view's contexts; a view whose children carry contexts of
+        /// their own makes its own manager, and then hands out its events too.
+        /// </summary>
+        protected virtual void GenerateContextManager()
+        {
             _viewContextManager = new ContextManager<LayoutViewContext, LayoutView>(this);
         }
 
-        public event Action<object, LayoutViewContext, LayoutViewContext> ContextChanged
+        public virtual event Action<object, LayoutViewContext, LayoutViewContext> ContextChanged
         {
             add { _viewContextManager.ContextChanged += value; }
             remove { _viewContextManager.ContextChanged -= value; }
         }
 
-        public bool MatchesContext(LayoutViewContext testingContext)
+        public virtual bool MatchesContext(LayoutViewContext testingContext)
         {
             return _viewContextManager.MatchesContext(testingContext);
         }

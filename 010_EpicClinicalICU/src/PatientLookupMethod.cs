@@ -11,6 +11,8 @@ namespace Epic.Clinical.ICU
         /// </summary>
         UserSelect = -1,
         Bed = 0,
-        OperatingRoom =1
+        OperatingRoom =1,
+        Next = 2,
+        Admitted = 3
     }
 }

@@ -22,7 +22,9 @@ namespace Epic.Clinical.ICU.TransitionLibrary
     public enum TransitionDirection
     {
         RightToLeft,
-        LeftToRight
+        LeftToRight,
+        Left = RightToLeft,
+        Right = LeftToRight
     }
 
     public enum PerformanceModeEnum

@@ -1,8 +1,6 @@
-using Epic.Clinical.ICU.ICUMonitor.ServerCall;
 using Epic.Clinical.ICU.ICUMonitor.Services;
 using Epic.Clinical.ICU.ICUMonitor.Utilities;
 using Epic.Clinical.ICU.ICUMonitor.WidgetLibrary.ViewModels;
-using Epic.Clinical.ICU.ServiceObjects.WebServices;
 using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;

@@ -1063,5 +1063,21 @@ namespace Epic.Clinical.ICU.ICUMonitor.MonitorView.ViewModels
             ContentArrangements = null;
         }
         #endregion
+
+        /// <summary>
+        /// The least height the frame's widget is given in its column (read by the column panel).
+        /// </summary>
+        public void SetMinWidgetHeight(double value)
+        {
+            Layout.SetMinWidgetHeight(this, value);
+        }
+
+        /// <summary>
+        /// The largest share of its column, in percent, the frame's widget may take.
+        /// </summary>
+        public void SetMaxHeightPercent(int value)
+        {
+            Layout.SetMaxHeightPercent(this, value);
+        }
     }
 }

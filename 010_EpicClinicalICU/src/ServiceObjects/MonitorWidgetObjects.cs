@@ -71,13 +71,14 @@ namespace Epic.Clinical.ICU
     [DataContract]
     public class LoadAvailableLayoutsResponse : ECFResponse
     {
-        [DataMember] public List<AvailableLayouts> AvailableLayouts { get; set; }
+        [DataMember] public AvailableLayouts[] AvailableLayouts { get; set; }
+        [DataMember] public Dictionary<string, string> CodeLayouts { get; set; }
     }
 
     [DataContract]
     public class GetOverrideLayoutsResponse : ECFResponse
     {
-        [DataMember] public List<AvailableLayouts> OverrideLayouts { get; set; }
+        [DataMember] public AvailableLayouts[] OverrideLayouts { get; set; }
     }
 
     [DataContract]

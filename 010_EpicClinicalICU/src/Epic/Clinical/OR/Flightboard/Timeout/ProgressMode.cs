@@ -7,6 +7,7 @@ namespace Epic.Clinical.OR.Flightboard.Timeout
         /// </summary>
         Right = 1,
         Left = 2,
-        None = 3
+        None = 3,
+        ActiveOnly = 4
     }
 }

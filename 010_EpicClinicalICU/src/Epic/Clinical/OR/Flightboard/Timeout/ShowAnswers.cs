@@ -6,6 +6,7 @@ namespace Epic.Clinical.OR.Flightboard.Timeout
     public enum ShowAnswers
     {
         Yes = 1,
-        No = 2
+        No = 2,
+        AlwaysHide = 3
     }
 }
