@@ -15,6 +15,11 @@ namespace Epic.Clinical.ICU.ICUMonitor.WidgetLibrary.LayoutControls.ViewModels
     /// </summary>
     public class RemoteRoomAlarmViewModel : ViewModelBase, IRemoteRoomAlarmViewModel
     {
+        /// <summary>
+        /// Plays sound in patients' rooms; the video library hands it over when it starts.
+        /// </summary>
+        public static IPlaySoundsWithVideo VideoSoundManager { get; set; }
+
         private readonly IRemoteRoomAlarmViewModelFactory _factory;
         private readonly PatientIdentification _patient;
         private readonly ITimeConverter _patientTimeZone;
@@ -155,18 +160,15 @@ namespace Epic.Clinical.ICU.ICUMonitor.WidgetLibrary.LayoutControls.ViewModels
     }
 
     /// <summary>
-    /// The application's settings and services for remote room alarms. The video library hands
-    /// over the sound manager that plays sound in patients' rooms.
+    /// The application's settings and services for remote room alarms.
     /// </summary>
     internal class DefaultRemoteRoomAlarmViewModelFactory : IRemoteRoomAlarmViewModelFactory
     {
-        public static IPlaySoundsWithVideo SoundManager { get; set; }
-
         public string AlarmSoundName { get { return AppShell.App.AlarmSoundName; } }
 
         public int AlarmFrequencyInSeconds { get { return AppShell.App.AlarmFrequencyInSeconds; } }
 
-        public IPlaySoundsWithVideo VideoSoundManager { get { return SoundManager; } }
+        public IPlaySoundsWithVideo VideoSoundManager { get { return RemoteRoomAlarmViewModel.VideoSoundManager; } }
 
         public string GetMonitorDate(DateTime date)
         {
