@@ -16,6 +16,14 @@ namespace Epic.Clinical.ICU.ICUMonitor.Services
     }
 
     /// <summary>
+    /// Intents carried by monitor events, valued as the MonitorEventTypes that announce them.
+    /// </summary>
+    public enum IntentCodes
+    {
+        ApplicationEnding = MonitorEventTypes.AppClosing
+    }
+
+    /// <summary>
     /// Types of events raised within the monitor.
     /// </summary>
     public enum MonitorEventTypes
@@ -127,7 +135,13 @@ namespace Epic.Clinical.ICU.ICUMonitor.Services
         VerifiedLabOrders = 1000101,
         VisuallyRefreshData = 1000102,
         WidgetLayoutChanged = 1000103,
-        ZoomRequested = 1000104
+        ZoomRequested = 1000104,
+        ChangeFontSize = 1000105,
+        NotificationRequestMessage = 1000106,
+        NotificationResponseMessage = 1000107,
+        SpotlightWorkflow = 1000108,
+        EndSpotlightWorkflow = 1000109,
+        PatientChanged = 1000110
     }
 
     /// <summary>
@@ -136,9 +150,9 @@ namespace Epic.Clinical.ICU.ICUMonitor.Services
     public enum MonitorPatientChangeSource
     {
         /// <summary>
-        /// There is no zero member, so a default MonitorPatientChangeSource is not a named value
-        /// and equals neither EpicMonitor nor Hyperspace.
+        /// None, the zero member, is a change from neither EpicMonitor nor Hyperspace.
         /// </summary>
+        None = 0,
         EpicMonitor = 1,
         Hyperspace = 2
     }
@@ -194,7 +208,10 @@ namespace Epic.Clinical.ICU.ICUMonitor.Services
         /// <summary>
         /// The value 6 is not used, so IndexCard stays at 7 and casting 6 gives an unnamed value.
         /// </summary>
-        IndexCard = 7
+        IndexCard = 7,
+        NotRequired = 8,
+        Bedside = 9,
+        NextPatientProcedureCloser = 10
     }
 
     /// <summary>
