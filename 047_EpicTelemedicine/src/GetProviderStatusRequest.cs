@@ -2,7 +2,6 @@ namespace Epic.Telemedicine
 {
     using System.Runtime.Serialization;
     using System.ServiceModel;
-    using Epic.Telemedicine.MyChart;
 
     /// <summary>
     /// Request for Services.GetProviderStatus; only CSN is forwarded.

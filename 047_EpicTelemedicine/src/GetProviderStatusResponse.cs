@@ -2,7 +2,6 @@ namespace Epic.Telemedicine
 {
     using System.Runtime.Serialization;
     using System.ServiceModel;
-    using Epic.Telemedicine.MyChart;
 
     /// <summary>
     /// False both when the provider is not connected and when the lookup itself failed, since no

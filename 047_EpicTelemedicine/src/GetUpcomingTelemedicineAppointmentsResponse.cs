@@ -2,7 +2,6 @@ namespace Epic.Telemedicine
 {
     using System.Collections.Generic;
     using System.ServiceModel;
-    using Epic.Telemedicine.MyChart;
 
     
     /// <summary>

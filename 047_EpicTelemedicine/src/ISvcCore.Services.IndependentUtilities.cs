@@ -4,11 +4,8 @@ using System.ServiceModel;
 using System.ServiceModel.Activation;
 using DorroRio;
 using DorroRio.Context;
-using DorroRio.Exceptions;
-using DorroRio.Serializers.Surfaces;
 using Epic.ServiceModel;
 using Epic.Telemedicine.Communication;
-using Epic.Telemedicine.MyChart;
 using Epic.Telemedicine.Vidyo;
 
 namespace Epic.Telemedicine

@@ -1,4 +1,3 @@
-using Epic.Svc.Serializer.Attributes;
 
 namespace Epic.Telemedicine
 {

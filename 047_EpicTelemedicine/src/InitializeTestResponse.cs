@@ -1,4 +1,3 @@
-using Epic.Svc.Serializer.Attributes;
 using Epic.Telemedicine.Model;
 
 namespace Epic.Telemedicine

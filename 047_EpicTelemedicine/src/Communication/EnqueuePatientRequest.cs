@@ -2,7 +2,6 @@ using DorroRio.Communication;
 using Epic.PatientEngagement.Core.Database.Helpers;
 using System;
 using System.Collections.Generic;
-using System.Runtime.Serialization;
 
 namespace Epic.Telemedicine.Communication
 {
@@ -96,7 +95,7 @@ namespace Epic.Telemedicine.Communication
             }
             catch (Exception exc)
             {
-                Core.Diagnostics.TraceWriter.Write(exc.Message);
+                DorroRio.Diagnostics.TraceWriter.Write(exc.Message);
             }
             return commandResponse;
         }

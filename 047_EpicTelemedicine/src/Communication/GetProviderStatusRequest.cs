@@ -1,5 +1,4 @@
 using System;
-using System.Runtime.Serialization;
 using DorroRio.Communication;
 using Epic.PatientEngagement.Core.Database.Helpers;
 
@@ -30,7 +29,7 @@ namespace Epic.Telemedicine.Communication
             catch (Exception exc)
             {
                 // The exception is swallowed after its message is traced and is never rethrown.
-                Core.Diagnostics.TraceWriter.Write(exc.Message);
+                DorroRio.Diagnostics.TraceWriter.Write(exc.Message);
             }
             return commandResponse;
         }

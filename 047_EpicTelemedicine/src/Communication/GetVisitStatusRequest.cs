@@ -1,5 +1,4 @@
 using System;
-using System.Runtime.Serialization;
 using DorroRio.Communication;
 using Epic.PatientEngagement.Core.Database.Helpers;
 
@@ -29,7 +28,7 @@ namespace Epic.Telemedicine.Communication
             catch (Exception exc)
             {
                 // Only the message is traced, and the exception is not rethrown.
-                Core.Diagnostics.TraceWriter.Write(exc.Message);
+                DorroRio.Diagnostics.TraceWriter.Write(exc.Message);
             }
             return commandResponse;
         }

@@ -85,12 +85,12 @@ namespace Epic.Telemedicine.Vidyo
         {
             bool success = false;
 
-            DeleteRoomRequest request = new DeleteRoomRequest
+            VidyoAdminService.DeleteRoomRequest request = new VidyoAdminService.DeleteRoomRequest
             {
                 roomID = roomID
             };
 
-            deleteRoomRequest1 roomRequest = new deleteRoomRequest1()
+            VidyoAdminService.deleteRoomRequest1 roomRequest = new VidyoAdminService.deleteRoomRequest1()
             {
                 DeleteRoomRequest = request
             };
@@ -559,9 +559,9 @@ namespace Epic.Telemedicine.Vidyo
                 // A room whose occupancy search fails counts as unoccupied and is deleted.
                 if (!IsRoomNameOccupied(r.name))
                 {
-                    DeleteRoomRequest request = new DeleteRoomRequest();
+                    VidyoAdminService.DeleteRoomRequest request = new VidyoAdminService.DeleteRoomRequest();
                     request.roomID = r.roomID;
-                    deleteRoomRequest1 roomRequest = new deleteRoomRequest1()
+                    VidyoAdminService.deleteRoomRequest1 roomRequest = new VidyoAdminService.deleteRoomRequest1()
                     {
                         DeleteRoomRequest = request
                     };
@@ -856,9 +856,9 @@ namespace Epic.Telemedicine.Vidyo
             int participantIdNum = 0;
             if (Int32.TryParse(roomID, out roomIdNum) && Int32.TryParse(participantID, out participantIdNum))
             {
-                LeaveConferenceRequest request = new LeaveConferenceRequest { conferenceID = roomIdNum, participantID = participantIdNum };
+                VidyoAdminService.LeaveConferenceRequest request = new VidyoAdminService.LeaveConferenceRequest { conferenceID = roomIdNum, participantID = participantIdNum };
 
-                leaveConferenceRequest1 conferenceRequest = new leaveConferenceRequest1()
+                VidyoAdminService.leaveConferenceRequest1 conferenceRequest = new VidyoAdminService.leaveConferenceRequest1()
                 {
                     LeaveConferenceRequest = request
                 };
@@ -914,17 +914,17 @@ namespace Epic.Telemedicine.Vidyo
         {
             try
             {
-                inviteToConferenceRequest1 invitationRequest = new inviteToConferenceRequest1();
+                VidyoUserService.inviteToConferenceRequest1 invitationRequest = new VidyoUserService.inviteToConferenceRequest1();
                 // With no unique member match, entityID is sent as a raw invite address. An online
                 // member is invited by entity ID. A member found but not online is not invited.
                 Epic.Telemedicine.VidyoUserService.Entity member = GetMember(entityID, entityExtension);
                 if (member == null)
                 {
-                    invitationRequest.InviteToConferenceRequest = new InviteToConferenceRequest { conferenceID = conferenceID, Item = entityID, ItemElementName = VidyoUserService.ItemChoiceType.invite };
+                    invitationRequest.InviteToConferenceRequest = new VidyoUserService.InviteToConferenceRequest { conferenceID = conferenceID, Item = entityID, ItemElementName = VidyoUserService.ItemChoiceType.invite };
                 }
                 else if (member.MemberStatus == VidyoUserService.MemberStatus.Online)
                 {
-                    invitationRequest.InviteToConferenceRequest = new InviteToConferenceRequest { conferenceID = conferenceID, Item = member.entityID, ItemElementName = VidyoUserService.ItemChoiceType.entityID };
+                    invitationRequest.InviteToConferenceRequest = new VidyoUserService.InviteToConferenceRequest { conferenceID = conferenceID, Item = member.entityID, ItemElementName = VidyoUserService.ItemChoiceType.entityID };
                 }
                 else
                 {
@@ -987,19 +987,19 @@ namespace Epic.Telemedicine.Vidyo
             bool success = true;
             participants = new List<Participant>();
 
-            GetParticipantsRequest request = new GetParticipantsRequest
+            VidyoUserService.GetParticipantsRequest request = new VidyoUserService.GetParticipantsRequest
             {
                 conferenceID = conferenceID
             };
 
-            getParticipantsRequest1 participantsRequest = new getParticipantsRequest1()
+            VidyoUserService.getParticipantsRequest1 participantsRequest = new VidyoUserService.getParticipantsRequest1()
             {
                 GetParticipantsRequest = request
             };
 
             try
             {
-                getParticipantsResponse1 response = GetVidyoUserClient().getParticipants(participantsRequest);
+                VidyoUserService.getParticipantsResponse1 response = GetVidyoUserClient().getParticipants(participantsRequest);
 
                 int numResults = response.GetParticipantsResponse.total;
                 // Loops up to the reported total and skips null entries. The loop assumes Entity
@@ -1050,9 +1050,9 @@ namespace Epic.Telemedicine.Vidyo
         {
             bool success = false;
 
-            MuteAudioRequest request = new MuteAudioRequest { conferenceID = conferenceID, participantID = participantID };
+            VidyoAdminService.MuteAudioRequest request = new VidyoAdminService.MuteAudioRequest { conferenceID = conferenceID, participantID = participantID };
 
-            muteAudioRequest1 muteRequest = new muteAudioRequest1()
+            VidyoAdminService.muteAudioRequest1 muteRequest = new VidyoAdminService.muteAudioRequest1()
             {
                 MuteAudioRequest = request
             };
@@ -1077,9 +1077,9 @@ namespace Epic.Telemedicine.Vidyo
         {
             bool success = false;
 
-            UnmuteAudioRequest request = new UnmuteAudioRequest { conferenceID = conferenceID, participantID = participantID };
+            VidyoAdminService.UnmuteAudioRequest request = new VidyoAdminService.UnmuteAudioRequest { conferenceID = conferenceID, participantID = participantID };
 
-            unmuteAudioRequest1 unmuteRequest = new unmuteAudioRequest1()
+            VidyoAdminService.unmuteAudioRequest1 unmuteRequest = new VidyoAdminService.unmuteAudioRequest1()
             {
                 UnmuteAudioRequest = request
             };
@@ -1104,9 +1104,9 @@ namespace Epic.Telemedicine.Vidyo
         {
             bool success = false;
 
-            StopVideoRequest request = new StopVideoRequest { conferenceID = conferenceID, participantID = participantID };
+            VidyoAdminService.StopVideoRequest request = new VidyoAdminService.StopVideoRequest { conferenceID = conferenceID, participantID = participantID };
 
-            stopVideoRequest1 stopRequest = new stopVideoRequest1()
+            VidyoAdminService.stopVideoRequest1 stopRequest = new VidyoAdminService.stopVideoRequest1()
             {
                 StopVideoRequest = request
             };
@@ -1131,9 +1131,9 @@ namespace Epic.Telemedicine.Vidyo
         {
             bool success = false;
 
-            StartVideoRequest request = new StartVideoRequest { conferenceID = conferenceID, participantID = participantID };
+            VidyoAdminService.StartVideoRequest request = new VidyoAdminService.StartVideoRequest { conferenceID = conferenceID, participantID = participantID };
 
-            startVideoRequest1 startRequest = new startVideoRequest1()
+            VidyoAdminService.startVideoRequest1 startRequest = new VidyoAdminService.startVideoRequest1()
             {
                 StartVideoRequest = request
             };
