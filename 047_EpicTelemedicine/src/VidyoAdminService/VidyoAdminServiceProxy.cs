@@ -1428,6 +1428,7 @@ namespace Epic.Telemedicine.VidyoAdminService
     public partial class GetMembersResponse
     {
         public int total { get; set; }
+        [System.Xml.Serialization.XmlElementAttribute("member")]
         public Member[] member { get; set; }
     }
 
@@ -1505,6 +1506,7 @@ namespace Epic.Telemedicine.VidyoAdminService
     public partial class GetRoomsResponse
     {
         public int total { get; set; }
+        [System.Xml.Serialization.XmlElementAttribute("room")]
         public Room[] room { get; set; }
     }
 

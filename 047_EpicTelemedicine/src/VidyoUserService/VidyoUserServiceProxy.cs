@@ -1815,6 +1815,7 @@ namespace Epic.Telemedicine.VidyoUserService
     public partial class SearchResponse
     {
         public int total { get; set; }
+        [System.Xml.Serialization.XmlElementAttribute("Entity")]
         public Entity[] Entity { get; set; }
     }
 
@@ -1943,6 +1944,7 @@ namespace Epic.Telemedicine.VidyoUserService
     public partial class GetParticipantsResponse
     {
         public int total { get; set; }
+        [System.Xml.Serialization.XmlElementAttribute("Entity")]
         public Entity[] Entity { get; set; }
     }
 
