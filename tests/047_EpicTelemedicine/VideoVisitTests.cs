@@ -43,7 +43,7 @@ namespace Proofs.Tests.EpicTelemedicine
 
                 // While the call runs, hanging up leaves member and room in place.
                 Assert.False(services.HangupImplicit(admin, "CSN42", "1001", UserIDType.EMP));
-                Assert.Equal(1, portal.RoomNames.Count);
+                Assert.Single(portal.RoomNames);
 
                 Assert.True(services.LeaveConference(admin, room.RoomID.ToString(), participant.ParticipantID));
                 Assert.True(services.HangupExplicit(admin, "CSN42", room.RoomID, "1001", member.MemberID, UserIDType.EMP, false));
@@ -64,6 +64,55 @@ namespace Proofs.Tests.EpicTelemedicine
                 Assert.Equal((int)ErrorType.MemberError, visit.Error.ErrorID);
                 Assert.Empty(portal.MemberNames);
             }
+        }
+
+        [Fact]
+        public void Connect_IncrementUser_TakesNextFreeNumberedMember()
+        {
+            using (var portal = new PortalServer("epicadmin", "secret"))
+            {
+                portal.Start(0);
+                var admin = new PortalServices { Device = Account(portal, "epicadmin", "secret") };
+                var services = new VidyoServices();
+                InitializeResponse first = services.Connect(admin, "OPS", "Monitor", "CSN7", UserIDType.Monitor, true);
+                InitializeResponse second = services.Connect(admin, "OPS", "Monitor", "CSN7", UserIDType.Monitor, true);
+                Assert.Equal("EPIC_2OPS1_USER", first.Vendor.Member.Username);
+                Assert.Equal("EPIC_2OPS2_USER", second.Vendor.Member.Username);
+                Assert.Equal(first.Vendor.Room.RoomID, second.Vendor.Room.RoomID);
+            }
+        }
+
+        [Fact]
+        public void HardEndpoint_JoinsOnceAndIsDisconnected()
+        {
+            using (var portal = new PortalServer("epicadmin", "secret"))
+            {
+                portal.Start(0);
+                Device config = Account(portal, "epicadmin", "secret");
+                var services = new VidyoServices();
+                services.Connect(new PortalServices { Device = config }, "1001", "Dr Smith", "CSN42", UserIDType.EMP, false);
+                Member cart;
+                Assert.True(new PortalServices { Device = config }.AddMember("CART1", "Cart 1", "pw", out cart));
+                Device endpoint = Account(portal, cart.Username, "pw");
+                endpoint.ConferenceID = "CSN42";
+                endpoint.Extension = cart.Extension;
+
+                Assert.True(services.ConnectVidyoHardEndpoint(endpoint, config));
+                Assert.True(services.ConnectVidyoHardEndpoint(endpoint, config));
+                Assert.Equal(new[] { "Cart 1" }, portal.Participants("EPIC_CSN42_ROOM"));
+                Assert.True(services.DisconnectVidyoHardEndpoint(endpoint, config));
+                Assert.Empty(portal.Participants("EPIC_CSN42_ROOM"));
+                Assert.False(services.DisconnectVidyoHardEndpoint(endpoint, config));
+            }
+        }
+
+        [Fact]
+        public void IsAllowedStatus_LaterStatusesNeedCrossOrgVersion11()
+        {
+            Assert.True(TelemedUtils.IsAllowedStatus((int)ParticipantStatusType.InWaitingRoom, 1.0f));
+            Assert.False(TelemedUtils.IsAllowedStatus((int)ParticipantStatusType.NoShow, 1.0f));
+            Assert.True(TelemedUtils.IsAllowedStatus((int)ParticipantStatusType.VirtualVisitComplete, 1.1f));
+            Assert.False(TelemedUtils.IsAllowedStatus(99, 2.0f));
         }
     }
 }
