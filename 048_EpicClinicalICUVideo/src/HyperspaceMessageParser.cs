@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Windows;
 using Epic.Clinical.ICU.ICUMonitor.Utilities;
 using Epic.Clinical.ICU.ICUMonitor.WidgetLibrary.VideoControls;
+using HyperspaceMessage = Epic.Clinical.ICU.ICUMonitor.WidgetLibrary.VideoControls.CommunicationMessage;
 using Epic.Clinical.ICU.ICUMonitor.WidgetLibrary.VideoControls.FlashVideoDisplay;
 using Epic.Clinical.ICU.ICUMonitor.WidgetLibrary.Converters;
 using Epic.Clinical.Ambulatory.Telemedicine.Interop;

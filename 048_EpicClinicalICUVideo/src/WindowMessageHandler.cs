@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Runtime.InteropServices;
 using Epic.Clinical.ICU.ICUMonitor.WidgetLibrary.VideoControls;
+using HyperspaceMessage = Epic.Clinical.ICU.ICUMonitor.WidgetLibrary.VideoControls.CommunicationMessage;
 using System.Windows;
 using System.Windows.Interop;
 using System.Windows.Threading;

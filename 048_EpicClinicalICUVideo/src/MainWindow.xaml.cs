@@ -1,0 +1,36 @@
+// Written from App (StartupUri) and WindowMessageHandler: the application's window. It hands its handle to the
+// message handler, which talks with the host and parses its messages into the window's video data model.
+using System;
+using System.Windows;
+using System.Windows.Interop;
+using Epic.Clinical.ICU.ICUMonitor.WidgetLibrary.VideoControls;
+
+namespace Epic.Clinical.ICU.Video
+{
+    public partial class MainWindow : Window
+    {
+        private readonly WindowMessageHandler _messageHandler;
+
+        public MainWindow()
+        {
+            InitializeComponent();
+            ClientTypeEnum clientType;
+            Enum.TryParse(Convert.ToString(Application.Current.Properties["ClientType"]), out clientType);
+            _messageHandler = new WindowMessageHandler(this, new VideoDataModel(), clientType);
+            _messageHandler.QuitFunction = Close;
+            DataContext = _messageHandler.VideoModel;
+        }
+
+        protected override void OnSourceInitialized(EventArgs e)
+        {
+            base.OnSourceInitialized(e);
+            _messageHandler.AcquireHandler(new WindowInteropHelper(this).Handle);
+        }
+
+        protected override void OnClosed(EventArgs e)
+        {
+            _messageHandler.Cleanup();
+            base.OnClosed(e);
+        }
+    }
+}
