@@ -30,8 +30,8 @@ namespace Epic.Clinical.ICU.ICUMonitor.WidgetLibrary.VideoControls
         void EndSession();
 
         // client id validation
-        Epic.ClientIDUsage.V2.ClientIDValidator GetClientIDValidator();
-        Epic.ClientIDUsage.V2.ClientIDUsageTracker GetClientIDUsageTracker();
+        ClientIDValidator GetClientIDValidator();
+        ClientIDUsageTracker GetClientIDUsageTracker();
 
         // Set whether the video control has access to the local camera.
         void SetAllowLocalVideoAccess(bool allowLocalVideoAccess);

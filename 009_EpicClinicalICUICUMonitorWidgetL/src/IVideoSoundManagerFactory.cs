@@ -1,5 +1,3 @@
-using Epic.ClientIDUsage.V2;
-
 namespace Epic.Clinical.ICU.ICUMonitor.WidgetLibrary.VideoControls
 {
     /// <summary>
