@@ -10,6 +10,7 @@ using Xunit;
 
 namespace Proofs.Tests.EnterpriseMonitoring
 {
+    [Collection("MonitoringDatabase")]
     public class DataFilerTests
     {
         private static EntryList Load(string value)

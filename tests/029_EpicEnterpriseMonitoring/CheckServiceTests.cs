@@ -10,6 +10,7 @@ using Xunit;
 
 namespace Proofs.Tests.EnterpriseMonitoring
 {
+    [Collection("MonitoringDatabase")]
     public class CheckServiceTests
     {
         // The agent side runs in a domain of its own with a program as its entry assembly, as in an

@@ -7,6 +7,7 @@ using Xunit;
 
 namespace Proofs.Tests.EnterpriseMonitoring
 {
+    [Collection("MonitoringDatabase")]
     public class RegistrationTests
     {
         // The machine's files, with ProgramData moved to a folder of the test.
