@@ -11,5 +11,10 @@ namespace Epic.EnterpriseMonitoring
     AsyncWithSyncFallback = 0,
     AsyncOnly = 1,
     SyncOnly = 2,
+    /// <summary>
+    /// The agent's own Windows data provider (Epic.Release.Monitoring). It files as the default mode
+    /// does: through the queue where it is ready, else over SOAP.
+    /// </summary>
+    WindowsDataProvider = 3,
   }
 }

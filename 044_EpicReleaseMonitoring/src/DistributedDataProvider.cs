@@ -60,7 +60,7 @@ namespace Epic.Release.Monitoring
             // Version.ToString prints only the components that were defined, for example new
             // Version(10, 2, 3) gives "10.2.3".
             _agentVersion = agentVersion.ToString();
-            _agentVersionString = new DisplayPackageVersion(agentVersion).GetLongVersionName();
+            _agentVersionString = new DisplayPackageVersion(new MinimalPackageVersion(agentVersion)).GetLongVersionName();
             _registryKeyFactory = registryKeyFactory ?? throw new ArgumentNullException(nameof(registryKeyFactory));
             _currentTime = currentTime ?? throw new ArgumentNullException(nameof(currentTime));
         }

@@ -165,7 +165,7 @@ namespace Epic.Release.Monitoring
 
             try
             {
-                result = dataFilerAmbassador.DisableAlertingOnResource(hostname, string.Empty, string.Empty, disableDurationInMinutes, isProvisioning: true);
+                result = dataFilerAmbassador.DisableAlertingOnResource(hostname, string.Empty, string.Empty, disableDurationInMinutes, disableChildResources: true);
             }
             catch (Exception ex)
             {
@@ -257,7 +257,7 @@ namespace Epic.Release.Monitoring
 
             try
             {
-                result = dataFilerAmbassador.EnableAlertingOnResource(hostname, string.Empty, string.Empty, isProvisioning: true);
+                result = dataFilerAmbassador.EnableAlertingOnResource(hostname, string.Empty, string.Empty, enableChildResources: true);
             }
             catch (Exception ex)
             {

@@ -10,6 +10,10 @@ namespace Epic.Release.Validation
     /// </summary>
     Valid = 1,
     Warning = 2,
-    Error = 3
+    Error = 3,
+    /// <summary>
+    /// The set could not be run at all (its assembly failed to load); not ranked with the others.
+    /// </summary>
+    Unknown = 4
   }
 }

@@ -25,7 +25,7 @@ namespace Epic.EnterpriseMonitoring.Behaviors
 
         public void ApplyClientBehavior(ServiceEndpoint endpoint, System.ServiceModel.Dispatcher.ClientRuntime clientRuntime)
         {
-            foreach (var op in clientRuntime.ClientOperations)
+            foreach (var op in clientRuntime.Operations)
             {
                 // Parameter inspectors run before message inspectors, so the hash is in the call
                 // context before HmacMessageInspector reads it.
