@@ -161,7 +161,10 @@ namespace Epic.EnterpriseMonitoring.ApplicationData
                    CacheHostResTypes.Contains(resType) ||
                    resType == ResourceTypes.CitrixFarm ||
                    resType == ResourceTypes.vSphereHost ||
-                   resType == ResourceTypes.StargateClient;
+                   resType == ResourceTypes.StargateClient ||
+                   // The machine and host the newer agents register for themselves (hostname only).
+                   resType == ResourceTypes.Machine ||
+                   resType == ResourceTypes.Host;
         }
 
         public static bool IsInstance(this ResourceTypes resType)

@@ -34,7 +34,7 @@ namespace Epic.EnterpriseMonitoring.Behaviors
 
             // Both inspectors resolve the same registration directory from the same URL, so
             // hmac.key and clientId.bin come from one place.
-            clientRuntime.ClientMessageInspectors.Add(new HmacMessageInspector(_dataFilerUrl, _registrationHelper));
+            clientRuntime.MessageInspectors.Add(new HmacMessageInspector(_dataFilerUrl, _registrationHelper));
         }
 
         public void ApplyDispatchBehavior(

@@ -1,0 +1,97 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Threading;
+using System.Threading.Tasks;
+using DataFilerServiceHost;
+using Epic.EnterpriseMonitoring;
+using Epic.EnterpriseMonitoring.ApplicationData;
+using Epic.EnterpriseMonitoring.ApplicationLogic;
+using Epic.EnterpriseMonitoring.DataAccessLayer;
+using Epic.Release;
+using Epic.Release.Monitoring;
+using Epic.Release.Monitoring.Validation;
+using Proofs.Tests.EnterpriseMonitoring;
+using Xunit;
+
+namespace Proofs.Tests.EpicReleaseMonitoring
+{
+    internal class ListLogger : Epic.Release.Diagnostics.ILogger
+    {
+        public readonly List<string> Lines = new List<string>();
+        public void WriteError(string error) => Lines.Add("E " + error);
+        public void WriteWarning(string warning) => Lines.Add("W " + warning);
+        public void WriteMessage(string message) => Lines.Add("M " + message);
+    }
+
+    internal class FixedParameters : IValidationParameterFactory
+    {
+        private readonly NamedValidationParameters[] _sets;
+        public FixedParameters(params NamedValidationParameters[] sets) => _sets = sets;
+        public Task<IReadOnlyList<NamedValidationParameters>> GetLatestValidationParametersAsync(Epic.Release.Diagnostics.ILogger logger)
+            => Task.FromResult<IReadOnlyList<NamedValidationParameters>>(_sets);
+    }
+
+    public class ReporterTests
+    {
+        internal static ISystemPulseReporter Reporter(string urls)
+            => new SystemPulseReporterFactory(new SystemPulseUrlAndRegistrationDetails[0], new SystemPulseReporterOptions(), CurrentTimeProxy.Get(),
+                new DataFilerAmbassadorFactory(), new DataFilerRegistrationHelper(new FileWrapper())).GetSystemPulseReporter(urls);
+
+        // One collection cycle of the agent: the collectors that poll are stopped after a moment.
+        internal static void Cycle(MonitoringDataProvider provider, ISystemPulseReporter reporter)
+        {
+            using (var stop = new CancellationTokenSource(TimeSpan.FromSeconds(3)))
+                provider.CollectAndSendMetricsAsync(reporter, stop.Token).Wait();
+        }
+
+        internal static object ResID(string host) => MonitoringDatabase.Scalar("SELECT max(id) FROM resources WHERE hostname = @h AND instance = ''", "@h", host);
+
+        internal const int WorkUnitsAttrID = 99004401;
+
+        // The log type of 066's PerfCheck collector, as the monitoring server defines it.
+        internal static void PreparePerfCheck()
+        {
+            MonitoringDatabase.Prepare();
+            MonitoringDatabase.Execute("INSERT INTO logtypes (id, name, displayname, resourcetypeid, contextname) VALUES (990044, 'PerfCheck', 'PerfCheck', 33, 'Benchmark') ON CONFLICT DO NOTHING");
+            MonitoringDatabase.Execute("INSERT INTO attributes (id, logtypeid, name, datatype) VALUES (@w, 990044, 'WorkUnitsCompleted', 0), (99004402, 990044, 'TimeTaken', 0) ON CONFLICT DO NOTHING", "@w", WorkUnitsAttrID);
+        }
+
+        [Fact]
+        public void Agent_RegistersThisMachineAndTheBenchmarksItRunsRaiseTheAlertOfTheThresholdSet()
+        {
+            PreparePerfCheck();
+            string url = $"http://127.0.0.1:{MonitoringDatabase.FreePort()}/DataFiler.svc";
+            using (DataFilerService.Open(url))
+            {
+                var reporter = Reporter(url + ", " + url.ToUpper() + ",");
+                Assert.Single(reporter.DataFilerConnectionManager.Connections);
+                reporter.RegisterThisMachine();
+                int resID = (int)ResID(Environment.MachineName);
+                MonitoringDatabase.Execute("UPDATE currentalerts SET active = false WHERE resid = @r", "@r", resID);
+
+                // The threshold: more than 2 work units in a benchmark is red.
+                var threshold = new AlertDefinitionSet.AlertSeverity { Severity = (short)SeverityLevel.Red, SetName = "Default", OperatorEnum = ConditionOperator.GreaterThan, Threshold = "2", Extent = 0 };
+                var context = new AlertDefinitionSet.AlertContext { Context = "*", ClassName = "", LineNumber = 1, AlertTimeSlots = { new AlertDefinitionSet.AlertTimeSlot { LineNumber = 1, AlertSeverities = { threshold } } } };
+                var definitions = new AlertDefinitionDS();
+                new AlertDefinitionSet { AlertAttributes = { new AlertDefinitionSet.AlertAttribute { AttrID = WorkUnitsAttrID, ResID = resID, AlertContexts = { context } } } }.UpdateAlertDefinitionDS(definitions);
+                Assert.Equal("", AlertDefinitionALC.SaveData(definitions, "proofs", "session", LockAcquisitionMode.Normal));
+
+                // The machine's monitoring group, as the agent's configuration names it.
+                string app = ProgramRunner.TempFolder("agent");
+                Directory.CreateDirectory(Path.Combine(app, "Config", "Groups", "Default"));
+                File.WriteAllText(Path.Combine(app, "Config", "Groups", "Default", "PerfCheck.config"),
+                    "<PerfCheck on=\"true\"><Benchmark name=\"Sieve\" algorithm=\"PrimesWork\" workUnits=\"3\" interval=\"5\" /></PerfCheck>");
+                new MonitoringConfigurationHandler(app, app).Update(new string[0], new string[0], new[] { "Default" }, new string[0]);
+                // The collectors read Config\NAME (MONO_IOMAP=all maps it; the literal name for a run without it).
+                if (!File.Exists(Path.Combine(app, "Config\\PerfCheck.config")))
+                    File.Copy(Path.Combine(app, "Config", "PerfCheck.config"), Path.Combine(app, "Config\\PerfCheck.config"));
+
+                Cycle(new MonitoringDataProvider(app, app, new Version(10, 2, 3), new ListLogger(), new FixedParameters()), reporter);
+
+                Assert.Equal("3", MonitoringDatabase.Scalar("SELECT value FROM latestvalues WHERE resid = @r AND attrid = @a AND context = 'Sieve^PrimesWork'", "@r", resID, "@a", WorkUnitsAttrID));
+                Assert.Equal((short)10, MonitoringDatabase.Scalar("SELECT severity FROM currentalerts WHERE resid = @r AND active", "@r", resID));
+            }
+        }
+    }
+}
