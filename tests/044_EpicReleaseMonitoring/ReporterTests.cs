@@ -55,7 +55,14 @@ namespace Proofs.Tests.EpicReleaseMonitoring
             MonitoringDatabase.Prepare();
             MonitoringDatabase.Execute("INSERT INTO logtypes (id, name, displayname, resourcetypeid, contextname) VALUES (990044, 'PerfCheck', 'PerfCheck', 33, 'Benchmark') ON CONFLICT DO NOTHING");
             MonitoringDatabase.Execute("INSERT INTO attributes (id, logtypeid, name, datatype) VALUES (@w, 990044, 'WorkUnitsCompleted', 0), (99004402, 990044, 'TimeTaken', 0) ON CONFLICT DO NOTHING", "@w", WorkUnitsAttrID);
+            // And those of the agent's version and validation results.
+            MonitoringDatabase.Execute("INSERT INTO logtypes (id, name, resourcetypeid) VALUES (990045, 'WDPVersion', 33), (990046, 'ApplicationValidationResults', 33), (990047, 'ApplicationValidationCheckResults', 33) ON CONFLICT DO NOTHING");
+            MonitoringDatabase.Execute("INSERT INTO attributes (id, logtypeid, name, datatype) VALUES (99004501, 990045, 'VersionNumber', 1), (99004502, 990045, 'VersionName', 1), (99004503, 990045, 'OSVersionName', 1), " +
+                "(99004601, 990046, 'Status', 1), (99004701, 990047, 'Status', 1), (99004702, 990047, 'Description', 1), (99004703, 990047, 'Messages', 1) ON CONFLICT DO NOTHING");
         }
+
+        internal static object Latest(object resID, int attrID, string context)
+            => MonitoringDatabase.Scalar("SELECT value FROM latestvalues WHERE resid = @r AND attrid = @a AND context = @c", "@r", resID, "@a", attrID, "@c", context);
 
         [Fact]
         public void Agent_RegistersThisMachineAndTheBenchmarksItRunsRaiseTheAlertOfTheThresholdSet()
@@ -91,6 +98,55 @@ namespace Proofs.Tests.EpicReleaseMonitoring
 
                 Assert.Equal("3", MonitoringDatabase.Scalar("SELECT value FROM latestvalues WHERE resid = @r AND attrid = @a AND context = 'Sieve^PrimesWork'", "@r", resID, "@a", WorkUnitsAttrID));
                 Assert.Equal((short)10, MonitoringDatabase.Scalar("SELECT severity FROM currentalerts WHERE resid = @r AND active", "@r", resID));
+            }
+        }
+
+        // The server files what it cannot read as errors of its own (028's tests); what the agent sees
+        // fail is a server that does not answer: the others are still sent to, and the send reports it.
+        [Fact]
+        public void Reporter_SendsToEveryServer_AndReportsTheOneThatDoesNotAnswer()
+        {
+            PreparePerfCheck();
+            string url = $"http://127.0.0.1:{MonitoringDatabase.FreePort()}/DataFiler.svc";
+            string gone = $"http://127.0.0.1:{MonitoringDatabase.FreePort()}/DataFiler.svc";
+            using (DataFilerService.Open(url))
+            {
+                var reporter = Reporter(gone + "," + url);
+                reporter.RegisterThisMachine();
+                var warnings = new List<string>();
+                reporter.WarningLogged += (o, e) => warnings.Add(e.Message.Exception.Message);
+                var manual = new EntryList();
+                manual.AddAttribute("PerfCheck", "Manual^PrimesWork", "WorkUnitsCompleted", "7");
+
+                Assert.True(reporter.SendMetrics("Proofs", new EntryList()));
+                Assert.False(reporter.SendMetrics("Proofs", manual));
+                Assert.Single(warnings);
+                Assert.Contains(gone, warnings[0]);
+                Assert.Equal("7", Latest(ResID(Environment.MachineName), WorkUnitsAttrID, "Manual^PrimesWork"));
+            }
+        }
+
+        [Fact]
+        public void Agent_SendsItsVersionAndOneBatchOfValidationResults()
+        {
+            PreparePerfCheck();
+            string url = $"http://127.0.0.1:{MonitoringDatabase.FreePort()}/DataFiler.svc";
+            using (DataFilerService.Open(url))
+            {
+                var reporter = Reporter(url);
+                reporter.RegisterThisMachine();
+                var folders = new Proofs.Tests.EpicReleaseValidation.FolderSetConfiguration { RequiredFiles = new[] { @"C:\Epic\bin\Epic.Release.dll" }, RecommendedDirectories = new string[0] };
+                var kiosk = NamedValidationParameters.Build("Kiosk", "Gr^p", "2.0", typeof(Proofs.Tests.EpicReleaseValidation.FolderValidationSet), folders);
+                var logger = new ListLogger();
+                string app = ProgramRunner.TempFolder("agent");
+
+                Cycle(new MonitoringDataProvider(app, app, new Version(10, 2, 3), logger, new FixedParameters(kiosk)), reporter);
+
+                Assert.Empty(logger.Lines);
+                object resID = ResID(Environment.MachineName);
+                Assert.Equal("10.2.3", Latest(resID, 99004501, ""));
+                Assert.Equal("Error", Latest(resID, 99004601, "Kiosk^Grp^2.0"));
+                Assert.Equal("Error", MonitoringDatabase.Scalar("SELECT value FROM latestvalues WHERE resid = @r AND attrid = 99004701 AND context LIKE 'Kiosk^Grp^2.0^FileSystem:%'", "@r", resID));
             }
         }
     }
