@@ -149,5 +149,31 @@ namespace Proofs.Tests.EpicReleaseMonitoring
                 Assert.Equal("Error", MonitoringDatabase.Scalar("SELECT value FROM latestvalues WHERE resid = @r AND attrid = 99004701 AND context LIKE 'Kiosk^Grp^2.0^FileSystem:%'", "@r", resID));
             }
         }
+
+        [Fact]
+        public void ConfigurationUpdate_TakesTheDefaultForSeveralMetricGroups_SwitchesPerfCheckOff_JoinsTheServiceGroups()
+        {
+            string app = ProgramRunner.TempFolder("agent");
+            void Group(string name, string file, string xml)
+            {
+                Directory.CreateDirectory(Path.Combine(app, "Config", "Groups", name));
+                File.WriteAllText(Path.Combine(app, "Config", "Groups", name, file), xml);
+            }
+            Group("Default", "PerformanceCounter.config", "<PerformanceCounters on=\"true\"><MetricsGroup name=\"Default\" /></PerformanceCounters>");
+            Group("A", "PerfCheck.config", "<PerfCheck on=\"true\" />");
+            Group("Web", "ServiceStatus.config", "<ServiceStatus on=\"true\"><Service name=\"W3SVC\" /><Service name=\"cron\" /></ServiceStatus>");
+            Group("Base", "ServiceStatus.config", "<ServiceStatus on=\"true\"><Service name=\"CRON\" /></ServiceStatus>");
+            var handler = new MonitoringConfigurationHandler(app, app);
+            int warnings = 0;
+            handler.WarningLogged += (o, e) => warnings++;
+
+            handler.Update(new[] { "A", "B" }, new[] { "Web", "Base" }, new[] { "A", "B" }, new string[0]);
+
+            string Read(string file) => File.ReadAllText(Path.Combine(app, "Config", file));
+            Assert.Contains("<MetricsGroup name=\"Default\"", Read("PerformanceCounter.config"));
+            Assert.Contains("on=\"false\"", Read("PerfCheck.config"));
+            Assert.Equal(2, System.Text.RegularExpressions.Regex.Matches(Read("ServiceStatus.config"), "<Service ").Count);
+            Assert.Equal(2, warnings);
+        }
     }
 }
