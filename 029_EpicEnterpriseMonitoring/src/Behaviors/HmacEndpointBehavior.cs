@@ -25,7 +25,7 @@ namespace Epic.EnterpriseMonitoring.Behaviors
 
         public void ApplyClientBehavior(ServiceEndpoint endpoint, System.ServiceModel.Dispatcher.ClientRuntime clientRuntime)
         {
-            foreach (var op in clientRuntime.ClientOperations)
+            foreach (var op in clientRuntime.Operations)
             {
                 // Parameter inspectors run before message inspectors, so the hash is in the call
                 // context before HmacMessageInspector reads it.
@@ -34,7 +34,7 @@ namespace Epic.EnterpriseMonitoring.Behaviors
 
             // Both inspectors resolve the same registration directory from the same URL, so
             // hmac.key and clientId.bin come from one place.
-            clientRuntime.ClientMessageInspectors.Add(new HmacMessageInspector(_dataFilerUrl, _registrationHelper));
+            clientRuntime.MessageInspectors.Add(new HmacMessageInspector(_dataFilerUrl, _registrationHelper));
         }
 
         public void ApplyDispatchBehavior(
