@@ -32,6 +32,7 @@ namespace Proofs.Tests.EpicReleaseMonitoring
             => Task.FromResult<IReadOnlyList<NamedValidationParameters>>(_sets);
     }
 
+    [Collection("MonitoringDatabase")]
     public class ReporterTests
     {
         internal static ISystemPulseReporter Reporter(string urls)
