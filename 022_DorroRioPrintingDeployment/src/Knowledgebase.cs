@@ -317,7 +317,7 @@ namespace DorroRio.Printing.Deployment
 		/// <summary>
 		/// Error if failed to locate EPS service
 		/// </summary>
-		public static ErrorData GetFailedToFindEpsServiceError(Exception innerException, Release.Diagnostics.IAutomationObservable target)
+		public static ErrorData GetFailedToFindEpsServiceError(Exception innerException, Epic.Release.Diagnostics.IAutomationObservable target)
 		{
 			// This method and GetFailedToOpenMaintModeFileError take an IAutomationObservable
 			// target instead of object, so callers must supply that type.
@@ -331,7 +331,7 @@ namespace DorroRio.Printing.Deployment
 		/// <summary>
 		/// Error if failed to open maintenance mode file
 		/// </summary>
-		public static ErrorData GetFailedToOpenMaintModeFileError(Exception innerException, Release.Diagnostics.IAutomationObservable target)
+		public static ErrorData GetFailedToOpenMaintModeFileError(Exception innerException, Epic.Release.Diagnostics.IAutomationObservable target)
 		{
 			return KnowledgebaseProviderBase.CreateErrorData(new ApplicationException("Failed to open maintenance mode file due to error: " + innerException.Message, innerException)
 				, "29622"

@@ -9,11 +9,11 @@ namespace DorroRio.Printing.Deployment.Commands
     /// <summary>
     /// Takes no parameters. Each pipeline record runs one complete service update.
     /// </summary>
-    [Cmdlet(VerbsData.Optimize, "EcsmPdfReactorService", 
+    [Cmdlet(VerbsCommon.Optimize, "EcsmPdfReactorService", 
         RemotingCapability = RemotingCapability.OwnedByCommand)]
     public class ManagePdfReactorServiceCommand : Cmdlet
     {
-        public const string CmdletName = VerbsData.Optimize + "-" + CmdletNoun;
+        public const string CmdletName = VerbsCommon.Optimize + "-" + CmdletNoun;
         private const string CmdletNoun = "EcsmPdfReactorService";
 
         protected override void ProcessRecord()

@@ -6,6 +6,7 @@ using System.Linq;
 using System.Management;
 using System.Management.Automation;
 using System.Threading.Tasks;
+using Epic.Release.Administration.Printing;
 using Epic.Release.Automation;
 using Epic.Release.Data;
 using Microsoft.Win32;

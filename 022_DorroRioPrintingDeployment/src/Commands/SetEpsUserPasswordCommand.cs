@@ -4,7 +4,7 @@ using System.Security.AccessControl;
 using System.Security.Principal;
 using System.ServiceProcess;
 using Epic.EnterpriseServices.DeploymentUtilities;
-using Epic.EnterpriseServices.DeploymentUtilities.Constants.Registry;
+using static Epic.EnterpriseServices.DeploymentUtilities.Constants.Registry;
 using Epic.Release.Automation;
 using Microsoft.Win32;
 

@@ -2,9 +2,7 @@ namespace DorroRio.Printing.Deployment.Configuration.BcaClient
 {
 	using System;
     using System.Xml.Serialization;
-    using DorroRio.Printing.Configuration;
     using DorroRio.Printing.Deployment.Configuration.BcaClient;
-    using Epic.Printing.Components.HealthMonitor.Configuration;
 
     /// <summary>
     /// Represents the BCA client configuration element

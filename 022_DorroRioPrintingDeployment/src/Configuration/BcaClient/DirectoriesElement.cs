@@ -3,8 +3,6 @@ namespace DorroRio.Printing.Deployment.Configuration.BcaClient
     using System;
     using System.Xml.Serialization;
     using DorroRio.Printing.Deployment.Configuration.BcaClient;
-    using Helpers;
-    using Release;
 
     /// <summary>
     /// Represents the BCA client's in-place "file share."

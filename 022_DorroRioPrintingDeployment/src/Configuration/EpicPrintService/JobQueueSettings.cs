@@ -4,7 +4,6 @@ namespace DorroRio.Printing.Deployment.Configuration.EpicPrintService
 	using System.Collections.Generic;
 	using System.Xml.Serialization;
 
-	using Helpers;
 
 	[Serializable]
 	public class JobQueueSettings

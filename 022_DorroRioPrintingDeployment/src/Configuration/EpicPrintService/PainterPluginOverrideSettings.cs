@@ -3,7 +3,7 @@ namespace DorroRio.Printing.Deployment.Configuration.EpicPrintService
 	using System;
 	using System.Collections.Generic;
 	using System.Xml.Serialization;
-	using Release.Data;
+	using Epic.Release.Data;
 
 	/// <summary>
 	/// Painter overrides are compared as a list, so two settings objects with the same overrides

@@ -4,8 +4,6 @@ namespace DorroRio.Printing.Deployment.Configuration.EpicPrintService
 	using System.Collections.Generic;
 	using System.Xml.Serialization;
 
-	using Epic.Printing.Components.HealthMonitor.Configuration;
-	using Helpers;
 
 	/// <summary>
 	/// Root of the EpicPrintService XML file. Each section maps to one child element, and the cache

@@ -4,6 +4,12 @@ using System.Xml.Serialization;
 using System.Collections.Generic;
 
 namespace DorroRio.Printing.Deployment.Configuration.EventManager {
+    public enum DebugModeEnable { Off = 0, On = 1 }
+
+    public enum MsmqEnable { Off = 0, On = 1 }
+
+    public enum JobStatusMsgEnable { Off = 0, On = 1 }
+
     #region Version, Log, CacheLog, DebugMode, MSMQ, Job Status
 
     public class VersionElement {

@@ -405,7 +405,7 @@ namespace DorroRio.Printing.Deployment.Configuration.PdfReactor
         {
             var serviceName = PdfReactorHelper.GetServiceNameForMajorVersion(installationInfo.DisplayVersion.Major);
 
-            var factory = new Release.Service.ExtendedServiceControllerFactory();
+            var factory = new Epic.Release.Service.ExtendedServiceControllerFactory();
             using (var controller = factory.GetServiceController(serviceName))
             {
                 OnVerbose($"Restarting service: {serviceName}");
