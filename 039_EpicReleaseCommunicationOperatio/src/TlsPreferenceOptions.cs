@@ -25,6 +25,11 @@ namespace Epic.Release.Communication.OperationalDatabase
         /// <summary>
         /// Server requires connections with Tls
         /// </summary>
-        Required = 3
+        Required = 3,
+
+        /// <summary>
+        /// Server requests Tls from Studio clients
+        /// </summary>
+        RequestStudioClients = 4
     }
 }

@@ -1,6 +1,5 @@
 using System;
 using Epic.Release.Communication.OperationalDatabase;
-using Epic.Release.Utility;
 
 namespace Epic.EnterpriseServices.ManagedDeployment
 {

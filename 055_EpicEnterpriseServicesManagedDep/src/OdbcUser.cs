@@ -1,6 +1,5 @@
 using System;
 using Epic.Release.Data;
-using Epic.Release.Utility;
 using Epic.Release.Xml;
 
 

@@ -52,7 +52,7 @@ namespace Epic.Release.Data
 			}
 		}
 
-		public static int SafeGetHashCode<T>(T value) => value == null ? 0 : value.GetHashCode();
+		public static int SafeGetHashCode<T>(this T value) => value == null ? 0 : value.GetHashCode();
 
 		public static int SafeGetHashCode<T>(IEqualityComparer<T> comparer, T value)
 		{
@@ -83,14 +83,31 @@ namespace Epic.Release.Data
 		}
 
 		/// <summary>
-		/// With nullEqualsEmpty null and the empty string count as equal.
+		/// With nullEqualsEmpty null and the empty string count as equal; with ignoreTrailingWhitespaces "a " equals "a".
 		/// </summary>
-		public static bool AreStringsEqual(StringComparer comparer, string x, string y, bool nullEqualsEmpty = false)
+		public static bool AreStringsEqual(this StringComparer comparer, string x, string y, bool nullEqualsEmpty = false, bool ignoreTrailingWhitespaces = false)
+			=> AreStringsEqual<StringComparer>(comparer, x, y, nullEqualsEmpty, ignoreTrailingWhitespaces);
+
+		/// <summary>
+		/// As above with any string comparer.
+		/// </summary>
+		public static bool AreStringsEqual<TComparer>(TComparer comparer, string x, string y, bool nullEqualsEmpty)
+			where TComparer : IEqualityComparer<string>
+			=> AreStringsEqual(comparer, x, y, nullEqualsEmpty, false);
+
+		private static bool AreStringsEqual<TComparer>(TComparer comparer, string x, string y, bool nullEqualsEmpty, bool ignoreTrailingWhitespaces)
+			where TComparer : IEqualityComparer<string>
 		{
 			if (nullEqualsEmpty)
 			{
 				x = x ?? string.Empty;
 				y = y ?? string.Empty;
+			}
+
+			if (ignoreTrailingWhitespaces)
+			{
+				x = x?.TrimEnd();
+				y = y?.TrimEnd();
 			}
 
 			return comparer.Equals(x, y);
@@ -170,6 +187,13 @@ namespace Epic.Release.Data
 
 			return true;
 		}
+
+		/// <summary>
+		/// AreEnumerablesEqual for a comparer of any type; shouldEnumeratorOrderOrderMatter is exactMatch.
+		/// </summary>
+		public static bool AreEnumerablesEqual<TComparer, T>(TComparer comparer, IEnumerable<T> x, IEnumerable<T> y, bool shouldEnumeratorOrderOrderMatter)
+			where TComparer : IEqualityComparer<T>
+			=> AreEnumerablesEqual<T>(comparer, x, y, shouldEnumeratorOrderOrderMatter);
 
 		/// <summary>
 		/// Order-independent hash of the items, so it agrees with AreEnumerablesEqual in either mode.

@@ -2,7 +2,6 @@ using System;
 using System.Diagnostics.CodeAnalysis;
 using System.Xml.Serialization;
 
-using Epic.EnterpriseServices.ManagedDeployment.Programs;
 
 namespace Epic.EnterpriseServices.ManagedDeployment.Configuration
 {

@@ -2,25 +2,9 @@ using System;
 using System.Xml;
 using System.Xml.Serialization;
 
-using Epic.EnterpriseServices.ManagedDeployment.Programs;
 
 namespace Epic.EnterpriseServices.ManagedDeployment.Configuration
 {
-    /// <summary>
-    /// Describes a configuration file that can be transformed before loading and saving, and
-    /// optionally encrypted when it is saved.
-    /// </summary>
-    public interface IInterconnectXmlConfig // concept of the config file wrapper
-    {
-        string ConfigFile { get; } // Implementer defines the filename
-        bool DeployEnabled { get; } // Implementer defines if this config file should get deployed
-        bool AesEncrypted { get; } // Implementer defines if this config file should get aes encrypted as the last thing during the save process.
-        void DecryptData(string encryptionPassword); // Implementer defines decryption at load time... takes a password
-        void EncryptData(XmlDocument xmlDocument); // Implementer defines encryption at save time, takes the document
-        XmlDocument BeforeLoadTransform(XmlDocument docFromFile); // Implementer defines transform prior to load
-        XmlDocument BeforeSaveTransform(XmlDocument serializedDoc, int majorVersion); // Implementer defines transform prior to save
-    }
-
     [Serializable]
     public abstract class InterconnectXmlConfigBase : IInterconnectXmlConfig
     {

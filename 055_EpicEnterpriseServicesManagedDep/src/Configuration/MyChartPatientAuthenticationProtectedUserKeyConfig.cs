@@ -1,6 +1,5 @@
 using System;
 
-using Epic.EnterpriseServices.ManagedDeployment.Programs;
 
 namespace Epic.EnterpriseServices.ManagedDeployment.Configuration
 {

@@ -1,6 +1,5 @@
 using System;
 using System.Diagnostics.CodeAnalysis;
-using Epic.EnterpriseServices.ManagedDeployment.Programs;
 using System.Xml.Serialization;
 
 namespace Epic.EnterpriseServices.ManagedDeployment.Configuration

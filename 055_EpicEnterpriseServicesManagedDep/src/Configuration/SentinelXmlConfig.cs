@@ -2,7 +2,6 @@ using System;
 using System.Diagnostics.CodeAnalysis;
 using System.Xml;
 using System.Xml.Serialization;
-using Epic.EnterpriseServices.ManagedDeployment.LiveMigration;
 using Epic.Release.Data;
 using Epic.Release.Xml;
 

@@ -3,7 +3,6 @@ using System.Diagnostics.CodeAnalysis;
 using System.IO;
 using System.Xml.Serialization;
 
-using Epic.EnterpriseServices.ManagedDeployment.Programs;
 using Epic.Release.Data;
 using Epic.Release.Xml;
 
