@@ -8,6 +8,18 @@ namespace Epic.Release.Distributed.ClientApi
     /// </summary>
     public enum Application : short
     {
+        /// <summary>No application could be read, e.g. from an invoker's command line.</summary>
+        [Description( "Undefined" )]
+        Undefined = -1,
+
+        /// <summary>A job that no application has been set on yet.</summary>
+        [Description( "Not Set" )]
+        NotSet = -2,
+
+        /// <summary>A forced update job that names no single application.</summary>
+        [Description( "None" )]
+        None = -3,
+
         /// <summary>Used for updating all applications.</summary>
         [Description( "All Applications" )]
         All = 0,
@@ -82,6 +94,21 @@ namespace Epic.Release.Distributed.ClientApi
 
         /// <summary>For updating WebView2 (x64).</summary>
         [Description( "WebView2 (x64)" )]
-        WebView2x64 = 15
+        WebView2x64 = 15,
+
+
+        /// <summary>For updating the WebView2 runtime used by Hyperspace.</summary>
+        [Description( "Hyperspace WebView2" )]
+        HYPERSPACE = 16,
+
+
+        /// <summary>For updating the WebView2 runtime used by Eclipse.</summary>
+        [Description( "Eclipse WebView2" )]
+        WV2ECLIPSE = 17,
+
+
+        /// <summary>For updating the backup WebView2 download.</summary>
+        [Description( "Slack WebView2" )]
+        SlackEpicWebView2 = 18
     }
 }

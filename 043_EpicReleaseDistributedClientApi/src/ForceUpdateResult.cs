@@ -76,6 +76,39 @@ namespace Epic.Release.Distributed.ClientApi
         /// <summary>
         /// The client is determined not to have a valid installation of Satellite.
         /// </summary>
-        SatelliteNotFullyInstalled = 7
+        SatelliteNotFullyInstalled = 7,
+
+
+        /// <summary>
+        /// The agent updated the application as requested.
+        /// </summary>
+        [Description( "Updated" )]
+        Updated = 8,
+
+
+        /// <summary>
+        /// The request was cancelled before the agent produced a result.
+        /// </summary>
+        [Description( "Cancelled" )]
+        Cancelled = 9,
+
+
+        /// <summary>
+        /// The request could not be queued or signalled, or the agent stored no result for it.
+        /// </summary>
+        [Description( "Failed" )]
+        Failed = 10,
+
+
+        /// <summary>
+        /// The agent's registry could not be opened to read the result.
+        /// </summary>
+        NoRegoPermission = 11,
+
+
+        /// <summary>
+        /// The agent stored a result that is not a value of this enumeration.
+        /// </summary>
+        InvalidReturnValue = 12
     }
 }

@@ -32,7 +32,7 @@ namespace Epic.Release.Distributed.COMClientAPI
 
         public bool IsAgentWaitingForRemoteClientToClose(string majorVersion)
         {
-            return _distributedAgentApi.IsAgentWaitingForApplicationClose(Application.Client, majorVersion);
+            return _distributedAgentApi.IsAgentWaitingForApplicationClose(Application.EpicCareRemoteClient, majorVersion);
         }
 
         public bool IsAgentWaitingForWarpDriveToClose(string majorVersion)
@@ -50,7 +50,7 @@ namespace Epic.Release.Distributed.COMClientAPI
         /// </summary>
         public void TriggerUpdateForRemoteClient(int millisecondsTimeout)
         {
-            _distributedAgentApi.TriggerUpdateForApplication(Application.Client, millisecondsTimeout);
+            _distributedAgentApi.TriggerUpdateForApplication(Application.EpicCareRemoteClient, millisecondsTimeout);
         }
 
         public void TriggerUpdateForWarpDrive(int millisecondsTimeout)
