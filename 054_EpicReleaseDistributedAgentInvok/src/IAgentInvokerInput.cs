@@ -1,8 +1,5 @@
 using Epic.Release.ArgumentParsing;
-using Epic.Release.ClientApi;
-using Epic.Release.ClientApi.AppLaunch;
 using Epic.Release.Distributed.ClientApi;
-using Epic.Release.Distributed.Common;
 using Epic.Release.Distributed.AgentInvoker.ArgumentDefinitions;
 using System.IO.Pipes;
 using System.Windows;

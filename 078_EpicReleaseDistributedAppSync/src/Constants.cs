@@ -34,6 +34,7 @@ namespace Epic.Release.Distributed.AppSync
         internal const string VersionRegKey = "Version";
         internal const string PathRegKey = "Path";
         internal const string ClientGuid = "ClientGuid";
+        internal const string TelemetryAgentDataDirectoryRegNode = "TelemetryAgentDataDirectory";
 
         internal static IRegistryKeyLocation DistributedRoot
         {

@@ -98,6 +98,24 @@ namespace Epic.Release.Distributed.AppSync.CrossDomain
 
         public Guid GetAgentGuid() => GetAgentId();
 
+        /// <summary>
+        /// The folder the agent's installer recorded under the Api key; empty when the agent is
+        /// not installed or has recorded none.
+        /// </summary>
+        public string GetTelemetryAgentDataDirectory()
+        {
+            if (IsAgentInstalled())
+            {
+                using (_registryLock())
+                using (IReadOnlyRegistryKey satelliteRoot = _registryKeyFactory.OpenKeyReadOnly(Constants.DistributedRoot))
+                using (IReadOnlyRegistryKey apiRoot = satelliteRoot?.OpenSubKeyReadOnly(Constants.ApiRegKeyNode))
+                {
+                    return apiRoot?.GetValue(Constants.TelemetryAgentDataDirectoryRegNode) as string ?? string.Empty;
+                }
+            }
+            return string.Empty;
+        }
+
         private T HandleAggExceptions<T>(Func<Task<T>> innerFunction)
         {
             try
@@ -106,7 +124,7 @@ namespace Epic.Release.Distributed.AppSync.CrossDomain
             }
             catch (Exception e)
             {
-                TaskHelper.HandleTaskErrors(e, handler: ex => throw ex);
+                TaskHelper.HandleTaskErrors(e, ex => throw ex);
                 // Never reached when the handler rethrows.
                 throw new NotSupportedException(); // Satisfy compiler error CS0161: "Not all code paths return a value"
             }
@@ -125,7 +143,7 @@ namespace Epic.Release.Distributed.AppSync.CrossDomain
         internal virtual async Task<ForceUpdateResult> RequestUpdateAsync(Application app, TimeSpan timeout)
         {
             // If we're not installed on this machine, there's nothing for us to do.
-            if (!IsAgentInstalled()) return ForceUpdateResult.NotInstalled;
+            if (!IsAgentInstalled()) return ForceUpdateResult.SatelliteNotFullyInstalled;
 
             // TotalMilliseconds is truncated to int; spans beyond int range overflow.
             ForceUpdateResult returnValue = await RequestUpdateInternalAsync(app, (int) timeout.TotalMilliseconds);
