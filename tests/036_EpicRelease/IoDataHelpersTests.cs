@@ -2,10 +2,13 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Security.AccessControl;
+using System.Threading.Tasks;
 using Epic.Release.ArgumentParsing;
 using Epic.Release.Data;
 using Epic.Release.IO;
 using Epic.Release.Text;
+using Epic.Release.Threading.Global;
 using Epic.Release.Windows;
 using Microsoft.Win32;
 using Xunit;
@@ -159,6 +162,20 @@ namespace Proofs.Tests.EpicRelease
         }
 
         [Fact]
+        public void DataTransformsAndRandom_RoundTripHexAndStayInInclusiveRange()
+        {
+            Assert.Equal("00FF1A", Transform.ConvertBytesToHex(Transform.ConvertHexStringToBytes("00ff1a")));
+            Assert.Throws<FormatException>(() => Transform.ConvertHexStringToBytes("abc"));
+
+            var random = new SecureRandom();
+            var seen = new HashSet<int>(Enumerable.Range(0, 300).Select(_ => random.GetInt32(0, 2)));
+            Assert.Equal(new[] { 0, 1, 2 }, seen.OrderBy(x => x));
+            Assert.Equal(7, random.GetInt32(7, 7));
+            Assert.DoesNotContain((byte)0, random.GetNonZero(64));
+            Assert.InRange(new RandomTimeGenerator(random).FromMinutes(1), TimeSpan.Zero, TimeSpan.FromMinutes(1));
+        }
+
+        [Fact]
         public void StringFormatter_SplitsQuotesPluralizesAndFillsNames()
         {
             Assert.Equal(new[] { @"C:\Program Files\IC\EpicSvcMaster-x86.exe", "Foo" }, StringFormatter.ParseCommandPieces("\"C:\\Program Files\\IC\\EpicSvcMaster-x86.exe\"  Foo").ToArray());
@@ -168,6 +185,64 @@ namespace Proofs.Tests.EpicRelease
             string qualified = StringFormatter.QualifyWindowsInstallerPropertyValue("say \"hi\"");
             Assert.Equal("\"say \"\"hi\"\"\"", qualified);
             Assert.Equal("say \"hi\"", StringFormatter.UnqualifyDoubleQuoteValue(qualified));
+        }
+
+        private class TestMutex : GlobalMutexBase
+        {
+            public TestMutex(string name, int timeout) : base(new GlobalSynchronizerInput<MutexAccessRule> { BaseName = name, TimeoutMilliseconds = timeout })
+            {
+            }
+
+            public IGlobalSynchronizerThreadAffine AsThreadAffine() => this;
+        }
+
+        private class TestSemaphore : GlobalSemaphoreMutexBase
+        {
+            public TestSemaphore(string name) : base(new GlobalSynchronizerInput<SemaphoreAccessRule> { BaseName = name, TimeoutMilliseconds = 0 })
+            {
+            }
+        }
+
+        [Fact]
+        public async Task GlobalSemaphore_IsHeldAcrossAwaitsUntilTheLockIsDisposed()
+        {
+            string name = "Proofs036S-" + Guid.NewGuid().ToString("N");
+            IGlobalSynchronizer first = new TestSemaphore(name);
+            IDisposable held = await first.ObtainAsync();
+            await Task.Yield();
+
+            IGlobalSynchronizer second = new TestSemaphore(name);
+            Assert.False(await second.IsAvailableAsync());
+            var refused = await Assert.ThrowsAsync<ObtainSynchronizerException>(() => second.ObtainAsync());
+            Assert.IsType<ObtainSynchronizerTimeoutException>(refused.InnerException);
+
+            held.Dispose();
+            Assert.True(await second.IsAvailableAsync());
+        }
+
+        private static T OnOwnThread<T>(Func<T> work)
+        {
+            T result = default;
+            var thread = new System.Threading.Thread(() => result = work());
+            thread.Start();
+            thread.Join();
+            return result;
+        }
+
+        [Fact]
+        public void GlobalMutex_ObtainReturnsTheLockAndDisposingReleasesIt()
+        {
+            string name = "Proofs036-" + Guid.NewGuid().ToString("N");
+            IGlobalSynchronizerThreadAffine first = new TestMutex(name, 1000);
+            IDisposable held = first.Obtain();
+
+            Exception other = OnOwnThread(() => Record.Exception(() => new TestMutex(name, 0).AsThreadAffine().Obtain()));
+            Assert.IsType<ObtainSynchronizerException>(other);
+            Assert.IsType<ObtainSynchronizerTimeoutException>(other.InnerException);
+
+            held.Dispose();
+            Assert.Null(OnOwnThread(() => Record.Exception(() => new TestMutex(name, 0).AsThreadAffine().Obtain().Dispose())));
+            Assert.Throws<ArgumentNullException>(() => new TestMutex(" ", 0));
         }
     }
 }
