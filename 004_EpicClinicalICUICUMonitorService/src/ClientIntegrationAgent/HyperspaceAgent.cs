@@ -5,9 +5,7 @@ using System.Threading;
 using System.Windows;
 using System.Windows.Threading;
 using Epic.Clinical.ICU.ICUMonitor.Logging;
-using Epic.Clinical.ICU.ICUMonitor.Services.SessionLevelTracking;
 using Epic.Clinical.ICU.ICUMonitor.Utilities;
-using Epic.Clinical.ICU.ICUMonitor.Utilities.Enumerations;
 using EIPICUIntegAgent04;
 
 namespace Epic.Clinical.ICU.ICUMonitor.Services.ClientIntegrationAgent
@@ -1119,7 +1117,8 @@ namespace Epic.Clinical.ICU.ICUMonitor.Services.ClientIntegrationAgent
                 if (!ignoreMoveString)
                 {
                     this.LogMessage(HyperspaceMessageLoggingType.ProcessingStarted, "Move to open patient's workspace");
-                    _agent.MoveToOpenWorkspace(msg.Event.PatientIdentifier.PatientID);
+                    string patientID = msg.Event.PatientIdentifier.PatientID;
+                    _agent.MoveToOpenWorkspace(ref patientID);
                     this.LogMessage(HyperspaceMessageLoggingType.ProcessingEnded, "Move to open patient's workspace");
                 }
                 else
