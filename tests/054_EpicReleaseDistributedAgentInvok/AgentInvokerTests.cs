@@ -12,7 +12,7 @@ namespace Proofs.Tests.DistributedAgentInvoker
         private static readonly string Exe = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Epic.Release.Distributed.AgentInvoker.exe");
 
         [Fact]
-        public void UnderMonoTheInvokerStopsAtItsWpfHelperBeforeSignallingAnything()
+        public void InvokerUnderMonoStopsAtStartupOnPresentationCore()
         {
             string registry = ProgramRunner.TempFolder("agentinvoker-registry");
             string api = Path.Combine(registry, "LocalMachine", "software", "epic systems corporation", "satellite", "api");
