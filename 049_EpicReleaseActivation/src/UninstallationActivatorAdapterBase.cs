@@ -18,9 +18,9 @@ namespace Epic.Release.Activation
         {
             var result = installer.Uninstall(WhatIf);
 
-            // A completed uninstall and one already performed both count as success, so the step
-            // passes on a machine that no longer has the component.
-            return result == InstallationStatus.Complete || result == InstallationStatus.AlreadyPerformed;
+            // A completed uninstall and one already performed both leave the component not installed
+            // (Absent or Incompatible), so the step passes on a machine that no longer has the component.
+            return DeploymentHelper.IsNotInstalled(result);
         }
     }
 }
