@@ -25,8 +25,9 @@ namespace Epic.Release.Data
                 throw new ArgumentNullException(nameof(specification));
 
             Type builderType = FindType(specification.BuilderClassName);
-            Type configurationType = FindType(specification.ConfigurationClassName);
-            object configuration = string.IsNullOrEmpty(specification.SerializedConfiguration)
+            // A builder that needs no configuration is named without a configuration type.
+            Type configurationType = string.IsNullOrEmpty(specification.ConfigurationClassName) ? null : FindType(specification.ConfigurationClassName);
+            object configuration = configurationType == null || string.IsNullOrEmpty(specification.SerializedConfiguration)
                 ? null
                 : JsonConvert.DeserializeObject(specification.SerializedConfiguration, configurationType);
 

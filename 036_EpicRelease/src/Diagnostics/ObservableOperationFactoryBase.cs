@@ -3,11 +3,13 @@ using System;
 namespace Epic.Release.Diagnostics
 {
     /// <summary>
-    /// A factory of an operation that needs no configuration.
+    /// A factory of an operation that needs no configuration (a specification naming it carries none).
     /// </summary>
-    public abstract class ObservableOperationFactoryBase
+    public abstract class ObservableOperationFactoryBase : IObservableOperationFactory
     {
         public abstract IObservableOperation Create();
+
+        IObservableOperation IObservableOperationFactory.Create(object configuration) => Create();
     }
 
     /// <summary>

@@ -15,6 +15,14 @@ namespace DorroRio.PoolManager.Shared.Distributed.Configuration
         StoreBrowseNSG = 2,
 
         [Description("VMware Horizon Apps")]
-        Rdsh = 3
+        Rdsh = 3,
+
+        // The names other versions of the settings and of the registry writer give the same methods: the number is
+        // what the registry and the serialized settings hold, so each name keeps its method's number.
+        StoreBrowse = StoreBrowseLocal,
+        CitrixReceiverSingleApp = StoreBrowseLocal,
+        Netscaler = StoreBrowseNSG,
+        CitrixNetscalerGatewaySingleApp = StoreBrowseNSG,
+        ThinmanRdshApplication = Rdsh
     }
 }

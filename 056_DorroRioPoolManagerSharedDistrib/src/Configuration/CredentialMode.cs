@@ -15,5 +15,12 @@ namespace DorroRio.PoolManager.Shared.Distributed.Configuration
         PromptUserForCredentials = 3,
         [Description("Use Windows automatic logon credentials")]
         UseAutoLogonCreds = 4,
+
+        // The names the registry writer of another version gives the same modes (its "always use this account" mode,
+        // the Windows passthrough that becomes RDSH token passthrough, the interactive sign-in whose credentials
+        // may be cached): each keeps its mode's number, which is what the serialized settings hold.
+        UsePresetCredentials = UseProvidedAccount,
+        TokenSso = UsePassthrough,
+        SmartCardInteractive = PromptUserForCredentials,
     }
 }
