@@ -176,7 +176,7 @@ namespace DorroRio.PoolManager.Distributed.Actions
             // Receiver must have storebrowse.exe present.
             if (!System.IO.File.Exists(browsePath))
             {
-                OnError(Knowledgebase.GetStoreBrowseNotFoundForReceiver(browsePath, this));
+                OnError(DorroRio.PoolManager.Distributed.Knowledgebase.GetStoreBrowseNotFoundForReceiver(browsePath, this));
                 return true;
             }
 
@@ -426,7 +426,7 @@ namespace DorroRio.PoolManager.Distributed.Actions
                     // later steps still run.
                     if (string.IsNullOrEmpty(encryptString))
                     {
-                        OnError(Knowledgebase.GetEncryptPasswordError(this));
+                        OnError(DorroRio.PoolManager.Distributed.Knowledgebase.GetEncryptPasswordError(this));
                         return;
                     }
 
