@@ -147,5 +147,22 @@ namespace Proofs.Tests.EpicReleaseActivation
 
             Assert.False(ActivatorTests.Run<UpdateMonikerIisApplicationActivatorFactory>(new UpdateMonikerIisApplicationConfiguration("Portal", "/Portal", "/Portal_9")).Result);
         }
+    
+        [Fact]
+        public void IisApplicationInstallation_CreatesTheApplicationInItsPool()
+        {
+            LocalIis.Configure(new[] { ("Portal", 1, new (string, string, string)[0]) }, ("PortalPool", true));
+            string folder = ProgramRunner.TempFolder("iisapp");
+            var settings = new Epic.Release.Administration.Web.IisApplicationInstallerSettings("Portal", "/Portal_4", "PortalPool",
+                new Epic.Release.Administration.Web.VirtualPathMap(new Epic.Release.Administration.Web.VirtualPath("/", folder))) { SkipNtfsPermissionSetup = true };
+
+            var run = ActivatorTests.Run<IisApplicationInstallationActivatorFactory>(new IisApplicationInstallationActivatorConfiguration(settings), viaJson: false);
+
+            Assert.True(run.Result, string.Join("; ", run.Messages.Select(m => m.Text)));
+            using (var manager = new Microsoft.Web.Administration.ServerManager())
+            {
+                Assert.Equal("PortalPool", manager.Sites["Portal"].Applications["/Portal_4"].ApplicationPoolName);
+            }
+        }
     }
 }
