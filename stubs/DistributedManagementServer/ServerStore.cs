@@ -1,0 +1,142 @@
+// Stand-in for the distributed agent's management server: the data it holds, in one JSON file.
+//   { "Machines": [ { "ClientGuid": "...", "Jobs": [ DistributedActionJob... ] } ],
+//     "Settings": { DistributedSettings... }, "SettingsTimestamp": 0,
+//     "Results": { "<ClientGuid>": [ DistributedResult... ] }, "SavedSettings": { "<ClientGuid>": timestamp } }
+// Tokens handed out by the auth call are held in memory only.
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using Newtonsoft.Json;
+using Newtonsoft.Json.Linq;
+
+namespace DistributedManagementServer
+{
+    public class ServerStore
+    {
+        // Statuses of a finished job (DistributedActionStatus: MaxAttemptsReached 1, Error 2, Success 32, Skipped 4096).
+        private const int CompletedStatuses = 1 | 2 | 32 | 4096;
+
+        private readonly string _path;
+        private readonly object _lock = new object();
+        private readonly Dictionary<string, string> _tokens = new Dictionary<string, string>();
+        private readonly JObject _data;
+
+        public ServerStore(string path)
+        {
+            _path = path;
+            _data = File.Exists(path) ? JObject.Parse(File.ReadAllText(path)) : new JObject();
+        }
+
+        private JObject Machine(string clientGuid) =>
+            (_data["Machines"] as JArray)?.OfType<JObject>()
+                .FirstOrDefault(m => string.Equals((string)m["ClientGuid"], clientGuid, StringComparison.OrdinalIgnoreCase));
+
+        /// <summary>A token for a machine the server knows; null for any other.</summary>
+        public string IssueToken(string clientGuid)
+        {
+            lock (_lock)
+            {
+                if (clientGuid == null || Machine(clientGuid) == null)
+                {
+                    return null;
+                }
+
+                var token = Guid.NewGuid().ToString("N");
+                _tokens[token] = (string)Machine(clientGuid)["ClientGuid"];
+                return token;
+            }
+        }
+
+        /// <summary>The machine a token was issued to, or null.</summary>
+        public string ClientOf(string token)
+        {
+            lock (_lock)
+            {
+                return token != null && _tokens.TryGetValue(token, out var guid) ? guid : null;
+            }
+        }
+
+        public JObject Settings(string clientGuid)
+        {
+            lock (_lock)
+            {
+                var settings = (JObject)(_data["Settings"]?.DeepClone() ?? new JObject());
+                settings["Timestamp"] = (long?)_data["SettingsTimestamp"] ?? 0L;
+                return settings;
+            }
+        }
+
+        public void SettingsSaved(string clientGuid, long timestamp)
+        {
+            lock (_lock)
+            {
+                Section("SavedSettings")[clientGuid] = timestamp;
+                Save();
+            }
+        }
+
+        /// <summary>The machine's jobs that have no finished result yet.</summary>
+        public JObject Actions(string clientGuid)
+        {
+            lock (_lock)
+            {
+                var results = Section("Results")[clientGuid] as JArray ?? new JArray();
+                var finished = new HashSet<long>(results.OfType<JObject>()
+                    .Where(r => ((int?)r["Status"] & CompletedStatuses) != 0)
+                    .Select(r => (long)r["ActionId"]));
+                var jobs = (Machine(clientGuid)?["Jobs"] as JArray ?? new JArray()).OfType<JObject>()
+                    .Where(j => !finished.Contains((long)j["Id"]));
+                return new JObject { ["ActionJobs"] = new JArray(jobs), ["IsAgentUpdate"] = false };
+            }
+        }
+
+        /// <summary>Keeps the latest result of each action, as the agent's own result collection does.</summary>
+        public int AddResults(string clientGuid, JArray posted)
+        {
+            lock (_lock)
+            {
+                var results = Section("Results")[clientGuid] as JArray ?? new JArray();
+                foreach (var result in posted.OfType<JObject>())
+                {
+                    foreach (var old in results.OfType<JObject>().Where(r => (long)r["ActionId"] == (long)result["ActionId"]).ToList())
+                    {
+                        old.Remove();
+                    }
+
+                    results.Add(result);
+                }
+
+                Section("Results")[clientGuid] = results;
+                Save();
+                return posted.Count;
+            }
+        }
+
+        public void Record(string clientGuid, string call, JToken body)
+        {
+            lock (_lock)
+            {
+                var calls = Section("Calls")[clientGuid] as JArray ?? new JArray();
+                calls.Add(new JObject { ["Call"] = call, ["Body"] = body });
+                Section("Calls")[clientGuid] = calls;
+                Save();
+            }
+        }
+
+        private JObject Section(string name)
+        {
+            if (!(_data[name] is JObject section))
+            {
+                _data[name] = section = new JObject();
+            }
+
+            return section;
+        }
+
+        private void Save()
+        {
+            File.WriteAllText(_path, _data.ToString(Formatting.Indented));
+        }
+    }
+}
