@@ -292,7 +292,7 @@ namespace Epic.Release.DistributedClient
         
             // A canceled context starts another iteration with a fresh ExecuterContext instead of
             // ending the process.
-            if (_executerContextReference.Value.Status == ExecutionStatus.Canceled)
+            if (_executerContextReference.Value.Status == ExecutionStatus.Cancelled)
             {
                 return false;
             }

@@ -107,7 +107,7 @@ namespace DistributedManagementServer
                 case "GET updates/getsettings":
                     return (HttpStatusCode.OK, _store.Settings(client));
                 case "POST updates/savesettingssucceeded":
-                    _store.SettingsSaved(client, (long)Parse(body));
+                    _store.SettingsSaved(client, Parse(body));
                     return (HttpStatusCode.OK, new JValue(true));
                 case "GET updates/getactions":
                     return (HttpStatusCode.OK, _store.Actions(client));

@@ -1,6 +1,6 @@
 // Stand-in for the distributed agent's management server: the data it holds, in one JSON file.
 //   { "Machines": [ { "ClientGuid": "...", "Jobs": [ DistributedActionJob... ] } ],
-//     "Settings": { DistributedSettings... }, "SettingsTimestamp": 0,
+//     "Settings": { DistributedSettings... }, "SettingsTimestamp": "2026-01-01T00:00:00Z",
 //     "Results": { "<ClientGuid>": [ DistributedResult... ] }, "SavedSettings": { "<ClientGuid>": timestamp } }
 // Tokens handed out by the auth call are held in memory only.
 using System;
@@ -14,8 +14,9 @@ namespace DistributedManagementServer
 {
     public class ServerStore
     {
-        // Statuses of a finished job (DistributedActionStatus: MaxAttemptsReached 1, Error 2, Success 32, Skipped 4096).
-        private const int CompletedStatuses = 1 | 2 | 32 | 4096;
+        // Statuses after which a job is not handed out again (DistributedActionStatus: MaxAttemptsReached 1, Warning 4,
+        // Success 32, Skipped 4096); a job whose result is an error goes out again at the next check-in.
+        private const int CompletedStatuses = 1 | 4 | 32 | 4096;
 
         private readonly string _path;
         private readonly object _lock = new object();
@@ -62,12 +63,12 @@ namespace DistributedManagementServer
             lock (_lock)
             {
                 var settings = (JObject)(_data["Settings"]?.DeepClone() ?? new JObject());
-                settings["Timestamp"] = (long?)_data["SettingsTimestamp"] ?? 0L;
+                settings["Timestamp"] = _data["SettingsTimestamp"] ?? new JValue(new DateTime(2000, 1, 1, 0, 0, 0, DateTimeKind.Utc));
                 return settings;
             }
         }
 
-        public void SettingsSaved(string clientGuid, long timestamp)
+        public void SettingsSaved(string clientGuid, JToken timestamp)
         {
             lock (_lock)
             {

@@ -52,7 +52,7 @@ namespace Epic.Release.Distributed.Executers
             {
                 return new UninstallExecuter(CreateUninstallInput());
             }
-            else if (_input.Arguments.HasFlag(InstallFlags.S))
+            else if (_input.Arguments.HasFlag(InstallFlags.S) || _input.Arguments.HasFlag(InstallFlags.RunServiceTask))
             {
                 return new ServiceExecuter(CreateRunContextInput());
             }

@@ -192,8 +192,28 @@ namespace Epic.Release.Distributed.Install
         NPP = 15,
 
         /// <summary>
-        /// 16 is the highest value in use, so a new flag would take 17 to stay unique.
+        /// Flag indicative of a non-persistent image's delete request.
         /// </summary>
-        NPD = 16
+        NPD = 16,
+
+        /// <summary>
+        /// Run at the console, logging to it as well.
+        /// </summary>
+        Console = 17,
+
+        /// <summary>
+        /// Skip the non-persistent machine's read/write prompt.
+        /// </summary>
+        DebugLogging = 18,
+
+        /// <summary>
+        /// Run as the non-persistent (VDI) task.
+        /// </summary>
+        RunNonPersistentServiceTask = 19,
+
+        /// <summary>
+        /// Run as the Windows service; the service name given as an argument stands for it.
+        /// </summary>
+        RunServiceTask = 20
     }
 }

@@ -382,7 +382,7 @@ namespace Epic.Release.Distributed.RunContext
         {
             try
             {
-                if (_input.ExecuterContext.Status == ExecutionStatus.Idle)
+                if (_input.ExecuterContext.Status == ExecutionStatus.Running)
                 {
                     _input.ExecuterContext.Cancel();
                 }

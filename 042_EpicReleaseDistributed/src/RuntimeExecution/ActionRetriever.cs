@@ -1,0 +1,89 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Threading.Tasks;
+using Epic.Release.Distributed.ActionJobs;
+using Epic.Release.Distributed.Executers;
+using Epic.Release.Distributed.ProcessorQueues;
+using Epic.Release.Distributed.WebRequests;
+
+namespace Epic.Release.Distributed.RuntimeExecution
+{
+    /// <summary>
+    /// Checks in for jobs: asks the management server for this machine's actions, queues those not already run to
+    /// completion on the queue each names, and once every queue has run dry posts the results and, outside a
+    /// service run, finishes the run.
+    /// </summary>
+    public class ActionRetriever : RepeatableExecuterBase
+    {
+        internal const string GetActionsActionName = "getActions";
+
+        private readonly IClientContext _context;
+        private readonly IProcessorQueueCollection _processorQueues;
+        private readonly IExecuter _resultPoster;
+        private readonly IExecuterContext _executerContext;
+        private readonly bool _isForcedExecute;
+
+        public ActionRetriever(IProcessorQueueCollection processorQueues, IExecuter resultPoster, IExecuterContext executerContext, bool isForcedExecute)
+            : this(ClientContextFactory.GetClientContext(), processorQueues, resultPoster, executerContext, isForcedExecute)
+        {
+        }
+
+        internal ActionRetriever(IClientContext context, IProcessorQueueCollection processorQueues, IExecuter resultPoster, IExecuterContext executerContext, bool isForcedExecute)
+        {
+            _context = context ?? throw new ArgumentNullException(nameof(context));
+            _processorQueues = processorQueues ?? throw new ArgumentNullException(nameof(processorQueues));
+            _resultPoster = resultPoster ?? throw new ArgumentNullException(nameof(resultPoster));
+            _executerContext = executerContext ?? throw new ArgumentNullException(nameof(executerContext));
+            _isForcedExecute = isForcedExecute;
+        }
+
+        public override string ActionDescription => "retrieving actions from server";
+
+        protected internal override async Task RunInternalAsync()
+        {
+            var queued = await RetrieveAndQueueAsync(_isForcedExecute || _context.IsForce);
+            OnVerbose($"Queued {queued} action(s) from server.");
+
+            await _processorQueues.DoOnAllFinishedAsync(() => { }, _executerContext.CancellationToken);
+            await _resultPoster.RunAsync();
+            if (_context.CurrentRunType != RunType.Service)
+            {
+                _executerContext.Finish();
+            }
+        }
+
+        /// <summary>
+        /// Asks for the actions and queues them; returns how many were queued.
+        /// </summary>
+        protected async Task<int> RetrieveAndQueueAsync(bool isForce)
+        {
+            var response = await _context.WebRequestRunner.ExecuteWebRequestAsync<GetActionsResponse>(new GetActions(isForce));
+            var jobs = (response?.ActionJobs ?? Enumerable.Empty<DistributedActionJob>())
+                .Where(job => !_context.ActionJobModule.HasCompletedResult(job.Id))
+                .ToList();
+
+            foreach (var jobsOfQueue in jobs.GroupBy(job => job.QueueTypeName))
+            {
+                var queue = _processorQueues.GetQueue(jobsOfQueue.Key);
+                await queue.AddAsync(new JobGrouping { Jobs = jobsOfQueue.ToList() }, _executerContext.CancellationToken);
+            }
+
+            return jobs.Count;
+        }
+
+        private class GetActions : WebRequestBase
+        {
+            private readonly bool _isForce;
+
+            public GetActions(bool isForce) : base(GetActionsActionName)
+            {
+                _isForce = isForce;
+            }
+
+            public override string GetRequestParameterString() => _isForce.ToString();
+
+            public override string ToString() => "Get actions.";
+        }
+    }
+}
