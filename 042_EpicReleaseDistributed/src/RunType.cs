@@ -11,6 +11,9 @@ namespace Epic.Release.Distributed
         ScheduledTask = 0,
 
         [Description("Service")]
-        Service
+        Service,
+
+        [Description("Console")]
+        Console
     }
 }

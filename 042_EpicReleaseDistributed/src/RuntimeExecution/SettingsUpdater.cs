@@ -100,7 +100,8 @@ namespace Epic.Release.Distributed.RuntimeExecution
                 // other current run type throws.
                 switch (_clientContext.CurrentRunType)
                 {
-                    case RunType.Task:
+                    case RunType.ScheduledTask:
+                    case RunType.Console:
                         break;
                     case RunType.Service:
                         _executerContext.Cancel();
