@@ -68,7 +68,7 @@ namespace Epic.Release.Distributed.OpenTelemetry
             }
         }
 
-        private string GetServicePath(string serviceName)
+        internal string GetServicePath(string serviceName)
         {
             // Backslashes and single quotes are escaped so the name stays inside the quoted WQL
             // string literal.
