@@ -4,6 +4,7 @@ using System.Linq;
 using System.Net;
 using System.Net.Http;
 using System.Threading.Tasks;
+using Epic.EnterpriseMonitoring;
 using Epic.Release.Deployment;
 using Epic.Release.Distributed.ClientApi;
 using Epic.Release.Distributed.Monitoring;
@@ -27,7 +28,7 @@ namespace Epic.Release.Distributed
         private readonly Lazy<WebRequestRunner> _webRequestRunner;
         private readonly Lazy<ActionJobModule> _actionJobModule;
         private readonly Lazy<ISecurityModule> _securityModule;
-        private readonly Lazy<IDownloadHelper> _downloadHelper;
+        private readonly Lazy<IDownloadHelper> _downloadHelper; // Epic.Release.Deployment's, as IClientContext holds it
         private readonly Lazy<IApplicationStatusApiHandler> _applicationStatusApiHandler;
         private readonly Lazy<IValidationParameterFactory> _validationParameterFactory;
         private readonly Lazy<ISystemPulseReporter> _systemPulseReporter;
@@ -55,7 +56,7 @@ namespace Epic.Release.Distributed
             _webRequestRunner = new Lazy<WebRequestRunner>(() => new WebRequestRunner(RegistryModule, this));
             _actionJobModule = new Lazy<ActionJobModule>(() => new ActionJobModule(this));
             _securityModule = new Lazy<ISecurityModule>(() => new SecurityModule(RegistryModule));
-            _downloadHelper = new Lazy<IDownloadHelper>(() => new DownloadHelper(() => RegistryModule.ProgramDataDirectory));
+            _downloadHelper = new Lazy<IDownloadHelper>(() => new Downloads.DownloadHelper(() => RegistryModule.ProgramDataDirectory));
             _applicationStatusApiHandler = new Lazy<IApplicationStatusApiHandler>(() => new ApplicationStatusApiHandler(RegistryModule));
             _validationParameterFactory = new Lazy<IValidationParameterFactory>(() => new ValidationParameterFactory(this));
             _systemPulseReporter = new Lazy<ISystemPulseReporter>(CreateSystemPulseReporter);
@@ -115,7 +116,9 @@ namespace Epic.Release.Distributed
             var urls = RegistryModule.DoesRegistryValueExist("SystemPulseUrl")
                 ? RegistryModule.ReadEncryptedValue<string>("SystemPulseUrl")
                 : string.Empty;
-            return SystemPulseReporterFactoryProvider.Create().GetSystemPulseReporter(urls);
+            var factory = new SystemPulseReporterFactory(new List<SystemPulseUrlAndRegistrationDetails>(), new SystemPulseReporterOptions(),
+                CurrentTimeProxy.Get(), new DataFilerAmbassadorFactory(), new DataFilerRegistrationHelper(new FileWrapper()));
+            return factory.GetSystemPulseReporter(urls);
         }
 
         public void Dispose()

@@ -10,9 +10,9 @@ using Epic.Release.Distributed.WebRequests;
 namespace Epic.Release.Distributed.RuntimeExecution
 {
     /// <summary>
-    /// Checks in for jobs: asks the management server for this machine's actions, queues those not already run to
-    /// completion on the queue each names, and once every queue has run dry posts the results and, outside a
-    /// service run, finishes the run.
+    /// Checks in for jobs: first posts the results kept from earlier runs, so that the server does not hand out again
+    /// what finished, then asks for this machine's actions and queues those not already run to completion on the
+    /// queue each names. The run context ends the run once the queues have run dry.
     /// </summary>
     public class ActionRetriever : RepeatableExecuterBase
     {
@@ -42,15 +42,9 @@ namespace Epic.Release.Distributed.RuntimeExecution
 
         protected internal override async Task RunInternalAsync()
         {
+            await _resultPoster.RunAsync();
             var queued = await RetrieveAndQueueAsync(_isForcedExecute || _context.IsForce);
             OnVerbose($"Queued {queued} action(s) from server.");
-
-            await _processorQueues.DoOnAllFinishedAsync(() => { }, _executerContext.CancellationToken);
-            await _resultPoster.RunAsync();
-            if (_context.CurrentRunType != RunType.Service)
-            {
-                _executerContext.Finish();
-            }
         }
 
         /// <summary>

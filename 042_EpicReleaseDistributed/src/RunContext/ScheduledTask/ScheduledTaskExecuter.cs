@@ -39,7 +39,7 @@ namespace Epic.Release.Distributed.RunContext.ScheduledTask
         protected override void AddCustomCheckInCancellingTasks()
         {
             // Called only in check-in or forced check-in modes. Membership and processor queue executers run in this mode.
-            AddChildTask(_input.RuntimeExecuters.ProcessorQueues.DoOnAllFinishedAsync(_input.ExecuterContext.Finish));
+            AddChildTask(_input.RuntimeExecuters.ProcessorQueues.DoOnAllFinishedAsync(_input.ExecuterContext.Finish, _input.ExecuterContext.CancellationToken));
         }
 
         /// <summary>
