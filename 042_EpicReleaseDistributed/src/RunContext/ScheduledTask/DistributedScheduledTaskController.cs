@@ -5,6 +5,7 @@ using Epic.Release.Threading.Processes;
 using System.IO;
 using Epic.Release.Distributed.Properties;
 using Epic.Release.IO;
+using Epic.Release.Execution;
 
 namespace Epic.Release.Distributed.RunContext.ScheduledTask
 {

@@ -1,4 +1,5 @@
 using Epic.Release.Threading.Processes;
+using Epic.Release.Execution;
 
 namespace Epic.Release.Distributed.RunContext.ScheduledTask
 {

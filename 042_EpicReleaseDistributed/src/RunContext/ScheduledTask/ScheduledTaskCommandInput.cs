@@ -1,4 +1,5 @@
 using System;
+using Epic.Release.Execution;
 
 namespace Epic.Release.Distributed.RunContext.ScheduledTask
 {
