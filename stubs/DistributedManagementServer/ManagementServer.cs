@@ -1,19 +1,24 @@
 // Stand-in for the distributed agent's management server: the HTTP side. Routes are those the agent's web requests
-// name ({Endpoint}/{ActionName}/{parameters}); every call but the plain ping and the auth call needs the token the
-// auth call handed out, in the Authorization header, as the agent's connections send it.
+// name ({Endpoint}/{ActionName}/{parameters}); every call but the plain ping, the registration and the auth call needs
+// the token the auth call handed out, in the Authorization header, as the agent's connections send it.
 using System;
 using System.IO;
 using System.Net;
+using System.Security.Cryptography;
 using System.Text;
 using System.Threading;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
+using Epic.Release.Security;
 
 namespace DistributedManagementServer
 {
     public class ManagementServer : IDisposable
     {
         private const string Prefix = "api/distributed/v1/";
+
+        // The IV the agent's access tokens are encrypted with (its SecurityModule.DefaultIVForDistributedTokens).
+        private static readonly byte[] TokenIV = new byte[16];
         private readonly HttpListener _listener = new HttpListener();
         private readonly ServerStore _store;
         private Thread _thread;
@@ -86,12 +91,19 @@ namespace DistributedManagementServer
                 return (HttpStatusCode.OK, new JValue(true));
             }
 
+            if (endpoint == "registration" && method == "POST")
+            {
+                var request = Parse(body);
+                var guid = _store.Register(Bytes(request?["ActivationKey"]), (Guid?)request?["MachineGuid"] ?? Guid.Empty,
+                    Bytes(request?["ClientPublicKey"]), (string)request?["Hostname"]);
+                return guid == null
+                    ? (HttpStatusCode.Forbidden, new JValue("Unknown activation key"))
+                    : (HttpStatusCode.OK, new JObject { ["ClientGuid"] = guid.Value.ToString() });
+            }
+
             if (endpoint == "auth" && method == "POST")
             {
-                var token = _store.IssueToken((string)Parse(body)?["ClientGuid"]);
-                return token == null
-                    ? (HttpStatusCode.Unauthorized, new JValue("Unknown machine"))
-                    : (HttpStatusCode.OK, new JObject { ["Token"] = token });
+                return Authenticate(Parse(body));
             }
 
             var client = _store.ClientOf(authorization);
@@ -124,6 +136,51 @@ namespace DistributedManagementServer
 
             return (HttpStatusCode.NotFound, new JValue($"No route {endpoint}/{action}"));
         }
+
+        /// <summary>
+        /// The agent's access request: an access token (AES data, AES key RSA-encrypted for this server, the shared
+        /// token IV) holding its client GUID and a challenge. A known machine gets a token, with the challenge echoed,
+        /// encrypted the same way for the public key it registered with.
+        /// </summary>
+        private (HttpStatusCode, JToken) Authenticate(JToken accessToken)
+        {
+            JObject request;
+            try
+            {
+                var cipher = new AsymmetricHybridCipherData
+                {
+                    SymmetricKey = Bytes(accessToken?["Key"]),
+                    Data = Bytes(accessToken?["Data"]),
+                    SymmetricIV = TokenIV,
+                };
+                request = JObject.Parse(Encoding.UTF8.GetString(new AsymmetricHybridEncryptor(2048, _store.ServerKey).Decrypt(cipher)));
+            }
+            catch (Exception ex) when (ex is CryptographicException || ex is JsonException || ex is ArgumentNullException)
+            {
+                return (HttpStatusCode.Unauthorized, new JValue("Unreadable access request"));
+            }
+
+            var client = (string)request["ClientGuid"];
+            var publicKey = _store.PublicKeyOf(client);
+            var token = publicKey == null ? null : _store.IssueToken(client);
+            if (token == null)
+            {
+                return (HttpStatusCode.Unauthorized, new JValue("Unknown machine"));
+            }
+
+            var answer = new JObject
+            {
+                ["Token"] = token,
+                ["Challenge"] = request["Challenge"],
+                ["MachineGuid"] = client,
+                ["RequestDelay"] = "00:00:00",
+            };
+            var encrypted = new AsymmetricHybridEncryptorWithStaticIV(2048, publicKey, TokenIV)
+                .Encrypt(Encoding.UTF8.GetBytes(answer.ToString(Formatting.None)));
+            return (HttpStatusCode.OK, new JObject { ["Key"] = encrypted.SymmetricKey, ["Data"] = encrypted.Data });
+        }
+
+        private static byte[] Bytes(JToken token) => token == null || token.Type == JTokenType.Null ? null : Convert.FromBase64String((string)token);
 
         private static JToken Parse(string body) => string.IsNullOrWhiteSpace(body) ? null : JToken.Parse(body);
 

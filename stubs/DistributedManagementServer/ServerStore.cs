@@ -1,5 +1,7 @@
 // Stand-in for the distributed agent's management server: the data it holds, in one JSON file.
-//   { "Machines": [ { "ClientGuid": "...", "Jobs": [ DistributedActionJob... ] } ],
+//   { "ActivationKeys": [ "<base64>" ], "ServerKey": "<base64 RSA key blob, made at first start>",
+//     "ServerPublicKey": "<base64, what the agent's install takes as /PK>",
+//     "Machines": [ { "ClientGuid": "...", "PublicKey": "<base64>", "Hostname": "...", "Jobs": [ DistributedActionJob... ] } ],
 //     "Settings": { DistributedSettings... }, "SettingsTimestamp": "2026-01-01T00:00:00Z",
 //     "Results": { "<ClientGuid>": [ DistributedResult... ] }, "SavedSettings": { "<ClientGuid>": timestamp } }
 // Tokens handed out by the auth call are held in memory only.
@@ -7,6 +9,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Security.Cryptography;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 
@@ -27,13 +30,67 @@ namespace DistributedManagementServer
         {
             _path = path;
             _data = File.Exists(path) ? JObject.Parse(File.ReadAllText(path)) : new JObject();
+            if (_data["ServerKey"] == null)
+            {
+                using (var rsa = new RSACryptoServiceProvider(2048) { PersistKeyInCsp = false })
+                {
+                    _data["ServerKey"] = Convert.ToBase64String(rsa.ExportCspBlob(true));
+                    _data["ServerPublicKey"] = Convert.ToBase64String(rsa.ExportCspBlob(false));
+                }
+
+                Save();
+            }
+        }
+
+        public byte[] ServerKey => Convert.FromBase64String((string)_data["ServerKey"]);
+
+        /// <summary>
+        /// Enrols a machine whose activation key the server holds; its client GUID is the one it asked for when free.
+        /// Null for an unknown activation key.
+        /// </summary>
+        public Guid? Register(byte[] activationKey, Guid requestedGuid, byte[] publicKey, string hostname)
+        {
+            lock (_lock)
+            {
+                var keys = (_data["ActivationKeys"] as JArray)?.Select(k => (string)k) ?? Enumerable.Empty<string>();
+                if (activationKey == null || !keys.Contains(Convert.ToBase64String(activationKey)))
+                {
+                    return null;
+                }
+
+                var guid = requestedGuid != Guid.Empty && Machine(requestedGuid.ToString()) == null ? requestedGuid : Guid.NewGuid();
+                if (!(_data["Machines"] is JArray machines))
+                {
+                    _data["Machines"] = machines = new JArray();
+                }
+
+                machines.Add(new JObject
+                {
+                    ["ClientGuid"] = guid.ToString(),
+                    ["PublicKey"] = Convert.ToBase64String(publicKey),
+                    ["Hostname"] = hostname,
+                    ["Jobs"] = new JArray(),
+                });
+                Save();
+                return guid;
+            }
+        }
+
+        /// <summary>The public key a machine registered with, or null for an unknown machine.</summary>
+        public byte[] PublicKeyOf(string clientGuid)
+        {
+            lock (_lock)
+            {
+                var key = (string)Machine(clientGuid)?["PublicKey"];
+                return key == null ? null : Convert.FromBase64String(key);
+            }
         }
 
         private JObject Machine(string clientGuid) =>
             (_data["Machines"] as JArray)?.OfType<JObject>()
                 .FirstOrDefault(m => string.Equals((string)m["ClientGuid"], clientGuid, StringComparison.OrdinalIgnoreCase));
 
-        /// <summary>A token for a machine the server knows; null for any other.</summary>
+        /// <summary>A token for a machine the server knows (by its client GUID); null for any other.</summary>
         public string IssueToken(string clientGuid)
         {
             lock (_lock)

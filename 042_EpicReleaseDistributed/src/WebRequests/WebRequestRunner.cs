@@ -8,41 +8,47 @@ using System.Text;
 using System.Threading;
 using System.Threading.Tasks;
 using Epic.Release.Data;
+using Epic.Release.Distributed.OAuth2;
 using Epic.Release.Distributed.Registry;
-using Newtonsoft.Json;
 
 namespace Epic.Release.Distributed.WebRequests
 {
     /// <summary>
     /// Sends the agent's requests to its management server. The server addresses are those the install (/H) and the
-    /// settings hand on, kept in the registry; internal ones are tried before external ones, the first that answers
-    /// serves the request. Requests that need authentication carry the token the server's auth endpoint gave this
-    /// machine (asked for with its client GUID, again after a 401). A failed answer throws.
+    /// settings hand on, kept (encrypted) in the registry; addresses not yet used are tried first and become the
+    /// current ones once one answers, then internal ones before external ones. Requests that need authentication
+    /// carry the token the server's auth endpoint gave in answer to this machine's access request (an access token
+    /// from AuthenticationTokenGenerator, encrypted for the server; the answer is encrypted for this machine and must
+    /// echo the request's challenge); a 401 asks for a new one once. A failed answer throws.
     /// </summary>
     internal class WebRequestRunner : IWebRequestRunner
     {
-        internal const string InternalUrlsValueName = "InternalUrls";
-        internal const string ExternalUrlsValueName = "ExternalUrls";
+        internal const string InternalUrlsValueName = "KuiperInternalURLs";
+        internal const string ExternalUrlsValueName = "KuiperExternalURLs";
+        internal const string NewInternalUrlsValueName = "KuiperNewInternalURLs";
+        internal const string NewExternalUrlsValueName = "KuiperNewExternalURLs";
         private const char UrlDelimiter = ';';
 
         private readonly IRegistryModule _registryModule;
-        private readonly Func<Guid> _clientGuid;
+        private readonly Func<AuthenticationTokenGenerator> _tokenGenerator;
         private readonly SemaphoreSlim _tokenLock = new SemaphoreSlim(1, 1);
         private readonly ECSMConnectionCollection _connections = new ECSMConnectionCollection();
         private readonly object _connectionsLock = new object();
         private string _token;
 
         public WebRequestRunner(IRegistryModule registryModule, IClientContext clientContext)
-            : this(registryModule, () => clientContext.ClientGuid)
+            : this(registryModule, () => new AuthenticationTokenGenerator(clientContext, RunContext.Settings.ImageInfo.GetDataAccessor(registryModule)))
         {
         }
 
-        internal WebRequestRunner(IRegistryModule registryModule, Func<Guid> clientGuid)
+        internal WebRequestRunner(IRegistryModule registryModule, Func<AuthenticationTokenGenerator> tokenGenerator)
         {
             _registryModule = registryModule ?? throw new ArgumentNullException(nameof(registryModule));
-            _clientGuid = clientGuid ?? throw new ArgumentNullException(nameof(clientGuid));
+            _tokenGenerator = tokenGenerator ?? throw new ArgumentNullException(nameof(tokenGenerator));
             _connections.Add(false, UrlAccessibility.InternalUrl, null, ReadUrls(InternalUrlsValueName));
             _connections.Add(false, UrlAccessibility.ExternalUrl, null, ReadUrls(ExternalUrlsValueName));
+            _connections.Add(true, UrlAccessibility.InternalUrl, null, ReadUrls(NewInternalUrlsValueName));
+            _connections.Add(true, UrlAccessibility.ExternalUrl, null, ReadUrls(NewExternalUrlsValueName));
         }
 
         public event EventHandler<string> NoConnectionAvailable;
@@ -72,8 +78,8 @@ namespace Epic.Release.Distributed.WebRequests
 
         public Task UpdateUrlsIfNewAsync(IReadOnlyList<Uri> internalUrls, IReadOnlyList<Uri> externalUrls)
         {
-            UpdateUrlsIfNew(UrlAccessibility.InternalUrl, InternalUrlsValueName, internalUrls);
-            UpdateUrlsIfNew(UrlAccessibility.ExternalUrl, ExternalUrlsValueName, externalUrls);
+            UpdateUrlsIfNew(UrlAccessibility.InternalUrl, NewInternalUrlsValueName, internalUrls);
+            UpdateUrlsIfNew(UrlAccessibility.ExternalUrl, NewExternalUrlsValueName, externalUrls);
             return Task.CompletedTask;
         }
 
@@ -97,12 +103,22 @@ namespace Epic.Release.Distributed.WebRequests
             {
                 if (_token == null)
                 {
-                    var body = JsonSerializationHelper.ConvertToJson(new AuthenticationRequest { ClientGuid = _clientGuid() });
+                    var generator = _tokenGenerator();
+                    var body = JsonSerializationHelper.ConvertToJson(await generator.GenerateAsync().ConfigureAwait(false));
                     using (var response = await SendToFirstAnsweringAsync(ApiConfig.AuthEndpoint, HttpMethod.Post, body, null, CancellationToken.None).ConfigureAwait(false))
                     {
                         await EnsureSuccessAsync(response).ConfigureAwait(false);
                         var content = await response.Content.ReadAsStringAsync().ConfigureAwait(false);
-                        _token = JsonSerializationHelper.ConvertFromJson<AuthenticationResponse>(content).Token;
+#pragma warning disable 618
+                        var answer = AccessTokenEncryptionHelper.Decrypt<AccessResponseTokenData>(
+                            JsonSerializationHelper.ConvertFromJson<AccessToken>(content), _registryModule.ReadEncryptedValue<byte[]>("PrivateKey"));
+#pragma warning restore 618
+                        if (answer.Challenge == null || !answer.Challenge.SequenceEqual(generator.LatestChallenge))
+                        {
+                            throw new HttpRequestException("The server's answer to the access request does not echo its challenge.");
+                        }
+
+                        _token = answer.Token;
                     }
                 }
 
@@ -161,6 +177,7 @@ namespace Epic.Release.Distributed.WebRequests
             var failures = new StringBuilder();
             foreach (var connection in connections)
             {
+                cancellationToken.ThrowIfCancellationRequested();
                 using (var request = new HttpRequestMessage(method, relativeUrl))
                 {
                     if (body != null)
@@ -176,6 +193,11 @@ namespace Epic.Release.Distributed.WebRequests
                     try
                     {
                         var response = await connection.HttpClient.SendAsync(request, cancellationToken).ConfigureAwait(false);
+                        if (connection.RepresentsNewUrlSet)
+                        {
+                            MoveNewUrlsToCurrent();
+                        }
+
                         ConnectionSuccess?.Invoke(this, connection.Url.ToString());
                         return response;
                     }
@@ -210,9 +232,13 @@ namespace Epic.Release.Distributed.WebRequests
         }
 
         private IEnumerable<ECSMConnection> Connections() =>
-            _connections.Get(false, UrlAccessibility.InternalUrl).Concat(_connections.Get(false, UrlAccessibility.ExternalUrl));
+            _connections.Get(true, UrlAccessibility.InternalUrl).Concat(_connections.Get(true, UrlAccessibility.ExternalUrl))
+                .Concat(_connections.Get(false, UrlAccessibility.InternalUrl)).Concat(_connections.Get(false, UrlAccessibility.ExternalUrl));
 
-        private void UpdateUrlsIfNew(UrlAccessibility accessibility, string valueName, IReadOnlyList<Uri> urls)
+        /// <summary>
+        /// New addresses are kept apart until one of them answers.
+        /// </summary>
+        private void UpdateUrlsIfNew(UrlAccessibility accessibility, string newValueName, IReadOnlyList<Uri> urls)
         {
             if (urls == null)
             {
@@ -228,10 +254,35 @@ namespace Epic.Release.Distributed.WebRequests
                 }
 
                 _connections.Add(true, accessibility, null, urls);
-                _connections.MoveNewToCurrent(accessibility);
-                _registryModule.SetValue(valueName, string.Join(UrlDelimiter.ToString(), urls.Select(u => u.ToString())));
+                WriteUrls(newValueName, urls);
             }
         }
+
+        private void MoveNewUrlsToCurrent()
+        {
+            lock (_connectionsLock)
+            {
+                foreach (var (accessibility, valueName, newValueName) in new[]
+                         {
+                             (UrlAccessibility.InternalUrl, InternalUrlsValueName, NewInternalUrlsValueName),
+                             (UrlAccessibility.ExternalUrl, ExternalUrlsValueName, NewExternalUrlsValueName),
+                         })
+                {
+                    var newUrls = _connections.Get(true, accessibility).Select(c => c.Url).ToList();
+                    if (newUrls.Count == 0)
+                    {
+                        continue;
+                    }
+
+                    _connections.MoveNewToCurrent(accessibility);
+                    WriteUrls(valueName, newUrls);
+                    WriteUrls(newValueName, new List<Uri>());
+                }
+            }
+        }
+
+        private void WriteUrls(string valueName, IReadOnlyList<Uri> urls) =>
+            _registryModule.SetEncryptedValue(valueName, string.Join(UrlDelimiter.ToString(), urls.Select(u => u.ToString())));
 
         private IReadOnlyList<Uri> ReadUrls(string valueName)
         {
@@ -240,7 +291,14 @@ namespace Epic.Release.Distributed.WebRequests
                 return new List<Uri>();
             }
 
-            return _registryModule.ReadValue<string>(valueName)
+            byte[] stored = _registryModule.ReadValue<byte[]>(valueName);
+            if (stored == null || stored.Length == 0)
+            {
+                // The install leaves an empty value until it has addresses.
+                return new List<Uri>();
+            }
+
+            return _registryModule.ReadEncryptedValue<string>(valueName)
                 .Split(new[] { UrlDelimiter }, StringSplitOptions.RemoveEmptyEntries)
                 .Select(u => new Uri(u))
                 .ToList();
@@ -250,16 +308,6 @@ namespace Epic.Release.Distributed.WebRequests
         {
             _connections.Dispose();
             _tokenLock.Dispose();
-        }
-
-        private class AuthenticationRequest
-        {
-            public Guid ClientGuid { get; set; }
-        }
-
-        private class AuthenticationResponse
-        {
-            public string Token { get; set; }
         }
     }
 }
