@@ -46,7 +46,8 @@ namespace Epic.Release.Distributed
             _registryModule = new Lazy<RegistryModule>(() =>
             {
                 var registryModule = new RegistryModule();
-                if (registryModule.DoesDistributedKeyExist())
+                // The install writes the agent's path and version; before it has, there is nothing to read.
+                if (registryModule.DoesDistributedKeyExist() && registryModule.DoesRegistryValueExist("Path"))
                 {
                     registryModule.ReadFromRegistry();
                 }
