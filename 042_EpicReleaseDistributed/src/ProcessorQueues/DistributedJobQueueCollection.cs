@@ -1,11 +1,4 @@
 using System;
-using Epic.Release.Distributed.Activation;
-using Epic.Release.Distributed.AppSyncServices;
-using Epic.Release.Distributed.Network;
-using Epic.Release.Distributed.SoftwareUpdater;
-using Epic.Release.Distributed.Validation;
-using Epic.Release.Logging;
-using Epic.Release.Nuget;
 
 namespace Epic.Release.Distributed.ProcessorQueues
 {

@@ -1,6 +1,5 @@
 using Epic.Release.Diagnostics;
 using Epic.Release.Distributed.ActionJobs;
-using Epic.Release.Threading.Tasks;
 using System;
 using System.Threading;
 using System.Threading.Tasks;

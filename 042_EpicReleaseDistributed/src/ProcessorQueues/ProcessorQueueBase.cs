@@ -3,7 +3,6 @@ using System.Threading;
 using System.Threading.Tasks;
 using Epic.Release.Distributed.ActionJobs;
 using Epic.Release.Diagnostics;
-using Epic.Release.Exceptions;
 using Epic.Release.Threading;
 
 namespace Epic.Release.Distributed.ProcessorQueues

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Threading;
 using System.Threading.Tasks;
 using Epic.Release.Distributed.ActionJobs;
-using Epic.Release.Distributed.Communication;
 
 namespace Epic.Release.Distributed.ProcessorQueues
 {

@@ -2,7 +2,6 @@ using System;
 using System.Threading;
 using System.Threading.Tasks;
 using Epic.Release.Distributed.ActionJobs;
-using Epic.Release.Distributed.Communication;
 
 namespace Epic.Release.Distributed.ProcessorQueues
 {

@@ -1,4 +1,3 @@
-using Epic.Release.Common;
 
 namespace Epic.Release.Distributed.WebRequests
 {
