@@ -6,7 +6,6 @@ namespace Epic.Release.Distributed.Settings
     using Epic.Release.Distributed.Feature;
     using Epic.Release.Distributed.RunContext.Settings;
     using Epic.Release.Distributed.SecuritySetup;
-    using Epic.Release.Distributed.WebRequestRunner;
     using Epic.Release.IO;
     using Epic.Release.Monitoring;
 
