@@ -1,5 +1,4 @@
 using Epic.Release.Diagnostics;
-using Epic.Release.Distributed.ClientApi.Clients.Implementation;
 
 namespace Epic.Release.Distributed.ClientApi
 {
