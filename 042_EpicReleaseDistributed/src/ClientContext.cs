@@ -23,7 +23,6 @@ namespace Epic.Release.Distributed
     /// </summary>
     internal class ClientContext : IClientContext
     {
-        private readonly ICancelable _cancelable;
         private readonly Lazy<RegistryModule> _registryModule;
         private readonly Lazy<WebRequestRunner> _webRequestRunner;
         private readonly Lazy<ActionJobModule> _actionJobModule;
@@ -40,7 +39,6 @@ namespace Epic.Release.Distributed
         {
             CurrentRunType = runType;
             RunContextControllers = runContextControllers;
-            _cancelable = cancelable;
             IsForce = isForce;
 
             _registryModule = new Lazy<RegistryModule>(() =>
@@ -105,11 +103,6 @@ namespace Epic.Release.Distributed
         public Runtime RuntimeSettings => _runtimeSettings.Value;
 
         public IExternalWebRequestRunner ExternalWebRequestRunner => _externalWebRequestRunner.Value;
-
-        /// <summary>
-        /// Asks the run that owns this context to stop, as the service's stop request does.
-        /// </summary>
-        internal void RequestCancellation() => _cancelable?.RequestCancellation();
 
         private ISystemPulseReporter CreateSystemPulseReporter()
         {
