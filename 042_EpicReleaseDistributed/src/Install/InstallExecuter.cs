@@ -11,7 +11,6 @@ using Epic.Release.Distributed.DeploymentOperations;
 using Epic.Release.Distributed.Monitoring;
 using Epic.Release.Distributed.RunContext;
 using Epic.Release.Distributed.RunContext.Settings;
-using Epic.Release.Distributed.Security;
 using Epic.Release.Distributed.Settings;
 using Epic.Release.Distributed.Utility;
 using Epic.Release.Distributed.WebRequests;

@@ -47,7 +47,7 @@ namespace Epic.Release.Distributed.Monitoring
             try
             {
                 // Try and refresh from network service first
-                var result = await _requestRunner.ExecuteWebRequestAsync(new GetValidationParameters());
+                var result = await _requestRunner.ExecuteWebRequestAsync<IReadOnlyList<NamedValidationParameters>>(new GetValidationParameters());
                 // The cache is refreshed only after a successful fetch, so a failed request never
                 // overwrites the last stored parameters. An exception from Update also lands in
                 // the catch and falls back to the older copy.

@@ -32,7 +32,7 @@ namespace Epic.Release.Distributed.OpenTelemetry
         /// <inheritdoc />
         public async Task<AccessToken> GetTokenAsync()
         {
-            var token = await _clientContext.WebRequestRunner.ExecuteWebRequestAsync(_getCloudServiceAccessTokenRequest);
+            var token = await _clientContext.WebRequestRunner.ExecuteWebRequestAsync<AccessToken>(_getCloudServiceAccessTokenRequest);
             // A null token, or one with neither data nor key, only raises a warning. The value is
             // still returned, and the file writer treats the same condition as having no token.
             if (token == null || (token.Data == null && token.Key == null))

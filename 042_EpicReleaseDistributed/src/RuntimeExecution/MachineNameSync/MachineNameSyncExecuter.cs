@@ -70,7 +70,7 @@ namespace Epic.Release.Distributed.RuntimeExecution.MachineNameSync
             {
                 var requestBody = new UpdateMachineNameRequestBody() { Hostname = localMachineName };
                 // Make the web request to Kuiper
-                var response = await _webRequestRunner.ExecuteWebRequestAsync(
+                var response = await _webRequestRunner.ExecuteWebRequestAsync<UpdateMachineNameResponse>(
                     new UpdateMachineNameRequest(requestBody));
 
                 #region Check the Response from Kuiper
