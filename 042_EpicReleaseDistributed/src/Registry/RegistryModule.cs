@@ -266,11 +266,11 @@ namespace Epic.Release.Distributed.Registry
         public IRegistryKey OpenBaseKeyWithMachineBitness() => _registryKeyFactory.OpenBaseKey(RegistryHive.LocalMachine, GetRegistryView());
 
         public IReadOnlyRegistryKey OpenDistributedKeyReadOnly(IRegistryKey baseKey) =>
-            baseKey.OpenSubKeyReadOnly(InstallConstants.SatelliteRegistryPath);
+            baseKey.OpenSubKeyReadOnly(InstallConstants.RegistryKeyName);
 
         public bool TryOpenDistributedKeyWritable(IRegistryKey baseKey, out IRegistryKey distributedKey)
         {
-            distributedKey = baseKey.OpenSubKeyWritable(InstallConstants.SatelliteRegistryPath);
+            distributedKey = baseKey.OpenSubKeyWritable(InstallConstants.RegistryKeyName);
             return distributedKey != null;
         }
 
@@ -279,7 +279,7 @@ namespace Epic.Release.Distributed.Registry
             if (!TryOpenDistributedKeyWritable(baseKey, out var result))
             {
                 throw new RegistryException(
-                    $@"Could not open registry key {InstallConstants.SatelliteRegistryPath}");
+                    $@"Could not open registry key {InstallConstants.RegistryKeyName}");
             }
             return result;
         }
@@ -288,7 +288,7 @@ namespace Epic.Release.Distributed.Registry
         {
             using (var satelliteKey = OpenDistributedKeyReadOnly(baseKey))
             {
-                return satelliteKey?.OpenSubKeyReadOnly(InstallConstants.ApiRegistryName);
+                return satelliteKey?.OpenSubKeyReadOnly(InstallConstants.ApiRegistryKeyNode);
             }
         }
 
@@ -296,7 +296,7 @@ namespace Epic.Release.Distributed.Registry
         {
             using (var satelliteKey = OpenDistributedKeyWritable(baseKey))
             {
-                apiKey = satelliteKey.OpenSubKeyWritable(InstallConstants.ApiRegistryName);
+                apiKey = satelliteKey.OpenSubKeyWritable(InstallConstants.ApiRegistryKeyNode);
             }
 
             return apiKey != null;
@@ -330,7 +330,7 @@ namespace Epic.Release.Distributed.Registry
                     if (distribKey == null)
                     {
                         throw new RegistryException(
-                            $@"Could not read registry key {InstallConstants.SatelliteRegistryPath}");
+                            $@"Could not read registry key {InstallConstants.RegistryKeyName}");
                     }
 
                     var value = distribKey.GetValue(registryKeyName);

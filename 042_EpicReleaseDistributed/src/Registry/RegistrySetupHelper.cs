@@ -1,6 +1,7 @@
 using System;
 using System.Security.AccessControl;
 using System.Security.Principal;
+using Epic.Release.Distributed.Install;
 using Epic.Release.Windows;
 
 namespace Epic.Release.Distributed.Registry
@@ -36,7 +37,7 @@ namespace Epic.Release.Distributed.Registry
         {
             using (var baseKey = _registryModule.OpenBaseKey())
             {
-                const string satelliteKeyPath = InstallConstants.SatelliteRegistryPath;
+                const string satelliteKeyPath = InstallConstants.RegistryKeyName;
                 using (var newSatelliteKey = baseKey.CreateSubKey(satelliteKeyPath))
                 {
                     if (newSatelliteKey == null)
