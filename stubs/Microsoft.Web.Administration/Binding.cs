@@ -1,5 +1,6 @@
 // Stand-in for IIS's Microsoft.Web.Administration bindings: a <binding protocol="http" bindingInformation="ip:port:host"/>
-// of a site in applicationHost.config. Only the members the project calls are here.
+// of a site in applicationHost.config.
+using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
@@ -8,43 +9,45 @@ using System.Xml.Linq;
 
 namespace Microsoft.Web.Administration
 {
-    public sealed class BindingCollection : IEnumerable<Binding>
+    public sealed class BindingCollection : ConfigurationElementCollectionBase<Binding>
     {
-        private readonly List<Binding> _bindings;
+        internal BindingCollection(XElement element) : base(element, "binding", "bindingInformation") { }
 
-        internal BindingCollection(XElement bindings)
+        internal override Binding Create(XElement element) => new Binding(element);
+
+        public Binding Add(string bindingInformation, string bindingProtocol) =>
+            AddItem(new XAttribute("protocol", bindingProtocol), new XAttribute("bindingInformation", bindingInformation));
+
+        public Binding Add(string bindingInformation, byte[] certificateHash, string certificateStoreName)
         {
-            _bindings = bindings?.Elements("binding").Select(element => new Binding(element)).ToList() ?? new List<Binding>();
+            Binding binding = Add(bindingInformation, "https");
+            binding.CertificateHash = certificateHash;
+            binding.CertificateStoreName = certificateStoreName;
+            return binding;
         }
-
-        public IEnumerator<Binding> GetEnumerator() => _bindings.GetEnumerator();
-
-        IEnumerator IEnumerable.GetEnumerator() => GetEnumerator();
     }
 
-    public sealed class Binding
+    /// <summary>A binding: protocol and "address:port:host" binding information.</summary>
+    public sealed class Binding : ConfigurationElement
     {
-        private readonly XElement _binding;
+        internal Binding(XElement element) : base(element) { }
 
-        internal Binding(XElement binding)
+        public string Protocol
         {
-            _binding = binding;
+            get { return GetString("protocol"); }
+            set { SetAttributeValue("protocol", value); }
         }
 
-        public string Protocol => (string)_binding.Attribute("protocol");
+        public string BindingInformation
+        {
+            get { return GetString("bindingInformation"); }
+            set { SetAttributeValue("bindingInformation", value); }
+        }
 
-        private string BindingInformation => (string)_binding.Attribute("bindingInformation");
-
-        /// <summary>
-        /// http and https bindings are "IP:Port:Host"; the others (net.tcp, net.pipe, ...) are not.
-        /// </summary>
         public bool IsIPPortHostBinding => Protocol == "http" || Protocol == "https";
 
         public string Host => IsIPPortHostBinding ? Part(2) : string.Empty;
 
-        /// <summary>
-        /// The address and port of an IP:Port:Host binding; "*" or an empty address is any address.
-        /// </summary>
         public IPEndPoint EndPoint
         {
             get
@@ -67,7 +70,7 @@ namespace Microsoft.Web.Administration
             int portSeparator  = hostSeparator < 0 ? -1 : information.LastIndexOf(':', hostSeparator - 1);
             if (portSeparator < 0)
             {
-                throw new System.FormatException($"The binding information \"{information}\" is not IP:Port:Host.");
+                throw new FormatException($"The binding information \"{information}\" is not IP:Port:Host.");
             }
 
             switch (index)
@@ -76,6 +79,22 @@ namespace Microsoft.Web.Administration
                 case 1: return information.Substring(portSeparator + 1, hostSeparator - portSeparator - 1);
                 default: return information.Substring(hostSeparator + 1);
             }
+        }
+
+        public byte[] CertificateHash
+        {
+            get
+            {
+                string hash = GetString("certificateHash");
+                return string.IsNullOrEmpty(hash) ? null : Enumerable.Range(0, hash.Length / 2).Select(i => Convert.ToByte(hash.Substring(i * 2, 2), 16)).ToArray();
+            }
+            set { SetAttributeValue("certificateHash", value == null ? null : string.Concat(value.Select(b => b.ToString("X2")))); }
+        }
+
+        public string CertificateStoreName
+        {
+            get { return GetString("certificateStoreName"); }
+            set { SetAttributeValue("certificateStoreName", value); }
         }
     }
 }

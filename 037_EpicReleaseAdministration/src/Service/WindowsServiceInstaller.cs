@@ -10,7 +10,6 @@ using System.ServiceProcess;
 using Epic.Release.Data;
 using Epic.Release.Deployment;
 using Epic.Release.IO;
-using Epic.Release.Management;
 using Epic.Release.Security;
 using Epic.Release.Service;
 
@@ -83,7 +82,10 @@ namespace Epic.Release.Administration.Service
       /// <see cref="ServiceAccount.LocalService"/>, 
       /// <see cref="ServiceAccount.NetworkService"/>, or 
       /// <see cref="ServiceAccount.User"/>.</value>
-      public ServiceAccount ServiceAccount { get; set; } = ServiceAccount.LocalSystem;
+      public ServiceAccount ServiceAccount { get { return (ServiceAccount)_serviceAccount; } set { _serviceAccount = value; } }
+
+      // Kept boxed: PowerShell 7 lacks ServiceAccount, and a field of that type would stop the class (and the module) loading.
+      private object _serviceAccount = ServiceAccount.LocalSystem;
 
       /// <summary>
       /// Gets or sets the service credential used to install the service.
@@ -204,7 +206,7 @@ namespace Epic.Release.Administration.Service
                if (!localService.Exists)
                {
                   OnVerbose(String.Format("The {0} service cannot be found.", Name));
-                  return InstallationStatus.NotInstalled;
+                  return InstallationStatus.Absent;
                }
 
                // A service that should be running but is not is a mismatch even if every setting
@@ -213,7 +215,7 @@ namespace Epic.Release.Administration.Service
                if (ShouldServiceBeRunning() && !isCurrentServiceEffectivelyRunning)
                {
                   OnVerbose(String.Format("The {0} service is not running but is expected to be running", Name));
-                  return InstallationStatus.RequiresIntervention;
+                  return InstallationStatus.InstalledInDifferentConfiguration;
                }
                // The executable path, account name, description and start mode are read from the
                // WMI Win32_Service instance for this service.
@@ -224,13 +226,13 @@ namespace Epic.Release.Administration.Service
                   // collected below.
                   if (!CheckServicePath(managementObject, localService.ServiceName))
                   {
-                     return InstallationStatus.RequiresIntervention;
+                     return InstallationStatus.InstalledInDifferentConfiguration;
                   }
 
                   // This may be RequiresIntervention or FileSystemError (a SID lookup failed), and
                   // it is passed on unchanged.
                   var serviceAccountInstallStatus = GetServiceAccountInstallStatus(managementObject, localService.ServiceName);
-                  if (serviceAccountInstallStatus != InstallationStatus.Matches)
+                  if (serviceAccountInstallStatus != InstallationStatus.Installed)
                   {
                      return serviceAccountInstallStatus;
                   }
@@ -274,13 +276,13 @@ namespace Epic.Release.Administration.Service
                      {
                         // RequiresIntervention makes InstallInternal stop and uninstall the
                         // service before installing it again.
-                        return InstallationStatus.RequiresIntervention;
+                        return InstallationStatus.InstalledInDifferentConfiguration;
                      }
                   }
                }
 
                OnVerbose(String.Format("The {0} service is installed.", localService.ServiceName));
-               return InstallationStatus.Matches;
+               return InstallationStatus.Installed;
             }
          }
          catch (Exception ex)
@@ -512,7 +514,7 @@ namespace Epic.Release.Administration.Service
             // LocalSystem is a predefined local account used by the service control manager.
             OnVerbose(String.Format("The {0} service is installed but is running under the LocalSystem account.", currentServiceName));
             OnDebug(String.Format("Service account security context: LocalSystem, Installer service account security context: User"));
-            return InstallationStatus.RequiresIntervention;
+            return InstallationStatus.InstalledInDifferentConfiguration;
          }
 
          // Some special identities will be determined to not to be the same as the specified service account (e.g. specified account is a domain account, machine has LocalSystem)
@@ -522,7 +524,7 @@ namespace Epic.Release.Administration.Service
          {
             OnVerbose(String.Format("The {0} service is installed but is not running under the specified service account security context.", currentServiceName));
             OnDebug(String.Format("Service user: {0}, Installer specified service user: {1}", currentStartName, userNameFromPsCredential));
-            return InstallationStatus.RequiresIntervention;
+            return InstallationStatus.InstalledInDifferentConfiguration;
          }
 
          // Comparing SID to SID instead of name to name because LSA authenticated string may not be the same as the one entered by the user
@@ -558,17 +560,17 @@ namespace Epic.Release.Administration.Service
             }
             // InstallInternal also stops, uninstalls and reinstalls the service when the status is
             // FileSystemError.
-            return InstallationStatus.FileSystemError;
+            return InstallationStatus.Broken;
          }
 
          if (!userNameInstallerSid.Equals(currentServiceUserSid))
          {
             OnVerbose(String.Format("The {0} service is installed but is running under a different account name than what is specified by the installer.", currentServiceName));
             OnDebug(String.Format("Service user: {0}, Installer specified service user: {1}", currentStartName, userNameFromPsCredential));
-            return InstallationStatus.RequiresIntervention;
+            return InstallationStatus.InstalledInDifferentConfiguration;
          }
 
-         return InstallationStatus.Matches;
+         return InstallationStatus.Installed;
       }
 
       private InstallationStatus GetLocalSystemAccountInstallStatus(string currentServiceName, string currentStartName)
@@ -579,10 +581,10 @@ namespace Epic.Release.Administration.Service
          {
             OnVerbose(String.Format("The {0} service is installed but is not running under the specified service account security context.", currentServiceName));
             OnDebug(String.Format("Service user: {0}, Installer specified service user: LocalSystem", currentStartName));
-            return InstallationStatus.RequiresIntervention;
+            return InstallationStatus.InstalledInDifferentConfiguration;
          }
 
-         return InstallationStatus.Matches;
+         return InstallationStatus.Installed;
       }
 
       private InstallationStatus GetLocalServiceAccountInstallStatus(string currentServiceName, string currentStartName)
@@ -592,7 +594,7 @@ namespace Epic.Release.Administration.Service
             // LocalSystem is a predefined local account used by the service control manager.
             OnVerbose(String.Format("The {0} service is installed but is running under the LocalSystem account.", currentServiceName));
             OnDebug(String.Format("Service account security context: LocalSystem, Installer service account security context: LocalService"));
-            return InstallationStatus.RequiresIntervention;
+            return InstallationStatus.InstalledInDifferentConfiguration;
          }
 
          // Only the full NT AUTHORITY\LocalService form, in any case, matches.
@@ -600,10 +602,10 @@ namespace Epic.Release.Administration.Service
          {
             OnVerbose(String.Format("The {0} service is installed but is not running under the specified service account security context.", currentServiceName));
             OnDebug(String.Format(@"Service user: {0}, Installer specified service user: NT AUTHORITY\LocalService", currentStartName));
-            return InstallationStatus.RequiresIntervention;
+            return InstallationStatus.InstalledInDifferentConfiguration;
          }
 
-         return InstallationStatus.Matches;
+         return InstallationStatus.Installed;
       }
 
       private InstallationStatus GetNetworkServiceAccountInstallStatus(string currentServiceName, string currentStartName)
@@ -613,7 +615,7 @@ namespace Epic.Release.Administration.Service
             // LocalSystem is a predefined local account used by the service control manager.
             OnVerbose(String.Format("The {0} service is installed but is running under the LocalSystem account.", currentServiceName));
             OnDebug(String.Format("Service account security context: LocalSystem, Installer service account security context: NetworkService"));
-            return InstallationStatus.RequiresIntervention;
+            return InstallationStatus.InstalledInDifferentConfiguration;
          }
 
          // Only the full NT AUTHORITY\NetworkService form, in any case, matches.
@@ -621,10 +623,10 @@ namespace Epic.Release.Administration.Service
          {
             OnVerbose(String.Format("The {0} service is installed but is not running under the specified service account security context.", currentServiceName));
             OnDebug(String.Format(@"Service user: {0}, Installer specified service user: NT AUTHORITY\NetworkService", currentStartName));
-            return InstallationStatus.RequiresIntervention;
+            return InstallationStatus.InstalledInDifferentConfiguration;
          }
 
-         return InstallationStatus.Matches;
+         return InstallationStatus.Installed;
       }
 
       /// <summary>
@@ -661,9 +663,9 @@ namespace Epic.Release.Administration.Service
          {
             // A service that exists but differs from the wanted settings is removed first, and a
             // repair always removes it. For NotInstalled the install proceeds directly.
-            if (((LastStatus == InstallationStatus.RequiresIntervention)
-                 || (LastStatus == InstallationStatus.FileSystemError)
-                 || (LastStatus == InstallationStatus.VersionMismatch))
+            if (((LastStatus == InstallationStatus.InstalledInDifferentConfiguration)
+                 || (LastStatus == InstallationStatus.Broken)
+                 || (LastStatus == InstallationStatus.Incompatible))
                 || isRepair)
             {
                // Passing true only changes the log text.
