@@ -3,7 +3,6 @@ using DorroRio.Serialization;
 using Epic.Release.Data;
 using Epic.Release.Diagnostics;
 using Epic.Release.Extensions;
-using Epic.Release.Serialization;
 using Newtonsoft.Json.Linq;
 
 namespace Epic.Release.Distributed.ActionData

@@ -1,6 +1,5 @@
 using System;
 using DorroRio.Serialization;
-using Epic.Release.CodeContracts.Availability;
 
 namespace Epic.Release.Distributed.ActionData
 {

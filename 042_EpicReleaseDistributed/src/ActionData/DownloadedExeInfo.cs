@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using Epic.Release.CodeContracts.Availability;
 using Epic.Release.Distributed.ActionJobs;
 using Epic.Release.Distributed.IO;
 using Epic.Release.Security;

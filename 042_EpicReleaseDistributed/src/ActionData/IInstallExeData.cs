@@ -1,4 +1,3 @@
-using Epic.Release.Administration.Application;
 using Epic.Release.Distributed.ActionData.Conditions;
 
 namespace Epic.Release.Distributed.ActionData

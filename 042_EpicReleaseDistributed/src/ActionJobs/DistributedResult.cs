@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Runtime.Serialization;
 using DorroRio.Serialization;
-using Epic.Release.CodeContracts.Availability;
 using Epic.Release.Diagnostics;
 using Epic.Release.Extensions;
 

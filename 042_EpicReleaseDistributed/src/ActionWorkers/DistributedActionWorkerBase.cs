@@ -1,4 +1,3 @@
-using Epic.Observability.Telemetry.Logging;
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
@@ -17,7 +16,6 @@ using Epic.Release.Distributed.Actions.API;
 using Epic.Release.Distributed.AppSync;
 using Epic.Release.Distributed.AppSync.Versioning;
 using Epic.Release.Distributed.WebRequests;
-using Epic.Release.Networking;
 using Epic.Release.Security;
 using Epic.Release.Versioning;
 

@@ -1,3 +1,4 @@
+using Epic.Release.Administration;
 using Epic.Release.Diagnostics;
 using Epic.Release.Distributed.ActionData;
 using Epic.Release.Distributed.ActionData.Conditions;

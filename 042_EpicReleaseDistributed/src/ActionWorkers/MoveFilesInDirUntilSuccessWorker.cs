@@ -8,8 +8,6 @@ using System.Threading.Tasks;
 using Epic.Release.Diagnostics;
 using Epic.Release.Distributed.ActionData;
 using Epic.Release.Distributed.ActionJobs;
-using Epic.Release.Module;
-using Epic.Release.Module.Messages;
 using Epic.Release.IO;
 
 namespace Epic.Release.Distributed.ActionWorkers

@@ -2,8 +2,6 @@ using System.Linq;
 using Epic.Release.Diagnostics;
 using Epic.Release.Distributed.ActionData;
 using Epic.Release.Distributed.ActionJobs;
-using Epic.Release.Module;
-using Epic.Release.Module.Messages;
 
 namespace Epic.Release.Distributed.ActionWorkers
 {

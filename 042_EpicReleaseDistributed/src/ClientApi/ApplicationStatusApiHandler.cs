@@ -4,7 +4,6 @@ using System.Linq;
 using Epic.Release.Distributed.AppSync;
 using Epic.Release.Distributed.AppSync.Threading;
 using Epic.Release.Distributed.AppSync.Versioning;
-using Epic.Release.Distributed.ClientApi.Exceptions;
 using Epic.Release.Distributed.Install;
 using Epic.Release.Extensions;
 using Epic.Release.Distributed.Registry;

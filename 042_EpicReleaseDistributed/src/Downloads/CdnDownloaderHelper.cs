@@ -1,3 +1,4 @@
+using Epic.Release.Administration;
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -10,12 +11,10 @@ using Epic.Release.Deployment;
 using Epic.Release.Diagnostics;
 using Epic.Release.Distributed.ActionData;
 using Epic.Release.Distributed.ActionJobs;
-using Epic.Release.Distributed.Configuration;
 using Epic.Release.Distributed.Downloads.Models;
 using Epic.Release.Distributed.WebRequests;
 using Epic.Release.IO;
 using Epic.Release.Monitoring;
-using Epic.Release.Pipelines.Core;
 
 namespace Epic.Release.Distributed.Downloads
 {

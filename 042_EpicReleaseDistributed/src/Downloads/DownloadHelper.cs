@@ -1,3 +1,4 @@
+using Epic.Release.Administration;
 using Epic.Release.Deployment;
 using Epic.Release.IO;
 using Epic.Release.Net;

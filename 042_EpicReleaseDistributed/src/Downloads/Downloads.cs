@@ -1,11 +1,8 @@
 using Epic.Release.Distributed.ActionData;
 using Epic.Release.Distributed.ActionJobs;
 using Epic.Release.Distributed.Downloads.Models;
-using Epic.Release.Distributed.Security;
-using Epic.Release.Distributed.Security.Models;
 using Epic.Release.Distributed.Settings;
 using Epic.Release.Distributed.WebRequests;
-using Epic.Release.Distributed.WebResponses;
 using Epic.Release.IO;
 using Epic.Release.Security;
 using Epic.Release.Threading;
@@ -16,12 +13,7 @@ using System.Net.Http;
 using System.Runtime.CompilerServices;
 using System.Threading;
 using System.Threading.Tasks;
-using Epic.Release.Distributed.WebResponses.WebClients;
-using Epic.Release.Distributed.WebResponses.WebClients.HttpClients;
-using Epic.Release.Distributed.WebResponses.WebClients.WebRequests;
 using Epic.Release.Diagnostics;
-using Epic.EnterpriseMonitoring.DataFilerAmbassador;
-using Epic.Observability.Telemetry.Logging;
 using System.Runtime.InteropServices.ComTypes;
 
 namespace Epic.Release.Distributed.Downloads

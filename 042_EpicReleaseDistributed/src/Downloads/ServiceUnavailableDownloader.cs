@@ -1,22 +1,14 @@
 using System.Threading;
 using System.Threading.Tasks;
-using Epic.Release.ComponentModel;
 using Epic.Release.Data;
 using Epic.Release.Deployment;
 using Epic.Release.Distributed.Downloads.Models;
-using Epic.Release.Distributed.Http;
-using Epic.Release.Distributed.Http.AppSync;
 using Epic.Release.Diagnostics;
 using Epic.Release.IO;
-using Epic.Release.Log;
-using Epic.Release.Monitoring.DeploymentStatistics;
 using Epic.Release.Net;
-using Epic.Release.Plugin;
 using Epic.Release.Security;
 using Epic.Release.Versioning;
-using Epic.Release.Diagnostics.Tracking;
 using Epic.Release.Distributed.ActionJobs;
-using DorroRio.Security.Security.PricingTier;
 
 namespace Epic.Release.Distributed.Downloads
 {

@@ -7,6 +7,9 @@ namespace Epic.Release.Distributed.Feature
     /// </summary>
     public abstract class FeatureCheckBuilderBase : SerializedBuilderBase<IFeatureCheck>
     {
+        public abstract IFeatureCheck Build();
+
+        public sealed override IFeatureCheck Build(object configuration) => Build();
     }
 
     /// <summary>

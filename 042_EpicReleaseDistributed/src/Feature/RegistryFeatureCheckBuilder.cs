@@ -2,7 +2,6 @@ using Epic.Release.Data;
 using Epic.Release.Versioning;
 using System;
 using System.Collections.Generic;
-using Epic.Release.Distributed.Feature.Platform;
 using Epic.Release.Windows;
 
 namespace Epic.Release.Distributed.Feature

@@ -1,9 +1,7 @@
 using Epic.Release.Distributed.RunContext;
-using Epic.Release.IO.FileSystem;
 using Epic.Release.Security;
 using Epic.Release.Versioning;
 using System;
-using Epic.Release.Distributed.InstallUtility;
 
 namespace Epic.Release.Distributed.Install
 {

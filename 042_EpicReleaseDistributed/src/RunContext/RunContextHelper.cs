@@ -1,6 +1,5 @@
 using System;
 using Epic.Release.Distributed.RunContext.Service;
-using Epic.Release.Service.Monitors;
 using System.ServiceProcess;
 using System.Threading.Tasks;
 using Epic.Release.Threading.Processes;

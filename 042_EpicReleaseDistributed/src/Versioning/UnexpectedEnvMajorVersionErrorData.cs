@@ -1,3 +1,4 @@
+using Epic.Release.Versioning;
 using System;
 using Epic.Release.Diagnostics;
 using Epic.Release.Extensions;

@@ -1,4 +1,3 @@
-using Epic.Release.Distributed.ClientApi.Infrastructure;
 using System;
 using System.Net.Http;
 using System.Threading;

@@ -1,5 +1,4 @@
 using Epic.Release.Diagnostics;
-using Epic.Release.Distributed.ActionData.CommandArgumentGenerator;
 using Epic.Release.Distributed.ActionData.Conditions;
 using Epic.Release.Distributed.ActionData.Locators;
 using Epic.Release.Distributed.ActionJobs;

@@ -2,7 +2,6 @@ using System;
 using System.IO;
 using System.Security.AccessControl;
 using System.Security.Principal;
-using Epic.Release.Administration.Security;
 using Epic.Release.Diagnostics;
 using Epic.Release.Distributed.ActionData.Locators;
 using Epic.Release.IO;

@@ -1,7 +1,6 @@
 using System;
 using System.Threading.Tasks;
 using Epic.Release.Diagnostics;
-using Epic.Release.LocalizableAction.Localization;
 
 namespace Epic.Release.Distributed.Actions.Registration
 {

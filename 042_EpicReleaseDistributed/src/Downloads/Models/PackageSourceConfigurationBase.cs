@@ -1,5 +1,4 @@
 using System;
-using Epic.Release.ComponentModel;
 using Epic.Release.Deployment;
 
 namespace Epic.Release.Distributed.Downloads.Models

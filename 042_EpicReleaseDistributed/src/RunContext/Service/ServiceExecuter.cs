@@ -1,6 +1,5 @@
 using System;
 using System.Threading.Tasks;
-using Epic.Release.Service.Monitors;
 
 namespace Epic.Release.Distributed.RunContext.Service
 {

@@ -1,3 +1,4 @@
+using Epic.Release.Distributed.Actions.IO;
 using Epic.Release.Administration.Shortcuts;
 
 namespace Epic.Release.Distributed.Actions.Administration.Environments

@@ -1,3 +1,4 @@
+using Epic.Release.Distributed.Actions.IO;
 using System;
 using System.Collections.Generic;
 
