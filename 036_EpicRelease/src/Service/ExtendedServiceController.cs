@@ -92,6 +92,29 @@ namespace Epic.Release.Service
 			ChangeConfig(NativeMethods.SERVICE_NO_CHANGE, username, password);
 		}
 
+		/// <summary>Points the service at an executable, run with the given arguments.</summary>
+		public void UpdateBinPath(System.IO.FileInfo executable, IEnumerable<string> args)
+		{
+			UpdateBinaryPath(CreateBinPathWithArgs(executable.FullName, args));
+		}
+
+		/// <summary>The service's command line: the quoted executable path, then each argument (quoted where it holds a space).</summary>
+		protected static string CreateBinPathWithArgs(string executablePath, IEnumerable<string> args)
+		{
+			StringBuilder builder = new StringBuilder().Append('"').Append(executablePath).Append('"');
+			foreach (string arg in args ?? Enumerable.Empty<string>())
+			{
+				builder.Append(' ').Append(arg.Contains(" ") ? "\"" + arg + "\"" : arg);
+			}
+			return builder.ToString();
+		}
+
+		/// <summary>Drops the cached status, so the next read asks the service control manager again.</summary>
+		public void Refresh() => _controller.Refresh();
+
+		/// <summary>The service's handle in the service control manager (Windows only).</summary>
+		public System.Runtime.InteropServices.SafeHandle ServiceHandle => _controller.ServiceHandle;
+
 		public void UpdateBinaryPath(string binaryPath)
 		{
 			ThrowIfFailed(NativeMethods.ChangeServiceConfig(_controller.ServiceHandle,

@@ -68,7 +68,7 @@ namespace Epic.Release.Distributed.ActionData
         /// <summary>
         /// Map of status codes to <see cref="DistributedActionStatus"/>
         /// Status codes not in this map and not in SuccessStatusCodes will be
-        /// considered <see cref="DistributedActionStatus.Failed"/>
+        /// considered <see cref="DistributedActionStatus.Error"/>
         /// </summary>
         /// <value>
         /// The status code to status mapping.

@@ -7,13 +7,14 @@ namespace Epic.Release.Distributed.ActionJobs
         /// </summary>
         public static bool IsErrorStatus(this DistributedActionStatus status)
         {
-            // Canceled and timed-out jobs count as errors, not as completions.
+            // The failing statuses, as DistributedResult reports them: jobs that gave up after their
+            // attempts count as errors, not as completions.
             switch (status)
             {
-                case DistributedActionStatus.FailedAction:
-                case DistributedActionStatus.ErrorCompletion:
-                case DistributedActionStatus.CanceledAction:
-                case DistributedActionStatus.TimeoutError:
+                case DistributedActionStatus.Error:
+                case DistributedActionStatus.FailedWithIgnorableWarnings:
+                case DistributedActionStatus.MaxAttemptsReached:
+                case DistributedActionStatus.MaxAttemptsWithIgnorableWarnings:
                     return true;
 
                 default:

@@ -109,14 +109,14 @@ namespace Epic.Release.Distributed.ActionWorkers
             bool logStatistics = false;
             try
             {
-                // A delay takes precedence over a skip and reports WaitingForDependency instead of
+                // A delay takes precedence over a skip and reports AwaitingAction instead of
                 // downloading.
                 if (shouldDelayPrimaryDownload)
                 {
                     OnVerbose("Download will be delayed");
                     return GetOverallResultWithDiskSpaceCheck(
                         diskSpaceOperations,
-                        DistributedActionStatus.WaitingForDependency,
+                        DistributedActionStatus.AwaitingAction,
                         MessageObserver.GetMessages());
                 }
 

@@ -24,7 +24,7 @@ namespace Epic.Release.Distributed.ActionWorkers
 			ValidationResultSet results = RunValidationSet();
 			// Succeeded only means the set ran. Individual validation outcomes travel in the JSON
 			// DataString.
-			DistributedResult result = new(Job.Id, DistributedActionStatus.Succeeded)
+			DistributedResult result = new(Job.Id, DistributedActionStatus.Success)
 			{ 
 				DataString = JsonSerializationHelper.ConvertToJson(results)
 			};

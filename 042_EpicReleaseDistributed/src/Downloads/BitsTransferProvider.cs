@@ -93,7 +93,7 @@ namespace Epic.Release.Distributed.Downloads
                     }
 
                     OnVerbose($"Unable to determine BITS transfer status.");
-                    return new DownloadFileResult(packageSourceId, DistributedActionStatus.Failed, false);
+                    return new DownloadFileResult(packageSourceId, DistributedActionStatus.Error, false);
                 }
             }
             catch (Exception e)
@@ -106,7 +106,7 @@ namespace Epic.Release.Distributed.Downloads
                 OnVerbose("BITS transfer failed due to an unknown error");
             }
 
-            return new DownloadFileResult(packageSourceId, DistributedActionStatus.Failed, false);
+            return new DownloadFileResult(packageSourceId, DistributedActionStatus.Error, false);
         }
      }
 }

@@ -623,7 +623,7 @@ namespace Epic.Release.Distributed.Downloads
 
                         if (downloadResponse.Success)
                         {
-                            return new DownloadFileResult(configuration.Id, DistributedActionStatus.Completed, true);
+                            return new DownloadFileResult(configuration.Id, DistributedActionStatus.Success, true);
                         }
 
                         string errorMessage = $"Failed to download file: {downloadResponse.FormatUnsuccessfulResponse()}";
@@ -733,7 +733,7 @@ namespace Epic.Release.Distributed.Downloads
                         if (downloadResponse.Success)
                         {
                             this.OnVerbose($"Successfully downloaded file from {externalDownloadRequest.Url}");
-                            return new DownloadFileResult(configuration.Id, DistributedActionStatus.Completed, true);
+                            return new DownloadFileResult(configuration.Id, DistributedActionStatus.Success, true);
                         }
 
                         string errorMessage = $"Failed to download file to {destinationFile.Name}: {downloadResponse.FormatUnsuccessfulResponse()}";

@@ -27,7 +27,7 @@ namespace Epic.Release.Distributed.Downloads.Models
         /// Defaults to no source, Unknown status and no statistics logging, so an unset result
         /// carries no real status.
         /// </summary>
-        public DownloadFileResult() : this(null, DistributedActionStatus.Unknown, false)
+        public DownloadFileResult() : this(null, DistributedActionStatus.None, false)
         {
         }
 

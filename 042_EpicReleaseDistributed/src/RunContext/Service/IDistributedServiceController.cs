@@ -25,5 +25,7 @@ namespace Epic.Release.Distributed.RunContext.Service
         /// Deletes this service.
         /// </summary>
         void Delete();
+
+        void UpdateBinPath(FileInfo executable, System.Collections.Generic.IEnumerable<string> args);
     }
 }

@@ -1,0 +1,44 @@
+using System;
+using Newtonsoft.Json;
+
+namespace Epic.Release.Data
+{
+    /// <summary>
+    /// Writes the <see cref="SerializedBuilderSpecification"/> that <see cref="JsonSpecificationDeserializer{T}"/> reads back:
+    /// the builder type and its configuration as JSON.
+    /// </summary>
+    public class JsonSpecificationSerializer<TConfiguration, TBuilder, TInterface>
+    {
+        public SerializedBuilderSpecification GetSpecification(TConfiguration configuration)
+        {
+            Type configurationType = configuration == null ? typeof(TConfiguration) : configuration.GetType();
+            return new SerializedBuilderSpecification
+            {
+                BuilderClassName = SpecificationTypeName.Of(typeof(TBuilder)),
+                ConfigurationClassName = SpecificationTypeName.Of(configurationType),
+                SerializedConfiguration = configuration == null ? null : JsonConvert.SerializeObject(configuration)
+            };
+        }
+    }
+
+    /// <summary>
+    /// The specification of a builder that takes no configuration.
+    /// </summary>
+    public class StaticSpecificationSerializer<TBuilder, TInterface>
+    {
+        public SerializedBuilderSpecification GetSpecification()
+        {
+            return new SerializedBuilderSpecification
+            {
+                BuilderClassName = SpecificationTypeName.Of(typeof(TBuilder)),
+                ConfigurationClassName = SpecificationTypeName.Of(typeof(object))
+            };
+        }
+    }
+
+    internal static class SpecificationTypeName
+    {
+        // "Full.Name, Assembly": found again whatever the assembly's version.
+        internal static string Of(Type type) => type.FullName + ", " + type.Assembly.GetName().Name;
+    }
+}
