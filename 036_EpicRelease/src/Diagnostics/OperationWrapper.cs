@@ -42,5 +42,38 @@ namespace Epic.Release.Diagnostics
 
             return new OperationResult<T>(value);
         }
+
+        /// <summary>
+        /// Runs the operation as <see cref="RunOperationAsync{T}"/> does and also times it.
+        /// </summary>
+        public static async Task<MeasuredOperationResult<T>> MeasureOperationAsync<T>(Func<Task<T>> operation)
+        {
+            var stopwatch = System.Diagnostics.Stopwatch.StartNew();
+            try
+            {
+                T value = await operation();
+                return new MeasuredOperationResult<T>(value, stopwatch.Elapsed);
+            }
+            catch (Exception e)
+            {
+                return new MeasuredOperationResult<T>(e, stopwatch.Elapsed);
+            }
+        }
+    }
+
+    /// <summary>An operation's result with the time it took.</summary>
+    public class MeasuredOperationResult<T> : OperationResult<T>
+    {
+        public MeasuredOperationResult(T result, TimeSpan elapsedTime) : base(result)
+        {
+            ElapsedTime = elapsedTime;
+        }
+
+        public MeasuredOperationResult(Exception exceptionThrown, TimeSpan elapsedTime) : base(exceptionThrown)
+        {
+            ElapsedTime = elapsedTime;
+        }
+
+        public TimeSpan ElapsedTime { get; }
     }
 }

@@ -55,7 +55,7 @@ namespace Epic.Release.Distributed.RunContext
                         executerContext,
                         new RunSemaphore(),
                         new SecureRandom(),
-                        new RealDateTimeAdapter(),
+                        CurrentTimeProxy.Get(),
                         CheckInStats.GetDataAccessor(context.RegistryModule),
                         new DistributedRestartManager(context.RegistryModule),
                         shouldForceCheckIn,

@@ -42,7 +42,7 @@ namespace Epic.Release.Distributed.Settings
                    runtimeSettingsAccessor: Runtime.GetDataAccessor(clientContext.RegistryModule),
                    securitySetupDataStore: new SecuritySetupDataStore(clientContext.RegistryModule, new SystemFileSystemOperations().Json, new FileSystemJsonFactory()),
                    collectorSettingsAccessor: CollectorSettings.GetDataAccessor(clientContext.RegistryModule),
-                   currentTime: new RealDateTimeAdapter(),
+                   currentTime: CurrentTimeProxy.Get(),
                    checkInStats: CheckInStats.GetDataAccessor(clientContext.RegistryModule))
         {
             // Intentionally left empty.
