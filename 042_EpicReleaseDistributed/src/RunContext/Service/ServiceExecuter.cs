@@ -1,5 +1,6 @@
 using System;
 using System.Threading.Tasks;
+using Epic.Release.Service.Monitors;
 
 namespace Epic.Release.Distributed.RunContext.Service
 {
