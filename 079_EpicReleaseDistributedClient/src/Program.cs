@@ -5,8 +5,8 @@ using System.Text;
 using Epic.Release.ArgumentParsing;
 using Epic.Release.Data;
 using Epic.Release.Diagnostics;
-using Epic.Release.DiagnosticsProxies;
 using Epic.Release.Distributed;
+using Epic.Release.Distributed.ClientApi;
 using Epic.Release.Distributed.Executers;
 using Epic.Release.Distributed.Feature;
 using Epic.Release.Distributed.Install;
@@ -14,7 +14,6 @@ using Epic.Release.Distributed.IO;
 using Epic.Release.Distributed.Lifecycle;
 using Epic.Release.Distributed.ProcessorQueues;
 using Epic.Release.Distributed.Registry;
-using Epic.Release.Distributed.Registry.Internals;
 using Epic.Release.Distributed.RunContext;
 using Epic.Release.Distributed.RunContext.ScheduledTask;
 using Epic.Release.Distributed.RunContext.Service;
@@ -25,7 +24,6 @@ using Epic.Release.Distributed.RuntimeExecution.MachineNameSync;
 using Epic.Release.Distributed.SecuritySetup;
 using Epic.Release.Distributed.Settings;
 using Epic.Release.Extensions;
-using Epic.Release.Generated.Distributed.Rest.ApiClients;
 using Epic.Release.IO;
 using Epic.Release.Security;
 
@@ -292,7 +290,7 @@ namespace Epic.Release.DistributedClient
         
             // A canceled context starts another iteration with a fresh ExecuterContext instead of
             // ending the process.
-            if (_executerContextReference.Value.Status == ExecutionStatus.Canceled)
+            if (_executerContextReference.Value.Status == ExecutionStatus.Cancelled)
             {
                 return false;
             }

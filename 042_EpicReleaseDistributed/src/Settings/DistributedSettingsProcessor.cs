@@ -6,7 +6,6 @@ namespace Epic.Release.Distributed.Settings
     using Epic.Release.Distributed.Feature;
     using Epic.Release.Distributed.RunContext.Settings;
     using Epic.Release.Distributed.SecuritySetup;
-    using Epic.Release.Distributed.WebRequestRunner;
     using Epic.Release.IO;
     using Epic.Release.Monitoring;
 
@@ -43,7 +42,7 @@ namespace Epic.Release.Distributed.Settings
                    runtimeSettingsAccessor: Runtime.GetDataAccessor(clientContext.RegistryModule),
                    securitySetupDataStore: new SecuritySetupDataStore(clientContext.RegistryModule, new SystemFileSystemOperations().Json, new FileSystemJsonFactory()),
                    collectorSettingsAccessor: CollectorSettings.GetDataAccessor(clientContext.RegistryModule),
-                   currentTime: new RealDateTimeAdapter(),
+                   currentTime: CurrentTimeProxy.Get(),
                    checkInStats: CheckInStats.GetDataAccessor(clientContext.RegistryModule))
         {
             // Intentionally left empty.
