@@ -16,9 +16,6 @@ using System.Windows.Controls;
 using System.Diagnostics;
 using System.Threading;
 
-using Epic.Clinical.ICU.Utilities;
-using Epic.Clinical.ICU.SignalR;
-using Epic.Clinical.ICU.ICUMonitor.Resources;
 using Epic.Clinical.ICU.ICUMonitor.Logging;
 using System.Windows.Threading;
 using Epic.Clinical.ICU.ICUMonitor.Utilities;
@@ -33,7 +30,7 @@ using WF = System.Windows.Forms;
 
 namespace Epic.Clinical.ICU.ICUMonitor.WidgetLibrary.VideoControls
 {
-    public class AxisVideoDisplay : VideoDisplay
+    public partial class AxisVideoDisplay : VideoDisplay
     {
         private double _startX;
         private double _startY;

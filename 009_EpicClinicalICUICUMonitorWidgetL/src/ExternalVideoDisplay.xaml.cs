@@ -1,5 +1,4 @@
 using Epic.Clinical.ICU.ICUMonitor.Logging;
-using Epic.Clinical.ICU.ICUMonitor.Media;
 using Epic.Clinical.ICU.ICUMonitor.Utilities;
 using Epic.Clinical.ICU.ICUMonitor.WidgetLibrary.LayoutControls;
 using Epic.Clinical.ICU.ServiceObjects;

@@ -2,21 +2,12 @@ using System;
 using System.Security;
 using System.Windows.Threading;
 using Epic.Clinical.ICU.ICUMonitor.Logging;
-using Epic.Clinical.ICU.ICUMonitor.RemoteVideoHosting;
-using Epic.Clinical.ICU.ICUMonitor.WidgetLibrary.WatchLists;
-using Epic.Clinical.ICU.Framework.Logging;
 using Epic.Clinical.ICU.ICUMonitor.Services;
 using Epic.Clinical.ICU.ICUMonitor.Utilities;
-using Epic.Clinical.ICU.ICUMonitor.Utilities.Xaml.Interop;
 using Epic.Clinical.ICU.ICUMonitor.WidgetLibrary.VideoControls;
 using Epic.Clinical.ICU.ICUMonitor.WidgetLibrary.VideoControls.Properties;
 using Epic.Clinical.ICU.ICUMonitor.WidgetLibrary.DragScrolling;
 using Epic.Clinical.ICU.ICUMonitor.WidgetLibrary.LayoutControls;
-using Epic.Clinical.ICU.ICUMonitor.WidgetLibrary.MonitorView.Concepts;
-using Epic.Clinical.ICU.ICUMonitor.WidgetLibrary.MonitorView.CSN;
-using Epic.Clinical.ICU.ICUMonitor.WidgetLibrary.MonitorView.Patients;
-using Epic.Clinical.ICU.ICUMonitor.WidgetLibrary.MonitorView.Users;
-using Epic.Clinical.ICU.Monitors.ServiceObjects.Framework.DataModel;
 
 namespace Epic.Clinical.ICU.ICUMonitor.WidgetLibrary.VideoControls
 {

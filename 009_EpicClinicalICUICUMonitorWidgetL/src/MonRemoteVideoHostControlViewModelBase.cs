@@ -11,7 +11,7 @@ namespace Epic.Clinical.ICU.ICUMonitor.WidgetLibrary.VideoControls
     using Epic.Clinical.ICU.ICUMonitor.Logging;
     using Epic.Clinical.ICU.ICUMonitor.Utilities;
     using Epic.Clinical.ICU.ICUMonitor.WidgetLibrary.LayoutControls.ViewModels;
-    using Epic.Clinical.ICU.ICUMonitor.WidgetLibrary.VideoControls.Utils.VAPIXServiceProvider;
+    using Epic.Clinical.ICU.ICUMonitor.WidgetLibrary.VideoControls.Utils;
     using Epic.Clinical.ICU.ICUMonitor.WidgetLibrary.VideoControls.Properties;
 
     #endregion

@@ -3,7 +3,6 @@ namespace Epic.Clinical.ICU.ICUMonitor.WidgetLibrary.VideoControls
     using System;
     using System.Xml.XPath;
 
-    using Epic.Clinical.ICU.ConferenceServices;
     using Epic.Clinical.ICU.ICUMonitor.Logging;
     using Epic.Clinical.ICU.ICUMonitor.WidgetLibrary.VideoControls.Properties;
 

@@ -1,8 +1,6 @@
 using System;
-using Epic.Clinical.ICU.ICUMonitor.WidgetLibrary.CommonControls;
 using System.Threading;
 using Epic.Clinical.ICU.ICUMonitor.WidgetLibrary.VideoControls.Properties;
-using Epic.Clinical.ICU.ServiceObjects.FlowsheetExtensions;
 
 
 namespace Epic.Clinical.ICU.ICUMonitor.WidgetLibrary.VideoControls

@@ -9,7 +9,6 @@ using System.Windows.Threading;
 
 using Epic.Clinical.ICU.ServiceObjects;
 using Epic.Clinical.ICU.ICUMonitor.Logging;
-using Epic.Clinical.ICU.ICUMonitor.ServiceObjects;
 using Epic.Clinical.ICU.ICUMonitor.Utilities;
 using Epic.Clinical.ICU.ICUMonitor.WidgetLibrary.VideoControls.Properties;
 

@@ -8,7 +8,6 @@ using Epic.Clinical.ICU.ICUMonitor.Logging;
 using Epic.Clinical.ICU.ICUMonitor.Services;
 using Epic.Clinical.ICU.ICUMonitor.Utilities;
 using Epic.Clinical.ICU.ICUMonitor.WidgetLibrary.LayoutControls;
-using Epic.Clinical.ICU.ICUMonitor.WidgetLibrary.LayoutControls.Controllers;
 using Epic.Clinical.ICU.ICUMonitor.WidgetLibrary.LayoutControls.ViewModels;
 using Epic.Clinical.ICU.ICUMonitor.WidgetLibrary.VideoControls;
 using Epic.Clinical.ICU.ServiceObjects;

@@ -1,6 +1,4 @@
 using Epic.Clinical.ICU.ICUMonitor.Logging;
-using Epic.Clinical.ICU.ICUMonitor.ICUMonitorService;
-using Epic.Clinical.ICU.ICUMonitor.MonitorView.ConfigurationTools.ViewVideoGUI;
 using Epic.Clinical.ICU.ICUMonitor.Utilities;
 using Epic.Clinical.ICU.ICUMonitor.WidgetLibrary.VideoControls.Utils;
 using System;
@@ -14,9 +12,6 @@ using System.Windows.Forms.Integration;
 using System.Windows.Media;
 using System.Windows.Interop;
 using System.Diagnostics;
-using Epic.Clinical.ICU.ICUMonitor.Utilities.DesktopStation;
-using Epic.Clinical.ICU.ICUMonitor.WidgetLibrary.WindowDebug.WindowCollection;
-using Epic.Clinical.ICU.ICUMonitor.WidgetLibrary.VideoControls.Exceptions;
 using System.Windows.Threading;
 using System.Windows.Automation.Peers;
 using Epic.Clinical.ICU.ICUMonitor.WidgetLibrary.VideoControls.Properties;

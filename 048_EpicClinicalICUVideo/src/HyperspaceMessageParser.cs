@@ -4,7 +4,7 @@ using System.Windows;
 using Epic.Clinical.ICU.ICUMonitor.Utilities;
 using Epic.Clinical.ICU.ICUMonitor.WidgetLibrary.VideoControls;
 using HyperspaceMessage = Epic.Clinical.ICU.ICUMonitor.WidgetLibrary.VideoControls.CommunicationMessage;
-using Epic.Clinical.ICU.ICUMonitor.WidgetLibrary.VideoControls.FlashVideoDisplay;
+using static Epic.Clinical.ICU.ICUMonitor.WidgetLibrary.VideoControls.FlashVideoDisplay;
 using Epic.Clinical.ICU.ICUMonitor.WidgetLibrary.Converters;
 using Epic.Clinical.Ambulatory.Telemedicine.Interop;
 

@@ -1,4 +1,3 @@
-using Epic.Clinical.ICU.ICUMonitor.Utilities.Diagnostics;
 using System.Collections.Generic;
 
 namespace Epic.Clinical.ICU.ICUMonitor.WidgetLibrary.VideoControls.Utils

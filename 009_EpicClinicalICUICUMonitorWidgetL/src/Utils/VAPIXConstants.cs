@@ -1,4 +1,3 @@
-using Epic.Clinical.ICU.ICUMonitor.Utilities.Diagnostics;
 using Newtonsoft.Json;
 
 namespace Epic.Clinical.ICU.ICUMonitor.WidgetLibrary.VideoControls.Utils

@@ -155,8 +155,15 @@ namespace Epic.Clinical.ICU
     [DataContract]
     public class ECALVendorIdentifier : ECFObject
     {
-        [DataMember] public string VendorType { get; set; }
+        [DataMember] public ECALVendorType VendorType { get; set; }
         [DataMember] public string DeviceType { get; set; }
+    }
+
+    /// <summary>The maker of a web-client camera, which decides the scripts its page loads.</summary>
+    public enum ECALVendorType
+    {
+        TrueConnect,
+        Axis,
     }
 
     [DataContract]

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Reflection;
 using System.Xml;
+using Epic.Clinical.ICU.ICUMonitor.WidgetLibrary.VideoControls.VDCameraTypes;
 
 namespace Epic.Clinical.ICU.ICUMonitor.WidgetLibrary.Converters
 {
