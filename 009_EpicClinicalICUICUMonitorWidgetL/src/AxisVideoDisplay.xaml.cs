@@ -30,7 +30,7 @@ using WF = System.Windows.Forms;
 
 namespace Epic.Clinical.ICU.ICUMonitor.WidgetLibrary.VideoControls
 {
-    public partial class AxisVideoDisplay : VideoDisplay
+    public class AxisVideoDisplay : VideoDisplay
     {
         private double _startX;
         private double _startY;

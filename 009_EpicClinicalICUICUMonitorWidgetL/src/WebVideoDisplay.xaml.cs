@@ -14,7 +14,7 @@ namespace Epic.Clinical.ICU.ICUMonitor.WidgetLibrary.VideoControls
     /// WPF video display that hosts an ECALWebView, forwards its events as routed events and keeps
     /// a debug log capped at LINE_COUNT_LIMIT lines. Most PTZ and capture members do nothing.
     /// </summary>
-    public partial class WebVideoDisplay : VideoDisplay
+    public class WebVideoDisplay : VideoDisplay
     {
         private ECALWebView _webView;
         private bool _fullyLoaded;
