@@ -20,6 +20,10 @@ namespace Epic.Clinical.ICU.ICUMonitor.MonitorView
         /// <summary>
         /// The tabbed widget view
         /// </summary>
-        TabbedWidget
+        TabbedWidget,
+        /// <summary>
+        /// The iconic view (the widget shrunk to an icon)
+        /// </summary>
+        Iconic
     }
 }

@@ -329,10 +329,7 @@ namespace Epic.Clinical.ICU.ICUMonitor.WidgetLibrary.VideoControls
             get { return _supportScreenShot; }
         }
 
-        public string DuplexMode
-        {
-            get { return _patCamera?.DuplexMode; }
-        }
+        public string DuplexMode { get; set; }
 
         public string GetDeviceID()
         {

@@ -839,7 +839,9 @@ namespace Epic.Clinical.ICU.ICUMonitor.WidgetLibrary.VideoControls
 
         #region Steps each context supplies
 
-        protected abstract void Disconnect();
+        protected virtual void Disconnect()
+        {
+        }
 
         protected abstract void SetupFeatures(FeatureEnableModel featureEnable);
 
@@ -847,7 +849,9 @@ namespace Epic.Clinical.ICU.ICUMonitor.WidgetLibrary.VideoControls
 
         public abstract void MicrophoneOff();
 
-        public abstract void RemoteVideoDisplayCreated();
+        public virtual void RemoteVideoDisplayCreated()
+        {
+        }
 
         protected virtual void Connect()
         {

@@ -23,6 +23,8 @@ namespace Epic.Clinical.ICU.ICUMonitor.WidgetLibrary.VideoControls
     {
         [DataMember] public string MemberID { get; set; }
         [DataMember] public string Name { get; set; }
+        [DataMember] public string UserID { get; set; }
+        [DataMember] public string WorkstationID { get; set; }
         [DataMember] public bool IsBackgroundUser { get; set; }
     }
 

@@ -64,7 +64,7 @@ namespace Epic.Clinical.ICU.ICUMonitor.WidgetLibrary.VideoControls
                             _epicVideoSoundManager = new VideoSoundManager(new DefaultVideoSoundManagerFactory());
 
                             // lets be certain that we have a sound manager available when called by a ViewModel
-                            RemoteRoomAlarmViewModel.SetDefaultSoundManager(_epicVideoSoundManager);
+                            RemoteRoomAlarmViewModel.VideoSoundManager = _epicVideoSoundManager;
 
                         }
                     }
