@@ -464,6 +464,11 @@ namespace Epic.Clinical.ICU.ICUMonitor.Logging
         #endregion
 
         #region Convenience Wrappers
+        public static void Log(string message)
+        {
+            Log(message, TraceEventType.Information);
+        }
+
         public static void Log(string message, TraceEventType severity, bool logImmediately = false)
         {
             // This overload alone passes a null thread name where the others use the current

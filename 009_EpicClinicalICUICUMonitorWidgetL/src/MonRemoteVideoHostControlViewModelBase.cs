@@ -12,6 +12,7 @@ namespace Epic.Clinical.ICU.ICUMonitor.WidgetLibrary.VideoControls
     using Epic.Clinical.ICU.ICUMonitor.Utilities;
     using Epic.Clinical.ICU.ICUMonitor.WidgetLibrary.LayoutControls.ViewModels;
     using Epic.Clinical.ICU.ICUMonitor.WidgetLibrary.VideoControls.Utils;
+    using static Epic.Clinical.ICU.ICUMonitor.WidgetLibrary.VideoControls.Utils.VAPIXServiceProvider;
     using Epic.Clinical.ICU.ICUMonitor.WidgetLibrary.VideoControls.Properties;
 
     #endregion

@@ -389,9 +389,15 @@ namespace Epic.Clinical.ICU.ICUMonitor.WidgetLibrary.VideoControls
 
         public void LogMessage(string message, TraceEventType type)
         {
+            LogMessage(message, String.Empty, type);
+        }
+
+        /// <summary>Logs a message with its details (a stack trace or an inner exception).</summary>
+        public void LogMessage(string message, string details, TraceEventType type)
+        {
             if (Application.Current != null)
             {
-                MessageLogging.Log(message, String.Empty, type, LogEntryType.Widget, LoggingKey, false);
+                MessageLogging.Log(message, details, type, LogEntryType.Widget, LoggingKey, false);
             }
         }
 
@@ -442,7 +448,7 @@ namespace Epic.Clinical.ICU.ICUMonitor.WidgetLibrary.VideoControls
         {
         }
 
-        public abstract void DisposeDisplay(bool FullDispose, bool EndConnection);
+        public abstract void DisposeDisplay(bool dispose = true, bool endConnection = true);
 
         public virtual void PartialDispose()
         {
@@ -482,13 +488,13 @@ namespace Epic.Clinical.ICU.ICUMonitor.WidgetLibrary.VideoControls
 
         public abstract void ToggleAudio(bool Transmit, bool Receive);
 
-        public abstract void Pause(bool pause);
+        public abstract void Pause(bool pause = true);
 
         public abstract void PauseVideo(bool Pause);
 
         public abstract void StartPrivacyMode();
 
-        public abstract void EndPrivacyMode(bool noReconnect);
+        public abstract void EndPrivacyMode(bool noReconnect = false);
 
         public abstract void SendDoorbell();
 

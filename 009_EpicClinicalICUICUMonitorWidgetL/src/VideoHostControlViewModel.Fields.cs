@@ -38,7 +38,7 @@ namespace Epic.Clinical.ICU.ICUMonitor.WidgetLibrary.VideoControls
         private bool _remoteVideoSetup;
         private bool _remVideoHasBeenLoaded;
         private bool _disposingVideo;
-        private bool _disposeRemoteVideoWithError;
+        private ErrorEvent _disposeRemoteVideoWithError;
         private bool _isLoading;
         private bool _isPaused;
         private bool _isSecured;
