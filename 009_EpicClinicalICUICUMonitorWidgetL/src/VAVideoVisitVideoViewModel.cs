@@ -1425,20 +1425,20 @@ namespace Epic.Clinical.ICU.ICUMonitor.WidgetLibrary.VideoControls
 
             switch (PauseStatus)
             {
-                case (int)Epic.Clinical.ICU.ICUMonitor.WidgetLibrary.VideoControls.VAVideoHostControlViewModelBase.PauseStatus.NoAudio:
-                case (int)Epic.Clinical.ICU.ICUMonitor.WidgetLibrary.VideoControls.VAVideoHostControlViewModelBase.PauseStatus.PrivacyNoAudio:
-                    action = Epic.Clinical.ICU.ICUMonitor.WidgetLibrary.VideoControls.VAVideoHostControlViewModelBase.PauseAction.Audio;
+                case (int)Epic.Clinical.ICU.ICUMonitor.WidgetLibrary.VideoControls.PauseStatus.NoAudio:
+                case (int)Epic.Clinical.ICU.ICUMonitor.WidgetLibrary.VideoControls.PauseStatus.PrivacyNoAudio:
+                    action = Epic.Clinical.ICU.ICUMonitor.WidgetLibrary.VideoControls.PauseAction.Audio;
                     break;
-                case (int)Epic.Clinical.ICU.ICUMonitor.WidgetLibrary.VideoControls.VAVideoHostControlViewModelBase.PauseStatus.NoVideo:
-                case (int)Epic.Clinical.ICU.ICUMonitor.WidgetLibrary.VideoControls.VAVideoHostControlViewModelBase.PauseStatus.Privacy:
-                    action = Epic.Clinical.ICU.ICUMonitor.WidgetLibrary.VideoControls.VAVideoHostControlViewModelBase.PauseAction.Video;
+                case (int)Epic.Clinical.ICU.ICUMonitor.WidgetLibrary.VideoControls.PauseStatus.NoVideo:
+                case (int)Epic.Clinical.ICU.ICUMonitor.WidgetLibrary.VideoControls.PauseStatus.Privacy:
+                    action = Epic.Clinical.ICU.ICUMonitor.WidgetLibrary.VideoControls.PauseAction.Video;
                     break;
-                case (int)Epic.Clinical.ICU.ICUMonitor.WidgetLibrary.VideoControls.VAVideoHostControlViewModelBase.PauseStatus.Pause:
-                case (int)Epic.Clinical.ICU.ICUMonitor.WidgetLibrary.VideoControls.VAVideoHostControlViewModelBase.PauseStatus.PrivacyMute:
-                    action = Epic.Clinical.ICU.ICUMonitor.WidgetLibrary.VideoControls.VAVideoHostControlViewModelBase.PauseAction.Both;
+                case (int)Epic.Clinical.ICU.ICUMonitor.WidgetLibrary.VideoControls.PauseStatus.Pause:
+                case (int)Epic.Clinical.ICU.ICUMonitor.WidgetLibrary.VideoControls.PauseStatus.PrivacyMute:
+                    action = Epic.Clinical.ICU.ICUMonitor.WidgetLibrary.VideoControls.PauseAction.Both;
                     break;
                 default:
-                    action = Epic.Clinical.ICU.ICUMonitor.WidgetLibrary.VideoControls.VAVideoHostControlViewModelBase.PauseAction.Play;
+                    action = Epic.Clinical.ICU.ICUMonitor.WidgetLibrary.VideoControls.PauseAction.Play;
                     break;
             }
 

@@ -125,6 +125,8 @@ namespace Epic.Clinical.ICU.ICUMonitor.WidgetLibrary.VideoControls
 
         public string DebugPath { get; set; }
 
+        public bool IsVideoVisit { get; set; }
+
         public string Title { get; set; }
 
         public string UniqID { get; set; }
@@ -887,6 +889,13 @@ namespace Epic.Clinical.ICU.ICUMonitor.WidgetLibrary.VideoControls
 
         public virtual void DisposeLocalVideo()
         {
+            if (_locVideo == null)
+            {
+                return;
+            }
+            UnparentLocalVideoDelegate?.Invoke();
+            _locVideo.DisposeDisplay(true, true);
+            _locVideo = null;
         }
 
         protected virtual void LocalVideoDisplayLoaded()
