@@ -82,7 +82,8 @@ namespace Epic.Clinical.ICU.ICUMonitor.WidgetLibrary.VideoControls
 
     /// <summary>
     /// Gaps follow PauseStatusEnum: NoVideo 3 matches mrpsPauseVideoOriginator, NoAudio 5 matches
-    /// mrpsPauseAudioOriginator, Privacy 7 and PrivacyMute 8 match the privacy members.
+    /// mrpsPauseAudioOriginator, Privacy 7 and PrivacyMute 8 match the privacy members; PrivacyNoAudio
+    /// (privacy with the sound off, which CalcPauseAction reads) follows them.
     /// </summary>
     public enum PauseStatus
     {
@@ -91,7 +92,8 @@ namespace Epic.Clinical.ICU.ICUMonitor.WidgetLibrary.VideoControls
         NoVideo = 3,
         NoAudio = 5,
         Privacy = 7,
-        PrivacyMute = 8
+        PrivacyMute = 8,
+        PrivacyNoAudio = 9
     }
 
     public enum RunMode

@@ -34,7 +34,7 @@ namespace Epic.Clinical.ICU.ICUMonitor.WidgetLibrary.VideoControls
             Notify(nameof(HeaderMessage));
         }
 
-        protected void HideErrorMessageHeader()
+        internal void HideErrorMessageHeader()
         {
             HeaderMessage = string.Empty;
             ErrorMessageState = VideoErrorMessageState.None;

@@ -67,11 +67,23 @@ namespace Epic.Clinical.ICU.ICUMonitor.WidgetLibrary.VideoControls
         }
 
         /// <summary>Plays the remote video.</summary>
-        protected void Play()
+        internal void Play()
         {
             _isPaused = false;
             _remVideo?.Pause(false);
             IsPlaying = _remVideo != null;
+        }
+
+        /// <summary>The main window moved or changed size: the overlays are placed again.</summary>
+        private void MainWindowMoved(int left, int top, int width, int height)
+        {
+            SetOverlayPositions();
+        }
+
+        /// <summary>The control's arrange pass places the video and the overlays over it.</summary>
+        protected void SetOverlayPositions()
+        {
+            ReArrangeVideoDelegate?.Invoke();
         }
 
         /// <summary>Takes the remote display out of the control and disposes it, ending its connection unless told not to.</summary>

@@ -187,9 +187,25 @@ namespace Epic.Clinical.ICU
     {
     }
 
+    /// <summary>
+    /// A speaker in a patient's room (an Axis audio device): the video library plays sounds to it
+    /// over VAPIX, so it says how to reach it.
+    /// </summary>
     [DataContract]
-    public class Speaker : ECFObject
+    public class Speaker : ECFObject, IVapixInfoProvider
     {
         [DataMember] public string SpeakerDeviceID { get; set; }
+        [DataMember] public string IpAddress { get; set; }
+        [DataMember] public string CameraNumber { get; set; }
+        [DataMember] public int Encryption { get; set; }
+        [DataMember] public int PingTimeout { get; set; }
+        [DataMember] public string MediaURL { get; set; }
+        [DataMember] public string UserName { get; set; }
+        [DataMember] public string Password { get; set; }
+
+        public System.Net.NetworkCredential NetCred
+        {
+            get { return new System.Net.NetworkCredential(UserName, Password); }
+        }
     }
 }
