@@ -1,0 +1,16 @@
+// Written from App.MergeThemes, its only caller: the images the video client takes from its
+// culture folder (..\<culture>\VideoApp\), by resource key, each a path relative to that folder.
+// Neither the code nor the shipped files name any such image, so the map holds none; a key added
+// here is loaded into the application's resources at start-up.
+using System.Collections.Generic;
+
+namespace Epic.Clinical.ICU.Video
+{
+    internal static class VideoResource
+    {
+        public static Dictionary<string, string> ImageResource
+        {
+            get { return new Dictionary<string, string>(); }
+        }
+    }
+}
