@@ -1,5 +1,6 @@
 using Epic.Clinical.ICU.ICUMonitor.Logging;
 using Epic.Clinical.ICU.ICUMonitor.Utilities;
+using Epic.Clinical.ICU.ICUMonitor.MonitorView.ConfigurationTools.ViewVideoGUI;
 using Epic.Clinical.ICU.ICUMonitor.WidgetLibrary.VideoControls.Utils;
 using System;
 using System.Collections.Generic;
@@ -807,11 +808,11 @@ namespace Epic.Clinical.ICU.ICUMonitor.WidgetLibrary.VideoControls
                     // Something went wrong, video did not initialize correctly.
                     LogMessage("Vidyo encountered an error:" + _vidyoCore.ErrorMessage, TraceEventType.Error);
                     HasVideo = false;
-                    if (_vidyoCore.ErrorMessage == Resources.UnableInviteToConference)
+                    if (_vidyoCore.ErrorMessage == Properties.Resources.UnableInviteToConference)
                     {
                         RaiseEvent(new RoutedEventArgs(UnableInviteConferenceEvent, this));
                     }
-                    else if (_vidyoCore.ErrorMessage == Resources.UnableToReachCamera)
+                    else if (_vidyoCore.ErrorMessage == Properties.Resources.UnableToReachCamera)
                     {
                         RaiseEvent(new RoutedEventArgs(CouldNotReachCameraEvent, this));
                     }
