@@ -3,12 +3,12 @@ using System.Windows;
 
 namespace Epic.Clinical.ICU.ICUMonitor.Utilities
 {
-    public class DPIManager
+    public static class DPIManager
     {
         /// <summary>
         /// Converts values in WPF units (1/96th of an Inch) to whole pixels
         /// </summary>
-        public static int WPFUnitsToPixels(double size)
+        public static int WPFUnitsToPixels(this double size)
         {
             int pixels = 0;
             using (System.Drawing.Graphics g = System.Drawing.Graphics.FromHwnd(IntPtr.Zero))
