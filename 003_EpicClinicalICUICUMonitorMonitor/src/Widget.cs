@@ -20,6 +20,8 @@ namespace Epic.Clinical.ICU.ICUMonitor.MonitorView
     public class Widget : UserControl, IContentFrameContent, ISpecifyContexts<WidgetContext>
     {
         public static readonly RoutedEvent RequestMonitorColumnResizeEvent = EventManager.RegisterRoutedEvent("RequestMonitorColumnResize", RoutingStrategy.Bubble, typeof(RoutedEventHandler), typeof(Widget));
+        /// <summary>Raised by content (a video) whose size changed, asking the widget around it to lay out again.</summary>
+        public static readonly RoutedEvent RequestWidgetResizeEvent = EventManager.RegisterRoutedEvent("RequestWidgetResize", RoutingStrategy.Bubble, typeof(RoutedEventHandler), typeof(Widget));
         public static readonly DependencyProperty ViewLocationProperty = DependencyProperty.RegisterAttached("ViewLocation", typeof(WidgetViewLocation), typeof(Widget), new FrameworkPropertyMetadata(WidgetViewLocation.Unknown, FrameworkPropertyMetadataOptions.Inherits));
         public static readonly DependencyProperty CurrentViewProperty = DependencyProperty.RegisterAttached("CurrentView", typeof(WidgetView), typeof(Widget), new FrameworkPropertyMetadata(WidgetView.Widget, FrameworkPropertyMetadataOptions.Inherits));
 

@@ -414,7 +414,7 @@ namespace Epic.Clinical.ICU.ICUMonitor.WidgetLibrary.LayoutControls
         /// <summary>
         /// Display a MessageBox with either Yes/No or OK buttons, where you don't pass multiple buttons because MessageBoxButton.OkCancel doesn't behave like users expect
         /// </summary>
-        public virtual void ShowMessageBox(string messageBoxText, string caption, ButtonType buttonType, MessageBoxImage icon, int timeout = 0)
+        public virtual void ShowMessageBox(string messageBoxText, string caption, ButtonType buttonType, MessageBoxImage icon = MessageBoxImage.None, int timeout = 0)
         {
             MessageBox.Show(messageBoxText, caption, MessageBoxButton.OK, icon);
         }

@@ -761,7 +761,7 @@ public class VideoManager : IFindPatientsWithVideo
     {
         if (LayoutControls.AppShell.App?.UsingKeystrokeLoginDevice ?? false)
         {
-            MonitorUtilities.TryRestoreFocusToWindow(System.Windows.Application.Current.MainWindow, useSetForegroundWindow: true);
+            MonitorUtilities.TryRestoreFocusToWindow(System.Windows.Application.Current.MainWindow);
         }
         // Only the current parent may start this; other panels are ignored.
         if (!_displayList.ContainsKey(devID) || _displayList[devID].CurrentParentControl != parent)
@@ -838,7 +838,7 @@ public class VideoManager : IFindPatientsWithVideo
         }
         if (LayoutControls.AppShell.App?.UsingKeystrokeLoginDevice ?? false)
         {
-            MonitorUtilities.TryRestoreFocusToWindow(System.Windows.Application.Current.MainWindow, useSetForegroundWindow: true);
+            MonitorUtilities.TryRestoreFocusToWindow(System.Windows.Application.Current.MainWindow);
         }
         if (_displayList.ContainsKey(devID) && _displayList[devID].ShouldVideoBeShowing)
         {
@@ -1123,7 +1123,7 @@ public class VideoManager : IFindPatientsWithVideo
     {
         if (LayoutControls.AppShell.App?.UsingKeystrokeLoginDevice ?? false)
         {
-            MonitorUtilities.TryRestoreFocusToWindow(System.Windows.Application.Current.MainWindow, useSetForegroundWindow: true);
+            MonitorUtilities.TryRestoreFocusToWindow(System.Windows.Application.Current.MainWindow);
         }
         if (_displayList.ContainsKey(devID) && _displayList[devID].CurrentParentControl == parent)
         {
@@ -1137,7 +1137,7 @@ public class VideoManager : IFindPatientsWithVideo
         {
             return;
         }
-        if (ev.EventType == MonitorEventType.Quit)
+        if (ev.EventType == MonitorEventTypes.AppClosing)
         {
             CleanupAllVideoDisplays();
         }
