@@ -17,6 +17,7 @@ namespace Epic.Clinical.ICU.ICUMonitor.WidgetLibrary.VideoControls
     public class WebVideoDisplay : VideoDisplay
     {
         private ECALWebView _webView;
+        private readonly System.Text.StringBuilder _debugInfoText = new System.Text.StringBuilder();
         private bool _fullyLoaded;
         private bool _privacyON;
         private bool _isTransmitAudio;
