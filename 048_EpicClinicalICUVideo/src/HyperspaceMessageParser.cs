@@ -440,7 +440,7 @@ namespace Epic.Clinical.ICU.Video
                                     _dataContext.MultiPartyImageCaptureAllowedChanged = true;
                                 }
                             }
-                            else if (_dataContext.RemoteDevice != newCamera && _dataContext.VideoContext == VideoContext.Patient)
+                            else if (_dataContext.RemoteDevice != newCamera && _dataContext.VideoContext == VideoContext.VideoVisit)
                             {
                                 _dataContext.RemoteDevice.IsMultiParty = true;
                                 _dataContext.IsMultiParty = true;
@@ -472,7 +472,7 @@ namespace Epic.Clinical.ICU.Video
                     _dataContext.RemoteDevices = null;
                 }
                 _isRemoteDeviceLoaded = true;
-                if (_dataContext.VideoContext == VideoContext.Patient && currState.Length > 1)
+                if (_dataContext.VideoContext == VideoContext.VideoVisit && currState.Length > 1)
                 {
                     string remoteDevInfo = currState[1];
                     int iTemp;
