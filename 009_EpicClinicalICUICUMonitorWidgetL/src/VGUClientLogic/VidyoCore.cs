@@ -31,6 +31,7 @@ namespace Epic.Clinical.ICU.ICUMonitor.MonitorView.ConfigurationTools.ViewVideoG
         private bool _mute;
         private bool _audioTransmit;
         private int _volume;
+        private IntPtr _parentWindow;
 
         #region Properties set by the display
 
@@ -104,6 +105,8 @@ namespace Epic.Clinical.ICU.ICUMonitor.MonitorView.ConfigurationTools.ViewVideoG
                     return false;
                 }
                 _started = true;
+                _parentWindow = parentWindow;
+                LoadDevices();
 
                 if (string.IsNullOrEmpty(RemoteID))
                 {
@@ -172,16 +175,26 @@ namespace Epic.Clinical.ICU.ICUMonitor.MonitorView.ConfigurationTools.ViewVideoG
             return new Rect(_width - width, _height - height, width, height);
         }
 
-        /// <summary>A screenshot of the video as an image file; its full path.</summary>
+        [System.Runtime.InteropServices.DllImport("user32.dll")]
+        private static extern bool GetWindowRect(IntPtr hWnd, out RECT rect);
+
+        /// <summary>A screenshot of the video (the pixels of its window) as an image file; its full path.</summary>
         public string TakeScreenShot()
         {
-            if (!_started || _width == 0 || _height == 0)
+            if (!_started || _parentWindow == IntPtr.Zero || !GetWindowRect(_parentWindow, out RECT rect))
+            {
+                return null;
+            }
+            int left = rect.left, top = rect.top, width = rect.right - rect.left, height = rect.bottom - rect.top;
+            if (width <= 0 || height <= 0)
             {
                 return null;
             }
             string path = Path.Combine(Path.GetTempPath(), "VidyoScreenshot_" + DateTime.Now.ToString("yyyyMMddHHmmssfff") + ".png");
-            using (System.Drawing.Bitmap bitmap = new System.Drawing.Bitmap(_width, _height))
+            using (System.Drawing.Bitmap bitmap = new System.Drawing.Bitmap(width, height))
+            using (System.Drawing.Graphics graphics = System.Drawing.Graphics.FromImage(bitmap))
             {
+                graphics.CopyFromScreen(left, top, 0, 0, new System.Drawing.Size(width, height));
                 bitmap.Save(path, System.Drawing.Imaging.ImageFormat.Png);
             }
             return path;
@@ -246,16 +259,60 @@ namespace Epic.Clinical.ICU.ICUMonitor.MonitorView.ConfigurationTools.ViewVideoG
             }
         }
 
+        /// <summary>Picks a device by its key (its index in the client's list, as the loaded lists give it).</summary>
         public void SetWebcam(string key)
         {
+            SelectDevice(key, (ref VidyoClient.RequestConfiguration config, uint index) => config.currentCamera = index);
         }
 
         public void SetMic(string key)
         {
+            SelectDevice(key, (ref VidyoClient.RequestConfiguration config, uint index) => config.currentMicrophone = index);
         }
 
         public void SetSpeaker(string key)
         {
+            SelectDevice(key, (ref VidyoClient.RequestConfiguration config, uint index) => config.currentSpeaker = index);
+        }
+
+        private delegate void DeviceSelector(ref VidyoClient.RequestConfiguration config, uint index);
+
+        private void SelectDevice(string key, DeviceSelector select)
+        {
+            if (!_started || !uint.TryParse(key, out uint index))
+            {
+                return;
+            }
+            VidyoClient.RequestConfiguration config = new VidyoClient.RequestConfiguration();
+            VidyoClient.SendRequest(VidyoClient.Request.GET_CONFIGURATION, ref config, USE_TILES);
+            select(ref config, index);
+            VidyoClient.SendRequest(VidyoClient.Request.SET_CONFIGURATION, ref config, USE_TILES);
+        }
+
+        /// <summary>Reads the client's webcams, microphones and speakers (index = name) and hands them to the display.</summary>
+        private unsafe void LoadDevices()
+        {
+            VidyoClient.RequestConfiguration config = new VidyoClient.RequestConfiguration();
+            VidyoClient.SendRequest(VidyoClient.Request.GET_CONFIGURATION, ref config, USE_TILES);
+            WebcamsLoadedDelegate?.Invoke(DeviceNames(config.cameras, config.numberCameras));
+            MicsLoadedDelegate?.Invoke(DeviceNames(config.microphones, config.numberMicrophones));
+            SpeakersLoadedDelegate?.Invoke(DeviceNames(config.speakers, config.numberSpeakers));
+        }
+
+        private static unsafe SerializableDictionary<string, string> DeviceNames(byte* names, uint count)
+        {
+            SerializableDictionary<string, string> devices = new SerializableDictionary<string, string>();
+            for (uint i = 0; i < Math.Min(count, (uint)VidyoClient.MAX_DEVICE_NUMBER); i++)
+            {
+                byte* name = names + i * VidyoClient.DEVICE_NAME_SIZE;
+                int length = 0;
+                while (length < VidyoClient.DEVICE_NAME_SIZE && name[length] != 0)
+                {
+                    length++;
+                }
+                devices[i.ToString()] = System.Text.Encoding.UTF8.GetString(name, length);
+            }
+            return devices;
         }
 
         #endregion
@@ -372,6 +429,9 @@ namespace Epic.Clinical.ICU.ICUMonitor.MonitorView.ConfigurationTools.ViewVideoG
         {
             switch (outEvent)
             {
+                case VidyoClient.OutEvent.DEVICES_CHANGED:
+                    LoadDevices();
+                    break;
                 case VidyoClient.OutEvent.CONFERENCE_ACTIVE:
                 case VidyoClient.OutEvent.CONFERENCE_ACTIVE_AFTER_RETRY:
                     ConferenceActive?.Invoke();
