@@ -16,9 +16,6 @@ using System.Windows.Controls;
 using System.Diagnostics;
 using System.Threading;
 
-using Epic.Clinical.ICU.Utilities;
-using Epic.Clinical.ICU.SignalR;
-using Epic.Clinical.ICU.ICUMonitor.Resources;
 using Epic.Clinical.ICU.ICUMonitor.Logging;
 using System.Windows.Threading;
 using Epic.Clinical.ICU.ICUMonitor.Utilities;

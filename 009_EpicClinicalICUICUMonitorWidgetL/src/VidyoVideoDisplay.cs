@@ -1,7 +1,6 @@
 using Epic.Clinical.ICU.ICUMonitor.Logging;
-using Epic.Clinical.ICU.ICUMonitor.ICUMonitorService;
-using Epic.Clinical.ICU.ICUMonitor.MonitorView.ConfigurationTools.ViewVideoGUI;
 using Epic.Clinical.ICU.ICUMonitor.Utilities;
+using Epic.Clinical.ICU.ICUMonitor.MonitorView.ConfigurationTools.ViewVideoGUI;
 using Epic.Clinical.ICU.ICUMonitor.WidgetLibrary.VideoControls.Utils;
 using System;
 using System.Collections.Generic;
@@ -14,9 +13,6 @@ using System.Windows.Forms.Integration;
 using System.Windows.Media;
 using System.Windows.Interop;
 using System.Diagnostics;
-using Epic.Clinical.ICU.ICUMonitor.Utilities.DesktopStation;
-using Epic.Clinical.ICU.ICUMonitor.WidgetLibrary.WindowDebug.WindowCollection;
-using Epic.Clinical.ICU.ICUMonitor.WidgetLibrary.VideoControls.Exceptions;
 using System.Windows.Threading;
 using System.Windows.Automation.Peers;
 using Epic.Clinical.ICU.ICUMonitor.WidgetLibrary.VideoControls.Properties;
@@ -812,11 +808,11 @@ namespace Epic.Clinical.ICU.ICUMonitor.WidgetLibrary.VideoControls
                     // Something went wrong, video did not initialize correctly.
                     LogMessage("Vidyo encountered an error:" + _vidyoCore.ErrorMessage, TraceEventType.Error);
                     HasVideo = false;
-                    if (_vidyoCore.ErrorMessage == Resources.UnableInviteToConference)
+                    if (_vidyoCore.ErrorMessage == Properties.Resources.UnableInviteToConference)
                     {
                         RaiseEvent(new RoutedEventArgs(UnableInviteConferenceEvent, this));
                     }
-                    else if (_vidyoCore.ErrorMessage == Resources.UnableToReachCamera)
+                    else if (_vidyoCore.ErrorMessage == Properties.Resources.UnableToReachCamera)
                     {
                         RaiseEvent(new RoutedEventArgs(CouldNotReachCameraEvent, this));
                     }
