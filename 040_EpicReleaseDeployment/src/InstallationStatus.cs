@@ -39,6 +39,14 @@ namespace Epic.Release.Deployment
         /// <summary>
         ///     Represents the case where an incompatible item is installed.
         /// </summary>
-        IncompatibleButInstalled = 6
+        IncompatibleButInstalled = 6,
+
+        NotInstalled = Absent,
+
+        PartiallyInstalled = InstalledInDifferentConfiguration,
+
+        Error = 7,
+
+        UnknownError = 8
     }
 }

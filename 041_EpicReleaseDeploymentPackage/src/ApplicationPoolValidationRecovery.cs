@@ -71,7 +71,7 @@ namespace Epic.Release.Deployment.Package {
         /// </summary>
         private bool IsApplicationHealthy(IValidation validation) {
             using (SubscribeTo(validation)) {
-                return validation.Validate().Status == ValidationStatus.Success;
+                return validation.Validate().Status == ValidationStatus.Valid;
             }
         }
 

@@ -1462,7 +1462,7 @@ namespace Epic.Release.Deployment.Package
                     skipContentDeployment = true;
                     this._parent.OnDebug($"The EpicPack did not contain content for the Payload found at {dirPaths.Source}. Skipping the attempt to copy to the application directory.");
                     this._parent.OnVerbose($"Copying Config files from {configPayloadPath} to {configDestPath}");
-                    deploySucceeded = whatIf || await Task.Run(() => FileSystemOperations.RobustDirectoryCopy(configPayloadPath, configDestPath, overwriteExisting: true, errorString: ref errorString));
+                    deploySucceeded = whatIf || await Task.Run(() => FileSystemOperations.RobustDirectoryCopy(configPayloadPath, configDestPath, overwriteExisting: true, errorString: out errorString));
                 }
                 else
                 {
@@ -1476,7 +1476,7 @@ namespace Epic.Release.Deployment.Package
                             // the Config copy runs only when the move returned true, so a failed
                             // move leaves Config uncopied.
                             return this._fileSystemOperations.Directory.RobustMoveDirectory(dirPaths.Source, dirPaths.Destination, excludedPathsFromSource: new[] { configPayloadPath })
-                            && FileSystemOperations.RobustDirectoryCopy(configPayloadPath, configDestPath, overwriteExisting: true, errorString: ref errorString);
+                            && FileSystemOperations.RobustDirectoryCopy(configPayloadPath, configDestPath, overwriteExisting: true, errorString: out errorString);
                         });
                     }
                 }

@@ -143,7 +143,7 @@ namespace Epic.Release.Deployment.Package {
                     var additionalWebConfigurationSettings =
                         GetAdditionalWebConfigurationSettings(configuration, webApplication.WebApplicationId);
 
-                    WebApplicationHelper.AddIisInstaller(package, webApplication, additionalWebConfigurationSettings, NetworkDirectorySetPermissionBehavior.SubDirectoriesAndParent);
+                    WebApplicationHelper.AddIisInstaller(package, webApplication, additionalWebConfigurationSettings, NetworkDirectorySetPermissionBehavior.ErrorOnFailure);
                 }
             }
 

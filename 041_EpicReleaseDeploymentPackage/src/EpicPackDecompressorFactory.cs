@@ -31,7 +31,7 @@ namespace Epic.Release.Deployment.Package
             // new compression type needs its own case here.
             switch (compressionType)
             {
-                case Administration.PackageCompressionType.MSI:
+                case Administration.PackageCompressionType.WebDeploy:
                     return new MSDeployDecompressor(_messageLevel);
                 case Administration.PackageCompressionType.Zip:
                     return new ZipDecompressor(_messageLevel);

@@ -38,7 +38,7 @@ namespace Epic.Release.Deployment.Package
         {
             // Unpacks beside the archive into a folder named after it, with only the last
             // extension removed. For example, "C:\pkgs\app.v1.zip" gives "C:\pkgs\app.v1".
-            destinationPath = FileSystemOperations.CombinePath(Path.GetDirectoryName(extractPath), Path.GetFileNameWithoutExtension(extractPath));
+            destinationPath = FileSystemOperations.CombinePath(System.IO.Path.GetDirectoryName(extractPath), System.IO.Path.GetFileNameWithoutExtension(extractPath));
             var decompressor = CreateSubscribedDecompressor(base.CompressionType);
             // The cast requires the decompressor to be observable. Disposing the subscription
             // stops the relaying of messages once decompression returns or throws.

@@ -4,7 +4,7 @@ using Epic.Release.Remoting;
 
 namespace Epic.Release.Deployment.Package
 {
-    public class WebApplicationInfo : WebApplicationInfoBase
+    public class WebApplicationInfo : WebApplicationInfoBase, IWebApplicationInfo
     {
         /// <summary>
         /// Rebuilds the settings from an object deserialized after a remote shell call. Each name

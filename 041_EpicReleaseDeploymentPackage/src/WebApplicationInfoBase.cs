@@ -16,7 +16,7 @@ namespace Epic.Release.Deployment.Package
         /// <summary>
         /// The default machine key validation algorithm
         /// </summary>
-        protected const MachineKeyValidationAlgorithm DefaultMachineKeyValidationAlgorithm = MachineKeyValidationAlgorithm.HmacSha256;
+        protected const MachineKeyValidationAlgorithm DefaultMachineKeyValidationAlgorithm = MachineKeyValidationAlgorithm.HMACSHA256;
 
         /// <inheritdoc />
         public WebApplicationInfoBase(string webApplicationId, string webSiteName)

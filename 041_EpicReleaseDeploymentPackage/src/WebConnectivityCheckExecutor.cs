@@ -56,7 +56,7 @@ namespace Epic.Release.Deployment.Package
         {
             // A pass that was reached only by falling back from HTTPS to HTTP is reported as a
             // Warning, not a Pass.
-            if (validationResult.Status == ValidationStatus.Pass)
+            if (validationResult.Status == ValidationStatus.Valid)
             {
                 var wasFallingBackEnabled = DidFallbackOccur(webConfig, validation);
                 if (wasFallingBackEnabled)
@@ -66,7 +66,7 @@ namespace Epic.Release.Deployment.Package
                 }
 
                 OnVerbose(VerboseNoFallbackMessage);
-                return new ValidationResult(ValidationStatus.Pass, SuccessMessage);
+                return new ValidationResult(ValidationStatus.Valid, SuccessMessage);
 
             }
             // With fallback enabled, the HTTP address that was also tried is logged before the

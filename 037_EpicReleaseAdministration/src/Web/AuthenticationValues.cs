@@ -13,6 +13,7 @@ namespace Epic.Release.Administration.Web
         /// </summary>
         Anonymous = 1,
         Basic = 2,
-        Windows = 4
+        Windows = 4,
+        None = 0
     }
 }

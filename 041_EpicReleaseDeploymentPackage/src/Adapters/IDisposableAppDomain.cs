@@ -1,0 +1,7 @@
+using System;
+
+namespace Epic.Release.Deployment.Package.Adapters {
+    public interface IDisposableAppDomain : IDisposable {
+        AppDomain WrappedAppDomain { get; }
+    }
+}
