@@ -47,6 +47,22 @@ namespace Epic.Release.Deployment
 
         Error = 7,
 
-        UnknownError = 8
+        UnknownError = 8,
+
+        NotApplicable = 9,
+
+        PresentNotRemoved = 10,
+
+        NoRecord = Absent,
+
+        InstalledPartially = InstalledInDifferentConfiguration,
+
+        Mismatch = InstalledInDifferentConfiguration,
+
+        VersionMismatch = IncompatibleButInstalled,
+
+        Bad = Broken,
+
+        PackageError = Error
     }
 }

@@ -19,6 +19,8 @@ namespace Epic.Release.Deployment.WindowsInstaller
     /// </summary>
     public sealed class ClientPackPackage : WindowsInstallerPackageBase
     {
+        public const string CommandNoun = "ECSMClientPackPackage";
+
         /// <summary>
         /// Initializes an instance of the ClientPackPackage class from the existing Windows Installer patch installation.
         /// </summary>
@@ -494,7 +496,7 @@ namespace Epic.Release.Deployment.WindowsInstaller
                             {
                                 // When no direct upgrade path exists, the installed packs must be
                                 // removed before this pack is applied.
-                                if (!PackageVersion.CanUpgradeDirectly(currentInstallationVersion, InstallerVersion, ref transitionUpdatesToPotentialPatch, ref unremovableUpdates))
+                                if (!PackageVersion.CanUpgradeDirectly(currentInstallationVersion, InstallerVersion, out transitionUpdatesToPotentialPatch, out unremovableUpdates))
                                 {
                                     _patchRemovalRequiredForInstall = true;
                                     _isPatchRemovalRequiredForInstallInitialized = true;

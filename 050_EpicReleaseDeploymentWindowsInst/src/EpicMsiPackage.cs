@@ -20,6 +20,8 @@ namespace Epic.Release.Deployment.WindowsInstaller
     /// </summary>
     public sealed class EpicMsiPackage : MsiPackage, IEpicInstallable
     {
+        public const string CommandNoun = "ECSMMsiPackage";
+
         public EpicMsiPackage()
             : base()
         {
