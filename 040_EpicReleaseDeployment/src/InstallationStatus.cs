@@ -41,28 +41,12 @@ namespace Epic.Release.Deployment
         /// </summary>
         IncompatibleButInstalled = 6,
 
-        NotInstalled = Absent,
-
-        PartiallyInstalled = InstalledInDifferentConfiguration,
-
         Error = 7,
 
         UnknownError = 8,
 
         NotApplicable = 9,
 
-        PresentNotRemoved = 10,
-
-        NoRecord = Absent,
-
-        InstalledPartially = InstalledInDifferentConfiguration,
-
-        Mismatch = InstalledInDifferentConfiguration,
-
-        VersionMismatch = IncompatibleButInstalled,
-
-        Bad = Broken,
-
-        PackageError = Error
+        PresentNotRemoved = 10
     }
 }

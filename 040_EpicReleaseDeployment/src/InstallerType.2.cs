@@ -114,13 +114,5 @@ namespace Epic.Release.Deployment
         /// The server release precompiled platform upgrade supplemental
         /// </summary>
         ServerReleasePrecompiledPlatformUpgradeSupplemental = 18,
-
-        /// <summary>
-        /// The deployment package kinds: a base package, a pack (update) package and a custom pack package.
-        /// </summary>
-        Base = EpicBase,
-        Pack = EpicPack,
-        Update = EpicPack,
-        Custom = CustomPack,
     }
 }

@@ -451,13 +451,13 @@ namespace Epic.Release.Deployment.Package
 
             if (!anyHaveContent)
             {
-                return InstallationStatus.NotInstalled;
+                return InstallationStatus.Absent;
             }
 
             if (anyAreEmptyDirectories)
             {
                 // If any installation payloads are empty
-                return InstallationStatus.PartiallyInstalled;
+                return InstallationStatus.InstalledInDifferentConfiguration;
             }
 
             //All the application directories exist and have content. See if it is the same thing we are trying to install.
@@ -475,7 +475,7 @@ namespace Epic.Release.Deployment.Package
             if (this.Force)
             {
                 this.OnWarning(error, EventContexts.CurrentActivity);
-                return InstallationStatus.NotInstalled;
+                return InstallationStatus.Absent;
             }
 
             this.OnError(error, EventContexts.CurrentActivity);
@@ -638,11 +638,11 @@ namespace Epic.Release.Deployment.Package
                     this.OnVerbose("The extracted content for the package was found");
                     break;
 
-                case InstallationStatus.PartiallyInstalled:
+                case InstallationStatus.InstalledInDifferentConfiguration:
                     this.OnVerbose("The extracted content for the package was found, but in an undesired configuration");
                     break;
 
-                case InstallationStatus.NotInstalled:
+                case InstallationStatus.Absent:
                     this.OnVerbose("The extracted content for the package was not found");
                     break;
 
@@ -883,7 +883,7 @@ namespace Epic.Release.Deployment.Package
                 switch (installationStatus)
                 {
                     case InstallationStatus.Incompatible:
-                    case InstallationStatus.PartiallyInstalled:
+                    case InstallationStatus.InstalledInDifferentConfiguration:
                         // Incompatible and PartiallyInstalled are warned about as needing repair,
                         // and any other non-Installed status is reported as failed. These are only
                         // warnings, and the remaining installables still run.
@@ -975,13 +975,13 @@ namespace Epic.Release.Deployment.Package
                     this.OnVerbose($"Status of {installableNameLowercase} {installableReadableName(installable)} after uninstall: {installationStatus}");
                     switch (installationStatus)
                     {
-                        case InstallationStatus.NotInstalled:
+                        case InstallationStatus.Absent:
                         case InstallationStatus.Error:
                             this.OnVerbose($"{installableNameTitleCase} {installableReadableName(installable)} removed successfully");
                             break;
 
                         case InstallationStatus.Installed:
-                        case InstallationStatus.PartiallyInstalled:
+                        case InstallationStatus.InstalledInDifferentConfiguration:
                         case InstallationStatus.Incompatible:
                         case InstallationStatus.UnknownError:
                             this.OnWarning($"{installableNameTitleCase} {installableReadableName(installable)} was not successfully removed.");
@@ -1193,10 +1193,10 @@ namespace Epic.Release.Deployment.Package
                 // progress and status text.
                 switch (packageParser.PackageType)
                 {
-                    case InstallerType.Update:
+                    case InstallerType.EpicPack:
                         packageType = "update";
                         break;
-                    case InstallerType.Custom:
+                    case InstallerType.CustomPack:
                         packageType = "custom";
                         break;
                     default:
@@ -1257,11 +1257,11 @@ namespace Epic.Release.Deployment.Package
                     // Get each access path and deploy it
                     switch (deploymentInfo.CoreInfo.PackageType())
                     {
-                        case InstallerType.Update:
+                        case InstallerType.EpicPack:
                             return await this.DeployPackPackagePayloads(deploymentInfo, decompressedPackagePath, whatIf, isRepair);
-                        case InstallerType.Custom:
+                        case InstallerType.CustomPack:
                             return await this.DeployCustomPackagePayloads(deploymentInfo, decompressedPackagePath, whatIf, isRepair);
-                        case InstallerType.Base:
+                        case InstallerType.EpicBase:
                             return await this.DeployBasePackagePayloads(deploymentInfo, decompressedPackagePath, whatIf, isRepair);
                         default:
                             // If we reach here under normal operation, you changed InstallerType and this case statement needs to be updated

@@ -164,7 +164,7 @@ namespace Epic.Release.Deployment.Package
             }
 
             // A base package that parses but has the wrong installer type is still rejected.
-            if (BaseParser.PackageType != InstallerType.Base)
+            if (BaseParser.PackageType != InstallerType.EpicBase)
             {
                 OnError(Knowledgebase.GetWebDepNotBasePackage(BaseParser, this));
                 return false;
@@ -185,7 +185,7 @@ namespace Epic.Release.Deployment.Package
             }
 
 
-            if (PackParser.PackageType != InstallerType.Pack)
+            if (PackParser.PackageType != InstallerType.EpicPack)
             {
                 OnError(Knowledgebase.GetWebDepNotPackPackage(PackParser, this));
                 return false;

@@ -5,11 +5,11 @@ namespace Epic.Release.Deployment.Package {
         public static InstallerType PackageType(this IPackageInfoCore core) {
             // First check if Core is custom because custom packages are both custom and base
             if (core.IsCustom) {
-                return InstallerType.Custom;
+                return InstallerType.CustomPack;
             }
 
             // Anything that is neither custom nor base is treated as a pack.
-            return core.IsBase ? InstallerType.Base : InstallerType.Pack;
+            return core.IsBase ? InstallerType.EpicBase : InstallerType.EpicPack;
         }
     }
 }

@@ -123,7 +123,7 @@ namespace Epic.Release.Deployment.Package {
 
             // For example, "App", "42", "1.2", custom, ".zip" gives "App_42_1.2_Custom.zip". The
             // extension supplies its own dot.
-            var customString = PackageType == InstallerType.Custom ? "_Custom" : string.Empty;
+            var customString = PackageType == InstallerType.CustomPack ? "_Custom" : string.Empty;
             destinationFilePath = FileSystemOperations.CombinePath(extractDirectoryPath,
                 $"{ProductName}_{ProductId}_{BuildVersion}{customString}{ExtractExtension}");
             OnVerbose($"Extracting {Path} payload to {destinationFilePath}");

@@ -326,12 +326,12 @@ namespace Epic.Release.Deployment.WindowsInstaller
                         {
                             // A missing base is acceptable only if it can be installed from
                             // install data before the pack; otherwise the status is Broken.
-                            case InstallationStatus.NoRecord:
+                            case InstallationStatus.Absent:
                                 //3. If the base package is not installed, can we install it safely?
                                 if (BasePackage.HasInstallData)
                                 {
                                     OnVerbose("The base package is not installed currently, but will be installed automatically prior to installing the client pack");
-                                    return InstallationStatus.NoRecord;
+                                    return InstallationStatus.Absent;
                                 }
                                 else
                                 {
@@ -340,8 +340,8 @@ namespace Epic.Release.Deployment.WindowsInstaller
                                 }
                             // A partial install or version mismatch falls through and is repaired
                             // later in CheckAndInstallBase.
-                            case InstallationStatus.InstalledPartially:
-                            case InstallationStatus.VersionMismatch:
+                            case InstallationStatus.InstalledInDifferentConfiguration:
+                            case InstallationStatus.IncompatibleButInstalled:
                                 OnWarning("The base package is installed on the system, but it is in a broken state. A repair will be attempted prior to installing the client pack.");
                                 break;
                             case InstallationStatus.Installed:
@@ -397,7 +397,7 @@ namespace Epic.Release.Deployment.WindowsInstaller
                         else
                         {
                             //Otherwise ensure that the installation command line is generated with an uninstall operation of the current pack as appropriate
-                            packStatus = InstallationStatus.NoRecord;
+                            packStatus = InstallationStatus.Absent;
                         }
                     }
                     else
@@ -609,7 +609,7 @@ namespace Epic.Release.Deployment.WindowsInstaller
                     {
                         // A repair with no pack present becomes a normal install, and the base
                         // repair is skipped.
-                        if (LastStatus == InstallationStatus.NoRecord)
+                        if (LastStatus == InstallationStatus.Absent)
                         {
                             OnVerbose("Repair install requested, but the client pack is absent. Running standard installation.");
                         }
@@ -775,14 +775,14 @@ namespace Epic.Release.Deployment.WindowsInstaller
                             //If the base is installed, and this pack is being repaired, repair the base install too.
                             baseOperationIsRepair = isRepair;
                             break;
-                        case InstallationStatus.InstalledPartially:
-                        case InstallationStatus.NoRecord:
+                        case InstallationStatus.InstalledInDifferentConfiguration:
+                        case InstallationStatus.Absent:
                             //If the base is either not installed or partially installed, perform a standard install
                             baseOperationIsRepair = false;
                             break;
                         // A version mismatch is handled as a repair of the base, while a partial
                         // install or a missing base gets a fresh install.
-                        case InstallationStatus.VersionMismatch:
+                        case InstallationStatus.IncompatibleButInstalled:
                             baseOperationIsRepair = true;
                             break;
                         default:

@@ -100,7 +100,7 @@ namespace Epic.Release.Deployment.WindowsInstaller
                 {
                     OnError(Knowledgebase.GetEpicMsiUpdatesRemovedAndIncluded(this));
                     OnVerbose("The following updates listed in the remove list are also included in the package: " + string.Join(", ", removedUpdatesIncluded));
-                    return InstallationStatus.Bad;
+                    return InstallationStatus.Broken;
                 }
 
                 var path = GetPathOrCache();
@@ -160,13 +160,13 @@ namespace Epic.Release.Deployment.WindowsInstaller
 
                 // Any error found for a related product returns PackageError, and the base check
                 // runs only when there are none.
-                return hasErrors ? InstallationStatus.PackageError : base.CheckRelatedProducts();
+                return hasErrors ? InstallationStatus.Error : base.CheckRelatedProducts();
             }
             catch (Exception x)
             {
                 OnError(Knowledgebase.GetEpicMsiRelatedProductsError(x, this));
                 OnDebug(x);
-                return InstallationStatus.Bad;
+                return InstallationStatus.Broken;
             }
         }
 

@@ -103,7 +103,7 @@ namespace Epic.Release.Deployment.WindowsInstaller {
                             RelatedInstallationsToRemove.Add(CurrentInstallation);
                             OnVerbose($"Package codes do not match (Local: {CurrentInstallation.AdvertisedPackageCode}, Package: {WindowsInstallerHelper.ToBracketedString(PackageCode)}). " +
                                       "The installed package needs to be uninstalled before this package can be installed.");
-                            return InstallationStatus.Mismatch;
+                            return InstallationStatus.InstalledInDifferentConfiguration;
                         }
 
                         OnVerbose($"Package code {WindowsInstallerHelper.ToBracketedString(PackageCode)} matches locally installed package. The package is installed.");
@@ -128,7 +128,7 @@ namespace Epic.Release.Deployment.WindowsInstaller {
                         }
 
                         if (isAnyMissing) {
-                            return InstallationStatus.Mismatch;
+                            return InstallationStatus.InstalledInDifferentConfiguration;
                         }
                     }
 

@@ -92,7 +92,7 @@ namespace Epic.Release.Deployment.WindowsInstaller.Commands
                             // Both NotInstalled and PresentNotRemoved count as acceptable
                             // outcomes. Any other status is reported as a non-terminating error,
                             // and processing continues.
-                            if (status != InstallationStatus.NotInstalled && status != InstallationStatus.PresentNotRemoved)
+                            if (status != InstallationStatus.Absent && status != InstallationStatus.PresentNotRemoved)
                             {
                                 WriteError(PowerShellHelper.Translate(KnowledgebaseProviderBase.MakeError(new InvalidOperationException(
                                     "Failed to uninstall the Epic 2016 package. An Epic 2017 package cannot be installed over an existing Epic 2016 package."), "24058",
