@@ -13,7 +13,7 @@ using Epic.Release.Diagnostics;
 using Epic.Release.IO;
 using Epic.Release.Versioning;
 using Epic.Release.Deployment.WindowsInstaller.Linq;
-using InterconnectInstances;
+using static Epic.EnterpriseServices.DeploymentUtilities.InterconnectInstances;
 using Microsoft.Deployment.WindowsInstaller;
 using Microsoft.Deployment.WindowsInstaller.Package;
 

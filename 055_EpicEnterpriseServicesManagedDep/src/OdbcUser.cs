@@ -23,6 +23,16 @@ namespace Epic.EnterpriseServices.ManagedDeployment
             Password = password;
         }
 
+        public OdbcUser(EmpUserType userType, string userName, string password) : this(userName, password)
+        {
+            UserType = userType;
+        }
+
+        /// <summary>
+        /// How the user signs in.
+        /// </summary>
+        public EmpUserType UserType { set; get; }
+
         /// <summary>
         /// The user name.
         /// </summary>

@@ -24,6 +24,11 @@ namespace Epic.EnterpriseServices.ManagedDeployment
         }
 
         /// <summary>
+        /// How the user signs in.
+        /// </summary>
+        public EmpUserType UserType { set; get; }
+
+        /// <summary>
         /// User name to be used for specific environment.
         /// </summary>
         public string UserName { set; get; }

@@ -1,6 +1,5 @@
 using System.Management.Automation;
 using Epic.EnterpriseServices.Deployment.InstanceHelpers;
-using Epic.EnterpriseServices.Deployment.InterconnectInstances;
 using Epic.Release.Automation;
 
 namespace Epic.EnterpriseServices.Deployment.Commands

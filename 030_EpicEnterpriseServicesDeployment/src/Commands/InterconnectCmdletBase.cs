@@ -1,6 +1,7 @@
 using System;
 using System.Management.Automation;
 using Epic.EnterpriseServices.Deployment.InstanceHelpers;
+using Epic.EnterpriseServices.DeploymentUtilities;
 using Epic.Release.Diagnostics;
 
 namespace Epic.EnterpriseServices.Deployment.Commands

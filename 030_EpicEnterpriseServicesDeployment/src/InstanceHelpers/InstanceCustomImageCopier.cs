@@ -1,5 +1,6 @@
 using System.IO;
 using System.Linq;
+using Epic.EnterpriseServices.DeploymentUtilities;
 using Epic.Release.Diagnostics;
 using Epic.Release.IO;
 

@@ -1,4 +1,3 @@
-using Epic.EnterpriseServices.Deployment.DeploymentHelpers;
 using Epic.Release.Diagnostics;
 using Epic.Release.IO;
 using Epic.Release.Windows;

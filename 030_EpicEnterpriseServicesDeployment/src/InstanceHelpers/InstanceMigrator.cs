@@ -10,7 +10,7 @@ using Epic.Release.Deployment;
 using Epic.Release.Diagnostics;
 using Epic.Release.IO;
 using Epic.Release.Service;
-using InterconnectInstances;
+using static Epic.EnterpriseServices.DeploymentUtilities.InterconnectInstances;
 using Microsoft.Deployment.WindowsInstaller;
 
 namespace Epic.EnterpriseServices.Deployment.InstanceHelpers

@@ -6,7 +6,7 @@ using Epic.EnterpriseServices.DeploymentUtilities;
 using Epic.Release.Deployment;
 using Epic.Release.Diagnostics;
 using Epic.Release.IO;
-using InterconnectInstances;
+using static Epic.EnterpriseServices.DeploymentUtilities.InterconnectInstances;
 using Microsoft.Deployment.WindowsInstaller;
 using Microsoft.Web.Administration;
 

@@ -1,5 +1,3 @@
-using Epic.Deployment.Management;
-using Epic.EnterpriseServices.Deployment.DeploymentHelpers;
 using Epic.EnterpriseServices.DeploymentUtilities;
 using Epic.Release.Administration.Web;
 using Epic.Release.Diagnostics;

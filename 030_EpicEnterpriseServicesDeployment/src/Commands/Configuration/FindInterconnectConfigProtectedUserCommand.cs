@@ -1,6 +1,5 @@
 using Epic.EnterpriseServices.DeploymentUtilities;
 using Epic.Release.Automation;
-using Epic.Release.Deployment.Tasks;
 using Microsoft.Win32;
 using System;
 using System.Collections.Generic;

@@ -1,5 +1,4 @@
 using Epic.Release.Automation;
-using Epic.Release.Deployment.Tasks;
 using Epic.EnterpriseServices.ManagedDeployment;
 using Epic.EnterpriseServices.DeploymentUtilities;
 using System;

@@ -3,7 +3,6 @@ using System.Management.Automation;
 using System.Xml;
 using Epic.EnterpriseServices.ManagedDeployment;
 using Epic.Release.Automation;
-using Epic.Release.Automation.Help;
 using Epic.Release.Diagnostics;
 using Environment = System.Environment;
 

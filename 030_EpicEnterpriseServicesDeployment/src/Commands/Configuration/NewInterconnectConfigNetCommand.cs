@@ -3,16 +3,12 @@ using System.Security.Permissions;
 using System;
 using System.Collections.Generic;
 using System.Management.Automation;
-using Epic.EnterpriseServices.Deployment.Installation.Properties;
 using Epic.Release;
 using Epic.Release.Versioning;
-using Epic.Release.Versioning.Enums;
 using Environment = System.Environment;
 using Epic.Release.Automation;
 using Epic.EnterpriseServices.ManagedDeployment;
 using Epic.EnterpriseServices.ManagedDeployment.Configuration;
-using Epic.EnterpriseServices.ManagedDeployment.Configuration.Updates;
-using Epic.Release.Deployment.Automation;
 using Epic.Release.Diagnostics;
 
 namespace Epic.EnterpriseServices.Deployment.Commands.Configuration

@@ -12,13 +12,13 @@ using Epic.Release.Automation;
 
 namespace Epic.EnterpriseServices.Deployment.Commands.Configuration
 {
-    [Cmdlet(VerbsData.Set, "InterconnectConfigEmpUser", RemotingCapability = RemotingCapability.SupportedByCommand)]
+    [Cmdlet(VerbsCommon.Set, "InterconnectConfigEmpUser", RemotingCapability = RemotingCapability.SupportedByCommand)]
     [OutputType(typeof(void))]
     public class SetInterconnectConfigEmpUserCommand : InterconnectCmdletBase, IModuleAssemblyInitializer
     {
         public static string CommandName = "Set-InterconnectConfigEmpUser";
 
-        private const string CmdletVerb = VerbsData.Set,
+        private const string CmdletVerb = VerbsCommon.Set,
                              CmdletNoun = "InterconnectConfigEmpUser",
                              Alias = "sicemp";
 

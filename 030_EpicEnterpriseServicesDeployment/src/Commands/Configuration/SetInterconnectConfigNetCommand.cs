@@ -2,14 +2,12 @@ using System;
 using System.Management.Automation;
 using System.IO;
 using Epic.EnterpriseServices.ManagedDeployment.Configuration;
-using Epic.EnterpriseServices.ManagedDeployment.Configuration.Updates;
 using Epic.Release;
 using Environment = System.Environment;
 using Epic.Release.Automation;
 using Epic.EnterpriseServices.ManagedDeployment;
 using System.Security.Permissions;
 using Epic.Release.Diagnostics;
-using Epic.Release.Automation.Help;
 
 namespace Epic.EnterpriseServices.Deployment.Commands.Configuration
 {

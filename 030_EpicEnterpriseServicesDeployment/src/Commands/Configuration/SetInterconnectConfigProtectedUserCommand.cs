@@ -1,10 +1,7 @@
 using Epic.Release.Automation;
-using Epic.Release.Deployment.Tasks;
 using Epic.Release.Diagnostics;
 using Epic.EnterpriseServices.DeploymentUtilities;
 using Epic.EnterpriseServices.Deployment.InstanceHelpers;
-using Epic.Release.Artifacts.Deploy;
-using Epic.Release.Logging;
 using Microsoft.Win32;
 using System;
 using System.IO;

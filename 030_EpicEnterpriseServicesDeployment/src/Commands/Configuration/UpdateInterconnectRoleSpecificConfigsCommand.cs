@@ -1,12 +1,8 @@
 using Epic.Release.Automation;
-using Epic.Release.Deployment.Tasks;
 using System;
 using System.Management.Automation;
-using Epic.EnterpriseServices.Deployment.Tasks;
 using Epic.Release.Diagnostics;
 using Epic.EnterpriseServices.Deployment.InstanceHelpers;
-using Epic.Release.Deployment.Instance.References;
-using Epic.Release.Deployment.Helpers;
 using Epic.Release.Versioning;
 using Epic.Release.IO;
 using System.Security.AccessControl;
