@@ -130,7 +130,7 @@ namespace Epic.EnterpriseServices.Deployment
             }
             catch (Exception ex)
             {
-                OnError(Knowledgebase.GetFailedToProcessMachineKeyCmdletError(ex, this));
+                OnError(Knowledgebase.GetFailedToSetMachineKeysError(ex, this));
 
                 OnDebug(ex);
             }

@@ -200,7 +200,7 @@ namespace Epic.EnterpriseServices.Deployment
                         {
                             OnVerbose($"Could not find the instance {versionedInstanceNameFullPath}.");
                             OnDebug("No requested instances present, so returning absent");
-                            return InstallationStatus.NotInstalled;
+                            return InstallationStatus.Absent;
                         }
 
                         // A version mismatch gives PartiallyInstalled rather than NotInstalled, so
@@ -212,7 +212,7 @@ namespace Epic.EnterpriseServices.Deployment
                                 "not the same version and will be upgraded.");
 
                             OnDebug("One or more instance will be upgraded so returning partial");
-                            return InstallationStatus.PartiallyInstalled;
+                            return InstallationStatus.InstalledInDifferentConfiguration;
                         }
 
                         // Check for the configuration to ensure it matches...
@@ -226,21 +226,21 @@ namespace Epic.EnterpriseServices.Deployment
                             // A true result from CompareNetConfig is taken to mean out of sync.
                             // updateConfig is false here because this is only a status check.
                             OnDebug("The environment configuration is not in sync so returning partial");
-                            return InstallationStatus.PartiallyInstalled;
+                            return InstallationStatus.InstalledInDifferentConfiguration;
                         }
 
                         // A true result is taken to mean out of sync, as with CompareNetConfig.
                         if (!IsChroniclesConfigured && installer.SetOrCheckEmpRegKey(InstanceName, Website, Environments))
                         {
                             OnDebug("The EMP configuration is not in sync so returning partial");
-                            return InstallationStatus.PartiallyInstalled;
+                            return InstallationStatus.InstalledInDifferentConfiguration;
                         }
 
                         // When doing both Install and Configuration, if nothing available in Install, the config 
                         // will never run. Return Partial and let config data do whatever it needs to do
                         if (!HasInstallData)
                         {
-                            return InstallationStatus.PartiallyInstalled;
+                            return InstallationStatus.InstalledInDifferentConfiguration;
                         }
 
                         // Verify that the URI-Stem is in the IIS web logs for the site.
@@ -250,7 +250,7 @@ namespace Epic.EnterpriseServices.Deployment
                         if (!logFields.HasFlag(LogExtFileFlags.UriStem))
                         {
                             OnDebug("The IIS logging doesn't include Uri Stem");
-                            return InstallationStatus.PartiallyInstalled;
+                            return InstallationStatus.InstalledInDifferentConfiguration;
                         }
 
                         OnDebug("The IIS logging includes Uri Stem");
@@ -263,7 +263,7 @@ namespace Epic.EnterpriseServices.Deployment
                 // The exception goes to the debug log before the classified error is raised.
                 OnDebug(x);
                 OnError(Knowledgebase.GetUnexpectedStatusError(x, this));
-                return InstallationStatus.Failed;
+                return InstallationStatus.Broken;
             }
         }
 

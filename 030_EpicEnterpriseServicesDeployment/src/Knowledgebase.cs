@@ -310,7 +310,7 @@ namespace Epic.EnterpriseServices.Deployment
             return KnowledgebaseProviderBase.CreateErrorData(exception, "25252", "NullRegistryValueError", ErrorDataType.GenericConfigurationError, regSetting);
         }
 
-        internal static ErrorData GetRegistrySettingsCmdletProcessingError(Exception exception, string cmdletName)
+        internal static ErrorData GetRegistrySettingsCmdletProcessingError(this Exception exception, string cmdletName)
         {
             var applicationException = new ApplicationException("An error occurred when attempting to process the cmdlet: " + cmdletName + ". Error message: " + exception.Message);
             // This uses the overload without a target.
@@ -321,7 +321,7 @@ namespace Epic.EnterpriseServices.Deployment
         /// This takes the delete error as text rather than an exception, so there is no inner
         /// exception.
         /// </summary>
-        internal static ErrorData DeleteUnmanagedNonXmlFileError(string fullPath, string deleteError)
+        internal static ErrorData DeleteUnmanagedNonXmlFileError(this string fullPath, string deleteError)
         {
             var exception = new ApplicationException(
                 $"An error occurred when attempting to remove the file {fullPath} for replacement: {deleteError}");

@@ -95,7 +95,7 @@ namespace Epic.EnterpriseServices.Deployment
 			}
 			switch (lastMessageType)
 			{
-				case DeploymentTaskMessageType.Success:
+				case DeploymentTaskMessageType.Verbose:
 					runtime.WriteVerbose(_taskName + messageContent.ToString());
 					break;
 				case DeploymentTaskMessageType.Debug:

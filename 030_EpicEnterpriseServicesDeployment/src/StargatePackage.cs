@@ -166,7 +166,7 @@ namespace Epic.EnterpriseServices.Deployment
                     {
                         OnVerbose("Staging location does not appear to be up to date");
 
-                        return InstallationStatus.NotInstalled;
+                        return InstallationStatus.Absent;
                     }
 
                     OnVerbose("Staging location is up to date");
@@ -195,7 +195,7 @@ namespace Epic.EnterpriseServices.Deployment
                         OnVerbose(string.Format("Could not find staging version checker at '{0}'",
                                                 stagingStargateVersionChecker));
 
-                        return InstallationStatus.NotInstalled;
+                        return InstallationStatus.Absent;
                     }
 
                     OnDebug(string.Format("Found staging version checker at '{0}'", stagingStargateVersionChecker));
@@ -215,7 +215,7 @@ namespace Epic.EnterpriseServices.Deployment
                     {
                         if (!IsInstanceUpToDate(stargateInstance, stagingStargateVersion, true))
                         {
-                            return InstallationStatus.NotInstalled;
+                            return InstallationStatus.Absent;
                         }
                     }
 
@@ -230,7 +230,7 @@ namespace Epic.EnterpriseServices.Deployment
 
                 OnDebug(ex);
 
-                return InstallationStatus.Indeterminate;
+                return InstallationStatus.Unknown;
             }
         }
 

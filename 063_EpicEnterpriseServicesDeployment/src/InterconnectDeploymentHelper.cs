@@ -48,7 +48,7 @@ namespace Epic.EnterpriseServices.DeploymentUtilities
 		/// </summary>
 		/// <param name="instanceName">The instance name.</param>
 		/// <returns>The full instance name.</returns>
-		public static string GetInstanceFullName(string instanceName)
+		public static string GetInstanceFullName(this string instanceName)
 		{
 			// Adds the prefix only once: "Interconnect" and names already starting with
 			// "Interconnect-" (any case) come back unchanged, so calling this twice is harmless. A

@@ -1,5 +1,6 @@
 using System.Management.Automation;
 using Epic.EnterpriseServices.Deployment.InstanceHelpers;
+using static Epic.EnterpriseServices.DeploymentUtilities.InterconnectInstances;
 using Epic.Release.Automation;
 
 namespace Epic.EnterpriseServices.Deployment.Commands

@@ -168,8 +168,8 @@ namespace Epic.EnterpriseServices.Deployment.Commands
             outputPackage.Website = this.Website!;
             outputPackage.TraceFilePermissionMessages =
                 WarnIfErrorSettingTraceFileDirectory
-                    ? InstanceHelpers.TraceFileDirectoryPermissionMessages.Warn
-                    : InstanceHelpers.TraceFileDirectoryPermissionMessages.None;
+                    ? InstanceHelpers.TraceFileDirectoryPermissionMessages.ErrorsAsWarnings
+                    : InstanceHelpers.TraceFileDirectoryPermissionMessages.AllowErrors;
         }
 
         private void SetPropertiesOnMsiPackage(EpicMsiPackage outputPackage)

@@ -56,7 +56,7 @@ namespace Epic.EnterpriseServices.Deployment.Commands
             {
                 // Any failure becomes a non-terminating error record, so pipeline processing
                 // continues.
-                WriteError(Knowledgebase.GetFailedToProcessMachineKeyCmdletError(ex, this).Translate());
+                WriteError(Knowledgebase.GetFailedToSetMachineKeysError(ex, this).Translate());
             }
         }
 

@@ -74,8 +74,8 @@ namespace Epic.EnterpriseServices.Deployment.Commands
                 ServerIsInMaintenanceMode = IsMaintenanceMode,
                 IsMcm = IsMcm,
                 TraceFilePermissionMessages = WarnIfErrorSettingTraceFileDirectory
-                    ? TraceFileDirectoryPermissionMessages.Warn
-                    : TraceFileDirectoryPermissionMessages.None
+                    ? TraceFileDirectoryPermissionMessages.ErrorsAsWarnings
+                    : TraceFileDirectoryPermissionMessages.AllowErrors
             });
 
             // Run executes inside the observer, so the promoter's messages and errors surface

@@ -1,6 +1,7 @@
 using System;
 using System.Management.Automation;
 using System.IO;
+using Epic.EnterpriseServices.DeploymentUtilities;
 using Epic.EnterpriseServices.ManagedDeployment.Configuration;
 using Epic.Release;
 using Environment = System.Environment;

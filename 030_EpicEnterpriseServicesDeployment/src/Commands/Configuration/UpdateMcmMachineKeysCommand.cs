@@ -1,6 +1,7 @@
 using System;
 using System.Management.Automation;
 using System.Xml;
+using Epic.EnterpriseServices.DeploymentUtilities;
 using Epic.Release;
 using Epic.Release.Automation;
 using Epic.Release.IO;
