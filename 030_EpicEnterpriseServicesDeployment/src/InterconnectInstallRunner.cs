@@ -145,7 +145,7 @@ namespace Epic.EnterpriseServices.Deployment
                 const int minMajorVersion = 78;
                 // Copies at or below this major version never match, even when the package has the
                 // same major version.
-                if (version.MajorVersion > minMajorVersion && version.MajorVersion == msiVersion.MajorVersion)
+                if ((int)version.MajorVersion > minMajorVersion && version.MajorVersion == msiVersion.MajorVersion)
                 {
                     return versionInfoPair;
                 }

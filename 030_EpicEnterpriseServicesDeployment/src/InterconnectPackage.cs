@@ -21,7 +21,7 @@ namespace Epic.EnterpriseServices.Deployment
     /// Supports Upgrade from an Interconnect installer of any version.
     /// Supports Remove.
     /// </summary>
-    public class InterconnectPackage : InstallablePackageBase
+    public class InterconnectPackage : InstallablePackageBase, IEpicInstallable
     {
         /// <summary>
         /// One validator per package. InstallInternal subscribes to it only around the Validate
@@ -205,7 +205,7 @@ namespace Epic.EnterpriseServices.Deployment
 
                         // A version mismatch gives PartiallyInstalled rather than NotInstalled, so
                         // the existing instance is upgraded in place.
-                        if (!installer.CheckInstanceIsAtMsiPackVersion(instance.RootFolderPath, PackageVersion))
+                        if (!installer.CheckInstanceIsAtMsiPackVersion(instance.RootFolderPath, PackageVersion, false))
                         {
                             OnVerbose(
                                 $"Found the instance {versionedInstanceNameFullPath}, which is " +
@@ -220,17 +220,17 @@ namespace Epic.EnterpriseServices.Deployment
                                 instance.RootFolderPath,
                                 Environments,
                                 PackageVersion,
-                                updateConfig: false,
+                                updateFile: false,
                                 IsChroniclesConfigured))
                         {
                             // A true result from CompareNetConfig is taken to mean out of sync.
-                            // updateConfig is false here because this is only a status check.
+                            // updateFile is false here because this is only a status check.
                             OnDebug("The environment configuration is not in sync so returning partial");
                             return InstallationStatus.InstalledInDifferentConfiguration;
                         }
 
                         // A true result is taken to mean out of sync, as with CompareNetConfig.
-                        if (!IsChroniclesConfigured && installer.SetOrCheckEmpRegKey(InstanceName, Website, Environments))
+                        if (!IsChroniclesConfigured && installer.SetOrCheckEmpRegKey(InstanceName, Website, Environments, false))
                         {
                             OnDebug("The EMP configuration is not in sync so returning partial");
                             return InstallationStatus.InstalledInDifferentConfiguration;

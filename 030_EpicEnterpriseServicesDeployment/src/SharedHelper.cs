@@ -5,6 +5,7 @@ using System.IO;
 using System.Linq;
 using Epic.EnterpriseServices.Deployment.ConfigurationDocuments;
 using Epic.Release.Diagnostics;
+using Epic.Release.Windows;
 using Microsoft.Win32;
 
 namespace Epic.EnterpriseServices.Deployment
@@ -113,6 +114,11 @@ namespace Epic.EnterpriseServices.Deployment
             }
 
             OnDebug($"No processes are running from '{location}'.");
+        }
+
+        internal virtual RegistryKeyFactory GetRegistryKeyFactory()
+        {
+            return new RegistryKeyFactory();
         }
 
         private static bool? ReadRestrictedFeatures(string location)

@@ -202,6 +202,12 @@ namespace Microsoft.Web.Administration
             set { _s.SetAttributeValue("time", value); }
         }
 
+        public long Requests
+        {
+            get { return _s.GetLong("requests", 0); }
+            set { _s.SetAttributeValue("requests", value); }
+        }
+
         public long PrivateMemory
         {
             get { return _s.GetLong("privateMemory", 0); }

@@ -75,6 +75,9 @@ namespace Microsoft.Web.Administration
                 _location.SetAttributeValue("overrideMode", value == OverrideMode.Inherit ? null : value.ToString());
             }
         }
+
+        /// <summary>The location's mode; an inherited one is the sections' default (Allow here).</summary>
+        public OverrideMode OverrideModeEffective => OverrideMode == OverrideMode.Inherit ? OverrideMode.Allow : OverrideMode;
     }
 
     public sealed class SectionGroup

@@ -49,7 +49,7 @@ namespace Epic.EnterpriseServices.Deployment.InstanceHelpers
             var installer = GetInstaller(instanceName);
             using (SubscribeTo(installer))
             {
-                installer.AsInstallable().Install(whatIf: false);
+                installer.AsInstallable().Install(whatIf: false, isRepair: false);
             }
         }
 

@@ -113,7 +113,7 @@ namespace Epic.EnterpriseServices.Deployment.Commands.Configuration
             // On 64-bit Windows, the 32-bit view maps to WOW6432Node, so readers must use the same
             // view to see these values.
             var subKeyLocator = new RegistryKeyLocator(RegistryHive.LocalMachine, RegistryView.Registry32, @"Software");
-            var key = RegistryHelper.GetKey(subKeyLocator, create: true);
+            var key = RegistryHelper.GetKey(subKeyLocator, writable: true);
 
             using (var interconnectKey = key.CreateSubKey(@"Epic Systems Corporation\Interconnect\" + shortName))
             {
