@@ -65,7 +65,7 @@ namespace Epic.Release.Remoting
 		/// Plain values (strings, numbers, enums, dates, GUIDs, versions) stay as they are; collections keep their
 		/// items at the same depth.
 		/// </summary>
-		public static object PreserializeObject(object value, int depth)
+		public static object PreserializeObject(this object value, int depth)
 		{
 			if (value == null || IsPlain(value.GetType()))
 			{

@@ -16,6 +16,11 @@ namespace Epic.EnterpriseServices.ManagedDeployment.Configuration
     public class EpicNetConfiguration
     {
         /// <summary>
+        /// The file name of the net config in an instance's config folder.
+        /// </summary>
+        public const string DefaultFilename = "net.config";
+
+        /// <summary>
         /// Serialized as a "deployments" element holding one "deployment" element per entry; the
         /// field starts as an empty list so a new configuration compares equal to one that was read
         /// with no deployments.

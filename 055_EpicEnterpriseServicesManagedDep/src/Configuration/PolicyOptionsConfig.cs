@@ -116,7 +116,14 @@ namespace Epic.EnterpriseServices.ManagedDeployment.Configuration
             /// <summary>
             ///     Services that should be called/analyzed by an external policy source
             /// </summary>
-            ManagedExternally
+            ManagedExternally,
+
+            /// <summary>
+            /// Policy types of older versions, which Save-InterconnectConfig converts between.
+            /// </summary>
+            Authentication,
+
+            ExtendedAuthentication
         }
 
         /// <summary>

@@ -3,7 +3,7 @@ using Epic.EnterpriseServices.DeploymentUtilities;
 using Epic.Release.Diagnostics;
 using Microsoft.Win32;
 
-namespace Epic.EnterpriseServices.Deployment.InstanceHelpers
+namespace Epic.EnterpriseServices.Deployment
 {
     /// <summary>
     /// Saves the Chronicles listener's configuration ID under the instance's registry key.
