@@ -9,11 +9,11 @@ namespace Proofs.Tests.EpicReleaseAdministration
     /// </summary>
     internal static class AdminPwsh
     {
-        public static (string Output, string Error, string Folder) Run(string script, Action<string> prepare = null)
+        public static (string Output, string Error, string Folder) Run(string script, Action<string> prepare = null, string module = "Epic.Release.Administration.dll")
         {
             string tools = Path.Combine(Environment.GetEnvironmentVariable("HOME") ?? "", ".dotnet", "tools", "pwsh");
             string pwsh = File.Exists(tools) ? tools : "pwsh";
-            string dll = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Epic.Release.Administration.dll");
+            string dll = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, module);
             string dir = ProgramRunner.TempFolder("admin");
             prepare?.Invoke(dir);
             File.WriteAllText(Path.Combine(dir, "run.ps1"), "Import-Module '" + dll + "'; " + script);
