@@ -86,6 +86,7 @@ namespace Epic.EnterpriseServices.Deployment
         /// </summary>
         internal virtual bool CreateStagingStargate(string stagingPath, string msiPath)
         {
+            Directory.CreateDirectory(stagingPath);
             string stagingMsiPath = FileSystemOperations.CombinePath(stagingPath, Path.GetFileName(msiPath));
             File.Copy(msiPath, stagingMsiPath, true);
             OnDebug($"Copied '{msiPath}' to '{stagingMsiPath}'");

@@ -60,6 +60,23 @@ namespace Proofs.Tests.EpicEnterpriseServicesDeployment
         }
 
         [Fact]
+        public void StargatePackage_IsValidatedAndStagedThenStopsAtTheWindowsInstaller()
+        {
+            string admin = Path.Combine(System.AppDomain.CurrentDomain.BaseDirectory, "Epic.Release.Administration.dll");
+            var (output, error, dir) = AdminPwsh.Run(
+                "Import-Module '" + admin + "'; " +
+                "function Pack($h) { New-EcsmStargatePackage -Instances PRD -StagingPath (Join-Path $PWD stg) -MsiPackage ([pscustomobject]@{ Path = (Join-Path $PWD pack.msi); Hash = $h }) }; " +
+                "Pack 'bad' | Install-ECSMPackage -ErrorAction SilentlyContinue -ErrorVariable bad | Out-Null; 'bad=' + ($bad -join ' '); " +
+                "Pack (Get-FileHash pack.msi).Hash | Install-ECSMPackage -ErrorAction SilentlyContinue -ErrorVariable good | Out-Null; 'good=' + ($good -join ' ')",
+                d => File.WriteAllText(Path.Combine(d, "pack.msi"), "msi"), Module);
+
+            Assert.DoesNotContain("bad=\n", output);
+            Assert.Matches("bad=.*hash", AdminPwsh.Flat(output).ToLowerInvariant());
+            Assert.True(File.Exists(Path.Combine(dir, "stg", "pack.msi")), output + error);
+            Assert.Contains("good=An error occurred when attempting to install Stargate: Unable to load shared library 'msi.dll'", AdminPwsh.Flat(output));
+        }
+
+        [Fact]
         public void MachineKey_WhatIfSaysWhatItWouldDo()
         {
             var (output, error, _) = AdminPwsh.Run(
