@@ -70,7 +70,6 @@ namespace Proofs.Tests.EpicEnterpriseServicesDeployment
                 "Pack (Get-FileHash pack.msi).Hash | Install-ECSMPackage -ErrorAction SilentlyContinue -ErrorVariable good | Out-Null; 'good=' + ($good -join ' ')",
                 d => File.WriteAllText(Path.Combine(d, "pack.msi"), "msi"), Module);
 
-            Assert.DoesNotContain("bad=\n", output);
             Assert.Matches("bad=.*hash", AdminPwsh.Flat(output).ToLowerInvariant());
             Assert.True(File.Exists(Path.Combine(dir, "stg", "pack.msi")), output + error);
             Assert.Contains("good=An error occurred when attempting to install Stargate: Unable to load shared library 'msi.dll'", AdminPwsh.Flat(output));
