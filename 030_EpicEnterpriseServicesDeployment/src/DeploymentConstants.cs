@@ -9,7 +9,7 @@ namespace Epic.EnterpriseServices.Deployment
     {
         internal static string GetVersionedString(Version version)
         {
-            return version.ToString(Math.Min(3, version.Build >= 0 ? 3 : 2));
+            return version.ToString(version.Build >= 0 ? 3 : 2);
         }
 
         /// <summary>
