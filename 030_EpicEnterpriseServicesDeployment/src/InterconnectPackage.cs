@@ -21,7 +21,7 @@ namespace Epic.EnterpriseServices.Deployment
     /// Supports Upgrade from an Interconnect installer of any version.
     /// Supports Remove.
     /// </summary>
-    public class InterconnectPackage : InstallablePackageBase
+    public class InterconnectPackage : InstallablePackageBase, IEpicInstallable
     {
         /// <summary>
         /// One validator per package. InstallInternal subscribes to it only around the Validate
@@ -200,19 +200,19 @@ namespace Epic.EnterpriseServices.Deployment
                         {
                             OnVerbose($"Could not find the instance {versionedInstanceNameFullPath}.");
                             OnDebug("No requested instances present, so returning absent");
-                            return InstallationStatus.NotInstalled;
+                            return InstallationStatus.Absent;
                         }
 
                         // A version mismatch gives PartiallyInstalled rather than NotInstalled, so
                         // the existing instance is upgraded in place.
-                        if (!installer.CheckInstanceIsAtMsiPackVersion(instance.RootFolderPath, PackageVersion))
+                        if (!installer.CheckInstanceIsAtMsiPackVersion(instance.RootFolderPath, PackageVersion, false))
                         {
                             OnVerbose(
                                 $"Found the instance {versionedInstanceNameFullPath}, which is " +
                                 "not the same version and will be upgraded.");
 
                             OnDebug("One or more instance will be upgraded so returning partial");
-                            return InstallationStatus.PartiallyInstalled;
+                            return InstallationStatus.InstalledInDifferentConfiguration;
                         }
 
                         // Check for the configuration to ensure it matches...
@@ -220,27 +220,27 @@ namespace Epic.EnterpriseServices.Deployment
                                 instance.RootFolderPath,
                                 Environments,
                                 PackageVersion,
-                                updateConfig: false,
+                                updateFile: false,
                                 IsChroniclesConfigured))
                         {
                             // A true result from CompareNetConfig is taken to mean out of sync.
-                            // updateConfig is false here because this is only a status check.
+                            // updateFile is false here because this is only a status check.
                             OnDebug("The environment configuration is not in sync so returning partial");
-                            return InstallationStatus.PartiallyInstalled;
+                            return InstallationStatus.InstalledInDifferentConfiguration;
                         }
 
                         // A true result is taken to mean out of sync, as with CompareNetConfig.
-                        if (!IsChroniclesConfigured && installer.SetOrCheckEmpRegKey(InstanceName, Website, Environments))
+                        if (!IsChroniclesConfigured && installer.SetOrCheckEmpRegKey(InstanceName, Website, Environments, false))
                         {
                             OnDebug("The EMP configuration is not in sync so returning partial");
-                            return InstallationStatus.PartiallyInstalled;
+                            return InstallationStatus.InstalledInDifferentConfiguration;
                         }
 
                         // When doing both Install and Configuration, if nothing available in Install, the config 
                         // will never run. Return Partial and let config data do whatever it needs to do
                         if (!HasInstallData)
                         {
-                            return InstallationStatus.PartiallyInstalled;
+                            return InstallationStatus.InstalledInDifferentConfiguration;
                         }
 
                         // Verify that the URI-Stem is in the IIS web logs for the site.
@@ -250,7 +250,7 @@ namespace Epic.EnterpriseServices.Deployment
                         if (!logFields.HasFlag(LogExtFileFlags.UriStem))
                         {
                             OnDebug("The IIS logging doesn't include Uri Stem");
-                            return InstallationStatus.PartiallyInstalled;
+                            return InstallationStatus.InstalledInDifferentConfiguration;
                         }
 
                         OnDebug("The IIS logging includes Uri Stem");
@@ -263,7 +263,7 @@ namespace Epic.EnterpriseServices.Deployment
                 // The exception goes to the debug log before the classified error is raised.
                 OnDebug(x);
                 OnError(Knowledgebase.GetUnexpectedStatusError(x, this));
-                return InstallationStatus.Failed;
+                return InstallationStatus.Broken;
             }
         }
 

@@ -1,10 +1,7 @@
 using Epic.Release.Automation;
-using Epic.Release.Deployment.Tasks;
 using Epic.Release.Diagnostics;
 using Epic.EnterpriseServices.DeploymentUtilities;
 using Epic.EnterpriseServices.Deployment.InstanceHelpers;
-using Epic.Release.Artifacts.Deploy;
-using Epic.Release.Logging;
 using Microsoft.Win32;
 using System;
 using System.IO;
@@ -116,7 +113,7 @@ namespace Epic.EnterpriseServices.Deployment.Commands.Configuration
             // On 64-bit Windows, the 32-bit view maps to WOW6432Node, so readers must use the same
             // view to see these values.
             var subKeyLocator = new RegistryKeyLocator(RegistryHive.LocalMachine, RegistryView.Registry32, @"Software");
-            var key = RegistryHelper.GetKey(subKeyLocator, create: true);
+            var key = RegistryHelper.GetKey(subKeyLocator, writable: true);
 
             using (var interconnectKey = key.CreateSubKey(@"Epic Systems Corporation\Interconnect\" + shortName))
             {
