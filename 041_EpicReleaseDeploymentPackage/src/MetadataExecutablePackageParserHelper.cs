@@ -8,7 +8,15 @@ namespace Epic.Release.Deployment.Package {
     /// Loads a package's utility in an app domain of its own, so it is unloaded with the domain.
     /// </summary>
     internal class MetadataExecutablePackageParserHelper : IMetadataExecutablePackageParserHelper {
-        public byte[] ReadAllBytes(string path) => File.ReadAllBytes(path);
+        /// <summary>
+        /// The bytes of the package's utility.exe, which holds the package information and the data file hashes.
+        /// </summary>
+        public byte[] ReadAllBytes(string path) {
+            using (var archive = ZipFile.OpenRead(path)) {
+                var utility = archive.GetEntry("utility.exe") ?? throw new FileNotFoundException("The package has no utility.exe", path);
+                return ReadAllBytes(utility);
+            }
+        }
 
         public byte[] ReadAllBytes(ZipArchiveEntry entry) {
             using (var stream = entry.Open())
@@ -29,7 +37,7 @@ namespace Epic.Release.Deployment.Package {
             var adapter = (AssemblyAdapter)appDomain.WrappedAppDomain.CreateInstanceAndUnwrap(
                 typeof(AssemblyAdapter).Assembly.FullName, typeof(AssemblyAdapter).FullName);
             adapter.Load(rawAssembly);
-            return adapter;
+            return new AssemblyAdapter.Remote(adapter);
         }
     }
 }

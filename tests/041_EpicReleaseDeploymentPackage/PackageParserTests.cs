@@ -20,7 +20,7 @@ namespace Proofs.Tests.EpicReleaseDeploymentPackage
         /// <summary>Accepts the certificate the test signed with (the caller's choice of signer).</summary>
         private class SubjectEquator : ICertificateInfoEquator
         {
-            public bool IsEquivalent(X509Certificate certificate) => certificate.Subject == "CN=Proofs Test Signer";
+            public bool IsEquivalent(X509Certificate certificate) => certificate.Subject == "CN=ProofsTestSigner";
         }
 
         private static void Run(string dir, string program, string arguments)
@@ -63,7 +63,7 @@ namespace Proofs.Tests.EpicReleaseDeploymentPackage
             Run(dir, "mcs", "-out:utility.exe -resource:PackageInfo.config,PackageInfo.config -resource:Data,Data u.cs");
             File.Copy(Path.Combine(dir, "utility.exe"), Path.Combine(dir, "unsigned.exe"));
             // A key and certificate made here, Authenticode-signing the utility.
-            Run(dir, "makecert", "-n CN=Proofs\\ Test\\ Signer -r -sv signer.pvk signer.cer");
+            Run(dir, "makecert", "-n CN=ProofsTestSigner -r -sv signer.pvk signer.cer");
             Run(dir, "cert2spc", "signer.cer signer.spc");
             Run(dir, "signcode", "-spc signer.spc -v signer.pvk utility.exe");
 
