@@ -1,6 +1,5 @@
 using Epic.Release.Remoting;
 using System.Management.Automation;
-using Epic.Release.Administration.Control;
 
 namespace Epic.CommunityAccess.WebCorps.Administration
 {

@@ -1,4 +1,3 @@
-using Epic.Release.Administration.ItemPermissions;
 using Epic.Release.Diagnostics;
 using System;
 

@@ -143,8 +143,8 @@ namespace Epic.CommunityAccess.WebCorps.Administration
                     ApplicationPoolCredential = applicationPoolCredential,
                     AnonymousUserName = "IUSR",
                     SslFlagOption = sslRequired && !instance.ActivationStaging
-                        ? SslFlagOptions.RequireSsl
-                        : SslFlagOptions.Ignore,
+                        ? SslFlagOptions.Ssl
+                        : SslFlagOptions.None,
                     Use32BitAppPool = true,
                     StartAppPoolAfterModification = false,
                     LoadUserProfile = false,
@@ -255,7 +255,7 @@ namespace Epic.CommunityAccess.WebCorps.Administration
 
                             // A file that is already gone is not treated as an error.
                             ObservableFileSystemOperations.DeleteFile(configurationDataFile,
-                                throwOnFileNotFound: false);
+                                whatIf: false);
                         }
 
                         LoadPreviousConfigurationData();
@@ -268,9 +268,9 @@ namespace Epic.CommunityAccess.WebCorps.Administration
                     {
                         var instance = IisInstallers[iisInstaller];
 
-                        // Unmanaged instances count as InstalledNormally on the IIS side, so only
+                        // Unmanaged instances count as Installed on the IIS side, so only
                         // their directory status affects the result.
-                        InstallationStatus iisInstallerStatus = InstallationStatus.InstalledNormally;
+                        InstallationStatus iisInstallerStatus = InstallationStatus.Installed;
                         if (!instance.Unmanaged)
                         {
                             progressActivity.SendProgressRecord("Getting the status of IIS application " +
@@ -299,11 +299,11 @@ namespace Epic.CommunityAccess.WebCorps.Administration
             }
             catch (Exception e)
             {
-                // Any failure is reported and turned into FailedCannotAutoCorrect instead of
+                // Any failure is reported and turned into Unknown instead of
                 // propagating to the caller.
                 OnDebug($"Get Status Exception: {e}");
                 OnError(Knowledgebase.GetIisApplicationsStatusError<TIniSetting, TInstance>(e, this));
-                return InstallationStatus.FailedCannotAutoCorrect;
+                return InstallationStatus.Unknown;
             }
         }
 
@@ -403,7 +403,7 @@ namespace Epic.CommunityAccess.WebCorps.Administration
             var poolOperations = GetApplicationPoolOperations();
             using (SubscribeTo(poolOperations))
             {
-                poolOperations.Stop(new List<string> {appPool});
+                poolOperations.Stop(new List<string> {appPool}, true);
             }
         }
 
@@ -543,15 +543,15 @@ namespace Epic.CommunityAccess.WebCorps.Administration
 
             switch (installationStatus)
             {
-                // Incomplete or blocked-but-rollforward results count as installed with a repair
-                // warning. Any status other than InstalledNormally falls to the failure warning.
-                case InstallationStatus.InstalledAsIncomplete:
-                case InstallationStatus.NotInstalledIsBlockedButCanRollforward:
+                // Different-configuration or broken results count as installed with a repair
+                // warning. Any status other than Installed falls to the failure warning.
+                case InstallationStatus.InstalledInDifferentConfiguration:
+                case InstallationStatus.Broken:
                     OnWarning(string.Format(CultureInfo.CurrentCulture,
                         "IIS application " + iisInstaller.WebsiteName + iisInstaller.ApplicationPath +
                         " was installed, but is in an unexpected state. A repair may be required."));
                     break;
-                case InstallationStatus.InstalledNormally:
+                case InstallationStatus.Installed:
                     OnVerbose(string.Format(CultureInfo.CurrentCulture,
                         "Installation of IIS application " + iisInstaller.WebsiteName + iisInstaller.ApplicationPath +
                         " was successful."));
@@ -621,16 +621,16 @@ namespace Epic.CommunityAccess.WebCorps.Administration
 
             switch (status)
             {
-                // HasUnrelatedContent counts as a successful removal, like NotInstalled.
-                case InstallationStatus.NotInstalled:
-                case InstallationStatus.HasUnrelatedContent:
+                // IncompatibleButInstalled (unrelated content left) counts as a successful removal, like Absent.
+                case InstallationStatus.Absent:
+                case InstallationStatus.IncompatibleButInstalled:
                     OnVerbose(string.Format(CultureInfo.CurrentCulture, "IIS application " + appName + " removed successfully."));
                     break;
 
-                case InstallationStatus.InstalledNormally:
-                case InstallationStatus.InstalledAsIncomplete:
-                case InstallationStatus.NotInstalledIsBlockedButCanRollforward:
-                case InstallationStatus.NotInstalledIsBlockedAndCanFail:
+                case InstallationStatus.Installed:
+                case InstallationStatus.InstalledInDifferentConfiguration:
+                case InstallationStatus.Broken:
+                case InstallationStatus.Incompatible:
                     OnWarning(string.Format(CultureInfo.CurrentCulture, "IIS application " + appName + " was not successfully removed."));
                     break;
 
