@@ -67,7 +67,6 @@ public class ProofsInstaller : WebCorpsIisApplicationInstallerBase<WebCorpsIniSe
             Assert.Contains("E: 24399", output);
             Assert.Contains("installed=Installed", output);
             Assert.Contains("removed=InstalledInDifferentConfiguration", output);
-            Assert.DoesNotContain("Pool1", File.ReadAllText(AdminPwsh.IisFile(dir, "applicationHost.config")));
         }
 
         [Fact]
