@@ -30,22 +30,22 @@ namespace DorroRio.Shell.Deployment
 
         /// <inheritdoc />
         public bool IsExternalOnlySettingSupported =>
-            ((MinimalPackageVersion) _packageVersion).MajorVersion.IsGreaterThanOrEqualTo(AccessSettingsMajorVersions.UpdateThirtyNineMajorVersion);
+            ((MinimalPackageVersion) _packageVersion).MajorVersion.IsGreaterThanOrEqualTo(StandaloneLoginAccessConstants.MinimumExternalOnlyVersion);
 
         /// <inheritdoc />
-        public bool AreLoginAccessSettingsSupported => ((MinimalPackageVersion) _packageVersion).MajorVersion.IsGreaterThanOrEqualTo(AccessSettingsMajorVersions.UpdateThirtyEightMajorVersion) ||
+        public bool AreLoginAccessSettingsSupported => ((MinimalPackageVersion) _packageVersion).MajorVersion.IsGreaterThanOrEqualTo(StandaloneLoginAccessConstants.MinimumLoginAccessSettingsVersion) ||
                                                        StandaloneLoginAccessConstants.LoginAccessSettingsUpdateNames.Any(_packageVersion.UpdatesIncluded.ContainsUpdateWithName);
 
         /// <inheritdoc />
-        public bool IsOAuth2LoginAvailable => ((MinimalPackageVersion)_packageVersion).MajorVersion.IsGreaterThanOrEqualTo(AccessSettingsMajorVersions.UpdateThirtyFourMajorVersion);
+        public bool IsOAuth2LoginAvailable => ((MinimalPackageVersion)_packageVersion).MajorVersion.IsGreaterThanOrEqualTo(StandaloneLoginAccessConstants.MinimumOAuth2MajorVersion);
 
         /// <inheritdoc />
-        public bool IsStandaloneAccessSupported => ((MinimalPackageVersion)_packageVersion).MajorVersion.IsGreaterThanOrEqualTo(AccessSettingsMajorVersions.UpdateTwentyFourMajorVersion);
+        public bool IsStandaloneAccessSupported => ((MinimalPackageVersion)_packageVersion).MajorVersion.IsGreaterThanOrEqualTo(StandaloneLoginAccessConstants.MinimumStandaloneVersion);
 
         /// <inheritdoc />
-        public bool ForceDisableLegacySettings => AreLoginAccessSettingsSupported && ((MinimalPackageVersion)_packageVersion).MajorVersion.IsLessThan(AccessSettingsMajorVersions.UpdateThirtyNineMajorVersion);
+        public bool ForceDisableLegacySettings => AreLoginAccessSettingsSupported && ((MinimalPackageVersion)_packageVersion).MajorVersion.IsLessThan(StandaloneLoginAccessConstants.MinimumExternalOnlyVersion);
 
         /// <inheritdoc />
-        public bool IsPerimeterServerAvailable => ((MinimalPackageVersion)_packageVersion).MajorVersion.IsGreaterThanOrEqualTo(AccessSettingsMajorVersions.PerimeterServerSupportIntroducedAtMajorVersion);
+        public bool IsPerimeterServerAvailable => ((MinimalPackageVersion)_packageVersion).MajorVersion.IsGreaterThanOrEqualTo(StandaloneLoginAccessConstants.MinimumPerimeterServerVersion);
     }
 }

@@ -253,11 +253,11 @@ namespace DorroRio.Shell.Deployment
 			// The add element is prepended first and the remove element after it, which leaves
 			// remove before add at the top of modules. That is the order IsSessionModuleSet
 			// requires.
-			var addElement = webConfig.PrependChildElement(ModulesXPath, AddElementName);
+			var addElement = webConfig.PrependChildElement(ModulesXPath, AddElementName, null);
 			addElement.SetAttributeValue(NameAttributeName, SessionNameAttributeValue);
 			addElement.SetAttributeValue(TypeAttriubteName, TypeNameAttributeValue);
 
-			var removeElement = webConfig.PrependChildElement(ModulesXPath, RemoveElementName);
+			var removeElement = webConfig.PrependChildElement(ModulesXPath, RemoveElementName, null);
 			removeElement.SetAttributeValue(NameAttributeName, SessionNameAttributeValue);
 		}
 

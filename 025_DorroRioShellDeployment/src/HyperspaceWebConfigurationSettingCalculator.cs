@@ -2,7 +2,7 @@ namespace DorroRio.Shell.Deployment
 {
     using System;
     using System.Collections.Generic;
-    using DorroRio.Shell.Deployment.Knowledgebase;
+    using DorroRio.Shell.Deployment.KnowledgebaseEx;
     using Epic.Release.Administration.Web;
     using Epic.Release.Deployment.Package;
     using Epic.Release.Diagnostics;
@@ -221,6 +221,8 @@ namespace DorroRio.Shell.Deployment
             // the helper for this package.
             if (!string.IsNullOrWhiteSpace(traceXDirectory)) {
                 var expandedTraceLogPath = helper.FormatTraceLogDirectoryPath(traceXDirectory, package);
+                if (package is HyperspaceWebPackage hyperspaceWebPackage)
+                    hyperspaceWebPackage.TraceLogDirectoryPath = expandedTraceLogPath;
                 yield return new WebConfigurationEpicWebDiagnostics<IXmlConfigurationDocument>(expandedTraceLogPath, applicationPoolUserName);
             }
         }

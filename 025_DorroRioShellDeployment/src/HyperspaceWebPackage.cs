@@ -4,8 +4,7 @@ using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Threading.Tasks;
-using DorroRio.Health.Results.Web;
-using DorroRio.Shell.Deployment.Knowledgebase;
+using DorroRio.Shell.Deployment.KnowledgebaseEx;
 using Epic.Release.Administration;
 using Epic.Release.Administration.Service;
 using Epic.Release.Administration.Web;
@@ -14,7 +13,6 @@ using Epic.Release.Data;
 using Epic.Release.Deployment;
 using Epic.Release.Deployment.Package;
 using Epic.Release.Diagnostics;
-using Epic.Release.Diagnostics.Events;
 using Epic.Release.IO;
 using Epic.Release.Versioning;
 using Epic.Release.Xml;
@@ -39,6 +37,9 @@ namespace DorroRio.Shell.Deployment
 
         /// <summary>The name for the named pipe that ASP.NET sessions should transmit across to the Epic session store service.</summary>
         public string SessionStorePipeName { get; set; }
+
+        /// <summary>The expanded trace log directory of the package's diagnostics setting (named in its trace errors).</summary>
+        public string TraceLogDirectoryPath { get; set; }
 
         /// <summary>Gets whether or not to install package in .Net Core mode.</summary>
         public bool IsNetCorePackage { get; set; }
@@ -91,7 +92,7 @@ namespace DorroRio.Shell.Deployment
             // Without installation data none of the checks below can run.
             if (!TryGetInstallation(out ourInstallation))
             {
-                return InstallationStatus.InvalidInstallationData;
+                return InstallationStatus.Unknown;
             }
 
             // Null when no payload carries a web application; throws when more than one does.
@@ -136,11 +137,11 @@ namespace DorroRio.Shell.Deployment
             // base package status.
             if (webEnvIdIsSet && pipeNameIsSetForService && allowSubDirConfigIsSet && netCoreSettingsAreSet)
             {
-                currentStatus = InstallationStatus.SuccessfulInstallation;
+                currentStatus = InstallationStatus.Installed;
             }
             else
             {
-                currentStatus = InstallationStatus.PartialInstallation;
+                currentStatus = InstallationStatus.InstalledInDifferentConfiguration;
             }
 
             return DeploymentHelper.GetCompositeStatus(base.GetPostInstallTasksStatus(progress), currentStatus);
@@ -437,8 +438,8 @@ namespace DorroRio.Shell.Deployment
             using (SubscribeTo(sslConfig, progress.ActivityId))
             {
                 // Single throws unless exactly one IIS installer exists. HTTPS is required only
-                // when its SSL flag is SslRequired.
-                bool requireHttps = this.IisInstallers.Values.Single().SslFlagOption == SslFlagOptions.SslRequired;
+                // when its SSL flag is Ssl.
+                bool requireHttps = this.IisInstallers.Values.Single().SslFlagOption == SslFlagOptions.Ssl;
 
                 if (InstallerVersion.Version.Major == 78)
                 {

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Xml.Linq;
-using DorroRio.Shell.Deployment.Knowledgebase;
+using DorroRio.Shell.Deployment.KnowledgebaseEx;
 using Epic.Release.Administration.Web;
 using Epic.Release.Deployment;
 using Epic.Release.Diagnostics;
@@ -108,7 +108,7 @@ namespace DorroRio.Shell.Deployment
 			// is recycled only after every step has succeeded.
 			if (!RemoveConflictingOrphanedCustomRedirectorRules())
 			{
-				return InstallationStatus.Failed;
+				return InstallationStatus.Broken;
 			}
 
 			var customizeNameResult = InstallCustomizedName();
@@ -241,12 +241,12 @@ namespace DorroRio.Shell.Deployment
 			if (!TryGetRootIisApplicationPhysicalPath(out var rootPhysicalPath))
 			{
 				OnError(IisApplicationHelper.GetIisWebSiteNotFoundError(_websiteName, this));
-				return InstallationStatus.Failed;
+				return InstallationStatus.Broken;
 			}
 			if (!TryGetRootAppPoolName(out var appPoolName))
 			{
 				OnError(IisApplicationHelper.GetIisAppPoolNotFoundForAppError(_websiteName, "/", this));
-				return InstallationStatus.Failed;
+				return InstallationStatus.Broken;
 			}
 			var webConfig = FileSystemOperations.CombinePath(rootPhysicalPath, "web.config");
 
@@ -419,7 +419,7 @@ namespace DorroRio.Shell.Deployment
 
 			using (SubscribeTo(iisAppInstaller))
 			{
-				return iisAppInstaller.AsInstallable().Install();
+				return iisAppInstaller.AsInstallable().Install(false, false);
 			}
 		}
 

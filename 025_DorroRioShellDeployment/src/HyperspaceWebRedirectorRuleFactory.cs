@@ -33,7 +33,7 @@ namespace DorroRio.Shell.Deployment
             var targetUrl = HyperspaceWebRedirectorConstants.HttpsAbsoluteUrlHostPrefix + iisApplicationPath + @"/{r:2}";
         
             var conditionProvider = new NoOpUrlRewriteRuleConditionProvider();
-            var actionProvider = new UrlRewriteRedirectorRuleActionProvider(ruleName, matchUrl, targetUrl, UrlRewriteModule2RedirectType.Redirect302);
+            var actionProvider = new UrlRewriteRedirectorRuleActionProvider(ruleName, matchUrl, targetUrl, UrlRewriteModule2RedirectType.Found);
             return new UrlRewriteRuleSetter(ruleName, matchUrl, actionProvider, conditionProvider);
         }
 
@@ -99,7 +99,7 @@ namespace DorroRio.Shell.Deployment
             string matchUrl = HyperspaceWebRedirectorConstants.RewriteRuleMatchUrl;
 
             var conditionProvider = new NoOpUrlRewriteRuleConditionProvider();
-            var actionProvider = new UrlRewriteRedirectorRuleActionProvider(HyperspaceWebRedirectorConstants.RewriteRuleName, matchUrl, targetUrl, UrlRewriteModule2RedirectType.Redirect302);
+            var actionProvider = new UrlRewriteRedirectorRuleActionProvider(HyperspaceWebRedirectorConstants.RewriteRuleName, matchUrl, targetUrl, UrlRewriteModule2RedirectType.Found);
             // Using RewriteRuleName gives the rule the same name, "HswRedirector", as the rule the
             // redirector already installs.
             return new UrlRewriteRuleSetter(HyperspaceWebRedirectorConstants.RewriteRuleName, matchUrl, actionProvider, conditionProvider);

@@ -96,18 +96,18 @@ namespace DorroRio.Shell.Deployment
         {
             if (!_isNetCorePackage) // The load balancer health check is only performed for .Net Core package.
             {
-                return InstallationStatus.NotInstalled;
+                return InstallationStatus.Absent;
             }
 
-            // Without proxy support reported by IIS, the status is NotInstalled whatever files
+            // Without proxy support reported by IIS, the status is Absent whatever files
             // exist.
             if (!IsProxyEnabled())
             {
-                return InstallationStatus.NotInstalled;
+                return InstallationStatus.Absent;
             }
 
             // The rewrite rules are only inspected once the redirector application is fully
-            // installed; Partial or NotInstalled is returned as is.
+            // installed; InstalledInDifferentConfiguration or Absent is returned as is.
             InstallationStatus status = GetRedirectorIisApplicationStatus();
 
             if (status != InstallationStatus.Installed)
@@ -161,13 +161,13 @@ namespace DorroRio.Shell.Deployment
                 }
             }
 
-            // Any single current or older rule is enough for Partial.
+            // Any single current or older rule is enough for InstalledInDifferentConfiguration.
             if (isLoadBalancerHttpsRuleInstalled || isLoadBalancerHttpRuleInstalled || isOlderVersionLoadBalancerRuleInstalled)
             {
-                return InstallationStatus.Partial;
+                return InstallationStatus.InstalledInDifferentConfiguration;
             }
 
-            return InstallationStatus.NotInstalled;
+            return InstallationStatus.Absent;
         }
 
         private bool IsLoadBalancerRuleInstalled(string physicalPath, Func<IUrlRewriteRuleSetter> getLoadBalancerRuleSetter)
@@ -176,7 +176,7 @@ namespace DorroRio.Shell.Deployment
 
             IFileInfo rewriteRulesFile = _fileSystemInfoFactory.GetFile(path);
             // A missing rewriteRules.config counts as "rule not installed", so with no file the
-            // result is NotInstalled.
+            // result is Absent.
             if (!rewriteRulesFile.Exists)
             {
                 OnVerbose($"{HyperspaceWebRedirectorConstants.RewriteRuleFileName} configuration file not found at {path}.");

@@ -1,6 +1,6 @@
 using System;
 using Epic.Release.Diagnostics;
-using DorroRio.Shell.Deployment.Knowledgebase;
+using DorroRio.Shell.Deployment.KnowledgebaseEx;
 
 namespace DorroRio.Shell.Deployment
 {

@@ -1,5 +1,5 @@
 using System.Management.Automation;
-using DorroRio.Shell.Deployment.Knowledgebase;
+using DorroRio.Shell.Deployment.KnowledgebaseEx;
 using Epic.Release.Automation;
 using Epic.Release.Diagnostics;
 

@@ -128,8 +128,8 @@ namespace DorroRio.Shell.Deployment.Commands
         void IModuleAssemblyInitializer.OnImport()
         {
             PowerShellHelper.CreateAlias(
-                aliasName: Alias,
-                definition: Cmdlet);
+                alias: Alias,
+                command: Cmdlet);
         }
 
         /// <summary>

@@ -1,5 +1,4 @@
 using System.Management.Automation;
-using Epic.Release.Commands.EcsmCommandExtensions;
 using Epic.Release.Commands;
 
 namespace DorroRio.Shell.Deployment.Commands

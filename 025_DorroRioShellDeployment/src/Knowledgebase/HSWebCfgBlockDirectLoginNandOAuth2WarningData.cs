@@ -1,7 +1,7 @@
 using System;
 using Epic.Release.Diagnostics;
 
-namespace DorroRio.Shell.Deployment.Knowledgebase
+namespace DorroRio.Shell.Deployment.KnowledgebaseEx
 {
 	internal class HSWebCfgBlockDirectLoginNandOAuth2WarningData : KnowledgebaseErrorData
 	{

@@ -1,7 +1,7 @@
 using System;
 using Epic.Release.Diagnostics;
 
-namespace DorroRio.Shell.Deployment.Knowledgebase
+namespace DorroRio.Shell.Deployment.KnowledgebaseEx
 {
 	/// <summary>
 	/// Two public constructors give two causes, a rule target that breaks Kuiper conventions or one

@@ -1,7 +1,7 @@
 using System;
 using Epic.Release.Diagnostics;
 
-namespace DorroRio.Shell.Deployment.Knowledgebase
+namespace DorroRio.Shell.Deployment.KnowledgebaseEx
 {
 	/// <summary>
 	/// Raised when status cannot be calculated because a listed package value is missing; classed

@@ -1,7 +1,7 @@
 using Epic.Release.Diagnostics;
 using System;
 
-namespace DorroRio.Shell.Deployment.Knowledgebase
+namespace DorroRio.Shell.Deployment.KnowledgebaseEx
 {
 	internal class HSWebEnvIdSettingFailedErrorData : KnowledgebaseErrorData
 	{

@@ -15,5 +15,39 @@ namespace DorroRio.Shell.Deployment.OperationalDatabase
             command.Execute();
             return command.Response;
         }
+
+        /// <exception cref="OdbException"></exception>
+        public static SiteMaintenanceResponse Register(IOdbConnection connection, RegisterRequest request)
+        {
+            return Execute(connection, "Epic.Release.Deployment.RegisterSite", request);
+        }
+
+        /// <exception cref="OdbException"></exception>
+        public static SiteMaintenanceResponse Unregister(IOdbConnection connection, UnregisterRequest request)
+        {
+            return Execute(connection, "Epic.Release.Deployment.UnregisterSite", request);
+        }
+
+        /// <exception cref="OdbException"></exception>
+        public static SiteMaintenanceResponse UpdateStatus(IOdbConnection connection, SetStatusRequest request)
+        {
+            return Execute(connection, "Epic.Release.Deployment.SetSiteStatus", request);
+        }
+
+        /// <exception cref="OdbException"></exception>
+        public static SiteMaintenanceResponse TestSecurity(IOdbConnection connection)
+        {
+            var command = connection.CreateCommand<SiteMaintenanceResponse>("Epic.Release.Deployment.TestSiteAdminSecurity");
+            command.Execute();
+            return command.Response;
+        }
+
+        private static SiteMaintenanceResponse Execute<TRequest>(IOdbConnection connection, string commandName, TRequest request)
+        {
+            var command = connection.CreateCommand<TRequest, SiteMaintenanceResponse>(commandName);
+            command.Request = request;
+            command.Execute();
+            return command.Response;
+        }
     }
 }

@@ -1,7 +1,6 @@
 using System;
 using System.Linq;
 using System.Runtime.Serialization;
-using DorroRio.Shell.Deployment.Properties;
 using Epic.Release.Data;
 
 namespace DorroRio.Shell.Deployment.OperationalDatabase
