@@ -26,7 +26,7 @@ namespace DorroRio.Shell.Distributed
             switch (ResponseObject.Status)
             {
             case HealthCheckStatus.Ok:
-                validationStatus = ValidationStatus.Passed;
+                validationStatus = ValidationStatus.Valid;
                 message =
                     string.Format("Hyperspace Web health check on {0} passed", RequestedUrl);
                 break;
@@ -35,7 +35,7 @@ namespace DorroRio.Shell.Distributed
             // judged. Mapping it to a warning or error would fail releases in which every
             // completed check passed.
             case HealthCheckStatus.Abandoned:
-                validationStatus = ValidationStatus.Passed;
+                validationStatus = ValidationStatus.Valid;
                 message =
                     string.Format(
                         "Hyperspace Web health check on {0} was not fully resolved, but all completed checks passed",
