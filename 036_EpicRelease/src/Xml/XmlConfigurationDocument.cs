@@ -25,7 +25,7 @@ namespace Epic.Release.Xml
             if (fileName.Length == 0)
                 throw new ArgumentException("The file name is empty.", nameof(fileName));
             FileName = fileName;
-            _document = new Lazy<XDocument>(() => XDocument.Load(FileName, LoadOptions.PreserveWhitespace));
+            _document = new Lazy<XDocument>(() => Track(XDocument.Load(FileName, LoadOptions.PreserveWhitespace)));
         }
 
         /// <summary>A document read at once from a reader (it has no file to save to).</summary>
@@ -34,7 +34,14 @@ namespace Epic.Release.Xml
             if (reader == null)
                 throw new ArgumentNullException(nameof(reader));
             XDocument document = XDocument.Load(reader, LoadOptions.PreserveWhitespace);
-            _document = new Lazy<XDocument>(() => document);
+            _document = new Lazy<XDocument>(() => Track(document));
+        }
+
+        /// <summary>Elements taken from the document (GetElement) and edited directly count as changes too.</summary>
+        private XDocument Track(XDocument document)
+        {
+            document.Changed += (sender, e) => _changed = true;
+            return document;
         }
 
         public string FileName { get; }

@@ -11,7 +11,7 @@ namespace Epic.Release.Deployment.Package.Commands
     /// <summary>
     /// Base of the New-ECSM...Package cmdlets: the cmdlet form of <see cref="DeploymentPackageBuilderBase{TConfiguration, TPackage}"/>.
     /// Creates the package (<see cref="CreateDeploymentPackage"/>), gives it the package files, deployment information, web
-    /// applications, services and shortcuts, lets the derived cmdlet add its own properties, and writes it out.
+    /// applications and shortcuts, lets the derived cmdlet add its own properties, and writes it out.
     /// </summary>
     public abstract class DeploymentPackageCreationCommandBase<TPackage> : PSCmdlet
         where TPackage : DeploymentPackage
@@ -29,17 +29,13 @@ namespace Epic.Release.Deployment.Package.Commands
         public string CustomPackPackagePath { get; set; }
 
         /// <summary>Where the package's payload goes.</summary>
-        [Parameter(ValueFromPipelineByPropertyName = true)]
+        [Parameter(Mandatory = true, ValueFromPipelineByPropertyName = true)]
         [Epic.Release.Administration.Commands.PackageDeploymentInfo]
         public PackageDeploymentInfo DeploymentInfo { get; set; }
 
         /// <summary>The IIS web applications the package installs.</summary>
         [Parameter(ValueFromPipelineByPropertyName = true)]
-        public WebApplicationInfo[] WebApplication { get; set; }
-
-        /// <summary>The Windows services the package installs.</summary>
-        [Parameter(ValueFromPipelineByPropertyName = true)]
-        public WindowsServiceInfo[] WindowsService { get; set; }
+        public WebApplicationInfo[] WebApplication { get; set; } = new WebApplicationInfo[0];
 
         /// <summary>The package version, where no base package gives it.</summary>
         [Parameter(ValueFromPipelineByPropertyName = true)]
@@ -75,25 +71,17 @@ namespace Epic.Release.Deployment.Package.Commands
                 package.BasePackage = GetPackageFileInfo(BasePackagePath);
                 package.PackPackage = GetPackageFileInfo(PackPackagePath);
                 package.CustomPackPackage = GetPackageFileInfo(CustomPackPackagePath);
-                if (DeploymentInfo != null)
-                {
-                    package.DeploymentInfo = DeploymentInfo;
-                }
+                package.DeploymentInfo = DeploymentInfo;
 
                 if (Version != null)
                 {
                     package.SetPackageVersion(Version);
                 }
 
-                foreach (WebApplicationInfo webApplication in WebApplication ?? new WebApplicationInfo[0])
+                foreach (WebApplicationInfo webApplication in WebApplication)
                 {
                     WebApplicationHelper.AddIisInstaller(package, webApplication, GetAdditionalWebConfigurationSettings(webApplication.WebApplicationId),
                         NetworkDirectorySetPermissionBehavior.ErrorOnFailure);
-                }
-
-                foreach (WindowsServiceInfo service in WindowsService ?? new WindowsServiceInfo[0])
-                {
-                    WindowsServiceHelper.AddServiceInstaller(package, service);
                 }
 
                 ShortcutHelper.AddShortcutInstallers(package);
