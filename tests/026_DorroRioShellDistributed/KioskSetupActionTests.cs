@@ -56,3 +56,26 @@ namespace Proofs.Tests.ShellDistributed
         }
     }
 }
+
+namespace Proofs.Tests.ShellDistributed
+{
+    [Collection("IIS")]
+    public class DeployRedirectorActionTests
+    {
+        [Fact]
+        public void Redirector_IsDeployedFromItsModel_UpToTheWindowsAccessControl()
+        {
+            string root = ProgramRunner.TempFolder("hsweb-root");
+            Proofs.Tests.EpicReleaseValidation.LocalIis.Configure(new[] { ("Default Web Site", 80, new[] { ("/", root, "DefaultAppPool") }) }, ("DefaultAppPool", true));
+            var model = new DeployHyperspaceWebRedirectorModel { WebsiteName = "Default Web Site", IisApplicationPath = "/HSWeb", IisApplicationPoolName = "HSWebPool", RootPhysicalDirectoryPath = root, TargetPath = "HSWeb_2" };
+            IObservableOperation action = ((IObservableOperationFactory)new DeployHyperspaceWebRedirectorFactory()).Create(model);
+            var errors = new List<string>();
+            action.ErrorLogged += (s, e) => errors.Add(e.Message.ToString());
+            action.Execute();
+
+            Assert.Contains("/HSWeb/HSWeb_2/{r:0}", File.ReadAllText(Path.Combine(root, "Redirector", "rewriteRules.config")));
+            // Windows stop: the application folders' access rules (Windows principals) are not on Mono.
+            Assert.Equal("Operation is not supported on this platform.", Assert.Single(errors));
+        }
+    }
+}
