@@ -13,9 +13,12 @@ namespace Epic.Release.Threading.Processes
 	/// </summary>
 	public class ProcessRunner : AutomationObservableBase, IProcessRunner
 	{
-		public IProcessOutput Run(IProcessRunnerInput input) => RunAsync(input).GetAwaiter().GetResult();
+		/// <summary>Runs on the calling thread from start to end, so its messages reach observers (a cmdlet) there.</summary>
+		public IProcessOutput Run(IProcessRunnerInput input) => RunCore(input, synchronous: true).GetAwaiter().GetResult();
 
-		public async Task<IProcessOutput> RunAsync(IProcessRunnerInput input)
+		public Task<IProcessOutput> RunAsync(IProcessRunnerInput input) => RunCore(input, synchronous: false);
+
+		private async Task<IProcessOutput> RunCore(IProcessRunnerInput input, bool synchronous)
 		{
 			if (input == null)
 			{
@@ -51,7 +54,8 @@ namespace Epic.Release.Threading.Processes
 				process.BeginErrorReadLine();
 
 				TimeSpan timeout = input.Timeout <= TimeSpan.Zero ? System.Threading.Timeout.InfiniteTimeSpan : input.Timeout;
-				if (await Task.WhenAny(exited.Task, Task.Delay(timeout)) != exited.Task)
+				bool finished = synchronous ? exited.Task.Wait(timeout) : await Task.WhenAny(exited.Task, Task.Delay(timeout)) == exited.Task;
+				if (!finished)
 				{
 					try
 					{
