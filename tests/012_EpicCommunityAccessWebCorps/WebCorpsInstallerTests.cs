@@ -70,13 +70,18 @@ public class ProofsInstaller : WebCorpsIisApplicationInstallerBase<WebCorpsIniSe
         }
 
         [Fact]
-        public void IniFile_GivesOneInstancePerSection()
+        public void DataStore_SavesTheInstancesAsJson_AndReadsOneInstancePerIniSection()
         {
             string dir = ProgramRunner.TempFolder("webcorps-ini");
             File.WriteAllText(Path.Combine(dir, "status.ini"), "; tracking\n[1]\nIisWebSite=Default Web Site\nIisApplication=Proofs\n[2]\nIisApplication=Other\n");
             var store = new Store();
             var data = store.Load(new IniFile(Path.Combine(dir, "status.ini")));
             Assert.Equal(new[] { "1:Proofs", "2:Other" }, System.Linq.Enumerable.Select(data.Instance, i => i.Id + ":" + i.IisApplicationName));
+
+            store.DataStoreDirectoryPath = Path.Combine(dir, "store");
+            Assert.True(store.Save(data));
+            string json = File.ReadAllText(Path.Combine(dir, "store", "ConfigurationData.json"), System.Text.Encoding.Unicode);
+            Assert.Contains("\"IisApplicationName\":\"Other\"", json.Replace(" ", ""));
         }
 
         private class Store : WebCorpsConfigurationDataStore<IisInstance>
