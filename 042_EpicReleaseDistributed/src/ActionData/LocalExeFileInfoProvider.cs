@@ -6,6 +6,10 @@ using Epic.Release.Distributed.ActionJobs;
 using Epic.Release.Diagnostics;
 using Epic.Release.IO;
 using Epic.Release.Security;
+using Epic.Release.Security.Signatures.Certificates;
+using Epic.Release.Security.Signatures.ValidatorFactories;
+using Epic.Release.Security.Signatures.Validation;
+using Epic.Release.Security.Signatures.Exemptions;
 
 namespace Epic.Release.Distributed.ActionData;
 

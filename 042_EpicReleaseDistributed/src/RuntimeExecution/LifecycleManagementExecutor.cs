@@ -239,7 +239,7 @@ namespace Epic.Release.Distributed.RuntimeExecution
             // && binds tighter than ||. OutOfService always counts; AvailableButNotInService
             // counts only without explicit out-of-service behavior.
             return _components.StatusOnServer == MaintenanceModeStatus.OutOfService
-                || _components.StatusOnServer == MaintenanceModeStatus.AvailableButNotInService
+                || _components.StatusOnServer == MaintenanceModeStatus.TransitioningOutOfService
                    && !_components.UseExplicitOutOfServiceMaintenanceBehavior;
         }
 
@@ -254,11 +254,11 @@ namespace Epic.Release.Distributed.RuntimeExecution
             // AvailableButNotInService stops the service. Any other status changes nothing.
             switch (_components.StatusOnServer)
             {
-                case MaintenanceModeStatus.Available:
+                case MaintenanceModeStatus.InService:
                     return _components.LifecycleManager.EnterService();
                 case MaintenanceModeStatus.OutOfService:
                     return _components.LifecycleManager.ExitService();
-                case MaintenanceModeStatus.AvailableButNotInService:
+                case MaintenanceModeStatus.TransitioningOutOfService:
                     return _components.LifecycleManager.StopService();
                 default:
                     return false;
@@ -271,9 +271,9 @@ namespace Epic.Release.Distributed.RuntimeExecution
             // both exit service.
             switch (_components.StatusOnServer)
             {
-                case MaintenanceModeStatus.Available:
+                case MaintenanceModeStatus.InService:
                     return _components.LifecycleManager.EnterService();
-                case MaintenanceModeStatus.AvailableButNotInService:
+                case MaintenanceModeStatus.TransitioningOutOfService:
                 case MaintenanceModeStatus.OutOfService:
                     return _components.LifecycleManager.ExitService();
                 default:
@@ -307,11 +307,11 @@ namespace Epic.Release.Distributed.RuntimeExecution
                 return;
             }
 
-            if (_context.ReportedStatus != MaintenanceModeStatus.AvailableButNotInService)
+            if (_context.ReportedStatus != MaintenanceModeStatus.TransitioningOutOfService)
             {
                 _context.ReportedStatus = isInUse
                     ? MaintenanceModeStatus.OutOfService
-                    : MaintenanceModeStatus.AvailableButNotInService;
+                    : MaintenanceModeStatus.TransitioningOutOfService;
             }
         }
 
@@ -380,7 +380,7 @@ namespace Epic.Release.Distributed.RuntimeExecution
             // AvailableButNotInService, so the report is resent on every run until the server
             // status changes.
             return _components.StatusOnServer == MaintenanceModeStatus.OutOfService
-                && _context.ReportedStatus == MaintenanceModeStatus.AvailableButNotInService;
+                && _context.ReportedStatus == MaintenanceModeStatus.TransitioningOutOfService;
         }
 
         /// <inheritdoc />

@@ -4,7 +4,7 @@ using Epic.Release.Data;
 
 namespace Epic.Release.Distributed.ActionData.Conditions
 {
-    [Generation.GenerateWorkflow]
+    [Epic.Generation.GenerateWorkflow]
     [DataContract(IsReference = true)]
     [Serializable]
     public class ConditionData

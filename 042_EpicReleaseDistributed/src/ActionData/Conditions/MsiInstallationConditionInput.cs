@@ -3,8 +3,8 @@ using System.Runtime.Serialization;
 
 namespace Epic.Release.Distributed.ActionData.Conditions
 {
-    [Generation.GenerateWorkflow]
-    [Generation.GeneratePowerShell(Description = StringConstants.MsiInstallationCondition)]
+    [Epic.Generation.GenerateWorkflow]
+    [Epic.Generation.GeneratePowerShell(Description = StringConstants.MsiInstallationCondition)]
     [DataContract(IsReference = true)]
     [Serializable]
     public class MsiInstallationConditionInput

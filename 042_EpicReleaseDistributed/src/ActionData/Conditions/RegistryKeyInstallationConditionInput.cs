@@ -4,8 +4,8 @@ using Epic.Release.Versioning;
 
 namespace Epic.Release.Distributed.ActionData.Conditions
 {
-    [Generation.GenerateWorkflow]
-    [Generation.GeneratePowerShell(Description = StringConstants.RegistryKeyInstallationCondition)]
+    [Epic.Generation.GenerateWorkflow]
+    [Epic.Generation.GeneratePowerShell(Description = StringConstants.RegistryKeyInstallationCondition)]
     [DataContract(IsReference = true)]
     [Serializable]
     public class RegistryKeyInstallationConditionInput

@@ -22,6 +22,11 @@ namespace Epic.Release.Distributed.RunContext.Service
         void Create(FileInfo executable, string description);
 
         /// <summary>
+        /// Reads the service's state again.
+        /// </summary>
+        void Refresh();
+
+        /// <summary>
         /// Deletes this service.
         /// </summary>
         void Delete();
