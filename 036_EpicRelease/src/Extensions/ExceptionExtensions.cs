@@ -15,6 +15,37 @@ namespace Epic.Release.Extensions
             return string.Join(separator, messages);
         }
 
+        /// <summary>
+        /// Whether the exception or any of its inner exceptions (every one of an aggregate's) is a <typeparamref name="T"/>.
+        /// </summary>
+        public static bool Contains<T>(this Exception exception) where T : Exception
+        {
+            if (exception == null)
+            {
+                return false;
+            }
+
+            if (exception is T)
+            {
+                return true;
+            }
+
+            if (exception is AggregateException aggregate)
+            {
+                foreach (var inner in aggregate.InnerExceptions)
+                {
+                    if (inner.Contains<T>())
+                    {
+                        return true;
+                    }
+                }
+
+                return false;
+            }
+
+            return exception.InnerException.Contains<T>();
+        }
+
         private static void Collect(Exception exception, List<string> messages)
         {
             if (exception == null)

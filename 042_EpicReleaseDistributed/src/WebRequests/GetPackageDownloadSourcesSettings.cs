@@ -15,7 +15,7 @@ namespace Epic.Release.Distributed.WebRequests
         /// </summary>
         private readonly long _jobId;
 
-        public GetPackageDownloadSourcesSettings(int packageFileId, long jobId) : base(actionName: Action, clientContext: ClientContextFactory.GetClientContext())
+        public GetPackageDownloadSourcesSettings(int packageFileId, long jobId) : base(actionName: Action, context: ClientContextFactory.GetClientContext())
         {
             if (packageFileId < 1)
             {
