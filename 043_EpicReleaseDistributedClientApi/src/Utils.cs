@@ -3,6 +3,9 @@ using System;
 using System.Diagnostics;
 using System.IO;
 
+// The agent (Epic.Release.Distributed) parses the version keys it stores with ParseWithSingleVersionsAllowed.
+[assembly: System.Runtime.CompilerServices.InternalsVisibleTo("Epic.Release.Distributed")]
+
 namespace Epic.Release.Distributed.ClientApi
 {
     /// <summary>
@@ -61,7 +64,7 @@ namespace Epic.Release.Distributed.ClientApi
         /// <exception cref="System.ArgumentNullException">If versionStr is null or white space.</exception>
         /// <exception cref="System.ArgumentException">If versionStr cannot be successfully parsed.</exception>
         /// <returns>A version object for the provided versionStr.</returns>
-        public static Version ParseWithSingleVersionsAllowed( string versionStr )
+        public static Version ParseWithSingleVersionsAllowed( this string versionStr )
         {
             // Blank input throws ArgumentNullException even when the string is not null, as the
             // documented contract states.

@@ -13,6 +13,21 @@ namespace Epic.Release.Security
 		public static string LocalNetBios => Environment.MachineName;
 
 		/// <summary>
+		/// Returns the credential's domain (from its user name where the credential names none) and gives its SAM
+		/// account name in sam.
+		/// </summary>
+		public static string ToDomainAndSam(this System.Net.NetworkCredential credential, out string sam)
+		{
+			if (credential == null)
+			{
+				throw new ArgumentNullException(nameof(credential));
+			}
+
+			string domain = ToDomainAndSam(credential.UserName, out sam);
+			return string.IsNullOrEmpty(credential.Domain) ? domain : credential.Domain;
+		}
+
+		/// <summary>
 		/// Returns the domain part of the account name (empty when it has none) and gives the SAM account name in sam.
 		/// </summary>
 		public static string ToDomainAndSam(string accountName, out string sam)

@@ -469,7 +469,7 @@ public abstract class DistributedActionWorkerBase<T> : AutomationObservableBase,
     /// </summary>
     /// <param name="processShutdownInfo">The process shutdown info.</param>
     internal virtual void SetStatusWaitingForApplicationClose(ProcessShutdownInfo processShutdownInfo)
-        => SetUpdateStatus(ApplicationUpdateStatus.WaitingForApplicationClose, true, processShutdownInfo);
+        => SetUpdateStatus(ApplicationUpdateStatus.WaitingForApplicationShutdown, true, processShutdownInfo);
 
     /// <summary>
     /// Sets all related applications to the provided status 

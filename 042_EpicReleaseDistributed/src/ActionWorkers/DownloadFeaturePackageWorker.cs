@@ -56,7 +56,7 @@ namespace Epic.Release.Distributed.ActionWorkers
 
                 // Only AlreadyInstalled skips the download. Every other status, including failed
                 // checks, goes on to download.
-                if (returnedInstallationStatus == Epic.Release.Deployment.InstallationStatus.AlreadyInstalled)
+                if (returnedInstallationStatus == Epic.Release.Deployment.InstallationStatus.Installed)
                 {
                     OnVerbose($"Feature is installed. Skipping package download.");
                     // The result is returned without downloading, and it comes from the messages

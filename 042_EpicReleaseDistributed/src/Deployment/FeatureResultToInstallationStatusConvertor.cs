@@ -15,9 +15,9 @@ namespace Epic.Release.Distributed.Deployment
                 return InstallationStatus.Installed;
 
             if (featureResult.IsCompatible)
-                return InstallationStatus.Missing;
+                return InstallationStatus.Absent;
 
-            return InstallationStatus.UpgradeNeeded;
+            return InstallationStatus.Incompatible;
         }
     }
 }

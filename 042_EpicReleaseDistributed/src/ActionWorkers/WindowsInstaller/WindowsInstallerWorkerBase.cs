@@ -139,12 +139,12 @@ namespace Epic.Release.Distributed.ActionWorkers.WindowsInstaller
             {
                 // For uninstall, a not installed, partially installed or not applicable package
                 // needs no work.
-                return packageStatus == InstallationStatus.NotInstalled
-                    || packageStatus == InstallationStatus.PartiallyInstalled
+                return packageStatus == InstallationStatus.Absent
+                    || packageStatus == InstallationStatus.InstalledInDifferentConfiguration
                     || packageStatus == InstallationStatus.NotApplicable;
             }
             // For install, only a matching installed package needs no work.
-            return packageStatus == InstallationStatus.InstalledAndMatching;
+            return packageStatus == InstallationStatus.Installed;
         }
 
         /// <summary>
