@@ -37,7 +37,7 @@ namespace Epic.Release.Distributed.Actions.IO
                 // observed at a time.
                 using (SubscribeTo(shortcutInstaller))
                 {
-                    ((Deployment.IInstallable)shortcutInstaller).Uninstall(false);
+                    ((Epic.Release.Deployment.IInstallable)shortcutInstaller).Uninstall(false);
                 }
             }
         }
