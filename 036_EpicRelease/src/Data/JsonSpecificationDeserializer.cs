@@ -14,6 +14,13 @@ namespace Epic.Release.Data
     {
         private readonly IBuildContextProvider _contextProvider;
 
+        /// <summary>
+        /// For builders that take no context.
+        /// </summary>
+        public JsonSpecificationDeserializer() : this(new EmptyContextProvider())
+        {
+        }
+
         public JsonSpecificationDeserializer(IBuildContextProvider contextProvider)
         {
             _contextProvider = contextProvider ?? throw new ArgumentNullException(nameof(contextProvider));
