@@ -106,7 +106,7 @@ namespace Epic.Release.Automation
         /// <summary>
         /// Runs the pipeline without blocking the calling thread; its faults come out of the task.
         /// </summary>
-        public static Task<PSDataCollection<PSObject>> InvokeAsync(PowerShell ps)
+        public static Task<PSDataCollection<PSObject>> InvokeAsync(this PowerShell ps)
         {
             return Task.Factory.FromAsync(ps.BeginInvoke(), ps.EndInvoke);
         }
