@@ -10,7 +10,7 @@ namespace Epic.Release.Diagnostics
         /// <summary>
         /// The key under which SetErrorId stores the knowledge base id in an exception's Data.
         /// </summary>
-        private const string ErrorIdKey = "KnowledgebaseErrorId";
+        protected const string ErrorIdKey = "KnowledgebaseErrorId";
 
         public static ErrorData CreateErrorData(Exception exception, string errorCode, string helpUrlAnchor, ErrorDataType errorDataType, object target = null)
         {
