@@ -107,29 +107,7 @@ namespace Epic.EnterpriseMonitoring.DataAccessLayer
                 var table = definitions.Tables[tableName];
                 var key = table.PrimaryKey[0];
                 var columns = table.Columns.Cast<DataColumn>().Where(c => c != key && StoredColumns(tableName).Contains(c.ColumnName)).ToList();
-                foreach (DataRow row in table.Rows.Cast<DataRow>().Where(r => r.RowState == DataRowState.Added || r.RowState == DataRowState.Modified).ToList())
-                {
-                    var parameters = new List<object>();
-                    foreach (var column in columns)
-                    {
-                        parameters.Add("@" + column.ColumnName.ToLowerInvariant());
-                        parameters.Add(row.IsNull(column) ? null : row[column]);
-                    }
-                    if (row.RowState == DataRowState.Added)
-                    {
-                        var id = Scalar($"INSERT INTO {DbTable(tableName)} ({string.Join(", ", columns.Select(c => c.ColumnName.ToLowerInvariant()))}) " +
-                                        $"VALUES ({string.Join(", ", columns.Select(c => "@" + c.ColumnName.ToLowerInvariant()))}) RETURNING {key.ColumnName.ToLowerInvariant()}", parameters.ToArray());
-                        SetKey(row, key, id);
-                    }
-                    else
-                    {
-                        parameters.Add("@id");
-                        parameters.Add(row[key]);
-                        Execute($"UPDATE {DbTable(tableName)} SET {string.Join(", ", columns.Select(c => c.ColumnName.ToLowerInvariant() + " = @" + c.ColumnName.ToLowerInvariant()))} " +
-                                $"WHERE {key.ColumnName.ToLowerInvariant()} = @id", parameters.ToArray());
-                    }
-                    changed = true;
-                }
+                changed |= SaveAddedAndModifiedRows(table, tableName, key, columns);
             }
             definitions.AcceptChanges();
             return changed;
@@ -220,28 +198,7 @@ namespace Epic.EnterpriseMonitoring.DataAccessLayer
                 var table = alertData.Tables[tableName];
                 var key = table.PrimaryKey[0];
                 var columns = table.Columns.Cast<DataColumn>().Where(c => c != key && c.Expression == string.Empty).ToList();
-                foreach (DataRow row in table.Rows.Cast<DataRow>().Where(r => r.RowState == DataRowState.Added || r.RowState == DataRowState.Modified).ToList())
-                {
-                    var parameters = new List<object>();
-                    foreach (var column in columns)
-                    {
-                        parameters.Add("@" + column.ColumnName.ToLowerInvariant());
-                        parameters.Add(row.IsNull(column) ? null : row[column]);
-                    }
-                    if (row.RowState == DataRowState.Added)
-                    {
-                        var id = Scalar($"INSERT INTO {DbTable(tableName)} ({string.Join(", ", columns.Select(c => c.ColumnName.ToLowerInvariant()))}) " +
-                                        $"VALUES ({string.Join(", ", columns.Select(c => "@" + c.ColumnName.ToLowerInvariant()))}) RETURNING {key.ColumnName.ToLowerInvariant()}", parameters.ToArray());
-                        SetKey(row, key, id);
-                    }
-                    else
-                    {
-                        parameters.Add("@id");
-                        parameters.Add(row[key]);
-                        Execute($"UPDATE {DbTable(tableName)} SET {string.Join(", ", columns.Select(c => c.ColumnName.ToLowerInvariant() + " = @" + c.ColumnName.ToLowerInvariant()))} " +
-                                $"WHERE {key.ColumnName.ToLowerInvariant()} = @id", parameters.ToArray());
-                    }
-                }
+                SaveAddedAndModifiedRows(table, tableName, key, columns);
             }
             alertData.AcceptChanges();
         }
@@ -301,6 +258,36 @@ namespace Epic.EnterpriseMonitoring.DataAccessLayer
         {
             return Fill(new AlertDS().CurrentAlertSeverity, "SELECT resid, attrid, max(severity) AS severity FROM currentalerts WHERE active AND resid = ANY(@resids) AND attrid = ANY(@attrids) GROUP BY resid, attrid ORDER BY resid, attrid",
                 "@resids", resIDs, "@attrids", attrIDs);
+        }
+
+        /// <summary>Inserts the table's added rows (taking the keys the database gives) and updates its modified rows; true when there were any.</summary>
+        private bool SaveAddedAndModifiedRows(DataTable table, string tableName, DataColumn key, List<DataColumn> columns)
+        {
+            bool changed = false;
+            foreach (DataRow row in table.Rows.Cast<DataRow>().Where(r => r.RowState == DataRowState.Added || r.RowState == DataRowState.Modified).ToList())
+            {
+                var parameters = new List<object>();
+                foreach (var column in columns)
+                {
+                    parameters.Add("@" + column.ColumnName.ToLowerInvariant());
+                    parameters.Add(row.IsNull(column) ? null : row[column]);
+                }
+                if (row.RowState == DataRowState.Added)
+                {
+                    var id = Scalar($"INSERT INTO {DbTable(tableName)} ({string.Join(", ", columns.Select(c => c.ColumnName.ToLowerInvariant()))}) " +
+                                    $"VALUES ({string.Join(", ", columns.Select(c => "@" + c.ColumnName.ToLowerInvariant()))}) RETURNING {key.ColumnName.ToLowerInvariant()}", parameters.ToArray());
+                    SetKey(row, key, id);
+                }
+                else
+                {
+                    parameters.Add("@id");
+                    parameters.Add(row[key]);
+                    Execute($"UPDATE {DbTable(tableName)} SET {string.Join(", ", columns.Select(c => c.ColumnName.ToLowerInvariant() + " = @" + c.ColumnName.ToLowerInvariant()))} " +
+                            $"WHERE {key.ColumnName.ToLowerInvariant()} = @id", parameters.ToArray());
+                }
+                changed = true;
+            }
+            return changed;
         }
     }
 
