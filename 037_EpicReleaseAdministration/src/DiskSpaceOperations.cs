@@ -12,6 +12,13 @@ namespace Epic.Release.Administration
         /// </summary>
         private const long BytesInGigabyte = 1073741824;
 
+        private const long BytesInMegabyte = 1048576;
+
+        /// <summary>
+        /// A download asks for a tenth more than its size, room for the temporary copy's overhead.
+        /// </summary>
+        private const int BufferPercent = 10;
+
         public DiskSpaceOperations(string driveName)
         {
             if (string.IsNullOrWhiteSpace(driveName))
@@ -65,6 +72,33 @@ namespace Epic.Release.Administration
             // The comparison is strict, so an exact fit fails. With 20 GB free, a 5 GB package and
             // a 15 GB reserve, 15 > 15 is false.
             return (totalFreeSpace - packageSize) > requiredSpace;
+        }
+
+        public bool HasEnoughSpaceWithBuffer(long fileSize)
+        {
+            return GetTotalFreeSpace() > AddBuffer(fileSize);
+        }
+
+        public bool HasEnoughSpaceNoBuffer(long fileSize, int requiredRemainingSpace)
+        {
+            return HasEnoughSpace(fileSize, requiredRemainingSpace);
+        }
+
+        public long AddBuffer(long fileSize)
+        {
+            return fileSize + fileSize * BufferPercent / 100;
+        }
+
+        public float ConvertBytesToMegabytesOrGigabytes(long bytes, out string unit)
+        {
+            if (bytes < BytesInGigabyte)
+            {
+                unit = "MB";
+                return bytes / (float)BytesInMegabyte;
+            }
+
+            unit = "GB";
+            return bytes / (float)BytesInGigabyte;
         }
     }
 }

@@ -32,5 +32,25 @@ namespace Epic.Release.Administration
         /// <param name="requiredRemainingSpace">The required remaining space.</param>
         /// <returns><c>true</c> if there is enough space, <c>false</c> otherwise.</returns>
         bool HasEnoughSpace(long packageSize, int requiredRemainingSpace);
+
+        /// <summary>
+        /// Whether the drive can take a file of the given size plus the download buffer.
+        /// </summary>
+        bool HasEnoughSpaceWithBuffer(long fileSize);
+
+        /// <summary>
+        /// Whether the given size fits with the required remaining space (in GB) still free afterwards.
+        /// </summary>
+        bool HasEnoughSpaceNoBuffer(long fileSize, int requiredRemainingSpace);
+
+        /// <summary>
+        /// The given size plus the download buffer.
+        /// </summary>
+        long AddBuffer(long fileSize);
+
+        /// <summary>
+        /// A byte count in megabytes below one gigabyte, else in gigabytes; the unit ("MB" or "GB") comes back in <paramref name="unit"/>.
+        /// </summary>
+        float ConvertBytesToMegabytesOrGigabytes(long bytes, out string unit);
     }
 }

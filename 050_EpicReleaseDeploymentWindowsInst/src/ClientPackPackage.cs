@@ -839,6 +839,7 @@ namespace Epic.Release.Deployment.WindowsInstaller
                     SetInstallMspProperty();
                     switch (UninstallMode)
                     {
+                        case ClientPackUninstallMode.Automatic:
                         case ClientPackUninstallMode.AllPacks:
                             RemovePatches(whatIf, progress);
                             break;

@@ -6,6 +6,10 @@ namespace Epic.Release.Deployment.WindowsInstaller
     public enum ClientPackUninstallMode
     {
         /// <summary>
+        /// The default of a distributed client-pack job: uninstalls all packs, as <see cref="AllPacks"/> does.
+        /// </summary>
+        Automatic = 1,
+        /// <summary>
         /// Uninstalls all packs.
         /// </summary>
         AllPacks = 2,

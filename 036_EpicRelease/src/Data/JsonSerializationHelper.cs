@@ -11,7 +11,7 @@ namespace Epic.Release.Data
 	{
 		private static readonly Encoding Utf8 = new UTF8Encoding(false);
 
-		public static string ConvertToJson(object value) => JsonConvert.SerializeObject(value);
+		public static string ConvertToJson(this object value) => JsonConvert.SerializeObject(value);
 
 		public static T ConvertFromJson<T>(string json) => JsonConvert.DeserializeObject<T>(json);
 

@@ -1,4 +1,5 @@
 using Epic.Release.Administration;
+using Epic.Release.Deployment;
 using Epic.Release.Diagnostics;
 using Epic.Release.Distributed.ActionData;
 using Epic.Release.Distributed.ActionData.Conditions;
@@ -304,8 +305,8 @@ namespace Epic.Release.Distributed.ActionWorkers
                     thirdPartyFilesToVerify = _thirdPartyFileScanner.VerifyThirdPartyFileHashes(
                         Data.SecondaryPackages,
                         thirdPartyDir,
-                        recurseSubDirectories: true,
-                        fullHashCheck: true) as List<ThirdPartyFilePathActionInfo>;
+                        true,
+                        true) as List<ThirdPartyFilePathActionInfo>;
                     hasSecondaryPackages = thirdPartyFilesToVerify?.Any() == true;
 
                     if (!hasSecondaryPackages)

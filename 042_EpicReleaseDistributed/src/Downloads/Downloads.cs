@@ -144,7 +144,7 @@ namespace Epic.Release.Distributed.Downloads
         /// <summary>
         /// Async method to download the file
         /// </summary>
-        Task<DistributedPackageDownloadResult> DownloadAsync(IFileInfo destinationFile, IStreamHashVerifier streamHashVerifier, CancellationToken cancellationToken);
+        Task<DistributedPackageDownloadResult> DownloadAsync(IFileInfo destinationFile, IStreamHashVerifier streamHashVerifier, CancellationToken cancellationToken = default);
 
         /// <summary>
         /// Async method to download multiple files, or a single file at a time.

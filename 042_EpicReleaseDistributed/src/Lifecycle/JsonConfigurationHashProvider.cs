@@ -33,7 +33,7 @@ namespace Epic.Release.Distributed.Lifecycle
 
             var configurationForHashing = new LifecycleSubsystemConfiguration(configuration) {IsStatusReportRequested = false}; // Don't include this property in the hashing
 
-            if (!configuration.UseExplicitOutOfServiceMaintenanceBehavior && configuration.MaintenanceMode is MaintenanceModeStatus.MaintenanceRequired)
+            if (!configuration.UseExplicitOutOfServiceMaintenanceBehavior && configuration.MaintenanceMode is MaintenanceModeStatus.TransitioningOutOfService)
             {
                 // Don't count variations of 'Maintenance(Required)' vs 'Out of Service' as version changes when there's
                 //     no explicit emergency maintenance configuration.

@@ -20,12 +20,12 @@ namespace Epic.Release.Distributed.Lifecycle
 
         public override bool EnterService()
         {
-            return UpdateEndpoint( MaintenanceModeStatus.InMaintenanceMode );
+            return UpdateEndpoint( MaintenanceModeStatus.OutOfService );
         }
 
         public override bool ExitService()
         {
-            return UpdateEndpoint( MaintenanceModeStatus.OnlineMode );
+            return UpdateEndpoint( MaintenanceModeStatus.InService );
         }
 
         public override bool StopService()

@@ -17,6 +17,6 @@ namespace Epic.Release.Distributed.WebRequests
         /// <param name="scriptName"> The script name.</param>
         /// <param name="cancellationToken">The token to monitor for cancellation requests.</param>
         /// <returns>An <see cref="IDownloadRequest"/> instance.</returns>
-        IDownloadRequest GetDownloadScript(int moduleId, long? jobId, string filePath, string scriptName, CancellationToken cancellationToken);
+        IDownloadRequest GetDownloadScript(int moduleId, long? jobId, string filePath, string scriptName, CancellationToken cancellationToken = default);
     }
 }

@@ -4,7 +4,7 @@ using Epic.Release.Data;
 
 namespace Epic.Release.Distributed.ActionData.Conditions
 {
-    public class ConditionEvaluator : ObservableOperationBase<bool>
+    public class ConditionEvaluator : ObservableOperationBase<bool>, IConditionEvaluator
     {
         private readonly ConditionData _data;
         public ConditionEvaluator(ConditionData data)

@@ -109,7 +109,7 @@ namespace Epic.Release.Distributed.Actions.IO
                             using (SubscribeTo(IntialWipZipData))
                             {
                                 IInstallable installable = IntialWipZipData;
-                                installable.Install(suppressRestart: false, isDowngrade: false);
+                                installable.Install(false, false);
                             }
                         }
                         // Returning here skips the default extraction to the resolved root.
@@ -126,7 +126,7 @@ namespace Epic.Release.Distributed.Actions.IO
                     using (SubscribeTo(wipZipData))
                     {
                         IInstallable installableFileAllocator = wipZipData;
-                        installableFileAllocator.Install(suppressRestart: false, isDowngrade: false);
+                        installableFileAllocator.Install(false, false);
                     }
 
                     return new DistributedOperationResult();

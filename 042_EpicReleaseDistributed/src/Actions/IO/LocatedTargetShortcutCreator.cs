@@ -74,7 +74,7 @@ namespace Epic.Release.Distributed.Actions.IO
         /// <summary>
         /// Gets or sets the <see cref="ShortcutLocation"/> where shortcuts should be created.
         /// </summary>
-        public ShortcutLocation Locations { get; set; } = ShortcutLocation.CurrentUserDesktop;
+        public ShortcutLocation Locations { get; set; } = ShortcutLocation.AllUsersDesktop;
 
         #endregion Properties
 

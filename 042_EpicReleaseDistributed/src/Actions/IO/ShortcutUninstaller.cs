@@ -15,7 +15,7 @@ namespace Epic.Release.Distributed.Actions.IO
         /// <summary>
         /// Defaults to the desktop only. The factory always overwrites this value.
         /// </summary>
-        public ShortcutLocation Locations { get; set; } = ShortcutLocation.Desktop;
+        public ShortcutLocation Locations { get; set; } = ShortcutLocation.AllUsersDesktop;
 
         public ShortcutUninstaller(IShortcutInstallerInput shortcutInstallerInput)
         {
