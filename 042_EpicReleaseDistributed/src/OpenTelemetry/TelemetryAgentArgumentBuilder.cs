@@ -54,10 +54,10 @@ namespace Epic.Release.Distributed.OpenTelemetry
             
             // Order: update switch, endpoint arguments, memory limit, then the forced reboot
             // switch.
-            return $"{ValidArguments.UpdateAppSetting} " +
+            return $"{CollectorConstants.UpdateAppSettingsArgument} " +
                    $"{commandArguments} " +                   
-                   $"{ValidArguments.MemorHardLimitMb} {_collectorSettings.MemoryHardLimitMb} " +
-                   $"{ValidArguments.ForceRebootArgument}";
+                   $"{CollectorConstants.MemoryHardLimitArgument} {_collectorSettings.MemoryHardLimitMb} " +
+                   $"{CollectorConstants.ForceRestartArgument}";
         }
 
         /// <summary>
@@ -72,15 +72,15 @@ namespace Epic.Release.Distributed.OpenTelemetry
                 // Gateway input takes priority whenever it was supplied. It produces a single
                 // endpoint from its URL. The certificate paths are quoted so that paths with
                 // spaces stay one argument.
-                var gatewayCollectorArgumentBuilderInput = $"{ValidArguments.Install}" +
-                $" {ValidArguments.Force}" +
-                $" {ValidArguments.GatewayCollector}" +
-                $" {ValidArguments.MetricsExportEndpoint}" +
+                var gatewayCollectorArgumentBuilderInput = $"{CollectorConstants.InstallArgument}" +
+                $" {CollectorConstants.ForceArgument}" +
+                $" {CollectorConstants.GatewayCollectorArgument}" +
+                $" {CollectorConstants.MetricsExportEndpointArgument}" +
                 $" {_gatewayCollectorArgumentBuilderInput.URL}" +
-                $" {ValidArguments.PortNumber} {_gatewayCollectorArgumentBuilderInput.Port}" +
-                $" {ValidArguments.MemorHardLimitMb} {_gatewayCollectorArgumentBuilderInput.MemoryHardLimitMB}" +
-                $" {ValidArguments.TlsCertificateFile} \"{_gatewayCollectorArgumentBuilderInput.CertificateFilePath}\"" +
-                $" {ValidArguments.TlsKeyFile} \"{_gatewayCollectorArgumentBuilderInput.CertificateKeyFilePath}\"";
+                $" {CollectorConstants.PortNumberArgument} {_gatewayCollectorArgumentBuilderInput.Port}" +
+                $" {CollectorConstants.MemoryHardLimitArgument} {_gatewayCollectorArgumentBuilderInput.MemoryHardLimitMB}" +
+                $" {CollectorConstants.TlsCertificateFilePathArgument} \"{_gatewayCollectorArgumentBuilderInput.CertificateFilePath}\"" +
+                $" {CollectorConstants.TlsKeyFilePathArgument} \"{_gatewayCollectorArgumentBuilderInput.CertificateKeyFilePath}\"";
 
                 return gatewayCollectorArgumentBuilderInput;
             }
@@ -89,10 +89,10 @@ namespace Epic.Release.Distributed.OpenTelemetry
             // constructor rejects null.
             var commandArguments = ConstructEndpointArguments();
 
-            return $"{ValidArguments.Install} " +
-                   $"{ValidArguments.Force} " +                   
+            return $"{CollectorConstants.InstallArgument} " +
+                   $"{CollectorConstants.ForceArgument} " +                   
                    $"{commandArguments} " + 
-                   $"{ValidArguments.MemorHardLimitMb} {_collectorSettings.MemoryHardLimitMb}";
+                   $"{CollectorConstants.MemoryHardLimitArgument} {_collectorSettings.MemoryHardLimitMb}";
         }
 
         private string ConstructEndpointArguments()
@@ -127,12 +127,12 @@ namespace Epic.Release.Distributed.OpenTelemetry
 
         private static string FormatMetricsEndpointArgument(GatewayCollector collector)
         {
-            return $"{ValidArguments.MetricsExportEndpoint} \"https://{collector.Hostname}:{collector.Port}/v1/metrics\"";
+            return $"{CollectorConstants.MetricsExportEndpointArgument} \"https://{collector.Hostname}:{collector.Port}/v1/metrics\"";
         }
 
         private static string FormatNoMetricsEndpointArguments()
         {
-            return $"{ValidArguments.CleanMetricsExportEndpoint} {ValidArguments.EnableMetricsLogging}";
+            return $"{CollectorConstants.ClearMetricsExportEndpointArgument} {CollectorConstants.ExportMetricsLocallyArgument}";
         }
     }
 }
