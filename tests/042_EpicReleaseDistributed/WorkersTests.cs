@@ -1,0 +1,145 @@
+// The agent's workers as its loop runs a job the server sent: ActionJobModule.ProcessJobAsync -> WorkerFactory (by the
+// job's WorkerTypeName) -> the worker, CodeWorker rebuilding its operation from the JSON builder specification.
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.IO.Compression;
+using System.Linq;
+using System.Net;
+using System.Reflection;
+using System.Security.Cryptography;
+using System.Threading;
+using System.Xml;
+using Epic.Release.Data;
+using Epic.Release.Distributed;
+using Epic.Release.Distributed.ActionData.Locators;
+using Epic.Release.Distributed.ActionJobs;
+using Epic.Release.Distributed.Actions.IO;
+using Epic.Release.Distributed.Install;
+using Epic.Release.Distributed.Registry;
+using Microsoft.Win32;
+using Newtonsoft.Json;
+using Xunit;
+
+namespace Proofs.Tests.EpicReleaseDistributed
+{
+    public class WorkersTests : IDisposable
+    {
+        // Windows gives the agent's registry mutex an access rule when it creates it (Mutex.GetAccessControl, which Mono
+        // lacks); here the mutex exists already, so the agent opens it as a second process on Windows would.
+        private static readonly Mutex RegistryMutex = new Mutex(false, @"Global\Epic.Distributed.Registry");
+        private readonly string _dir = ProgramRunner.TempFolder("workers");
+        private readonly ClientContextFactory _factory;
+        private readonly object _context;
+
+        public WorkersTests()
+        {
+            // The agent's key and data folder, as its install writes them to the registry.
+            RegistryKey.OpenBaseKey(RegistryHive.LocalMachine, RegistryView.Registry32).CreateSubKey(InstallConstants.RegistryKeyName).Dispose();
+            new RegistryModule().SetValue("ProgramDataPath", _dir);
+            _factory = new ClientContextFactory(RunType.Console, null, null, false);
+            _context = typeof(ClientContextFactory).GetMethod("GetClientContext", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, null);
+        }
+
+        public void Dispose() => _factory.Dispose();
+
+        private T Context<T>(string property) => (T)_context.GetType().GetProperty(property).GetValue(_context);
+
+        private bool Run(string worker, object data)
+        {
+            var module = Context<ActionJobModule>("ActionJobModule");
+            var job = new DistributedActionJob(1, $"Epic.Release.Distributed.ActionWorkers.{worker}, Epic.Release.Distributed", "SoftwareUpdate",
+                null, JsonConvert.SerializeObject(data), false, new JobCredential());
+            // True for a completed job (Success or Warning).
+            return module.ProcessJobAsync(job, CancellationToken.None).Result;
+        }
+
+        private bool RunCode<TModel, TFactory>(TModel model) =>
+            Run("CodeWorker", new { BuilderSpecification = new JsonSpecificationSerializer<TModel, TFactory, object>().GetSpecification(model) });
+
+        [Fact]
+        public void Code_job_extracts_a_zip()
+        {
+            var zip = new MemoryStream();
+            using (var archive = new ZipArchive(zip, ZipArchiveMode.Create, true))
+            using (var writer = new StreamWriter(archive.CreateEntry("sub/a.txt").Open()))
+                writer.Write("zipped");
+            var target = Path.Combine(_dir, "extracted");
+
+            Assert.True(RunCode<ExtractZipModel, ExtractZipFactory>(new ExtractZipModel
+            {
+                DirectoryPath = target, IsContentStreamed = false, ZippedContentBase64 = Convert.ToBase64String(zip.ToArray()),
+            }));
+            Assert.Equal("zipped", File.ReadAllText(Path.Combine(target, "sub", "a.txt")));
+        }
+
+        [Fact]
+        public void Code_job_writes_a_file_at_the_located_path()
+        {
+            var target = Path.Combine(_dir, "written.txt");
+            var locator = new AbsolutePathLocator().ToData(new AbsolutePathInput { LocatorResult = target });
+
+            Assert.True(RunCode<WriteFileToDynamicLocationModel, WriteFileToDynamicLocationFactory>(
+                new WriteFileToDynamicLocationModel { LocatorData = locator, FileData = new byte[] { 1, 2, 3 } }));
+            Assert.Equal(new byte[] { 1, 2, 3 }, File.ReadAllBytes(target));
+        }
+
+        [Fact]
+        public void Code_job_sets_xml_files_under_the_located_directory()
+        {
+            var xml = new XmlDocument();
+            xml.LoadXml("<configuration><add key=\"a\" value=\"1\" /></configuration>");
+
+            Assert.True(RunCode<SetXmlModel, SetXmlFactory>(new SetXmlModel
+            {
+                DirectoryPath = _dir, XmlConfiguration = new Dictionary<string, XmlDocument> { ["app.config"] = xml },
+            }));
+            var saved = new XmlDocument();
+            saved.Load(Path.Combine(_dir, "app.config"));
+            Assert.Equal("1", saved.SelectSingleNode("/configuration/add[@key='a']/@value").Value);
+        }
+
+        [Fact]
+        public void Package_download_keeps_a_file_with_its_hash_and_refuses_another()
+        {
+            var content = new byte[] { 5, 4, 3, 2, 1 };
+            string hash = string.Concat(SHA256.Create().ComputeHash(content).Select(b => b.ToString("x2")));
+            int port = 18000 + new Random().Next(900);
+            // The management server's downloads endpoint: the package file for the token the agent holds.
+            var registry = new RegistryModule();
+            foreach (var name in new[] { "KuiperInternalURLs", "KuiperExternalURLs", "KuiperNewInternalURLs", "KuiperNewExternalURLs" })
+                registry.SetEncryptedValue(name, name == "KuiperInternalURLs" ? $"http://127.0.0.1:{port}/" : "");
+            var runner = Context<object>("WebRequestRunner");
+            runner.GetType().GetField("_token", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(runner, "token-1");
+            var requests = new List<string>();
+            using (var listener = new HttpListener())
+            {
+                listener.Prefixes.Add($"http://127.0.0.1:{port}/");
+                listener.Start();
+                new Thread(() =>
+                {
+                    while (listener.IsListening)
+                    {
+                        try
+                        {
+                            var call = listener.GetContext();
+                            requests.Add(call.Request.Url.AbsolutePath + " " + call.Request.Headers["Authorization"]);
+                            call.Response.OutputStream.Write(content, 0, content.Length);
+                            call.Response.Close();
+                        }
+                        catch (HttpListenerException) { }
+                    }
+                }) { IsBackground = true }.Start();
+
+                object Data(string fileHash) => new { PackageFileId = 7, FileName = "pkg.bin", FileHash = fileHash, FileSize = 5, FileHashAlgorithm = "Sha256" };
+                Assert.False(Run("DownloadPackageFileWorker", Data(new string('0', 64))));
+                Assert.Empty(Directory.GetFiles(_dir, "pkg.bin*", SearchOption.AllDirectories));
+
+                Assert.True(Run("DownloadPackageFileWorker", Data(hash)));
+                Assert.Equal(content, File.ReadAllBytes(Directory.GetFiles(_dir, "pkg.bin", SearchOption.AllDirectories).Single()));
+                Assert.Equal("/api/distributed/v1/downloads/downloadPackageFile/7/1/False token-1", requests.Last());
+                listener.Stop();
+            }
+        }
+    }
+}
