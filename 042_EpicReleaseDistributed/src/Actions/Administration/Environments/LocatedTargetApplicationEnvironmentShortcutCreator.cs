@@ -66,7 +66,7 @@ namespace Epic.Release.Distributed.Actions.Administration.Environments
         /// <summary>
         /// Location of shortcut. Defaults to start menu.
         /// </summary>
-        public ShortcutLocation Locations { get; set; } = ShortcutLocation.StartMenu;
+        public ShortcutLocation Locations { get; set; } = ShortcutLocation.AllUsersStartMenu;
 
         /// <summary>
         /// Static command-line specifier that instructs the target how to understand environment parameters.
