@@ -15,6 +15,10 @@ using Epic.Release.Distributed;
 using Epic.Release.Distributed.ActionData.Locators;
 using Epic.Release.Distributed.ActionJobs;
 using Epic.Release.Distributed.Actions.IO;
+using Epic.Release.Distributed.Feature;
+using Epic.Release.Distributed.RuntimeExecution;
+using Epic.Release.Distributed.Settings;
+using Epic.Release.Windows;
 using Epic.Release.Distributed.Install;
 using Epic.Release.Distributed.Registry;
 using Microsoft.Win32;
@@ -99,46 +103,81 @@ namespace Proofs.Tests.EpicReleaseDistributed
             Assert.Equal("1", saved.SelectSingleNode("/configuration/add[@key='a']/@value").Value);
         }
 
-        [Fact]
-        public void Package_download_keeps_a_file_with_its_hash_and_refuses_another()
+        /// <summary>
+        /// The management server as the agent reaches it: the address its registry holds and the token its runner
+        /// holds; each call is recorded (path, token, body) and answered with the given bytes.
+        /// </summary>
+        private HttpListener Serve(byte[] answer, List<string> calls)
         {
-            var content = new byte[] { 5, 4, 3, 2, 1 };
-            string hash = string.Concat(SHA256.Create().ComputeHash(content).Select(b => b.ToString("x2")));
             int port = 18000 + new Random().Next(900);
-            // The management server's downloads endpoint: the package file for the token the agent holds.
             var registry = new RegistryModule();
             foreach (var name in new[] { "KuiperInternalURLs", "KuiperExternalURLs", "KuiperNewInternalURLs", "KuiperNewExternalURLs" })
                 registry.SetEncryptedValue(name, name == "KuiperInternalURLs" ? $"http://127.0.0.1:{port}/" : "");
             var runner = Context<object>("WebRequestRunner");
             runner.GetType().GetField("_token", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(runner, "token-1");
-            var requests = new List<string>();
-            using (var listener = new HttpListener())
+            var listener = new HttpListener();
+            listener.Prefixes.Add($"http://127.0.0.1:{port}/");
+            listener.Start();
+            new Thread(() =>
             {
-                listener.Prefixes.Add($"http://127.0.0.1:{port}/");
-                listener.Start();
-                new Thread(() =>
+                while (listener.IsListening)
                 {
-                    while (listener.IsListening)
+                    try
                     {
-                        try
-                        {
-                            var call = listener.GetContext();
-                            requests.Add(call.Request.Url.AbsolutePath + " " + call.Request.Headers["Authorization"]);
-                            call.Response.OutputStream.Write(content, 0, content.Length);
-                            call.Response.Close();
-                        }
-                        catch (HttpListenerException) { }
+                        var call = listener.GetContext();
+                        using (var body = new StreamReader(call.Request.InputStream))
+                            calls.Add(call.Request.Url.AbsolutePath + " " + call.Request.Headers["Authorization"] + " " + body.ReadToEnd());
+                        call.Response.OutputStream.Write(answer, 0, answer.Length);
+                        call.Response.Close();
                     }
-                }) { IsBackground = true }.Start();
+                    catch (HttpListenerException) { }
+                }
+            }) { IsBackground = true }.Start();
+            return listener;
+        }
 
+        [Fact]
+        public void Package_download_keeps_a_file_with_its_hash_and_refuses_another()
+        {
+            var content = new byte[] { 5, 4, 3, 2, 1 };
+            string hash = string.Concat(SHA256.Create().ComputeHash(content).Select(b => b.ToString("x2")));
+            var calls = new List<string>();
+            using (var server = Serve(content, calls))
+            {
                 object Data(string fileHash) => new { PackageFileId = 7, FileName = "pkg.bin", FileHash = fileHash, FileSize = 5, FileHashAlgorithm = "Sha256" };
                 Assert.False(Run("DownloadPackageFileWorker", Data(new string('0', 64))));
                 Assert.Empty(Directory.GetFiles(_dir, "pkg.bin*", SearchOption.AllDirectories));
 
                 Assert.True(Run("DownloadPackageFileWorker", Data(hash)));
                 Assert.Equal(content, File.ReadAllBytes(Directory.GetFiles(_dir, "pkg.bin", SearchOption.AllDirectories).Single()));
-                Assert.Equal("/api/distributed/v1/downloads/downloadPackageFile/7/1/False token-1", requests.Last());
-                listener.Stop();
+                Assert.Equal("/api/distributed/v1/downloads/downloadPackageFile/7/1/False token-1 ", calls.Last());
+            }
+        }
+
+        [Fact]
+        public void Feature_scan_reports_each_check_to_the_server()
+        {
+            // The server's feature-scan settings, as the settings processor saves them: two registry checks.
+            using (var key = Registry.LocalMachine.CreateSubKey(@"SOFTWARE\ProofsFeature"))
+                key.SetValue("Level", "7");
+            SerializedBuilderSpecification Check(string value) => new RegistryFeatureSpecificationSerializer().GetSpecification(new RegistryFeatureInstallationDefinition
+            {
+                SpecificStringValueEntries = new[] { new RegistryValueFeature<string> { RequiredValue = value, EntryLocation = new RegistryEntryLocation
+                {
+                    Name = "Level", KeyLocation = new RegistryKeyLocation { Hive = RegistryHive.LocalMachine, View = RegistryView.Default, Path = @"SOFTWARE\ProofsFeature" },
+                } } },
+            });
+            var settings = new FeatureScanSettings { FeatureCheckSpecificationMap = new Dictionary<int, SerializedBuilderSpecification> { [1] = Check("7"), [2] = Check("8") } };
+            // The store's path is "Data\FeatureCheckConfiguration.json" under the agent's data folder: on Unix one file name.
+            File.WriteAllText(Path.Combine(_dir, @"Data\FeatureCheckConfiguration.json"), JsonConvert.SerializeObject(settings), System.Text.Encoding.Unicode);
+            var calls = new List<string>();
+            using (var server = Serve(System.Text.Encoding.UTF8.GetBytes("true"), calls))
+            {
+                Assert.True(new FeatureScanExecuter(new JsonFileFeatureScanConfigurationDataStore()).RunAsync().Result);
+                var report = calls.Single();
+                Assert.StartsWith("/api/distributed/v1/feature/result token-1 ", report);
+                var results = Newtonsoft.Json.Linq.JObject.Parse(report.Substring(report.IndexOf('{')))["FeatureResults"];
+                Assert.Equal(new[] { true, false }, new[] { (bool)results["1"]["IsInstalled"], (bool)results["2"]["IsInstalled"] });
             }
         }
     }
