@@ -16,6 +16,10 @@ using Epic.Release.Distributed.ActionData.Locators;
 using Epic.Release.Distributed.ActionJobs;
 using Epic.Release.Distributed.Actions.IO;
 using Epic.Release.Distributed.Feature;
+using Epic.Release.Distributed.Lifecycle;
+using Epic.Release.Administration;
+using Epic.Release.Security;
+using Epic.Release;
 using Epic.Release.Distributed.RuntimeExecution;
 using Epic.Release.Distributed.Settings;
 using Epic.Release.Windows;
@@ -130,7 +134,7 @@ namespace Proofs.Tests.EpicReleaseDistributed
                         call.Response.OutputStream.Write(answer, 0, answer.Length);
                         call.Response.Close();
                     }
-                    catch (HttpListenerException) { }
+                    catch (Exception) when (!listener.IsListening) { }
                 }
             }) { IsBackground = true }.Start();
             return listener;
@@ -178,6 +182,31 @@ namespace Proofs.Tests.EpicReleaseDistributed
                 Assert.StartsWith("/api/distributed/v1/feature/result token-1 ", report);
                 var results = Newtonsoft.Json.Linq.JObject.Parse(report.Substring(report.IndexOf('{')))["FeatureResults"];
                 Assert.Equal(new[] { true, false }, new[] { (bool)results["1"]["IsInstalled"], (bool)results["2"]["IsInstalled"] });
+            }
+        }
+
+        [Fact]
+        public void Lifecycle_configuration_from_the_server_is_applied_and_its_result_reported()
+        {
+            // The server's lifecycle configuration: in service, managing one Windows service, with a usage timeout.
+            var configuration = new LifecycleSubsystemConfiguration { IsEnabled = true, MaintenanceMode = MaintenanceModeStatus.InService };
+            configuration.LifecycleManagerConfigurations.Add(new ServiceLifecycleConfigurationBuilder().Build(
+                new ServiceManagementConfiguration { ServiceNames = new[] { "ProofsLifecycleService" } }));
+            configuration.UsageMonitorConfigurations.Add(new TimeoutOnlyUsageMonitorConfigurationBuilder().Build(new TimeoutConfiguration { Timeout = TimeSpan.FromMinutes(5) }));
+            var calls = new List<string>();
+            using (var server = Serve(System.Text.Encoding.UTF8.GetBytes(JsonConvert.SerializeObject(configuration)), calls))
+            {
+                var files = new LifecycleFileInfoFactory();
+                var executor = new LifecycleManagementExecutor(
+                    new ConfigurationBasedLifecycleComponentFactory(new WebRequestLifecycleConfigurationProvider(), new JsonConfigurationHashProvider(new HashAlgorithmFactory().Create(HashAlgorithmType.MD5))),
+                    new JsonFileLifecycleManagementContextDataStore(files.GetContextFile()), new WebRequestResultsReporter(), CurrentTimeProxy.Get());
+                executor.RunAsync().Wait();
+                Assert.StartsWith("/api/distributed/v1/lifecycle/configuration token-1", calls.First());
+                Assert.StartsWith("/api/distributed/v1/lifecycle/result token-1 ", calls.Last());
+                // In service: the manager built from the configuration enters service, and stops at the service control
+                // manager (Windows'); the error goes back to the server with the result.
+                Assert.Contains("ServiceLifecycleManager.EnterService", calls.Last());
+                Assert.Contains("An unexpected error occurred managing the application lifecycle", calls.Last());
             }
         }
     }
