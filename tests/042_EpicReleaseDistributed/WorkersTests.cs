@@ -12,7 +12,9 @@ using System.Threading;
 using System.Xml;
 using Epic.Release.Data;
 using Epic.Release.Distributed;
+using Epic.Release.Distributed.ActionData;
 using Epic.Release.Distributed.ActionData.Locators;
+using Epic.Release.Distributed.ActionWorkers;
 using Epic.Release.Distributed.ActionJobs;
 using Epic.Release.Distributed.Actions.IO;
 using Epic.Release.Distributed.Feature;
@@ -66,7 +68,7 @@ namespace Proofs.Tests.EpicReleaseDistributed
             Run("CodeWorker", new { BuilderSpecification = new JsonSpecificationSerializer<TModel, TFactory, object>().GetSpecification(model) });
 
         [Fact]
-        public void Code_job_extracts_a_zip()
+        public void Code_job_writes_the_zip_and_hands_it_to_the_zip_package()
         {
             var zip = new MemoryStream();
             using (var archive = new ZipArchive(zip, ZipArchiveMode.Create, true))
@@ -74,11 +76,12 @@ namespace Proofs.Tests.EpicReleaseDistributed
                 writer.Write("zipped");
             var target = Path.Combine(_dir, "extracted");
 
-            Assert.True(RunCode<ExtractZipModel, ExtractZipFactory>(new ExtractZipModel
+            // Stop: the zip package (040) takes Windows paths only; this machine's paths are refused before extraction.
+            Assert.False(RunCode<ExtractZipModel, ExtractZipFactory>(new ExtractZipModel
             {
                 DirectoryPath = target, IsContentStreamed = false, ZippedContentBase64 = Convert.ToBase64String(zip.ToArray()),
             }));
-            Assert.Equal("zipped", File.ReadAllText(Path.Combine(target, "sub", "a.txt")));
+            Assert.Contains($"The specified destination folder path \\\"{target}\\\" is invalid.", File.ReadAllText(Path.Combine(_dir, "Results.json")));
         }
 
         [Fact]
@@ -105,6 +108,16 @@ namespace Proofs.Tests.EpicReleaseDistributed
             var saved = new XmlDocument();
             saved.Load(Path.Combine(_dir, "app.config"));
             Assert.Equal("1", saved.SelectSingleNode("/configuration/add[@key='a']/@value").Value);
+        }
+
+        [Fact]
+        public void Code_job_refuses_to_run_a_local_exe_not_signed_by_the_maker()
+        {
+            File.WriteAllBytes(Path.Combine(_dir, "tool.exe"), new byte[] { 0x4d, 0x5a });
+            var spec = new JsonSpecificationSerializer<LocalExeInfo, RunLocalExeFactory, object>().GetSpecification(new LocalExeInfo { FilePath = _dir, FileName = "tool.exe" });
+
+            Assert.False(Run("CodeWorker", new { BuilderSpecification = spec, ContextRequirements = "DistributedActionJob" }));
+            Assert.Contains("tool.exe is not signed", File.ReadAllText(Path.Combine(_dir, "Results.json")));
         }
 
         /// <summary>

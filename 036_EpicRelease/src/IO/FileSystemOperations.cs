@@ -90,19 +90,13 @@ namespace Epic.Release.IO
 		public static bool IsDrivePath(string input) => input != null && DrivePath.IsMatch(input.Trim());
 
 		/// <summary>
-		/// True for an absolute Windows path (drive or UNC) without characters Windows refuses in paths; where this
-		/// machine's paths are not Windows paths (Mono on Unix), also for a rooted path of this machine.
+		/// True for an absolute Windows path (drive or UNC) without characters Windows refuses in paths.
 		/// </summary>
 		public static bool IsWindowsPathValid(string path)
 		{
-			if (string.IsNullOrWhiteSpace(path))
+			if (string.IsNullOrWhiteSpace(path) || !RootedWindowsPath.IsMatch(path))
 			{
 				return false;
-			}
-
-			if (!RootedWindowsPath.IsMatch(path))
-			{
-				return Path.DirectorySeparatorChar == '/' && path[0] == '/' && path.IndexOfAny(Path.GetInvalidPathChars()) < 0;
 			}
 
 			return path.Substring(2).IndexOfAny(InvalidWindowsPathChars) < 0 && path.IndexOf(':', 2) < 0;
