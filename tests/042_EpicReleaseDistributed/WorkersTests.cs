@@ -33,6 +33,8 @@ using Xunit;
 
 namespace Proofs.Tests.EpicReleaseDistributed
 {
+    // The agent's registry key (Mono's file-backed registry) is shared with the other agent tests.
+    [Collection("Satellite agent")]
     public class WorkersTests : IDisposable
     {
         // Windows gives the agent's registry mutex an access rule when it creates it (Mutex.GetAccessControl, which Mono
@@ -51,7 +53,11 @@ namespace Proofs.Tests.EpicReleaseDistributed
             _context = typeof(ClientContextFactory).GetMethod("GetClientContext", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, null);
         }
 
-        public void Dispose() => _factory.Dispose();
+        public void Dispose()
+        {
+            _factory.Dispose();
+            RegistryKey.OpenBaseKey(RegistryHive.LocalMachine, RegistryView.Registry32).DeleteSubKeyTree(InstallConstants.RegistryKeyName, false);
+        }
 
         private T Context<T>(string property) => (T)_context.GetType().GetProperty(property).GetValue(_context);
 
