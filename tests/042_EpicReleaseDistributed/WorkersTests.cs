@@ -202,6 +202,7 @@ namespace Proofs.Tests.EpicReleaseDistributed
                 var results = Newtonsoft.Json.Linq.JObject.Parse(report.Substring(report.IndexOf('{')))["FeatureResults"];
                 Assert.Equal(new[] { true, false }, new[] { (bool)results["1"]["IsInstalled"], (bool)results["2"]["IsInstalled"] });
             }
+            Registry.LocalMachine.DeleteSubKeyTree(@"SOFTWARE\ProofsFeature", false);
         }
 
         [Fact]
