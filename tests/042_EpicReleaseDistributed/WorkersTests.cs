@@ -14,7 +14,11 @@ using Epic.Release.Data;
 using Epic.Release.Distributed;
 using Epic.Release.Distributed.ActionData;
 using Epic.Release.Distributed.ActionData.Locators;
+using Epic.Release.Distributed.ActionData.IO;
 using Epic.Release.Distributed.ActionWorkers;
+using Epic.Release.Distributed.ActionWorkers.IO;
+using Epic.Release.Distributed.IO;
+using Epic.Release.IO;
 using Epic.Release.Distributed.ActionJobs;
 using Epic.Release.Distributed.Actions.IO;
 using Epic.Release.Distributed.Feature;
@@ -114,6 +118,24 @@ namespace Proofs.Tests.EpicReleaseDistributed
             var saved = new XmlDocument();
             saved.Load(Path.Combine(_dir, "app.config"));
             Assert.Equal("1", saved.SelectSingleNode("/configuration/add[@key='a']/@value").Value);
+        }
+
+        [Fact]
+        public void Code_job_copies_a_located_directory_emptying_the_destination_first()
+        {
+            Directory.CreateDirectory(Path.Combine(_dir, "from", "sub"));
+            File.WriteAllText(Path.Combine(_dir, "from", "sub", "a.txt"), "a");
+            Directory.CreateDirectory(Path.Combine(_dir, "to"));
+            File.WriteAllText(Path.Combine(_dir, "to", "old.txt"), "old");
+
+            Assert.True(RunCode<CopyDirectoryData, CopyDirectoryActionFactory>(new CopyDirectoryData
+            {
+                SourceDirectory = new DistributedFileInfo { DirectoryPath = Path.Combine(_dir, "from") },
+                DestinationDirectory = new DistributedFileInfo { DirectoryPath = Path.Combine(_dir, "to") },
+                DeleteBeforeCopy = true, CopyOptions = new RobustDirectoryCopyOptions { IncludeChildFolders = true },
+            }));
+            Assert.Equal("a", File.ReadAllText(Path.Combine(_dir, "to", "sub", "a.txt")));
+            Assert.False(File.Exists(Path.Combine(_dir, "to", "old.txt")));
         }
 
         [Fact]

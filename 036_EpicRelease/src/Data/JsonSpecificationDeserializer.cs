@@ -37,7 +37,7 @@ namespace Epic.Release.Data
             Type configurationType = string.IsNullOrEmpty(specification.ConfigurationClassName) ? null : FindType(specification.ConfigurationClassName);
             object configuration = configurationType == null || string.IsNullOrEmpty(specification.SerializedConfiguration)
                 ? null
-                : JsonConvert.DeserializeObject(specification.SerializedConfiguration, configurationType);
+                : JsonConvert.DeserializeObject(specification.SerializedConfiguration, configurationType, SpecificationTypeName.Settings);
 
             object[] context = _contextProvider.GetContext() ?? new object[0];
             bool takesContext = context.Length > 0 && builderType.GetConstructors().Any(c => c.GetParameters().Length == context.Length);

@@ -16,7 +16,7 @@ namespace Epic.Release.Data
             {
                 BuilderClassName = SpecificationTypeName.Of(typeof(TBuilder)),
                 ConfigurationClassName = SpecificationTypeName.Of(configurationType),
-                SerializedConfiguration = configuration == null ? null : JsonConvert.SerializeObject(configuration)
+                SerializedConfiguration = configuration == null ? null : JsonConvert.SerializeObject(configuration, SpecificationTypeName.Settings)
             };
         }
     }
@@ -40,5 +40,8 @@ namespace Epic.Release.Data
     {
         // "Full.Name, Assembly": found again whatever the assembly's version.
         internal static string Of(Type type) => type.FullName + ", " + type.Assembly.GetName().Name;
+
+        // A member declared as an interface (such as a copy action's IDistributedFileInfo) carries its class's name.
+        internal static readonly JsonSerializerSettings Settings = new JsonSerializerSettings { TypeNameHandling = TypeNameHandling.Auto };
     }
 }
