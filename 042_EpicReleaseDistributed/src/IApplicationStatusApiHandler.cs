@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using Epic.Release.Distributed.AppSync;
 using Epic.Release.Distributed.ClientApi;
 
@@ -17,5 +18,7 @@ namespace Epic.Release.Distributed
         void ClearAllApplicationUpdateStatuses();
 
         void SetRegistryEntriesAsThoseApplicationNotToClear();
+
+        void SetForcedUpdateResults(Tuple<IReadOnlyList<Application>, IReadOnlyList<string>> forcedApps, ForceUpdateResult result);
     }
 }

@@ -6,6 +6,7 @@ using Epic.Release.Distributed.AppSync.Threading;
 using Epic.Release.Distributed.AppSync.Versioning;
 using Epic.Release.Distributed.Install;
 using Epic.Release.Extensions;
+using Epic.Release.Threading.Global;
 using Epic.Release.Distributed.Registry;
 using Epic.Release.Windows;
 
@@ -16,6 +17,8 @@ namespace Epic.Release.Distributed.ClientApi
     /// </summary>
     internal class ApplicationStatusApiHandler : IApplicationStatusApiHandler
     {
+        private const string ForceUpdateResultValuePrefix = "UpdateAttemptResult_";
+        private const string ForceAppUpdateListValueName = "ForceAppUpdateList";
         private readonly IRegistryModule _registryModule;
         /// <summary>
         /// Pairs that ClearAllApplicationUpdateStatuses leaves in place. Because this is a set,
@@ -262,6 +265,44 @@ namespace Epic.Release.Distributed.ClientApi
                             // Swallow any exceptions.
                         }
                     }
+                }
+            }
+        }
+
+        /// <summary>
+        /// Answers the forced updates that applications queued through the agent's API (Api\ForceAppUpdateList, as
+        /// <see cref="IRegistryModule.ReadForcedUpdateApps"/> read it): stores the result of each application as
+        /// UpdateAttemptResult_ followed by its number on the Satellite key, takes the answered entries and those that
+        /// name no application off the list, then sets each application's Installed_ event, after which the
+        /// requester reads the result. Entries queued after the list was read stay for the next pass.
+        /// </summary>
+        public void SetForcedUpdateResults(
+            Tuple<IReadOnlyList<ClientApi.Application>, IReadOnlyList<string>> forcedApps, ForceUpdateResult result)
+        {
+            using (AgentApiMutex.GetLock())
+            using (var baseKey = this._registryModule.OpenBaseKey())
+            using (var satelliteKey = this._registryModule.OpenDistributedKeyWritable(baseKey))
+            using (var apiKey = satelliteKey.OpenSubKeyWritable(InstallConstants.ApiRegistryKeyNode))
+            {
+                foreach (var application in forcedApps.Item1)
+                {
+                    satelliteKey.SetValue(ForceUpdateResultValuePrefix + (short)application, result.ToString());
+                }
+
+                // Entries are matched the way ReadForcedUpdateApps parses them.
+                var remaining = (apiKey.GetValue(ForceAppUpdateListValueName)?.ToString() ?? string.Empty).Split(',')
+                    .Where(entry => !string.IsNullOrWhiteSpace(entry))
+                    .Where(entry => Enum.TryParse(entry, out ClientApi.Application application)
+                        ? !forcedApps.Item1.Contains(application)
+                        : !forcedApps.Item2.Contains(entry));
+                apiKey.SetValue(ForceAppUpdateListValueName, string.Join(",", remaining));
+            }
+
+            foreach (var application in forcedApps.Item1)
+            {
+                using (IGlobalEventWaitHandle installed = new ForceUpdateFinishedEventWaitHandle(application))
+                {
+                    installed.Set();
                 }
             }
         }

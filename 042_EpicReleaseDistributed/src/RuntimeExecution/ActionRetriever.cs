@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
 using Epic.Release.Distributed.ActionJobs;
+using Epic.Release.Distributed.ClientApi;
 using Epic.Release.Distributed.Executers;
 using Epic.Release.Distributed.ProcessorQueues;
 using Epic.Release.Distributed.WebRequests;
@@ -43,27 +44,29 @@ namespace Epic.Release.Distributed.RuntimeExecution
         protected internal override async Task RunInternalAsync()
         {
             await _resultPoster.RunAsync();
-            var queued = await RetrieveAndQueueAsync(_isForcedExecute || _context.IsForce);
+            var queued = (await RetrieveAndQueueAsync(_isForcedExecute || _context.IsForce)).ActionJobs.Count();
             OnVerbose($"Queued {queued} action(s) from server.");
         }
 
         /// <summary>
-        /// Asks for the actions and queues them; returns how many were queued.
+        /// Asks for the actions and queues them (forced ones ahead of the others); returns the server's answer with
+        /// the jobs that were queued.
         /// </summary>
-        protected async Task<int> RetrieveAndQueueAsync(bool isForce)
+        protected async Task<GetActionsResponse> RetrieveAndQueueAsync(bool isForce)
         {
-            var response = await _context.WebRequestRunner.ExecuteWebRequestAsync<GetActionsResponse>(new GetActions(isForce));
-            var jobs = (response?.ActionJobs ?? Enumerable.Empty<DistributedActionJob>())
+            var response = await _context.WebRequestRunner.ExecuteWebRequestAsync<GetActionsResponse>(new GetActions(isForce)) ?? new GetActionsResponse();
+            var jobs = (response.ActionJobs ?? Enumerable.Empty<DistributedActionJob>())
                 .Where(job => !_context.ActionJobModule.HasCompletedResult(job.Id))
                 .ToList();
 
             foreach (var jobsOfQueue in jobs.GroupBy(job => job.QueueTypeName))
             {
                 var queue = _processorQueues.GetQueue(jobsOfQueue.Key);
-                await queue.AddAsync(new JobGrouping { Jobs = jobsOfQueue.ToList() }, _executerContext.CancellationToken);
+                await queue.AddAsync(new JobGrouping { Application = isForce ? Application.None : Application.NotSet, Jobs = jobsOfQueue.ToList() }, _executerContext.CancellationToken);
             }
 
-            return jobs.Count;
+            response.ActionJobs = jobs;
+            return response;
         }
 
         private class GetActions : WebRequestBase

@@ -1,4 +1,6 @@
+using System.Linq;
 using System.Threading.Tasks;
+using Epic.Release.Distributed.ClientApi;
 using Epic.Release.Distributed.Executers;
 using Epic.Release.Distributed.ProcessorQueues;
 
@@ -6,11 +8,14 @@ namespace Epic.Release.Distributed.RuntimeExecution
 {
     /// <summary>
     /// Between check-ins: when an application asked for a forced update (ForceAppUpdateList, written through the
-    /// agent's API), asks the server for the forced actions at once and queues them.
+    /// agent's API), asks the server for the forced actions at once and queues them; once they have run, the
+    /// application status API handler stores the outcome for each application and signals it.
     /// </summary>
     public class ActionRetrieverForced : ActionRetriever
     {
         private readonly IClientContext _context;
+        private readonly IProcessorQueueCollection _processorQueues;
+        private readonly IExecuterContext _executerContext;
 
         public ActionRetrieverForced(IProcessorQueueCollection processorQueues, IExecuter resultPoster, IExecuterContext executerContext, bool isForcedExecute)
             : this(ClientContextFactory.GetClientContext(), processorQueues, resultPoster, executerContext, isForcedExecute)
@@ -21,6 +26,8 @@ namespace Epic.Release.Distributed.RuntimeExecution
             : base(context, processorQueues, resultPoster, executerContext, isForcedExecute)
         {
             _context = context;
+            _processorQueues = processorQueues;
+            _executerContext = executerContext;
         }
 
         public override string ActionDescription => "retrieving forced actions from server";
@@ -33,8 +40,21 @@ namespace Epic.Release.Distributed.RuntimeExecution
                 return;
             }
 
-            var queued = await RetrieveAndQueueAsync(true);
-            OnVerbose($"Queued {queued} forced action(s) from server.");
+            var response = await RetrieveAndQueueAsync(true);
+            var jobs = response.ActionJobs.ToList();
+            OnVerbose($"Queued {jobs.Count} forced action(s) from server.");
+
+            // With nothing to run, the server's answer stands (no updates, not subscribed); otherwise the jobs decide.
+            var result = response.ForceUpdateResult;
+            if (jobs.Count > 0)
+            {
+                await _processorQueues.DoOnAllFinishedAsync(() => { }, _executerContext.CancellationToken);
+                result = jobs.All(job => _context.ActionJobModule.HasCompletedResult(job.Id))
+                    ? ForceUpdateResult.SucceededWithUpdates
+                    : ForceUpdateResult.FailedWithUpdates;
+            }
+
+            _context.ApplicationStatusApiHandler.SetForcedUpdateResults(forcedApps, result);
         }
     }
 }
