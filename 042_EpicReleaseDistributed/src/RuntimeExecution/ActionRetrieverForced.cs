@@ -1,15 +1,20 @@
+using System;
+using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
+using Epic.Release.Distributed.AppSync.Threading;
 using Epic.Release.Distributed.ClientApi;
 using Epic.Release.Distributed.Executers;
 using Epic.Release.Distributed.ProcessorQueues;
+using Epic.Release.Threading.Global;
 
 namespace Epic.Release.Distributed.RuntimeExecution
 {
     /// <summary>
     /// Between check-ins: when an application asked for a forced update (ForceAppUpdateList, written through the
-    /// agent's API), asks the server for the forced actions at once and queues them; once they have run, the
-    /// application status API handler stores the outcome for each application and signals it.
+    /// agent's API, which then sets ForceServiceUpdateEventWaitHandle to wake this pass), asks the server for the
+    /// forced actions at once and queues them; once they have run, the application status API handler stores the
+    /// outcome for each application and signals it.
     /// </summary>
     public class ActionRetrieverForced : ActionRetriever
     {
@@ -34,7 +39,18 @@ namespace Epic.Release.Distributed.RuntimeExecution
 
         protected internal override async Task RunInternalAsync()
         {
-            var forcedApps = _context.RegistryModule.ReadForcedUpdateApps();
+            Tuple<IReadOnlyList<Application>, IReadOnlyList<string>> forcedApps;
+            // The event is opened before the list is read, so a request queued in between still wakes this pass.
+            using (IGlobalEventWaitHandle requested = new ForceServiceUpdateEventWaitHandle())
+            {
+                forcedApps = _context.RegistryModule.ReadForcedUpdateApps();
+                if (forcedApps.Item1.Count == 0 && forcedApps.Item2.Count == 0)
+                {
+                    await requested.WaitAsync(_executerContext.CancellationToken);
+                    forcedApps = _context.RegistryModule.ReadForcedUpdateApps();
+                }
+            }
+
             if (forcedApps.Item1.Count == 0 && forcedApps.Item2.Count == 0)
             {
                 return;
