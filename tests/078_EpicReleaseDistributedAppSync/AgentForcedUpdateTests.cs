@@ -1,10 +1,19 @@
 using System;
-using System.Collections.Generic;
+using System.IO;
+using System.Net;
+using System.Net.Sockets;
+using System.Security.Cryptography;
 using System.Threading;
 using System.Threading.Tasks;
+using DistributedManagementServer;
+using Epic.Release.Distributed;
 using Epic.Release.Distributed.AppSync;
 using Epic.Release.Distributed.ClientApi;
+using Epic.Release.Distributed.Executers;
+using Epic.Release.Distributed.ProcessorQueues;
 using Epic.Release.Distributed.Registry;
+using Epic.Release.Distributed.RuntimeExecution;
+using Newtonsoft.Json.Linq;
 using Proofs.Tests.DistributedClientApi;
 using Xunit;
 
@@ -14,28 +23,68 @@ namespace Proofs.Tests.DistributedAppSync
     public class AgentForcedUpdateTests
     {
         [Fact]
-        public async Task AgentStoresTheResultOfAQueuedUpdateSignalsTheRequesterAndKeepsLaterRequests()
+        public async Task ServicePassAnswersAQueuedUpdateWithTheOutcomeOfTheForcedJobsAndKeepsLaterRequests()
         {
             // The Installed_9 event stands as the machine holds it on Windows (see SatelliteAgent).
             using (var agent = new SatelliteAgent())
             using (new EventWaitHandle(false, EventResetMode.AutoReset, @"Global\Epic.Distributed.Installed_9"))
             {
-                IDistributedAgentApiDirect direct = new DistributedAgentApiDirect();
-                Task<ForceUpdateResult> request = direct.RequestUpdateAsync(Application.EpicMonitor, TimeSpan.FromSeconds(20));
-                Assert.Equal("9", SatelliteAgent.ForceAppUpdateList());
+                var listener = new TcpListener(IPAddress.Loopback, 0);
+                listener.Start();
+                int port = ((IPEndPoint)listener.LocalEndpoint).Port;
+                listener.Stop();
 
+                // The agent as its install leaves it, and the management-server stand-in, which hands this machine one
+                // job whose worker exists nowhere.
+                var machineKey = new RSACryptoServiceProvider(2048);
+                var serverKey = new RSACryptoServiceProvider(2048);
+                var guid = Guid.NewGuid();
                 var registry = new RegistryModule();
-                Tuple<IReadOnlyList<Application>, IReadOnlyList<string>> forced = registry.ReadForcedUpdateApps();
-                Assert.Equal(new[] { Application.EpicMonitor }, forced.Item1);
-                SatelliteAgent.Write(key => { using (var api = key.OpenSubKey("Api", true)) api.SetValue("ForceAppUpdateList", "9,8"); });
+                registry.SetPublicPrivateKeyPair(machineKey.ExportCspBlob(false), machineKey.ExportCspBlob(true));
+                registry.SetIV(new byte[16]);
+                registry.SetKuiperPublicKey(serverKey.ExportCspBlob(false));
+                registry.SetActivationKey(new byte[64]);
+                registry.SetEncryptedValue("KuiperInternalURLs", $"http://127.0.0.1:{port}/");
+                registry.SetClientGuid(guid);
+                registry.SetValue("SourceRevision", "1");
+                registry.SetValue("ProgramDataPath", agent.Folder);
+                File.WriteAllText(Path.Combine(agent.Folder, "ImageInfo.json"), "{\"ImageType\":1}");
+                string data = Path.Combine(agent.Folder, "data.json");
+                File.WriteAllText(data, new JObject
+                {
+                    ["ServerKey"] = Convert.ToBase64String(serverKey.ExportCspBlob(true)),
+                    ["Machines"] = new JArray(new JObject
+                    {
+                        ["ClientGuid"] = guid.ToString(),
+                        ["PublicKey"] = Convert.ToBase64String(machineKey.ExportCspBlob(false)),
+                        ["Jobs"] = new JArray(new JObject { ["Id"] = 1, ["WorkerTypeName"] = "NoSuchWorker, Nowhere" }),
+                    }),
+                }.ToString());
 
-                // 042's ClientApi.ApplicationStatusApiHandler, as ActionRetrieverForced calls it once the forced jobs ran.
-                Type handlerType = typeof(RegistryModule).Assembly.GetType("Epic.Release.Distributed.ClientApi.ApplicationStatusApiHandler");
-                object handler = Activator.CreateInstance(handlerType, registry);
-                handlerType.GetMethod("SetForcedUpdateResults").Invoke(handler, new object[] { forced, ForceUpdateResult.SucceededWithUpdates });
+                using (var server = new ManagementServer(port, new ServerStore(data)))
+                using (new ClientContextFactory(RunType.Service, null, null, false))
+                using (var executerContext = new ExecuterContext())
+                using (var queues = new DistributedJobQueueCollection())
+                {
+                    server.Start();
+                    Task running = queues.RunAllAsync(executerContext.CancellationToken);
 
-                Assert.Equal(ForceUpdateResult.SucceededWithUpdates, await request);
-                Assert.Equal("8", SatelliteAgent.ForceAppUpdateList());
+                    IDistributedAgentApiDirect direct = new DistributedAgentApiDirect();
+                    Task<ForceUpdateResult> request = direct.RequestUpdateAsync(Application.EpicMonitor, TimeSpan.FromSeconds(60));
+                    Assert.Equal("9", SatelliteAgent.ForceAppUpdateList());
+
+                    var retriever = new ActionRetrieverForced(queues, new ResultsPoster(), executerContext, false);
+                    string error = null;
+                    retriever.ErrorLogged += (s, e) => error = e.Message.Exception.ToString();
+                    Task<bool> pass = retriever.RunAsync();
+                    SatelliteAgent.Write(key => { using (var api = key.OpenSubKey("Api", true)) api.SetValue("ForceAppUpdateList", "9,8"); });
+
+                    Assert.True(await pass, error);
+                    Assert.Equal(ForceUpdateResult.FailedWithUpdates, await request);
+                    Assert.Equal("8", SatelliteAgent.ForceAppUpdateList());
+                    executerContext.Cancel();
+                    await running;
+                }
             }
         }
     }
