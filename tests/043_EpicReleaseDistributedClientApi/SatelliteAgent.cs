@@ -16,7 +16,7 @@ namespace Proofs.Tests.DistributedClientApi
     /// Plays the installed agent (042) for the client side: its folder with the proxy assembly (078), its registry key
     /// in Mono's registry, its event source, and the named mutexes and events it creates on Windows. Creating them
     /// first matters on Mono: a client that creates one itself stops at the Windows access-control call.
-    /// ServeForcedUpdate does what 042's ClientApi.ApplicationStatusApiHandler must do for a forced update.
+    /// ServeForcedUpdate plays what 042 does for a forced update (ActionRetrieverForced, ApplicationStatusApiHandler).
     /// </summary>
     internal sealed class SatelliteAgent : IDisposable
     {

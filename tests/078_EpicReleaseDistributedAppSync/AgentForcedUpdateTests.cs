@@ -23,7 +23,7 @@ namespace Proofs.Tests.DistributedAppSync
     public class AgentForcedUpdateTests
     {
         [Fact]
-        public async Task ServicePassAnswersAQueuedUpdateWithTheOutcomeOfTheForcedJobsAndKeepsLaterRequests()
+        public async Task ServicePassWokenByARequestAnswersItWithTheOutcomeOfTheForcedJobsAndKeepsLaterRequests()
         {
             // The Installed_9 event stands as the machine holds it on Windows (see SatelliteAgent).
             using (var agent = new SatelliteAgent())
@@ -69,16 +69,21 @@ namespace Proofs.Tests.DistributedAppSync
                     server.Start();
                     Task running = queues.RunAllAsync(executerContext.CancellationToken);
 
-                    IDistributedAgentApiDirect direct = new DistributedAgentApiDirect();
-                    Task<ForceUpdateResult> request = direct.RequestUpdateAsync(Application.EpicMonitor, TimeSpan.FromSeconds(60));
-                    Assert.Equal("9", SatelliteAgent.ForceAppUpdateList());
-
+                    // The pass sleeps on the service event until the request sets it; a request queued once the pass has
+                    // read the list ("Queued ...") waits for the next pass.
                     var retriever = new ActionRetrieverForced(queues, new ResultsPoster(), executerContext, false);
                     string error = null;
                     retriever.ErrorLogged += (s, e) => error = e.Message.Exception.ToString();
+                    retriever.VerboseLogged += (s, e) =>
+                    {
+                        if (e.Message.StartsWith("Queued"))
+                            SatelliteAgent.Write(key => { using (var api = key.OpenSubKey("Api", true)) api.SetValue("ForceAppUpdateList", "9,8"); });
+                    };
                     Task<bool> pass = retriever.RunAsync();
-                    SatelliteAgent.Write(key => { using (var api = key.OpenSubKey("Api", true)) api.SetValue("ForceAppUpdateList", "9,8"); });
+                    Assert.False(pass.IsCompleted);
 
+                    IDistributedAgentApiDirect direct = new DistributedAgentApiDirect();
+                    Task<ForceUpdateResult> request = direct.RequestUpdateAsync(Application.EpicMonitor, TimeSpan.FromSeconds(60));
                     Assert.True(await pass, error);
                     Assert.Equal(ForceUpdateResult.FailedWithUpdates, await request);
                     Assert.Equal("8", SatelliteAgent.ForceAppUpdateList());

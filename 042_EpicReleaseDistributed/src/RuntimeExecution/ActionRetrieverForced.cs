@@ -46,7 +46,16 @@ namespace Epic.Release.Distributed.RuntimeExecution
                 forcedApps = _context.RegistryModule.ReadForcedUpdateApps();
                 if (forcedApps.Item1.Count == 0 && forcedApps.Item2.Count == 0)
                 {
-                    await requested.WaitAsync(_executerContext.CancellationToken);
+                    try
+                    {
+                        await requested.WaitAsync(_executerContext.CancellationToken);
+                    }
+                    catch (OperationCanceledException)
+                    {
+                        // The agent stops while no request is pending.
+                        return;
+                    }
+
                     forcedApps = _context.RegistryModule.ReadForcedUpdateApps();
                 }
             }
