@@ -79,6 +79,9 @@ namespace Proofs.Tests.DistributedAppSync
                         if (e.Message.StartsWith("Queued"))
                             SatelliteAgent.Write(key => { using (var api = key.OpenSubKey("Api", true)) api.SetValue("ForceAppUpdateList", "9,8"); });
                     };
+                    // No request is pending: a signal that no pass took is cleared.
+                    using (var service = EventWaitHandle.OpenExisting(@"Global\Epic.Distributed.ForceServiceUpdateEventWaitHandle"))
+                        service.Reset();
                     Task<bool> pass = retriever.RunAsync();
                     Assert.False(pass.IsCompleted);
 
