@@ -28,6 +28,7 @@ namespace Epic.EnterpriseServices.Deployment.InstanceHelpers
         private readonly IExtendedServiceController _serviceController;
         private readonly InstanceIdentityFinder _instanceIdentityFinder;
         private readonly bool _isDeployNotActivate;
+        private static readonly System.Collections.Generic.Dictionary<string, string> s_traceFilesDirectoryFirstInstances = new System.Collections.Generic.Dictionary<string, string>(StringComparer.OrdinalIgnoreCase);
 
         public InstancePermissionManager(string instanceName, string rootDirectory, IExtendedServiceController serviceController, RegistryKeyFactory registryKeyFactory, TraceFileDirectoryPermissionMessages traceFilePermissionMessages, bool isDeployNotActivate)
         {
@@ -211,6 +212,7 @@ namespace Epic.EnterpriseServices.Deployment.InstanceHelpers
                 return;
             }
 
+            var traceFileDirectoryPermissionMessages = GetTraceFileDirectoryPermissionMessages(traceFilesDirectory);
             var exists = Directory.Exists(traceFilesDirectory);
             if (!exists)
             {
@@ -218,7 +220,7 @@ namespace Epic.EnterpriseServices.Deployment.InstanceHelpers
 
                 // A missing directory is verbose only in ErrorsAsVerbose mode; every other mode
                 // warns.
-                switch (_traceFileDirectoryPermissionMessages)
+                switch (traceFileDirectoryPermissionMessages)
                 {
                     case TraceFileDirectoryPermissionMessages.ErrorsAsVerbose:
                         OnVerbose(message);
@@ -241,7 +243,29 @@ namespace Epic.EnterpriseServices.Deployment.InstanceHelpers
             };
             // The same message mode is passed on, so errors from the grant itself take the same
             // severity.
-            SetDirectoryPermissions(account, traceFilesDirectory, desiredPermissions, _traceFileDirectoryPermissionMessages);
+            SetDirectoryPermissions(account, traceFilesDirectory, desiredPermissions, traceFileDirectoryPermissionMessages);
+        }
+
+        private TraceFileDirectoryPermissionMessages GetTraceFileDirectoryPermissionMessages(string traceFilesDirectory)
+        {
+            if (_traceFileDirectoryPermissionMessages != TraceFileDirectoryPermissionMessages.UseFirstInstanceOnly)
+            {
+                return _traceFileDirectoryPermissionMessages;
+            }
+
+            // The directory is shared by the machine's instances: the first instance to reach it reports at full
+            // severity, every later one verbosely.
+            lock (s_traceFilesDirectoryFirstInstances)
+            {
+                if (!s_traceFilesDirectoryFirstInstances.TryGetValue(traceFilesDirectory, out var firstInstance))
+                {
+                    s_traceFilesDirectoryFirstInstances[traceFilesDirectory] = firstInstance = _instanceName;
+                }
+
+                return string.Equals(firstInstance, _instanceName, StringComparison.OrdinalIgnoreCase)
+                    ? TraceFileDirectoryPermissionMessages.AllowErrors
+                    : TraceFileDirectoryPermissionMessages.ErrorsAsVerbose;
+            }
         }
 
         private string GetTraceFileDirectory()

@@ -19,6 +19,12 @@ namespace Epic.EnterpriseServices.Deployment.InstanceHelpers
         /// <summary>
         ///     Write errors as Verbose messages
         /// </summary>
-        ErrorsAsVerbose
+        ErrorsAsVerbose,
+
+        /// <summary>
+        ///     Errors are errors for the first instance that sets permissions on a trace files directory in this process;
+        ///     the instances after it that share the directory write them as Verbose messages
+        /// </summary>
+        UseFirstInstanceOnly
     }
 }

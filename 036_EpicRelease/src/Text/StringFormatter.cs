@@ -80,7 +80,7 @@ namespace Epic.Release.Text
 		/// <summary>
 		/// Splits a command line into its pieces at blanks outside double quotes; the quotes are removed.
 		/// </summary>
-		public static IEnumerable<string> ParseCommandPieces(string commandLine)
+		public static IEnumerable<string> ParseCommandPieces(this string commandLine)
 		{
 			var pieces = new List<string>();
 			if (commandLine == null)

@@ -36,7 +36,7 @@ namespace Epic.EnterpriseServices.Distributed
             if (ResponseObject.OverallSuccess)
             {
                 return new ValidationResult(
-                    ValidationStatus.Pass,
+                    ValidationStatus.Valid,
                     $"Health check succeeded. {healthMessage}");
             }
 
@@ -70,7 +70,7 @@ namespace Epic.EnterpriseServices.Distributed
             }
 
             return new ValidationResult(
-                ValidationStatus.Fail,
+                ValidationStatus.Error,
                 $"Health check failed. {healthMessage}");
         }
     }

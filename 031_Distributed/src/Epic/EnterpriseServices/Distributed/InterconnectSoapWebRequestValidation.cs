@@ -42,22 +42,22 @@ namespace Epic.EnterpriseServices.Distributed
                 // in the aggregate is hidden.
                 var exceptionMessages = aggregateException.InnerExceptions.Select(e => $@"""{e.Message}""");
                 var concatenatedMessages = string.Join(", ", exceptionMessages);
-                return new ValidationResult(ValidationStatus.Fail,
+                return new ValidationResult(ValidationStatus.Error,
                     $"Health check failed with exceptions: {concatenatedMessages}. {healthMessage}");
             }
             catch(Exception exception)
             {
-                return new ValidationResult(ValidationStatus.Fail,
+                return new ValidationResult(ValidationStatus.Error,
                     $@"Health check failed with exception: ""{exception.Message}"". {healthMessage}");
             }
 
             if(!testResult.Success)
             {
-                return new ValidationResult(ValidationStatus.Fail,
+                return new ValidationResult(ValidationStatus.Error,
                     $"Health check failed{(string.IsNullOrEmpty(testResult.Message) ? "" : $" with message: {testResult.Message}")}. {healthMessage}");
             }
 
-            return new ValidationResult(ValidationStatus.Pass,
+            return new ValidationResult(ValidationStatus.Valid,
                 $"Health check succeeded. {healthMessage}");
         }
     }
