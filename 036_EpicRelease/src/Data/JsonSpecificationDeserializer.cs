@@ -44,7 +44,7 @@ namespace Epic.Release.Data
 
             switch (builder)
             {
-                case SerializedBuilderBase<T> serializedBuilder:
+                case ISerializedBuilder<T> serializedBuilder:
                     return serializedBuilder.Build(configuration);
                 case IObservableOperationFactory factory:
                     return (T)factory.Create(configuration);

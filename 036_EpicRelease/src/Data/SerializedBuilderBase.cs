@@ -17,8 +17,14 @@ namespace Epic.Release.Data
         TInterface Build(TConfiguration configuration);
     }
 
+    /// <summary>A builder of a TInterface (or of anything it is) from its deserialized configuration.</summary>
+    public interface ISerializedBuilder<out TInterface>
+    {
+        TInterface Build(object configuration);
+    }
+
     /// <summary>A builder whose configuration is deserialized from a <see cref="SerializedBuilderSpecification"/>.</summary>
-    public abstract class SerializedBuilderBase<TInterface>
+    public abstract class SerializedBuilderBase<TInterface> : ISerializedBuilder<TInterface>
     {
         public abstract TInterface Build(object configuration);
     }

@@ -1,18 +1,18 @@
+using Epic.Release.Data;
+
 namespace Epic.Release.Diagnostics
 {
     /// <summary>
     /// Builds an asynchronous operation from its input.
     /// </summary>
-    public abstract class AsyncObservableOperationBuilderBase<TInput>
+    public abstract class AsyncObservableOperationBuilderBase<TInput> : SerializedBuilderBase<TInput, IAsyncObservableOperation>
     {
-        public abstract IAsyncObservableOperation Build(TInput input);
     }
 
     /// <summary>
     /// Builds an asynchronous operation with a result from its input.
     /// </summary>
-    public abstract class AsyncObservableOperationBuilderBase<TInput, TResult>
+    public abstract class AsyncObservableOperationBuilderBase<TInput, TResult> : SerializedBuilderBase<TInput, IAsyncObservableOperationWithResult<TResult>>
     {
-        public abstract IAsyncObservableOperationWithResult<TResult> Build(TInput input);
     }
 }

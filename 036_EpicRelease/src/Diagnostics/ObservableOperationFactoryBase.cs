@@ -39,8 +39,7 @@ namespace Epic.Release.Diagnostics
     /// <summary>
     /// Builds an operation from its configuration.
     /// </summary>
-    public abstract class ObservableOperationBuilderBase<TConfiguration>
+    public abstract class ObservableOperationBuilderBase<TConfiguration> : Epic.Release.Data.SerializedBuilderBase<TConfiguration, IObservableOperation>
     {
-        public abstract IObservableOperation Build(TConfiguration configuration);
     }
 }
