@@ -31,9 +31,17 @@ namespace Epic.Release.Diagnostics
     /// <summary>
     /// A factory of operations with a result, built from a configuration.
     /// </summary>
-    public abstract class ObservableOperationFactoryBase<TConfiguration, TResult>
+    public abstract class ObservableOperationFactoryBase<TConfiguration, TResult> : Epic.Release.Data.ISerializedBuilder<IObservableOperation<TResult>>
     {
         protected abstract IObservableOperation<TResult> Create(TConfiguration configuration);
+
+        /// <summary>
+        /// As a specification names it (a locator's DynamicData); a configuration of another type throws InvalidCastException.
+        /// </summary>
+        IObservableOperation<TResult> Epic.Release.Data.ISerializedBuilder<IObservableOperation<TResult>>.Build(object configuration)
+        {
+            return Create((TConfiguration)configuration);
+        }
     }
 
     /// <summary>
