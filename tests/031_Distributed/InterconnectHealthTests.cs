@@ -20,34 +20,37 @@ namespace Proofs.Tests.InterconnectDistributed
     {
         /// <summary>
         /// Stands for an older instance's SOAP connectivity service, where the check looks for it: http://localhost (port 80)
-        /// under the instance. It answers GetConnectivityInformation with the result it is given.
+        /// under the instance. It answers GetConnectivityInformation with the result it is set to.
         /// </summary>
         private sealed class ConnectivityService : IDisposable
         {
             private readonly HttpListener _listener = new HttpListener();
+            public volatile string Answer;
 
-            public ConnectivityService(string instance, bool success, string message)
+            public ConnectivityService(string instance)
             {
                 _listener.Prefixes.Add($"http://localhost:80/{instance}/");
                 _listener.Start();
                 new Thread(() =>
                 {
-                    try
+                    while (_listener.IsListening)
                     {
-                        HttpListenerContext context = _listener.GetContext();
-                        new StreamReader(context.Request.InputStream).ReadToEnd();
-                        byte[] body = Encoding.UTF8.GetBytes(
-                            "<s:Envelope xmlns:s=\"http://schemas.xmlsoap.org/soap/envelope/\"><s:Body>" +
-                            "<GetConnectivityInformationResponse xmlns=\"urn:epicsystems-com:Interconnect.2014.Services.Connectivity\">" +
-                            "<GetConnectivityInformationResult xmlns:a=\"urn:epicsystems-com:Interconnect.2014.Services.Connectivity\">" +
-                            $"<a:Message>{message}</a:Message><a:Success>{success.ToString().ToLowerInvariant()}</a:Success>" +
-                            "</GetConnectivityInformationResult></GetConnectivityInformationResponse></s:Body></s:Envelope>");
-                        context.Response.ContentType = "text/xml; charset=utf-8";
-                        context.Response.OutputStream.Write(body, 0, body.Length);
-                        context.Response.Close();
-                    }
-                    catch (Exception) when (!_listener.IsListening)
-                    {
+                        try
+                        {
+                            HttpListenerContext context = _listener.GetContext();
+                            new StreamReader(context.Request.InputStream).ReadToEnd();
+                            byte[] body = Encoding.UTF8.GetBytes(
+                                "<s:Envelope xmlns:s=\"http://schemas.xmlsoap.org/soap/envelope/\"><s:Body>" +
+                                "<GetConnectivityInformationResponse xmlns=\"urn:epicsystems-com:Interconnect.2014.Services.Connectivity\">" +
+                                "<GetConnectivityInformationResult xmlns:a=\"urn:epicsystems-com:Interconnect.2014.Services.Connectivity\">" +
+                                Answer + "</GetConnectivityInformationResult></GetConnectivityInformationResponse></s:Body></s:Envelope>");
+                            context.Response.ContentType = "text/xml; charset=utf-8";
+                            context.Response.OutputStream.Write(body, 0, body.Length);
+                            context.Response.Close();
+                        }
+                        catch (Exception)
+                        {
+                        }
                     }
                 }) { IsBackground = true }.Start();
             }
@@ -67,7 +70,7 @@ namespace Proofs.Tests.InterconnectDistributed
         {
             using (var web = new LocalWebApp(r => r.Url.AbsolutePath == "/PRD/Services/Connectivity/HealthCheck"
                 ? (200, "{\"OverallSuccess\":false,\"ServiceRunning\":true,\"WebServicesOkay\":false,\"QueuesOkay\":true}") : (404, "")))
-            using (new ConnectivityService("TST", true, ""))
+            using (var soap = new ConnectivityService("TST") { Answer = "<a:Message></a:Message><a:Success>true</a:Success>" })
             {
                 LocalIis.Configure(new[] { ("Default Web Site", web.Port, new[] { ("/PRD", ProgramRunner.TempFolder("prd"), "PRDPool") }) }, ("PRDPool", true));
 
@@ -79,10 +82,10 @@ namespace Proofs.Tests.InterconnectDistributed
                 Assert.Equal("WebReq/PRD=Error; Health/TST=Valid", SetParameters.Summary(set));
                 Assert.StartsWith("Health check failed. See http://", set.InnerResults[0].SimpleResult.Description);
                 Assert.Contains($":{web.Port}/PRD/StatusPage/Main.aspx", set.InnerResults[0].SimpleResult.Description);
-            }
 
-            using (new ConnectivityService("TST", false, "Cache unreachable"))
+                soap.Answer = "<a:Message>Cache unreachable</a:Message><a:Success>false</a:Success>";
                 Assert.Contains("with message: Cache unreachable", Validate(false, new InterconnectValidationInstanceSettings { Name = "TST" }).InnerResults[0].SimpleResult.Description);
+            }
 
             // Where Mono stops: the MCM app check's W3SVC step (the service control manager).
             Assert.Equal("WebApp//TST=Error", SetParameters.Summary(Validate(true, new InterconnectValidationInstanceSettings { Name = "TST" })));

@@ -32,9 +32,10 @@ namespace Proofs.Tests.DistributedPlugins
 
         public static DistributedResult Run<TWorker>(object actionData, ILifecycleSubsystemConfiguration lifecycle = null)
         {
-            // The plug-ins need no installed agent: its registry key (left by other tests) is taken away for the run.
-            Microsoft.Win32.RegistryKey.OpenBaseKey(Microsoft.Win32.RegistryHive.LocalMachine, Microsoft.Win32.RegistryView.Registry32)
-                .DeleteSubKeyTree(@"SOFTWARE\Epic Systems Corporation\Satellite", false);
+            // The plug-ins need no installed agent: the agent's path (left by other tests) is taken away for the run.
+            using (var agent = Microsoft.Win32.RegistryKey.OpenBaseKey(Microsoft.Win32.RegistryHive.LocalMachine, Microsoft.Win32.RegistryView.Registry32)
+                .OpenSubKey(@"SOFTWARE\Epic Systems Corporation\Satellite", true))
+                agent?.DeleteValue("Path", false);
             using (new ClientContextFactory(RunType.Console, null, null, false))
             {
                 var job = new DistributedActionJob(1, typeof(TWorker).AssemblyQualifiedName, "Queue", null, JsonSerializationHelper.ConvertToJson(actionData), false, new JobCredential());
