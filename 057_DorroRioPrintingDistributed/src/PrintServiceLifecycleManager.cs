@@ -57,7 +57,7 @@ namespace DorroRio.Printing.Distributed
                             status.Status == ServiceControllerStatus.StartPending)
                         {
                             if (!status.MaintenanceModeStatus.HasValue ||
-                                (status.MaintenanceModeStatus.Value == MaintModeAction.Null ||
+                                (status.MaintenanceModeStatus.Value == MaintModeAction.Run ||
                                  status.MaintenanceModeStatus.Value == MaintModeAction.Start))
                             {
                                 OnVerbose("The service " + operations.Name +
@@ -71,11 +71,11 @@ namespace DorroRio.Printing.Distributed
                     // is still returned.
                     if (operations.EnsureServiceStartTypeIs(ServiceStartMode.Automatic))
                     {
-                        if (status.EpsControllerVersion == EpsControllerVersion.Eps2Controller)
+                        if (status.EpsControllerVersion == EpsControllerVersion.MaintenanceFileVersion)
                         {
                             using (SubscribeTo(_serviceModeSetter))
                             {
-                                _serviceModeSetter.Action = MaintModeAction.Null;
+                                _serviceModeSetter.Action = MaintModeAction.Run;
                                 _serviceModeSetter.Execute();
                             }
                         }
@@ -133,7 +133,7 @@ namespace DorroRio.Printing.Distributed
                     if (operations.StartType == ServiceStartMode.Disabled ||
                         operations.EnsureServiceStartTypeIs(ServiceStartMode.Manual))
                     {
-                        if (status.EpsControllerVersion == EpsControllerVersion.Eps2Controller)
+                        if (status.EpsControllerVersion == EpsControllerVersion.MaintenanceFileVersion)
                         {
                             using (SubscribeTo(_serviceModeSetter))
                             {

@@ -2,7 +2,6 @@ namespace Epic.CommunityAccess.Distributed
 {
   using System;
   using Epic.Release.Diagnostics;
-  using Epic.Release.Management.Settings;
   using Epic.Release.Validation;
   using Epic.Release.Validation.Web;
 
@@ -60,16 +59,16 @@ namespace Epic.CommunityAccess.Distributed
       switch (body)
       {
         case SuccessBody:
-          return new ValidationResult(ValidationStatus.Passed, string.Format("Successful health page at {0}", this.RequestedUrl));
+          return new ValidationResult(ValidationStatus.Valid, string.Format("Successful health page at {0}", this.RequestedUrl));
         case ErrorBody:
-          return new ValidationResult(ValidationStatus.Failed, string.Format("Error response from health page at {0}", this.RequestedUrl));
+          return new ValidationResult(ValidationStatus.Error, string.Format("Error response from health page at {0}", this.RequestedUrl));
         default:
           // With the limit at 20, a 6-character body such as "ER-XYZ" is quoted, while a
           // 500-character HTML page only reports the URL.
           string message = body.Length <= MaxResponseLength
             ? string.Format("Unexpected response \"{0}\" from health page at {1}", body, this.RequestedUrl)
             : string.Format("Unexpected response from health page at {0}", this.RequestedUrl);
-          return new ValidationResult(ValidationStatus.Failed, message);
+          return new ValidationResult(ValidationStatus.Error, message);
       }
     }
 

@@ -4,6 +4,7 @@ namespace Epic.CommunityAccess.Distributed
   using Epic.CommunityAccess.WebCorps.Administration.OperationalDatabase;
   using Epic.Release.Management.Distributed;
   using Epic.Release.Distributed.Actions.Registration;
+  using Epic.Release.Communication.OperationalDatabase;
   using Epic.Release.Communication.OperationalDatabase.OAuth2;
   using Epic.Release.Validation;
   using Epic.Release.Security;
@@ -32,13 +33,16 @@ namespace Epic.CommunityAccess.Distributed
     {
       try
       {
-        // The password is turned into plain text only for this call; SSO data comes back as a
+        // The environment is logged in to as the input's EMP user; SSO data comes back as a
         // status plus message, and the whole object is serialized into the token.
         ParsedSsoKeyResponse ssoData = EpicCareLinkSsoDataProvider.GetSsoData(
             input.EnvironmentId,
-            input.EnvironmentConfiguration,
-            input.EmpUsername,
-            CredentialHelper.SecureToPlain(input.EmpPassword));
+            new EnvironmentLoginConnectionData
+            {
+              Environment = input.Environment,
+              UserName = input.EmpUsername,
+              Password = input.EmpPassword
+            });
 
         // This JSON is the token the registration provider later parses back into the same type,
         // so both sides must keep the shape of that type in step.

@@ -3,7 +3,6 @@ namespace Epic.CommunityAccess.Distributed
   using System;
   using System.Collections.Generic;
   using System.Linq;
-  using Epic.Release.Management.Settings;
   using Epic.Release.Validation;
   using Epic.Release.Validation.Web;
 

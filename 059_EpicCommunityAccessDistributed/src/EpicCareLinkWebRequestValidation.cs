@@ -42,7 +42,7 @@ namespace Epic.CommunityAccess.Distributed
       }
 
       return new ValidationResult(
-        ValidationStatus.Passed,
+        ValidationStatus.Valid,
         string.Format("Successfully navigated to login page at {0}", this.RequestedUrl));
     }
 

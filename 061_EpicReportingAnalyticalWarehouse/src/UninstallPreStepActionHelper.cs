@@ -144,7 +144,7 @@ namespace Epic.Reporting.Analytical.Warehouse.Distributed
 
             return new DistributedOperationResult
             {
-                Status = DistributedActionStatus.InstalledSuccessfully
+                Status = DistributedActionStatus.Success
             };
         }
 

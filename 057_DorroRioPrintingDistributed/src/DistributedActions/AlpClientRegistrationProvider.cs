@@ -56,7 +56,7 @@ namespace DorroRio.Printing.Distributed.DistributedActions
         /// </summary>
         /// <param name="loggingMessage"></param>
         /// <returns></returns>
-        public bool ShouldRegistrationTokenBeRetrieved(out string loggingMessage)
+        public override bool ShouldRegistrationTokenBeRetrieved(out string loggingMessage)
         {
             // With no local client id to look up, a registration token is always requested.
             loggingMessage = string.Empty;
@@ -67,7 +67,7 @@ namespace DorroRio.Printing.Distributed.DistributedActions
         /// This will start the client registration executable with SignalR URL and OAuth2 URL passed in as input
         /// </summary>
         /// <returns></returns>
-        public async Task<RegistrationResult> TryRegisterClientWithoutTokenAsync()
+        public override async Task<RegistrationResult> TryRegisterClientWithoutTokenAsync()
         {
             base.OnVerbose("Setting up Auto Local Printing registration process without a registration token");
 
@@ -82,7 +82,7 @@ namespace DorroRio.Printing.Distributed.DistributedActions
         /// </summary>
         /// <param name="registrationToken">Registration token used to authenticate the registration process</param>
         /// <returns></returns>
-        public async Task<RegistrationResult> TryRegisterClientWithTokenAsync(string registrationToken)
+        public override async Task<RegistrationResult> TryRegisterClientWithTokenAsync(string registrationToken)
         {
             base.OnVerbose("Setting up Auto Local Printing registration process with a registration token");
 

@@ -58,7 +58,7 @@ namespace DorroRio.Printing.Distributed.DistributedActions
         /// </summary>
         /// <param name="loggingMessage">Logging message in case when registration is disabled</param>
         /// <returns><c>True</c> if BCA client is not already registered</returns>
-        public bool ShouldRegistrationTokenBeRetrieved(out string loggingMessage)
+        public override bool ShouldRegistrationTokenBeRetrieved(out string loggingMessage)
         {
             // An existing dynamic client id for this base URL means the client is already
             // registered, so no token is fetched. The id itself is discarded.
@@ -87,7 +87,7 @@ namespace DorroRio.Printing.Distributed.DistributedActions
         /// </summary>
         /// <param name="registrationToken">Registration token of the BCA client</param>
         /// <returns></returns>
-        public async Task<RegistrationResult> TryRegisterClientWithTokenAsync(string registrationToken)
+        public override async Task<RegistrationResult> TryRegisterClientWithTokenAsync(string registrationToken)
         {
             // Only the token is passed. Tokenless registration is turned off for this provider.
             var response = await RegisterClientWithArguments("-K " + CommandLineArgument.Quote(registrationToken));

@@ -64,11 +64,11 @@ namespace Epic.CommunityAccess.Distributed.DistributedActions
     /// </summary>
     /// <param name="registrationToken">The registration token to use for registering this client.</param>
     /// <returns>
-    /// Returns Success if registration succeeds or RegistrationFailed otherwise.
+    /// Returns RegistrationOk if registration succeeds or RegistrationFailedNoRetry otherwise.
     /// </returns>
     public async Task<RegistrationResult> TryRegisterClientWithTokenAsync(string registrationToken)
     {
-      RegistrationResult result = RegistrationResult.RegistrationFailed;
+      RegistrationResult result = RegistrationResult.RegistrationFailedNoRetry;
 
       // An empty token means the token step gave nothing back, so there is nothing to parse.
       if (string.IsNullOrEmpty(registrationToken))
@@ -81,37 +81,37 @@ namespace Epic.CommunityAccess.Distributed.DistributedActions
       {
         var response = JsonSerializationHelper.ConvertFromJson<ParsedSsoKeyResponse>(registrationToken);
 
-        // Idle is treated the same as a failed parse: the token was read but never reached a final
+        // None is treated the same as a failed parse: the token was read but never reached a final
         // status.
-        if (response == null || response.Status == ECLinkStatus.Idle)
+        if (response == null || response.Status == ECLinkStatus.None)
         {
           this.OnError(Knowledgebase.GetUnexpectedError("Failed to deserialize response"));
           return result;
         }
 
-        // A status that none of the cases handle leaves the result as RegistrationFailed without
+        // A status that none of the cases handle leaves the result as RegistrationFailedNoRetry without
         // raising an error.
         switch (response.Status)
         {
-          case ECLinkStatus.EnvironmentExecutionError:
+          case ECLinkStatus.Error:
             // On an environment execution error, the message field carries the environment's error
             // text; on success, the same field carries the credentials.
             this.OnError(Knowledgebase.GetEnvironmentExecutionError(_model.EnvironmentName, _model.IisInstanceName, response.Message));
             break;
-          case ECLinkStatus.ConnectionFail:
+          case ECLinkStatus.EnvironmentConnectionFailed:
             this.OnError(Knowledgebase.GetFailedToConnectToEnvironment(_model.EnvironmentName, _model.IisInstanceName));
             break;
-          case ECLinkStatus.EndpointSearchFailed:
+          case ECLinkStatus.CommandNotFound:
             this.OnError(Knowledgebase.GetFailedToFindEcfEndpoint(_model.EnvironmentName, _model.IisInstanceName));
             break;
-          case ECLinkStatus.OK:
-            result = RegistrationResult.Success;
+          case ECLinkStatus.Success:
+            result = RegistrationResult.RegistrationOk;
             break;
         }
 
         // The file is written only on success, so a failed lookup never overwrites existing
         // credentials.
-        if (result == RegistrationResult.Success)
+        if (result == RegistrationResult.RegistrationOk)
         {
           this.OnVerbose($"Deploying SSO credentials to {_model.IisInstanceName}");
           // The credentials text is written as is to the model's path, and any write failure is
@@ -124,7 +124,7 @@ namespace Epic.CommunityAccess.Distributed.DistributedActions
         // The full exception goes to debug output, while the error result shows only its message.
         this.OnDebug(ex.ToString());
         this.OnError(Knowledgebase.GetUnexpectedError(ex.Message));
-        return RegistrationResult.RegistrationFailed;
+        return RegistrationResult.RegistrationFailedNoRetry;
       }
 
       return result;
@@ -133,14 +133,14 @@ namespace Epic.CommunityAccess.Distributed.DistributedActions
     /// <summary>
     /// Attempts to register client without token asynchronous.
     /// </summary>
-    /// <returns>returns RegistrationFailed.</returns>
+    /// <returns>returns RegistrationFailedNoRetry.</returns>
     public Task<RegistrationResult> TryRegisterClientWithoutTokenAsync()
     {
       this.OnDebug(new NotImplementedException(nameof(this.TryRegisterClientWithoutTokenAsync)).Message);
       this.OnError(Knowledgebase.GetUnexpectedError("Failed to deploy SSO credentials without a token."));
       // This task is created but never started, so awaiting it does not complete; the error has
       // already been reported before it returns.
-      return new Task<RegistrationResult>(() => RegistrationResult.RegistrationFailed);
+      return new Task<RegistrationResult>(() => RegistrationResult.RegistrationFailedNoRetry);
     }
 
     /// <summary>
