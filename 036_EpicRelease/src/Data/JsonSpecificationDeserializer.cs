@@ -26,6 +26,11 @@ namespace Epic.Release.Data
             _contextProvider = contextProvider ?? throw new ArgumentNullException(nameof(contextProvider));
         }
 
+        /// <summary>
+        /// A configuration member typed by an interface (a file info, an exe info) names its class in "$type".
+        /// </summary>
+        private static readonly JsonSerializerSettings ConfigurationSettings = new JsonSerializerSettings { TypeNameHandling = TypeNameHandling.Auto };
+
         public T Deserialize(SerializedBuilderSpecification specification)
         {
             if (specification == null)
@@ -36,7 +41,7 @@ namespace Epic.Release.Data
             Type configurationType = string.IsNullOrEmpty(specification.ConfigurationClassName) ? null : FindType(specification.ConfigurationClassName);
             object configuration = configurationType == null || string.IsNullOrEmpty(specification.SerializedConfiguration)
                 ? null
-                : JsonConvert.DeserializeObject(specification.SerializedConfiguration, configurationType);
+                : JsonConvert.DeserializeObject(specification.SerializedConfiguration, configurationType, ConfigurationSettings);
 
             object[] context = _contextProvider.GetContext() ?? new object[0];
             bool takesContext = context.Length > 0 && builderType.GetConstructors().Any(c => c.GetParameters().Length == context.Length);
