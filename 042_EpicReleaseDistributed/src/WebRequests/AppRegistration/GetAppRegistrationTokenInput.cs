@@ -1,12 +1,12 @@
 namespace Epic.Release.Distributed.WebRequests.AppRegistration
 {
     /// <summary>
-    /// The body of <see cref="GetAppRegistrationToken"/>: the application and environment a registration token is asked for.
+    /// The body of the request for an application's registration token: the application and its environment.
     /// </summary>
     public class GetAppRegistrationTokenInput
     {
-        public int EnvironmentId { get; set; }
-
         public string ApplicationName { get; set; }
+
+        public int EnvironmentId { get; set; }
     }
 }
