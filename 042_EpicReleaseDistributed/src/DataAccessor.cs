@@ -7,7 +7,8 @@ namespace Epic.Release.Distributed
 {
 	/// <summary>
 	/// Loads and saves one settings object as a JSON file in the client's ProgramData directory. A missing file
-	/// loads as the default object (from createDefault, else a new T). Kept in this part because it reads the
+	/// loads as the default object (from createDefault, else a new T, or null for a T without a parameterless
+	/// constructor, such as ImageInfo, whose readers check for null). Kept in this part because it reads the
 	/// directory from IRegistryModule (its callers all see Epic.Release.Distributed).
 	/// </summary>
 	public class DataAccessor<T>
@@ -29,8 +30,10 @@ namespace Epic.Release.Distributed
 
 			_fileName = fileName;
 			_registryModule = registryModule ?? throw new ArgumentNullException(nameof(registryModule));
-			_createDefault = createDefault ?? Activator.CreateInstance<T>;
+			_createDefault = createDefault ?? CreateDefault;
 		}
+
+		private static T CreateDefault() => typeof(T).GetConstructor(Type.EmptyTypes) == null ? default(T) : Activator.CreateInstance<T>();
 
 		public IFileInfo FileInfo => _registryModule.ProgramDataDirectory.GetFile(_fileName);
 
