@@ -1,7 +1,8 @@
 // Stand-in for the distributed agent's management server: the data it holds, in one JSON file.
 //   { "ActivationKeys": [ "<base64>" ], "ServerKey": "<base64 RSA key blob, made at first start>",
 //     "ServerPublicKey": "<base64, what the agent's install takes as /PK>",
-//     "Machines": [ { "ClientGuid": "...", "PublicKey": "<base64>", "Hostname": "...", "Jobs": [ DistributedActionJob... ] } ],
+//     "Machines": [ { "ClientGuid": "...", "PublicKey": "<base64>", "Hostname": "...", "Jobs": [ DistributedActionJob... ],
+//                     "CloudServiceToken": { AccessToken, for a machine authorized as a gateway collector } } ],
 //     "Settings": { DistributedSettings... }, "SettingsTimestamp": "2026-01-01T00:00:00Z",
 //     "Results": { "<ClientGuid>": [ DistributedResult... ] }, "SavedSettings": { "<ClientGuid>": timestamp } }
 // Tokens handed out by the auth call are held in memory only.
@@ -131,6 +132,15 @@ namespace DistributedManagementServer
             {
                 Section("SavedSettings")[clientGuid] = timestamp;
                 Save();
+            }
+        }
+
+        /// <summary>The cloud service token held for the machine; null (the server's "none") for any other.</summary>
+        public JToken CloudServiceToken(string clientGuid)
+        {
+            lock (_lock)
+            {
+                return Machine(clientGuid)?["CloudServiceToken"]?.DeepClone() ?? JValue.CreateNull();
             }
         }
 
