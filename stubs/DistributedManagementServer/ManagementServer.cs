@@ -121,6 +121,8 @@ namespace DistributedManagementServer
                 case "POST updates/savesettingssucceeded":
                     _store.SettingsSaved(client, Parse(body));
                     return (HttpStatusCode.OK, new JValue(true));
+                case "GET lifecycle/configuration":
+                    return (HttpStatusCode.OK, _store.LifecycleConfiguration(client));
                 case "GET cloudservice/getcloudservicetoken":
                     return (HttpStatusCode.OK, _store.CloudServiceToken(client));
                 case "GET updates/getactions":

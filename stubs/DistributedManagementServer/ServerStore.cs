@@ -1,8 +1,9 @@
 // Stand-in for the distributed agent's management server: the data it holds, in one JSON file.
 //   { "ActivationKeys": [ "<base64>" ], "ServerKey": "<base64 RSA key blob, made at first start>",
-//     "ServerPublicKey": "<base64, what the agent's install takes as /PK>",
+//     "ServerPublicKey": "<hex of the public key blob, what the agent's install takes as /PK>",
 //     "Machines": [ { "ClientGuid": "...", "PublicKey": "<base64>", "Hostname": "...", "Jobs": [ DistributedActionJob... ],
-//                     "CloudServiceToken": { AccessToken, for a machine authorized as a gateway collector } } ],
+//                     "CloudServiceToken": { AccessToken, for a machine authorized as a gateway collector },
+//                     "LifecycleConfiguration": { LifecycleSubsystemConfiguration } } ],
 //     "Settings": { DistributedSettings... }, "SettingsTimestamp": "2026-01-01T00:00:00Z",
 //     "Results": { "<ClientGuid>": [ DistributedResult... ] }, "SavedSettings": { "<ClientGuid>": timestamp } }
 // Tokens handed out by the auth call are held in memory only.
@@ -36,7 +37,7 @@ namespace DistributedManagementServer
                 using (var rsa = new RSACryptoServiceProvider(2048) { PersistKeyInCsp = false })
                 {
                     _data["ServerKey"] = Convert.ToBase64String(rsa.ExportCspBlob(true));
-                    _data["ServerPublicKey"] = Convert.ToBase64String(rsa.ExportCspBlob(false));
+                    _data["ServerPublicKey"] = BitConverter.ToString(rsa.ExportCspBlob(false)).Replace("-", string.Empty);
                 }
 
                 Save();
@@ -141,6 +142,15 @@ namespace DistributedManagementServer
             lock (_lock)
             {
                 return Machine(clientGuid)?["CloudServiceToken"]?.DeepClone() ?? JValue.CreateNull();
+            }
+        }
+
+        /// <summary>The lifecycle configuration held for the machine; a machine without one is not lifecycle-managed.</summary>
+        public JToken LifecycleConfiguration(string clientGuid)
+        {
+            lock (_lock)
+            {
+                return Machine(clientGuid)?["LifecycleConfiguration"]?.DeepClone() ?? new JObject { ["IsEnabled"] = false };
             }
         }
 
