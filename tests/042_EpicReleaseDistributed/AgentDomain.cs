@@ -1,0 +1,114 @@
+using System;
+using System.IO;
+using System.Threading;
+using Epic.Release.Distributed.Registry;
+using Microsoft.Win32;
+
+namespace Proofs.Tests.EpicReleaseDistributed
+{
+    /// <summary>
+    /// Runs the agent program (079) as `mono Epic.Release.DistributedClient.exe` would, but in an AppDomain of this
+    /// process (one for the run, never unloaded: Mono aborts on cross-domain calls after an unload): its Mono registry and
+    /// event log in a folder of their own (MONO_REGISTRY_PATH, MONO_EVENTLOG_TYPE are read once per domain), emptied of
+    /// the agent's key before each use, and the machine-wide mutexes and semaphores it locks created first, as another
+    /// agent process would on Windows. On Mono a process that creates one itself stops at the Windows access-control call
+    /// (GlobalMutexBase/GlobalSemaphoreMutexBase.OpenInternal).
+    /// </summary>
+    internal sealed class AgentDomain
+    {
+        internal const string KeyPath = @"SOFTWARE\Epic Systems Corporation\Satellite";
+        public static readonly string Exe = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Epic.Release.DistributedClient.exe");
+        private static readonly Lazy<AgentDomain> Shared = new Lazy<AgentDomain>(() => new AgentDomain());
+        private readonly WaitHandle[] _named;
+        private readonly AppDomain _domain;
+
+        private AgentDomain()
+        {
+            _named = new WaitHandle[]
+            {
+                new Mutex(false, @"Global\Epic.Distributed.Registry"), new Mutex(false, @"Global\Epic.Distributed.ForceAppUpdateList"),
+                new Semaphore(1, 1, @"Global\Epic.Distributed.AgentRunSemaphore"), new Semaphore(1, 1, @"Global\Epic.Distributed.AgentAlterInstallSemaphore"),
+            };
+            // This domain keeps the store it has; the new one reads the variables while they point at the folder.
+            Registry.LocalMachine.OpenSubKey("SOFTWARE")?.Dispose();
+            string dir = ProgramRunner.TempFolder("agent-machine");
+            string registry = Environment.GetEnvironmentVariable("MONO_REGISTRY_PATH"), eventLog = Environment.GetEnvironmentVariable("MONO_EVENTLOG_TYPE");
+            Environment.SetEnvironmentVariable("MONO_REGISTRY_PATH", Path.Combine(dir, "registry"));
+            Environment.SetEnvironmentVariable("MONO_EVENTLOG_TYPE", "local:" + Path.Combine(dir, "eventlog"));
+            _domain = AppDomain.CreateDomain("agent", null, AppDomain.CurrentDomain.SetupInformation);
+            _domain.DoCallBack(Open);
+            Environment.SetEnvironmentVariable("MONO_REGISTRY_PATH", registry);
+            Environment.SetEnvironmentVariable("MONO_EVENTLOG_TYPE", eventLog);
+        }
+
+        /// <summary>The agent's machine, with no agent key in its registry.</summary>
+        public static AgentDomain Clean()
+        {
+            AgentDomain agent = Shared.Value;
+            agent._domain.DoCallBack(DeleteKey);
+            return agent;
+        }
+
+        public int Run(params string[] args) => _domain.ExecuteAssembly(Exe, args);
+
+        /// <summary>The registry as the agent's install leaves it (key pair, server key and address, client GUID, paths).</summary>
+        public void SeedInstalled(string url, byte[] machineKey, byte[] serverPublicKey, Guid clientGuid, string exePath, string programData)
+        {
+            _domain.SetData("url", url);
+            _domain.SetData("machineKey", machineKey);
+            _domain.SetData("serverPublicKey", serverPublicKey);
+            _domain.SetData("clientGuid", clientGuid.ToString());
+            _domain.SetData("exePath", exePath);
+            _domain.SetData("programData", programData);
+            _domain.DoCallBack(Seed);
+        }
+
+        /// <summary>A value under the agent's key in the domain's registry, or "(no key)" when the key is gone.</summary>
+        public object Value(string name)
+        {
+            _domain.SetData("name", name);
+            _domain.DoCallBack(Read);
+            return _domain.GetData("value");
+        }
+
+        private static void Open()
+        {
+            Registry.LocalMachine.OpenSubKey("SOFTWARE")?.Dispose();
+            System.Diagnostics.EventLog.SourceExists("EpicSatellite");
+        }
+
+        private static void DeleteKey() =>
+            RegistryKey.OpenBaseKey(RegistryHive.LocalMachine, RegistryView.Registry32).DeleteSubKeyTree(KeyPath, false);
+
+        private static void Seed()
+        {
+            Func<string, object> data = AppDomain.CurrentDomain.GetData;
+            RegistryKey.OpenBaseKey(RegistryHive.LocalMachine, RegistryView.Registry32).CreateSubKey(KeyPath + @"\Api").Dispose();
+            var r = new RegistryModule();
+            using (var rsa = new System.Security.Cryptography.RSACryptoServiceProvider { PersistKeyInCsp = false })
+            {
+                rsa.ImportCspBlob((byte[])data("machineKey"));
+                r.SetPublicPrivateKeyPair(rsa.ExportCspBlob(false), rsa.ExportCspBlob(true));
+            }
+
+            r.SetIV(new byte[16]);
+            r.SetActivationKey(new byte[64]);
+            r.SetKuiperPublicKey((byte[])data("serverPublicKey"));
+            foreach (string name in new[] { "KuiperInternalURLs", "KuiperExternalURLs", "KuiperNewInternalURLs", "KuiperNewExternalURLs" })
+                r.SetEncryptedValue(name, name == "KuiperInternalURLs" ? (string)data("url") : "");
+            r.SetClientGuid(new Guid((string)data("clientGuid")));
+            r.SetValue("Path", (string)data("exePath"));
+            r.SetValue("Version", "1.0.0.0");
+            r.SetValue("SourceRevision", "");
+            r.SetValue("InstallCompleted", 1);
+            r.SetValue("CheckInInterval", 60);
+            r.SetValue("ProgramDataPath", (string)data("programData"));
+        }
+
+        private static void Read()
+        {
+            using (var key = RegistryKey.OpenBaseKey(RegistryHive.LocalMachine, RegistryView.Registry32).OpenSubKey(KeyPath))
+                AppDomain.CurrentDomain.SetData("value", key == null ? "(no key)" : key.GetValue((string)AppDomain.CurrentDomain.GetData("name")));
+        }
+    }
+}

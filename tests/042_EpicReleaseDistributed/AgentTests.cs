@@ -1,0 +1,155 @@
+// The agent (079 program over 042's engine): flags refused, the console run's check-in with the management server
+// stand-in, install and uninstall up to where Mono stops.
+using System;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Security.Cryptography;
+using Epic.Release.ArgumentParsing;
+using Epic.Release.Distributed;
+using Epic.Release.Distributed.Install;
+using Newtonsoft.Json.Linq;
+using Xunit;
+
+namespace Proofs.Tests.EpicReleaseDistributed
+{
+    [Collection("Satellite agent")]
+    public class AgentTests
+    {
+        private static IParsedArguments Parse(params string[] args) =>
+            new ArgumentParser<InstallFlags>(new[] { "/", "-" }, Client.ValidateArgs).Parse(args);
+
+        [Fact]
+        public void Bad_flags_are_refused_before_any_mode_runs()
+        {
+            string dir = ProgramRunner.TempFolder("agent-flags");
+            using (var agent = ProgramRunner.Start("mono", "\"" + AgentDomain.Exe + "\" /H 127.0.0.1", dir,
+                ("MONO_REGISTRY_PATH", Path.Combine(dir, "registry")), ("MONO_EVENTLOG_TYPE", "local:" + Path.Combine(dir, "eventlog"))))
+            {
+                agent.StandardOutput.ReadToEnd();
+                Assert.True(agent.WaitForExit(60000));
+                Assert.Equal(255, agent.ExitCode);
+            }
+
+            Assert.Contains(Directory.GetFiles(Path.Combine(dir, "eventlog"), "*.log", SearchOption.AllDirectories),
+                f => File.ReadAllText(f).Contains("need the install flag I"));
+            Assert.False(Directory.Exists(Path.Combine(dir, "registry")));
+            Assert.Throws<ArgumentParsingException>(() => Parse("/I", "/AK", "00"));
+            Assert.Throws<ArgumentParsingException>(() => Parse("/D"));
+            Assert.True(Parse("/X", "/D").HasFlag(InstallFlags.D));
+        }
+
+        [Fact]
+        public void Console_run_checks_in_saves_the_settings_runs_the_job_and_posts_its_result()
+        {
+            string dir = ProgramRunner.TempFolder("agent-run");
+            ProgramRunner.CopyBeside(dir, "DistributedManagementServer.exe", "Epic.Release.dll", "Newtonsoft.Json.dll");
+            string programData = Path.Combine(dir, "ProgramData");
+            Directory.CreateDirectory(programData);
+            File.WriteAllText(Path.Combine(programData, "old.txt"), "x");
+            int port = FreePort();
+            string url = $"http://127.0.0.1:{port}/";
+            var machineKey = new RSACryptoServiceProvider(2048) { PersistKeyInCsp = false };
+            var serverKey = new RSACryptoServiceProvider(2048) { PersistKeyInCsp = false };
+            var guid = Guid.NewGuid();
+            // The server knows the machine by its GUID and key; it holds settings for it and one job: delete old.txt
+            // from the folder the agent's ProgramDataPath registry value names.
+            File.WriteAllText(Path.Combine(dir, "data.json"), new JObject
+            {
+                ["ServerKey"] = Convert.ToBase64String(serverKey.ExportCspBlob(true)),
+                ["Settings"] = new JObject
+                {
+                    ["RuntimeSettings"] = new JObject { ["InternalHostnames"] = new JArray(url), ["ExternalEndpoints"] = new JArray(), ["CheckInInterval"] = 60 },
+                },
+                ["SettingsTimestamp"] = "2026-12-01T00:00:00Z",
+                ["Machines"] = new JArray(new JObject
+                {
+                    ["ClientGuid"] = guid.ToString(),
+                    ["PublicKey"] = Convert.ToBase64String(machineKey.ExportCspBlob(false)),
+                    ["Jobs"] = new JArray(new JObject
+                    {
+                        ["Id"] = 1,
+                        ["WorkerTypeName"] = "Epic.Release.Distributed.ActionWorkers.DeleteFilesWorker, Epic.Release.Distributed",
+                        ["ImpersonationCredential"] = new JObject { ["IsRequired"] = false },
+                        ["DataString"] = new JObject
+                        {
+                            ["DirectoryRegKeyPath"] = AgentDomain.KeyPath, ["DirectoryRegValueName"] = "ProgramDataPath", ["FileNameMatchPattern"] = "old.txt",
+                        }.ToString(),
+                    }),
+                }),
+            }.ToString());
+
+            using (var server = ProgramRunner.Start("mono", $"DistributedManagementServer.exe {port} data.json", dir))
+            {
+                try
+                {
+                    AgentDomain agent = AgentDomain.Clean();
+                    agent.SeedInstalled(url, machineKey.ExportCspBlob(true), serverKey.ExportCspBlob(false), guid, AgentDomain.Exe, programData);
+                    Assert.Equal("listening on " + url, server.StandardOutput.ReadLine());
+
+                    Assert.Equal(0, agent.Run("/Console"));
+                }
+                finally
+                {
+                    server.Kill();
+                }
+            }
+
+            Assert.False(File.Exists(Path.Combine(programData, "old.txt")));
+            Assert.True(File.Exists(Path.Combine(programData, "RuntimeSettings.json")));
+            JObject data = JObject.Parse(File.ReadAllText(Path.Combine(dir, "data.json")));
+            Assert.Equal("2026-12-01T00:00:00Z", ((DateTime)data["SavedSettings"][guid.ToString()]).ToString("yyyy-MM-ddTHH:mm:ssZ"));
+            JToken result = data["Results"][guid.ToString()].Single();
+            Assert.Equal(1, (int)result["ActionId"]);
+            Assert.Equal(32, (int)result["Status"]);
+        }
+
+        [Fact]
+        public void Install_stops_at_the_registry_key_security()
+        {
+            AgentDomain agent = AgentDomain.Clean();
+            {
+                // The install (flags as the server's installer passes them) takes the install lock and writes its
+                // status, then stops where it sets Windows access rules on the agent's registry key.
+                int code = agent.Run("/I", "/V", "1.0.0.0", "/AK", new string('a', 128), "/PK", "0602" + new string('0', 548), "/H", "127.0.0.1:1");
+
+                Assert.Equal((int)DistributedStatusCode.PrepareRegistryError, code);
+                Assert.Equal((int)DistributedStatusCode.PrepareRegistryError, agent.Value("InstallCompleted"));
+            }
+        }
+
+        [Fact]
+        public void Uninstall_removes_the_data_folder_and_the_registry_key()
+        {
+            string dir = ProgramRunner.TempFolder("agent-uninstall");
+            string programData = Path.Combine(dir, "ProgramData");
+            Directory.CreateDirectory(programData);
+            File.WriteAllText(Path.Combine(programData, "Results.json"), "[]");
+            string exe = Path.Combine(dir, "Satellite", "1.0", "Epic.Release.DistributedClient.exe");
+            Directory.CreateDirectory(Path.GetDirectoryName(exe));
+            File.WriteAllText(exe, "");
+            using (var key = new RSACryptoServiceProvider(2048) { PersistKeyInCsp = false })
+            {
+                AgentDomain agent = AgentDomain.Clean();
+                agent.SeedInstalled("http://127.0.0.1:1/", key.ExportCspBlob(true), key.ExportCspBlob(false), Guid.NewGuid(), exe, programData);
+
+                // Service and scheduled task removal are Windows' (SCM, SCHTASKS) and fail; the steps after them run.
+                int code = agent.Run("/X", "/Console");
+
+                Assert.NotEqual(0, code);
+                Assert.False(Directory.Exists(programData));
+                Assert.Equal("(no key)", agent.Value("Path"));
+            }
+        }
+
+        private static int FreePort()
+        {
+            var listener = new TcpListener(IPAddress.Loopback, 0);
+            listener.Start();
+            int port = ((IPEndPoint)listener.LocalEndpoint).Port;
+            listener.Stop();
+            return port;
+        }
+    }
+}
