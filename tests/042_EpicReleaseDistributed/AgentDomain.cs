@@ -35,7 +35,8 @@ namespace Proofs.Tests.EpicReleaseDistributed
             string registry = Environment.GetEnvironmentVariable("MONO_REGISTRY_PATH"), eventLog = Environment.GetEnvironmentVariable("MONO_EVENTLOG_TYPE");
             Environment.SetEnvironmentVariable("MONO_REGISTRY_PATH", Path.Combine(dir, "registry"));
             Environment.SetEnvironmentVariable("MONO_EVENTLOG_TYPE", "local:" + Path.Combine(dir, "eventlog"));
-            _domain = AppDomain.CreateDomain("agent", null, AppDomain.CurrentDomain.SetupInformation);
+            // Not this domain's setup: the runner's shadow copy would move the program away from the path it checks.
+            _domain = AppDomain.CreateDomain("agent", null, new AppDomainSetup { ApplicationBase = AppDomain.CurrentDomain.BaseDirectory, ConfigurationFile = Exe + ".config" });
             _domain.DoCallBack(Open);
             Environment.SetEnvironmentVariable("MONO_REGISTRY_PATH", registry);
             Environment.SetEnvironmentVariable("MONO_EVENTLOG_TYPE", eventLog);
