@@ -44,7 +44,7 @@ namespace Proofs.Tests.EpicReleaseDistributed
         // Windows gives the agent's registry mutex an access rule when it creates it (Mutex.GetAccessControl, which Mono
         // lacks); here the mutex exists already, so the agent opens it as a second process on Windows would.
         private static readonly Mutex RegistryMutex = new Mutex(false, @"Global\Epic.Distributed.Registry");
-        private readonly string _dir = ProgramRunner.TempFolder("workers");
+        internal readonly string _dir = ProgramRunner.TempFolder("workers");
         private readonly ClientContextFactory _factory;
         private readonly object _context;
 
@@ -65,13 +65,13 @@ namespace Proofs.Tests.EpicReleaseDistributed
 
         private T Context<T>(string property) => (T)_context.GetType().GetProperty(property).GetValue(_context);
 
-        private bool Run(string worker, object data)
+        internal bool Run(string worker, object data, CancellationToken token = default)
         {
             var module = Context<ActionJobModule>("ActionJobModule");
             var job = new DistributedActionJob(1, $"Epic.Release.Distributed.ActionWorkers.{worker}, Epic.Release.Distributed", "SoftwareUpdate",
                 null, JsonConvert.SerializeObject(data), false, new JobCredential());
             // True for a completed job (Success or Warning).
-            return module.ProcessJobAsync(job, CancellationToken.None).Result;
+            return module.ProcessJobAsync(job, token).Result;
         }
 
         private bool RunCode<TModel, TFactory>(TModel model) =>
@@ -152,7 +152,7 @@ namespace Proofs.Tests.EpicReleaseDistributed
         /// The management server as the agent reaches it: the address its registry holds and the token its runner
         /// holds; each call is recorded (path, token, body) and answered with the given bytes.
         /// </summary>
-        private HttpListener Serve(byte[] answer, List<string> calls)
+        internal HttpListener Serve(byte[] answer, List<string> calls)
         {
             int port = 18000 + new Random().Next(900);
             var registry = new RegistryModule();

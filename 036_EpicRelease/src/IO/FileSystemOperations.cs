@@ -297,11 +297,17 @@ namespace Epic.Release.IO
 		}
 
 		/// <summary>
-		/// Deletes the directory if it is empty, then each parent that is left empty, going up at most maxParentLevels
-		/// parents. A directory that is not empty stops the walk. False when a delete failed.
+		/// Deletes the directory with its content (a downloaded file's folder, an application folder), then each parent
+		/// that is left empty, going up at most maxParentLevels parents. A parent that is not empty stops the walk. False
+		/// when a delete failed.
 		/// </summary>
 		public static bool DeleteEmptyParentDirectories(string directoryPath, int maxParentLevels = int.MaxValue)
 		{
+			if (!ClearDirectory(directoryPath, false))
+			{
+				return false;
+			}
+
 			var directory = new DirectoryInfo(directoryPath);
 			for (int level = 0; directory != null && level <= maxParentLevels; level++)
 			{
