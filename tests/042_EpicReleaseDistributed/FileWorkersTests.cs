@@ -59,7 +59,7 @@ namespace Proofs.Tests.EpicReleaseDistributed
 
             Assert.True(_agent.Run("DeleteFilesWorker", Data("none", true)));
             Assert.False(_agent.Run("DeleteFilesWorker", Data("none", false)));
-            Assert.Equal(DistributedActionStatus.Error, Posted()["Status"].ToObject<DistributedActionStatus>());
+            Assert.Contains("The directory from which to delete files does not exist", Posted().ToString());
         }
 
         [Fact]
@@ -77,6 +77,7 @@ namespace Proofs.Tests.EpicReleaseDistributed
             Assert.Equal("new", File.ReadAllText(config));
             Assert.Equal("{}", File.ReadAllText(Path.Combine(Dir, "app", "sub", "x.json")));
             Assert.Empty(Directory.GetFiles(Dir, "*.temp", SearchOption.AllDirectories));
+            Assert.Contains($"Copied file from \\\"{config}.temp\\\"", Posted().ToString());
         }
 
         [Fact]

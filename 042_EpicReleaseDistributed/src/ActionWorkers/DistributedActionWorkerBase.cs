@@ -264,6 +264,8 @@ public abstract class DistributedActionWorkerBase<T> : AutomationObservableBase,
 
         // keep the result data from the job
         overallResult.DataString = result.DataString;
+        // and the messages its result carries that were not raised as events (DeleteFiles, MoveFilesInDirUntilSuccess)
+        overallResult.AddObservedMessages(result.ObservedMessages.Except(overallResult.ObservedMessages).ToList());
 
         return overallResult;
     }
