@@ -19,10 +19,10 @@ namespace Epic.Release.Distributed.RuntimeExecution
     {
         internal const string GetActionsActionName = "getActions";
 
-        private readonly IClientContext _context;
-        private readonly IProcessorQueueCollection _processorQueues;
+        private protected readonly IClientContext _context;
+        private protected readonly IProcessorQueueCollection _processorQueues;
         private readonly IExecuter _resultPoster;
-        private readonly IExecuterContext _executerContext;
+        private protected readonly IExecuterContext _executerContext;
         private readonly bool _isForcedExecute;
 
         public ActionRetriever(IProcessorQueueCollection processorQueues, IExecuter resultPoster, IExecuterContext executerContext, bool isForcedExecute)

@@ -18,10 +18,6 @@ namespace Epic.Release.Distributed.RuntimeExecution
     /// </summary>
     public class ActionRetrieverForced : ActionRetriever
     {
-        private readonly IClientContext _context;
-        private readonly IProcessorQueueCollection _processorQueues;
-        private readonly IExecuterContext _executerContext;
-
         public ActionRetrieverForced(IProcessorQueueCollection processorQueues, IExecuter resultPoster, IExecuterContext executerContext, bool isForcedExecute)
             : this(ClientContextFactory.GetClientContext(), processorQueues, resultPoster, executerContext, isForcedExecute)
         {
@@ -30,9 +26,6 @@ namespace Epic.Release.Distributed.RuntimeExecution
         internal ActionRetrieverForced(IClientContext context, IProcessorQueueCollection processorQueues, IExecuter resultPoster, IExecuterContext executerContext, bool isForcedExecute)
             : base(context, processorQueues, resultPoster, executerContext, isForcedExecute)
         {
-            _context = context;
-            _processorQueues = processorQueues;
-            _executerContext = executerContext;
         }
 
         public override string ActionDescription => "retrieving forced actions from server";
