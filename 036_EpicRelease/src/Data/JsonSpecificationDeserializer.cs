@@ -1,6 +1,5 @@
 using System;
 using System.Linq;
-using System.Reflection;
 using Epic.Release.Diagnostics;
 using Newtonsoft.Json;
 
@@ -50,14 +49,7 @@ namespace Epic.Release.Data
                 case IObservableOperationFactory factory:
                     return (T)factory.Create(configuration);
                 default:
-                    // The other builder bases (ObservableOperationFactoryBase<TConfiguration, TResult>,
-                    // ObservableOperationBuilderBase<TConfiguration>, AsyncObservableOperationBuilderBase<TInput(, TResult)>)
-                    // build through their one-argument Build or Create.
-                    MethodInfo build = builderType.GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic)
-                        .FirstOrDefault(m => (m.Name == "Build" || m.Name == "Create") && m.GetParameters().Length == 1 && typeof(T).IsAssignableFrom(m.ReturnType));
-                    if (build == null)
-                        throw new InvalidOperationException(builderType.FullName + " does not build " + typeof(T).Name + ".");
-                    return (T)build.Invoke(builder, new[] { configuration });
+                    throw new InvalidOperationException(builderType.FullName + " does not build " + typeof(T).Name + ".");
             }
         }
 
