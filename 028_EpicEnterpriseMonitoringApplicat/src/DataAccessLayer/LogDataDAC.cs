@@ -258,20 +258,20 @@ namespace Epic.EnterpriseMonitoring.DataAccessLayer
         /// <summary>The values that first satisfied the alert.</summary>
         public DataTable GetSatisfiedSinceValuesForAlert(int alertID)
         {
-            return AlertValues(alertID, "a.firstsatisfied");
+            return AlertValues(alertID, "a.satisfiedsince");
         }
 
         /// <summary>The values that last satisfied the alert.</summary>
         public DataTable GetLastSatisfiedValuesForAlert(int alertID)
         {
-            return AlertValues(alertID, "a.lastsatisfied");
+            return AlertValues(alertID, "coalesce((SELECT max(s.logtimestamp) FROM currentalertlogs s WHERE s.currentalertid = a.currentalertid AND s.satisfied), a.satisfiedsince)");
         }
 
         private DataTable AlertValues(int alertID, string timeColumn)
         {
             return Query("SELECT v.attrid AS \"AttrID\", v.value AS \"Value\", v.severity AS \"Severity\", l.timestamp AS \"TimeStamp\", l.context AS \"Context\" " +
                          "FROM currentalerts a JOIN logs l ON l.resid = a.resid AND coalesce(l.context, '') = coalesce(a.context, '') AND l.timestamp = " + timeColumn + " " +
-                         "JOIN attributevalues v ON v.logid = l.logid WHERE a.alertid = @alertid ORDER BY v.attrid",
+                         "JOIN attributevalues v ON v.logid = l.logid WHERE a.currentalertid = @alertid ORDER BY v.attrid",
                 "@alertid", alertID);
         }
     }
