@@ -91,26 +91,7 @@ namespace Epic.EnterpriseMonitoring.DataAccessLayer
         /// </summary>
         public bool SaveAlertDefinitions(AlertDefinitionDS definitions)
         {
-            var changed = false;
-            foreach (var tableName in Enumerable.Reverse(DefinitionTables))
-            {
-                var table = definitions.Tables[tableName];
-                var key = table.PrimaryKey[0];
-                foreach (DataRow row in table.Rows.Cast<DataRow>().Where(r => r.RowState == DataRowState.Deleted).ToList())
-                {
-                    Execute($"DELETE FROM {DbTable(tableName)} WHERE {key.ColumnName.ToLowerInvariant()} = @id", "@id", row[key, DataRowVersion.Original]);
-                    changed = true;
-                }
-            }
-            foreach (var tableName in DefinitionTables)
-            {
-                var table = definitions.Tables[tableName];
-                var key = table.PrimaryKey[0];
-                var columns = table.Columns.Cast<DataColumn>().Where(c => c != key && StoredColumns(tableName).Contains(c.ColumnName)).ToList();
-                changed |= SaveAddedAndModifiedRows(table, tableName, key, columns);
-            }
-            definitions.AcceptChanges();
-            return changed;
+            return SaveChanges(definitions, DefinitionTables, (tableName, column) => Stored[tableName].Contains(column.ColumnName));
         }
 
         private static readonly Dictionary<string, string[]> Stored = new Dictionary<string, string[]>
@@ -121,8 +102,6 @@ namespace Epic.EnterpriseMonitoring.DataAccessLayer
             { "AlertSeverity", new[] { "AlertTmStID", "SetName", "Severity", "Operator", "Threshold", "Extent", "Snooze" } },
             { "AlertUser", new[] { "AlertSvrID", "ContactMethod", "AlertGroupID", "Username", "EmailAddress", "Disabled" } },
         };
-
-        private static string[] StoredColumns(string tableName) => Stored[tableName];
 
         /// <summary>The database table of a data set table.</summary>
         private static string DbTable(string tableName) => tableName == "AlertSeverity" ? "alertseverities" : tableName.ToLowerInvariant() + "s";
@@ -184,23 +163,7 @@ namespace Epic.EnterpriseMonitoring.DataAccessLayer
         /// </summary>
         public void SaveAlertData(AlertDS alertData)
         {
-            foreach (var tableName in new[] { "AlertMessage", "CurrentAlertLog", "CurrentAlert" })
-            {
-                var table = alertData.Tables[tableName];
-                var key = table.PrimaryKey[0];
-                foreach (DataRow row in table.Rows.Cast<DataRow>().Where(r => r.RowState == DataRowState.Deleted).ToList())
-                {
-                    Execute($"DELETE FROM {DbTable(tableName)} WHERE {key.ColumnName.ToLowerInvariant()} = @id", "@id", row[key, DataRowVersion.Original]);
-                }
-            }
-            foreach (var tableName in new[] { "CurrentAlert", "CurrentAlertLog", "AlertMessage" })
-            {
-                var table = alertData.Tables[tableName];
-                var key = table.PrimaryKey[0];
-                var columns = table.Columns.Cast<DataColumn>().Where(c => c != key && c.Expression == string.Empty).ToList();
-                SaveAddedAndModifiedRows(table, tableName, key, columns);
-            }
-            alertData.AcceptChanges();
+            SaveChanges(alertData, new[] { "CurrentAlert", "CurrentAlertLog", "AlertMessage" }, (tableName, column) => column.Expression == string.Empty);
         }
 
         /// <summary>Copies the alert as it stands now into the alert history.</summary>
@@ -258,6 +221,34 @@ namespace Epic.EnterpriseMonitoring.DataAccessLayer
         {
             return Fill(new AlertDS().CurrentAlertSeverity, "SELECT resid, attrid, max(severity) AS severity FROM currentalerts WHERE active AND resid = ANY(@resids) AND attrid = ANY(@attrids) GROUP BY resid, attrid ORDER BY resid, attrid",
                 "@resids", resIDs, "@attrids", attrIDs);
+        }
+
+        /// <summary>
+        /// Deletes the removed rows children first, then inserts and updates the rows parents first
+        /// (the stored columns only), and accepts the changes; true where anything changed.
+        /// </summary>
+        private bool SaveChanges(DataSet ds, string[] parentsFirst, Func<string, DataColumn, bool> stored)
+        {
+            var changed = false;
+            foreach (var tableName in Enumerable.Reverse(parentsFirst))
+            {
+                var table = ds.Tables[tableName];
+                var key = table.PrimaryKey[0];
+                foreach (DataRow row in table.Rows.Cast<DataRow>().Where(r => r.RowState == DataRowState.Deleted).ToList())
+                {
+                    Execute($"DELETE FROM {DbTable(tableName)} WHERE {key.ColumnName.ToLowerInvariant()} = @id", "@id", row[key, DataRowVersion.Original]);
+                    changed = true;
+                }
+            }
+            foreach (var tableName in parentsFirst)
+            {
+                var table = ds.Tables[tableName];
+                var key = table.PrimaryKey[0];
+                var columns = table.Columns.Cast<DataColumn>().Where(c => c != key && stored(tableName, c)).ToList();
+                changed |= SaveAddedAndModifiedRows(table, tableName, key, columns);
+            }
+            ds.AcceptChanges();
+            return changed;
         }
 
         /// <summary>Inserts the table's added rows (taking the keys the database gives) and updates its modified rows; true when there were any.</summary>
