@@ -113,8 +113,7 @@ namespace Epic.EnterpriseMonitoring.DataAccessLayer
         {
             if (UpdateKeyValue(key, value, lastVersion, force) < 1)
             {
-                Execute("INSERT INTO keyvalues (key, value, version) VALUES (@key, @value, nextval('rowversions')) ON CONFLICT (key) DO NOTHING",
-                    "@key", key, "@value", value);
+                InsertKeyValue(key, value);
             }
         }
 
