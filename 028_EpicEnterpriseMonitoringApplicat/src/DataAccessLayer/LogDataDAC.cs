@@ -60,8 +60,7 @@ namespace Epic.EnterpriseMonitoring.DataAccessLayer
                         try
                         {
                             var severity = ValueOrNull(value, logDataSet.AttributeValue.SeverityColumn);
-                            Execute("INSERT INTO attributevalues (logid, attrid, value, severity) VALUES (@logid, @attrid, @value, @severity)",
-                                "@logid", logID, "@attrid", value.AttrID, "@value", ValueOrNull(value, logDataSet.AttributeValue.ValueColumn), "@severity", severity);
+                            InsertAttributeValue(logID, value.AttrID, ValueOrNull(value, logDataSet.AttributeValue.ValueColumn), severity);
                             if (logType.StoreLatestValues)
                             {
                                 UpsertLatestValue(log.ResID, value.AttrID, log.IsCntxIDNull() ? 0 : log.CntxID, log.IsContextNull() ? string.Empty : log.Context,
@@ -80,6 +79,12 @@ namespace Epic.EnterpriseMonitoring.DataAccessLayer
                     log.RowError = ex.Message;
                 }
             }
+        }
+
+        private void InsertAttributeValue(long logID, int attrID, object value, object severity)
+        {
+            Execute("INSERT INTO attributevalues (logid, attrid, value, severity) VALUES (@logid, @attrid, @value, @severity)",
+                "@logid", logID, "@attrid", attrID, "@value", value, "@severity", severity);
         }
 
         private void UpsertLatestValue(int resID, int attrID, int cntxID, string context, object value, DateTime timeStamp, object severity, long logID)
@@ -115,8 +120,7 @@ namespace Epic.EnterpriseMonitoring.DataAccessLayer
                         continue;
                     }
                     var value = row.IsNull(column) ? null : Convert.ToString(row[column], CultureInfo.InvariantCulture);
-                    Execute("INSERT INTO attributevalues (logid, attrid, value, severity) VALUES (@logid, @attrid, @value, @severity)",
-                        "@logid", logID, "@attrid", attrID, "@value", value, "@severity", storeSeverities ? row[sevColumn] : null);
+                    InsertAttributeValue(logID, attrID, value, storeSeverities ? row[sevColumn] : null);
                 }
             }
         }
