@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Concurrent;
 using System.Data;
 using System.Linq;
 using Epic.EnterpriseMonitoring.ApplicationData;
@@ -80,16 +81,19 @@ namespace Epic.EnterpriseMonitoring.DataAccessLayer
             return (DateTime)Scalar("SELECT now() at time zone 'utc'");
         }
 
+        /// <summary>The maximum length of each (table, column) read so far; the schema doesn't change while running.</summary>
+        private static readonly ConcurrentDictionary<(string, string), int> MaxLengths = new ConcurrentDictionary<(string, string), int>();
+
         /// <summary>The column of the table (SQL Server style names, case ignored).</summary>
         public DataColumn GetTableColumnInfo(string tableName, string columnName)
         {
-            var info = Query("SELECT data_type, character_maximum_length FROM information_schema.columns WHERE table_name = lower(@table) AND column_name = lower(@column)",
-                "@table", tableName, "@column", columnName);
             var column = new DataColumn(columnName, typeof(string));
-            if (info.Rows.Count > 0 && !(info.Rows[0][1] is DBNull))
+            column.MaxLength = MaxLengths.GetOrAdd((tableName.ToLowerInvariant(), columnName.ToLowerInvariant()), key =>
             {
-                column.MaxLength = Convert.ToInt32(info.Rows[0][1]);
-            }
+                var info = Query("SELECT data_type, character_maximum_length FROM information_schema.columns WHERE table_name = lower(@table) AND column_name = lower(@column)",
+                    "@table", tableName, "@column", columnName);
+                return info.Rows.Count > 0 && !(info.Rows[0][1] is DBNull) ? Convert.ToInt32(info.Rows[0][1]) : column.MaxLength;
+            });
             return column;
         }
 
