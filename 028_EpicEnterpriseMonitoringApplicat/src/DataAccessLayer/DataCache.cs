@@ -111,22 +111,26 @@ namespace Epic.EnterpriseMonitoring.DataAccessLayer.DataCache
         }
     }
 
-    /// <summary>The log types by name, kept while the log type data set stays the same.</summary>
-    public class LogTypeCache
+    /// <summary>A lookup built from the log type data set, kept while that data set stays the same.</summary>
+    public abstract class LogTypeLookupCache<TLookup>
     {
-        public static readonly LogTypeCache Instance = new LogTypeCache();
-
+        private readonly Func<LogTypeDS, TLookup> _build;
         private LogTypeDS _source;
-        private LogTypeNameLookup _lookup;
+        private TLookup _lookup;
 
-        public LogTypeNameLookup Get()
+        protected LogTypeLookupCache(Func<LogTypeDS, TLookup> build)
+        {
+            _build = build;
+        }
+
+        public TLookup Get()
         {
             var ds = LogTypeDAC.GetInstance().GetLogTypeDS();
             lock (this)
             {
                 if (_lookup == null || !ReferenceEquals(ds, _source))
                 {
-                    _lookup = new LogTypeNameLookup(ds.LogType);
+                    _lookup = _build(ds);
                     _source = ds;
                 }
                 return _lookup;
@@ -134,26 +138,23 @@ namespace Epic.EnterpriseMonitoring.DataAccessLayer.DataCache
         }
     }
 
+    /// <summary>The log types by name, kept while the log type data set stays the same.</summary>
+    public class LogTypeCache : LogTypeLookupCache<LogTypeNameLookup>
+    {
+        public static readonly LogTypeCache Instance = new LogTypeCache();
+
+        public LogTypeCache() : base(ds => new LogTypeNameLookup(ds.LogType))
+        {
+        }
+    }
+
     /// <summary>The attributes of the log types by ID and by log type and name.</summary>
-    public class LogTypeAttributeCache
+    public class LogTypeAttributeCache : LogTypeLookupCache<LogTypeAttributeLookup>
     {
         public static readonly LogTypeAttributeCache Instance = new LogTypeAttributeCache();
 
-        private LogTypeDS _source;
-        private LogTypeAttributeLookup _lookup;
-
-        public LogTypeAttributeLookup Get()
+        public LogTypeAttributeCache() : base(ds => new LogTypeAttributeLookup(ds.Attribute))
         {
-            var ds = LogTypeDAC.GetInstance().GetLogTypeDS();
-            lock (this)
-            {
-                if (_lookup == null || !ReferenceEquals(ds, _source))
-                {
-                    _lookup = new LogTypeAttributeLookup(ds.Attribute);
-                    _source = ds;
-                }
-                return _lookup;
-            }
         }
     }
 
