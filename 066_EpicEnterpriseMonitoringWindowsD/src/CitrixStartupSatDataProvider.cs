@@ -34,15 +34,11 @@ namespace Epic.EnterpriseMonitoring.WindowsDataProvider.Monitoring
             try
             {
                 var file = System.IO.Path.Combine(applicationPath, "Config", "CitrixStartup.config");
-                if (!System.IO.File.Exists(file))
+                var configuration = Configuration.ConfigurationUpdater.ReadConfiguration<Configuration.CitrixStartupConfiguration>(file);
+                if (configuration == null)
                 {
                     warnings.Add("Citrix startup configuration file not found: " + file);
                     return false;
-                }
-                Configuration.CitrixStartupConfiguration configuration;
-                using (var stream = new System.IO.FileStream(file, System.IO.FileMode.Open, System.IO.FileAccess.Read, System.IO.FileShare.ReadWrite))
-                {
-                    configuration = (Configuration.CitrixStartupConfiguration)new System.Xml.Serialization.XmlSerializer(typeof(Configuration.CitrixStartupConfiguration)).Deserialize(stream);
                 }
                 s_dataFilerManager = dataFilerManager;
                 collectionStarted = configuration.On;

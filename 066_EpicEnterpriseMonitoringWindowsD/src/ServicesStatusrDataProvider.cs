@@ -7,7 +7,6 @@ namespace Epic.EnterpriseMonitoring.WindowsDataProvider.Monitoring
     using System.Linq;
     using System.ServiceProcess;
     using System.Threading;
-    using System.Xml.Serialization;
     using Epic.EnterpriseMonitoring.ApplicationData;
     using Epic.EnterpriseMonitoring.WindowsDataProvider.Configuration;
 
@@ -47,15 +46,11 @@ namespace Epic.EnterpriseMonitoring.WindowsDataProvider.Monitoring
                 try
                 {
                     var file = Path.Combine(string.IsNullOrEmpty(input.ApplicationPath) ? AppDomain.CurrentDomain.BaseDirectory : input.ApplicationPath, "Config", "ServiceStatus.config");
-                    if (!File.Exists(file))
+                    var configuration = ConfigurationUpdater.ReadConfiguration<ServiceStatusConfiguration>(file);
+                    if (configuration == null)
                     {
                         warnings.Add("Service status configuration file not found: " + file);
                         return false;
-                    }
-                    ServiceStatusConfiguration configuration;
-                    using (var stream = new FileStream(file, FileMode.Open, FileAccess.Read, FileShare.ReadWrite))
-                    {
-                        configuration = (ServiceStatusConfiguration)new XmlSerializer(typeof(ServiceStatusConfiguration)).Deserialize(stream);
                     }
                     s_services = configuration.On
                         ? configuration.Services.Where(s => !string.IsNullOrWhiteSpace(s.Name)).Select(s => s.Name.Trim()).Distinct(StringComparer.OrdinalIgnoreCase).ToList()

@@ -78,9 +78,19 @@ namespace Epic.EnterpriseMonitoring.WindowsDataProvider.Configuration
             }
 
             var file = Path.Combine(_applicationPath, "Config", "Groups", group.Trim(), fileName);
-            if (!File.Exists(file))
+            var configuration = ReadConfiguration<T>(file);
+            if (configuration == null)
             {
                 Log($"Group {group} has no {fileName}; it is switched off.", EventLogEntryType.Warning);
+            }
+            return configuration;
+        }
+
+        /// <summary>The configuration the XML file holds (read while others may have it open); null where there is no such file.</summary>
+        internal static T ReadConfiguration<T>(string file) where T : class
+        {
+            if (!File.Exists(file))
+            {
                 return null;
             }
 
