@@ -60,8 +60,7 @@ namespace Epic.EnterpriseMonitoring.DataAccessLayer
                         try
                         {
                             var severity = ValueOrNull(value, logDataSet.AttributeValue.SeverityColumn);
-                            Execute("INSERT INTO attributevalues (logid, attrid, value, severity) VALUES (@logid, @attrid, @value, @severity)",
-                                "@logid", logID, "@attrid", value.AttrID, "@value", ValueOrNull(value, logDataSet.AttributeValue.ValueColumn), "@severity", severity);
+                            InsertAttributeValue(logID, value.AttrID, ValueOrNull(value, logDataSet.AttributeValue.ValueColumn), severity);
                             if (logType.StoreLatestValues)
                             {
                                 UpsertLatestValue(log.ResID, value.AttrID, log.IsCntxIDNull() ? 0 : log.CntxID, log.IsContextNull() ? string.Empty : log.Context,
@@ -80,6 +79,12 @@ namespace Epic.EnterpriseMonitoring.DataAccessLayer
                     log.RowError = ex.Message;
                 }
             }
+        }
+
+        private void InsertAttributeValue(long logID, int attrID, object value, object severity)
+        {
+            Execute("INSERT INTO attributevalues (logid, attrid, value, severity) VALUES (@logid, @attrid, @value, @severity)",
+                "@logid", logID, "@attrid", attrID, "@value", value, "@severity", severity);
         }
 
         private void UpsertLatestValue(int resID, int attrID, int cntxID, string context, object value, DateTime timeStamp, object severity, long logID)
@@ -115,8 +120,7 @@ namespace Epic.EnterpriseMonitoring.DataAccessLayer
                         continue;
                     }
                     var value = row.IsNull(column) ? null : Convert.ToString(row[column], CultureInfo.InvariantCulture);
-                    Execute("INSERT INTO attributevalues (logid, attrid, value, severity) VALUES (@logid, @attrid, @value, @severity)",
-                        "@logid", logID, "@attrid", attrID, "@value", value, "@severity", storeSeverities ? row[sevColumn] : null);
+                    InsertAttributeValue(logID, attrID, value, storeSeverities ? row[sevColumn] : null);
                 }
             }
         }
@@ -258,20 +262,20 @@ namespace Epic.EnterpriseMonitoring.DataAccessLayer
         /// <summary>The values that first satisfied the alert.</summary>
         public DataTable GetSatisfiedSinceValuesForAlert(int alertID)
         {
-            return AlertValues(alertID, "a.firstsatisfied");
+            return AlertValues(alertID, "a.satisfiedsince");
         }
 
         /// <summary>The values that last satisfied the alert.</summary>
         public DataTable GetLastSatisfiedValuesForAlert(int alertID)
         {
-            return AlertValues(alertID, "a.lastsatisfied");
+            return AlertValues(alertID, "coalesce((SELECT max(s.logtimestamp) FROM currentalertlogs s WHERE s.currentalertid = a.currentalertid AND s.satisfied), a.satisfiedsince)");
         }
 
         private DataTable AlertValues(int alertID, string timeColumn)
         {
             return Query("SELECT v.attrid AS \"AttrID\", v.value AS \"Value\", v.severity AS \"Severity\", l.timestamp AS \"TimeStamp\", l.context AS \"Context\" " +
                          "FROM currentalerts a JOIN logs l ON l.resid = a.resid AND coalesce(l.context, '') = coalesce(a.context, '') AND l.timestamp = " + timeColumn + " " +
-                         "JOIN attributevalues v ON v.logid = l.logid WHERE a.alertid = @alertid ORDER BY v.attrid",
+                         "JOIN attributevalues v ON v.logid = l.logid WHERE a.currentalertid = @alertid ORDER BY v.attrid",
                 "@alertid", alertID);
         }
     }
