@@ -79,25 +79,22 @@ namespace DataFilerServiceHost
             => CheckHelper.HIChkServiceHostConnectivityDetails(FullyQualifiedDomainName, hostName, instance, application, port, useHttps);
 
         // The site's own store of a host's network name and https flag is not in this repository:
-        // the stand-in keeps what it is sent, for registered resources, in memory.
-        private readonly System.Collections.Concurrent.ConcurrentDictionary<string, object> _hostSettings = new System.Collections.Concurrent.ConcurrentDictionary<string, object>();
-
-        private int KeepHostSetting(string fqdn, string hostname, string instance, string environment, string setting, object value)
+        // the stand-in stores neither; it answers 1 where the host's resource is registered, -1 where it is not.
+        private int RegisteredHostResult(string fqdn, string hostname, string instance, string environment)
         {
             var resource = Epic.EnterpriseMonitoring.DataAccessLayer.ResourceDAC.GetInstance().SelectResource(fqdn, hostname, instance, environment);
             if (resource == null)
             {
                 return -1;
             }
-            _hostSettings[resource.ID + "/" + setting] = value;
             return 1;
         }
 
         public int UpdateHostNetworkName(string FullyQualifiedDomainName, string hostname, string instance, string environment, string customNetworkName)
-            => KeepHostSetting(FullyQualifiedDomainName, hostname, instance, environment, "NetworkName", customNetworkName);
+            => RegisteredHostResult(FullyQualifiedDomainName, hostname, instance, environment);
 
         public int UpdateHostHttps(string FullyQualifiedDomainName, string hostname, string instance, string environment, bool useHttps)
-            => KeepHostSetting(FullyQualifiedDomainName, hostname, instance, environment, "Https", useHttps);
+            => RegisteredHostResult(FullyQualifiedDomainName, hostname, instance, environment);
 
         /// <summary>Serves the data filer on the URL (http) until the host is closed.</summary>
         public static ServiceHost Open(string url)
