@@ -21,11 +21,19 @@ namespace DorroRio.Serialization
     public sealed partial class SerializableTypeInfo
     {
         private List<PropertyInfo> _databaseProperties;
+        private Dictionary<string, PropertyInfo> _databasePropertyByName;
+
+        // The boxed flag, null until first asked (a reference is written whole, so no thread reads half of it).
+        private object _isDatabaseSerializable;
 
         /// <summary>Whether the type carries a data contract, so the ECF serializer may write and read it.</summary>
         public bool IsDatabaseSerializable
         {
-            get { return Type.GetCustomAttributes(true).Any(a => a is DataSynchronizationContractAttribute || a.GetType().Name == "DataContractAttribute"); }
+            get
+            {
+                return (bool)(_isDatabaseSerializable ?? (_isDatabaseSerializable =
+                    Type.GetCustomAttributes(true).Any(a => a is DataSynchronizationContractAttribute || a.GetType().Name == "DataContractAttribute")));
+            }
         }
 
         /// <summary>The data members of the type, in declaration order.</summary>
@@ -69,8 +77,12 @@ namespace DorroRio.Serialization
             }
 
             IEnumerable<PropertyInfo> properties = GetDatabaseSerializableProperties();
-            return properties.FirstOrDefault(p => p.Name == propertyName)
-                ?? (ignoreCase ? properties.FirstOrDefault(p => string.Equals(p.Name, propertyName, StringComparison.OrdinalIgnoreCase)) : null);
+            Dictionary<string, PropertyInfo> byName = _databasePropertyByName
+                ?? (_databasePropertyByName = properties.ToDictionary(p => p.Name, StringComparer.Ordinal));
+            PropertyInfo property;
+            return byName.TryGetValue(propertyName, out property)
+                ? property
+                : (ignoreCase ? properties.FirstOrDefault(p => string.Equals(p.Name, propertyName, StringComparison.OrdinalIgnoreCase)) : null);
         }
 
         /// <summary>Data members with a setter are filled from the server.</summary>
