@@ -13,13 +13,6 @@ namespace DorroRio.APISupport
     public static class VersionSelectionHelper
     {
         /// <summary>
-        /// The install key: one value a product version, named product + version ("Hyperspace103"), its data
-        /// the install folder. The 32-bit view is read first, then the native path.
-        /// </summary>
-        private const string InstallKey = @"SOFTWARE\WOW6432Node\Epic Systems Corporation\Install";
-        private const string NativeInstallKey = @"SOFTWARE\Epic Systems Corporation\Install";
-
-        /// <summary>
         /// The version of the first open session of the application's client, from the file version of its
         /// running process; "" when none runs.
         /// </summary>
@@ -60,10 +53,14 @@ namespace DorroRio.APISupport
             return ObtainVersionFromRegistry(appType);
         }
 
+        /// <summary>
+        /// The versions in the install key: one value a product version, named product + version ("Hyperspace103"),
+        /// its data the install folder.
+        /// </summary>
         private static int[] InstalledVersions(AppType appType)
         {
             string product = ProductName(appType);
-            using (RegistryKey key = Registry.LocalMachine.OpenSubKey(InstallKey) ?? Registry.LocalMachine.OpenSubKey(NativeInstallKey))
+            using (RegistryKey key = DorroRio.EnvironmentVersionLookup.InstallLocationLookup.OpenInstallKey())
             {
                 if (key == null)
                     return new int[0];

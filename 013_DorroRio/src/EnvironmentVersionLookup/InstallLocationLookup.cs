@@ -24,9 +24,15 @@ namespace DorroRio.EnvironmentVersionLookup
             return ReadInstallValue(VersionlessValue);
         }
 
+        /// <summary>The install key, read-only: the 32-bit view first, then the native path; null when neither is there.</summary>
+        internal static RegistryKey OpenInstallKey()
+        {
+            return Registry.LocalMachine.OpenSubKey(InstallKey) ?? Registry.LocalMachine.OpenSubKey(NativeInstallKey);
+        }
+
         private static string ReadInstallValue(string name)
         {
-            using (RegistryKey key = Registry.LocalMachine.OpenSubKey(InstallKey) ?? Registry.LocalMachine.OpenSubKey(NativeInstallKey))
+            using (RegistryKey key = OpenInstallKey())
             {
                 return key?.GetValue(name) as string ?? "";
             }
