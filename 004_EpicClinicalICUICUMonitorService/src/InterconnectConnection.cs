@@ -109,7 +109,7 @@ namespace Epic.Clinical.ICU.ICUMonitor.Services
 			{
 				MessageLogging.Log("Connecting to Interconnect server " + _server + ":" + _port.ToString(), 
 								   System.Diagnostics.TraceEventType.Verbose, LogEntryType.TechnicalPerformance, false);
-				socket = new System.Net.Sockets.TcpClient(_server, _port).Client; // DorroRio.Communication keeps its NetUtility internal
+				socket = DorroRio.NetUtility.GetConnectedSocket(_server, _port);
 
 				// Turn ON TCP keep-alives (see http://msdn.microsoft.com/en-us/library/system.net.sockets.tcplistener.server.ioctl%28v=vs.80%29.aspx)
 				socket.IOControl(IOControlCode.KeepAliveValues, TcpKeepAliveValues(), null); 

@@ -1,23 +1,24 @@
-// Socket helpers the connection code calls and no file declares, written from their callers (EcfNetworkStream,
-// ClientInfo, Connection): connect a TCP socket to a host or to the first reachable of several addresses.
+// Socket helpers the connection code calls and no file declares, written from their callers (DorroRio.Communication's
+// EcfNetworkStream, ClientInfo, Connection; the ICU monitor's InterconnectConnection): connect a TCP socket to a host
+// or to the first reachable of several addresses.
 using System;
 using System.Collections.Generic;
 using System.Net;
 using System.Net.Sockets;
 
-namespace DorroRio.Communication
+namespace DorroRio
 {
-    internal static class NetUtility
+    public static class NetUtility
     {
         /// <summary>Stands for an address that is not known.</summary>
-        internal static readonly IPAddress NoneAddress = IPAddress.None;
+        public static readonly IPAddress NoneAddress = IPAddress.None;
 
-        internal static string GetLocalHostName()
+        public static string GetLocalHostName()
         {
             return Dns.GetHostName();
         }
 
-        internal static IPAddress[] ParseIPAddresses(string[] addresses)
+        public static IPAddress[] ParseIPAddresses(string[] addresses)
         {
             var result = new List<IPAddress>();
             foreach (string address in addresses)
@@ -32,14 +33,14 @@ namespace DorroRio.Communication
         }
 
         /// <exception cref="SocketException">No address of the host accepts the connection</exception>
-        internal static Socket GetConnectedSocket(string hostName, int port)
+        public static Socket GetConnectedSocket(string hostName, int port)
         {
             IPAddress[] addresses = IPAddress.TryParse(hostName, out IPAddress ip) ? new[] { ip } : Dns.GetHostAddresses(hostName);
             return GetConnectedSocket(addresses, port);
         }
 
         /// <exception cref="SocketException">No address accepts the connection</exception>
-        internal static Socket GetConnectedSocket(IPAddress[] addresses, int port)
+        public static Socket GetConnectedSocket(IPAddress[] addresses, int port)
         {
             SocketException last = null;
             foreach (IPAddress address in addresses)
@@ -60,12 +61,12 @@ namespace DorroRio.Communication
             throw last ?? new SocketException((int)SocketError.HostNotFound);
         }
 
-        internal static IPAddress GetLocalIPAddressFromSocket(Socket socket)
+        public static IPAddress GetLocalIPAddressFromSocket(Socket socket)
         {
             return (socket?.LocalEndPoint as IPEndPoint)?.Address;
         }
 
-        internal static IPAddress GetRemoteIPAddressFromSocket(Socket socket)
+        public static IPAddress GetRemoteIPAddressFromSocket(Socket socket)
         {
             return (socket?.RemoteEndPoint as IPEndPoint)?.Address;
         }
