@@ -51,7 +51,7 @@ namespace Epic.Clinical.ICU.PerformanceUtilities
             WorkflowEvent step;
             lock (_steps)
             {
-                if (!_steps.TryGetValue(id ?? string.Empty, out step) || step.IsCompleted)
+                if (!_steps.TryGetValue(id ?? string.Empty, out step))
                     return;
                 step.IsCompleted = true;
                 step.Timer.Stop();
