@@ -353,9 +353,6 @@ namespace Epic.Clinical.ICU.ICUMonitor.Utilities {
     }
 
     /// <summary>
-    /// Standard is zero, so a default value is the standard mode.
-    /// </summary>
-    /// <summary>
     /// Whether the capture utility records the window, plays a recording back, or overrides the
     /// live layout with a captured one.
     /// </summary>
@@ -381,6 +378,9 @@ namespace Epic.Clinical.ICU.ICUMonitor.Utilities {
         Compact
     }
 
+    /// <summary>
+    /// Standard is zero, so a default value is the standard mode.
+    /// </summary>
     public enum WorkStationPerformanceMode {
         Standard = 0,
         Normal = Standard,
