@@ -3,6 +3,7 @@ using System.IO;
 using System.Net;
 using System.Threading.Tasks;
 using System.Windows.Media.Imaging;
+using Epic.Clinical.ICU.ICUMonitor.Services.WBS;
 
 namespace Epic.Clinical.ICU.ICUMonitor.WidgetLibrary.LayoutControls
 {
@@ -64,13 +65,7 @@ namespace Epic.Clinical.ICU.ICUMonitor.WidgetLibrary.LayoutControls
                     data = File.ReadAllBytes(uri.IsAbsoluteUri ? uri.LocalPath : args.ImageURI);
                 }
 
-                BitmapImage image = new BitmapImage();
-                image.BeginInit();
-                image.CacheOption = BitmapCacheOption.OnLoad;
-                image.StreamSource = new MemoryStream(data);
-                image.EndInit();
-                image.Freeze();
-                return (BitmapSource)image;
+                return WBSDataManager.DecodeFrozenBitmap(data);
             });
         }
     }

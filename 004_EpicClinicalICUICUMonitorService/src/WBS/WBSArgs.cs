@@ -52,16 +52,19 @@ namespace Epic.Clinical.ICU.ICUMonitor.Services.WBS
 
         public Task<LoadResult<BitmapSource>> LoadPNGAsync(BlobFileArgs args)
         {
-            return Load(args, bytes =>
-            {
-                var image = new BitmapImage();
-                image.BeginInit();
-                image.CacheOption = BitmapCacheOption.OnLoad;
-                image.StreamSource = new MemoryStream(bytes);
-                image.EndInit();
-                image.Freeze();
-                return (BitmapSource)image;
-            });
+            return Load(args, DecodeFrozenBitmap);
+        }
+
+        /// <summary>An image decoded whole from its bytes and frozen, so any thread may use it.</summary>
+        public static BitmapSource DecodeFrozenBitmap(byte[] bytes)
+        {
+            var image = new BitmapImage();
+            image.BeginInit();
+            image.CacheOption = BitmapCacheOption.OnLoad;
+            image.StreamSource = new MemoryStream(bytes);
+            image.EndInit();
+            image.Freeze();
+            return image;
         }
 
         public Task<LoadResult<XmlDocument>> LoadSVGAsync(BlobFileArgs args)
