@@ -1,4 +1,3 @@
-using System;
 using System.IO;
 
 namespace Epic.Release.IO
@@ -47,25 +46,7 @@ namespace Epic.Release.IO
 			using (var first = firstInfo.OpenRead())
 			using (var second = secondInfo.OpenRead())
 			{
-				var firstBuffer = new byte[sizeof(long)];
-				var secondBuffer = new byte[sizeof(long)];
-				int count;
-				while ((count = ReadFull(first, firstBuffer)) > 0)
-				{
-					ReadFull(second, secondBuffer);
-					if (count < sizeof(long))
-					{
-						Array.Clear(firstBuffer, count, sizeof(long) - count);
-						Array.Clear(secondBuffer, count, sizeof(long) - count);
-					}
-
-					if (BitConverter.ToInt64(firstBuffer, 0) != BitConverter.ToInt64(secondBuffer, 0))
-					{
-						return false;
-					}
-				}
-
-				return true;
+				return StreamsAreIdentical(first, second);
 			}
 		}
 
