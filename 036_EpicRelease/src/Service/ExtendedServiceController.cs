@@ -84,12 +84,12 @@ namespace Epic.Release.Service
 
 		public void UpdateStartType(ServiceStartMode startType)
 		{
-			ChangeConfig((uint)startType, null, null);
+			ChangeConfig((uint)startType, null, null, null);
 		}
 
 		public void UpdateServiceAccount(string username, string password)
 		{
-			ChangeConfig(NativeMethods.SERVICE_NO_CHANGE, username, password);
+			ChangeConfig(NativeMethods.SERVICE_NO_CHANGE, username, password, null);
 		}
 
 		/// <summary>Points the service at an executable, run with the given arguments.</summary>
@@ -117,9 +117,7 @@ namespace Epic.Release.Service
 
 		public void UpdateBinaryPath(string binaryPath)
 		{
-			ThrowIfFailed(NativeMethods.ChangeServiceConfig(_controller.ServiceHandle,
-				NativeMethods.SERVICE_NO_CHANGE, NativeMethods.SERVICE_NO_CHANGE, NativeMethods.SERVICE_NO_CHANGE,
-				binaryPath, null, IntPtr.Zero, null, null, null, null));
+			ChangeConfig(NativeMethods.SERVICE_NO_CHANGE, null, null, binaryPath);
 		}
 
 		/// <summary>
@@ -168,11 +166,11 @@ namespace Epic.Release.Service
 
 		public void Dispose() => _controller.Dispose();
 
-		private void ChangeConfig(uint startType, string username, string password)
+		private void ChangeConfig(uint startType, string username, string password, string binaryPath)
 		{
 			ThrowIfFailed(NativeMethods.ChangeServiceConfig(_controller.ServiceHandle,
 				NativeMethods.SERVICE_NO_CHANGE, startType, NativeMethods.SERVICE_NO_CHANGE,
-				null, null, IntPtr.Zero, null, username, password, null));
+				binaryPath, null, IntPtr.Zero, null, username, password, null));
 		}
 
 		private static void ThrowIfFailed(bool succeeded)
