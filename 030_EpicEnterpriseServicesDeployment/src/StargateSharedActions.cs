@@ -1,9 +1,9 @@
 using System;
-using System.Diagnostics;
 using System.IO;
 using Epic.Release.Deployment;
 using Epic.Release.Diagnostics;
 using Epic.Release.IO;
+using Epic.Release.Threading.Processes;
 using Microsoft.Deployment.WindowsInstaller;
 using Microsoft.Deployment.WindowsInstaller.Package;
 
@@ -41,35 +41,30 @@ namespace Epic.EnterpriseServices.Deployment
         /// </summary>
         internal virtual string GetStargateVersion(string versionCheckerPath)
         {
-            var startInfo = new ProcessStartInfo(versionCheckerPath)
-            {
-                UseShellExecute = false,
-                RedirectStandardOutput = true,
-                RedirectStandardError = true,
-                CreateNoWindow = true,
-                WorkingDirectory = Path.GetDirectoryName(versionCheckerPath),
-            };
-
             OnDebug("Running " + versionCheckerPath);
-            using (Process process = Process.Start(startInfo))
+            IProcessOutput result;
+            try
             {
-                string output = process.StandardOutput.ReadToEnd().Trim();
-                string errors = process.StandardError.ReadToEnd().Trim();
-                process.WaitForExit();
-                if (process.ExitCode != 0)
+                result = new ProcessRunner().Run(new ProcessRunnerInput(versionCheckerPath)
                 {
-                    OnError(Knowledgebase.GetStargateSetVersionError(errors, this));
-                    return null;
-                }
-
-                if (string.IsNullOrEmpty(output))
-                {
-                    OnError(Knowledgebase.GetStargateDetermineVersionError(this));
-                    return null;
-                }
-
-                return output;
+                    WorkingDirectoryPath = Path.GetDirectoryName(versionCheckerPath),
+                    Timeout = System.Threading.Timeout.InfiniteTimeSpan,
+                });
             }
+            catch (StatusCodeException ex)
+            {
+                OnError(Knowledgebase.GetStargateSetVersionError(ex.Output.StandardError.Trim(), this));
+                return null;
+            }
+
+            string output = result.StandardOutput.Trim();
+            if (string.IsNullOrEmpty(output))
+            {
+                OnError(Knowledgebase.GetStargateDetermineVersionError(this));
+                return null;
+            }
+
+            return output;
         }
 
         internal virtual bool ValidatePackageFile(IPackageFileInfo packageFile, bool whatIf)
