@@ -26,7 +26,7 @@ namespace Epic.EnterpriseServices.Deployment
         internal virtual IEnumerable<StagingInterconnect> GetStagingInstances()
         {
             var instances = new List<StagingInterconnect>();
-            foreach (RegistryView view in new[] { RegistryView.Registry64, RegistryView.Registry32 }.Distinct())
+            foreach (RegistryView view in new[] { RegistryView.Registry64, RegistryView.Registry32 })
             {
                 using (RegistryKey hklm = RegistryKey.OpenBaseKey(RegistryHive.LocalMachine, view))
                 using (RegistryKey uninstall = hklm.OpenSubKey(UninstallKeyPath))

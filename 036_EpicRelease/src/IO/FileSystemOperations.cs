@@ -136,7 +136,7 @@ namespace Epic.Release.IO
 		public static string SwitchBasePath(string path, string oldBasePath, string newBasePath)
 		{
 			string relative = GetRelativePath(path, oldBasePath);
-			if (ReferenceEquals(relative, path) || relative == path)
+			if (relative == path)
 			{
 				throw new ArgumentException("\"" + path + "\" is not under \"" + oldBasePath + "\".", nameof(path));
 			}
