@@ -28,13 +28,15 @@ using static Epic.Release.IO.FileSystemOperations;
 
 namespace Epic.Release.Administration.Web
 {
-    public static partial class IisFunctions
+    public static class IisFunctions
     {
         public const string IisPathSeparator = "/";
         public const string AnonymousUsername = "IUSR";
         internal const string WebServerSecurityAccessSectionName = "system.webServer/security/access";
         internal const string WebServerSecurityWindowsAuthenticationSectionName = "system.webServer/security/authentication/windowsAuthentication";
         internal const string WebServerSecurityAnonymousAuthenticationSectionName = "system.webServer/security/authentication/anonymousAuthentication";
+        public const Int32 HttpDefaultPort = 80;
+        public const Int32 HttpsDefaultPort = 443;
         private const string ServerAuthenticationOidValue = "1.3.6.1.5.5.7.3.1";
         public const string DefaultWebsiteName = "Default Web Site";
         public const string DefaultAppPoolName = "DefaultAppPool";
@@ -43,6 +45,22 @@ namespace Epic.Release.Administration.Web
                                                                LogExtFileFlags.Method | LogExtFileFlags.UriStem | LogExtFileFlags.HttpStatus |
                                                                LogExtFileFlags.Win32Status | LogExtFileFlags.TimeTaken | LogExtFileFlags.UserAgent | 
                                                                LogExtFileFlags.Referer | LogExtFileFlags.HttpSubStatus;
+
+        /// <summary>
+        /// Matching ignores case. Any protocol other than http or https returns -1.
+        /// </summary>
+        public static Int32 GetDefaultPort(String protocol)
+        {
+            if (String.Equals(protocol, Uri.UriSchemeHttps, StringComparison.OrdinalIgnoreCase))
+            {
+                return IisFunctions.HttpsDefaultPort;
+            }
+            if (String.Equals(protocol, Uri.UriSchemeHttp, StringComparison.OrdinalIgnoreCase))
+            {
+                return IisFunctions.HttpDefaultPort;
+            }
+            return -1;
+        }
 
         /// <summary>
         /// Lazy: the ServerManager stays open until enumeration finishes. A missing site yields
@@ -800,6 +818,15 @@ namespace Epic.Release.Administration.Web
                 return true;
             }
             return false;
+        }
+
+        /// <summary>
+        /// A null name throws from Regex.IsMatch. An empty name fails because the pattern needs at
+        /// least one character.
+        /// </summary>
+        public static Boolean IsValidWebsiteName(String websiteName)
+        {
+            return Regex.IsMatch(websiteName, @"^[^\u0000-\u001F\u007F-\u009F\\/\?;:@&=\+\$,\|""<>]+$");
         }
 
         /// <summary>
