@@ -1,4 +1,4 @@
-// Written from VideoHostControl: the attached property by which a host marks a video control as
+// The attached property by which a host marks a video control as
 // one the user does not interact with (no toolbar, no overlays).
 using System.Windows;
 

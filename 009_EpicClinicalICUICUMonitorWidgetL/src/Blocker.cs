@@ -1,4 +1,4 @@
-// Written from its callers (048 WindowMessageHandler, VideoHostControl): the modal window shown while a reply is awaited.
+// The modal window shown while a reply is awaited.
 // ShowDialog pumps window messages until the caller closes it (reply received or timeout); it shows nothing of its own.
 using System.Windows;
 

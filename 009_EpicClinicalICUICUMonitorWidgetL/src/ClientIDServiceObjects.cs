@@ -1,4 +1,4 @@
-// Written from ClientIDValidator and ClientIDUsageTracker: the server objects of the "ValidateClientIDs" and
+// The server objects of the "ValidateClientIDs" and
 // "AuditAPIUsage" service commands.
 using System.Collections.Generic;
 using System.Runtime.Serialization;

@@ -1,4 +1,4 @@
-// Written from WebView2Shared: the folder of the web views' user data that the clean-up keeps.
+// The folder of the web views' user data that WebView2Shared's clean-up keeps.
 namespace Epic.Clinical.ICU.ICUMonitor.WidgetLibrary.VideoControls
 {
     internal static class ConfigConstants

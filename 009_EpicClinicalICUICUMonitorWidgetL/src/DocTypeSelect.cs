@@ -1,4 +1,4 @@
-// Written from ImageReview: the dialog that offers the document types to choose from when a search
+// The dialog of ImageReview that offers the document types to choose from when a search
 // finds none or several. The default one starts selected; OK (or a double click) takes the
 // selected one, Cancel leaves SelectedDocType null.
 using System.Collections.Generic;

@@ -1,4 +1,4 @@
-// Written from PresetList.xaml: the control the presets list sits in (its size gives the list's
+// The control the presets list of PresetList.xaml sits in (its size gives the list's
 // size), the converter that makes the list's style from that size, and the rule that keeps a new
 // preset's name within PresetList.MAX_NAME_LENGTH.
 using System;

@@ -1,5 +1,5 @@
-// Written from its callers (the video executable's device lists, sent through XmlSerializer in a
-// VideoExecutableMessage): a dictionary that XmlSerializer can write and read.
+// A dictionary that XmlSerializer can write and read (the video executable's device lists, sent in a
+// VideoExecutableMessage).
 using System.Collections.Generic;
 using System.Xml;
 using System.Xml.Schema;

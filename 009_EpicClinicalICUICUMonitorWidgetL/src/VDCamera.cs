@@ -1,4 +1,4 @@
-// Written from its callers: a camera (or other video device) of the video library, as the host
+// A camera (or other video device) of the video library, as the host
 // application describes it (HyperspaceMessageParser.ParseDevice) and as the displays, the VAPIX
 // provider and the view models read it.
 //

@@ -1,4 +1,4 @@
-// Written from their callers: the camera type codes the video library compares a camera's
+// The camera type codes the video library compares a camera's
 // CoercedCameraType with, and the display classes VideoControlMap looks up by the name of a
 // camera type. The numbers are those the code compares with (1 Axis, 3 Flash, 8 Vidyo room,
 // 10 web view); the others are chosen apart from them.

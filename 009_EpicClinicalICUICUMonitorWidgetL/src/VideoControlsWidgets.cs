@@ -1,6 +1,5 @@
-// Written from their callers (PopupHelpers, DynamicDividers, CustomDisplayModel and the volume
-// slider of VideoHostControl.xaml): the pop-up windows that hold the video overlays, the video
-// volume sliders and the list of selectable devices.
+// The pop-up windows that hold the video overlays, the video volume sliders and the list of
+// selectable devices.
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;

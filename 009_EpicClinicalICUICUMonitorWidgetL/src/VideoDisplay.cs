@@ -1,6 +1,4 @@
-// Written from its subclasses (the Axis, media element, Vidyo, web and external-process displays)
-// and its callers (VideoManager, VideoHostControl and the video host view models): the base of
-// every video display.
+// The base of every video display (the Axis, media element, Vidyo, web and external-process displays).
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;

@@ -1,5 +1,5 @@
-// The fields and properties half of VideoHostControlViewModel, written from the methods half
-// (VideoHostControlViewModel.cs), VideoHostControl (which binds to and sets these) and the Mon*/VA*
+// The fields and properties half of VideoHostControlViewModel (the methods half is
+// VideoHostControlViewModel.cs), read and set by VideoHostControl and by the Mon*/VA*
 // view models that derive from it. Properties the toolbar and overlays bind to raise PropertyChanged
 // when their value changes.
 using System;

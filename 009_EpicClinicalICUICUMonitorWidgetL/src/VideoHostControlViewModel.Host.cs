@@ -1,4 +1,4 @@
-// Written from the callers in the Mon*/VA* view models: how VideoHostControlViewModel talks to its
+// How VideoHostControlViewModel talks to its
 // host (the ICommunicator: messages, responses, audit trail and feature tracking).
 using System;
 

@@ -1,4 +1,4 @@
-// Written from the callers in the Mon*/VA* view models: the messages VideoHostControlViewModel
+// The messages VideoHostControlViewModel
 // shows over its video (a header banner, the wrong-patient banner, waiting and error messages) as
 // state the control shows, and the refresh of the toolbar.
 using System;

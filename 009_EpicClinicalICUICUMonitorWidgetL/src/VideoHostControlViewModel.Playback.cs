@@ -1,4 +1,4 @@
-// Written from the callers in the Mon*/VA* view models: the people connected to the video, the
+// The people connected to the video, the
 // local devices offered, and pausing, playing and silencing the video of VideoHostControlViewModel.
 using System;
 using System.Collections.Generic;

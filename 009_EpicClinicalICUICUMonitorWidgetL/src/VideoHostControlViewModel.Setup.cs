@@ -1,4 +1,4 @@
-// Written from the Mon*/VA* view models, VideoHostControl and MoreMenu: the start-up of a video
+// The start-up of a video
 // context (its timers), the volumes it keeps between sessions and the camera-type hardware it
 // offers (both in the user's registry, under Software\Epic\VideoControls), the prerecorded sound
 // button, reloading, talking, choosing the local camera and the presets list.

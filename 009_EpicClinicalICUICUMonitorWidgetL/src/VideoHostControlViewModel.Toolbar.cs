@@ -1,4 +1,4 @@
-// Written from VideoHostControl's toolbar handlers, which hand each button to these: every one
+// The toolbar actions, which VideoHostControl's toolbar handlers hand each button to: every one
 // goes to the step its context supplies (MuteOn/Off, MicrophoneOn/Off, CalcNewPauseStatus, Quit,
 // Reconnect, UpdateScreenshot) after the state the toolbar shows is set.
 using System;

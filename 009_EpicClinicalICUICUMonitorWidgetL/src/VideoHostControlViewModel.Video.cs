@@ -1,4 +1,4 @@
-// Written from VideoHostControl, VideoManager and the methods half of VideoHostControlViewModel:
+// The remote display of VideoHostControlViewModel:
 // creating the remote display (directly, or through VideoManager for the monitor's shared
 // feeds), wiring its events to the steps of the context, handing it between panels, and placing
 // the overlays VideoHostControl asks for.

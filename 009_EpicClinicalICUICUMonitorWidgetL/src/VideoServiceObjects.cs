@@ -1,4 +1,4 @@
-// Written from their callers: the server objects of the video panel's participant list
+// The server objects of the video panel's participant list
 // (CommunicationMessage.UpdateParticipants), its patient rules (GetPatientRuleResults), the
 // break-the-glass status of the video model, and the keystroke login settings handed to the video
 // executable.

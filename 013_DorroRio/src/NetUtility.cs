@@ -1,4 +1,4 @@
-// Socket helpers the connection code calls and no file declares, written from their callers (DorroRio.Communication's
+// Socket helpers the connection code calls (DorroRio.Communication's
 // EcfNetworkStream, ClientInfo, Connection; the ICU monitor's InterconnectConnection): connect a TCP socket to a host
 // or to the first reachable of several addresses.
 using System;

@@ -1,5 +1,5 @@
-// Counterpart of CommunicationStartedEventArgs that Connection raises when a communication ends; no file declared it.
-// Written from its callers in Connection (constructed from the command, or from the name and kind of an RPC).
+// Counterpart of CommunicationStartedEventArgs that Connection raises when a communication ends (made from the
+// command, or from the name and kind of an RPC).
 using System;
 using System.ComponentModel;
 

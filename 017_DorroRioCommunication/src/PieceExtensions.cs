@@ -1,5 +1,5 @@
-// The M-style string helpers the connection and result code call and no part defines (Piece is 013's StringExtensions),
-// written from their callers (EcfConnection's TLS handling, ResultList.NextPiece).
+// The M-style string helpers the connection and result code call (EcfConnection's TLS handling, ResultList.NextPiece);
+// Piece is 013's StringExtensions.
 using System;
 
 namespace DorroRio.Communication

@@ -1,5 +1,5 @@
-// The enumerations of the ECF protocol that the DorroRio.Communication files use and no part defines,
-// written from their callers (members callers name only). Values that travel on the wire are noted.
+// The enumerations of the ECF protocol that the DorroRio.Communication files use (the members they name).
+// Values that travel on the wire are noted.
 namespace DorroRio.Communication
 {
     /// <summary>Licensing model sent to the server as a number in the "LicMode=" client info entry.</summary>

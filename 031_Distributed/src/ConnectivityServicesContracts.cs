@@ -1,5 +1,5 @@
-// Data contracts of the Interconnect connectivity service reference (IConnectivityServices2014), written from the
-// client's calls: the operation's result and the fault type its operation declares.
+// Data contracts of the Interconnect connectivity service reference (IConnectivityServices2014): the
+// operation's result and the fault type its operation declares.
 using System.CodeDom.Compiler;
 using System.Runtime.Serialization;
 

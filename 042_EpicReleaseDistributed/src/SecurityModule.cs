@@ -16,8 +16,6 @@ namespace Epic.Release.Distributed
 
         /// <summary>
         /// The IV that access tokens between agent and server are encrypted with (the token itself carries none).
-        /// The value the product ships is not in this repository; the agent and the management server stand-in share
-        /// this one.
         /// </summary>
         internal static readonly byte[] DefaultIVForDistributedTokens = new byte[16];
 

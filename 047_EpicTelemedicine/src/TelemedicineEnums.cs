@@ -1,4 +1,4 @@
-// Written from their callers (Services, TelemedUtils, Vidyo.Services): the values the server and the services compare.
+// The values the server and the services (Services, TelemedUtils, Vidyo.Services) compare.
 namespace Epic.Telemedicine
 {
     /// <summary>

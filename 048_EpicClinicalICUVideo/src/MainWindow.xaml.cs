@@ -1,4 +1,4 @@
-// Written from App (StartupUri) and WindowMessageHandler: the application's window. It hands its handle to the
+// The application's window (App's StartupUri). It hands its handle to the
 // message handler, which talks with the host and parses its messages into the window's video data model.
 using System;
 using System.Windows;

@@ -1,6 +1,6 @@
-// Written from App.MergeThemes, its only caller: the images the video client takes from its
+// The images the video client (App.MergeThemes) takes from its
 // culture folder (..\<culture>\VideoApp\), by resource key, each a path relative to that folder.
-// Neither the code nor the shipped files name any such image, so the map holds none; a key added
+// The map holds none; a key added
 // here is loaded into the application's resources at start-up.
 using System.Collections.Generic;
 

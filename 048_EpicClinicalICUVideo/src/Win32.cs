@@ -1,4 +1,4 @@
-// Written from WindowMessageHandler: the window messages it routes and the structures it marshals to and from user32.
+// The window messages WindowMessageHandler routes and the structures it marshals to and from user32.
 using System;
 using System.Runtime.InteropServices;
 

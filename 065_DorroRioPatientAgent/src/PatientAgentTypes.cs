@@ -57,8 +57,8 @@ namespace DorroRio.PatientAgent
     }
 
     /// <summary>
-    /// The agent's error codes (LastError, and the error part of PtAgentErrorGenerated's number). The agent's
-    /// own numbering is not in the repository: these values are this build's.
+    /// The agent's error codes (LastError, and the error part of PtAgentErrorGenerated's number). The values are
+    /// this assembly's own, not the agent's numbering.
     /// </summary>
     public enum PatientAgentErrorCode
     {

@@ -116,7 +116,7 @@ namespace Epic.EnterpriseMonitoring.WindowsDataProvider.Monitoring
                 }
                 catch (Exception ex)
                 {
-                    // The service control manager cannot be read (it is Windows'; Mono does not implement it).
+                    // The service control manager cannot be read.
                     Trace.WriteLine("Reading the service status failed: " + ex.Message);
                     return;
                 }

@@ -1,5 +1,5 @@
 //------------------------------------------------------------------------------
-// The designer file was not shipped: the user settings class. Its properties (the result-detail
+// The user settings class. Its properties (the result-detail
 // pop-up's place per screen, "ResultDetailTop<screen>" and "ResultDetailLeft<screen>") are added
 // at run time by MonitorPopUp.
 //------------------------------------------------------------------------------

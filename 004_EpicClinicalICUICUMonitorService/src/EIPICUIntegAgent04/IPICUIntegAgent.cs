@@ -13,7 +13,7 @@ namespace EIPICUIntegAgent04
     /// <summary>
     /// The charting client's integration agent as the monitor uses it: the agent's methods
     /// (_IPICUIntegAgent) and the events it raises. The agent is the desktop host's COM component,
-    /// created by its ProgID (ProgID below); there is none outside Windows.
+    /// created by its ProgID (ProgID below).
     /// </summary>
     public interface IPICUIntegAgent : _IPICUIntegAgent
     {

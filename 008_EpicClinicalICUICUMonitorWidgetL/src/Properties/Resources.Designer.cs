@@ -1,5 +1,5 @@
 //------------------------------------------------------------------------------
-// The designer file was not shipped: the strongly-typed resource class for Resources.resx.
+// The strongly-typed resource class for Resources.resx.
 //------------------------------------------------------------------------------
 
 namespace Epic.Clinical.ICU.ICUMonitor.WidgetLibrary.LayoutControls.Properties {

@@ -1,5 +1,4 @@
-// Written from CameraWebServiceProvider and the cameras' Encryption number (1 = SSL): the protocol
-// numbers IVapixInfoProvider.Encryption holds.
+// The protocol numbers IVapixInfoProvider.Encryption holds: a camera's Encryption number (1 = SSL).
 namespace Epic.Clinical.ICU.ICUMonitor.WidgetLibrary.VideoControls.Utils
 {
     internal static class ProtocolEncryption

@@ -1,4 +1,4 @@
-// Written from VidyoPTZManager: the pan/tilt/zoom actions it queues and the VISCA commands it sends
+// The pan/tilt/zoom actions VidyoPTZManager queues and the VISCA commands it sends
 // to a Vidyo room camera (through the Vidyo client's camera control). Commands are the standard
 // VISCA byte strings, written as space-separated hex bytes ("81 01 04 07 00 FF"); positions are
 // kept as the camera reports them, four nibble bytes ("0p 0q 0r 0s"), and go back unchanged.

@@ -1,8 +1,7 @@
-// Written from VidyoVideoDisplay, its only user: the display's core over the Vidyo client
+// VidyoVideoDisplay's core over the Vidyo client
 // (VGUClientLogic.VidyoClient, P/Invoke into the vendor's VidyoClientDll.dll) and the VISCA
 // pan/tilt/zoom of the remote camera (VidyoPTZManager). It lives in the namespace the display
-// imports for it. The Vidyo client DLL is Windows-only: on other systems Initialize fails at its
-// first call into it and reports the error.
+// imports for it.
 using System;
 using System.Collections.Generic;
 using System.IO;

@@ -1,5 +1,5 @@
-// The database (ECF) side of SerializableTypeInfo, which DorroRio.Communication's serializers ask of a class and no
-// part held; written from those callers (ObjectSerializer, EcfSerializer, DeserializationObject, EcfConnection).
+// The database (ECF) side of SerializableTypeInfo, which DorroRio.Communication's serializers ask of a class
+// (ObjectSerializer, EcfSerializer, DeserializationObject, EcfConnection).
 // A class takes part when it carries a data contract ([DataContract], of System.Runtime.Serialization or of
 // DorroRio.Communication, or [DataSynchronizationContract]); its data members ([DataMember] or
 // [DataSynchronizationMember]) are what is sent and received. The attributes of DorroRio.Communication, which this

@@ -1,10 +1,9 @@
 namespace EEAuthInterfaces04 {
     using System.Runtime.InteropServices;
 
-    // The authentication service type library's interfaces that the repository lacks, written from
-    // AuthenticationVB, which implements or calls them (their members only). IEIntAuthServiceNET2 is the coclass
-    // interface of _IEIntAuthServiceNET2 and carries its IID; the other IIDs are not in the repository: these
-    // are this build's.
+    // The authentication service type library's interfaces, with the members AuthenticationVB implements or calls.
+    // IEIntAuthServiceNET2 is the coclass interface of _IEIntAuthServiceNET2 and carries its IID; the other IIDs
+    // are this assembly's own, not the type library's.
 
     /// <summary>
     /// What the VB authentication service calls on its .NET bridge: devices created by ProgID, initialized,

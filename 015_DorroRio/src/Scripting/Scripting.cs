@@ -1,7 +1,7 @@
 namespace Scripting {
     using System.Runtime.InteropServices;
 
-    // The Microsoft Scripting Runtime's (scrrun.dll) Dictionary, as AuthenticationVB uses it (its members only).
+    // The Microsoft Scripting Runtime's (scrrun.dll) Dictionary: the members AuthenticationVB uses.
 
     [ComImport()]
     [Guid("42C642C1-97E1-11CF-978F-00A02463E06F")]

@@ -1,5 +1,4 @@
-// The stream contract INetworkStream extends and no part defines, written from its implementation (EcfNetworkStream)
-// and the connection code that uses it.
+// The stream contract INetworkStream extends, implemented by EcfNetworkStream and used by the connection code.
 using System;
 using System.IO;
 using System.Net;

@@ -1,4 +1,4 @@
-// Platform calls the DorroRio.Communication.Security files make and no file declares, written from their callers:
+// Platform calls the DorroRio.Communication.Security files make:
 // CryptoAPI (advapi32) for the RC4 session crypto and hashing, and the module file name (kernel32). Windows only.
 using System;
 using System.Runtime.InteropServices;

@@ -1,5 +1,5 @@
 // Contracts of the session crypto and of the Key Infrastructure (EKI) commands that the DorroRio.Communication.Security
-// files implement or return and no part defines; written from their implementations and callers (AESEncryption,
+// files implement or return (AESEncryption,
 // RC4Encryption, KeyExchanger, EkiMethodsWrapper, the EKI command objects, 039's EkiMethodsWrapperHandler).
 using System;
 using System.Collections.Generic;

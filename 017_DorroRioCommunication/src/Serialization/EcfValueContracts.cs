@@ -1,5 +1,5 @@
-// Date and time values (and the surrogate contract) the ECF serializers write in the server's M formats; no part defines these contracts.
-// Written from their serializers (LocalDate/LocalTime/LocalInstant/OffsetInstant/ZonedInstantSerializer).
+// Date and time values (and the surrogate contract) the ECF serializers write in the server's M formats
+// (LocalDate/LocalTime/LocalInstant/OffsetInstant/ZonedInstantSerializer).
 namespace DorroRio.Communication.Serialization
 {
     public interface ILocalDateEcfValue

@@ -1,6 +1,5 @@
-// The serialization contracts the ECF serializer, its value/complex serializers and the connection use, and no part
-// defines; written from their implementations (StringSerializer, ObjectSerializer, DynamicObjectSerializer,
-// EcfSerializer, ServerRequest) and callers. Members are the ones those name.
+// The serialization contracts the ECF serializer, its value/complex serializers and the connection use
+// (StringSerializer, ObjectSerializer, DynamicObjectSerializer, EcfSerializer, ServerRequest).
 using System;
 using System.Collections.Generic;
 using System.Text;

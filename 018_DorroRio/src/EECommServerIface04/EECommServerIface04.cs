@@ -1,10 +1,9 @@
 namespace EECommServerIface04 {
     using System.Runtime.InteropServices;
 
-    // The comm server type library's interfaces that the repository lacks, written from EcfCommServer, which
-    // implements them (its members only). The coclass interfaces carry their dispatch interface's IID, as a type
-    // library import gives them; the IIDs of _IEEcfServer and _IEEcfScpServer are not in the repository: these
-    // are this build's.
+    // The comm server type library's interfaces, with the members EcfCommServer implements. The coclass interfaces
+    // carry their dispatch interface's IID, as a type library import gives them; the IIDs of _IEEcfServer and
+    // _IEEcfScpServer are this assembly's own, not the type library's.
 
     [ComImport()]
     [Guid("41CF1320-1150-4EB0-9CDD-F9B666EBA3CC")]

@@ -2,10 +2,9 @@ using System.Runtime.InteropServices;
 
 namespace EEInterfaces04
 {
-    // The shared interface library's interfaces that the repository lacks, written from EcfCommServer, which
-    // implements or calls them (their members only). The coclass interfaces carry their dispatch interface's
-    // IID, as a type library import gives them; the IIDs of _IESecureConn5 and IEConnectorCallbk are not in the
-    // repository: these are this build's.
+    // The shared interface library's interfaces, with the members EcfCommServer implements or calls. The coclass
+    // interfaces carry their dispatch interface's IID, as a type library import gives them; the IIDs of
+    // _IESecureConn5 and IEConnectorCallbk are this assembly's own, not the type library's.
 
     [Guid("C6955963-6587-4506-AFE9-5EA89CD8D13E")]
     [ComImport]

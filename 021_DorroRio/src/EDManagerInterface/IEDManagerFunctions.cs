@@ -3,8 +3,8 @@ using System.Runtime.InteropServices;
 
 namespace EDManagerInterface {
   /// <summary>
-  /// The EDManager wrapper's API (EDManagerWrapper{version}.EDManager), as DorroRio.EDManager calls it (its
-  /// callers' members only). The type library's own IID is not in the repository: this one is this build's.
+  /// The EDManager wrapper's API (EDManagerWrapper{version}.EDManager): the members DorroRio.EDManager calls. The
+  /// IID is this assembly's own, not the type library's.
   /// </summary>
   [ComImport, Guid("3E0A1F52-8C47-4D2B-A6E1-7B95C2D40F18")]
   public interface IEDManagerFunctions {

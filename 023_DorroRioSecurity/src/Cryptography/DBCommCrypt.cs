@@ -53,7 +53,7 @@ namespace DorroRio.Security.Cryptography
 
 			Byte[] result;
 
-			// A fresh encryptor each message: Mono's transform keeps chaining from the last block after a final block.
+			// A fresh encryptor each message, so that no message chains on from the one before.
 			var encryptor = _aes.CreateEncryptor();
 
 			using (MemoryStream msEncrypt = new MemoryStream())

@@ -7,7 +7,7 @@ using System.Text;
 namespace DorroRio.Security.KeyInfrastructure
 {
     /// <summary>
-    /// Written from its callers (EpicKeyInfrastructure): a per-machine file store of RSA key pairs, one file a GUID
+    /// A per-machine file store of RSA key pairs, one file a GUID
     /// under the common application data folder in a directory named after the container. Each key file holds the
     /// key pair protected for the local machine; when a GUID's pair is replaced, the old one is kept as its previous pair.
     /// </summary>

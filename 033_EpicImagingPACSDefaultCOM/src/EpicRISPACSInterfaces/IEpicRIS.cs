@@ -3,8 +3,8 @@ using System.Runtime.InteropServices;
 namespace EpicRISPACSInterfaces
 {
     /// <summary>
-    /// The RIS side of the RIS/PACS integration type library, as the bridge calls it (its callers' members
-    /// only). The library's own IIDs are not in the repository: these are this build's.
+    /// The RIS side of the RIS/PACS integration type library: the members the bridge calls. The IIDs are this
+    /// assembly's own, not the library's.
     /// </summary>
     [ComImport]
     [Guid("5A7E3B21-6C1D-4F0A-9E8B-2D4C6F8A1B3E")]

@@ -84,7 +84,6 @@ namespace Epic.Release.Administration.Service
       /// <see cref="ServiceAccount.User"/>.</value>
       public ServiceAccount ServiceAccount { get { return (ServiceAccount)_serviceAccount; } set { _serviceAccount = value; } }
 
-      // Kept boxed: PowerShell 7 lacks ServiceAccount, and a field of that type would stop the class (and the module) loading.
       private object _serviceAccount = ServiceAccount.LocalSystem;
 
       /// <summary>

@@ -10,7 +10,7 @@ namespace Epic.Release.Distributed.Downloads
 {
     /// <summary>
     /// The downloaders of a package file, in the order to try them. The cache, CDN and file-system sources need
-    /// downloaders that do not exist in this build, so the list holds the management server (ECSM) alone; it gives
+    /// downloaders that exist nowhere, so the list holds the management server (ECSM) alone; it gives
     /// out no download tokens, so there are none to cancel afterwards.
     /// </summary>
     internal class PackageFileDownloader : AutomationObservableBase, IPackageFileDownloader

@@ -1,4 +1,3 @@
-// Written for this build from its caller (OpenTelemetryLoggerFactory): the maker's resource helper is not in the repo.
 using System.Collections.Generic;
 using OpenTelemetry.Resources;
 

@@ -1,4 +1,4 @@
-// Written from its callers (the Communication requests): builds the server command of a request on the
+// Builds the server command of a Communication request on the
 // connection of the running call.
 using DorroRio.Communication;
 using Epic.ServiceModel;

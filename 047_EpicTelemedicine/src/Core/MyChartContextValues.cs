@@ -1,4 +1,4 @@
-// Written from its callers: the patient session a command runs for, sent in its context values ("__MyChartContext").
+// The patient session a command runs for, sent in its context values ("__MyChartContext").
 using DorroRio.Communication;
 
 namespace Epic.PatientEngagement.Core.Context

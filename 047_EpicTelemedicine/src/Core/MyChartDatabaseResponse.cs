@@ -1,4 +1,4 @@
-// Written from its callers: the base of the server responses of the patient-facing commands.
+// The base of the server responses of the patient-facing commands.
 using DorroRio.Communication;
 
 namespace Epic.PatientEngagement.Core.Database.Services

@@ -1,4 +1,4 @@
-// Written from its callers (TelemedUtils.GetConnection, the Communication requests): the context of one call that
+// The context of one call that
 // came in through Interconnect, with the server connection it runs on and the session of the web client behind it.
 using System;
 using System.Collections.Generic;

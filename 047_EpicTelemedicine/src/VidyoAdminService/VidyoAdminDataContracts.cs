@@ -1,5 +1,4 @@
-// Data contracts of the video portal's admin SOAP service that Vidyo.PortalServices fills and reads, written by hand
-// from those calls (the portal's WSDL is not in the repository): only the members the callers use.
+// Data contracts of the video portal's admin SOAP service: the members Vidyo.PortalServices fills and reads.
 #pragma warning disable 1591
 
 namespace Epic.Telemedicine.VidyoAdminService

@@ -1,5 +1,4 @@
-// Data contracts of the video portal's user SOAP service that Vidyo.PortalServices fills and reads, written by hand
-// from those calls (the portal's WSDL is not in the repository): only the members and values the callers use.
+// Data contracts of the video portal's user SOAP service: the members and values Vidyo.PortalServices fills and reads.
 #pragma warning disable 1591
 
 namespace Epic.Telemedicine.VidyoUserService

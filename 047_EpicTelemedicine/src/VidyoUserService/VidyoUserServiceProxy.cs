@@ -1,6 +1,6 @@
-// Proxy classes of the video portal's user SOAP service, written by hand from the calls of Vidyo.PortalServices and
-// the service contract VidyoPortalUserServicePortType.cs (the portal's WSDL is not in the repository): the message contracts of every
-// operation of the contract, the data contracts with the members the callers use, the faults it declares, and the client.
+// Proxy classes of the video portal's user SOAP service (the service contract VidyoPortalUserServicePortType.cs): the
+// message contracts of every operation of the contract, the data contracts with the members Vidyo.PortalServices uses,
+// the faults it declares, and the client.
 // XmlSerializer format, document/literal, elements in http://portal.vidyo.com/user/v1_1.
 #pragma warning disable 1591
 

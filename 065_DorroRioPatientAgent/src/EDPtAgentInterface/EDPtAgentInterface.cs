@@ -3,9 +3,8 @@ using System.Runtime.InteropServices;
 namespace EDPtAgentInterface
 {
     /// <summary>
-    /// The patient agent wrapper's API (EDPtAgentWrapper{version}.EDPatientAgent), as DorroRio.PatientAgent calls
-    /// it (its callers' members only). The type library's own IIDs are not in the repository: these are this
-    /// build's.
+    /// The patient agent wrapper's API (EDPtAgentWrapper{version}.EDPatientAgent): the members DorroRio.PatientAgent
+    /// calls. The IIDs are this assembly's own, not the type library's.
     /// </summary>
     [ComImport, Guid("9B1D7E64-2A3C-4F85-B0D6-5C8E1A7F3B29")]
     public interface IEDPtAgentFunctions

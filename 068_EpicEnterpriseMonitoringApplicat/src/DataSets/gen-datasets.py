@@ -1,5 +1,5 @@
 #!/usr/bin/env python3
-# Compact spec -> .xsd -> mono xsd /d -> MS-style typed DataSet (.Designer.cs)
+# Compact spec -> .xsd -> xsd /d -> MS-style typed DataSet (.Designer.cs)
 # Spec: "DS Name" ; "T Table" ; " col type [key] [auto] [req]" ; "R Name Parent.col Child.col"
 import sys, re, subprocess, os
 XT = {'int':'xs:int','long':'xs:long','string':'xs:string','bool':'xs:boolean','DateTime':'xs:dateTime','double':'xs:double',
@@ -104,6 +104,6 @@ def gen(specfile, outdir, ns):
             os.remove(xsd)
             xsd = os.path.join(outdir, ds['name'] + '.xsd'); open(xsd, 'w').write('\n'.join(x).replace(n, ds['name']) + '\n')
             n = ds['name']
-        hdr = '// Typed DataSet %s, generated from %s.xsd (Mono xsd /d) and brought to the Visual Studio shape\n// (TypedTableBase tables, public column properties): the schema its callers imply.\n' % (n, n)
+        hdr = '// Typed DataSet %s, generated from %s.xsd by gen-datasets.py, in the Visual Studio shape\n// (TypedTableBase tables, public column properties).\n' % (n, n)
         open(os.path.join(outdir, n + '.Designer.cs'), 'w').write(hdr + s)
 gen(sys.argv[1], sys.argv[2], sys.argv[3])

@@ -95,7 +95,7 @@ namespace Epic.Imaging.APISupport
             }
             catch (NotImplementedException)
             {
-                // no COM on this platform: read the registration
+                // GetTypeFromProgID not implemented: read the registration
             }
 
             using (RegistryKey clsidKey = Registry.ClassesRoot.OpenSubKey(progId + @"\CLSID"))

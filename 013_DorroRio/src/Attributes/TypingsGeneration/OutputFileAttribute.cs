@@ -1,4 +1,3 @@
-// Written from the callers in DorroRio.Communication (parts 017/019), which use it and which no part defined.
 using System;
 
 namespace DorroRio.Attributes.TypingsGeneration

@@ -1,6 +1,6 @@
 // The SignalR client wrapper (DorroRio.Services.SignalR): the app client the ICU monitor uses to
-// register with an event hub, publish events to topics and receive the events of the topics it subscribed to. Written
-// from the monitor's calls over Microsoft.AspNet.SignalR.Client: one hub ("EventHub") with the server methods Register,
+// register with an event hub, publish events to topics and receive the events of the topics it subscribed to, over
+// Microsoft.AspNet.SignalR.Client: one hub ("EventHub") with the server methods Register,
 // Publish, Subscribe and Unsubscribe, and the client method NewEvents(topicId, events).
 using System;
 using System.Collections.Generic;

@@ -1,6 +1,6 @@
 // The Web Blob Server client (DorroRio.WebBlob.Client): stores and fetches files on a web blob
 // server over HTTP (PUT and GET of {server}/blobs/{module}/{file name}), authorized by a token the application server
-// issued for one module and user. Written from the ICU monitor's calls.
+// issued for one module and user.
 using System;
 using System.IO;
 using System.Net.Http;

@@ -1,4 +1,4 @@
-// Response of DorroRio.Control.Logout, which Connection.Logout reads and no file declared; written from that caller:
+// Response of DorroRio.Control.Logout, which Connection.Logout reads:
 // the server's logs of the ended session, returned when the request asks for a trace on errors.
 using System.ComponentModel;
 

@@ -1,5 +1,4 @@
-// Request of DorroRio.Communication.UpdateAppMnemonicsPerGuid that EkiMethodsWrapper sends and no file declared;
-// written from that caller in the style of the other EKI requests.
+// Request of DorroRio.Communication.UpdateAppMnemonicsPerGuid that EkiMethodsWrapper sends.
 using System.Collections.Generic;
 using DorroRio.Attributes;
 using DorroRio.Communication.Security;

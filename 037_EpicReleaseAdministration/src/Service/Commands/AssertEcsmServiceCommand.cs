@@ -48,7 +48,6 @@ namespace Epic.Release.Administration.Service.Commands
       [Parameter(Mandatory = true)]
       public ServiceAccount ServiceAccount { get { return (ServiceAccount)_serviceAccount; } set { _serviceAccount = value; } }
 
-      // Kept boxed: PowerShell 7 lacks ServiceAccount, and a field of that type would stop the class (and the module) loading.
       private object _serviceAccount;
 
       /// <summary>
