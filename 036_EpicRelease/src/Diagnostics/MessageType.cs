@@ -11,6 +11,6 @@ namespace Epic.Release.Diagnostics
         Debug,
         Information,
         Success,
-        Normal
+        Normal = Information
     }
 }

@@ -1,8 +1,10 @@
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Management.Automation;
 using Epic.Release.Administration;
 using Epic.Release.Administration.Web;
+using Epic.Release.Data;
 using Epic.Release.Diagnostics;
 using Epic.Release.Versioning;
 
@@ -107,7 +109,16 @@ namespace Epic.Release.Deployment.Package.Commands
 
         private IPackageFileInfo GetPackageFileInfo(string path)
         {
-            return string.IsNullOrEmpty(path) ? null : new PackageFileInfo { Path = GetUnresolvedProviderPathFromPSPath(path) };
+            if (string.IsNullOrEmpty(path))
+            {
+                return null;
+            }
+
+            string fullPath = GetUnresolvedProviderPathFromPSPath(path);
+            using (var stream = File.OpenRead(fullPath))
+            {
+                return new PackageFileInfo { Path = fullPath, Hash = Transform.GetHashHex(stream) };
+            }
         }
     }
 }
