@@ -30,11 +30,20 @@ namespace Microsoft.Web.Administration
 
         public ConfigurationAttribute GetAttribute(string attributeName) => new ConfigurationAttribute(this, attributeName);
 
+        /// <summary>The flags of IIS's schema for system.webServer/security/access sslFlags.</summary>
+        private static readonly Dictionary<string, int> SslFlags = new Dictionary<string, int>
+        {
+            { "None", 0 }, { "Ssl", 8 }, { "SslNegotiateCert", 32 }, { "SslRequireCert", 64 }, { "SslMapCert", 128 }, { "Ssl128", 256 },
+        };
+
+        /// <summary>Values as IIS gives them: true/false as bool, a flags attribute (sslFlags) as its int value, others as text.</summary>
         public object GetAttributeValue(string attributeName)
         {
             string value = Element.Attribute(attributeName)?.Value;
             if (value != null && bool.TryParse(value, out bool flag))
                 return flag;
+            if (value != null && attributeName == "sslFlags")
+                return int.TryParse(value, out int number) ? number : value.Split(',').Sum(name => SslFlags[name.Trim()]);
             return value;
         }
 

@@ -40,7 +40,7 @@ public class ProofsInstaller : WebCorpsIisApplicationInstallerBase<WebCorpsIniSe
   protected override void UninstallIisApplication(IisApplicationInstaller a, IisInstance i, ProgressActivity p, bool whatIf) { UninstallWithIisApplicationInstaller(a, p, whatIf); } }";
 
         [Fact]
-        public void Installer_BacksUpInvalidSavedData_StopsWithoutItsFolder_AndInstallsAndRemovesTheApplication()
+        public void Installer_BacksUpInvalidSavedData_StopsWithoutItsFolder_ThenAtThePoolIdentity()
         {
             string dlls = AppDomain.CurrentDomain.BaseDirectory;
             var (output, error, dir) = AdminPwsh.Run(
@@ -63,9 +63,9 @@ public class ProofsInstaller : WebCorpsIisApplicationInstallerBase<WebCorpsIniSe
             Assert.Equal("{bad", File.ReadAllText(Path.Combine(dir, "backup", "ConfigurationData.json")));
             Assert.Contains("W: ConfigurationData.json was invalid", output);
             Assert.Contains("E: 44105", output);
-            // Windows stop on the way (the virtual path's defaults ask the registry for classic ASP), the application stands.
-            Assert.Contains("E: 24399", output);
-            Assert.Contains("installed=Installed", output);
+            // Windows stop: the pool identity's SID, before the application is made.
+            Assert.Contains("E: 24657 An unexpected error occurred when creating application directories: Windows Principal", output);
+            Assert.Contains("installed=InstalledInDifferentConfiguration", output);
             Assert.Contains("removed=InstalledInDifferentConfiguration", output);
         }
 

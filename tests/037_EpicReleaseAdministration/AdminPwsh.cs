@@ -5,7 +5,7 @@ namespace Proofs.Tests.EpicReleaseAdministration
 {
     /// <summary>
     /// Runs a script in pwsh, in a folder of its own, with Epic.Release.Administration imported as the README's command
-    /// does; that folder is %windir%, so the IIS stand-in keeps its configuration under it.
+    /// does; that folder is %windir% and the user's home, so the IIS stand-in and the user's certificate stores keep their files under it.
     /// </summary>
     internal static class AdminPwsh
     {
@@ -18,7 +18,7 @@ namespace Proofs.Tests.EpicReleaseAdministration
             prepare?.Invoke(dir);
             File.WriteAllText(Path.Combine(dir, "run.ps1"), "Import-Module '" + dll + "'; " + script);
             using (var p = ProgramRunner.Start(pwsh, "-NoProfile -NonInteractive -File run.ps1", dir,
-                ("NO_COLOR", "1"), ("windir", dir)))
+                ("NO_COLOR", "1"), ("windir", dir), ("HOME", dir)))
             {
                 var error = p.StandardError.ReadToEndAsync();
                 string output = p.StandardOutput.ReadToEnd();

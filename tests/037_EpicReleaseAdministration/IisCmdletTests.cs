@@ -11,20 +11,33 @@ namespace Proofs.Tests.EpicReleaseAdministration
             "-VirtualPath @{ '/' = (Join-Path $PWD site) } -ApplicationPoolIdentityType SpecificUser -ApplicationPoolCredential $cred -SkipNtfsPermissionSetup; ";
 
         [Fact]
-        public void IisApplicationAndPool_AreCreatedReadChangedAndRemovedOnTheStandIn()
+        public void IisInstaller_StopsAtThePoolIdentity_AndAPoolIsStoppedAndStartedOnTheStandIn()
         {
             var (output, error, dir) = AdminPwsh.Run(Installer +
-                "$i | Install-ECSMPackage -ErrorAction SilentlyContinue -ErrorVariable e | Out-Null; 'err=' + ($e -join ' '); 'installed=' + ($i | Test-ECSMPackage).Status; " +
-                "Stop-ECSMIisApplicationPool -Name ProofsPool; 'stopped=' + (Select-String -Path System32/inetsrv/config/runtime.xml -Pattern 'Stopped' -Quiet); " +
-                "Start-ECSMIisApplicationPool -Name ProofsPool; $i | Uninstall-ECSMPackage | Out-Null; 'removed=' + ($i | Test-ECSMPackage).Status");
+                "$i | Install-ECSMPackage -ErrorAction SilentlyContinue -ErrorVariable e | Out-Null; 'err=' + ($e -join ' '); 'status=' + ($i | Test-ECSMPackage).Status; " +
+                "Stop-ECSMIisApplicationPool -Name DefaultAppPool; 'stopped=' + (Select-String -Path System32/inetsrv/config/runtime.xml -Pattern 'Stopped' -Quiet); " +
+                "Start-ECSMIisApplicationPool -Name DefaultAppPool; 'started=' + (Select-String -Path System32/inetsrv/config/runtime.xml -Pattern 'Started' -Quiet)");
 
-            Assert.Contains("installed=Installed", output);
+            // Windows stop: the pool identity's SID is looked up before any folder or IIS change.
+            Assert.Contains("err=An unexpected error occurred when creating application directories: Windows Principal", output);
+            Assert.Contains("status=Absent", output);
             Assert.Contains("stopped=True", output);
-            Assert.Contains("removed=Absent", output);
-            string config = File.ReadAllText(AdminPwsh.IisFile(dir, "applicationHost.config"));
-            Assert.DoesNotContain("ProofsPool", config); // the unused pool went with its application
-            // Windows stop: the defaults for the virtual path first ask the registry whether classic ASP is installed.
-            Assert.Contains("err=An error occurred when configuring virtual path", output);
+            Assert.Contains("started=True", output);
+        }
+
+        [Fact]
+        public void SslEncryption_BindsTheUsersWebHostingCertificate_AndSeesTheRequirementOnARerun()
+        {
+            var (output, error, dir) = AdminPwsh.Run(
+                "$h = [Net.Dns]::GetHostEntry([Environment]::MachineName).HostName; $r = [Security.Cryptography.RSA]::Create(2048); " +
+                "$c = [Security.Cryptography.X509Certificates.CertificateRequest]::new(\"CN=$h\", $r, 'SHA256', [Security.Cryptography.RSASignaturePadding]::Pkcs1).CreateSelfSigned([DateTimeOffset]::Now, [DateTimeOffset]::Now.AddDays(1)); " +
+                "$s = [Security.Cryptography.X509Certificates.X509Store]::new('WebHosting', 'CurrentUser'); $s.Open('ReadWrite'); $s.Add($c); $s.Close(); " +
+                "1..2 | % { Enable-ECSMSslEncryption -WebsiteName 'Default Web Site' -ApplicationName Proofs -Verbose 4>&1 | % { 'V: ' + $_ } }");
+
+            Assert.True(error.Length == 0, error);
+            Assert.Contains("V: A new binding was created for https using port 443", output);
+            Assert.Contains("V: The application Default Web Site/Proofs already requires SSL.", output);
+            Assert.Contains("certificateStoreName=\"WebHosting\"", File.ReadAllText(AdminPwsh.IisFile(dir, "applicationHost.config")));
         }
 
         [Fact]
@@ -32,11 +45,13 @@ namespace Proofs.Tests.EpicReleaseAdministration
         {
             var (output, error, dir) = AdminPwsh.Run(Installer +
                 "$i | Install-ECSMPackage -WhatIf; 'status=' + ($i | Test-ECSMPackage).Status; " +
-                "New-ECSMIISApplicationInstaller -WebsiteName 'Default Web Site' -ApplicationPath '/Other'");
+                "New-ECSMIISApplicationInstaller -WebsiteName 'Default Web Site' -ApplicationPath '/Other'; " +
+                "'bad=' + (New-ECSMIISApplicationInstaller -WebsiteName 'Default Web Site' -ApplicationPath '/Bad' -ApplicationPoolName 'a/b' -VirtualPath @{ '/' = $PWD.Path } | Test-ECSMPackage -ErrorAction SilentlyContinue).Status");
 
             Assert.Contains("What if: Installing package", output);
             Assert.Contains("status=Absent", output);
             Assert.Contains("missing mandatory parameters: ApplicationPoolName", AdminPwsh.Flat(error));
+            Assert.Contains("bad=Error", output);
         }
 
         [Fact]

@@ -283,7 +283,7 @@ namespace Epic.Release.Administration.Web
                 {
                     OnError(Knowledgebase.GetIisAppPoolOrWebSiteEmpty(this));
                     _canInstall = false;
-                    return InstallationStatus.Unknown;
+                    return InstallationStatus.Error;
                 }
 
                 // Validated before IIS is opened, so a bad name never reaches ServerManager
@@ -292,7 +292,7 @@ namespace Epic.Release.Administration.Web
                 {
                     OnError(Knowledgebase.GetInvalidIisAppPoolName(ApplicationPoolName, this));
                     _canInstall = false;
-                    return InstallationStatus.Unknown;
+                    return InstallationStatus.Error;
                 }
 
                 using (ServerManager serverManager = new ServerManager())
@@ -611,7 +611,7 @@ namespace Epic.Release.Administration.Web
             {
                 OnError(Knowledgebase.GetUnexpectedIisGetStatusError(ex, this));
                 OnDebug(ex);
-                return InstallationStatus.Unknown;
+                return InstallationStatus.Error;
             }
         }
 
@@ -1213,15 +1213,11 @@ namespace Epic.Release.Administration.Web
             {
 
                 bool status = true;
-                EncapsulatedIdentityReference identity = null;
+                EncapsulatedIdentityReference identity;
 
                 // ApplicationPoolIdentity resolves from the type alone. Any other type uses the
                 // credential's user name, so a credential must be present for those types.
-                // The identity only serves the NTFS permissions, so it is not looked up when they are skipped.
-                if (SkipNtfsPermissionSetup)
-                {
-                }
-                else if (ApplicationPoolIdentityType == ProcessModelIdentityType.ApplicationPoolIdentity)
+                if (ApplicationPoolIdentityType == ProcessModelIdentityType.ApplicationPoolIdentity)
                 {
                     identity = _appPoolOperations.GetApplicationPoolUser(ApplicationPoolIdentityType);
                 }
