@@ -33,10 +33,8 @@ namespace Epic.Release.Versioning
         /// <inheritdoc/>
         public override int GetHashCode(IReleaseAuthorizationIdentifiers obj)
         {
-            return EqualityHelper.CompositeHashCode(
-                obj?.XpgId.GetHashCode() ?? 0,
-                obj?.DisplayId.GetHashCode() ?? 0
-            );
+            // DisplayId alone, since Equals lets a missing XpgId match any.
+            return obj?.DisplayId.GetHashCode() ?? 0;
         }
     }
 }

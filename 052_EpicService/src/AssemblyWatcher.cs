@@ -34,8 +34,8 @@ namespace Epic.Service
 			{
 				if ( _isDisposed )
 					return;
-				// Lowercased because the event filter compares names case-sensitively against this
-				// value.
+				// Lowercased; the event filter lowercases each file name before comparing it with
+				// this value.
 				_friendlyAppName  = friendlyAppName.ToLower();
 				_assemblyWatcher = new FileSystemWatcher( applicationBase );
 				_assemblyWatcher.IncludeSubdirectories = true;
@@ -89,7 +89,8 @@ namespace Epic.Service
 			{
 				if ( _friendlyAppName == null )
 					return;
-				if ( ! (e.Name.EndsWith( _friendlyAppName ) || e.Name.EndsWith( _friendlyAppName + ".config" )) )
+				string name = e.Name.ToLower();
+				if ( ! (name.EndsWith( _friendlyAppName ) || name.EndsWith( _friendlyAppName + ".config" )) )
 					return;
 			}
 

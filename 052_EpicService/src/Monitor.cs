@@ -280,7 +280,7 @@ namespace Epic.Service
 							else
 								emergencyRestartRequired = true;
 						}
-						else if ( runningHost.EnableMemoryUsage && runningHost.MemoryUsage > (_config.MemoryConsumption.MaxAllowed*1024*1024) )
+						else if ( runningHost.EnableMemoryUsage && runningHost.MemoryUsage > (_config.MemoryConsumption.MaxAllowed*1024L*1024) )
 						{
 							runningHost.MemoryViolations++;
 							if ( runningHost.MemoryViolations >= _config.MemoryConsumption.ChecksBeforeRecycle )

@@ -97,9 +97,8 @@ namespace Epic.EnterpriseServices.DeploymentUtilities
 		/// <returns>True if it is the default instance, false otherwise.</returns>
 		public static bool IsDefaultVersionIndependentInstance(string instanceName)
 		{
-			// The final true argument is passed along with the case-insensitive comparer; whether
-			// blank input counts as equal to the default depends on EqualityHelper.
-			return EqualityHelper.AreStringsEqual(StringComparer.OrdinalIgnoreCase, DefaultServiceName, instanceName, true);
+			// A blank name is the default instance, as GetInstanceServiceName maps it.
+			return string.IsNullOrWhiteSpace(instanceName) || EqualityHelper.AreStringsEqual(StringComparer.OrdinalIgnoreCase, DefaultServiceName, instanceName, true);
 		}
 		
 		/// <summary>

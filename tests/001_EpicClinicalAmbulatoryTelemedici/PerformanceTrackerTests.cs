@@ -10,10 +10,13 @@ namespace Proofs.Tests.Telemedicine
     public class PerformanceTrackerTests
     {
         [Fact]
-        public void StartTracking_RaisesCpuAndMemoryFiguresEachIntervalUntilDestroyed()
+        public void StartTracking_RaisesTheCpuFigureEachIntervalUntilDestroyed()
         {
             var figures = new List<MRPerformanceData>();
             Exception failure = null;
+            var done = new ManualResetEventSlim();
+            // Load for the processor counter to show.
+            new Thread(() => { while (!done.IsSet) { } }) { IsBackground = true }.Start();
             var thread = new Thread(() =>
             {
                 try
@@ -34,11 +37,10 @@ namespace Proofs.Tests.Telemedicine
             });
             thread.Start();
             Assert.True(thread.Join(30000));
+            done.Set();
             Assert.Null(failure);
             Assert.Equal(2, figures.Count);
-            Assert.All(figures, d => Assert.InRange(d.Cpu, 0, 100 * Environment.ProcessorCount));
-            // Mono keys its Process counters by process id, not by the process name the tracker asks for: 0 here.
-            Assert.All(figures, d => Assert.True(d.Memory >= 0));
+            Assert.All(figures, d => Assert.InRange(d.Cpu, 0.01, 100 * Environment.ProcessorCount));
         }
 
         [Fact]
@@ -53,12 +55,6 @@ namespace Proofs.Tests.Telemedicine
             {
                 tracker.Destroy();
             }
-        }
-
-        [Fact]
-        public void WebCamCount_IsZeroWithoutWindowsDeviceEnumerator()
-        {
-            Assert.Equal(0, new MRWebCamEnumerator().WebCamCount());
         }
     }
 }

@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using Epic.Release.Versioning;
 using Xunit;
 
@@ -59,6 +60,7 @@ namespace Proofs.Tests.EpicReleaseVersioning
             Assert.True(comparer.Equals(new ReleaseAuthorizationIdentifiers { DisplayId = 7 }, new ReleaseAuthorizationIdentifiers { DisplayId = 7, XpgId = 12 }));
             Assert.False(comparer.Equals(new ReleaseAuthorizationIdentifiers { DisplayId = 7, XpgId = 1 }, new ReleaseAuthorizationIdentifiers { DisplayId = 7, XpgId = 2 }));
             Assert.False(comparer.Equals(null, new ReleaseAuthorizationIdentifiers()));
+            Assert.Single(new[] { new ReleaseAuthorizationIdentifiers { DisplayId = 5, XpgId = 100 }, new ReleaseAuthorizationIdentifiers { DisplayId = 5 } }.Distinct(comparer));
             Assert.True(XpgStatus.Rejected.IsXpgStatusVoided());
             Assert.False(XpgStatus.Complete.IsXpgStatusVoided());
         }

@@ -86,13 +86,37 @@ namespace Proofs.Tests.EpicService
             {
                 try
                 {
-                    Assert.False(p.WaitForExit(4000), p.HasExited ? p.StandardError.ReadToEnd() : "");
+                    string windows = "";
+                    for (int i = 0; i < 80 && !windows.Contains("\"VelnoBex.exe\""); i++)
+                    {
+                        Thread.Sleep(250);
+                        windows = WorkflowConductor.LauncherTests.Windows();
+                    }
+                    // Its message box, titled after it, waits to be closed.
+                    Assert.Contains("\"VelnoBex.exe\"", windows);
                 }
                 finally
                 {
                     if (!p.HasExited) p.Kill();
                 }
             }
+        }
+
+        [Fact]
+        public void Master_WatchesTheHostedApplicationsFilesWhateverTheirCase()
+        {
+            string dir = ProgramRunner.TempFolder("watcher");
+            Type type = typeof(Epic.Service.Monitor).Assembly.GetType("Epic.Service.AssemblyWatcher");
+            var watcher = (IDisposable)Activator.CreateInstance(type, true);
+            var changed = new ManualResetEventSlim();
+            type.GetEvent("AssemblyChanged").AddEventHandler(watcher, new Epic.Service.OnAssemblyChanged((s, e) => changed.Set()));
+            type.GetMethod("SetupAssemblyWatcher").Invoke(watcher, new object[] { "Epic.Monitoring.exe", dir });
+
+            File.WriteAllText(Path.Combine(dir, "Epic.Monitoring.exe.config"), "<configuration/>");
+
+            // Raised 15 s after the last change.
+            Assert.True(changed.Wait(30000));
+            watcher.Dispose();
         }
     }
 }

@@ -1,31 +1,30 @@
 using System;
-using System.IO;
+using System.Reflection;
 using Epic.Release.ArgumentParsing;
 using Epic.Release.Distributed.AgentInvoker;
+using Microsoft.Win32;
+using Proofs.Tests.DistributedClientApi;
 using Xunit;
 using Application = Epic.Release.Distributed.ClientApi.Application;
 
 namespace Proofs.Tests.DistributedAgentInvoker
 {
+    [Collection("Satellite agent")]
     public class AgentInvokerTests
     {
-        private static readonly string Exe = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Epic.Release.Distributed.AgentInvoker.exe");
-
         [Fact]
-        public void InvokerUnderMonoStopsAtStartupOnPresentationCore()
+        public void SignalsTheLaunchingApplicationToCloseUnderTheAgentsApiKey()
         {
-            string registry = ProgramRunner.TempFolder("agentinvoker-registry");
-            string api = Path.Combine(registry, "LocalMachine", "software", "epic systems corporation", "satellite", "api");
-            Directory.CreateDirectory(api);
+            // Main's signal, as it gives it before the update when no blocking splash is asked for.
+            MethodInfo signal = typeof(IAgentInvokerInput).Assembly.GetType("Epic.Release.Distributed.AgentInvoker.AgentInvoker")
+                .GetMethod("SetCloseLaunchingAppKey", BindingFlags.NonPublic | BindingFlags.Static);
+            string name = "AgentInvokerReadyToCloseLaunchingApp_" + (int)Application.EpicMonitor;
+            SatelliteAgent.Write(key => key.CreateSubKey("Api").DeleteValue(name, false));
 
-            var p = ProgramRunner.Start("mono", "\"" + Exe + "\" -Application EpicMonitor -MillisecondsWaitTimeout 1000",
-                AppDomain.CurrentDomain.BaseDirectory, ("MONO_REGISTRY_PATH", registry));
-            string err = p.StandardError.ReadToEnd() + p.StandardOutput.ReadToEnd();
-            Assert.True(p.WaitForExit(60000));
+            signal.Invoke(null, new object[] { (int)Application.EpicMonitor });
 
-            Assert.NotEqual(0, p.ExitCode);
-            Assert.Contains("PresentationCore", err);
-            Assert.False(File.Exists(Path.Combine(api, "values.xml")));
+            using (RegistryKey api = SatelliteAgent.Open().OpenSubKey("Api"))
+                Assert.Equal(1, api.GetValue(name));
         }
 
         [Fact]
@@ -49,6 +48,6 @@ namespace Proofs.Tests.DistributedAgentInvoker
         }
 
         private static T Get<T>(BlockScreenArguments block, string name) =>
-            (T)typeof(BlockScreenArguments).GetProperty(name, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(block);
+            (T)typeof(BlockScreenArguments).GetProperty(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(block);
     }
 }

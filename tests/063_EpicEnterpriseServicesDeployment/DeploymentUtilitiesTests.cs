@@ -20,6 +20,7 @@ namespace Proofs.Tests.EpicEnterpriseServicesDeployment
             Assert.Equal(string.Empty, InterconnectDeploymentHelper.GetInstanceShortName("INTERCONNECT"));
             Assert.True(InterconnectDeploymentHelper.IsDefaultInstance("Interconnect-1.2.3"));
             Assert.True(InterconnectDeploymentHelper.IsDefaultVersionIndependentInstance("interconnect"));
+            Assert.True(InterconnectDeploymentHelper.IsDefaultInstance(""));
             Assert.False(InterconnectDeploymentHelper.IsDefaultInstance("Interconnect-1.2"));
 
             char s = Path.DirectorySeparatorChar;

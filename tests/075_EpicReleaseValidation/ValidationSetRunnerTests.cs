@@ -1,9 +1,13 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Text;
 using Epic.Kiosk.Distributed;
 using Epic.Release.Validation;
 using Epic.Release.Validation.IO;
+using Epic.Release.Validation.Web;
 using Xunit;
 
 namespace Proofs.Tests.EpicReleaseValidation
@@ -67,6 +71,46 @@ namespace Proofs.Tests.EpicReleaseValidation
                 ValidationSetConfigurationTypeName = "Epic.Reporting.Analytical.Console.Distributed.ClarityConsoleValidationSettings, Epic.Reporting.Analytical.Console.Distributed",
                 ValidationSetConfigurationData = "{\"DatalinkServiceName\":\"Datalink\",\"ConsoleServiceName\":\"Console\",\"WebsiteName\":\"Reporting\",\"WebAppName\":\"Console\",\"ExpectedServiceStatus\":4}"
             }).Run());
+        }
+
+        [Fact]
+        public void WebRequest_AfterATimeoutSendsANewRequestWithTheTimeoutDoubled()
+        {
+            // A web app that never answers its first connection and answers the next.
+            var listener = new TcpListener(IPAddress.Loopback, 0);
+            listener.Start();
+            TcpClient unanswered = null;
+            new System.Threading.Thread(() =>
+            {
+                try
+                {
+                    unanswered = listener.AcceptTcpClient();
+                    using (TcpClient client = listener.AcceptTcpClient())
+                    using (NetworkStream stream = client.GetStream())
+                    {
+                        stream.Read(new byte[4096], 0, 4096);
+                        byte[] ok = Encoding.ASCII.GetBytes("HTTP/1.1 200 OK\r\nContent-Length: 2\r\nConnection: close\r\n\r\nOK");
+                        stream.Write(ok, 0, ok.Length);
+                    }
+                }
+                catch (SocketException)
+                {
+                    // stopped before a second request came
+                }
+            }) { IsBackground = true }.Start();
+            try
+            {
+                var configuration = new WebRequestValidationConfiguration(new Uri($"http://127.0.0.1:{((IPEndPoint)listener.LocalEndpoint).Port}/Health"), null, "Health")
+                {
+                    InitialTimeout = TimeSpan.FromSeconds(1), DelayBetweenAttempts = TimeSpan.Zero
+                };
+                Assert.Equal(ValidationStatus.Valid, new WebRequestValidation(configuration).Validate().Status);
+            }
+            finally
+            {
+                unanswered?.Close();
+                listener.Stop();
+            }
         }
     }
 }

@@ -46,7 +46,7 @@ namespace Proofs.Tests.WorkflowConductor
             }
         }
 
-        static string Windows()
+        internal static string Windows()
         {
             using (Process xwininfo = ProgramRunner.Start("xwininfo", "-root -tree", "."))
             {

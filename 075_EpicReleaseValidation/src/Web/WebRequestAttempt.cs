@@ -9,6 +9,7 @@ namespace Epic.Release.Validation.Web
     internal class WebRequestAttempt : AutomationObservableBase, IMultiAttemptable<RequestedHttpWebResponse>
     {
         private readonly IEnumerator<HttpWebRequest> _requests;
+        private HttpWebRequest _request;
 
         public WebRequestAttempt(IEnumerable<HttpWebRequest> requests, TimeSpan maximumTimeout)
         {
@@ -28,6 +29,8 @@ namespace Epic.Release.Validation.Web
                 throw new ArgumentException("requests cannot be empty.", "requests");
             }
 
+            _request = _requests.Current;
+
             MaximumTimeout = maximumTimeout;
         }
 
@@ -44,15 +47,15 @@ namespace Epic.Release.Validation.Web
 
         private bool TimeoutIsLessThanOrEqualToMax()
         {
-            return _requests.Current.Timeout <= MaximumTimeout.TotalMilliseconds;
+            return _request.Timeout <= MaximumTimeout.TotalMilliseconds;
         }
 
         public RequestedHttpWebResponse Execute()
         {
             AttemptCount++;
-            RequestedHttpWebResponse response = new RequestedHttpWebResponse(_requests.Current.RequestUri, (HttpWebResponse)_requests.Current.GetResponse());
+            RequestedHttpWebResponse response = new RequestedHttpWebResponse(_request.RequestUri, (HttpWebResponse)_request.GetResponse());
 
-            OnVerbose(string.Format("Response received from {0};", _requests.Current.RequestUri));
+            OnVerbose(string.Format("Response received from {0};", _request.RequestUri));
             return response;
         }
 
@@ -64,16 +67,17 @@ namespace Epic.Release.Validation.Web
                 case WebExceptionStatus.Timeout:
                     OnVerbose(GetTimeoutMessage());
                     OnDebug(ex);
-                    _requests.Current.Timeout *= 2;
+                    _request = Resend(_request, _request.Timeout * 2);
                     return false;
 
                 case WebExceptionStatus.ConnectFailure:
                 case WebExceptionStatus.SendFailure:
                 case WebExceptionStatus.ProtocolError:
-                    var uri = _requests.Current.RequestUri;
+                    var uri = _request.RequestUri;
                     if (_requests.MoveNext())
                     {
                         AttemptCount = 0;
+                        _request = _requests.Current;
 
                         OnVerbose(string.Format("Failed to connect to {0}.", uri));
                         OnDebug(ex);
@@ -90,10 +94,23 @@ namespace Epic.Release.Validation.Web
 
         private string GetTimeoutMessage()
         {
-            var seconds = _requests.Current.Timeout / 1000;
+            var seconds = _request.Timeout / 1000;
 
             return string.Format("Web request attempt {0} to {1} timed out after {2} {3}.",
-                AttemptCount, _requests.Current.RequestUri, seconds, StringFormatter.ChoosePlurality(seconds, "second", "seconds"));
+                AttemptCount, _request.RequestUri, seconds, StringFormatter.ChoosePlurality(seconds, "second", "seconds"));
+        }
+
+        /// <summary>
+        /// A request is sent once: the next attempt sends a new one with the same settings and the given timeout.
+        /// </summary>
+        private static HttpWebRequest Resend(HttpWebRequest sent, int timeout)
+        {
+            HttpWebRequest request = WebRequest.CreateHttp(sent.RequestUri);
+            request.Host = sent.Host;
+            request.Method = sent.Method;
+            request.Timeout = timeout;
+            request.ServerCertificateValidationCallback = sent.ServerCertificateValidationCallback;
+            return request;
         }
 
         public void OnAfterFinalAttemptFailed()
