@@ -471,7 +471,7 @@ namespace Epic.Clinical.ICU.ICUMonitor.Services
 
                                     // Set before the connection is cached, so every shared user of
                                     // it sees the same background user.
-                                    newConnection.SetBackgroundUser("ICU", "MONITOR");
+                                    newConnection.SetBackgroundUser("ICU", null);
 
                                     _connections.Add(screenIdentifier, newConnection);
                                     connection = newConnection;

@@ -1,6 +1,6 @@
 // Stand-in for the system's database server: the ICU monitor's commands (Epic.Clinical.ICU.*), each answered from
 // the stand-in's IcuData and the request: patient lists, patient information, event subscriptions and polling, and
-// user preferences.
+// user preferences; the start and dashboard commands are in IcuMonitorCommands.cs.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -15,6 +15,9 @@ namespace EcfDatabaseServer
 
             /// <summary>Contexts this session subscribed each patient to (SubscribeEvents).</summary>
             private readonly Dictionary<string, HashSet<int>> _subscriptions = new Dictionary<string, HashSet<int>>(StringComparer.OrdinalIgnoreCase);
+
+            /// <summary>When this session began watching each subscribed patient: the instant its waiting events are raised.</summary>
+            private readonly Dictionary<string, DateTime> _watchedSince = new Dictionary<string, DateTime>(StringComparer.OrdinalIgnoreCase);
 
             /// <summary>Events already handed to this session.</summary>
             private readonly HashSet<IcuData.Event> _delivered = new HashSet<IcuData.Event>();
@@ -52,6 +55,38 @@ namespace EcfDatabaseServer
                             break;
                         case "SaveUserPreferences":
                             reply = SavePreferences(icu, body, ref error);
+                            break;
+                        case "InitializeMonitor":
+                            reply = InitializeMonitor(icu);
+                            break;
+                        case "LoadSettingsFile":
+                            reply = SettingsFile(icu, body, ref error);
+                            break;
+                        case "LoadAvailableLayouts":
+                            reply = AvailableLayouts(icu);
+                            break;
+                        case "GetOverrideLayouts":
+                            reply = OverrideLayouts(icu, body);
+                            break;
+                        case "LoadDashboardLayout":
+                            reply = DashboardLayout(icu, body, ref error);
+                            break;
+                        case "InitializePatientList":
+                            reply = InitializePatientList(icu, body, ref error);
+                            break;
+                        case "GetRecentPatientInfo":
+                            reply = RecentPatients(icu, body);
+                            break;
+                        case "StartAuditSession":
+                        case "EndAuditSession":
+                            reply = AuditSession(request.Command.EndsWith("StartAuditSession", StringComparison.Ordinal), ref error);
+                            break;
+                        case "TokenKeepAlive":
+                            error = string.IsNullOrEmpty(body.Get("UserToken")) ? "No user token to keep alive" : null;
+                            reply = new EcfNode[0];
+                            break;
+                        case "UnloadLayout":
+                            reply = new EcfNode[0];
                             break;
                         default:
                             return false;
@@ -134,8 +169,18 @@ namespace EcfDatabaseServer
                 string[] patients = (body.Get("PatientIDs") ?? string.Empty).Split(new[] { ',' }, StringSplitOptions.RemoveEmptyEntries);
                 string[] contexts = (body.Get("Contexts") ?? string.Empty).Split(new[] { ',' }, StringSplitOptions.RemoveEmptyEntries);
                 _subscriptions.Clear();
+                foreach (string patient in _watchedSince.Keys.Except(patients, StringComparer.OrdinalIgnoreCase).ToList())
+                {
+                    _watchedSince.Remove(patient);
+                }
+
                 for (int i = 0; i < patients.Length && i < contexts.Length; i++)
                 {
+                    if (!_watchedSince.ContainsKey(patients[i]))
+                    {
+                        _watchedSince[patients[i]] = DateTime.UtcNow;
+                    }
+
                     if (!_subscriptions.TryGetValue(patients[i], out HashSet<int> patientContexts))
                     {
                         _subscriptions[patients[i]] = patientContexts = new HashSet<int>();
@@ -159,6 +204,7 @@ namespace EcfDatabaseServer
                             new EcfNode("EventType", ev.Type),
                             new EcfNode("PatientID", ev.PatientId),
                             new EcfNode("Message", ev.Message),
+                            new EcfNode("Instant", ToMInstant(_watchedSince[ev.PatientId])),
                             new EcfNode("Context", ev.Context.ToString())));
                     }
                 }

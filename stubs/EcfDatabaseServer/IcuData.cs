@@ -1,5 +1,6 @@
-// Stand-in data of the database server stand-in for the ICU monitor's commands: patients (their fields by name),
-// patient lists, events waiting for subscribers, and the preferences users saved (kept in memory while it runs).
+// Stand-in data of the database server stand-in for the ICU monitor's commands: the monitor's start settings, the
+// country and locale settings files, dashboard layouts, patients (their fields by name), patient lists, events waiting
+// for subscribers, and the preferences users saved (kept in memory while it runs).
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -15,7 +16,19 @@ namespace EcfDatabaseServer
         /// <summary>The patient ids of each list, by list id.</summary>
         public Dictionary<string, List<string>> PatientLists { get; } = new Dictionary<string, List<string>>(StringComparer.OrdinalIgnoreCase);
 
+        /// <summary>The columns (patient fields) and name of each list, by list id.</summary>
+        public Dictionary<string, XElement> PatientListDefinitions { get; } = new Dictionary<string, XElement>(StringComparer.OrdinalIgnoreCase);
+
         public List<Event> Events { get; } = new List<Event>();
+
+        /// <summary>The monitor's start settings: each attribute of the monitor element names an InitializeMonitor setting.</summary>
+        public Dictionary<string, string> MonitorSettings { get; } = new Dictionary<string, string>();
+
+        /// <summary>The settings files: "country" and "locale:" + locale id, each its XML.</summary>
+        public Dictionary<string, string> SettingsFiles { get; } = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase);
+
+        /// <summary>The dashboard layouts (their widgets and commands), in the order listed.</summary>
+        public List<XElement> Layouts { get; } = new List<XElement>();
 
         /// <summary>Saved preferences by user: name, key parameters and value, in the order saved.</summary>
         public Dictionary<string, List<Preference>> Preferences { get; } = new Dictionary<string, List<Preference>>(StringComparer.OrdinalIgnoreCase);
@@ -31,6 +44,7 @@ namespace EcfDatabaseServer
             foreach (XElement list in root.Elements("patientList"))
             {
                 data.PatientLists[(string)list.Attribute("id")] = list.Elements("member").Select(m => (string)m.Attribute("patient")).ToList();
+                data.PatientListDefinitions[(string)list.Attribute("id")] = list;
             }
 
             foreach (XElement ev in root.Elements("event"))
@@ -44,6 +58,17 @@ namespace EcfDatabaseServer
                 });
             }
 
+            foreach (XAttribute setting in root.Elements("monitor").Attributes())
+            {
+                data.MonitorSettings[setting.Name.LocalName] = setting.Value;
+            }
+
+            foreach (XElement file in root.Elements("settingsFile"))
+            {
+                data.SettingsFiles[file.Attribute("locale") == null ? "country" : "locale:" + (string)file.Attribute("locale")] = file.Elements().Single().ToString(SaveOptions.DisableFormatting);
+            }
+
+            data.Layouts.AddRange(root.Elements("layout"));
             return data;
         }
 

@@ -2,7 +2,6 @@ using System;
 using System.IO;
 using System.Linq;
 using System.Threading;
-using System.Xml.Linq;
 using DorroRio.Communication.Configuration;
 using Epic.Clinical.ICU;
 using Epic.Clinical.ICU.ICUMonitor.Services;
@@ -12,7 +11,7 @@ using Xunit;
 
 namespace Proofs.Tests.ICUMonitorServices
 {
-    /// <summary>The monitor's server jobs through ServiceLayer against the database server stand-in and its data set.</summary>
+    /// <summary>The monitor's server jobs through ServiceLayer (the shipped Services.config) against the database server stand-in and its data set.</summary>
     [Collection("EcfServer")]
     public class ServerJobsTests : IDisposable
     {
@@ -21,10 +20,7 @@ namespace Proofs.Tests.ICUMonitorServices
         public ServerJobsTests()
         {
             string dir = ProgramRunner.TempFolder("icu-jobs");
-            var data = XDocument.Load(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "data.xml"));
-            data.Root.Add(new XElement("backgroundUser", new XAttribute("application", "ICU"), new XAttribute("module", "MONITOR"), new XAttribute("user", "MONITOR1")));
-            data.Save(Path.Combine(dir, "data.xml"));
-            _server = new EcfServer(DataSet.Load(Path.Combine(dir, "data.xml")));
+            _server = new EcfServer(DataSet.Load(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "data.xml")));
             _server.Start(0);
             File.WriteAllText(Path.Combine(dir, "AppConnection.config"),
                 "<ApplicationConnectionConfiguration xmlns='http://EpicSystems.com/Schemas/Foundations/2007-04/ECF/AppConnectionConfig'/>");
@@ -33,13 +29,6 @@ namespace Proofs.Tests.ICUMonitorServices
                 "<LogicalEnvironment Id='PROOFS'><Connections><Connection><Hostname>127.0.0.1</Hostname><Port>" + _server.Port +
                 "</Port></Connection></Connections></LogicalEnvironment></LogicalEnvironments></EnvironmentConfiguration>");
             EnvironmentConfiguration.Load(Path.Combine(dir, "AppConnection.config"));
-            File.WriteAllText(Path.Combine(dir, "Services.config"), "<Services><DefaultEnvironment>PROOFS</DefaultEnvironment></Services>");
-            ServiceLayer.Instance.LoadConfiguration(Path.Combine(dir, "Services.config"));
-            foreach (string[] command in new[] { "LoadPatients=GetPatientsFromList", "PatientInfo=GetPatientInfo", "SubscribeEvents=SubscribeEvents",
-                "GetEvents=GetEvents", "LoadUserPreferences=LoadUserPreferences", "SaveUserPreferences=SaveUserPreferences" }.Select(c => c.Split('=')))
-            {
-                ServiceLayer.Instance.AddIdentifiers(command[0], new ECFCommand(command[0], "Epic.Clinical.ICU." + command[1]));
-            }
         }
 
         public void Dispose()
@@ -97,6 +86,12 @@ namespace Proofs.Tests.ICUMonitorServices
             Assert.Equal("120", loaded.ValuesList[width]);
             Assert.Equal(new PreferenceKey { Param1 = "list1", Param2 = "col2", Param3 = "" }, loaded.PropertyParamsList[width]);
             Assert.Equal("1", loaded.ValuesList[loaded.PropertyNameList.IndexOf("IODefaultViewIsGraph")]);
+        }
+
+        [Fact]
+        public void TheKeepAliveJobKeepsAUserTokenAlive()
+        {
+            Assert.IsType<ECFResponse>(TokenKeepAliveJob.RunTokenKeepAlive(new TokenKeepAliveArgs { UserToken = "T1" }));
         }
     }
 }

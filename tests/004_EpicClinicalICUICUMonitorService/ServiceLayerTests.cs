@@ -11,7 +11,6 @@ namespace Proofs.Tests.ICUMonitorServices
         public void RequestsAreBuiltFromParametersStartupInfoAndThePatient()
         {
             var layer = ServiceLayer.Instance;
-            layer.AddIdentifiers("LoadPatients", new ECFCommand("LoadPatients", "Epic.Clinical.ICU.GetPatientsFromList"));
             layer.AddIdentifiers("Labs", new ECFCommand("Labs", "Epic.Clinical.ICU.GetLabResults"));
             layer.InitializationInfo = new InitializeMonitorResponse { LockoutMinutes = 15, ReviewEvent = "REV1" };
             var patient = new ActivePatientSnapshot(new PatientIdentification("Z123", "C9", "PROOFS"), null);
@@ -64,7 +63,6 @@ namespace Proofs.Tests.ICUMonitorServices
 {
     using System;
     using System.IO;
-    using System.Xml.Linq;
     using DorroRio.Communication.Configuration;
     using EcfDatabaseServer;
 
@@ -75,10 +73,7 @@ namespace Proofs.Tests.ICUMonitorServices
         public void ACommandTheServerRefusesSurfacesAsAServiceLayerError()
         {
             string dir = ProgramRunner.TempFolder("icu-ecf");
-            var data = XDocument.Load(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "data.xml"));
-            data.Root.Add(new XElement("backgroundUser", new XAttribute("application", "ICU"), new XAttribute("module", "MONITOR"), new XAttribute("user", "MONITOR1")));
-            data.Save(Path.Combine(dir, "data.xml"));
-            using (var server = new EcfServer(DataSet.Load(Path.Combine(dir, "data.xml"))))
+            using (var server = new EcfServer(DataSet.Load(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "data.xml"))))
             {
                 server.Start(0);
                 File.WriteAllText(Path.Combine(dir, "AppConnection.config"),
@@ -88,10 +83,6 @@ namespace Proofs.Tests.ICUMonitorServices
                     "<LogicalEnvironment Id='PROOFS'><Connections><Connection><Hostname>127.0.0.1</Hostname><Port>" + server.Port +
                     "</Port></Connection></Connections></LogicalEnvironment></LogicalEnvironments></EnvironmentConfiguration>");
                 EnvironmentConfiguration.Load(Path.Combine(dir, "AppConnection.config"));
-                File.WriteAllText(Path.Combine(dir, "Services.config"),
-                    "<Services><DefaultEnvironment>PROOFS</DefaultEnvironment><Command><Identifier>ClearPatientList</Identifier>" +
-                    "<CommandName>Epic.Clinical.ICU.ClearPatientList</CommandName></Command></Services>");
-                ServiceLayer.Instance.LoadConfiguration(Path.Combine(dir, "Services.config"));
                 string reported = null;
                 ServiceLayer.Instance.ServerErrorDuringExecution += m => reported = m;
 
@@ -100,7 +91,6 @@ namespace Proofs.Tests.ICUMonitorServices
                 Assert.Contains("not defined", reported);
 
                 // The audit trail sends its patients and mnemonics from its work queue; the stand-in refuses the command too.
-                ServiceLayer.Instance.AddIdentifiers("AuditTrail", new ECFCommand("AuditTrail", "Epic.Clinical.ICU.AuditTrail"));
                 var patients = AuditTrail.GetPatientsFromPatientListEntries(new[] { new PatientListEntry { PatientID = "Z123", EnvironmentID = "PROOFS" }, null, new PatientListEntry() });
                 Assert.Single(patients);
                 var request = (AuditTrailRequest)ServiceLayer.Instance.BuildCommandRequest("AuditTrail", "EventDescriptor=EPIC_MONITOR^PatientList={{0}}^Mnemonics={{1}}",

@@ -1,5 +1,6 @@
 namespace Epic.Clinical.ICU
 {
+    using System.Collections.Generic;
     using System.Runtime.Serialization;
 
     // Requests of the monitor client's commands, built from their "^Name=value" parameter strings
@@ -80,5 +81,41 @@ namespace Epic.Clinical.ICU
     {
         [DataMember] public string VcgIDs { get; set; }
         [DataMember] public string OrdIDs { get; set; }
+    }
+
+    [DataContract]
+    public class UnloadLayoutRequest : ECFRequest
+    {
+    }
+
+    [DataContract]
+    public class TokenKeepAliveRequest : ECFRequest
+    {
+        [DataMember] public string UserToken { get; set; }
+    }
+
+    [DataContract]
+    public class FeatureTrackingRequest : ECFRequest
+    {
+        [DataMember] public List<Feature> Features { get; set; }
+        [DataMember] public string UserToken { get; set; }
+    }
+
+    [DataContract]
+    public class GetPatientSpecificProviderDetailsRequest : ECFRequest
+    {
+        [DataMember] public string ProviderUserId { get; set; }
+        [DataMember] public string PatientID { get; set; }
+        [DataMember] public string PatientDAT { get; set; }
+    }
+
+    [DataContract]
+    public class GetMultiPatientPAFDataRequest : ECFRequest
+    {
+        [DataMember] public string[] PAFList { get; set; }
+        [DataMember] public PAFPatientInfo[] Patients { get; set; }
+        [DataMember] public bool LoadPatientListNotifications { get; set; }
+        [DataMember] public object[] StartEvents { get; set; }
+        [DataMember] public object[] EndEvents { get; set; }
     }
 }

@@ -71,7 +71,7 @@ namespace Epic.Clinical.ICU
     [DataContract]
     public class LoadAvailableLayoutsResponse : ECFResponse
     {
-        [DataMember] public AvailableLayouts[] AvailableLayouts { get; set; }
+        [DataMember] public AvailableLayouts[] AvailableLayouts { get; set; } = new AvailableLayouts[0];
         [DataMember] public Dictionary<string, string> CodeLayouts { get; set; }
     }
 

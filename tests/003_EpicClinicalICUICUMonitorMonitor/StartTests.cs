@@ -1,0 +1,77 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Threading;
+using Epic.Clinical.ICU;
+using Epic.Clinical.ICU.ICUMonitor.MonitorView;
+using Epic.Clinical.ICU.ICUMonitor.Services;
+using EcfDatabaseServer;
+using Xunit;
+
+namespace Proofs.Tests.ICUMonitorMonitorView
+{
+    /// <summary>
+    /// The client's start (App.Main, the shell, OnStartup, the dashboard's LoadView) in its order up to where WPF begins,
+    /// against the database server stand-in with the shipped data set and Services.config, and the connection files
+    /// beside the program.
+    /// </summary>
+    [Collection("EcfServer")]
+    public class StartTests
+    {
+        [Fact]
+        public void TheStartConnectsThenLoadsItsSettingsLayoutsAPatientListAndEvents()
+        {
+            string dir = AppDomain.CurrentDomain.BaseDirectory;
+            using (var server = new EcfServer(DataSet.Load(Path.Combine(dir, "data.xml"))))
+            {
+                server.Start(0);
+                File.WriteAllText(Path.Combine(dir, "AppConnection.config"),
+                    "<ApplicationConnectionConfiguration xmlns='http://EpicSystems.com/Schemas/Foundations/2007-04/ECF/AppConnectionConfig'/>");
+                File.WriteAllText(Path.Combine(dir, "PROOFS.env.config"),
+                    "<EnvironmentConfiguration xmlns='http://epicsystems.com/schemas/Foundations/2007-04/ECF/EnvConfig'><LogicalEnvironments>" +
+                    "<LogicalEnvironment Id='PROOFS'><Connections><Connection><Hostname>127.0.0.1</Hostname><Port>" + server.Port +
+                    "</Port></Connection></Connections></LogicalEnvironment></LogicalEnvironments></EnvironmentConfiguration>");
+                ECFConnection.Initialize();
+
+                // The shell hands this provider to the culture manager, which loads the settings files through it.
+                var settings = new MonitorInternationalizationProvider().Initialize();
+                Assert.StartsWith("<COUNTRY>", settings.CountryInfo);
+                Assert.StartsWith("<LOCALE>", settings.LocaleInfo.Values.Single());
+
+                var info = (InitializeMonitorResponse)ServiceLayer.Instance.ExecuteCommand("InitializeMonitor", string.Empty, "1");
+                ServiceLayer.Instance.InitializationInfo = info;
+                Assert.Equal("MONITOR1", info.UserID);
+                Assert.Equal(PatientLookupMethod.UserSelect, info.PatientLookupMethod);
+                NotificationManager.StartNotifications(info);
+                LayoutInfoManager.Instance.UpdateAvailableLayoutsSynchronously(null);
+
+                // The default layout for a patient, asked for as LayoutInfoManager asks once a patient is admitted.
+                string layoutId = LayoutInfoManager.Instance.LayoutsInfo.AvailableLayouts[0].OriginalLayoutID;
+                var layout = (LoadDashboardLayoutResponse)ServiceLayer.Instance.ExecuteCommand(LayoutInfoManager.LOAD_DASHBOARD_LAYOUT_COMMAND_IDENTIFIER,
+                    "^LayoutID=" + layoutId + "^^PatientID=Z100^PatientDAT=66500^DisableViewOverrides=False", "1");
+                Assert.Equal(new[] { 60, 40 }, layout.ColumnWidths);
+                Assert.Equal(new[] { "FlowsheetWidget", "LabsWidget" }, layout.Widgets.Select(w => w.ClassName));
+                Assert.Equal("Epic.Clinical.ICU.GetLabResults", layout.Commands.Single(c => c.Identifier == "Labs").CommandName);
+
+                var list = (InitializePatientListResponse)ServiceLayer.Instance.ExecuteCommand("InitializePatientList", "^SystemListID=EAST", "1");
+                var rows = (GetPatientsFromListResponse)ServiceLayer.Instance.ExecuteCommand("LoadPatients", "InstanceID=" + list.InstanceID + "^SystemListID=EAST^DataFields={{0}}",
+                    "1", true, null, -1, true, new object[] { list.DataFields });
+                Assert.Equal(new[] { "Alpha, Anna", "E1" }, rows.Patients[0].PatientData);
+
+                // A view subscribes its patient; with no notification socket service the monitor polls for events.
+                NotificationManager.UpdatePatientSubscriptions("1", SubscriptionSource.PatientSpecificView,
+                    new PatientSubscription(new[] { new PatientIdentification("Z100", "", "") }, new List<PatientContextEnum> { PatientContextEnum.EpicMonitor }));
+                NotificationEvent ev = null;
+                for (int i = 0; i < 50 && ev == null; i++)
+                {
+                    Thread.Sleep(100);
+                    ev = ((GetEventsResponse)ServiceLayer.Instance.ExecuteCommand("GetEvents", "")).Events.SingleOrDefault();
+                }
+
+                Assert.Equal("Lab result ready", ev.Message);
+                Assert.True(ev.Instant >= info.StartupInstant);
+            }
+        }
+    }
+}
