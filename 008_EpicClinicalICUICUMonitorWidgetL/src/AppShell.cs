@@ -52,7 +52,34 @@ namespace Epic.Clinical.ICU.ICUMonitor.WidgetLibrary.LayoutControls
             this._regulatedDevicesInformation = new List<RegulatedDeviceInfo>();
             this.NotificationCenter = new NotificationCenterViewModel();
             NotificationSound = new NotificationSoundController();
+            NotificationManager.NewMonitorEvent += ShowNotification;
+        }
 
+        /// <summary>
+        /// Keeps the notification an event makes (a patient-list or user notification) in the
+        /// views' notification lists, drops a closed alert, and updates the notification centre.
+        /// </summary>
+        private void ShowNotification(object sender, MonitorEvent ev)
+        {
+            BaseNotificationViewModel notification = NotificationViewModelFactory.Instance.GenerateNotificationFromEvent(ev);
+            string closedID = null;
+            if (notification is PatientListNotificationViewModel patientListNotification)
+            {
+                if (!LayoutView.PLNotifications.TryGetValue(notification.PatientID, out List<PatientListNotificationViewModel> patientNotifications))
+                {
+                    LayoutView.PLNotifications[notification.PatientID] = patientNotifications = new List<PatientListNotificationViewModel>();
+                }
+                patientNotifications.Add(patientListNotification);
+            }
+            else if (notification is BaseUserNotificationViewModel userNotification)
+            {
+                LayoutView.UserNotifications[userNotification.NotificationID] = userNotification;
+            }
+            else if (ev.EventType != MonitorEventTypes.CloseAlert || ev.EventData == null || !ev.EventData.TryGetValue("NotificationID", out closedID) || !LayoutView.UserNotifications.Remove(closedID))
+            {
+                return;
+            }
+            NotificationCenter.UpdateNotifications();
         }
 
         private static AppShell _app;

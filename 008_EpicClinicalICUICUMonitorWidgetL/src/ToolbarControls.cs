@@ -60,6 +60,7 @@ namespace Epic.Clinical.ICU.ICUMonitor.WidgetLibrary.LayoutControls
             if (AppShell.App != null)
             {
                 DataContext = AppShell.App.NotificationCenter;
+                SetBinding(IsCheckedProperty, "IsOpen");
             }
         }
     }
