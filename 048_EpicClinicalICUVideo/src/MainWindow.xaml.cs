@@ -7,6 +7,9 @@ using Epic.Clinical.ICU.ICUMonitor.WidgetLibrary.VideoControls;
 
 namespace Epic.Clinical.ICU.Video
 {
+    /// <summary>
+    /// The video window: the video host control, driven by the view model of the run mode over the host's messages.
+    /// </summary>
     public partial class MainWindow : Window
     {
         private readonly WindowMessageHandler _messageHandler;
@@ -19,6 +22,12 @@ namespace Epic.Clinical.ICU.Video
             _messageHandler = new WindowMessageHandler(this, new VideoDataModel(), clientType);
             _messageHandler.QuitFunction = Close;
             DataContext = _messageHandler.VideoModel;
+            RunMode runMode;
+            Enum.TryParse(Convert.ToString(Application.Current.Properties["RunMode"]), out runMode);
+            VideoHost.DataContext = runMode == RunMode.RemoteUser ? new VARemoteUserVideoViewModel(_messageHandler)
+                : runMode == RunMode.BedsideUser ? (VideoHostControlViewModel)new VABedsideVideoViewModel(_messageHandler)
+                : new VAVideoVisitVideoViewModel(_messageHandler);
+            VideoHost.AddDelegates();
         }
 
         protected override void OnSourceInitialized(EventArgs e)
