@@ -24,7 +24,6 @@ namespace Epic.Clinical.ICU.ICUMonitor.Shell
         [STAThread]
         public static int Main(string[] args)
         {
-            MessageLogging.InitializeLogging();
             ECFConnection.Initialize();
             return new App().Run();
         }
@@ -32,6 +31,7 @@ namespace Epic.Clinical.ICU.ICUMonitor.Shell
         protected override void OnStartup(StartupEventArgs e)
         {
             base.OnStartup(e);
+            MessageLogging.InitializeLogging();
             Properties["ShowErrorStackTrace"] = false;
             InitializeMonitorResponse info = ServiceLayer.Instance.ExecuteCommand("InitializeMonitor", string.Empty, MainScreenIdentifier) as InitializeMonitorResponse;
             ServiceLayer.Instance.InitializationInfo = info;
