@@ -29,6 +29,7 @@ namespace Epic.EnterpriseMonitoring.DataAccessLayer
 
         private readonly object _lock = new object();
         private AlertDefinitionDS _alertDefinitionDS;
+        private object _version;
 
         public static AlertDAC GetInstance() => Instance;
 
@@ -39,14 +40,16 @@ namespace Epic.EnterpriseMonitoring.DataAccessLayer
             return dac;
         }
 
-        /// <summary>All alert definitions, read once and kept until EnsureCurrentDataset.</summary>
+        /// <summary>All alert definitions, kept until a change to them is stamped in the database (or EnsureCurrentDataset).</summary>
         public AlertDefinitionDS GetAlertDefinitionDS()
         {
+            var version = SetVersion("AlertDefinitions");
             lock (_lock)
             {
-                if (_alertDefinitionDS == null)
+                if (_alertDefinitionDS == null || !Equals(version, _version))
                 {
                     _alertDefinitionDS = SelectDefinitions("TRUE");
+                    _version = version;
                 }
                 return _alertDefinitionDS;
             }

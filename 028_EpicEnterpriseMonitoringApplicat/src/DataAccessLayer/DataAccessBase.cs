@@ -178,6 +178,12 @@ namespace Epic.EnterpriseMonitoring.DataAccessLayer
             }
         }
 
+        /// <summary>The number the last change to the named set (LogTypes, AlertDefinitions) stamped, or null before any.</summary>
+        protected object SetVersion(string name)
+        {
+            return Scalar("SELECT version FROM setversions WHERE name = @name", "@name", name);
+        }
+
         /// <summary>Parameters are given as name, value pairs: ("@id", 5, "@name", "x").</summary>
         protected int Execute(string sql, params object[] parameters)
         {

@@ -6,8 +6,8 @@ using Epic.EnterpriseMonitoring.ApplicationData;
 namespace Epic.EnterpriseMonitoring.DataAccessLayer
 {
     /// <summary>
-    /// The log types and their attributes. They are read once into a data set kept by the
-    /// instance; EnsureCurrentDataset reads them again.
+    /// The log types and their attributes, kept in a data set by the instance and read again
+    /// once a change to them is stamped in the database (or on EnsureCurrentDataset).
     /// </summary>
     public class LogTypeDAC : DataAccessBase
     {
@@ -15,6 +15,7 @@ namespace Epic.EnterpriseMonitoring.DataAccessLayer
 
         private readonly object _lock = new object();
         private LogTypeDS _logTypeDS;
+        private object _version;
 
         public static LogTypeDAC GetInstance() => Instance;
 
@@ -25,14 +26,16 @@ namespace Epic.EnterpriseMonitoring.DataAccessLayer
 
         private LogTypeDS GetLogTypeDS(int? commandTimeout)
         {
+            var version = SetVersion("LogTypes");
             lock (_lock)
             {
-                if (_logTypeDS == null)
+                if (_logTypeDS == null || !Equals(version, _version))
                 {
                     var ds = new LogTypeDS { EnforceConstraints = false };
                     Fill(ds.LogType, commandTimeout, "SELECT * FROM logtypes ORDER BY id");
                     Fill(ds.Attribute, commandTimeout, "SELECT * FROM attributes ORDER BY id");
                     _logTypeDS = ds;
+                    _version = version;
                 }
                 return _logTypeDS;
             }

@@ -104,3 +104,23 @@ CREATE TABLE IF NOT EXISTS latesthichecks (
 CREATE TABLE IF NOT EXISTS checkrelatedlogtypes (checkid int NOT NULL, logtypeid int NOT NULL, PRIMARY KEY (checkid, logtypeid));
 CREATE TABLE IF NOT EXISTS diagnosticattributes (attrid int PRIMARY KEY);
 CREATE TABLE IF NOT EXISTS diagnosticchecklocks (mnemonic text NOT NULL, resid int NOT NULL, acquired timestamp, PRIMARY KEY (mnemonic, resid));
+
+-- Each change to the log types or to the alert definitions stamps its set with a new number; the data access classes
+-- keep a set in memory until its number moves.
+CREATE TABLE IF NOT EXISTS setversions (name text PRIMARY KEY, version bigint NOT NULL);
+CREATE OR REPLACE FUNCTION stampsetversion() RETURNS trigger LANGUAGE plpgsql AS $$
+BEGIN
+    INSERT INTO setversions (name, version) VALUES (TG_ARGV[0], nextval('rowversions')) ON CONFLICT (name) DO UPDATE SET version = EXCLUDED.version;
+    RETURN NULL;
+END $$;
+DO $$
+DECLARE t text;
+BEGIN
+    FOREACH t IN ARRAY ARRAY['logtypes', 'attributes', 'alertattributes', 'alertcontexts', 'alerttimeslots', 'alertseverities', 'alertusers',
+                             'alertrecipientgroups', 'alertrecipientgroupmembership'] LOOP
+        IF NOT EXISTS (SELECT 1 FROM pg_trigger WHERE tgname = t || '_stamp') THEN
+            EXECUTE format('CREATE TRIGGER %I AFTER INSERT OR UPDATE OR DELETE OR TRUNCATE ON %I FOR EACH STATEMENT EXECUTE PROCEDURE stampsetversion(%L)',
+                           t || '_stamp', t, CASE WHEN t IN ('logtypes', 'attributes') THEN 'LogTypes' ELSE 'AlertDefinitions' END);
+        END IF;
+    END LOOP;
+END $$;
