@@ -40,6 +40,23 @@ CREATE TABLE IF NOT EXISTS logtypes (
 CREATE TABLE IF NOT EXISTS attributes (
     id int PRIMARY KEY, logtypeid int NOT NULL, name text NOT NULL, displayname text, datatype int NOT NULL DEFAULT 0,
     effectivestatus int NOT NULL DEFAULT 4, nullvalue text, storemaxsev boolean NOT NULL DEFAULT false, helptext text, secured boolean NOT NULL DEFAULT false);
+-- The log types and attributes the agents file (066's collectors, 044's version and validation results), as they name them.
+INSERT INTO logtypes (id, name, displayname, resourcetypeid, contextname) VALUES (601, 'PerfCheck', 'PerfCheck', 5, 'Benchmark'),
+    (602, 'WDPPing', 'Network Status', 5, 'Host'), (603, 'ServiceStatus', 'Service Status', 5, 'Service'),
+    (604, 'CitrixEUEMStartup', 'Citrix Startup', 5, 'Session'), (605, 'WDPVersion', 'Agent Version', 5, NULL),
+    (606, 'ApplicationValidationResults', 'Application Validation', 5, 'Validation Set'),
+    (607, 'ApplicationValidationCheckResults', 'Application Validation Checks', 5, 'Validation Check'),
+    (608, 'Processor', 'Processor', 5, 'Instance'), (609, 'Memory', 'Memory', 5, NULL), (610, 'Process', 'Process', 5, 'Process') ON CONFLICT DO NOTHING;
+INSERT INTO attributes (id, logtypeid, name, datatype) VALUES (60100, 601, 'WorkUnitsCompleted', 0), (60101, 601, 'TimeTaken', 0),
+    (60200, 602, 'Status', 1), (60201, 602, 'RoundtripTime', 0), (60202, 602, 'Details', 1), (60300, 603, 'Status', 1),
+    (60400, 604, 'AECD', 0), (60401, 604, 'IFDCD', 0), (60402, 604, 'SCCD', 0), (60403, 604, 'SCD', 0), (60404, 604, 'SSSD', 0),
+    (60405, 604, 'ClientMachineName', 1), (60406, 604, 'Username', 1), (60407, 604, 'ClientMachineIP', 1),
+    (60500, 605, 'VersionNumber', 1), (60501, 605, 'VersionName', 1), (60502, 605, 'OSVersionName', 1), (60600, 606, 'Status', 1),
+    (60700, 607, 'Status', 1), (60701, 607, 'Description', 1), (60702, 607, 'Messages', 1),
+    (60800, 608, '% Processor Time', 0), (60801, 608, 'Processor Count', 0),
+    (60900, 609, 'Available Mbytes', 0), (60901, 609, 'TotalMemoryMB', 0), (60902, 609, 'PercentAvailable', 0),
+    (61000, 610, '% Processor Time', 0), (61001, 610, '% Processor Time Scaled', 0), (61002, 610, 'ID Process', 0), (61003, 610, 'ProcessAgeHours', 0)
+    ON CONFLICT DO NOTHING;
 CREATE TABLE IF NOT EXISTS contexts (cntxid serial PRIMARY KEY, name text NOT NULL, logtypeid int NOT NULL DEFAULT 0, UNIQUE (name, logtypeid));
 CREATE TABLE IF NOT EXISTS logs (
     logid bigserial PRIMARY KEY, resid int NOT NULL, logtypeid int NOT NULL, cntxid int, context text, timestamp timestamp NOT NULL, appid int,
