@@ -34,13 +34,13 @@ namespace Epic.EnterpriseMonitoring.ApplicationLogic
             }
             string attrValue = attributeValue.Value;
             double attrValueNum=0.0;
-            // Only Int32 attributes get a numeric value. An empty value, or a Null/NotNull test,
+            // Only Int32 attributes get a numeric value. An empty value, or a IsEmpty/IsNotEmpty test,
             // leaves attrValueNum at 0.0, so each numeric case below checks for an empty value
             // again instead of comparing against that 0.0.
             if(attribRow.DataTypeEnum == AttributeDataType.Int32 
                 && !string.IsNullOrEmpty(attrValue)
-                && cndOprtr != ConditionOperator.Null 
-                && cndOprtr != ConditionOperator.NotNull)
+                && cndOprtr != ConditionOperator.IsEmpty 
+                && cndOprtr != ConditionOperator.IsNotEmpty)
             {
                 try
                 {
@@ -67,8 +67,8 @@ namespace Epic.EnterpriseMonitoring.ApplicationLogic
             string thresholdValue = _alertSevRec.Threshold;
             double thresholdValueNum = 0.0;
             if (attribRow.DataTypeEnum == AttributeDataType.Int32
-                && cndOprtr != ConditionOperator.Null
-                && cndOprtr != ConditionOperator.NotNull)
+                && cndOprtr != ConditionOperator.IsEmpty
+                && cndOprtr != ConditionOperator.IsNotEmpty)
             {
                 // An empty threshold on a numeric attribute is a non-match, not a comparison with
                 // 0.0.
@@ -111,7 +111,7 @@ namespace Epic.EnterpriseMonitoring.ApplicationLogic
                         return false;
                     }
                     return attrValueNum < thresholdValueNum;
-                case ConditionOperator.EqualTo:
+                case ConditionOperator.Equals:
                     if (attribRow.DataTypeEnum == AttributeDataType.Int32)
                     {
                         if (string.IsNullOrEmpty(attrValue))
@@ -126,7 +126,7 @@ namespace Epic.EnterpriseMonitoring.ApplicationLogic
                         // matters, and a null value equals only a null threshold.
                         return attrValue == thresholdValue;
                     }
-                case ConditionOperator.NotEqualTo:
+                case ConditionOperator.NotEquals:
                     if (attribRow.DataTypeEnum == AttributeDataType.Int32)
                     {
                         if (string.IsNullOrEmpty(attrValue))
@@ -139,7 +139,7 @@ namespace Epic.EnterpriseMonitoring.ApplicationLogic
                     {
                         return attrValue != thresholdValue;
                     }
-                case ConditionOperator.Like:
+                case ConditionOperator.Matches:
                     try
                     {
                         if (string.IsNullOrEmpty(thresholdValue))
@@ -168,25 +168,25 @@ namespace Epic.EnterpriseMonitoring.ApplicationLogic
                             }
                         };
                     }
-                case ConditionOperator.AtLeast:
+                case ConditionOperator.GreaterThanOrEqualTo:
                     if (string.IsNullOrEmpty(attrValue))
                     {
                         return false;
                     }
                     return attrValueNum >= thresholdValueNum;
-                case ConditionOperator.AtMost:
+                case ConditionOperator.LessThanOrEqualTo:
                     if (string.IsNullOrEmpty(attrValue))
                     {
                         return false;
                     }
                     return attrValueNum <= thresholdValueNum;
-                case ConditionOperator.Null:
+                case ConditionOperator.IsEmpty:
                     // Only a missing value counts. An empty string is not null and matches
-                    // NotNull.
+                    // IsNotEmpty.
                     return attrValue==null;
-                case ConditionOperator.NotNull:
+                case ConditionOperator.IsNotEmpty:
                     return attrValue != null;
-                case ConditionOperator.Older:
+                case ConditionOperator.TimeStampAge:
                     DateTime afterOffset;
                     TimeSpan offset;
                     // Matches when the value's timestamp plus the threshold period lies before the

@@ -69,14 +69,6 @@ namespace Epic.EnterpriseMonitoring.ApplicationData
         TimeStampAge,
         // Members its callers in other versions use.
         IsEmpty,
-        IsNotEmpty,
-        Null,
-        NotNull,
-        EqualTo,
-        NotEqualTo,
-        Like,
-        AtLeast,
-        AtMost,
-        Older
+        IsNotEmpty
     }
 }

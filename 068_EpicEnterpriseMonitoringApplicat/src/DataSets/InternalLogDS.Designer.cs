@@ -910,6 +910,7 @@ namespace Epic.EnterpriseMonitoring.ApplicationData {
                                 this.columnAttrID}, true));
                 this.columnLogID.AllowDBNull = false;
                 this.columnAttrID.AllowDBNull = false;
+                this.columnSeverity.DefaultValue = 0;
             }
             
             public AttributeValueRow NewAttributeValueRow() {
