@@ -253,7 +253,7 @@ namespace Epic.EnterpriseMonitoring.DataAccessLayer
         /// <summary>The latest values of the alert's log type for the resource and context.</summary>
         public DataTable GetLatestValuesForAlert(int? alertID, string context, int attrID, int resID)
         {
-            return Query("SELECT lv.attrid AS \"AttrID\", lv.value AS \"Value\", lv.severity AS \"Severity\", lv.timestamp AS \"TimeStamp\", lv.context AS \"Context\" " +
+            return Query("SELECT lv.attrid AS \"AttrID\", lv.value AS \"Value\", lv.severity AS \"Severity\", lv.timestamp AS \"LatestValueTime\", lv.context AS \"Context\" " +
                          "FROM latestvalues lv WHERE lv.resid = @resid AND coalesce(lv.context, '') = coalesce(@context, '') " +
                          "AND lv.attrid IN (SELECT id FROM attributes WHERE logtypeid = (SELECT logtypeid FROM attributes WHERE id = @attrid)) ORDER BY lv.attrid",
                 "@resid", resID, "@context", context, "@attrid", attrID);
