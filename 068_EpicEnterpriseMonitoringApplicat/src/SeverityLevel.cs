@@ -33,10 +33,6 @@ namespace Epic.EnterpriseMonitoring.ApplicationData
         /// Used to invoke emergency actions immediately
         /// </summary>
         [Description("Red")]
-        Red = 10,
-        // Members its callers in other versions use.
-        Warning = 11,
-        Severity = 12,
-        Exception = 13
+        Red = 10
     }
 }

@@ -115,13 +115,13 @@ namespace Epic.EnterpriseMonitoring.ApplicationLogic.ServiceHealth
                 var serviceHealthSeverity = (SeverityLevel)severityNumber;
                 switch (serviceHealthSeverity)
                 {
-                case SeverityLevel.Warning:
+                case SeverityLevel.Yellow:
                     statusMessage = setting.DefaultYellowMessage;
                     break;
-                case SeverityLevel.Severity:
+                case SeverityLevel.Orange:
                     statusMessage = setting.DefaultOrangeMessage;
                     break;
-                case SeverityLevel.Exception:
+                case SeverityLevel.Red:
                     statusMessage = setting.DefaultRedMessage;
                     break;
                 }
