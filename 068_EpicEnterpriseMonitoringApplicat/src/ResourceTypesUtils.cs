@@ -162,15 +162,18 @@ namespace Epic.EnterpriseMonitoring.ApplicationData
                    resType == ResourceTypes.CitrixFarm ||
                    resType == ResourceTypes.vSphereHost ||
                    resType == ResourceTypes.StargateClient ||
-                   // The machine and host the newer agents register for themselves (hostname only).
+                   // The machine and host the newer agents register for themselves, and the host of
+                   // their check service (hostname only).
                    resType == ResourceTypes.Machine ||
-                   resType == ResourceTypes.Host;
+                   resType == ResourceTypes.Host ||
+                   resType == ResourceTypes.HIEnterpriseIntegration;
         }
 
         public static bool IsInstance(this ResourceTypes resType)
         {
             return WindowsInstanceResTypes.Contains(resType) ||
-                   CacheInstanceResTypes.Contains(resType);
+                   CacheInstanceResTypes.Contains(resType) ||
+                   resType == ResourceTypes.PerfCounter;
         }
 
         public static bool IsEnvironment(this ResourceTypes resType)
