@@ -8,6 +8,7 @@ using System;
 using System.ServiceModel;
 using Epic.EnterpriseMonitoring.ApplicationData;
 using Epic.EnterpriseMonitoring.ApplicationLogic;
+using Epic.EnterpriseMonitoring.DataAccessLayer;
 
 namespace DataFilerServiceHost
 {
@@ -52,6 +53,18 @@ namespace DataFilerServiceHost
 
         [OperationContract(Action = Names.Ns + "/UpdateHostHttps", ReplyAction = Names.Ns + "/IDataFilerService/UpdateHostHttpsResponse")]
         int UpdateHostHttps(string FullyQualifiedDomainName, string hostname, string instance, string environment, bool useHttps);
+
+        [OperationContract(Action = Names.Ns + "/DisableAlertingOnResource", ReplyAction = Names.Ns + "/IDataFilerService/DisableAlertingOnResource")]
+        [XmlSerializerFormat]
+        int DisableAlertingOnResource(string FullyQualifiedDomainName, string HostName, string Instance, string Environment, int DurationInMinutes, bool DisableChildResources);
+
+        [OperationContract(Action = Names.Ns + "/EnableAlertingOnResource", ReplyAction = Names.Ns + "/IDataFilerService/EnableAlertingOnResource")]
+        [XmlSerializerFormat]
+        int EnableAlertingOnResource(string FullyQualifiedDomainName, string HostName, string Instance, string Environment, bool EnableChildResources);
+
+        [OperationContract(Action = Names.Ns + "/RemoveResource", ReplyAction = Names.Ns + "/IDataFilerService/RemoveResourceResponse")]
+        [XmlSerializerFormat]
+        int RemoveResource(string FullyQualifiedDomainName, string HostName, string Instance, string Environment);
     }
 
     [ServiceBehavior(InstanceContextMode = InstanceContextMode.Single, ConcurrencyMode = ConcurrencyMode.Multiple)]
@@ -69,7 +82,7 @@ namespace DataFilerServiceHost
             => (int)DataFiler.InternalLogData(FullyQualifiedDomainName, HostName, Instance, Environment, Entries, true);
 
         public int LogOldData(string FullyQualifiedDomainName, string HostName, string Instance, string Environment, EntryList Entries)
-            => (int)DataFiler.InternalLogData(FullyQualifiedDomainName, HostName, Instance, Environment, Entries, true);
+            => (int)DataFiler.InternalLogData(FullyQualifiedDomainName, HostName, Instance, Environment, Entries, false);
 
         public int RegisterHost(string FullyQualifiedDomainName, string HostName, string instance, string environment, int Port)
             => DataFiler.RegisterHost(FullyQualifiedDomainName, HostName, instance, environment, Port);
@@ -78,23 +91,27 @@ namespace DataFilerServiceHost
         public string HIChkServiceHostConnectivityDetails(string FullyQualifiedDomainName, string hostName, string instance, string application, int port, bool useHttps)
             => CheckHelper.HIChkServiceHostConnectivityDetails(FullyQualifiedDomainName, hostName, instance, application, port, useHttps);
 
-        // The site's own store of a host's network name and https flag is not in this repository:
-        // the stand-in stores neither; it answers 1 where the host's resource is registered, -1 where it is not.
-        private int RegisteredHostResult(string fqdn, string hostname, string instance, string environment)
+        /// <summary>Stores the network name or the https flag on the host row of the registered resource; -1 where none is registered.</summary>
+        private static int UpdateHost(string fqdn, string hostname, string instance, string environment, string networkName, bool? useHttps)
         {
-            var resource = Epic.EnterpriseMonitoring.DataAccessLayer.ResourceDAC.GetInstance().SelectResource(fqdn, hostname, instance, environment);
-            if (resource == null)
-            {
-                return -1;
-            }
-            return 1;
+            var resource = ResourceDAC.GetInstance().SelectResource(fqdn, hostname, instance, environment);
+            return resource == null ? -1 : ResourceDAC.GetInstance().UpdateHostNetworkNameAndHttps(resource.ID, networkName, useHttps);
         }
 
         public int UpdateHostNetworkName(string FullyQualifiedDomainName, string hostname, string instance, string environment, string customNetworkName)
-            => RegisteredHostResult(FullyQualifiedDomainName, hostname, instance, environment);
+            => UpdateHost(FullyQualifiedDomainName, hostname, instance, environment, customNetworkName, null);
 
         public int UpdateHostHttps(string FullyQualifiedDomainName, string hostname, string instance, string environment, bool useHttps)
-            => RegisteredHostResult(FullyQualifiedDomainName, hostname, instance, environment);
+            => UpdateHost(FullyQualifiedDomainName, hostname, instance, environment, null, useHttps);
+
+        public int DisableAlertingOnResource(string FullyQualifiedDomainName, string HostName, string Instance, string Environment, int DurationInMinutes, bool DisableChildResources)
+            => DataFiler.UpdateAlertingDisabledOnResource(FullyQualifiedDomainName, HostName, Instance, Environment, true, DurationInMinutes, DisableChildResources);
+
+        public int EnableAlertingOnResource(string FullyQualifiedDomainName, string HostName, string Instance, string Environment, bool EnableChildResources)
+            => DataFiler.UpdateAlertingDisabledOnResource(FullyQualifiedDomainName, HostName, Instance, Environment, false, 0, EnableChildResources);
+
+        public int RemoveResource(string FullyQualifiedDomainName, string HostName, string Instance, string Environment)
+            => DataFiler.UpdateResourceDelete(FullyQualifiedDomainName, HostName, Instance, Environment, true);
 
         /// <summary>Serves the data filer on the URL (http) until the host is closed.</summary>
         public static ServiceHost Open(string url)

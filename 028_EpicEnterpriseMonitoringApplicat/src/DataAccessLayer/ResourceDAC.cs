@@ -129,6 +129,13 @@ namespace Epic.EnterpriseMonitoring.DataAccessLayer
                 "@resid", resID, "@name", hostName, "@port", port, "@https", useHttps);
         }
 
+        /// <summary>Sets the network name and the https flag of the resource's host row (each where given); the rows changed.</summary>
+        public int UpdateHostNetworkNameAndHttps(int resID, string networkName, bool? useHttps)
+        {
+            return Execute("UPDATE hosts SET name = coalesce(@name, name), pullhttps = coalesce(@https, pullhttps) WHERE resid = @resid",
+                "@resid", resID, "@name", networkName, "@https", useHttps);
+        }
+
         /// <summary>Sets or clears alerting disabled; a duration in minutes sets when it expires, none means until cleared.</summary>
         public void UpdateAlertingDisabled(int resID, bool alertingDisabled, int? durationInMinutes)
         {
