@@ -1,10 +1,12 @@
 using System;
+using System.Linq;
 using System.Net;
 using System.Text;
 using DataFilerServiceHost;
 using Epic.EnterpriseMonitoring;
 using Epic.EnterpriseMonitoring.ApplicationData;
 using Epic.EnterpriseMonitoring.ApplicationLogic;
+using Epic.EnterpriseMonitoring.ApplicationLogic.ServiceHealth;
 using Epic.EnterpriseMonitoring.DataAccessLayer;
 using Xunit;
 
@@ -16,7 +18,7 @@ namespace Proofs.Tests.EnterpriseMonitoring
         private static EntryList Load(string value)
         {
             var entries = new EntryList();
-            entries.AddAttribute(MonitoringDatabase.LogTypeName, "cpu0", "Load", value);
+            entries.AddAttribute(MonitoringDatabase.LogTypeName, "_Total", "% Processor Time", value);
             return entries;
         }
 
@@ -25,35 +27,126 @@ namespace Proofs.Tests.EnterpriseMonitoring
         private static DataFilerServiceClient Client(string url)
             => new DataFilerServiceClient(HICheckCommon.GetBasicHttpBinding(new Uri(url)), new System.ServiceModel.EndpointAddress(url));
 
+        private static string NewHost() => "proofs-" + Guid.NewGuid().ToString("N").Substring(0, 8);
+
+        private static ResourcePropertiesWrapper Type(ResourceTypes type) => new ResourcePropertiesWrapper { rd = new ResourceProperties { TypeID = type } };
+
+        /// <summary>A red threshold on the attribute for the resource, as the admin side builds it.</summary>
+        internal static AlertDefinitionDS Threshold(int attrID, int resID, string value, ConditionOperator op = ConditionOperator.GreaterThan)
+        {
+            var threshold = new AlertDefinitionSet.AlertSeverity { Severity = (short)SeverityLevel.Red, SetName = "Default", OperatorEnum = op, Threshold = value, Extent = 0 };
+            var slot = new AlertDefinitionSet.AlertTimeSlot { LineNumber = 1, AlertSeverities = { threshold } };
+            var context = new AlertDefinitionSet.AlertContext { Context = "*", ClassName = "", LineNumber = 1, AlertTimeSlots = { slot } };
+            var definitions = new AlertDefinitionDS();
+            new AlertDefinitionSet { AlertAttributes = { new AlertDefinitionSet.AlertAttribute { AttrID = attrID, ResID = resID, AlertContexts = { context } } } }.UpdateAlertDefinitionDS(definitions);
+            return definitions;
+        }
+
         [Fact]
         public void DataFiler_FilesMetricsSentOverSoapAndRaisesTheAlertOfTheThresholdSet()
         {
             MonitoringDatabase.Prepare();
-            string host = "proofs-" + Guid.NewGuid().ToString("N").Substring(0, 8);
+            string host = NewHost();
             string url = $"http://127.0.0.1:{MonitoringDatabase.FreePort()}/DataFiler.svc";
             using (DataFilerService.Open(url))
             {
                 var client = Client(url);
-                int resID = client.RegisterResource(host, "", "", new ResourcePropertiesWrapper { rd = new ResourceProperties { TypeID = ResourceTypes.WindowsHost } });
+                int resID = client.RegisterResource(host, "", "", Type(ResourceTypes.WindowsHost));
                 Assert.True(resID > 0);
 
                 // The threshold: Load above 90 is red, for this resource.
-                var threshold = new AlertDefinitionSet.AlertSeverity { Severity = (short)SeverityLevel.Red, SetName = "Default", OperatorEnum = ConditionOperator.GreaterThan, Threshold = "90", Extent = 0 };
-                var slot = new AlertDefinitionSet.AlertTimeSlot { LineNumber = 1, AlertSeverities = { threshold } };
-                var context = new AlertDefinitionSet.AlertContext { Context = "*", ClassName = "", LineNumber = 1, AlertTimeSlots = { slot } };
-                var set = new AlertDefinitionSet { AlertAttributes = { new AlertDefinitionSet.AlertAttribute { AttrID = MonitoringDatabase.LoadAttrID, ResID = resID, AlertContexts = { context } } } };
-                var definitions = new AlertDefinitionDS();
-                set.UpdateAlertDefinitionDS(definitions);
-                Assert.Equal("", AlertDefinitionALC.SaveData(definitions, "proofs", "session", LockAcquisitionMode.Normal));
+                Assert.Equal("", AlertDefinitionALC.SaveData(Threshold(MonitoringDatabase.LoadAttrID, resID, "90"), "proofs", "session", LockAcquisitionMode.Normal));
 
                 Assert.Equal(0, client.LogData(host, host, "", "", Load("42"), 0));
+                // Old data is filed without alert checks.
+                Assert.Equal(0, client.LogOldData(host, host, "", "", Load("97")));
                 Assert.Equal(0L, MonitoringDatabase.Scalar("SELECT count(*) FROM currentalerts WHERE resid = @r AND active", "@r", resID));
                 Assert.Equal(0, client.LogData(host, host, "", "", Load("95"), 0));
 
-                Assert.Equal(2L, MonitoringDatabase.Scalar("SELECT count(*) FROM logs WHERE resid = @r", "@r", resID));
+                Assert.Equal(3L, MonitoringDatabase.Scalar("SELECT count(*) FROM logs WHERE resid = @r", "@r", resID));
                 Assert.Equal("95", MonitoringDatabase.Scalar("SELECT value FROM latestvalues WHERE resid = @r AND attrid = @a", "@r", resID, "@a", MonitoringDatabase.LoadAttrID));
                 Assert.Equal((short)10, MonitoringDatabase.Scalar("SELECT severity FROM currentalerts WHERE resid = @r AND active", "@r", resID));
+                // The alert's detail view shows when the latest value came.
+                var details = new AlertThresholdALC().GetDetails(resID, MonitoringDatabase.LoadAttrID, "_Total", DateTime.UtcNow, "95", 10);
+                Assert.False(details.Rows[0].IsNull("LatestValueTime"));
             }
+        }
+
+        // An attribute the admin side adds and a threshold another server process saves, both after this filer read its sets.
+        [Fact]
+        public void DataFiler_SeesAttributesAndThresholdsSavedAfterItStarted()
+        {
+            MonitoringDatabase.Prepare();
+            MonitoringDatabase.Execute("DELETE FROM attributes WHERE id = 99000001");
+            string host = NewHost(), url = $"http://127.0.0.1:{MonitoringDatabase.FreePort()}/DataFiler.svc";
+            using (DataFilerService.Open(url))
+            {
+                var client = Client(url);
+                int resID = client.RegisterResource(host, "", "", Type(ResourceTypes.WindowsHost));
+                Assert.Equal(0, client.LogData(host, host, "", "", Load("42"), 0));
+
+                MonitoringDatabase.Execute("INSERT INTO attributes (id, logtypeid, name) VALUES (99000001, 608, 'Proofs Queue')");
+                var otherServer = AlertDAC.GetNewInstanceWithTransaction(System.Data.IsolationLevel.ReadCommitted);
+                otherServer.SaveAlertDefinitions(Threshold(99000001, resID, "5"));
+                otherServer.CommitTransaction();
+                var entries = new EntryList();
+                entries.AddAttribute(MonitoringDatabase.LogTypeName, "_Total", "Proofs Queue", "9");
+                Assert.Equal(0, client.LogData(host, host, "", "", entries, 0));
+
+                Assert.Equal((short)10, MonitoringDatabase.Scalar("SELECT severity FROM currentalerts WHERE resid = @r AND attrid = 99000001 AND active", "@r", resID));
+            }
+        }
+
+        [Fact]
+        public void DataFiler_StoresWhatTheAgentsSendAboutTheirHostsAndResources()
+        {
+            MonitoringDatabase.Prepare();
+            string host = NewHost(), url = $"http://127.0.0.1:{MonitoringDatabase.FreePort()}/DataFiler.svc";
+            using (DataFilerService.Open(url))
+            {
+                var client = Client(url);
+                int resID = client.RegisterResource(host, "", "", Type(ResourceTypes.WindowsHost));
+                Assert.True(client.RegisterResource(host, "Processor", "", Type(ResourceTypes.PerfCounter)) > 0);
+                Assert.Equal(1, client.RegisterHost(host, host, "", "", 4242));
+                Assert.Equal(1, client.UpdateHostNetworkName(host, host, "", "", "net-" + host));
+                Assert.Equal(1, client.UpdateHostHttps(host, host, "", "", true));
+                Assert.Equal(resID, client.DisableAlertingOnResource(host, host, "", "", 30, false));
+                string State() => (string)MonitoringDatabase.Scalar("SELECT h.name || ' ' || h.pullhttps || ' ' || r.alertingdisabled || ' ' || r.markfordelete " +
+                                                                    "FROM resources r JOIN hosts h ON h.resid = r.id WHERE r.id = @r", "@r", resID);
+                Assert.Equal($"net-{host} true true false", State());
+
+                Assert.Equal(resID, client.EnableAlertingOnResource(host, host, "", "", false));
+                Assert.Equal(resID, client.RemoveResource(host, host, "", ""));
+                Assert.Equal($"net-{host} true false true", State());
+            }
+        }
+
+        [Fact]
+        public void AlertTest_AnswersTheThresholdATextValueMeets()
+        {
+            MonitoringDatabase.Prepare();
+            int resID = DataFiler.InternalRegisterResource(NewHost(), "", "", new ResourceProperties { TypeID = ResourceTypes.WindowsHost });
+            var definitions = Threshold(60300, resID, "Stopped", ConditionOperator.Equals);
+
+            Assert.Equal((short)10, definitions.Test(60300, resID, 603, DateTime.UtcNow, "cron", "Stopped")?.Severity);
+            Assert.Null(definitions.Test(60300, resID, 603, DateTime.UtcNow, "cron", "Running"));
+        }
+
+        [Fact]
+        public void ServiceHealth_CountsTheActiveAlertsOfTheServicesResources()
+        {
+            MonitoringDatabase.Prepare();
+            int resID = DataFiler.InternalRegisterResource(NewHost(), "", "", new ResourceProperties { TypeID = ResourceTypes.WindowsHost });
+            MonitoringDatabase.Execute("INSERT INTO currentalerts (resid, attrid, severity, alertsvrid, active) VALUES (@r, 60300, 10, 0, true)", "@r", resID);
+            var rows = new ResourceDS();
+            var serviceRow = (ResourceDS.ServiceRow)rows.Tables["Service"].Rows.Add(1, "Proofs", null, null, null, false, null, null, null, DateTime.UtcNow, false);
+            var attribute = (ResourceDS.Service_AttributeRow)rows.Tables["Service_Attribute"].Rows.Add(1, 60300, null, 1.0, false, true, true, true);
+            var service = new ServiceSettings(serviceRow) { ResourceIDs = { resID }, ServiceAttributes = { new ServiceAttribute(attribute) } };
+            service.ServiceEnvironments.Add(new ServiceEnvironment { SourceResourceIDs = new[] { resID }, DestinationResourceIDs = new[] { resID } });
+
+            var health = new ServiceHealthProvider().GetServiceHealth(new[] { service }, 60000, false);
+
+            Assert.Equal(1, health.Single().ServiceResult.ServiceAlertCounts.RedAlertCount);
         }
 
         [Fact]

@@ -11,19 +11,15 @@ namespace Proofs.Tests.EnterpriseMonitoring
     /// </summary>
     internal static class MonitoringDatabase
     {
-        public const int LogTypeID = 990001;
-        public const string LogTypeName = "ProofsLoad";
-        public const int LoadAttrID = 99000101;
+        // A log type and attribute the schema ships (the processor counter of 066's collector).
+        public const string LogTypeName = "Processor";
+        public const int LoadAttrID = 60800;
 
         public static void Prepare()
         {
             if (string.IsNullOrEmpty(Environment.GetEnvironmentVariable("SYSTEMPULSE_DB")))
                 Environment.SetEnvironmentVariable("SYSTEMPULSE_DB", "Host=127.0.0.1;Port=5432;Username=systempulse;Password=systempulse;Database=systempulse");
             Epic.EnterpriseMonitoring.DataAccessLayer.DataAccessBase.Ping();
-            Execute("INSERT INTO logtypes (id, name, displayname, resourcetypeid, contextname) VALUES (@id, @name, 'Load', 5, 'Processor') ON CONFLICT DO NOTHING",
-                "@id", LogTypeID, "@name", LogTypeName);
-            Execute("INSERT INTO attributes (id, logtypeid, name, displayname, datatype) VALUES (@id, @lt, 'Load', 'Load %', 0) ON CONFLICT DO NOTHING",
-                "@id", LoadAttrID, "@lt", LogTypeID);
         }
 
         public static object Scalar(string sql, params object[] parameters)

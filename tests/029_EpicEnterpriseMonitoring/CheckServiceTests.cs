@@ -63,6 +63,7 @@ namespace Proofs.Tests.EnterpriseMonitoring
         public void Ambassador_OpensTheCheckServiceTheServerPingsBackAndItAnswersAChecksRequest()
         {
             MonitoringDatabase.Prepare();
+            MonitoringDatabase.Execute("DELETE FROM resources WHERE hostname = 'localhost'");
             string filerUrl = $"http://127.0.0.1:{MonitoringDatabase.FreePort()}/DataFiler.svc";
             using (DataFilerService.Open(filerUrl))
             {
@@ -78,9 +79,13 @@ namespace Proofs.Tests.EnterpriseMonitoring
                 agent.DoCallBack(ResolveFromTestFolder);
                 agent.ExecuteAssembly(Path.Combine(agentFolder, "DataFilerServiceHost.exe"));
                 agent.SetData("filerUrl", filerUrl);
-                agent.SetData("checkPort", MonitoringDatabase.FreePort());
+                int checkPort = MonitoringDatabase.FreePort();
+                agent.SetData("checkPort", checkPort);
                 agent.DoCallBack(AgentSide);
                 Assert.Equal($"False ok processors={Environment.ProcessorCount} NotSupportedOnClient", agent.GetData("result"));
+                // The server knows the check host (registered as the agent's integration host) and its port.
+                Assert.Equal(checkPort, MonitoringDatabase.Scalar("SELECT h.pulllistenerport FROM hosts h JOIN resources r ON r.id = h.resid " +
+                                                                  "WHERE r.hostname = 'localhost' AND r.resourcetypeid = @t", "@t", (int)ResourceTypes.HIEnterpriseIntegration));
                 AppDomain.Unload(agent);
             }
         }

@@ -48,19 +48,8 @@ namespace Proofs.Tests.EpicReleaseMonitoring
 
         internal static object ResID(string host) => MonitoringDatabase.Scalar("SELECT max(id) FROM resources WHERE hostname = @h AND instance = ''", "@h", host);
 
-        internal const int WorkUnitsAttrID = 99004401;
-
-        // The log type of 066's PerfCheck collector, as the monitoring server defines it.
-        internal static void PreparePerfCheck()
-        {
-            MonitoringDatabase.Prepare();
-            MonitoringDatabase.Execute("INSERT INTO logtypes (id, name, displayname, resourcetypeid, contextname) VALUES (990044, 'PerfCheck', 'PerfCheck', 33, 'Benchmark') ON CONFLICT DO NOTHING");
-            MonitoringDatabase.Execute("INSERT INTO attributes (id, logtypeid, name, datatype) VALUES (@w, 990044, 'WorkUnitsCompleted', 0), (99004402, 990044, 'TimeTaken', 0) ON CONFLICT DO NOTHING", "@w", WorkUnitsAttrID);
-            // And those of the agent's version and validation results.
-            MonitoringDatabase.Execute("INSERT INTO logtypes (id, name, resourcetypeid) VALUES (990045, 'WDPVersion', 33), (990046, 'ApplicationValidationResults', 33), (990047, 'ApplicationValidationCheckResults', 33) ON CONFLICT DO NOTHING");
-            MonitoringDatabase.Execute("INSERT INTO attributes (id, logtypeid, name, datatype) VALUES (99004501, 990045, 'VersionNumber', 1), (99004502, 990045, 'VersionName', 1), (99004503, 990045, 'OSVersionName', 1), " +
-                "(99004601, 990046, 'Status', 1), (99004701, 990047, 'Status', 1), (99004702, 990047, 'Description', 1), (99004703, 990047, 'Messages', 1) ON CONFLICT DO NOTHING");
-        }
+        // The attributes the schema ships for 066's PerfCheck collector and the agent's version and validation results.
+        internal const int WorkUnitsAttrID = 60100, VersionAttrID = 60500, ValidationStatusAttrID = 60600, CheckStatusAttrID = 60700;
 
         internal static object Latest(object resID, int attrID, string context)
             => MonitoringDatabase.Scalar("SELECT value FROM latestvalues WHERE resid = @r AND attrid = @a AND context = @c", "@r", resID, "@a", attrID, "@c", context);
@@ -68,7 +57,7 @@ namespace Proofs.Tests.EpicReleaseMonitoring
         [Fact]
         public void Agent_RegistersThisMachineAndTheBenchmarksItRunsRaiseTheAlertOfTheThresholdSet()
         {
-            PreparePerfCheck();
+            MonitoringDatabase.Prepare();
             string url = $"http://127.0.0.1:{MonitoringDatabase.FreePort()}/DataFiler.svc";
             using (DataFilerService.Open(url))
             {
@@ -79,11 +68,7 @@ namespace Proofs.Tests.EpicReleaseMonitoring
                 MonitoringDatabase.Execute("UPDATE currentalerts SET active = false WHERE resid = @r", "@r", resID);
 
                 // The threshold: more than 2 work units in a benchmark is red.
-                var threshold = new AlertDefinitionSet.AlertSeverity { Severity = (short)SeverityLevel.Red, SetName = "Default", OperatorEnum = ConditionOperator.GreaterThan, Threshold = "2", Extent = 0 };
-                var context = new AlertDefinitionSet.AlertContext { Context = "*", ClassName = "", LineNumber = 1, AlertTimeSlots = { new AlertDefinitionSet.AlertTimeSlot { LineNumber = 1, AlertSeverities = { threshold } } } };
-                var definitions = new AlertDefinitionDS();
-                new AlertDefinitionSet { AlertAttributes = { new AlertDefinitionSet.AlertAttribute { AttrID = WorkUnitsAttrID, ResID = resID, AlertContexts = { context } } } }.UpdateAlertDefinitionDS(definitions);
-                Assert.Equal("", AlertDefinitionALC.SaveData(definitions, "proofs", "session", LockAcquisitionMode.Normal));
+                Assert.Equal("", AlertDefinitionALC.SaveData(DataFilerTests.Threshold(WorkUnitsAttrID, resID, "2"), "proofs", "session", LockAcquisitionMode.Normal));
 
                 // The machine's monitoring group, as the agent's configuration names it.
                 string app = ProgramRunner.TempFolder("agent");
@@ -107,7 +92,7 @@ namespace Proofs.Tests.EpicReleaseMonitoring
         [Fact]
         public void Reporter_SendsToEveryServer_AndReportsTheOneThatDoesNotAnswer()
         {
-            PreparePerfCheck();
+            MonitoringDatabase.Prepare();
             string url = $"http://127.0.0.1:{MonitoringDatabase.FreePort()}/DataFiler.svc";
             string gone = $"http://127.0.0.1:{MonitoringDatabase.FreePort()}/DataFiler.svc";
             using (DataFilerService.Open(url))
@@ -130,7 +115,7 @@ namespace Proofs.Tests.EpicReleaseMonitoring
         [Fact]
         public void Agent_SendsItsVersionAndOneBatchOfValidationResults()
         {
-            PreparePerfCheck();
+            MonitoringDatabase.Prepare();
             string url = $"http://127.0.0.1:{MonitoringDatabase.FreePort()}/DataFiler.svc";
             using (DataFilerService.Open(url))
             {
@@ -145,9 +130,9 @@ namespace Proofs.Tests.EpicReleaseMonitoring
 
                 Assert.Empty(logger.Lines);
                 object resID = ResID(Environment.MachineName);
-                Assert.Equal("10.2.3", Latest(resID, 99004501, ""));
-                Assert.Equal("Error", Latest(resID, 99004601, "Kiosk^Grp^2.0"));
-                Assert.Equal("Error", MonitoringDatabase.Scalar("SELECT value FROM latestvalues WHERE resid = @r AND attrid = 99004701 AND context LIKE 'Kiosk^Grp^2.0^FileSystem:%'", "@r", resID));
+                Assert.Equal("10.2.3", Latest(resID, VersionAttrID, ""));
+                Assert.Equal("Error", Latest(resID, ValidationStatusAttrID, "Kiosk^Grp^2.0"));
+                Assert.Equal("Error", MonitoringDatabase.Scalar("SELECT value FROM latestvalues WHERE resid = @r AND attrid = @a AND context LIKE 'Kiosk^Grp^2.0^FileSystem:%'", "@r", resID, "@a", CheckStatusAttrID));
             }
         }
 
