@@ -34,7 +34,7 @@ namespace Epic.EnterpriseMonitoring.ApplicationLogic
             }
             string attrValue = attributeValue.Value;
             double attrValueNum=0.0;
-            // Only Int32 attributes get a numeric value. An empty value, or a IsEmpty/IsNotEmpty test,
+            // Only Int32 attributes get a numeric value. An empty value, or an IsEmpty/IsNotEmpty test,
             // leaves attrValueNum at 0.0, so each numeric case below checks for an empty value
             // again instead of comparing against that 0.0.
             if(attribRow.DataTypeEnum == AttributeDataType.Int32 
