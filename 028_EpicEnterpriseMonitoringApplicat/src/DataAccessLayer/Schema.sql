@@ -40,6 +40,23 @@ CREATE TABLE IF NOT EXISTS logtypes (
 CREATE TABLE IF NOT EXISTS attributes (
     id int PRIMARY KEY, logtypeid int NOT NULL, name text NOT NULL, displayname text, datatype int NOT NULL DEFAULT 0,
     effectivestatus int NOT NULL DEFAULT 4, nullvalue text, storemaxsev boolean NOT NULL DEFAULT false, helptext text, secured boolean NOT NULL DEFAULT false);
+-- The log types and attributes the agents file (066's collectors, 044's version and validation results), as they name them.
+INSERT INTO logtypes (id, name, displayname, resourcetypeid, contextname) VALUES (601, 'PerfCheck', 'PerfCheck', 5, 'Benchmark'),
+    (602, 'WDPPing', 'Network Status', 5, 'Host'), (603, 'ServiceStatus', 'Service Status', 5, 'Service'),
+    (604, 'CitrixEUEMStartup', 'Citrix Startup', 5, 'Session'), (605, 'WDPVersion', 'Agent Version', 5, NULL),
+    (606, 'ApplicationValidationResults', 'Application Validation', 5, 'Validation Set'),
+    (607, 'ApplicationValidationCheckResults', 'Application Validation Checks', 5, 'Validation Check'),
+    (608, 'Processor', 'Processor', 5, 'Instance'), (609, 'Memory', 'Memory', 5, NULL), (610, 'Process', 'Process', 5, 'Process') ON CONFLICT DO NOTHING;
+INSERT INTO attributes (id, logtypeid, name, datatype) VALUES (60100, 601, 'WorkUnitsCompleted', 0), (60101, 601, 'TimeTaken', 0),
+    (60200, 602, 'Status', 1), (60201, 602, 'RoundtripTime', 0), (60202, 602, 'Details', 1), (60300, 603, 'Status', 1),
+    (60400, 604, 'AECD', 0), (60401, 604, 'IFDCD', 0), (60402, 604, 'SCCD', 0), (60403, 604, 'SCD', 0), (60404, 604, 'SSSD', 0),
+    (60405, 604, 'ClientMachineName', 1), (60406, 604, 'Username', 1), (60407, 604, 'ClientMachineIP', 1),
+    (60500, 605, 'VersionNumber', 1), (60501, 605, 'VersionName', 1), (60502, 605, 'OSVersionName', 1), (60600, 606, 'Status', 1),
+    (60700, 607, 'Status', 1), (60701, 607, 'Description', 1), (60702, 607, 'Messages', 1),
+    (60800, 608, '% Processor Time', 0), (60801, 608, 'Processor Count', 0),
+    (60900, 609, 'Available Mbytes', 0), (60901, 609, 'TotalMemoryMB', 0), (60902, 609, 'PercentAvailable', 0),
+    (61000, 610, '% Processor Time', 0), (61001, 610, '% Processor Time Scaled', 0), (61002, 610, 'ID Process', 0), (61003, 610, 'ProcessAgeHours', 0)
+    ON CONFLICT DO NOTHING;
 CREATE TABLE IF NOT EXISTS contexts (cntxid serial PRIMARY KEY, name text NOT NULL, logtypeid int NOT NULL DEFAULT 0, UNIQUE (name, logtypeid));
 CREATE TABLE IF NOT EXISTS logs (
     logid bigserial PRIMARY KEY, resid int NOT NULL, logtypeid int NOT NULL, cntxid int, context text, timestamp timestamp NOT NULL, appid int,
@@ -104,3 +121,23 @@ CREATE TABLE IF NOT EXISTS latesthichecks (
 CREATE TABLE IF NOT EXISTS checkrelatedlogtypes (checkid int NOT NULL, logtypeid int NOT NULL, PRIMARY KEY (checkid, logtypeid));
 CREATE TABLE IF NOT EXISTS diagnosticattributes (attrid int PRIMARY KEY);
 CREATE TABLE IF NOT EXISTS diagnosticchecklocks (mnemonic text NOT NULL, resid int NOT NULL, acquired timestamp, PRIMARY KEY (mnemonic, resid));
+
+-- Each change to the log types or to the alert definitions stamps its set with a new number; the data access classes
+-- keep a set in memory until its number moves.
+CREATE TABLE IF NOT EXISTS setversions (name text PRIMARY KEY, version bigint NOT NULL);
+CREATE OR REPLACE FUNCTION stampsetversion() RETURNS trigger LANGUAGE plpgsql AS $$
+BEGIN
+    INSERT INTO setversions (name, version) VALUES (TG_ARGV[0], nextval('rowversions')) ON CONFLICT (name) DO UPDATE SET version = EXCLUDED.version;
+    RETURN NULL;
+END $$;
+DO $$
+DECLARE t text;
+BEGIN
+    FOREACH t IN ARRAY ARRAY['logtypes', 'attributes', 'alertattributes', 'alertcontexts', 'alerttimeslots', 'alertseverities', 'alertusers',
+                             'alertrecipientgroups', 'alertrecipientgroupmembership'] LOOP
+        IF NOT EXISTS (SELECT 1 FROM pg_trigger WHERE tgname = t || '_stamp') THEN
+            EXECUTE format('CREATE TRIGGER %I AFTER INSERT OR UPDATE OR DELETE OR TRUNCATE ON %I FOR EACH STATEMENT EXECUTE PROCEDURE stampsetversion(%L)',
+                           t || '_stamp', t, CASE WHEN t IN ('logtypes', 'attributes') THEN 'LogTypes' ELSE 'AlertDefinitions' END);
+        END IF;
+    END LOOP;
+END $$;
