@@ -67,7 +67,7 @@ namespace Epic.Release.Distributed
             _httpClients = new Lazy<ServiceProvider>(() => new ServiceCollection().AddHttpClient().BuildServiceProvider());
             _externalWebRequestRunner = new Lazy<IExternalWebRequestRunner>(() =>
                 new ExternalWebRequestRunner(_httpClients.Value.GetRequiredService<IHttpClientFactory>()));
-            HostnameAsync = Task.Run(() => Dns.GetHostEntry(string.Empty).HostName);
+            HostnameAsync = Task.Run(() => Dns.GetHostEntry(Dns.GetHostName()).HostName);
         }
 
         public RunType CurrentRunType { get; }

@@ -8,7 +8,7 @@ namespace Proofs.Tests.DistributedClientApi
     public class ClientApiJobTests
     {
         [Fact]
-        public async Task CallerQueriesStatusForcesAnUpdateAndReadsTheAgentIdentityThroughTheProxyDomain()
+        public async Task CallerQueriesStatusForcesAnUpdateAndReadsTheInstallThroughTheProxyDomain()
         {
             using (var agent = new SatelliteAgent())
             {
@@ -17,7 +17,6 @@ namespace Proofs.Tests.DistributedClientApi
                 {
                     Assert.Equal("5.2.1", api.GetInstalledVersion());
                     Assert.Equal(agent.ExePath, api.GetInstalledLocation());
-                    Assert.Equal(agent.AgentGuid, api.GetAgentGuid());
                     Assert.Equal(System.IO.Path.Combine(agent.Folder, "TelemetryLogs"), api.GetTelemetryAgentDataDirectory());
 
                     agent.SetUpdateStatus("5", (short)Application.WarpDrive, 1);

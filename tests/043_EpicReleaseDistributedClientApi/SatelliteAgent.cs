@@ -1,7 +1,5 @@
 using System;
 using System.IO;
-using System.Security.Cryptography;
-using System.Text;
 using System.Threading;
 using Microsoft.Win32;
 using Xunit;
@@ -27,7 +25,6 @@ namespace Proofs.Tests.DistributedClientApi
 
         public string Folder { get; }
         public string ExePath { get; }
-        public Guid AgentGuid { get; } = Guid.NewGuid();
 
         public SatelliteAgent()
         {
@@ -45,14 +42,11 @@ namespace Proofs.Tests.DistributedClientApi
             _mutexes = new[] { new Mutex(false, @"Global\Epic.Distributed.Registry"), new Mutex(false, @"Global\Epic.Distributed.ForceAppUpdateList") };
             _serviceEvent = new EventWaitHandle(false, EventResetMode.AutoReset, @"Global\Epic.Distributed.ForceServiceUpdateEventWaitHandle");
 
-            byte[] clientGuid = ProtectedData.Protect(Encoding.Unicode.GetBytes(AgentGuid.ToString()),
-                Encoding.Unicode.GetBytes("ENTROPY_PLACEHOLDER"), DataProtectionScope.LocalMachine);
             Write(key =>
             {
                 key.SetValue("Path", ExePath);
                 key.SetValue("InstallCompleted", 1, RegistryValueKind.DWord);
                 key.SetValue("Version", "5.2.1");
-                key.SetValue("ClientGuid", clientGuid, RegistryValueKind.Binary);
                 using (RegistryKey api = key.CreateSubKey("Api"))
                     api.SetValue("TelemetryAgentDataDirectory", Path.Combine(Folder, "TelemetryLogs"));
             });

@@ -77,7 +77,7 @@ namespace Proofs.Tests.EpicReleaseActivation
             var set = new RegistryKeyDefinition(RegistryHive.CurrentUser, RegistryView.Registry64, path,
                 new RegistryValueDefinition("Count", 5, RegistryValueKind.DWord), new RegistryValueDefinition("Name", "x", RegistryValueKind.String));
 
-            Assert.True(Run<RegistryEntryActivatorFactory>(new RegistryEntryActivatorConfiguration(set), viaJson: false).Result);
+            Assert.True(Run<RegistryEntryActivatorFactory>(new RegistryEntryActivatorConfiguration(set)).Result);
             using (RegistryKey key = Registry.CurrentUser.OpenSubKey(path))
             {
                 Assert.Equal(5, key.GetValue("Count"));
@@ -85,21 +85,21 @@ namespace Proofs.Tests.EpicReleaseActivation
             }
 
             var removeValue = new RegistryKeyDefinition(RegistryHive.CurrentUser, RegistryView.Registry64, path, RegistryValueDefinition.CreateRemoveValueDefinition("Name"));
-            Assert.True(Run<RegistryEntryActivatorFactory>(new RegistryEntryActivatorConfiguration(removeValue), viaJson: false).Result);
+            Assert.True(Run<RegistryEntryActivatorFactory>(new RegistryEntryActivatorConfiguration(removeValue)).Result);
             using (RegistryKey key = Registry.CurrentUser.OpenSubKey(path))
             {
                 Assert.Equal(new[] { "Count" }, key.GetValueNames());
             }
 
             var removeKey = new RegistryKeyDefinition(RegistryHive.CurrentUser, RegistryView.Registry64, path) { RemoveKey = true };
-            Assert.True(Run<RegistryEntryActivatorFactory>(new RegistryEntryActivatorConfiguration(removeKey), viaJson: false).Result);
+            Assert.True(Run<RegistryEntryActivatorFactory>(new RegistryEntryActivatorConfiguration(removeKey)).Result);
             Assert.Null(Registry.CurrentUser.OpenSubKey(path));
         }
 
         [Fact]
         public void RegistryEntries_NoKeyDefinitionsOnlyWarns()
         {
-            var run = Run<RegistryEntryActivatorFactory>(new RegistryEntryActivatorConfiguration(), viaJson: false);
+            var run = Run<RegistryEntryActivatorFactory>(new RegistryEntryActivatorConfiguration());
 
             Assert.True(run.Result);
             Assert.Contains(run.Messages, m => m.Type == MessageType.Warning);

@@ -236,7 +236,7 @@ namespace Epic.Release.Distributed.Settings
                 // update below fails.
                 _clientContext.RegistryModule.SetEncryptedValue("SystemPulseUrl", string.Join(MonitoringConstants.UrlDelimiter, settings.SystemPulseUrls));
                 var handler = new MonitoringConfigurationHandler(
-                    _clientContext.RegistryModule.InstallPath.FullName,
+                    _clientContext.RegistryModule.InstallPath.DirectoryName,
                     _clientContext.RegistryModule.ProgramDataDirectory.FullName);
                 using (SubscribeTo(handler))
                 {

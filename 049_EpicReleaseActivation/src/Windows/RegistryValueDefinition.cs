@@ -56,6 +56,21 @@ namespace Epic.Release.Activation.Windows
             ValueKind = valueKind;
         }
 
+        /// <summary>
+        /// Rebuilds a definition from its JSON: a remove definition, or a set definition with the set checks.
+        /// </summary>
+        [Newtonsoft.Json.JsonConstructor]
+        private RegistryValueDefinition(string name, bool removeValue, object value, RegistryValueKind valueKind)
+            : this(name, removeValue)
+        {
+            if (!removeValue)
+            {
+                var definition = new RegistryValueDefinition(name, value, valueKind);
+                Value = definition.Value;
+                ValueKind = definition.ValueKind;
+            }
+        }
+
         private RegistryValueDefinition(string name, bool removeValue)
         {
             // Only null is rejected, so any other name is passed to the registry unchanged.

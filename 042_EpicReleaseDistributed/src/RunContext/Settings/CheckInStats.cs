@@ -160,7 +160,9 @@ namespace Epic.Release.Distributed.RunContext.Settings
 
         public static DataAccessor<CheckInStats> GetDataAccessor(IRegistryModule registry)
         {
-            return new DataAccessor<CheckInStats>("CheckInStats.json", registry);
+            // Before the first check-in has saved any, the stats load as empty ones (no intervals, so the run
+            // loop replaces them) that the settings processor's timestamps can be recorded on.
+            return new DataAccessor<CheckInStats>("CheckInStats.json", registry, () => new CheckInStats(null, default(DateTime), 0, 0));
         }
     }
 }
