@@ -1,8 +1,10 @@
 // Stand-in for the distributed agent's management server: the HTTP side. Routes are those the agent's web requests
 // name ({Endpoint}/{ActionName}/{parameters}); every call but the plain ping, the registration and the auth call needs
-// the token the auth call handed out, in the Authorization header, as the agent's connections send it.
+// the token the auth call handed out, in the Authorization header, as the agent's connections send it. A call it does
+// not serve is refused (404).
 using System;
 using System.IO;
+using System.Linq;
 using System.Net;
 using System.Security.Cryptography;
 using System.Text;
@@ -66,7 +68,13 @@ namespace DistributedManagementServer
                 }
 
                 Console.WriteLine($"{context.Request.HttpMethod} {path}");
-                var (status, answer) = Answer(context.Request.HttpMethod, path, body, context.Request.Headers["Authorization"]);
+                var (status, answer) = Answer(context.Request.HttpMethod, path, body, context.Request.Headers["Authorization"], out string file);
+                if (file != null)
+                {
+                    Write(context.Response, File.ReadAllBytes(file), "application/octet-stream");
+                    return;
+                }
+
                 Write(context.Response, status, answer);
             }
             catch (Exception ex)
@@ -75,8 +83,9 @@ namespace DistributedManagementServer
             }
         }
 
-        private (HttpStatusCode, JToken) Answer(string method, string path, string body, string authorization)
+        private (HttpStatusCode, JToken) Answer(string method, string path, string body, string authorization, out string file)
         {
+            file = null;
             if (!path.StartsWith(Prefix, StringComparison.OrdinalIgnoreCase))
             {
                 return (HttpStatusCode.NotFound, new JValue("No such route"));
@@ -85,17 +94,18 @@ namespace DistributedManagementServer
             var segments = path.Substring(Prefix.Length).Split('/');
             var endpoint = segments[0].ToLowerInvariant();
             var action = segments.Length > 1 ? segments[1].ToLowerInvariant() : string.Empty;
+            string Segment(int i) => segments.Length > i ? segments[i] : null;
 
             if (endpoint == "ping" && action == string.Empty)
             {
                 return (HttpStatusCode.OK, new JValue(true));
             }
 
-            if (endpoint == "registration" && method == "POST")
+            if (endpoint == "registration" && action == "register" && method == "POST")
             {
-                var request = Parse(body);
-                var guid = _store.Register(Bytes(request?["ActivationKey"]), (Guid?)request?["MachineGuid"] ?? Guid.Empty,
-                    Bytes(request?["ClientPublicKey"]), (string)request?["Hostname"]);
+                var registration = Parse(body);
+                var guid = _store.Register(Bytes(registration?["ActivationKey"]), (Guid?)registration?["MachineGuid"] ?? Guid.Empty,
+                    Bytes(registration?["ClientPublicKey"]), (string)registration?["Hostname"]);
                 return guid == null
                     ? (HttpStatusCode.Forbidden, new JValue("Unknown activation key"))
                     : (HttpStatusCode.OK, new JObject { ["ClientGuid"] = guid.Value.ToString() });
@@ -112,6 +122,7 @@ namespace DistributedManagementServer
                 return (HttpStatusCode.Unauthorized, new JValue("Not authenticated"));
             }
 
+            var request = Parse(body);
             switch ($"{method} {endpoint}/{action}")
             {
                 case "GET ping/pingauthenticated":
@@ -119,7 +130,7 @@ namespace DistributedManagementServer
                 case "GET updates/getsettings":
                     return (HttpStatusCode.OK, _store.Settings(client));
                 case "POST updates/savesettingssucceeded":
-                    _store.SettingsSaved(client, Parse(body));
+                    _store.SettingsSaved(client, request);
                     return (HttpStatusCode.OK, new JValue(true));
                 case "GET lifecycle/configuration":
                     return (HttpStatusCode.OK, _store.LifecycleConfiguration(client));
@@ -128,17 +139,57 @@ namespace DistributedManagementServer
                 case "GET updates/getactions":
                     return (HttpStatusCode.OK, _store.Actions(client));
                 case "POST updates/postresults":
-                    return (HttpStatusCode.OK, new JValue(_store.AddResults(client, Parse(body)?["Results"] as JArray ?? new JArray())));
+                    return (HttpStatusCode.OK, new JValue(_store.AddResults(client, request?["Results"] as JArray ?? new JArray())));
+                case "POST updates/updatemachinename":
+                    return (HttpStatusCode.OK, _store.UpdateMachineName(client, (string)request?["Hostname"]));
+                case "POST updates/resetgroupassociationstatus":
+                    return (HttpStatusCode.OK, _store.ResetGroupAssociation(client));
+                case "POST updates/machinealiases":
+                    return (HttpStatusCode.OK, _store.MachineAlias(client, (string)request?["Hostname"], Segment(2) != "delete"));
+                case "GET updates/epickeychanges":
+                    return (HttpStatusCode.OK, _store.EpicKeyChanges(client, bool.Parse(Segment(2))));
+                case "POST updates/saveepickeystoberegistered":
+                    return (HttpStatusCode.OK, _store.SaveEpicKeys(client, request?["MachineEnvironmentKeys"] as JArray ?? new JArray()));
+                case "POST updates/updateepickeysaresaved":
+                    return (HttpStatusCode.OK, _store.EpicKeysSaved(client, request as JArray ?? new JArray()));
+                case "POST applicationregistration/getregtoken":
+                    return (HttpStatusCode.OK, _store.RegistrationToken(client, (int?)request?["EnvironmentId"], (string)request?["ApplicationName"]));
+                case "POST versioning/odbenvironmentversion":
+                    return (HttpStatusCode.OK, _store.EnvironmentVersions(request as JArray ?? new JArray()));
+                case "GET validation/parameters":
+                    return (HttpStatusCode.OK, _store.ValidationParameters(client));
+                case "GET collectorauth/getcollectorauthdata":
+                    return (HttpStatusCode.OK, _store.CollectorAuthentication(client, bool.Parse(Segment(2))));
+                case "POST collectorauth/savecollectorauthdata":
+                    _store.CollectorAuthenticationApplied(client, request?["GuidKeyActions"] as JArray ?? new JArray());
+                    return (HttpStatusCode.OK, new JValue(true));
+                case "GET printing/downloaddriversettings":
+                    var settings = _store.PrinterDriverSettings(Segment(2));
+                    return settings == null ? (HttpStatusCode.NotFound, new JValue("No such driver settings")) : (HttpStatusCode.OK, settings);
+                case "POST updates/agentinstallsuccess":
+                case "POST updates/updateepickeyinfrastructureerrormessages":
+                case "POST feature/result":
+                case "POST lifecycle/result":
+                case "POST systeminformation/report":
+                    // Reports the agent posts are kept as sent.
+                    _store.Record(client, $"{endpoint}/{action}", request);
+                    return (HttpStatusCode.OK, new JValue(true));
             }
 
-            if (method == "POST")
+            if (method == "GET" && endpoint == "downloads" && action.StartsWith("download"))
             {
-                // Reports the agent posts (install success, feature scan, lifecycle, ...) are kept as sent.
-                _store.Record(client, $"{endpoint}/{action}", Parse(body));
-                return (HttpStatusCode.OK, new JValue(true));
+                // downloads/download<kind>/<id>/<job id>/..., the agent's installer as downloads/downloadagent/<force>.
+                string kind = action.Substring("download".Length);
+                file = kind == "agent" ? _store.DownloadFile(client, kind, null, null) : _store.DownloadFile(client, kind, Segment(2), Segment(3));
+                if (file != null)
+                {
+                    return (HttpStatusCode.OK, null);
+                }
+
+                return (HttpStatusCode.NotFound, new JValue($"No file for {string.Join("/", segments.Skip(1))}"));
             }
 
-            return (HttpStatusCode.NotFound, new JValue($"No route {endpoint}/{action}"));
+            return (HttpStatusCode.NotFound, new JValue($"No route {method} {endpoint}/{action}"));
         }
 
         /// <summary>
@@ -190,9 +241,13 @@ namespace DistributedManagementServer
 
         private static void Write(HttpListenerResponse response, HttpStatusCode status, JToken answer)
         {
-            var bytes = Encoding.UTF8.GetBytes(answer.ToString(Formatting.None));
             response.StatusCode = (int)status;
-            response.ContentType = "application/json";
+            Write(response, Encoding.UTF8.GetBytes(answer.ToString(Formatting.None)), "application/json");
+        }
+
+        private static void Write(HttpListenerResponse response, byte[] bytes, string contentType)
+        {
+            response.ContentType = contentType;
             response.ContentLength64 = bytes.Length;
             response.OutputStream.Write(bytes, 0, bytes.Length);
             response.Close();

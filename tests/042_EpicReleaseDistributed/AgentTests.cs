@@ -1,6 +1,7 @@
 // The agent (079 program over 042's engine): flags refused, the console run's check-in with the management server
 // stand-in, install and uninstall up to where Mono stops.
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Net;
@@ -40,46 +41,36 @@ namespace Proofs.Tests.EpicReleaseDistributed
             Assert.True(Parse("/X", "/D").HasFlag(InstallFlags.D));
         }
 
-        [Fact]
-        public void Console_run_checks_in_saves_the_settings_runs_the_job_and_posts_its_result()
+        /// <summary>
+        /// Runs the agent with the given arguments, one run after another, against the management-server stand-in, which
+        /// knows the machine by its GUID and key and holds its settings, the given machine data and its jobs; the agent's
+        /// registry is as its install leaves it. Hands on the exit codes and the stand-in's data after the runs.
+        /// </summary>
+        private static (int[] Codes, JObject Data) RunAgainstServer(string dir, JObject settings, JObject machine, params string[][] runs)
         {
-            string dir = ProgramRunner.TempFolder("agent-run");
             ProgramRunner.CopyBeside(dir, "DistributedManagementServer.exe", "Epic.Release.dll", "Newtonsoft.Json.dll");
             string programData = Path.Combine(dir, "ProgramData");
             Directory.CreateDirectory(programData);
-            File.WriteAllText(Path.Combine(programData, "old.txt"), "x");
             int port = FreePort();
             string url = $"http://127.0.0.1:{port}/";
             var machineKey = new RSACryptoServiceProvider(2048) { PersistKeyInCsp = false };
             var serverKey = new RSACryptoServiceProvider(2048) { PersistKeyInCsp = false };
             var guid = Guid.NewGuid();
-            // The server knows the machine by its GUID and key; it holds settings for it and one job: delete old.txt
-            // from the folder the agent's ProgramDataPath registry value names.
+            settings["RuntimeSettings"] = new JObject
+            {
+                ["InternalHostnames"] = new JArray(url), ["ExternalEndpoints"] = new JArray(), ["CheckInInterval"] = 60, ["EnableAutomaticMachineNameSync"] = true,
+            };
+            machine["ClientGuid"] = guid.ToString();
+            machine["PublicKey"] = Convert.ToBase64String(machineKey.ExportCspBlob(false));
             File.WriteAllText(Path.Combine(dir, "data.json"), new JObject
             {
                 ["ServerKey"] = Convert.ToBase64String(serverKey.ExportCspBlob(true)),
-                ["Settings"] = new JObject
-                {
-                    ["RuntimeSettings"] = new JObject { ["InternalHostnames"] = new JArray(url), ["ExternalEndpoints"] = new JArray(), ["CheckInInterval"] = 60 },
-                },
+                ["Settings"] = settings,
                 ["SettingsTimestamp"] = "2026-12-01T00:00:00Z",
-                ["Machines"] = new JArray(new JObject
-                {
-                    ["ClientGuid"] = guid.ToString(),
-                    ["PublicKey"] = Convert.ToBase64String(machineKey.ExportCspBlob(false)),
-                    ["Jobs"] = new JArray(new JObject
-                    {
-                        ["Id"] = 1,
-                        ["WorkerTypeName"] = "Epic.Release.Distributed.ActionWorkers.DeleteFilesWorker, Epic.Release.Distributed",
-                        ["ImpersonationCredential"] = new JObject { ["IsRequired"] = false },
-                        ["DataString"] = new JObject
-                        {
-                            ["DirectoryRegKeyPath"] = AgentDomain.KeyPath, ["DirectoryRegValueName"] = "ProgramDataPath", ["FileNameMatchPattern"] = "old.txt",
-                        }.ToString(),
-                    }),
-                }),
+                ["Machines"] = new JArray(machine),
             }.ToString());
 
+            var codes = new List<int>();
             using (var server = ProgramRunner.Start("mono", $"DistributedManagementServer.exe {port} data.json", dir))
             {
                 try
@@ -87,8 +78,7 @@ namespace Proofs.Tests.EpicReleaseDistributed
                     AgentDomain agent = AgentDomain.Clean();
                     agent.SeedInstalled(url, machineKey.ExportCspBlob(true), serverKey.ExportCspBlob(false), guid, AgentDomain.Exe, programData);
                     Assert.Equal("listening on " + url, server.StandardOutput.ReadLine());
-
-                    Assert.Equal(0, agent.Run("/Console"));
+                    codes.AddRange(runs.Select(agent.Run));
                 }
                 finally
                 {
@@ -96,13 +86,63 @@ namespace Proofs.Tests.EpicReleaseDistributed
                 }
             }
 
+            return (codes.ToArray(), JObject.Parse(File.ReadAllText(Path.Combine(dir, "data.json"))));
+        }
+
+        [Fact]
+        public void Console_run_checks_in_saves_the_settings_runs_the_job_and_posts_its_result()
+        {
+            string dir = ProgramRunner.TempFolder("agent-run");
+            string programData = Path.Combine(dir, "ProgramData");
+            Directory.CreateDirectory(programData);
+            File.WriteAllText(Path.Combine(programData, "old.txt"), "x");
+            string monitoringConfig = Path.Combine(Path.GetDirectoryName(AgentDomain.Exe), "Config", "PerformanceCounter.config");
+            DateTime start = DateTime.UtcNow.AddSeconds(-1);
+            // The server holds settings (monitoring, collectors) and one job: delete old.txt from the folder the agent's
+            // ProgramDataPath registry value names. The forced check-in after the console run finds nothing left to do.
+            var run = RunAgainstServer(dir, new JObject
+            {
+                ["MonitoringSettings"] = new JObject { ["PerformanceMetricGroups"] = new JArray("Default") },
+                ["AgentCollectorSettings"] = new JObject { ["GatewayCollectors"] = new JArray(), ["MemoryHardLimitMb"] = 512 },
+            }, new JObject
+            {
+                ["Jobs"] = new JArray(new JObject
+                {
+                    ["Id"] = 1,
+                    ["WorkerTypeName"] = "Epic.Release.Distributed.ActionWorkers.DeleteFilesWorker, Epic.Release.Distributed",
+                    ["ImpersonationCredential"] = new JObject { ["IsRequired"] = false },
+                    ["DataString"] = new JObject
+                    {
+                        ["DirectoryRegKeyPath"] = AgentDomain.KeyPath, ["DirectoryRegValueName"] = "ProgramDataPath", ["FileNameMatchPattern"] = "old.txt",
+                    }.ToString(),
+                }),
+            }, new[] { "/Console" }, new[] { "/F" });
+
+            Assert.Equal(new[] { 0, 0 }, run.Codes);
             Assert.False(File.Exists(Path.Combine(programData, "old.txt")));
             Assert.True(File.Exists(Path.Combine(programData, "RuntimeSettings.json")));
-            JObject data = JObject.Parse(File.ReadAllText(Path.Combine(dir, "data.json")));
-            Assert.Equal("2026-12-01T00:00:00Z", ((DateTime)data["SavedSettings"][guid.ToString()]).ToString("yyyy-MM-ddTHH:mm:ssZ"));
-            JToken result = data["Results"][guid.ToString()].Single();
+            Assert.True(File.GetLastWriteTimeUtc(monitoringConfig) >= start);
+            Assert.NotNull(JObject.Parse(File.ReadAllText(Path.Combine(programData, "CheckInStats.json")))["CollectorSettingsRetrievalTimestamp"]?.ToObject<DateTime?>());
+            string guid = (string)run.Data["Machines"][0]["ClientGuid"];
+            Assert.StartsWith(Dns.GetHostName(), (string)run.Data["Machines"][0]["Hostname"]);
+            Assert.Equal("2026-12-01T00:00:00Z", ((DateTime)run.Data["SavedSettings"][guid]).ToString("yyyy-MM-ddTHH:mm:ssZ"));
+            JToken result = run.Data["Results"][guid].Single();
             Assert.Equal(1, (int)result["ActionId"]);
             Assert.Equal(32, (int)result["Status"]);
+        }
+
+        [Fact]
+        public void Group_association_and_image_promotion_change_the_machine_on_the_server()
+        {
+            // The machine is in a group; /GA resets that, /NPP puts this host on the server's alias list.
+            var run = RunAgainstServer(ProgramRunner.TempFolder("agent-modes"), new JObject(), new JObject { ["GroupAssociation"] = "Clinics", ["Jobs"] = new JArray() },
+                new[] { "/GA" }, new[] { "/NPP" });
+
+            Assert.Equal(new[] { 0, 0 }, run.Codes);
+            Assert.Null(run.Data["Machines"][0]["GroupAssociation"]);
+            var alias = ((JObject)run.Data["MachineAliases"]).Properties().Single();
+            Assert.StartsWith(Dns.GetHostName().ToLowerInvariant(), alias.Name);
+            Assert.Equal((string)run.Data["Machines"][0]["ClientGuid"], (string)alias.Value);
         }
 
         [Fact]
