@@ -1,5 +1,5 @@
 // The agent (079 program over 042's engine): flags refused, the console run's check-in with the management server
-// stand-in, install and uninstall up to where Mono stops.
+// stand-in (then a forced check-in, group association and image promotion), install and uninstall up to where Mono stops.
 using System;
 using System.Collections.Generic;
 using System.IO;
