@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Collections.Specialized;
 using System.Runtime.Serialization;
 using DorroRio.Attributes;
 using DorroRio.Serialization;
@@ -31,8 +32,46 @@ namespace Proofs.Tests.DorroRioCore
         public string NotAMember { get; set; }
     }
 
+    [Serializable]
+    public class Linked : ISerializable
+    {
+        public string Name;
+        public Linked Other;
+
+        public Linked() { }
+
+        protected Linked(SerializationInfo info, StreamingContext context)
+        {
+            Name = info.GetString("n");
+            Other = (Linked)info.GetValue("o", typeof(Linked));
+        }
+
+        public void GetObjectData(SerializationInfo info, StreamingContext context)
+        {
+            info.AddValue("n", Name);
+            info.AddValue("o", Other);
+        }
+    }
+
     public class SerializationTests
     {
+        [Fact]
+        public void BinaryFormatter_RoundTripsISerializableValues()
+        {
+            var names = new NameValueCollection { { "a", "1" }, { "A", "2" } };
+            var scores = new Dictionary<string, int>(StringComparer.InvariantCultureIgnoreCase) { { "x", 1 } };
+            var first = new Linked { Name = "first", Other = new Linked { Name = "second" } };
+            first.Other.Other = first;
+
+            var copy = (object[])EpicBinaryFormatter.BytesToObject(EpicBinaryFormatter.ObjectToBytes(new object[] { names, scores, first }));
+
+            Assert.Equal("1,2", ((NameValueCollection)copy[0])["a"]);
+            Assert.Equal(1, ((Dictionary<string, int>)copy[1])["X"]);
+            var linked = (Linked)copy[2];
+            Assert.Equal("second", linked.Other.Name);
+            Assert.Same(linked, linked.Other.Other);
+        }
+
         [Fact]
         public void BinaryFormatter_RoundTripsAGraphWithSharedReferences()
         {

@@ -341,7 +341,7 @@ namespace DorroRio.Serialization
             ilg.Emit(OpCodes.Ldarg_S, argumentIndex);
         }
 
-        protected static void LoadLocal(ILGenerator ilg, int localIndex, bool loadAddress)
+        protected static void LoadLocal(ILGenerator ilg, int localIndex, bool loadAddress = false)
         {
             if (loadAddress)
             {
