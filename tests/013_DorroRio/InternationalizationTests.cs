@@ -125,6 +125,15 @@ namespace Proofs.Tests.DorroRioCore
         }
 
         [Fact]
+        public void Durations_ShowHoursOnlyWhenThereAreAny()
+        {
+            EnsureInitialized();
+            Assert.Equal("1:02:03", new TimeSpan(1, 2, 3).FormatTimeDuration());
+            Assert.Equal("02:03", new TimeSpan(0, 2, 3).FormatTimeDuration());
+            Assert.Equal("0:02:03", new TimeSpan(0, 2, 3).FormatTimeDuration(TimeDurationFormats.HcolonMMcolonSS));
+        }
+
+        [Fact]
         public void Names_FollowTheCountryNameFormatAndFields()
         {
             EnsureInitialized();

@@ -89,7 +89,7 @@ namespace DorroRio.Extensions
             }
             else
             {
-                if (format == TimeDurationFormats.HcolonMMcolonSS)
+                if (format == TimeDurationFormats.Hcolon_MMcolonSS)
                 {
                     // This format must contain a '[' ... ']' pair around its hour part, because
                     // the index arithmetic below assumes both are present.
