@@ -527,7 +527,7 @@ namespace DorroRio.Communication
                 internalConnection.Close(false);
                 Internal.EcfConnection.RethrowAssertInconclusiveIfUnitTest(ex);
 
-                throw new EcfConnectionException(Resources.Connection_UnableToConnectToServer + ex.Message, internalConnection.HostName, internalConnection.Port, ex, "15189");
+                throw new EcfConnectionException(string.Format(Resources.Connection_UnableToConnectToServer, internalConnection.HostName, internalConnection.Port) + " " + ex.Message, internalConnection.HostName, internalConnection.Port, ex, "15189");
             }
 
             // The constructor registers each wrapper on its internal connection, so an existing

@@ -68,7 +68,7 @@ namespace DorroRio.Security
             else
             {
                 throw new SignatureValidationException(
-                    String.Format(Resources.SignatureHelper_FileOrFolderNotFound, fileorFolderToSign));
+                    String.Format(Resources.SignatureHelper_FileOrFolderNotFound, Environment.CurrentDirectory, fileorFolderToSign));
             }
 
             // Create signature
@@ -115,7 +115,7 @@ namespace DorroRio.Security
             else
             {
                 throw new SignatureValidationException(
-                    String.Format(Resources.SignatureHelper_FileOrFolderNotFound, fileorFolderToVerify));
+                    String.Format(Resources.SignatureHelper_FileOrFolderNotFound, Environment.CurrentDirectory, fileorFolderToVerify));
             }
 
             XmlSerializer serializer = new XmlSerializer(typeof(ApplicationSignature));

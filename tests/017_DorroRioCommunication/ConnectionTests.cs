@@ -63,6 +63,7 @@ namespace Proofs.Tests.DorroRioCommunication
             {
                 var refused = Assert.Throws<EcfConnectionException>(() => Connect(server, "ANOTHER_KEY"));
                 Assert.Equal("15131", refused.InnerException.Data["ExceptionReason"]);
+                Assert.Contains("connect to the server \"127.0.0.1:" + server.Port + "\".", refused.Message);
             }
         }
     }

@@ -75,6 +75,14 @@ namespace Proofs.Tests.DorroRioSecurity
         }
 
         [Fact]
+        public void SignatureHelper_NamesAMissingFileOrFolder()
+        {
+            string missing = Path.Combine(ProgramRunner.TempFolder("sign023"), "gone");
+            Assert.EndsWith("File or folder: " + missing + ".", Assert.Throws<SignatureValidationException>(() => SignatureHelper.ValidateSignature(missing)).Message);
+            Assert.EndsWith("File or folder: " + missing + ".", Assert.Throws<SignatureValidationException>(() => SignatureHelper.Sign(missing, missing)).Message);
+        }
+
+        [Fact]
         public void Totp_GivesTheRfc6238CodesForKnownTimes()
         {
             // RFC 6238 appendix B secret "12345678901234567890", six-digit codes.
