@@ -1,6 +1,8 @@
 // Stand-in data of the database server stand-in: the environment it reports and the users it knows, read from XML.
 using System;
 using System.Collections.Generic;
+using System.Globalization;
+using System.Linq;
 using System.Xml.Linq;
 
 namespace EcfDatabaseServer
@@ -31,6 +33,33 @@ namespace EcfDatabaseServer
 
         /// <summary>Category lists: the categories of each INI and item (DorroRio.Database.Search.CategorySearch).</summary>
         public List<Category> Categories { get; } = new List<Category>();
+
+        /// <summary>The environment's next pause, when one is planned (DorroRio.Control.CheckPause).</summary>
+        public PauseWindow Pause { get; set; }
+
+        /// <summary>Broker tokens the environment issued (DorroRio.Control.BrokerAccessValidation).</summary>
+        public List<BrokerToken> BrokerTokens { get; } = new List<BrokerToken>();
+
+        /// <summary>Web clients by id: whether each is set up for integrated authentication (BrokerValidateLegacyToken).</summary>
+        public Dictionary<string, bool> WebClients { get; } = new Dictionary<string, bool>(StringComparer.OrdinalIgnoreCase);
+
+        /// <summary>Global nodes by their reference (^NAME("a","b")) that RPC code reads and sets.</summary>
+        public Dictionary<string, string> Globals { get; } = new Dictionary<string, string>(StringComparer.Ordinal);
+
+        /// <summary>The lines of each routine RPC code can call, by routine name.</summary>
+        public Dictionary<string, List<string>> Routines { get; } = new Dictionary<string, List<string>>(StringComparer.Ordinal);
+
+        /// <summary>The key infrastructure's clients by GUID (registered, rotated and revoked while the server runs).</summary>
+        public Dictionary<string, EkiClient> EkiClients { get; } = new Dictionary<string, EkiClient>(StringComparer.OrdinalIgnoreCase);
+
+        /// <summary>How long a registered client key stays valid.</summary>
+        public int KeyLifetimeDays { get; set; } = 365;
+
+        /// <summary>The nonces of the host handshakes already made: none is taken twice.</summary>
+        public HashSet<string> HandshakeNonces { get; } = new HashSet<string>(StringComparer.Ordinal);
+
+        /// <summary>Video visits, their devices and the MyChart accounts of patients (Epic.Telemedicine.*).</summary>
+        public TelemedicineData Telemedicine { get; private set; } = new TelemedicineData();
 
         public static DataSet Load(string file)
         {
@@ -83,8 +112,104 @@ namespace EcfDatabaseServer
                 });
             }
 
+            XElement pause = root.Element("pause");
+            if (pause != null)
+            {
+                data.Pause = new PauseWindow
+                {
+                    Start = Instant((string)pause.Attribute("start")),
+                    End = Instant((string)pause.Attribute("end")),
+                    Steps = (int?)pause.Attribute("steps") ?? 1,
+                    NoticeMinutes = (int?)pause.Attribute("notice") ?? 60,
+                    Message = (string)pause.Attribute("message") ?? string.Empty
+                };
+            }
+
+            foreach (XElement token in root.Elements("brokerToken"))
+            {
+                data.BrokerTokens.Add(new BrokerToken { Token = (string)token.Attribute("token"), User = (string)token.Attribute("user"), Expires = Instant((string)token.Attribute("expires")) });
+            }
+
+            foreach (XElement client in root.Elements("webClient"))
+            {
+                data.WebClients[(string)client.Attribute("id")] = (string)client.Attribute("integratedAuth") == "1";
+            }
+
+            foreach (XElement global in root.Elements("global"))
+            {
+                data.Globals[MProcess.Key((string)global.Attribute("ref"))] = (string)global.Attribute("value");
+            }
+
+            foreach (XElement routine in root.Elements("routine"))
+            {
+                data.Routines[(string)routine.Attribute("name")] = routine.Elements("line").Select(l => l.Value).ToList();
+            }
+
+            data.KeyLifetimeDays = (int?)root.Attribute("keyLifetimeDays") ?? 365;
+            foreach (XElement client in root.Elements("ekiClient"))
+            {
+                data.EkiClients[(string)client.Attribute("guid")] = new EkiClient
+                {
+                    Guid = (string)client.Attribute("guid"),
+                    PublicKey = client.Value.Trim(),
+                    Descriptor = (string)client.Attribute("descriptor"),
+                    AppMnemonics = ((string)client.Attribute("apps") ?? string.Empty).Split(new[] { ',' }, StringSplitOptions.RemoveEmptyEntries).ToList(),
+                    Active = (string)client.Attribute("active") != "0",
+                    Expires = Instant((string)client.Attribute("expires"))
+                };
+            }
+
             data.Icu = IcuData.Load(root);
+            data.Telemedicine = TelemedicineData.Load(root);
             return data;
+        }
+
+        private static DateTime Instant(string text)
+        {
+            return DateTime.Parse(text, CultureInfo.InvariantCulture, DateTimeStyles.AdjustToUniversal | DateTimeStyles.AssumeUniversal);
+        }
+
+        /// <summary>A planned pause: notice minutes ahead it is announced; while it lasts its steps run one after another.</summary>
+        public sealed class PauseWindow
+        {
+            public DateTime Start { get; set; }
+
+            public DateTime End { get; set; }
+
+            public int Steps { get; set; }
+
+            public int NoticeMinutes { get; set; }
+
+            public string Message { get; set; }
+        }
+
+        public sealed class BrokerToken
+        {
+            public string Token { get; set; }
+
+            public string User { get; set; }
+
+            public DateTime Expires { get; set; }
+        }
+
+        /// <summary>A client of the key infrastructure: its public key (PEM), the applications it may run and its key's expiry.</summary>
+        public sealed class EkiClient
+        {
+            public string Guid { get; set; }
+
+            public string PublicKey { get; set; }
+
+            public string Descriptor { get; set; }
+
+            public List<string> AppMnemonics { get; set; } = new List<string>();
+
+            public bool PreventAutoRotation { get; set; }
+
+            public bool Active { get; set; }
+
+            public DateTime Expires { get; set; }
+
+            public DateTime? PreviousExpires { get; set; }
         }
 
         /// <summary>A master file record; State is active, inactive, deleted (intentionally) or lost (not intentionally deleted).</summary>

@@ -26,6 +26,9 @@ namespace EcfDatabaseServer
 
         public List<EcfNode> Elements { get; set; }
 
+        /// <summary>Whether the elements are keyed by their names (a dictionary) rather than by their order.</summary>
+        public bool Keyed { get; set; }
+
         /// <summary>An object property with the given children.</summary>
         public static EcfNode Object(string name, params EcfNode[] children)
         {
@@ -41,6 +44,13 @@ namespace EcfDatabaseServer
         public static EcfNode Values(string name, IEnumerable<string> values)
         {
             return List(name, values.Select(v => new EcfNode(null, v ?? string.Empty)));
+        }
+
+        /// <summary>A dictionary of values: each element's name is its key. (A dictionary of objects goes as an object
+        /// whose children are named by their keys.)</summary>
+        public static EcfNode Dictionary(string name, IEnumerable<EcfNode> entries)
+        {
+            return new EcfNode(name) { Elements = entries.ToList(), Keyed = true };
         }
 
         /// <summary>The child of this name, or null.</summary>
@@ -71,6 +81,11 @@ namespace EcfDatabaseServer
             /// <summary>The request body as a tree: definitions hang under their parent number (0 is the request itself).</summary>
             private EcfNode ReadObject(Request request)
             {
+                if (request.Body != null)
+                {
+                    return request.Body;
+                }
+
                 var root = new EcfNode { Children = new List<EcfNode>() };
                 var nodes = new Dictionary<int, EcfNode> { [0] = root };
                 foreach (byte[] packet in request.Packets)
@@ -95,9 +110,14 @@ namespace EcfDatabaseServer
                                 name = encrypted ? Crypt().Decrypt(name) : name;
                             }
 
-                            // Number 0 marks a null property: nothing of it follows.
+                            // Number 0 marks a null property: nothing of it follows; in a collection it keeps its place.
                             if (number == 0 || !nodes.TryGetValue(parentNumber, out EcfNode parent))
                             {
+                                if (number == 0 && nodes.TryGetValue(parentNumber, out parent) && parent.Elements != null)
+                                {
+                                    parent.Elements.Add(new EcfNode(name));
+                                }
+
                                 continue;
                             }
 
@@ -106,7 +126,7 @@ namespace EcfDatabaseServer
                             {
                                 node.Elements = new List<EcfNode>();
                             }
-                            else
+                            else if ((flags & 0x20) != 0)
                             {
                                 node.Children = new List<EcfNode>();
                             }
@@ -135,7 +155,7 @@ namespace EcfDatabaseServer
                             int length = packet[pos] | (packet[pos + 1] << 8);
                             string text = Windows1252.GetString(packet, pos + 2, length);
                             pos += 2 + length;
-                            text = encrypted ? Crypt().Decrypt(text) : text;
+                            text = encrypted && text.Length > 0 ? Crypt().Decrypt(text) : text;
                             if (!nodes.TryGetValue(number, out EcfNode node))
                             {
                                 continue;
@@ -195,7 +215,7 @@ namespace EcfDatabaseServer
 
                 int nodeId = ++id;
                 byte flags = (byte)(_encryptReply ? 0x80 : 0x00);
-                int store = node.Elements != null ? 1 : 0;
+                int store = node.Keyed ? 3 : node.Elements != null ? 1 : 0;
                 records.Write(new byte[] { 0x02, (byte)((store << 4) | parentStore), (byte)(node.Children != null ? flags | 0x20 : flags) }, 0, 3);
                 records.Write(BitConverter.GetBytes(nodeId), 0, 4);
                 records.Write(BitConverter.GetBytes(parentId), 0, 4);
@@ -212,11 +232,11 @@ namespace EcfDatabaseServer
                     {
                         if (element.Children == null && element.Elements == null)
                         {
-                            WriteValue(records, 0x10, nodeId, element.Value);
+                            WriteValue(records, (byte)(store << 4), nodeId, element.Value, store == 3 ? element.Name : null);
                         }
                         else
                         {
-                            WriteNode(records, element, nodeId, 1, ref id);
+                            WriteNode(records, element, nodeId, store, ref id);
                         }
                     }
                 }
@@ -233,12 +253,19 @@ namespace EcfDatabaseServer
                 }
             }
 
-            private void WriteValue(MemoryStream records, byte store, int id, string value)
+            private void WriteValue(MemoryStream records, byte store, int id, string value, string key = null)
             {
                 value = _encryptReply && !string.IsNullOrEmpty(value) ? Crypt().Encrypt(value) : value ?? string.Empty;
                 byte[] bytes = Windows1252.GetBytes(value);
                 records.Write(new byte[] { 0x00, store, (byte)(_encryptReply ? 0x80 : 0x00) }, 0, 3);
                 records.Write(BitConverter.GetBytes(id), 0, 4);
+                if (key != null)
+                {
+                    byte[] keyBytes = Windows1252.GetBytes(_encryptReply ? Crypt().Encrypt(key) : key);
+                    records.WriteByte((byte)keyBytes.Length);
+                    records.Write(keyBytes, 0, keyBytes.Length);
+                }
+
                 records.Write(Length(bytes.Length), 0, 2);
                 records.Write(bytes, 0, bytes.Length);
             }

@@ -1,7 +1,7 @@
 // Stand-in for the system's database server: speaks the ECF protocol the way DorroRio.Communication's EcfConnection
 // does (handshake, ECDH key exchange through DorroRio.Security.KeyExchange with the fallback key command, AES session
-// encryption through DorroRio.Security's DBCommCrypt, request and response framing) and answers the commands below
-// from its DataSet. Little endian, Windows-1252 text.
+// encryption through DorroRio.Security's DBCommCrypt, request and response framing) and answers the commands below,
+// RPC and BulkRPC from its DataSet. Little endian, Windows-1252 text.
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
@@ -128,7 +128,7 @@ namespace EcfDatabaseServer
         private sealed partial class Session
         {
             private readonly DataSet _data;
-            private readonly Stream _stream;
+            private Stream _stream;
             private readonly string _processId;
             private readonly Dictionary<string, string> _clientEntries = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase);
             private byte[] _sessionKey;
@@ -172,7 +172,7 @@ namespace EcfDatabaseServer
                 // Encoding (non-zero) and byte order (1: little endian).
                 WriteItem(new byte[] { 1, (byte)(BitConverter.IsLittleEndian ? 1 : 0) });
                 string clientCapabilities = ReadLengthString();
-                var capabilities = new List<string> { "SelectiveEnc", "InstantTypes" };
+                var capabilities = new List<string> { "SelectiveEnc", "InstantTypes", "EncryptedBulk" };
                 if (clientCapabilities.Split(',').Contains("BulkRPCv2"))
                 {
                     capabilities.Add("BulkRPCv2");
@@ -282,6 +282,12 @@ namespace EcfDatabaseServer
 
             private void Answer(Request request)
             {
+                if (request.Type >= 3)
+                {
+                    AnswerRpc(request);
+                    return;
+                }
+
                 switch (request.Command)
                 {
                     case "DorroRio.Control.GetFallbackKey":
@@ -308,7 +314,7 @@ namespace EcfDatabaseServer
                         WriteResponse(new (string, string)[0]);
                         break;
                     default:
-                        if (AnswerIcu(request) || AnswerDatabase(request))
+                        if (AnswerIcu(request) || AnswerDatabase(request) || AnswerControl(request) || AnswerKeyInfrastructure(request) || AnswerTelemedicine(request))
                         {
                             break;
                         }
@@ -408,8 +414,13 @@ namespace EcfDatabaseServer
 
             private sealed class Request
             {
+                /// <summary>The header type: 1 a command, 2 an encrypted one, 4 an RPC, 3, 5 and 7 a BulkRPC (7 encrypted).</summary>
+                public int Type;
                 public string Command;
                 public bool Encrypted;
+
+                /// <summary>The request as a tree, when it came inside another command (DorroRio.Grouped).</summary>
+                public EcfNode Body;
                 public string UserHeader;
                 public readonly Dictionary<string, string> Properties = new Dictionary<string, string>(StringComparer.Ordinal);
                 public readonly List<byte[]> Packets = new List<byte[]>();
@@ -447,7 +458,7 @@ namespace EcfDatabaseServer
                 }
 
                 bool encrypted = header[0] == 0x02;
-                var request = new Request { Encrypted = encrypted };
+                var request = new Request { Encrypted = encrypted, Type = header[0] };
                 _encryptReply = encrypted;
                 for (int i = 1; i + 2 < header.Length;)
                 {
@@ -477,7 +488,10 @@ namespace EcfDatabaseServer
 
                     byte[] packet = ReadExact(length);
                     request.Packets.Add(packet);
-                    ParseRecords(packet, 1, names, values);
+                    if (request.Type <= 2 || request.Type == 4)
+                    {
+                        ParseRecords(packet, 1, names, values);
+                    }
                 }
 
                 foreach (KeyValuePair<int, StringBuilder> value in values)
@@ -526,7 +540,7 @@ namespace EcfDatabaseServer
                             values[number] = value = new StringBuilder();
                         }
 
-                        value.Append((flags & 0x80) != 0 ? Crypt().Decrypt(text) : text);
+                        value.Append((flags & 0x80) != 0 && text.Length > 0 ? Crypt().Decrypt(text) : text);
                     }
                 }
             }

@@ -44,7 +44,7 @@ namespace Proofs.Tests.CommunicationInterop
                 Assert.True((bool)comm.DBServerActive);
                 Assert.Equal("PROOFS", (string)comm.ConnectedEnvironment);
                 Assert.Equal("10.2", (string)comm.InvokeSpecial("GETSERVERVERSION", null));
-                Assert.Equal("UTC", (string)comm.InvokeSpecial("GETTIMEZONE", null));
+                Assert.Equal("Africa/Abidjan", (string)comm.InvokeSpecial("GETTIMEZONE", null));
                 Assert.StartsWith("127.0.0.1", (string)comm.InvokeSpecial("LOCAL_ADDR", null));
                 Assert.Null(comm.InvokeSpecial("SETUSERID", "DOCTOR1"));
                 Assert.Null(comm.InvokeSpecial("SETHSI", "1"));
@@ -77,6 +77,8 @@ namespace Proofs.Tests.CommunicationInterop
                 Assert.False((bool)comm.SendControl("ACQUIRE", ref result));   // the stand-in grants no licence
                 Assert.False((bool)comm.RPC(0, "ZZTEST", ref result, "", false));
                 Assert.Equal(2, listener.Errors.Count);
+                Assert.True((bool)comm.BulkRPC(0, "d NAME^ZPROOFS()\u0005DOCTOR1", ref result, "", false));
+                Assert.Equal("Doctor One", result);
                 Assert.All(listener.Errors, e => Assert.StartsWith("M 15 ", e));
                 comm.Destroy();
             }
