@@ -1,6 +1,10 @@
 using System;
+using System.Security.Cryptography;
+using System.Text;
 using DorroRio.Communication;
+using DorroRio.Communication.Security;
 using DorroRio.Context;
+using DorroRio.Context.Host;
 using EcfDatabaseServer;
 using Proofs.Tests.DorroRioCommunication;
 using Xunit;
@@ -44,6 +48,36 @@ namespace Proofs.Tests.DorroRioContext
                 }
 
                 Assert.Throws<InvalidOperationException>(() => EpicContext.Current);
+            }
+        }
+
+        [Fact]
+        public void HyperdriveHandshake_VerifiesTheRegisteredClientsSignatureOnce()
+        {
+            using (EcfServer server = ConnectionTests.StartServer())
+            using (RSA key = RSA.Create())
+            {
+                var session = new Session { Connection = ConnectionTests.Connect(server) };
+                string guid = Guid.NewGuid().ToString();
+                new EkiMethodsWrapper(session.Connection).BulkRegisterClients(new[] { new BulkRegisterInfo { ClientGuid = guid, PublicKey = OperationalDatabase.KeyTests.Pem(key), AppMnemonics = new string[0] } });
+                string B(string text) => Convert.ToBase64String(Encoding.UTF8.GetBytes(text));
+                string signed = B("{\"alg\":\"RS256\"}") + "." + B("{\"iss\":\"" + guid + "\",\"n\":\"N1\",\"iat\":\"" + DateTime.UtcNow.ToString("o") + "\",\"ver\":5}");
+                string token = signed + "." + B(Convert.ToBase64String(key.SignData(Encoding.ASCII.GetBytes(signed), HashAlgorithmName.SHA256, RSASignaturePadding.Pkcs1)));
+                EpicContext.RegisterProvider(session);
+                try
+                {
+                    var handshaker = new HyperdriveHandshaker();
+                    HandshakeResponse response = handshaker.ValidateInput<HandshakeResponse>(token, "info", "P1", "S1", "WS9", true, HyperdriveRecognitionOverrideRequestLevel.RequestRecognition);
+                    Assert.True(response.IsKnownByDatabase);
+                    Assert.Equal(new object[] { 2, "WS9", true, 32 }, new object[] { response.Version, response.WorkstationId, response.CanOverrideRecognition, response.SessionKey.Length });
+                    response = handshaker.ValidateInput<HandshakeResponse>(token, "info", "P1", "S1", "WS9", true, HyperdriveRecognitionOverrideRequestLevel.RequestRecognition);
+                    Assert.Null(response.SessionKey);
+                    Assert.Contains("nonce was already used", response.VerificationMessage);
+                }
+                finally
+                {
+                    EpicContext.UnregisterProvider();
+                }
             }
         }
     }

@@ -57,7 +57,7 @@ namespace DorroRio.Serialization
             return _databaseProperties;
         }
 
-        /// <summary>The value of the named data member of <paramref name="value"/>, or null when it has none.</summary>
+        /// <summary>The value of the data member of <paramref name="value"/> named so on the wire, or null when it has none.</summary>
         public static object GetPropertyValue(object value, string propertyName)
         {
             PropertyInfo property = GetTypeInfo(value).GetProperty(propertyName);
@@ -78,11 +78,18 @@ namespace DorroRio.Serialization
 
             IEnumerable<PropertyInfo> properties = GetDatabaseSerializableProperties();
             Dictionary<string, PropertyInfo> byName = _databasePropertyByName
-                ?? (_databasePropertyByName = properties.ToDictionary(p => p.Name, StringComparer.Ordinal));
+                ?? (_databasePropertyByName = properties.ToDictionary(GetDataMemberName, StringComparer.Ordinal));
             PropertyInfo property;
             return byName.TryGetValue(propertyName, out property)
                 ? property
-                : (ignoreCase ? properties.FirstOrDefault(p => string.Equals(p.Name, propertyName, StringComparison.OrdinalIgnoreCase)) : null);
+                : (ignoreCase ? properties.FirstOrDefault(p => string.Equals(GetDataMemberName(p), propertyName, StringComparison.OrdinalIgnoreCase)) : null);
+        }
+
+        /// <summary>The name a data member goes by on the wire: the Name of its [DataMember], else the property's name.</summary>
+        public static string GetDataMemberName(PropertyInfo property)
+        {
+            object member = property.GetCustomAttributes(true).FirstOrDefault(a => a.GetType().Name == "DataMemberAttribute");
+            return member?.GetType().GetProperty("Name")?.GetValue(member, null) as string ?? property.Name;
         }
 
         /// <summary>Data members with a setter are filled from the server.</summary>

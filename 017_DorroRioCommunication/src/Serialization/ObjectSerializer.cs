@@ -53,7 +53,7 @@ namespace DorroRio.Communication.Serialization
             bool alwaysSend = false;
             foreach (PropertyInfo childProperty in typeInfo.GetDatabaseSerializableProperties())
             {
-                if (typeInfo.AllowSendToDatabase(childProperty.Name, ref alwaysSend))
+                if (typeInfo.AllowSendToDatabase(SerializableTypeInfo.GetDataMemberName(childProperty), ref alwaysSend))
                 {
                     // A null list sends every property allowed to go to the database. When
                     // alwaysSend is true, the property is sent even if it is not in the list.
@@ -73,7 +73,7 @@ namespace DorroRio.Communication.Serialization
         {
             Dictionary<string, object> propertyContext = GetChildPropContextForSerialization(childProperty, connectionContext);
 
-            string propertyName = childProperty.Name;
+            string propertyName = SerializableTypeInfo.GetDataMemberName(childProperty);
 
             UTF8Direction utf8Direction = default(UTF8Direction);
             if (typeInfo.IsPropertyUTF8(propertyName, ref utf8Direction) && utf8Direction == UTF8Direction.INBOUND)

@@ -1,0 +1,70 @@
+using System;
+using System.IO;
+using DorroRio.Communication;
+using EcfDatabaseServer;
+using Xunit;
+
+namespace Proofs.Tests.DorroRioCommunication
+{
+    /// <summary>Server calls beyond plain commands against the database server stand-in.</summary>
+    [Collection("EcfServer")]
+    public class ServerCommandTests
+    {
+        [Fact]
+        public void BrokerAndLegacyTokens_AreReadByTheirDataMemberNames()
+        {
+            using (EcfServer server = ConnectionTests.StartServer())
+            {
+                Connection connection = ConnectionTests.Connect(server);
+                BrokerCacheData broker = Authentication.ValidateBrokerToken(connection, "BROKER-TOKEN-1", null, LoginClientType.Unknown, "WEB1");
+                Assert.Equal(4102358400L, broker.Expiration);
+                Assert.StartsWith("DOCTOR1:", broker.Token);
+                Assert.Equal("Expiration", DorroRio.Serialization.SerializableTypeInfo.GetTypeInfo(broker).GetProperty("expiration").Name);
+                Assert.True(Authentication.ValidateLegacyToken(connection, "", null, LoginClientType.Unknown, "WEB1", "user", 0, PerimeterAuthState.None, "127.0.0.1").ShouldTryBroker);
+                Assert.Throws<EcfCommandException>(() => Authentication.ValidateBrokerToken(connection, "FORGED", null, LoginClientType.Unknown, "WEB1"));
+            }
+        }
+
+        [Fact]
+        public void RpcAndBulkRpc_RunTheServersRoutines_AnEmptyEncryptedValueKeepsTheSession()
+        {
+            using (EcfServer server = ConnectionTests.StartServer())
+            {
+                Connection connection = ConnectionTests.Connect(server);
+                Assert.StartsWith("No background user", Assert.Throws<EcfCommandException>(() => connection.SetBackgroundUser("PROOFS", "")).Reason);
+                connection.Rpc("s x=2 w x+1,\"|\",$G(^ZPROOFS(\"user\",\"DOCTOR1\"))", -1, out string result);
+                Assert.Equal("3|Doctor One", result);
+                connection.BuildSecureBulkRpc("d SETNAME^ZPROOFS()", out result, "NURSE1", "Nurse One");
+                connection.BuildBulkRpc("d NAME^ZPROOFS()", out result, "NURSE1");
+                Assert.Equal("Nurse One", result);
+                Assert.StartsWith("<NOROUTINE>", Assert.Throws<EcfCommandException>(() => connection.TxRpc(1, "X", out result)).Reason);
+                Assert.Equal(ConnectionState.Open, connection.State);
+            }
+        }
+
+        [Fact]
+        public void GroupedCommands_AnswerEachCommand_PauseStateFollowsThePlannedWindow()
+        {
+            DataSet data = DataSet.Load(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "data.xml"));
+            data.Pause = new DataSet.PauseWindow { Start = DateTime.UtcNow.AddMinutes(-1), End = DateTime.UtcNow.AddMinutes(1), Steps = 4, Message = "Upgrade" };
+            using (var server = new EcfServer(data))
+            {
+                server.Start(0);
+                Connection connection = ConnectionTests.Connect(server);
+                var group = new CommandGroup(connection);
+                Command pause = group.AddCommand("DorroRio.Control.CheckPause", typeof(CommandValue<string>));
+                var login = new Command<SetBackgroundUserRequest, LoginResult>("DorroRio.Control.SetBackgroundUser", connection) { Request = new SetBackgroundUserRequest { Application = "PROOFS", Module = "MONITOR" } };
+                group.AddCommand(login);
+                group.Execute();
+                Assert.StartsWith("NO^2^4^", ((CommandValue<string>)pause.Response).Value);
+                Assert.Equal("Monitor Service", login.Response.UserName);
+
+                EnvironmentPauseStatus status = connection.GetEnvironmentPauseStatus();
+                Assert.True(status.IsPaused);
+                Assert.Equal(4, status.StepsTotal);
+                data.Pause = null;
+                Assert.False(connection.GetEnvironmentPauseStatus().IsPaused);
+            }
+        }
+    }
+}
