@@ -22,7 +22,14 @@ namespace Epic.ServiceModel
             set { s_current = value; }
         }
 
-        public Connection Connection { get; set; }
+        /// <summary>The connections of the call's environment.</summary>
+        public ConnectionManager Connections { get; set; }
+
+        /// <summary>A connection of its own for each request, which the request releases (back to the pool) when done.</summary>
+        public Connection Connection
+        {
+            get { return Connections?[ConnectionTypes.Primary]; }
+        }
 
         /// <summary>The session token the web client (Haiku, Canto) sent with the call.</summary>
         public string SessionToken { get; set; }
