@@ -1,6 +1,6 @@
 // Stand-in for the system's database server: RPC and BulkRPC, which run M code in the client's server process. The
 // stand-in runs a small part of M: the commands SET, WRITE, QUIT and DO; strings, numbers, local and global variables,
-// the operators _ + - * = < > and the functions $GET, $PIECE, $LENGTH and extrinsic functions ($$label^routine). Its
+// the operators _ + and -, $GET and extrinsic functions ($$label^routine). Its
 // globals and routines come from the data set; locals live as long as the client's connection. What the code writes
 // is the result; anything else is refused with the M error the real server gives (<SYNTAX>, <UNDEFINED>, ...).
 using System;
@@ -309,29 +309,11 @@ namespace EcfDatabaseServer
         private string Expression()
         {
             string value = Term();
-            while (_pos < _text.Length && "_+-*=<>".IndexOf(_text[_pos]) >= 0)
+            while (_pos < _text.Length && "_+-".IndexOf(_text[_pos]) >= 0)
             {
                 char op = _text[_pos++];
                 string right = Term();
-                switch (op)
-                {
-                    case '_':
-                        value += right;
-                        break;
-                    case '=':
-                        value = value == right ? "1" : "0";
-                        break;
-                    case '<':
-                        value = Number(value) < Number(right) ? "1" : "0";
-                        break;
-                    case '>':
-                        value = Number(value) > Number(right) ? "1" : "0";
-                        break;
-                    default:
-                        decimal a = Number(value), b = Number(right);
-                        value = Canonic(op == '+' ? a + b : op == '-' ? a - b : a * b);
-                        break;
-                }
+                value = op == '_' ? value + right : Canonic(op == '+' ? Number(value) + Number(right) : Number(value) - Number(right));
             }
 
             return value;
@@ -379,18 +361,6 @@ namespace EcfDatabaseServer
                 return Canonic(Number(_text.Substring(start, _pos - start)));
             }
 
-            if (Take('-'))
-            {
-                return Canonic(-Number(Term()));
-            }
-
-            if (Take('('))
-            {
-                string inner = Expression();
-                Expect(')');
-                return inner;
-            }
-
             if (_text.Substring(_pos).StartsWith("$$", StringComparison.Ordinal))
             {
                 _pos += 2;
@@ -414,35 +384,16 @@ namespace EcfDatabaseServer
 
         private string Function(string name)
         {
+            if (name != "G" && name != "GET")
+            {
+                throw new MError("FUNCTION", "$" + name);
+            }
+
             Expect('(');
-            if (name == "G" || name == "GET")
-            {
-                string reference = Reference(out bool global);
-                string fallback = Take(',') ? Expression() : string.Empty;
-                Expect(')');
-                return Fetch(reference, global) ?? fallback;
-            }
-
-            var arguments = new List<string>();
-            do
-            {
-                arguments.Add(Expression());
-            }
-            while (Take(','));
+            string reference = Reference(out bool global);
+            string fallback = Take(',') ? Expression() : string.Empty;
             Expect(')');
-            if ((name == "L" || name == "LENGTH") && arguments.Count == 1)
-            {
-                return arguments[0].Length.ToString(CultureInfo.InvariantCulture);
-            }
-
-            if ((name == "P" || name == "PIECE") && arguments.Count >= 2 && arguments[1].Length > 0)
-            {
-                string[] pieces = arguments[0].Split(new[] { arguments[1] }, StringSplitOptions.None);
-                int piece = arguments.Count > 2 ? (int)Number(arguments[2]) : 1;
-                return piece >= 1 && piece <= pieces.Length ? pieces[piece - 1] : string.Empty;
-            }
-
-            throw new MError("FUNCTION", "$" + name);
+            return Fetch(reference, global) ?? fallback;
         }
 
         /// <summary>A variable reference, name and subscripts: ^NAME("a",1) or X.</summary>
