@@ -164,6 +164,12 @@ namespace EcfDatabaseServer
             return data;
         }
 
+        /// <summary>An element's attributes by name (case-insensitive): the fields of a patient, device or provider.</summary>
+        internal static Dictionary<string, string> Fields(XElement element)
+        {
+            return element.Attributes().ToDictionary(a => a.Name.LocalName, a => a.Value, StringComparer.OrdinalIgnoreCase);
+        }
+
         private static DateTime Instant(string text)
         {
             return DateTime.Parse(text, CultureInfo.InvariantCulture, DateTimeStyles.AdjustToUniversal | DateTimeStyles.AssumeUniversal);

@@ -38,7 +38,7 @@ namespace EcfDatabaseServer
             var data = new IcuData();
             foreach (XElement patient in root.Elements("patient"))
             {
-                data.Patients[(string)patient.Attribute("id")] = patient.Attributes().ToDictionary(a => a.Name.LocalName, a => a.Value, StringComparer.OrdinalIgnoreCase);
+                data.Patients[(string)patient.Attribute("id")] = DataSet.Fields(patient);
             }
 
             foreach (XElement list in root.Elements("patientList"))

@@ -31,12 +31,12 @@ namespace EcfDatabaseServer
             var data = new TelemedicineData();
             foreach (XElement device in root.Elements("telemedicineDevice"))
             {
-                data.Devices[(string)device.Attribute("id")] = Fields(device);
+                data.Devices[(string)device.Attribute("id")] = DataSet.Fields(device);
             }
 
             foreach (XElement provider in root.Elements("telemedicineProvider"))
             {
-                data.Providers[(string)provider.Attribute("id")] = Fields(provider);
+                data.Providers[(string)provider.Attribute("id")] = DataSet.Fields(provider);
             }
 
             foreach (XElement visit in root.Elements("videoVisit"))
@@ -58,7 +58,7 @@ namespace EcfDatabaseServer
 
             foreach (XElement reason in root.Elements("onDemandReason"))
             {
-                data.OnDemandReasons[(string)reason.Attribute("id")] = Fields(reason);
+                data.OnDemandReasons[(string)reason.Attribute("id")] = DataSet.Fields(reason);
             }
 
             foreach (XElement account in root.Elements("myChartAccount"))
@@ -76,11 +76,6 @@ namespace EcfDatabaseServer
             }
 
             return data;
-        }
-
-        private static Dictionary<string, string> Fields(XElement element)
-        {
-            return element.Attributes().ToDictionary(a => a.Name.LocalName, a => a.Value, StringComparer.OrdinalIgnoreCase);
         }
 
         /// <summary>A video visit: its patient, provider and device, and what happened in it since the server started.</summary>
