@@ -14,7 +14,6 @@ namespace Epic.EnterpriseMonitoring.ApplicationLogic
         public List<AlertDefinitionDS.AlertSeverityRow> Evaluate(InternalLogDS.AttributeValueRow attributeValue)
         {
             AlertDefinitionDS.AlertTimeSlotRow matchingTimeSlot = null;
-            TimeSlotDS.TimeSlotDataTable timeSlots = null;
             List<AlertDefinitionDS.AlertSeverityRow> returnAlertSeverity = new List<AlertDefinitionDS.AlertSeverityRow>();
             if (_alertCtx.GetAlertTimeSlotRows().Length > 0)
             {
@@ -33,7 +32,7 @@ namespace Epic.EnterpriseMonitoring.ApplicationLogic
                         // If there are not time slots specified or if the time stamp fits within the matching time slot window, then 
                         // this is our match
                         if (alertTimeSlot.IsTimeSlotIDNull() || 
-                            (timeSlots ?? (timeSlots = DataAccessLayer.TimeSlotDAC.GetInstance().GetTimeSlots())).FindByTimeSlotID
+                            DataAccessLayer.TimeSlotDAC.GetInstance().GetTimeSlots().FindByTimeSlotID
                                (alertTimeSlot.TimeSlotID).IsWithin(attributeValue.LogRow.TimeStamp.ToLocalTime()))
                         {
                             matchingTimeSlot = alertTimeSlot;
