@@ -33,6 +33,29 @@ namespace Proofs.Tests.EpicTelemedicine
         }
 
         [Fact]
+        public void VisitStatusCallsHandTheirConnectionsBackToThePool()
+        {
+            using (EcfServer server = ConnectionTests.StartServer())
+            {
+                ConnectionTests.Connect(server);
+                var manager = ConnectionManager.CreatePooled("PROOFS", CacheLicensingModel.Basic);
+                InterconnectContext.Current = new InterconnectContext { Connections = manager };
+                try
+                {
+                    for (int i = 0; i < 3; i++)
+                    {
+                        Assert.True(new Services().GetVisitStatus(new GetVisitStatusRequest { CSN = "CSN42" }).Exists);
+                    }
+                    Assert.Equal(0, manager.GetUsedConnectionCount("Primary"));
+                }
+                finally
+                {
+                    InterconnectContext.Current = null;
+                }
+            }
+        }
+
+        [Fact]
         public void VisitIsStartedJoinedAndQueuedOnTheServer_AnUnknownVisitIsRefused()
         {
             DataSet data = DataSet.Load(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "data.xml"));
