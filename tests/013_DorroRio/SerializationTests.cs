@@ -112,6 +112,16 @@ namespace Proofs.Tests.DorroRioCore
         }
 
         [Fact]
+        public void DeepCopy_KeepsAReferenceBackToTheRoot()
+        {
+            var rooms = new Dictionary<string, object> { { "beds", 3 } };
+            rooms["self"] = rooms;
+            var copy = (Dictionary<string, object>)EpicBinaryFormatter.DeepCopy(rooms);
+            Assert.Same(copy, copy["self"]);
+            Assert.Equal(3, copy["beds"]);
+        }
+
+        [Fact]
         public void JsonSerializer_WritesDataMembersWithTypeHint()
         {
             var json = new EpicDataContractJsonSerializer().Serialize(new JsonItem { Name = "q\"", Count = 3, Values = new List<int> { 1, 2 }, NotAMember = "no" });

@@ -665,8 +665,7 @@ namespace DorroRio.Serialization
                 }
             }
 
-            // An id of 0 is treated as nothing pending, so an object id of 0 would read as
-            // complete.
+            // An id of 0 is treated as nothing pending; object ids start at 1.
             return idRequired == 0;
         }
 

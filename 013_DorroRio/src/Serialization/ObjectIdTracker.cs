@@ -12,6 +12,12 @@ namespace DorroRio.Serialization
     {
         private readonly IdBijection<object> _objectIds = new IdBijection<object>(new IdentityComparer<object>());
 
+        public ObjectIdTracker()
+        {
+            // 0 is a reserved id for null objects, so objects count from 1.
+            _objectIds.ReserveId();
+        }
+
         /// <summary>
         /// Reference equality and RuntimeHelpers.GetHashCode keep distinct objects with overridden
         /// Equals or GetHashCode from sharing one id.
@@ -69,6 +75,7 @@ namespace DorroRio.Serialization
         public void Clear()
         {
             _objectIds.Clear();
+            _objectIds.ReserveId();
         }
     }
 }
