@@ -159,7 +159,8 @@ namespace EcfDatabaseServer
                     new EcfNode("PatientName", Field(patient, "name")),
                     new EcfNode("Department", Field(patient, "department")),
                     new EcfNode("TimeZoneID", Field(patient, "timeZone") ?? _data.TimeZone),
-                    new EcfNode("Restricted", Field(patient, "restricted") == "1" ? "1" : "0")
+                    new EcfNode("Restricted", Field(patient, "restricted") == "1" ? "1" : "0"),
+                    new EcfNode("BTGAccessAllowed", Field(patient, "btgAccessAllowed") == "1" ? "1" : "0")
                 };
             }
 

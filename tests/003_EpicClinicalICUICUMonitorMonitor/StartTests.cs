@@ -46,6 +46,11 @@ namespace Proofs.Tests.ICUMonitorMonitorView
                 NotificationManager.StartNotifications(info);
                 LayoutInfoManager.Instance.UpdateAvailableLayoutsSynchronously(null);
 
+                // A picked patient's information, asked for as ActivePatientManager asks: MonitorShell builds the patient's
+                // layout only when the user may open the chart without breaking the glass.
+                var patient = (GetPatientInfoResponse)ServiceLayer.Instance.ExecuteCommand("PatientInfo", "OverridePatientID=Z100^PatientLookupMethod=" + info.PatientLookupMethod + "^");
+                Assert.True(patient.BTGAccessAllowed);
+
                 // The default layout for a patient, asked for as LayoutInfoManager asks once a patient is admitted.
                 string layoutId = LayoutInfoManager.Instance.LayoutsInfo.AvailableLayouts[0].OriginalLayoutID;
                 var layout = (LoadDashboardLayoutResponse)ServiceLayer.Instance.ExecuteCommand(LayoutInfoManager.LOAD_DASHBOARD_LAYOUT_COMMAND_IDENTIFIER,
@@ -59,9 +64,10 @@ namespace Proofs.Tests.ICUMonitorMonitorView
                     "1", true, null, -1, true, new object[] { list.DataFields });
                 Assert.Equal(new[] { "Alpha, Anna", "E1" }, rows.Patients[0].PatientData);
 
-                // A view subscribes its patient; with no notification socket service the monitor polls for events.
+                // The dashboard subscribes its patient in its contexts (MonitorShell: NotRequired; the monitor is neither a
+                // bedside nor a next-patient one); with no notification socket service the monitor polls for events.
                 NotificationManager.UpdatePatientSubscriptions("1", SubscriptionSource.PatientSpecificView,
-                    new PatientSubscription(new[] { new PatientIdentification("Z100", "", "") }, new List<PatientContextEnum> { PatientContextEnum.EpicMonitor }));
+                    new PatientSubscription(new[] { new PatientIdentification("Z100", "", "") }, new List<PatientContextEnum> { PatientContextEnum.NotRequired }));
                 NotificationEvent ev = null;
                 for (int i = 0; i < 50 && ev == null; i++)
                 {
@@ -69,7 +75,7 @@ namespace Proofs.Tests.ICUMonitorMonitorView
                     ev = ((GetEventsResponse)ServiceLayer.Instance.ExecuteCommand("GetEvents", "")).Events.SingleOrDefault();
                 }
 
-                Assert.Equal("Lab result ready", ev.Message);
+                Assert.Equal("Lab result ready", ev?.Message);
                 Assert.True(ev.Instant >= info.StartupInstant);
             }
         }

@@ -49,6 +49,7 @@ namespace Proofs.Tests.ICUMonitorServices
             var info = (GetPatientInfoResponse)ServiceLayer.Instance.ExecuteCommand("PatientInfo", "^OverridePatientID=Z200");
             Assert.Equal("Beta, Ben", info.PatientName);
             Assert.True(info.Restricted);
+            Assert.False(info.BTGAccessAllowed);
             Assert.Contains("Patient list NONE is not defined", ServiceLayer.GetExceptionMessages(
                 Assert.Throws<ServiceLayerException>(() => ServiceLayer.Instance.ExecuteCommand("LoadPatients", "^MyListID=NONE", "", false, null, -1, false))));
         }
@@ -56,11 +57,11 @@ namespace Proofs.Tests.ICUMonitorServices
         [Fact]
         public void NotificationsArriveForSubscribedPatientsAndContextsOnce()
         {
-            Assert.IsType<SubscribeEventsResponse>(ServiceLayer.Instance.ExecuteCommand("SubscribeEvents", "PatientIDs=Z100,Z200^Contexts=1,1", "", true, null, -1, true));
+            Assert.IsType<SubscribeEventsResponse>(ServiceLayer.Instance.ExecuteCommand("SubscribeEvents", "PatientIDs=Z100,Z200^Contexts=8,1", "", true, null, -1, true));
             var events = ((GetEventsResponse)ServiceLayer.Instance.ExecuteCommand("GetEvents", "")).Events;
             // NotificationManager turns each into a MonitorEvent through MonitorUtilities, which holds a WPF brush (no WPF on Mono).
             NotificationEvent ev = Assert.Single(events);
-            Assert.Equal(new object[] { "65", "Z100", "Lab result ready", 1 }, new object[] { ev.EventType, ev.PatientID, ev.Message, ev.Context });
+            Assert.Equal(new object[] { "65", "Z100", "Lab result ready", 8 }, new object[] { ev.EventType, ev.PatientID, ev.Message, ev.Context });
             Assert.Empty(((GetEventsResponse)ServiceLayer.Instance.ExecuteCommand("GetEvents", "")).Events);
         }
 
