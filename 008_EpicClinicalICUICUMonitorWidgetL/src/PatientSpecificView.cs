@@ -11,7 +11,7 @@ namespace Epic.Clinical.ICU.ICUMonitor.WidgetLibrary.LayoutControls
     /// hears monitor events while loaded, and tells its window about refreshes and warnings.
     /// What a view does for each step is its own; this class keeps the shared state.
     /// </summary>
-    public class PatientSpecificView : LayoutView
+    public class PatientSpecificView : LayoutView, System.ComponentModel.INotifyPropertyChanged
     {
         public static readonly DependencyProperty ViewBoxScaleProperty = DependencyProperty.Register("ViewBoxScale", typeof(double), typeof(PatientSpecificView), new PropertyMetadata(1.0, (d, e) => ((PatientSpecificView)d).OnViewBoxScaleChanged()));
         public static readonly DependencyProperty IsWidthScaledDownProperty = DependencyProperty.Register("IsWidthScaledDown", typeof(bool), typeof(PatientSpecificView), new PropertyMetadata(false, (d, e) => ((PatientSpecificView)d).OnIsWidthScaledDownChanged()));

@@ -51,7 +51,7 @@ namespace Epic.Clinical.ICU.ICUMonitor.WidgetLibrary.LayoutControls
 
     /// <summary>
     /// The toolbar's notification centre: a toggle opening the application's notification
-    /// centre (grouped per patient) in a pop-up.
+    /// centre (grouped per patient) in a pop-up, and closing it.
     /// </summary>
     public class NotificationCenter : ToggleButton
     {
@@ -60,7 +60,20 @@ namespace Epic.Clinical.ICU.ICUMonitor.WidgetLibrary.LayoutControls
             if (AppShell.App != null)
             {
                 DataContext = AppShell.App.NotificationCenter;
-                SetBinding(IsCheckedProperty, "IsOpen");
+                SetBinding(IsCheckedProperty, new Binding("IsOpen") { Mode = BindingMode.OneWay });
+            }
+        }
+
+        protected override void OnClick()
+        {
+            base.OnClick();
+            if (IsChecked == true)
+            {
+                AppShell.App.NotificationCenter.NotificationCenterOpened();
+            }
+            else
+            {
+                AppShell.App.NotificationCenter.NotificationCenterClosed();
             }
         }
     }

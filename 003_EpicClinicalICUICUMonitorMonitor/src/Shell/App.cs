@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
+using System.Windows.Media;
 using Epic.Clinical.ICU.ICUMonitor.Logging;
 using Epic.Clinical.ICU.ICUMonitor.MonitorView;
 using Epic.Clinical.ICU.ICUMonitor.Services;
@@ -33,6 +34,7 @@ namespace Epic.Clinical.ICU.ICUMonitor.Shell
             base.OnStartup(e);
             MessageLogging.InitializeLogging();
             Properties["ShowErrorStackTrace"] = false;
+            Resources["AnnotationPressedBrush"] = new SolidColorBrush(Color.FromArgb(64, 128, 128, 128));
             InitializeMonitorResponse info = ServiceLayer.Instance.ExecuteCommand("InitializeMonitor", string.Empty, MainScreenIdentifier) as InitializeMonitorResponse;
             ServiceLayer.Instance.InitializationInfo = info;
             Properties["StartupDateTime"] = info.StartupInstant;
@@ -40,6 +42,7 @@ namespace Epic.Clinical.ICU.ICUMonitor.Shell
             UserID = info.UserID;
             InitialServerTimeZone = info.ServerTimeZoneID;
             RecentPatientCount = info.RecentPatientCount;
+            AllowRemoteMonitor = AllowAnnotations = info.RemoteMonitor != 0;
             RestrictedOverrides = new Dictionary<string, bool>();
             RemoteRoomAlarmEnabled = info.RemoteRoomAlarmsEnabled;
             AlarmSoundName = info.RemoteRoomAlarmSound;

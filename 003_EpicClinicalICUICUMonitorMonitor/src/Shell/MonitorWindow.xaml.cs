@@ -1,13 +1,17 @@
+using Epic.Clinical.ICU.ICUMonitor.MonitorView;
 using Epic.Clinical.ICU.ICUMonitor.Services;
+using Epic.Clinical.ICU.ICUMonitor.Services.ClientIntegrationAgent;
+using Epic.Clinical.ICU.ICUMonitor.Utilities;
 using Epic.Clinical.ICU.ICUMonitor.WidgetLibrary.LayoutControls;
 using Epic.Clinical.ICU.ICUMonitor.WidgetLibrary.LayoutControls.ViewModels;
 
 namespace Epic.Clinical.ICU.ICUMonitor.Shell
 {
     /// <summary>
-    /// The monitor's window: the toolbar (views, clock, whiteboard toggle) and the shown patient's
-    /// remote room alarm above the view, the view's sidebar when the toolbar opens it, and the
-    /// whiteboard over the view. The view and the alarm follow the active patient.
+    /// The monitor's window: the toolbar (the dashboard, clock, refresh, notification centre,
+    /// whiteboard toggle), the shown patient's remote room alarm and the view's warning above the
+    /// view, the view's sidebar when the toolbar opens it, and the whiteboard over the view. The
+    /// view and the alarm follow the active patient; activity on the view is reported to the client.
     /// </summary>
     public partial class MonitorWindow : WindowShell
     {
@@ -19,10 +23,26 @@ namespace Epic.Clinical.ICU.ICUMonitor.Shell
             ScreenIdentifier = Toolbar.ScreenIdentifier = screenIdentifier;
             Toolbar.SetContextManager(_contextManager);
             Toolbar.Initialize();
-            Toolbar.SidebarDisplay += (sender, args) => Sidebar.Content = args.Show ? _view.SidebarControl : null;
+            Toolbar.SelectViews(new[] { View.Dashboard });
+            Toolbar.SwitchView(View.Dashboard);
+            Toolbar.SidebarDisplay += (sender, args) =>
+            {
+                Sidebar.Content = args.Show ? _view.SidebarControl : null;
+                if (args.Show)
+                {
+                    (_view.SidebarControl as LayoutList)?.LayoutSidebar.Open();
+                }
+            };
+            Toolbar.Refresh += (sender, args) => Refresh(true);
+            view.InactivityTimerReset += (sender, args) => IntegrationAgent.ClientAgent.SendActivityMessage();
             WindowView = _view = view;
             ViewHost.Content = view;
             NotificationManager.NewMonitorEvent += EventManager_NewMonitorEvent;
+        }
+
+        public override void Refresh(bool isManualRefresh)
+        {
+            _view.RefreshView(isManualRefresh);
         }
 
         public override void EventManager_NewMonitorEvent(object sender, MonitorEvent ev)
