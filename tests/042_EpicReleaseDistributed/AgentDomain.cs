@@ -1,7 +1,17 @@
 using System;
 using System.IO;
+using System.Reflection;
 using System.Threading;
+using System.Threading.Tasks;
+using Epic.Release.ArgumentParsing;
+using Epic.Release.Distributed;
+using Epic.Release.Distributed.Executers;
+using Epic.Release.Distributed.Install;
 using Epic.Release.Distributed.Registry;
+using Epic.Release.Distributed.RunContext;
+using Epic.Release.Distributed.RunContext.ScheduledTask;
+using Epic.Release.Distributed.RunContext.Service;
+using Epic.Release.Distributed.RuntimeExecution;
 using Microsoft.Win32;
 
 namespace Proofs.Tests.EpicReleaseDistributed
@@ -52,7 +62,19 @@ namespace Proofs.Tests.EpicReleaseDistributed
 
         public int Run(params string[] args) => _domain.ExecuteAssembly(Exe, args);
 
-        /// <summary>The registry as the agent's install leaves it (key pair, server key and address, client GUID, paths).</summary>
+        /// <summary>
+        /// The install's activation step as its run takes it (ActivateWithServerAsync under the ActivateWithServerError
+        /// status), on the install the agent's factory makes from the given install arguments; hands on its status and
+        /// the error it logged.
+        /// </summary>
+        public (int Status, string Error) Activate(params string[] args)
+        {
+            _domain.SetData("args", args);
+            _domain.DoCallBack(ActivateStep);
+            return ((int)_domain.GetData("status"), (string)_domain.GetData("error"));
+        }
+
+        /// <summary>The registry as the agent's install leaves it (key pair, server key and address, client GUID unless empty, paths).</summary>
         public void SeedInstalled(string url, byte[] machineKey, byte[] serverPublicKey, Guid clientGuid, string exePath, string programData)
         {
             _domain.SetData("url", url);
@@ -78,6 +100,21 @@ namespace Proofs.Tests.EpicReleaseDistributed
             System.Diagnostics.EventLog.SourceExists("EpicSatellite");
         }
 
+        private static void ActivateStep()
+        {
+            var args = new ArgumentParser<InstallFlags>(new[] { "/", "-" }, Client.ValidateArgs).Parse((string[])AppDomain.CurrentDomain.GetData("args"));
+            var controllers = new RunContextControllers { ScheduledTaskController = new DistributedScheduledTaskController(), ServiceController = new DistributedServiceController("EpicSatellite") };
+            using (new ClientContextFactory(RunType.Console, controllers, null, false))
+            {
+                var install = new AgentExecuterFactory(new AgentExecuterFactoryInput(args, controllers, new Lazy<IRuntimeExecuters>(() => null), new ExecuterContext())).GetExecuter();
+                install.ErrorLogged += (sender, e) => AppDomain.CurrentDomain.SetData("error", e.Message?.ToString());
+                Func<Task> activate = () => (Task)install.GetType().GetMethod("ActivateWithServerAsync", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(install, null);
+                ((Task)install.GetType().BaseType.GetMethod("RunInstallStepWithErrorHandlingAsync", BindingFlags.NonPublic | BindingFlags.Instance)
+                    .Invoke(install, new object[] { DistributedStatusCode.ActivateWithServerError, "Failed to activate with Kuiper.", activate })).Wait();
+                AppDomain.CurrentDomain.SetData("status", (int)(DistributedStatusCode)install.GetType().GetProperty("StatusCode").GetValue(install));
+            }
+        }
+
         private static void DeleteKey() =>
             RegistryKey.OpenBaseKey(RegistryHive.LocalMachine, RegistryView.Registry32).DeleteSubKeyTree(KeyPath, false);
 
@@ -97,7 +134,8 @@ namespace Proofs.Tests.EpicReleaseDistributed
             r.SetKuiperPublicKey((byte[])data("serverPublicKey"));
             foreach (string name in new[] { "KuiperInternalURLs", "KuiperExternalURLs", "KuiperNewInternalURLs", "KuiperNewExternalURLs" })
                 r.SetEncryptedValue(name, name == "KuiperInternalURLs" ? (string)data("url") : "");
-            r.SetClientGuid(new Guid((string)data("clientGuid")));
+            if (new Guid((string)data("clientGuid")) != Guid.Empty)
+                r.SetClientGuid(new Guid((string)data("clientGuid")));
             r.SetValue("Path", (string)data("exePath"));
             r.SetValue("Version", "1.0.0.0");
             r.SetValue("SourceRevision", "");

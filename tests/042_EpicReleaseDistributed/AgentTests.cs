@@ -1,5 +1,6 @@
 // The agent (079 program over 042's engine): flags refused, the console run's check-in with the management server
-// stand-in (then a forced check-in, group association and image promotion), install and uninstall up to where Mono stops.
+// stand-in (then a forced check-in, group association and image promotion), install and uninstall up to where Mono stops,
+// and the install's activation refused by the stand-in.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -156,6 +157,38 @@ namespace Proofs.Tests.EpicReleaseDistributed
 
                 Assert.Equal((int)DistributedStatusCode.PrepareRegistryError, code);
                 Assert.Equal((int)DistributedStatusCode.PrepareRegistryError, agent.Value("InstallCompleted"));
+            }
+        }
+
+        [Fact]
+        public void Install_with_an_activation_key_the_server_does_not_hold_fails_its_activation()
+        {
+            // The registry as the install's steps before activation leave it: the activation key, which this server does
+            // not hold (it answers 403 "Unknown activation key"), and no client GUID yet. On Mono the install itself stops
+            // at the registry key's access rules, its first step.
+            string dir = ProgramRunner.TempFolder("agent-activate");
+            ProgramRunner.CopyBeside(dir, "DistributedManagementServer.exe", "Epic.Release.dll", "Newtonsoft.Json.dll");
+            int port = FreePort();
+            using (var key = new RSACryptoServiceProvider(2048) { PersistKeyInCsp = false })
+            using (var server = ProgramRunner.Start("mono", $"DistributedManagementServer.exe {port} data.json", dir))
+            {
+                try
+                {
+                    AgentDomain agent = AgentDomain.Clean();
+                    agent.SeedInstalled($"http://127.0.0.1:{port}/", key.ExportCspBlob(true), key.ExportCspBlob(false), Guid.Empty, AgentDomain.Exe, dir);
+                    Assert.Equal($"listening on http://127.0.0.1:{port}/", server.StandardOutput.ReadLine());
+
+                    var step = agent.Activate("/I", "/V", "1.0.0.0");
+
+                    Assert.Equal((int)DistributedStatusCode.ActivateWithServerError, step.Status);
+                    Assert.Equal(step.Status, agent.Value("InstallCompleted"));
+                    Assert.EndsWith("registration/register: Forbidden \"Unknown activation key\"", step.Error);
+                    Assert.Null(agent.Value("ClientGuid"));
+                }
+                finally
+                {
+                    server.Kill();
+                }
             }
         }
 

@@ -1,4 +1,5 @@
 using System;
+using System.Runtime.ExceptionServices;
 using System.Threading.Tasks;
 using Epic.Release.Distributed.Executers;
 using Epic.Release.Distributed.RunContext.Settings;
@@ -9,7 +10,8 @@ namespace Epic.Release.Distributed.Registration
     /// <summary>
     /// Activates the agent with the management server: sends its public key, the activation key given at install, its
     /// IV (encrypted for the server), version, requested machine GUID, image type and hostnames to the registration
-    /// endpoint, and keeps the client GUID the server answers with.
+    /// endpoint, and keeps the client GUID the server answers with. A failure reaches the caller (the install's activation
+    /// step) as the exception.
     /// </summary>
     internal class RegistrationModule : ExecuterBase
     {
@@ -25,6 +27,8 @@ namespace Epic.Release.Distributed.Registration
         }
 
         public override string ActionDescription => "activating Satellite with Kuiper";
+
+        protected override void ProcessException(Exception ex) => ExceptionDispatchInfo.Capture(ex).Throw();
 
         /// <summary>
         /// Registration is needed until the server has given this machine its client GUID.
