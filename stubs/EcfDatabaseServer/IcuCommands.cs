@@ -141,11 +141,26 @@ namespace EcfDatabaseServer
                 };
             }
 
-            /// <summary>The patient named by OverridePatientID, else CurrentPatientID.</summary>
+            /// <summary>
+            /// The patient named by OverridePatientID; with none, a bed check: the patient in the workstation's department, room
+            /// and bed, or no patient when that bed is empty.
+            /// </summary>
             private IEnumerable<EcfNode> PatientInfo(IcuData icu, EcfNode body, ref string error)
             {
-                string patientId = string.IsNullOrEmpty(body.Get("OverridePatientID")) ? body.Get("CurrentPatientID") : body.Get("OverridePatientID");
-                if (patientId == null || !icu.Patients.TryGetValue(patientId, out Dictionary<string, string> patient))
+                string patientId = body.Get("OverridePatientID");
+                if (string.IsNullOrEmpty(patientId))
+                {
+                    icu.MonitorSettings.TryGetValue("DepartmentName", out string department);
+                    patientId = icu.Patients.Where(p => Field(p.Value, "department") == department
+                        && Field(p.Value, "room") == (string)icu.WorkstationBed?.Attribute("room")
+                        && Field(p.Value, "bed") == (string)icu.WorkstationBed?.Attribute("bed")).Select(p => p.Key).FirstOrDefault();
+                    if (patientId == null)
+                    {
+                        return new[] { new EcfNode("PatientID", string.Empty) };
+                    }
+                }
+
+                if (!icu.Patients.TryGetValue(patientId, out Dictionary<string, string> patient))
                 {
                     error = "No patient " + patientId + " on " + _data.Environment;
                     return null;

@@ -1,4 +1,4 @@
-// Stand-in data of the database server stand-in for the ICU monitor's commands: the monitor's start settings, the
+// Stand-in data of the database server stand-in for the ICU monitor's commands: the monitor's start settings and its workstation's bed, the
 // country and locale settings files, dashboard layouts, patients (their fields by name), patient lists, events waiting
 // for subscribers, and the preferences users saved (kept in memory while it runs).
 using System;
@@ -23,6 +23,9 @@ namespace EcfDatabaseServer
 
         /// <summary>The monitor's start settings: each attribute of the monitor element names an InitializeMonitor setting.</summary>
         public Dictionary<string, string> MonitorSettings { get; } = new Dictionary<string, string>();
+
+        /// <summary>The workstation's room and bed (the monitor's workstation element): a bed check answers with the patient in it.</summary>
+        public XElement WorkstationBed { get; private set; }
 
         /// <summary>The settings files: "country" and "locale:" + locale id, each its XML.</summary>
         public Dictionary<string, string> SettingsFiles { get; } = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase);
@@ -62,6 +65,8 @@ namespace EcfDatabaseServer
             {
                 data.MonitorSettings[setting.Name.LocalName] = setting.Value;
             }
+
+            data.WorkstationBed = root.Elements("monitor").Elements("workstation").FirstOrDefault();
 
             foreach (XElement file in root.Elements("settingsFile"))
             {

@@ -2,10 +2,13 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Threading;
+using DorroRio.Communication.Configuration;
 using Epic.Clinical.ICU;
 using Epic.Clinical.ICU.ICUMonitor.MonitorView;
 using Epic.Clinical.ICU.ICUMonitor.Services;
+using Epic.Clinical.ICU.ICUMonitor.Utilities;
 using EcfDatabaseServer;
 using Xunit;
 
@@ -22,17 +25,9 @@ namespace Proofs.Tests.ICUMonitorMonitorView
         [Fact]
         public void TheStartConnectsThenLoadsItsSettingsLayoutsAPatientListAndEvents()
         {
-            string dir = AppDomain.CurrentDomain.BaseDirectory;
-            using (var server = new EcfServer(DataSet.Load(Path.Combine(dir, "data.xml"))))
+            using (var server = new EcfServer(DataSet.Load(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "data.xml"))))
             {
-                server.Start(0);
-                File.WriteAllText(Path.Combine(dir, "AppConnection.config"),
-                    "<ApplicationConnectionConfiguration xmlns='http://EpicSystems.com/Schemas/Foundations/2007-04/ECF/AppConnectionConfig'/>");
-                File.WriteAllText(Path.Combine(dir, "PROOFS.env.config"),
-                    "<EnvironmentConfiguration xmlns='http://epicsystems.com/schemas/Foundations/2007-04/ECF/EnvConfig'><LogicalEnvironments>" +
-                    "<LogicalEnvironment Id='PROOFS'><Connections><Connection><Hostname>127.0.0.1</Hostname><Port>" + server.Port +
-                    "</Port></Connection></Connections></LogicalEnvironment></LogicalEnvironments></EnvironmentConfiguration>");
-                ECFConnection.Initialize();
+                Connect(server);
 
                 // The shell hands this provider to the culture manager, which loads the settings files through it.
                 var settings = new MonitorInternationalizationProvider().Initialize();
@@ -78,6 +73,65 @@ namespace Proofs.Tests.ICUMonitorMonitorView
                 Assert.Equal("Lab result ready", ev?.Message);
                 Assert.True(ev.Instant >= info.StartupInstant);
             }
+        }
+
+        [Fact]
+        public void AfterTheDashboardLoadsTheStartShowsThePatientInTheWorkstationsBed()
+        {
+            using (var server = new EcfServer(DataSet.Load(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "data.xml"))))
+            {
+                Connect(server);
+                ServiceLayer.Instance.InitializationInfo = (InitializeMonitorResponse)ServiceLayer.Instance.ExecuteCommand("InitializeMonitor", string.Empty, "1");
+
+                // WPF's dispatcher and Application do not run under Mono: the manager's UI-thread push runs inline and the
+                // events it fires are kept.
+                var manager = ActivePatientManager.Instance;
+                var events = new List<MonitorEvent>();
+                SetField(manager, "_PushToUIThreadLogic", (Func<Func<object, bool>, object, bool>)((action, argument) => { lock (events) return action(argument); }));
+                SetField(manager, "_FireEventLogic", (Action<MonitorEvent>)(e => events.Add(e)));
+
+                // As App.OnStartup hands them on for a monitor whose patient the user picks, then calls once the view is loaded.
+                manager.UserID = "MONITOR1";
+                manager.IsBedsideMonitor = false;
+                manager.LoginMode = LoginMechanism.NoUserContextClinical;
+                manager.AvailableViews = new List<View> { View.Dashboard };
+                manager.PatientSpecificViewExistsAsDefault = true;
+                Assert.True(manager.DetermineDefaultPatient());
+
+                for (int i = 0; i < 50 && !manager.GetSnapshot().HasPatient; i++)
+                {
+                    Thread.Sleep(100);
+                }
+
+                ActivePatientSnapshot snapshot = manager.GetSnapshot();
+                Assert.Equal("Z100", snapshot.ActivePatient.PatientID);
+                Assert.True(snapshot.ActivePatientInfo.BTGAccessAllowed);
+                lock (events)
+                {
+                    Assert.Contains(events, e => e.EventType == MonitorEventTypes.ActivePatientChanged && e.PatientIdentifier.PatientID == "Z100");
+                }
+
+                manager.ClearActivePatient();
+            }
+        }
+
+        private static void Connect(EcfServer server)
+        {
+            string dir = AppDomain.CurrentDomain.BaseDirectory;
+            server.Start(0);
+            File.WriteAllText(Path.Combine(dir, "AppConnection.config"),
+                "<ApplicationConnectionConfiguration xmlns='http://EpicSystems.com/Schemas/Foundations/2007-04/ECF/AppConnectionConfig'/>");
+            File.WriteAllText(Path.Combine(dir, "PROOFS.env.config"),
+                "<EnvironmentConfiguration xmlns='http://epicsystems.com/schemas/Foundations/2007-04/ECF/EnvConfig'><LogicalEnvironments>" +
+                "<LogicalEnvironment Id='PROOFS'><Connections><Connection><Hostname>127.0.0.1</Hostname><Port>" + server.Port +
+                "</Port></Connection></Connections></LogicalEnvironment></LogicalEnvironments></EnvironmentConfiguration>");
+            ECFConnection.Initialize();
+            EnvironmentConfiguration.Load(Path.Combine(dir, "AppConnection.config"));
+        }
+
+        private static void SetField(object target, string name, object value)
+        {
+            target.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).SetValue(target, value);
         }
     }
 }

@@ -14,7 +14,8 @@ namespace Epic.Clinical.ICU.ICUMonitor.Shell
 {
     /// <summary>
     /// The ICU monitor client's start: the application shell, the service layer initialized by
-    /// the server (InitializeMonitor), and one window showing the patient dashboard.
+    /// the server (InitializeMonitor), and one window showing the patient dashboard, which then
+    /// shows the patient the server finds in the workstation's bed.
     /// </summary>
     public class App : AppShell
     {
@@ -58,12 +59,19 @@ namespace Epic.Clinical.ICU.ICUMonitor.Shell
                 (Widget)Activator.CreateInstance(Type.GetType(typeName + ", " + widgetObject.DLLName.Replace(" ", ""), true), widgetObject, screenIdentifier);
             LayoutInfoManager.Instance.UpdateAvailableLayoutsSynchronously(UserToken);
 
+            // The dashboard, a patient-specific view, is the monitor's only and default view.
+            ActivePatientManager.Instance.IsBedsideMonitor = IsBedsideMonitor;
+            ActivePatientManager.Instance.LoginMode = LoginMode;
+            ActivePatientManager.Instance.AvailableViews = new List<View> { View.Dashboard };
+            ActivePatientManager.Instance.PatientSpecificViewExistsAsDefault = true;
+
             MonitorShell dashboard = new MonitorShell(MainScreenIdentifier, 0);
             MonitorWindow window = new MonitorWindow(MainScreenIdentifier, dashboard);
             AddWindowToContext(window);
             MainWindow = window;
             window.Show();
             dashboard.LoadView(new Dictionary<string, object>());
+            ActivePatientManager.Instance.DetermineDefaultPatient();
         }
 
         /// <summary>
