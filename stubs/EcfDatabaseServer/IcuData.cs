@@ -1,6 +1,6 @@
-// Stand-in data of the database server stand-in for the ICU monitor's commands: the monitor's start settings and its workstation's bed, the
-// country and locale settings files, dashboard layouts, patients (their fields by name), patient lists, events waiting
-// for subscribers, and the preferences users saved (kept in memory while it runs).
+// Stand-in data of the database server stand-in for the ICU monitor's commands: the monitor's start settings and its
+// workstation's bed, the country and locale settings files, dashboard layouts, patients (their fields by name), patient
+// lists, events waiting for subscribers, and the preferences users saved (kept in memory while it runs).
 using System;
 using System.Collections.Generic;
 using System.Linq;
