@@ -10,6 +10,7 @@ using Epic.Clinical.ICU.ICUMonitor.MonitorView;
 using Epic.Clinical.ICU.ICUMonitor.Services;
 using Epic.Clinical.ICU.ICUMonitor.Utilities;
 using EcfDatabaseServer;
+using Proofs.Tests.DorroRioCommunication;
 using Xunit;
 
 namespace Proofs.Tests.ICUMonitorMonitorView
@@ -25,7 +26,7 @@ namespace Proofs.Tests.ICUMonitorMonitorView
         [Fact]
         public void TheStartConnectsThenLoadsItsSettingsLayoutsAPatientListAndEvents()
         {
-            using (var server = new EcfServer(DataSet.Load(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "data.xml"))))
+            using (EcfServer server = ConnectionTests.StartServer())
             {
                 Connect(server);
 
@@ -78,7 +79,7 @@ namespace Proofs.Tests.ICUMonitorMonitorView
         [Fact]
         public void AfterTheDashboardLoadsTheStartShowsThePatientInTheWorkstationsBed()
         {
-            using (var server = new EcfServer(DataSet.Load(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "data.xml"))))
+            using (EcfServer server = ConnectionTests.StartServer())
             {
                 Connect(server);
                 ServiceLayer.Instance.InitializationInfo = (InitializeMonitorResponse)ServiceLayer.Instance.ExecuteCommand("InitializeMonitor", string.Empty, "1");
@@ -118,7 +119,6 @@ namespace Proofs.Tests.ICUMonitorMonitorView
         private static void Connect(EcfServer server)
         {
             string dir = AppDomain.CurrentDomain.BaseDirectory;
-            server.Start(0);
             File.WriteAllText(Path.Combine(dir, "AppConnection.config"),
                 "<ApplicationConnectionConfiguration xmlns='http://EpicSystems.com/Schemas/Foundations/2007-04/ECF/AppConnectionConfig'/>");
             File.WriteAllText(Path.Combine(dir, "PROOFS.env.config"),
