@@ -83,6 +83,11 @@ namespace Epic.Clinical.Ambulatory.Telemedicine.Interop
                 handler(this, d);
             }
 
+            if (null == _cpu || null != _timer)
+            {
+                return;
+            }
+
             // The next tick is timed from the end of this one. The period between readings is the
             // interval plus the 150 ms sleep plus the time the handlers take.
             _timer = new DispatcherTimer();
