@@ -342,6 +342,8 @@ namespace Epic.Clinical.ICU.ICUMonitor.Logging
                 {
                     // The instance is looked up now, not when the callback runs; if none exists w
                     // is null and the queued EndLog returns without doing anything.
+                    if (String.IsNullOrEmpty(workflow))
+                        _active.TryGetValue(String.IsNullOrEmpty(ID) ? BlankID : ID, out workflow);
                     var w = GetWorkflow(ID, workflow);
                     if (w != null)
                         w.HasPendingEnd = true;
