@@ -66,16 +66,13 @@ namespace Epic.Clinical.ICU.ICUMonitor.MonitorView
                                 try
                                 {
                                     this._viewModel.SwitchToSpotlight(frame);
+                                    (this._viewModel.SpotlightWidgetFrame.ContentFrameContent as Widget).RefreshOnDemandData();
                                 }
                                 catch (InvalidOperationException)
                                 {
-                                    // If the switch fails, the constructor stops here, before
-                                    // InitializeComponent and before DataContext is set, so the
-                                    // XAML named elements are never created.
-                                    return;
+                                    // If the switch fails, construction still goes on, so
+                                    // the XAML named elements are created.
                                 }
-
-                                (this._viewModel.SpotlightWidgetFrame.ContentFrameContent as Widget).RefreshOnDemandData();
                             }
 
                             spotlightWidgetFound = true;
@@ -521,8 +518,12 @@ namespace Epic.Clinical.ICU.ICUMonitor.MonitorView
             // there's nothing we can do but abandon the transaction and allow the user to click again.
             catch (InvalidOperationException)
             {
-                // The finally block still runs on this early return, so a non-animated attempt
-                // never leaves the transition context set.
+                // No transition will finish, so an animated attempt removes the context here;
+                // for a non-animated one the finally block removes it.
+                if (animate && this._contextManager != null)
+                {
+                    this._contextManager.RemoveContext(LayoutViewContext.SpotlightTransition);
+                }
                 return;
             }
 
@@ -723,10 +724,11 @@ namespace Epic.Clinical.ICU.ICUMonitor.MonitorView
             }
 
             // If no old image was captured (fast mode, or the spotlight widget had a zero render
-            // size), there is nothing to slide from. The view is left as the switch produced it,
-            // with no animation and no on-demand refresh.
+            // size), there is nothing to slide from. The transition is finished at once, with no
+            // animation.
             if (this.oldWidgetImage == null)
             {
+                this.SpotlightTransitionFinished(this, EventArgs.Empty);
                 return;
             }
 
