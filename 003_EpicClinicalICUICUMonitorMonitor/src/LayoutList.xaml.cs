@@ -464,7 +464,8 @@ namespace Epic.Clinical.ICU.ICUMonitor.MonitorView
             {
                 ServiceLayer.Instance.WorkflowBegin(null, "Recent Patients Load");
                 // This counter is paired with the decrement in EndLoadRecentPatientList, which
-                // runs when the worker started here completes.
+                // runs when the worker started here completes, or in ListInitWorkerSetup when
+                // that worker is replaced first.
                 LayoutSidebar.Refreshing++;
                 this.ListInitWorkerSetup(true);
             }
@@ -492,6 +493,7 @@ namespace Epic.Clinical.ICU.ICUMonitor.MonitorView
                 if (init)
                 {
                     _recentPatientsListLoad.CancelAsync();
+                    LayoutSidebar.Refreshing--;
                 }
                 _recentPatientsListLoad.DoWork -= ExecLoadRecentPatientList;
                 _recentPatientsListLoad.RunWorkerCompleted -= EndLoadRecentPatientList;
