@@ -49,6 +49,7 @@ namespace Epic.Clinical.ICU.ICUMonitor.MonitorView
         private string _screenIdentifier;
         private Timer _synchronousCommandQueueTimer;
         private ConcurrentQueue<QueuedCommandArgs> _synchronousCommandQueue = new ConcurrentQueue<QueuedCommandArgs>();
+        private readonly object _queueTickLock = new object();
         public event EventHandler BeginDataLoad;
         public event EventHandler AllDataLoaded;
         delegate void ReadAsyncBegun();
@@ -243,6 +244,8 @@ namespace Epic.Clinical.ICU.ICUMonitor.MonitorView
 
             _lockRefresh.WaitOne();
             _locked = true;
+            try
+            {
             if (isAsync)
             {
                 // Capture logging runs on the dispatcher thread, so this call blocks until the UI
@@ -372,9 +375,13 @@ namespace Epic.Clinical.ICU.ICUMonitor.MonitorView
             {
                 CaptureUtilityLogging.EndCapture(WorkflowType.DataRefresh, _screenIdentifier, workflowID);
             }
-            // Cleared before the completion event so a handler may start a new refresh.
-            _locked = false;
-            _lockRefresh.ReleaseMutex();
+            }
+            finally
+            {
+                // Cleared before the completion event so a handler may start a new refresh.
+                _locked = false;
+                _lockRefresh.ReleaseMutex();
+            }
             if (isAsync)
             {
                 _dispatcher.BeginInvoke(new ReadAsyncCompleted(ReadCompleted));
@@ -457,6 +464,12 @@ namespace Epic.Clinical.ICU.ICUMonitor.MonitorView
                 return;
             }
 
+            if (!Monitor.TryEnter(_queueTickLock))
+            {
+                return;
+            }
+            try
+            {
             // A failed dequeue ends this tick; any remaining items are taken on the next one.
             while (_synchronousCommandQueue.Count > 0)
             {
@@ -473,6 +486,11 @@ namespace Epic.Clinical.ICU.ICUMonitor.MonitorView
                     // Invoke blocks until the callback finishes, so callbacks run in queue order.
                     _dispatcher.Invoke(item.Callback, result);
                 }
+            }
+            }
+            finally
+            {
+                Monitor.Exit(_queueTickLock);
             }
         }
         
@@ -509,7 +527,11 @@ namespace Epic.Clinical.ICU.ICUMonitor.MonitorView
             if (asyncResult == null) return;
             RefreshRead del = asyncResult.AsyncDelegate as RefreshRead;
             if (del == null) return;
-            del.EndInvoke(ar);
+            try
+            {
+                del.EndInvoke(ar);
+            }
+            catch (Exception) { }
         }
         private static void EndClearFunction(IAsyncResult ar)
         {
