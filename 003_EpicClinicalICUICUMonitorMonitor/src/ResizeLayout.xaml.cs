@@ -71,8 +71,8 @@ namespace Epic.Clinical.ICU.ICUMonitor.MonitorView
         {
             // 1. Set dimensions of parent control.
             double dblParam;
-            // Both boxes must parse; if either fails the current size stays.
-            if (double.TryParse(txtWidth.Text, out dblParam) && double.TryParse(txtHeight.Text, out dblParam))
+            // Both boxes must parse to a non-negative value; if either fails the current size stays.
+            if (double.TryParse(txtWidth.Text, out dblParam) && dblParam >= 0 && double.TryParse(txtHeight.Text, out dblParam) && dblParam >= 0)
             {
                 rowdefWidth.Width = new GridLength(Convert.ToDouble(txtWidth.Text));
                 rowdefHeight.Height = new GridLength(Convert.ToDouble(txtHeight.Text));
