@@ -587,6 +587,7 @@ namespace Epic.Clinical.ICU.ICUMonitor.Services.Barcoding
             else
             {
                 _status = Status.InPayLoad;
+                VerifyPayLoad(keyValue);
             }
         }
 
