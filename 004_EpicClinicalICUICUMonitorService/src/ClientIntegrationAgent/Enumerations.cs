@@ -183,7 +183,7 @@ namespace Epic.Clinical.ICU.ICUMonitor.Services.ClientIntegrationAgent
         /// </summary>
         None = 0,
         FindOnly = 1,
-        LaunchOnly = 1
+        LaunchOnly = 2
     }
 
     /// <summary>
