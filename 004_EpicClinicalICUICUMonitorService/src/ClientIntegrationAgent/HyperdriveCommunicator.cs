@@ -932,16 +932,19 @@ namespace Epic.Clinical.ICU.ICUMonitor.Services.ClientIntegrationAgent
         private OutgoingMessageArgs GetNextOutgoingMessage()
         {
             OutgoingMessageArgs nextMessage = null;
-            if (_outgoingMessageQueue.Count > 0)
+            lock (_outgoingMessageQueue)
             {
-                nextMessage = _outgoingMessageQueue.Peek();
-                // Patient opens are spaced at least 1.5 seconds apart. A too-early open blocks the
-                // head of the queue, so commands behind it wait too, preserving order.
-                if (nextMessage.CommandName == HyperdriveEvent.PatientOpenInternal && DateTime.UtcNow - _lastSentPatientOpenInternalMessage < _minimumDelayBetweenPatientOpenInternalMessages)
+                if (_outgoingMessageQueue.Count > 0)
                 {
-                    return null;
+                    nextMessage = _outgoingMessageQueue.Peek();
+                    // Patient opens are spaced at least 1.5 seconds apart. A too-early open blocks the
+                    // head of the queue, so commands behind it wait too, preserving order.
+                    if (nextMessage.CommandName == HyperdriveEvent.PatientOpenInternal && DateTime.UtcNow - _lastSentPatientOpenInternalMessage < _minimumDelayBetweenPatientOpenInternalMessages)
+                    {
+                        return null;
+                    }
+                    nextMessage = _outgoingMessageQueue.Dequeue();
                 }
-                nextMessage = _outgoingMessageQueue.Dequeue();
             }
             return nextMessage;
         }
