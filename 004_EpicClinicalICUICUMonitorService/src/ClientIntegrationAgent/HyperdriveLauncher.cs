@@ -76,9 +76,16 @@ namespace Epic.Clinical.ICU.ICUMonitor.Services.ClientIntegrationAgent
 
             string args = string.Join(" ", launcherArgs);
 
-            // Path.Combine throws when the install directory lookup returns null, which happens
+            // The install directory lookup returns null, which happens
             // when the application is not installed.
-            string installDir = Path.Combine(GetHyperdriveInstallDirectory(), HYPERDRIVE_LAUNCHER_INSTALLATION_SUBDIRECTORY_NAME);
+            string installRoot = GetHyperdriveInstallDirectory();
+            if (installRoot == null)
+            {
+                LauncherError = "Unable to find Hyperdrive Launcher";
+                return null;
+            }
+
+            string installDir = Path.Combine(installRoot, HYPERDRIVE_LAUNCHER_INSTALLATION_SUBDIRECTORY_NAME);
             string launcherPath = Path.Combine(installDir, HYPERDRIVE_LAUNCHER_APPLICATION_NAME);
 
             if (!File.Exists(launcherPath))
@@ -100,6 +107,7 @@ namespace Epic.Clinical.ICU.ICUMonitor.Services.ClientIntegrationAgent
                 }
             };
             launcherProcess.Start();
+            string launcherOutput = launcherProcess.StandardOutput.ReadToEnd();
             // Blocks the calling thread until the launcher exits, with no timeout here.
             launcherProcess.WaitForExit();
 
@@ -108,9 +116,9 @@ namespace Epic.Clinical.ICU.ICUMonitor.Services.ClientIntegrationAgent
             {
                 // 0 - Success
                 case 0:
-                    // Success is the only case that reads stdout; output that deserializes to null
+                    // Success is the only case that uses stdout; output that deserializes to null
                     // also makes this method return null.
-                    hyperdriveInstance = JsonConvert.DeserializeObject<HyperdriveInstance>(launcherProcess.StandardOutput.ReadToEnd());
+                    hyperdriveInstance = JsonConvert.DeserializeObject<HyperdriveInstance>(launcherOutput);
                     break;
 
                 // 1 - Unkown error
