@@ -1,5 +1,6 @@
 using System;
 using System.Diagnostics;
+using System.IO;
 using System.Net.WebSockets;
 using System.Text;
 using System.Threading;
@@ -114,24 +115,30 @@ namespace Epic.Clinical.ICU.ICUMonitor.Services.ClientIntegrationAgent
             {
                 try
                 {
-                    // Only one ReceiveAsync is read per pass. A message over 4096 bytes arrives in
-                    // pieces, and the unused zero bytes are decoded along with the text.
+                    // Fragments are read until the end of the message, and only the received
+                    // bytes are kept.
                     byte[] inboundMessageBuffer = new byte[4096];
-                    WebSocketReceiveResult result = await _socket.ReceiveAsync(new ArraySegment<byte>(inboundMessageBuffer), _socketKeepAlive.Token);
+                    MemoryStream messageStream = new MemoryStream();
+                    WebSocketReceiveResult result;
+                    do
+                    {
+                        result = await _socket.ReceiveAsync(new ArraySegment<byte>(inboundMessageBuffer), _socketKeepAlive.Token);
+                        messageStream.Write(inboundMessageBuffer, 0, result.Count);
+                    } while (!result.EndOfMessage);
+                    byte[] messageBytes = messageStream.ToArray();
                     // Only accept text messages
                     if (result.MessageType == WebSocketMessageType.Text)
                     {
-                        MessageFromHyperdrive?.Invoke(Encoding.UTF8.GetString(inboundMessageBuffer));
+                        MessageFromHyperdrive?.Invoke(Encoding.UTF8.GetString(messageBytes));
                     }
                     else if (result.MessageType == WebSocketMessageType.Close)
                     {
-                        // After Disconnect the socket is null, so the acknowledgement step below
-                        // throws and falls into the catch.
+                        // After Disconnect the loop ends because Status is no longer Connected.
                         Disconnect();
                     }
 
                     //Acknowledge receipt of request for guaranteed delivery
-                    string notificationID = ExtractNotificationID(inboundMessageBuffer);
+                    string notificationID = ExtractNotificationID(messageBytes);
                     string outboundData = "{\"id\":\"" + notificationID + "\",\"status\":\"" + HTTP_OK_STATUS + "\"}";
 
                     if (!string.IsNullOrEmpty(notificationID))
@@ -142,6 +149,10 @@ namespace Epic.Clinical.ICU.ICUMonitor.Services.ClientIntegrationAgent
                 }
                 catch (Exception e)
                 {
+                    if (Status != SocketStatus.Connected)
+                    {
+                        return;
+                    }
                     HyperdriveConstants.LogMessage("Failure reading message from socket: " + e.Message, TraceEventType.Error);
                     // Close and the state change happen before SocketClosed fires, so handlers see
                     // Failure. The loop then exits because Status is no longer Connected.
