@@ -78,11 +78,12 @@ namespace Epic.Clinical.ICU.ICUMonitor.Services.ClientIntegrationAgent
         {
             // Keeps the user and request fields and clears only the subscription and the last open
             // and closed patient.
-            lock (_trackedStates)
+            HyperdriveState state = this[session];
+            lock (state)
             {
-                this[session].SubscribedToHyperdrive = false;
-                this[session].LastClosedPatient = new HyperdrivePatientState();
-                this[session].LastOpenPatient = new HyperdrivePatientState();
+                state.SubscribedToHyperdrive = false;
+                state.LastClosedPatient = new HyperdrivePatientState();
+                state.LastOpenPatient = new HyperdrivePatientState();
             }
         }
 
@@ -195,12 +196,12 @@ namespace Epic.Clinical.ICU.ICUMonitor.Services.ClientIntegrationAgent
                                 // The same event id is checked against the patient-open request
                                 // first. If both requests somehow share an id, only the open
                                 // request is marked failed. An outcome without an event id yields
-                                // an empty string, which can match a cleared RequestEventID.
-                                if (state.LastPatientOpenRequest.RequestID == affectedEventID)
+                                // an empty string, which matches neither request.
+                                if (!string.IsNullOrEmpty(affectedEventID) && state.LastPatientOpenRequest.RequestID == affectedEventID)
                                 {
                                     state.LastPatientOpenRequest.RequestState = PatientOpenState.PatientOpenFailed;
                                 }
-                                else if (state.LastUserAuthTokenRequest.RequestEventID == affectedEventID)
+                                else if (!string.IsNullOrEmpty(affectedEventID) && state.LastUserAuthTokenRequest.RequestEventID == affectedEventID)
                                 {
                                     state.LastUserAuthTokenRequest.RequestFailed = true;
                                 }
