@@ -1241,6 +1241,12 @@ namespace Epic.Clinical.ICU.ICUMonitor.Services.ClientIntegrationAgent
                 NotificationManager.FireEvent(new MonitorEvent(MonitorEventTypes.Hyperspace_UserStateChange, new PatientIdentification("", "", ""), MakeStateChangeMessage(msg.UserID, LOGIN_EVENT, msg.UserToken)));
             }
 
+            if (this._sendActivityMessageTimer != null)
+            {
+                this._sendActivityMessageTimer.Tick -= new EventHandler(this._sendActivityMessageTimer_Tick);
+                this._sendActivityMessageTimer.Stop();
+            }
+
             // Start a timer that will prevent Hyperspace from timing out client-side
             this._sendActivityMessageTimer = new DispatcherTimer();
             this._sendActivityMessageTimer.Interval = new TimeSpan(0, 0, 30);
