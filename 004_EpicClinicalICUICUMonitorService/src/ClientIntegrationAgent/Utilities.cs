@@ -39,9 +39,9 @@ namespace Epic.Clinical.ICU.ICUMonitor.Services.ClientIntegrationAgent
                 bodyObject.Add("iss", issuer);
                 bodyObject.Add("sub", subject);
                 bodyObject.Add("aud", endpointUri);
-                // "exp" is written as a string of Unix seconds, not as a JSON number. For example,
-                // 5 minutes after 1700000000 gives "1700000300".
-                bodyObject.Add("exp", DateTimeOffset.UtcNow.AddMinutes(5).ToUnixTimeSeconds().ToString());
+                // "exp" is written as a JSON number of Unix seconds. For example,
+                // 5 minutes after 1700000000 gives 1700000300.
+                bodyObject.Add("exp", DateTimeOffset.UtcNow.AddMinutes(5).ToUnixTimeSeconds());
                 // The random file name gives a fresh token ID on each call, so a receiver can tell
                 // repeated tokens apart.
                 bodyObject.Add("jti", Path.GetRandomFileName());
