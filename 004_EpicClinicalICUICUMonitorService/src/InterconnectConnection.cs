@@ -38,6 +38,7 @@ namespace Epic.Clinical.ICU.ICUMonitor.Services
 		private StringBuilder _messageBuffer;
 		private StringBuilder _notificationBuffer;
 		private bool _notificationMessage;
+		private bool _serverClosedConnection;
 
 		public event PropertyChangedEventHandler PropertyChanged;
 
@@ -122,6 +123,7 @@ namespace Epic.Clinical.ICU.ICUMonitor.Services
 			{
 				MessageLogging.Log("Unable to connect to Interconnect server.", e.ToString(), 
 								   System.Diagnostics.TraceEventType.Warning, LogEntryType.Error, false);
+				CloseConnection(secureStream, socket);
 				return;
 			}
 
@@ -129,6 +131,7 @@ namespace Epic.Clinical.ICU.ICUMonitor.Services
 			{
 				MessageLogging.Log("Unable to connect to Interconnect server, couldn't validate workstation.", message, 
 								   System.Diagnostics.TraceEventType.Warning, LogEntryType.Error, false);
+				CloseConnection(secureStream, socket);
 				return;
 			}
 
@@ -137,6 +140,7 @@ namespace Epic.Clinical.ICU.ICUMonitor.Services
 
 			// Reading starts before Status turns Connected. From here on, reads run on callbacks
 			// while this thread sends.
+			_serverClosedConnection = false;
 			secureStream.BeginRead(_readBuffer, 0, _readBuffer.Length, new AsyncCallback(ReadCallback), secureStream);
 			
 			// (Re)set some values for a successful connection
@@ -151,12 +155,14 @@ namespace Epic.Clinical.ICU.ICUMonitor.Services
 				{
 					MessageLogging.Log("Disconnected from Interconnect, connection cancelled.", System.Diagnostics.TraceEventType.Verbose,
 									   LogEntryType.Error, false);
+					CloseConnection(secureStream, socket);
 					return;
 				}
-				else if (!socket.Connected)
+				else if (!socket.Connected || _serverClosedConnection)
 				{
 					MessageLogging.Log("Disconnected from Interconnect.", System.Diagnostics.TraceEventType.Verbose,
 									   LogEntryType.Error, false);
+					CloseConnection(secureStream, socket);
 					return;
 				}
 
@@ -165,6 +171,14 @@ namespace Epic.Clinical.ICU.ICUMonitor.Services
 				CheckForOutgoingEvents(secureStream);
 				System.Threading.Thread.Sleep(100);
 			} 
+		}
+
+		private static void CloseConnection(SslStream secureStream, Socket socket)
+		{
+			if (secureStream != null)
+				secureStream.Close();
+			if (socket != null)
+				socket.Close();
 		}
 
 		// keep the connection alive forever, or until the socket is closed even if there is no data being sent.
@@ -194,6 +208,12 @@ namespace Epic.Clinical.ICU.ICUMonitor.Services
 			try
 			{
 				bytesRead = s.EndRead(ar);
+				if (bytesRead == 0)
+				{
+					// The server closed the connection; the worker loop ends it and a reconnect follows.
+					_serverClosedConnection = true;
+					return;
+				}
 				Decoder decoder = Encoding.UTF8.GetDecoder();
 				char[] chars = new char[decoder.GetCharCount(_readBuffer, 0, bytesRead)];
 				decoder.GetChars(_readBuffer, 0, bytesRead, chars, 0);
@@ -268,10 +288,13 @@ namespace Epic.Clinical.ICU.ICUMonitor.Services
 		private bool StreamReadLine(SslStream stream, out string message)
 		{
 			message = null;
-			System.IO.StreamReader reader = new System.IO.StreamReader(stream, Encoding.ASCII);
+			StringBuilder line = new StringBuilder();
+			int b = -1;
 			try
 			{
-				message = reader.ReadLine();
+				while ((b = stream.ReadByte()) != -1 && b != '\n')
+					line.Append((char)b);
+				message = (b == -1 && line.Length == 0) ? null : line.ToString().TrimEnd('\r');
 			}
 			catch (Exception e)
 			{
