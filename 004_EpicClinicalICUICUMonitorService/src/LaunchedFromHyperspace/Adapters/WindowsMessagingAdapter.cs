@@ -230,8 +230,8 @@ namespace Epic.Clinical.ICU.ICUMonitor.Services.LaunchedFromHyperspace.Adapters
             copyData.dwData = IntPtr.Zero;
             copyData.cbData = data.Length;
             copyData.lpData = message;
-            // This unmanaged block and the string marshalled into it are never freed in this
-            // method.
+            // This unmanaged block and the string marshalled into it are freed on every path out
+            // of this method.
             IntPtr copyDataPtr = Marshal.AllocCoTaskMem(Marshal.SizeOf(copyData));
             Marshal.StructureToPtr(copyData, copyDataPtr, false);
 
@@ -243,12 +243,16 @@ namespace Epic.Clinical.ICU.ICUMonitor.Services.LaunchedFromHyperspace.Adapters
                     "Target client doesn't exist. Forcing Epic Monitor to shut down.");
                 NotificationManager.FireEvent(new MonitorEvent(MonitorEventTypes.AppClosing,
                     new PatientIdentification("", "", ""), "true"));
+                Marshal.DestroyStructure(copyDataPtr, typeof(COPYDATASTRUCT));
+                Marshal.FreeCoTaskMem(copyDataPtr);
                 return;
             }
 
             // The message ID travels in wParam, which lets the receiver filter on it before
             // reading the payload.
             SendMessage((IntPtr)destinationHandle, WM_COPYDATA, (IntPtr)(int)messageID, copyDataPtr);
+            Marshal.DestroyStructure(copyDataPtr, typeof(COPYDATASTRUCT));
+            Marshal.FreeCoTaskMem(copyDataPtr);
         }
 
         /// <summary>
