@@ -79,9 +79,10 @@ namespace Epic.Clinical.ICU.ICUMonitor.Services.MPDM
         /// </summary>
         /// <param name="patient"></param>
         /// <param name="commandSetKey"></param>
+        [MethodImpl(MethodImplOptions.Synchronized)]
         public void AddPatient(PatientListEntry patient, string commandSetKey)
         {
-            // Not synchronized, unlike FinalizeAction, so this can race with finalizing or
+            // Synchronized, like FinalizeAction, so this cannot race with finalizing or
             // installing the current building action.
             SetUpCurrentBuildingAction();
             _currentBuildingAction.AppendPatient(patient, commandSetKey);
@@ -96,8 +97,8 @@ namespace Epic.Clinical.ICU.ICUMonitor.Services.MPDM
         public void SendClearToPendedAction(bool clearParams, string commandSetKey)
         {
             SetUpCurrentBuildingAction();
-            // Recording a clear also discards patients already queued in the same action; see
-            // PendedManagerAction.Clear.
+            // Recording a clear also discards patients already queued for this command set in the
+            // same action; see PendedManagerAction.Clear.
             _currentBuildingAction.Clear(clearParams, commandSetKey);
         }
 
@@ -114,6 +115,7 @@ namespace Epic.Clinical.ICU.ICUMonitor.Services.MPDM
         /// <param name="newStorageKeyCopy">The output prediciton of what storage keys will be
         /// associated with which services after all pended actions are applied. Can be used
         /// when recording "register service" actions.</param>
+        [MethodImpl(MethodImplOptions.Synchronized)]
         internal void GetPredecessorRegisteredServices(out Dictionary<string, Dictionary<string, List<string>>> newServicesCopy, out Dictionary<string, Dictionary<string, StringBuilder>> newStorageKeyCopy)
         {
             newStorageKeyCopy = new Dictionary<string, Dictionary<string, StringBuilder>>();
@@ -122,8 +124,8 @@ namespace Epic.Clinical.ICU.ICUMonitor.Services.MPDM
             //Check for the most up-to-date building action. If there is no current action, or any pended actions, get the MPDM's copy of 'current' state.
             if(_actions.Count > 0)
             {
-                // The action is locked, but the list read just before this is not, so a concurrent
-                // SetUpPendedAction can change _actions while this runs.
+                // The action is locked, and the list is read under the queue's lock, so a concurrent
+                // SetUpPendedAction cannot change _actions while this runs.
                 PendedManagerAction lastAction = (_actions[_actions.Count-1]);
                 lock(lastAction)
                 {
@@ -418,9 +420,8 @@ namespace Epic.Clinical.ICU.ICUMonitor.Services.MPDM
                 // Duplicate keys are kept, so the same command set is cleared once for each
                 // recorded clear.
                 CommandSetKeysToClear.Add(commandSetKey);
-                // All patients queued so far are dropped, for every command set key, not just this
-                // one.
-                PatientsToAdd.Clear();
+                // Patients queued so far are dropped for this command set key only.
+                PatientsToAdd.Remove(commandSetKey);
 
                 // Emptying the entry, rather than removing it, keeps the key present for later
                 // registrations.
