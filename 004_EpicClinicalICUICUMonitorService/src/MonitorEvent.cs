@@ -413,7 +413,10 @@ namespace Epic.Clinical.ICU.ICUMonitor.Services
 
         public override int GetHashCode()
         {
-            return base.GetHashCode();
+            unchecked
+            {
+                return (EventType.GetHashCode() * 31 + Instant.GetHashCode()) * 31 + (Message == null ? 0 : Message.GetHashCode());
+            }
         }
 
         public static bool operator == (MonitorEvent lhs, MonitorEvent rhs)
