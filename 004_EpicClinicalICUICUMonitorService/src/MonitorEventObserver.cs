@@ -402,13 +402,15 @@ namespace Epic.Clinical.ICU.ICUMonitor.Services
         private GetPatientSpecificProviderDetailsResponse GetRTLSProviderDetails(string providerUserId, ActivePatientSnapshot patientSnapshot)
         {
             if (string.IsNullOrWhiteSpace(providerUserId) ||
-                patientSnapshot == null)
+                patientSnapshot == null ||
+                patientSnapshot.ActivePatient == null ||
+                patientSnapshot.ActivePatientInfo == null)
             {
                 return null;
             }
 
-            // The request uses the same "name=value^" format; this throws if the snapshot's active
-            // patient or patient info is null.
+            // The request uses the same "name=value^" format; a snapshot without an active
+            // patient or patient info returns null above.
             var requestText = "ProviderUserId=" + providerUserId + "^" + "PatientID=" + patientSnapshot.ActivePatient.PatientID + "^" + "PatientDAT=" + patientSnapshot.ActivePatientInfo.PatientDAT;
             return ServiceLayer.Instance.ExecuteCommand("GetPatientProviderDetails", requestText) as GetPatientSpecificProviderDetailsResponse;
         }
