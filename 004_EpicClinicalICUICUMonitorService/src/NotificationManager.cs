@@ -501,6 +501,15 @@ namespace Epic.Clinical.ICU.ICUMonitor.Services
                 }
             }
 
+            if (subscriptions.Patients == null)
+            {
+                subscriptions.Patients = new PatientIdentification[0];
+            }
+            if (subscriptions.Contexts == null)
+            {
+                subscriptions.Contexts = new PatientContextEnum[0];
+            }
+
             foreach (PatientIdentification patid in subscriptions.Patients)
             {
                 // add topics to subscribeTo if the consumer is not already subscribed to them
@@ -1015,8 +1024,11 @@ namespace Epic.Clinical.ICU.ICUMonitor.Services
             // patient list is reset.
             if (_patientSubscriptions.Count > 0)
             {
-                _patientSubscriptions.Clear();
-                CalculateSubscribedPatients();
+                lock (_patientSubscriptions)
+                {
+                    _patientSubscriptions.Clear();
+                    CalculateSubscribedPatients();
+                }
                 // The subscribe command is sent with the now-empty lists.
                 BeginSubscribePatients(true);
             }
@@ -1095,7 +1107,7 @@ namespace Epic.Clinical.ICU.ICUMonitor.Services
                             foreach (PatientIdentification patID in patSubs.Patients)
                             {
                                 // Only patients with no Environment are sent to this service.
-                                if (string.IsNullOrEmpty(patID.Environment))
+                                if (patID != null && string.IsNullOrEmpty(patID.Environment))
                                 {
                                     foreach (PatientContextEnum context in patSubs.Contexts)
                                     {
