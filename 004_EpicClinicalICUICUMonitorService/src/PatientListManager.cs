@@ -772,7 +772,7 @@ namespace Epic.Clinical.ICU.ICUMonitor.Services
 
             if (ProcessPatientListEntries != null)
             {
-                bool finalBatch = _externalListLoaders.Count == 0 && _firstResponse.Patients.Length > _firstResponse.PatientsLoaded;
+                bool finalBatch = _externalListLoaders.Count == 0 && _firstResponse.Patients.Length <= _firstResponse.PatientsLoaded;
                 ProcessPatientListEntries(ParsePartialPatients(response.Result.Patients), finalBatch);
             }
 
@@ -1347,7 +1347,7 @@ namespace Epic.Clinical.ICU.ICUMonitor.Services
         {
 
             // Duplicates are dropped for each environment by patient ID. The set for the
-            // environment must already exist in _reconciliationIndex.
+            // environment is added to _reconciliationIndex on first use.
             var currentEnvironment = args.Environment;
             //Check that we got a list of patients back from the Action, if we did, we need to try adding these patients to the list.
             var list = args.ResponseObject as List<PatientListEntry>;
@@ -1359,7 +1359,12 @@ namespace Epic.Clinical.ICU.ICUMonitor.Services
                 // cannot both add the same patient.
                 lock (_reconciliationIndex)
                 {
-                    var index = _reconciliationIndex[currentEnvironment];
+                    HashSet<string> index;
+                    if (!_reconciliationIndex.TryGetValue(currentEnvironment, out index))
+                    {
+                        index = new HashSet<string>();
+                        _reconciliationIndex.Add(currentEnvironment, index);
+                    }
                     foreach (var entry in list)
                     {
                         if (index.Contains(entry.PatientID))
