@@ -351,8 +351,8 @@ namespace Epic.Clinical.ICU.ICUMonitor.Services
         /// </summary>
         private void HandleBrokenConnection()
         {
-            // This acts only while an app client is assigned, so repeated broken-connection
-            // signals after a full teardown do nothing.
+            // This restarts an assigned app client, or starts a new one for a user whose start
+            // did not complete, so repeated broken-connection signals after a full teardown do nothing.
             if (_externalSignalRAppClient != null)
             {
                 // The ID is copied first because StopConnection sets _userID to null.
@@ -361,6 +361,10 @@ namespace Epic.Clinical.ICU.ICUMonitor.Services
                 // them when the new client reaches Registered.
                 StopConnection(true);
                 StartConnection(userId);
+            }
+            else if (_messagingManagerInstance != null && !string.IsNullOrWhiteSpace(_userID))
+            {
+                StartConnection(_userID);
             }
         }
 
