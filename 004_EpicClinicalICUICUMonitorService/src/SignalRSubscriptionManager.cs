@@ -50,22 +50,25 @@ namespace Epic.Clinical.ICU.ICUMonitor.Services
     public void ClearActiveSubscriptions()
     {
       // this is used when something establishes a new SignalR session and we have to basically start our subscriptions over
-      foreach (SignalRConsumer consumer in _subscribedTopicsByConsumer.Keys)
+      lock (_subscriptionLock)
       {
-        // This clears each consumer's topic list before the dictionary itself, so any caller still
-        // holding a list it got from here sees it empty. Unlike the add and remove methods, this
-        // method does not take _subscriptionLock.
-        _subscribedTopicsByConsumer[consumer].Clear();
-      }
-      _subscribedTopicsByConsumer.Clear();
+        foreach (SignalRConsumer consumer in _subscribedTopicsByConsumer.Keys)
+        {
+          // This clears each consumer's topic list before the dictionary itself, so any caller still
+          // holding a list it got from here sees it empty. Like the add and remove methods, this
+          // method runs under _subscriptionLock.
+          _subscribedTopicsByConsumer[consumer].Clear();
+        }
+        _subscribedTopicsByConsumer.Clear();
 
-      // The reverse index is reset the same way, so that neither direction keeps a stale half of a
-      // subscription.
-      foreach (SignalRTopic topic in _consumersBySubscribedTopic.Keys)
-      {
-        _consumersBySubscribedTopic[topic].Clear();
+        // The reverse index is reset the same way, so that neither direction keeps a stale half of a
+        // subscription.
+        foreach (SignalRTopic topic in _consumersBySubscribedTopic.Keys)
+        {
+          _consumersBySubscribedTopic[topic].Clear();
+        }
+        _consumersBySubscribedTopic.Clear();
       }
-      _consumersBySubscribedTopic.Clear();
     }
 
     /// <summary>
@@ -102,8 +105,7 @@ namespace Epic.Clinical.ICU.ICUMonitor.Services
         return false;
       }
       // The last branch to run decides the result. A consumer or topic seen for the first time
-      // takes an Add branch that leaves retValue unchanged, so a first-ever subscription with a
-      // brand new topic returns false even though both maps were updated.
+      // takes an Add branch that sets retValue to true, as the branches for known keys do.
       bool retValue = false;
 
       lock (_subscriptionLock)
@@ -115,6 +117,7 @@ namespace Epic.Clinical.ICU.ICUMonitor.Services
           // never being left empty, which RemoveSubscription ensures by deleting a key once its
           // list drains.
           _subscribedTopicsByConsumer.Add(consumer, new List<SignalRTopic> { topic });
+          retValue = true;
         }
         // otherwise...
         else if (_subscribedTopicsByConsumer?.ContainsKey(consumer) == true && _subscribedTopicsByConsumer?[consumer]?.Count > 0)
@@ -146,6 +149,7 @@ namespace Epic.Clinical.ICU.ICUMonitor.Services
           // This mirrors the consumer-side insert so that message routing by topic finds the
           // consumer.
           _consumersBySubscribedTopic.Add(topic, new List<SignalRConsumer>() { consumer });
+          retValue = true;
         }
         // otherwise...
         else if (_consumersBySubscribedTopic?.ContainsKey(topic) == true && _consumersBySubscribedTopic?[topic]?.Count > 0)
