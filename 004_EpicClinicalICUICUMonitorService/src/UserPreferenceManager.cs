@@ -272,6 +272,7 @@ namespace Epic.Clinical.ICU.ICUMonitor.Services
             if (!_preferencesChanged)
             {
                 ClearPreferences();
+                _preferencesChanged = false;
                 return;
             }
             var nameList = new List<string>();
@@ -314,6 +315,7 @@ namespace Epic.Clinical.ICU.ICUMonitor.Services
             // Clears right after queuing, without waiting for the save; the lists already hold
             // copies of keys and values, so clearing does not empty what is sent.
             ClearPreferences();
+            _preferencesChanged = false;
         }
 
         /// <summary>
