@@ -261,9 +261,9 @@ namespace Epic.Clinical.ICU.ICUMonitor.Utilities
             long childNumberContext = ConvertToNumeric(childContext);
             var validUniqueChildren = new HashSet<ChildType>(_comparer);
 
-            // Every requested flag must map to a parent flag some child currently has; a single
-            // flag with no children empties the result for both All and Any.
-            if (!MatchesCumulativeContext( ConvertChildContextsToParentContexts( childContext ) ))
+            // For MatchesAll every requested flag must map to a parent flag some child currently
+            // has; a single flag with no children empties the result.
+            if (matchType == ContextComparison.MatchesAll && !MatchesCumulativeContext( ConvertChildContextsToParentContexts( childContext ) ))
                 return validUniqueChildren;
 
             // We have an optimization in ContextManager to short-circuit on the Any case if we are looking for any context, because any contexts is a valid query.
@@ -377,8 +377,7 @@ namespace Epic.Clinical.ICU.ICUMonitor.Utilities
         // Postconditions: The Child Object will be properly tracked given this new context.
         private void Child_ContextChanged( object child, ChildContext oldChildContexts , ChildContext newChildContexts)
         {
-            // Only flags are compared, not child state; a flag set in both old and new is removed,
-            // since the remove branch is checked first.
+            // Only flags are compared, not child state; a flag set in both old and new is kept.
             long removedKeysNumber = ConvertToNumeric(oldChildContexts);
             long addedKeysNumber = ConvertToNumeric(newChildContexts);
 
@@ -393,7 +392,7 @@ namespace Epic.Clinical.ICU.ICUMonitor.Utilities
             {
                 long contextKeyNumber = ConvertToNumeric(contextKey);
                 // If we are tracking the element, but the element's context has changed, we need to remove it from all contexts that it no longer matches
-                if ((contextKeyNumber & removedKeysNumber) > 0)
+                if ((contextKeyNumber & removedKeysNumber) > 0 && (contextKeyNumber & addedKeysNumber) == 0)
                 {
                     // Remove on a missing child is a no-op, so keys the child never held are fine.
                     _childrenWithContexts[contextKey].Remove( childType );
