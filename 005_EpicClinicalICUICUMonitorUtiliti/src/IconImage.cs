@@ -19,9 +19,9 @@ namespace Epic.Clinical.ICU.ICUMonitor.Utilities
             Unloaded += IconImage_Unloaded;
         }
 
-        public double Descriptor
+        public string Descriptor
         {
-            get { return (double)GetValue(DescriptorProperty); }
+            get { return (string)GetValue(DescriptorProperty); }
             set { SetValue(DescriptorProperty, value); }
         }
 
