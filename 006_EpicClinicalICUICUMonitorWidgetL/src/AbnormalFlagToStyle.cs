@@ -443,7 +443,7 @@ namespace Epic.Clinical.ICU.ICUMonitor.WidgetLibrary.Converters
                         break;
                 }
             }
-            if (!hasValue || !hasCollection)
+            if (value == null || !hasValue || !hasCollection)
                 return null;
             // Get Collection
             PropertyInfo collectionProp = value.GetType().GetProperty(collectionName);
