@@ -653,11 +653,11 @@ namespace Epic.Clinical.ICU.ICUMonitor.WidgetLibrary.Converters
         public object Convert(object[] values, Type targetType, object parameter, System.Globalization.CultureInfo culture)
         {
             var condition = true;
-            // A null array throws. A non-bool element throws an InvalidCastException and a null
-            // element throws a NullReferenceException. An empty array gives true.
+            // A null array throws. A non-bool or null element gives false. An empty array gives
+            // true.
             foreach (var boolObj in values)
             {
-                if (!((bool)boolObj))
+                if (!(boolObj is bool) || !((bool)boolObj))
                 {
                     condition = false;
                 }
@@ -942,9 +942,8 @@ namespace Epic.Clinical.ICU.ICUMonitor.WidgetLibrary.Converters
         /// <returns>A string with the last reviewed time.</returns>
         public object Convert(object value, Type targetType, object param, System.Globalization.CultureInfo cul)
         {
-            // A null value throws here, because GetType is called before any null check. The
-            // target type must be exactly string.
-            if (targetType != typeof(string) || value.GetType() != typeof(DateTime))
+            // A null value gives null. The target type must be exactly string.
+            if (targetType != typeof(string) || value == null || value.GetType() != typeof(DateTime))
             {
                 return null;
             }
@@ -1086,8 +1085,8 @@ namespace Epic.Clinical.ICU.ICUMonitor.WidgetLibrary.Converters
         /// <returns>Formatted time for monitor display</returns>
         public object Convert(object value, Type targetType, object param, System.Globalization.CultureInfo cul)
         {
-            // A null value throws here, and the target type must be exactly string.
-            if (targetType != typeof(string) || value.GetType() != typeof(DateTime))
+            // A null value gives null, and the target type must be exactly string.
+            if (targetType != typeof(string) || value == null || value.GetType() != typeof(DateTime))
             {
                 return null;
             }
