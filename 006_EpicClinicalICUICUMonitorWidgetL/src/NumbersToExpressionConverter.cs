@@ -192,12 +192,12 @@ namespace Epic.Clinical.ICU.ICUMonitor.WidgetLibrary.Converters
                 // "{0}/{1}" => "23,1/0,7" <= Wrong!!
                 String replacement;
                 // Only a double is written with the invariant culture. Other types use the current
-                // culture and throw on null, which the catch below does not cover, because it sits
-                // outside the try.
+                // culture; null becomes an empty string, whose evaluation failure the catch below
+                // turns into the default value.
                 if (value is double)
                     replacement = ((double)value).ToString(CultureInfo.InvariantCulture);
                 else
-                    replacement = value.ToString();
+                    replacement = System.Convert.ToString(value);
                   
                 // The literal doubled-brace text "{{0}}" is what gets replaced, not "{0}".
                 expr = expr.Replace("{{0}}", replacement);
