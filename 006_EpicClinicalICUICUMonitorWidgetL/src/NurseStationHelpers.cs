@@ -173,9 +173,9 @@ namespace Epic.Clinical.ICU.ICUMonitor.WidgetLibrary.Converters
 
         private SolidColorBrush GetStyleForegroundColor(string style)
         {
-            // The style string must be non-null, or Split throws. The text after the first "^" is
+            // A null style string is treated as empty. The text after the first "^" is
             // an integer colour.
-            string[] styles = style.Split(new char[] {'^'});
+            string[] styles = (style ?? string.Empty).Split(new char[] {'^'});
             if(styles.Length > 1 && !string.IsNullOrEmpty(styles[1]))
             {
                 int styleColor;
@@ -339,9 +339,9 @@ namespace Epic.Clinical.ICU.ICUMonitor.WidgetLibrary.Converters
                 }
 
                 returnStyle.Setters.Add(new Setter(Image.MaxWidthProperty, NurseStationHelpers.ICON_MAX_WIDTH));
-                // The density-specific height cap applies only when uncrop is set; otherwise the
-                // full 24 is always used.
-                returnStyle.Setters.Add(new Setter(Image.MaxHeightProperty, uncrop ? imageMaxHeight : NurseStationHelpers.ICON_MAX_HEIGHT));
+                // The density-specific height cap always applies; uncrop adds the extra 3 pixels
+                // on top of it.
+                returnStyle.Setters.Add(new Setter(Image.MaxHeightProperty, uncrop ? imageMaxHeight + 3.0 : imageMaxHeight));
             }
             else
             {
