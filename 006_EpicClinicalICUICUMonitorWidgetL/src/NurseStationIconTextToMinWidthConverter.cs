@@ -32,12 +32,12 @@ namespace Epic.Clinical.ICU.ICUMonitor.WidgetLibrary.Converters
                 return 0.0;
             }
 
-            if (!(values[0] is string))
+            if (values[0] != null && !(values[0] is string))
             {
                 return 0.0;
             }
 
-            if (!(values[1] is string))
+            if (values[1] != null && !(values[1] is string))
             {
                 return 0.0;
             }
