@@ -19,8 +19,8 @@ namespace Epic.Clinical.ICU.ICUMonitor.WidgetLibrary.Converters
         public object Convert(System.Object value, System.Type targetType, System.Object parameter, System.Globalization.CultureInfo culture)
         {
             double incomingValue;
-            // A null value throws here, before any fallback.
-            if (!double.TryParse(value.ToString(), out incomingValue))
+            // A null value falls back to PositiveInfinity.
+            if (value == null || !double.TryParse(value.ToString(), out incomingValue))
             {
                 return double.PositiveInfinity;
             }
