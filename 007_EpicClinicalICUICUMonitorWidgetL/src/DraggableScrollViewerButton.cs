@@ -173,8 +173,9 @@ namespace Epic.Clinical.ICU.ICUMonitor.WidgetLibrary.DragScrolling
         }
 
         /// <summary>
-        /// Raises the click on every release outside a scroll viewer, whether or not the gesture
-        /// became a drag.
+        /// Raises the click on a release outside a scroll viewer only when the press is still
+        /// pending, so a drag or a mouse leave does not count as a tap; with the drag events
+        /// disabled every release raises it.
         /// </summary>
         protected override void OnPreviewMouseUp(MouseButtonEventArgs e)
         {
@@ -183,13 +184,17 @@ namespace Epic.Clinical.ICU.ICUMonitor.WidgetLibrary.DragScrolling
                 base.OnPreviewMouseUp(e);
                 return;
             }
+            var wasPressed = _isPressed;
             _isPressed = false;
             base.OnPreviewMouseUp(e);
             if (DraggableScrollViewerMouseUp != null)
             {
                 DraggableScrollViewerMouseUp(this, e);
             }
-            RaiseDSVClickEvent();
+            if (!DraggableScrollViewerEventsEnabled || wasPressed)
+            {
+                RaiseDSVClickEvent();
+            }
             ReleaseMouseCapture();
         }
 
