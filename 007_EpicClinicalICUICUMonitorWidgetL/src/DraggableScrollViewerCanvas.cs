@@ -58,7 +58,7 @@ namespace Epic.Clinical.ICU.ICUMonitor.WidgetLibrary.DragScrolling
         }
 
         /// <summary>
-        /// Capture is not released here; it ends on a drag or when the system takes it back.
+        /// Capture is released here if a drag has not already released it.
         /// </summary>
         protected override void OnPreviewMouseUp(MouseButtonEventArgs e)
         {
@@ -66,6 +66,10 @@ namespace Epic.Clinical.ICU.ICUMonitor.WidgetLibrary.DragScrolling
             if (DraggableScrollViewerMouseUp != null)
             {
                 DraggableScrollViewerMouseUp(this, e);
+            }
+            if (IsMouseCaptured)
+            {
+                ReleaseMouseCapture();
             }
         }
 
