@@ -111,17 +111,21 @@ namespace Epic.Clinical.ICU.ICUMonitor.WidgetLibrary.DragScrolling
         }
 
         /// <summary>
-        /// Raises the click on every release, even after a drag, and leaves mouse capture in place.
+        /// Raises the click on a release that did not follow a drag, and leaves mouse capture in place.
         /// </summary>
         protected override void OnPreviewMouseUp(MouseButtonEventArgs e)
         {
+            bool wasPressed = _isPressed;
             _isPressed = false;
             base.OnPreviewMouseUp(e);
             if (DraggableScrollViewerMouseUp != null)
             {
                 DraggableScrollViewerMouseUp(this, e);
             }
-            RaiseDSVClickEvent();
+            if (!DraggableScrollViewerEventsEnabled || wasPressed)
+            {
+                RaiseDSVClickEvent();
+            }
         }
     }
 
