@@ -45,8 +45,9 @@ namespace Epic.Clinical.ICU.ICUMonitor.WidgetLibrary.DragScrolling
             var elem = depObj as FrameworkElement;
             if (elem == null) return;
 
-            // A null new value returns here, so clearing the command never removes the handler;
-            // FireEvent then finds no command and does nothing.
+            // The handler added for the old command is removed first, so at most one handler is
+            // attached; a null new value then returns here without adding another.
+            if (e.OldValue is ICommand) OnCommandChange(false, elem);
             if (!(e.NewValue is ICommand)) return;
 
             OnCommandChange(e.NewValue != null, elem);
