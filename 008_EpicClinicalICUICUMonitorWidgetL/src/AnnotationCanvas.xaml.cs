@@ -105,18 +105,28 @@ namespace Epic.Clinical.ICU.ICUMonitor.WidgetLibrary.LayoutControls
 
                 _innerCanvas = this.Template.FindName("InnerCanvas", this) as Canvas;
 
-                // The same handlers are added again each time a view model is attached, so a
-                // second DataContext change makes every event fire twice.
+                // Each handler is removed before it is added, so attaching another view model
+                // leaves every event hooked up only once.
+                _innerCanvas.PreviewTouchDown -= InnerCanvas_PreviewTouchDown;
                 _innerCanvas.PreviewTouchDown += InnerCanvas_PreviewTouchDown;
+                _innerCanvas.TouchDown -= InnerCanvas_TouchDown;
                 _innerCanvas.TouchDown += InnerCanvas_TouchDown;
+                _innerCanvas.PreviewTouchMove -= InnerCanvas_PreviewTouchMove;
                 _innerCanvas.PreviewTouchMove += InnerCanvas_PreviewTouchMove;
+                _innerCanvas.TouchMove -= InnerCanvas_TouchMove;
                 _innerCanvas.TouchMove += InnerCanvas_TouchMove;
+                _innerCanvas.TouchUp -= InnerCanvas_TouchUp;
                 _innerCanvas.TouchUp += InnerCanvas_TouchUp;
 
+                _innerCanvas.PreviewMouseDown -= InnerCanvas_PreviewMouseDown;
                 _innerCanvas.PreviewMouseDown += InnerCanvas_PreviewMouseDown;
+                _innerCanvas.MouseDown -= InnerCanvas_MouseDown;
                 _innerCanvas.MouseDown += InnerCanvas_MouseDown;
+                _innerCanvas.PreviewMouseMove -= InnerCanvas_PreviewMouseMove;
                 _innerCanvas.PreviewMouseMove += InnerCanvas_PreviewMouseMove;
+                _innerCanvas.MouseMove -= InnerCanvas_MouseMove;
                 _innerCanvas.MouseMove += InnerCanvas_MouseMove;
+                _innerCanvas.MouseUp -= InnerCanvas_MouseUp;
                 _innerCanvas.MouseUp += InnerCanvas_MouseUp;
 
                 //Ensures the annotations are bound to the items control
