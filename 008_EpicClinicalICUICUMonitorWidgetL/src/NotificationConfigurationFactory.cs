@@ -284,11 +284,12 @@ namespace Epic.Clinical.ICU.ICUMonitor.WidgetLibrary.LayoutControls
         }
 
         /// <summary>
-        /// Dictionary.Add throws on a second call, since the dictionary is never cleared, and also
-        /// throws on two entries with the same severity. A null Severity throws as well.
+        /// Each call replaces the stored mappings, and a later entry with the same severity
+        /// replaces an earlier one. A null Severity throws.
         /// </summary>
         private void StoreConfigurationMappings(List<ColorIconECF> colorIconMapsList)
         {
+            _severityConfiguration.Clear();
             for (int mapIndex = 0; mapIndex < colorIconMapsList.Count; ++mapIndex)
             {
                 ColorIconECF map = colorIconMapsList[mapIndex];
@@ -302,7 +303,7 @@ namespace Epic.Clinical.ICU.ICUMonitor.WidgetLibrary.LayoutControls
 
                 ConfigurationMap configMap = new ConfigurationMap(map.Color, map.Icon, map.SortPriority.Value);
 
-                _severityConfiguration.Add(map.Severity, configMap);
+                _severityConfiguration[map.Severity] = configMap;
             }
         }
         #endregion
