@@ -146,11 +146,16 @@ namespace Epic.Clinical.ICU.ICUMonitor.WidgetLibrary.LayoutControls
         }
 
         /// <summary>
-        /// Loaded can fire again each time the control re-enters the visual tree, appending the
-        /// same files again and duplicating slides.
+        /// Loaded can fire again each time the control re-enters the visual tree; the files are
+        /// read only until some have been loaded.
         /// </summary>
         private void ScreenSaver_Loaded(object sender, RoutedEventArgs e)
         {
+            if (_imageCollection.Count > 0)
+            {
+                Start();
+                return;
+            }
             // add the image files to bitmap list
             var directory = new DirectoryInfo(_imageRoot);
             if(!directory.Exists)
