@@ -28,7 +28,7 @@ namespace Epic.Clinical.ICU.ICUMonitor.WidgetLibrary.LayoutControls
                         style = DefaultStyle;
                         break;
 
-                    case ToastRouterEventType.RTLSLogin:
+                    case ToastRouterEventType.RTLS:
                         style = RTLSStyle;
                         break;
                 }
