@@ -451,10 +451,11 @@ namespace Epic.Clinical.ICU.ICUMonitor.WidgetLibrary.LayoutControls.ViewModels
         /// </summary>
         private void UpdateHighestNewNotificationColor()
         {
+            BaseNotificationViewModel highestNewNotification = AllNotifications.Where(n => n.IsNewNotification).Min();
             //We have at least 1 NEW notification!
-            if(AllNotifications.Where(n => n.IsNewNotification).Any())
+            if(highestNewNotification != null)
             {
-                HighestNewNotificationColor = HighestNotificationColor;
+                HighestNewNotificationColor = GetNotificationColor(highestNewNotification.Color);
             }
             else
             {
