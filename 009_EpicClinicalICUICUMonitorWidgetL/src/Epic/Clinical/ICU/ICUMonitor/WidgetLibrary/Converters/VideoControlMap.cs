@@ -48,9 +48,9 @@ namespace Epic.Clinical.ICU.ICUMonitor.WidgetLibrary.Converters
                 doc.XmlResolver = null;
                 doc.Load(AppDomain.CurrentDomain.BaseDirectory + CONFIG_PATH);
                 // Expected layout is a root element holding a VideoControls element, which holds
-                // one element per override. A missing file, or a root that is not an element, is
+                // one element per override. A missing or unreadable file is
                 // swallowed by the outer catch and leaves only the built-in map.
-                foreach (XmlNode x in ((XmlElement)(doc.FirstChild)).ChildNodes)
+                foreach (XmlNode x in doc.DocumentElement.ChildNodes)
                 {
                     if (x.GetType().Name != "XmlElement")
                         continue;
