@@ -538,7 +538,7 @@ namespace Epic.Clinical.ICU.ICUMonitor.WidgetLibrary.VideoControls
                 currentWindow?.Activate();
             }
 
-            if (_videoProcess?.MainWindowHandle != IntPtr.Zero)
+            if (_videoProcess != null && _videoProcess.MainWindowHandle != IntPtr.Zero)
                 return true;
             else
                 return false;
@@ -1043,7 +1043,7 @@ namespace Epic.Clinical.ICU.ICUMonitor.WidgetLibrary.VideoControls
 
         /// <summary>
         /// Always detaches the host from VideoScreen and empties its panel. A partial dispose
-        /// leaves the child running. FullDispose also disposes the host, asks the child to
+        /// leaves the child running. FullDispose also disposes the host, asks a connected child to
         /// disconnect, waits for its acknowledgement, and then unhooks the global input handler and
         /// the timer.
         /// </summary>
@@ -1071,9 +1071,12 @@ namespace Epic.Clinical.ICU.ICUMonitor.WidgetLibrary.VideoControls
                 // Set before sending Disconnect so that the resulting Disconnected callback is
                 // logged as a normal close and does not trigger a relaunch.
                 _isDisconnecting = true;
-                SendMessageToProcess(VideoExecutableCommand.Disconnect);
-                // Wait to receive Disconnect message from Child process. OnVideoLoadFailed dispatched message is received after Disconnect has been disconnected, so we need to wait to ensure that message is processed.
-                KeepApplicationAlive.WaitOnTask(isProcessManagerDisconnected.Task); //if we don't wait, its possible for this to never execute, which is a resource leak
+                if (_processManager is { Status: ProcessManagerState.Connected })
+                {
+                    SendMessageToProcess(VideoExecutableCommand.Disconnect);
+                    // Wait to receive Disconnect message from Child process. OnVideoLoadFailed dispatched message is received after Disconnect has been disconnected, so we need to wait to ensure that message is processed.
+                    KeepApplicationAlive.WaitOnTask(isProcessManagerDisconnected.Task); //if we don't wait, its possible for this to never execute, which is a resource leak
+                }
 
                 // Remove subscriber to PreProcessInput event.
                 InputManager.Current.PreProcessInput -= Current_PreProcessInput;
