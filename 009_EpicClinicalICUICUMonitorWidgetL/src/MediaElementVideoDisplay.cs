@@ -15,7 +15,7 @@ namespace Epic.Clinical.ICU.ICUMonitor.WidgetLibrary.VideoControls {
     /// </summary>
     public class MediaElementVideoDisplay : VideoDisplay {
         /// <summary>
-        /// Created on first load by VideoSetup and reused after that; many members check it for
+        /// Created by VideoSetup and reused until a full dispose; many members check it for
         /// null because Pause, Mute and LoadNewCamera can run before it exists.
         /// </summary>
         private MediaElement _video;
@@ -29,8 +29,8 @@ namespace Epic.Clinical.ICU.ICUMonitor.WidgetLibrary.VideoControls {
 
 
         /// <summary>
-        /// Only the first assignment through the Camera setter is stored; playback reads the camera
-        /// passed to the constructor.
+        /// Only the first assignment through the Camera setter is stored; that assignment also
+        /// replaces the camera playback reads.
         /// </summary>
         private VDCamera _camera;
 
@@ -60,17 +60,18 @@ namespace Epic.Clinical.ICU.ICUMonitor.WidgetLibrary.VideoControls {
 
         /// <summary>
         /// The first non-null assignment stores the camera and reloads the stream. Any later
-        /// assignment ignores the new value and only restarts playback, and only if the stored
-        /// camera has an address.
+        /// assignment ignores the new value and only restarts playback, and only if the player
+        /// exists and the stored camera has an address.
         /// </summary>
         public VDCamera Camera {
             get { return _camera; }
             set {
                 if (_camera == null) {
                     _camera = value;
+                    _patCamera = value ?? _patCamera;
                     LoadNewCamera();
                 } else {
-                    if (!String.IsNullOrEmpty(_camera.IpAddress)) {
+                    if (_video != null && !String.IsNullOrEmpty(_camera.IpAddress)) {
                         ToggleVideo(true);
                     }
                 }
@@ -380,13 +381,14 @@ namespace Epic.Clinical.ICU.ICUMonitor.WidgetLibrary.VideoControls {
                     }
 
 
-                    // Only a full dispose closes the player and removes its handlers. A partial
+                    // Only a full dispose closes the player, removes its handlers and drops it. A partial
                     // dispose keeps it so the next load reuses the same player.
                     if (FullDispose) {
                         _video.Close();
                         _video.MediaEnded -= VideoPlayer_MediaEnded;
                         _video.MediaFailed -= VideoPlayer_MediaFailed;
                         _video.SizeChanged -= _video_SizeChanged;
+                        _video = null;
                     }
                 }
             } catch {
