@@ -500,7 +500,7 @@ namespace Epic.Clinical.ICU.ICUMonitor.WidgetLibrary.VideoControls
             // The call is ignored when the id is null, when there is no model, or when the id is
             // already the current device. An id that is not in the list is also ignored further
             // down.
-            if (cameraID == null || Model == null || cameraID == Model.RemoteDevice.DeviceID)
+            if (cameraID == null || Model == null || cameraID == Model.RemoteDevice?.DeviceID)
             {
                 return;
             }
