@@ -82,6 +82,7 @@ namespace Epic.Clinical.ICU.ICUMonitor.WidgetLibrary.VideoControls
       // _presetViewModel stays null until Initialize runs. Only the EventArgs overload of
       // PresetList_SizeChanged checks for that.
       this.DataContext = new PresetListViewModel();
+      this.ReturnedFromConfirmation = true;
     }
 
 
