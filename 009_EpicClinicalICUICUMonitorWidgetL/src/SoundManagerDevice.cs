@@ -224,10 +224,12 @@ namespace Epic.Clinical.ICU.ICUMonitor.WidgetLibrary.VideoControls
         public void StopTransmitting()
         {
             // Stopping the job only ends the repetition; a sound already handed to the player is
-            // not cut off.
+            // not cut off. A device in voice mode keeps transmitting its voice and only drops the
+            // repeat it would have resumed when the voice ends.
             StopBackgroundJob();
-            IsTransmitting = false;
+            IsTransmitting = IsTransmitting && !IsTransmittingSound;
             IsTransmittingSound = false;
+            ShouldRestartSoundWhenVoiceEnds = false;
         }
 
 
