@@ -168,17 +168,20 @@ namespace Epic.Clinical.ICU.ICUMonitor.WidgetLibrary.VideoControls
         /// </summary>
         public void ClearSlate()
         {
-            // Unlike the other members, this runs without the lock and removes devices without
+            // Unlike the other members, this removes devices without
             // raising DevicesChanged.
-            for (int index = Devices.Count - 1; index >= 0; index--)
+            lock (stateLock)
             {
-                SoundManagerDevice device = Devices[index];
-                if (device.IsTransmittingSound)
+                for (int index = Devices.Count - 1; index >= 0; index--)
                 {
-                    device.StopTransmitting();
-                }
+                    SoundManagerDevice device = Devices[index];
+                    if (device.IsTransmittingSound)
+                    {
+                        device.StopTransmitting();
+                    }
 
-                Devices.RemoveAt(index);
+                    Devices.RemoveAt(index);
+                }
             }
         }
 
