@@ -180,9 +180,9 @@ namespace Epic.Clinical.ICU.ICUMonitor.WidgetLibrary.VideoControls.Utils
 				}
 
 				url.Append(protocol);
-				url.Append(username);
+				url.Append(Uri.EscapeDataString(username));
 				url.Append(":");
-				url.Append(password);
+				url.Append(Uri.EscapeDataString(password));
 				url.Append("@");
 				url.Append(remainder);
 			}
