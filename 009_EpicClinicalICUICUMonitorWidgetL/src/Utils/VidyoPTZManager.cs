@@ -371,6 +371,18 @@ namespace Epic.Clinical.ICU.ICUMonitor.WidgetLibrary.VideoControls.Utils
                 catch (ThreadInterruptedException ex)
                 {
                     LogMessage("Recovering from timeout of performing a PTZ Action " + Environment.NewLine + " " + ex.StackTrace);
+                    // Pending queries whose answers never arrived are forgotten, so the next
+                    // action sends fresh ones.
+                    _positionLock.EnterWriteLock();
+                    try
+                    {
+                        _zoomQuery = null;
+                        _panTiltQuery = null;
+                    }
+                    finally
+                    {
+                        _positionLock.ExitWriteLock();
+                    }
                     EndWorkflow();
                 }
                 catch(System.Exception ex)
@@ -692,8 +704,8 @@ namespace Epic.Clinical.ICU.ICUMonitor.WidgetLibrary.VideoControls.Utils
         }
 
         /// <summary>
-        /// A non-null query field means a request is in flight; it is cleared only when the
-        /// matching response arrives, so at most one query of each kind is outstanding.
+        /// A non-null query field means a request is in flight; it is cleared when the matching
+        /// response arrives or an action times out, so at most one query of each kind is outstanding.
         /// </summary>
         VISCACommand _panTiltQuery;
         private void EnsureZoomQuery()
