@@ -272,7 +272,7 @@ namespace Epic.Clinical.ICU.ICUMonitor.WidgetLibrary.VideoControls
             msg += "\u0002";
             msg += 0.ToString();
             msg += "\u0002";
-            msg = msg ?? "";
+            msg += Model.RemoteDevice != null ? Model.RemoteDevice.DeviceID : "";
             msg += "\u0002";
             msg += 1.ToString();
             msg += "\u0002";
@@ -964,7 +964,7 @@ namespace Epic.Clinical.ICU.ICUMonitor.WidgetLibrary.VideoControls
             UpdateScreenshot();
 
 
-            ToggleToolbar(true);
+            ToggleToolbar(!_restricted);
         }
 
         /// <summary>
