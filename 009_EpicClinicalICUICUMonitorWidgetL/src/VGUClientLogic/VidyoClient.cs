@@ -455,10 +455,17 @@ namespace VGUClientLogic
             // anything reaches the native library. The size passed on is the marshalled size
             // computed here.
             ObjToIntPtr(param, out p, out s);
-            if (tiles)
-                return VidyoClientSendEventTiles(inEvent, p, s);
-            else
-                return VidyoClientSendEvent(inEvent, p, s);
+            try
+            {
+                if (tiles)
+                    return VidyoClientSendEventTiles(inEvent, p, s);
+                else
+                    return VidyoClientSendEvent(inEvent, p, s);
+            }
+            finally
+            {
+                Marshal.FreeCoTaskMem(p);
+            }
         }
 
         /// <summary>
@@ -482,16 +489,23 @@ namespace VGUClientLogic
             Int32 s;
 
             ObjToIntPtr(param, out p, out s);
-            if (tiles)
-                ret = VidyoClientSendRequestTiles(request, p, s);
-            else
-                ret = VidyoClientSendRequest(request, p, s);
+            try
+            {
+                if (tiles)
+                    ret = VidyoClientSendRequestTiles(request, p, s);
+                else
+                    ret = VidyoClientSendRequest(request, p, s);
 
-            // The native side writes its answer into the same buffer it was handed, so the buffer
-            // is copied back into param whatever the return code is. A caller therefore sees the
-            // buffer contents even after a failed request, and must check ret before trusting the
-            // fields.
-            IntPtrToObj(p, out param);
+                // The native side writes its answer into the same buffer it was handed, so the buffer
+                // is copied back into param whatever the return code is. A caller therefore sees the
+                // buffer contents even after a failed request, and must check ret before trusting the
+                // fields.
+                IntPtrToObj(p, out param);
+            }
+            finally
+            {
+                Marshal.FreeCoTaskMem(p);
+            }
             return ret;
         }
 
