@@ -37,7 +37,7 @@ namespace Epic.Clinical.ICU.ICUMonitor.WidgetLibrary.VideoControls
             ActionToTake?.Invoke();
             // The phase is chosen from total elapsed time after the action, so a slow action can
             // skip a phase.
-            if (UpdateTimerInterval())
+            if (_totalTimeWatch.IsRunning && UpdateTimerInterval())
             {
                 _timer.Start();
             }
@@ -82,8 +82,8 @@ namespace Epic.Clinical.ICU.ICUMonitor.WidgetLibrary.VideoControls
 
         public void Stop()
         {
-            // Also returns while the action runs, since the tick handler stops the timer first.
-            if (!_timer.IsEnabled)
+            // Still proceeds while the action runs, since the tick handler stops the timer first.
+            if (!_timer.IsEnabled && !_totalTimeWatch.IsRunning)
             {
                 return;
             }
