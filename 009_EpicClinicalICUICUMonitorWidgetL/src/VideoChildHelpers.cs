@@ -95,7 +95,7 @@ namespace Epic.Clinical.ICU.ICUMonitor.WidgetLibrary.VideoControls
     /// <param name="primaryExceptionStringFormat">string format for primary exception. The format is created as the following line:
     /// string logException = String.Format(primaryExceptionStringFormat, ex.Message);
     /// </param>
-    /// <param name="internalExceptionFormat">string format for inner exceptions. If not provided will use "Inner Exception: ". The format is created as the following line:
+    /// <param name="internalExceptionFormat">string format for inner exceptions. If not provided will use "Inner Exception: {0}". The format is created as the following line:
     /// logException += String.Format(internalExceptionFormat, ex.Message);/// </param>
     /// <param name="forceStackTrace">If true, all stack traces will be logged. If False, only the stack trace from the primary is logged.</param>
     /// <returns>Error message extracted as string for logging</returns>
@@ -104,7 +104,7 @@ namespace Epic.Clinical.ICU.ICUMonitor.WidgetLibrary.VideoControls
       // A null or empty inner format falls back to the default.
       if (String.IsNullOrEmpty(internalExceptionFormat))
       {
-        internalExceptionFormat = "Inner Exception: ";
+        internalExceptionFormat = "Inner Exception: {0}";
       }
       StringBuilder errorMessageText = new StringBuilder();
       Exception ex1 = ex;
