@@ -345,7 +345,7 @@ namespace Epic.Clinical.ICU.ICUMonitor.WidgetLibrary.VideoControls
             // moving after a mouse-up that happens outside the host.
             if (_videoHost.IsMouseDirectlyOver == false)
             {
-                _vidyoCore.StopAnyDynamicMovement();
+                _vidyoCore?.StopAnyDynamicMovement();
             }
         }
 
@@ -856,10 +856,15 @@ namespace Epic.Clinical.ICU.ICUMonitor.WidgetLibrary.VideoControls
                     if (_vidyoCore == null)
                     {
                         CreateVidyoCore();
-                        InitializeVidyoCore();
+                        // In privacy mode the core is created but not joined. EndPrivacyMode
+                        // initialises it later.
+                        if (_privacyON == false)
+                        {
+                            InitializeVidyoCore();
+                            EndPrivacyMode(false);
+                        }
 
                         // after initialization we know we are fully loaded no matter what so we can properly clean up our callbacks.
-                        EndPrivacyMode(false);
                         _fullyLoaded = true;
                     }
                 }
