@@ -121,6 +121,7 @@ namespace Epic.Clinical.ICU.ICUMonitor.WidgetLibrary.VideoControls.ViewModels
                 oldPreset = newPreset;
             }
             this.PresetList.Add(oldPreset);
+            Notify("ShowNewButton");
         }
 
         public void RemovePreset(Preset preset)
@@ -132,6 +133,7 @@ namespace Epic.Clinical.ICU.ICUMonitor.WidgetLibrary.VideoControls.ViewModels
                 if (preset.PresetName.Equals(curPreset.PresetName))
                 {
                     _presetList.Remove(curPreset);
+                    Notify("ShowNewButton");
                     break;
                 }
             }
