@@ -277,6 +277,10 @@ namespace Epic.Clinical.ICU.ICUMonitor.WidgetLibrary.VideoControls
                 }
 
             }
+            else if (String.IsNullOrEmpty(this._patCamera?.FdiLink?.Url))
+            {
+                this.RefreshFDILinkUrl();
+            }
         }
 
         /// <summary>
