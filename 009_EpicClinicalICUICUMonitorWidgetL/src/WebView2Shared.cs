@@ -196,7 +196,7 @@ namespace Epic.Clinical.ICU.ICUMonitor.WidgetLibrary.VideoControls
                     string path = Path.Combine(
                         Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData),
                         "EpicMonitor",
-                        DateTime.Now.Ticks.ToString());
+                        (DateTime.Now.Ticks + i).ToString());
 
                     if (CreateFolder(path))
                     {
@@ -289,9 +289,9 @@ namespace Epic.Clinical.ICU.ICUMonitor.WidgetLibrary.VideoControls
                             {
                                 try
                                 {
-                                    // Compares the full path returned by GetDirectories with the
-                                    // configured name.
-                                    if (folderPath== ConfigConstants.SessionFilesDirectoryName)
+                                    // Compares the folder's own name, taken from the path returned
+                                    // by GetDirectories, with the configured name.
+                                    if (Path.GetFileName(folderPath) == ConfigConstants.SessionFilesDirectoryName)
                                     {
                                         continue;
                                     }
