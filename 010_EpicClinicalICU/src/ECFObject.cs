@@ -248,8 +248,8 @@ namespace Epic.Clinical.ICU
             }
 
             bool ordered = true;
-            // This stops at the first adjacent pair out of order, removing nulls it meets on the
-            // way.
+            // This notes the first adjacent pair out of order and keeps walking, removing nulls it
+            // meets on the way.
             for (int i = 0; i < list.Count - 1; i++)
             {
                 if (list[i] == null)
@@ -259,10 +259,9 @@ namespace Epic.Clinical.ICU
                     continue;
                 }
 
-                if (list[i].CompareTo(list[i + 1]) > 0)
+                if (ordered && list[i].CompareTo(list[i + 1]) > 0)
                 {
                     ordered = false;
-                    break;
                 }
             }
 
