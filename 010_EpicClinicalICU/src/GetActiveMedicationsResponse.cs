@@ -115,9 +115,11 @@ namespace Epic.Clinical.ICU {
 			}
 			
 			// Recomputed for every medication, including unchanged ones, because a merge may have
-			// replaced or added items. Throws if Medications is still null after the merge.
-			foreach(var med in this.Medications) {
-				med.UpdateIsOnMARHold();
+			// replaced or added items. Skipped if Medications is still null after the merge.
+			if (this.Medications != null) {
+				foreach(var med in this.Medications) {
+					med.UpdateIsOnMARHold();
+				}
 			}
 			
 			// Always returns false, whether or not anything changed.
