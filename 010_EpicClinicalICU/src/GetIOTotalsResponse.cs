@@ -160,9 +160,8 @@ namespace Epic.Clinical.ICU {
 			// dictionary then clears Categories.
 			if (this.Categories == null || !r.CategoriesAppend) {
 				this.Categories = r.Categories;
-			} else {
-				// Append path: it throws if r.Categories is null, because only this.Categories is
-				// checked.
+			} else if (r.Categories != null) {
+				// Append path: a null incoming dictionary adds nothing and leaves Categories as held.
 				foreach (var e in r.Categories) {
 					IOCategories existingCategory;
 					// An existing key merges in place so the same IOCategories instance is kept. A
