@@ -43,9 +43,8 @@ namespace Epic.Clinical.ICU.TransitionLibrary
                             XmlElement transitionElement = transitionNode as XmlElement;
                             if (transitionElement == null)
                             {
-                                // The first child of Transitions that is not an element stops all
-                                // loading. Entries read before it are kept.
-                                return;
+                                // A child of Transitions that is not an element is skipped.
+                                continue;
                             }
                             // A missing or non-numeric Key throws out to the outer catch, which
                             // ends loading for every later entry.
