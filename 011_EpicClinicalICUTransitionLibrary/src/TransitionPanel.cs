@@ -169,6 +169,8 @@ namespace Epic.Clinical.ICU.TransitionLibrary
                 // Set first so a second SwitchTo during this transition returns false.
                 this.IsAnimating = true;
                 this._measureLocked = true;
+                try
+                {
                 // MeasureOverride reports this size until the transition ends, so swapping Child
                 // to the transition does not change the panel's layout.
                 this._measureSize = this.DesiredSize;
@@ -282,6 +284,13 @@ namespace Epic.Clinical.ICU.TransitionLibrary
                     this.Child = this._currentTransition;
                 }
                 return true;
+                }
+                catch
+                {
+                    this.IsAnimating = false;
+                    this._measureLocked = false;
+                    throw;
+                }
             }
         }
 
