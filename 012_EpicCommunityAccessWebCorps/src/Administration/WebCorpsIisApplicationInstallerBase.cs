@@ -737,10 +737,10 @@ namespace Epic.CommunityAccess.WebCorps.Administration
         /// </summary>
         protected TInstance GetInstanceFromPreviousConfigData(int instanceId)
         {
-            // Any() matches staging entries too, but First() accepts only non-staging ones.
+            // Both Any() and First() match only non-staging entries.
             // Otherwise it returns default(TInstance) when there is no data or no matching Id.
             if (PreviousConfigurationData?.Instance != null &&
-                PreviousConfigurationData.Instance.Where(instance => instance.Id == instanceId).Any())
+                PreviousConfigurationData.Instance.Where(instance => instance.Id == instanceId && !instance.ActivationStaging).Any())
             {
                 return PreviousConfigurationData.Instance.Where(instance => instance.Id == instanceId && !instance.ActivationStaging).First();
             }
