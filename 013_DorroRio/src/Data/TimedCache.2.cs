@@ -164,51 +164,67 @@ namespace DorroRio.Data
         {
             // This runs on a timer thread, so an exception here is not caught by any caller of the
             // cache.
-            if (_disposed) { throw new ObjectDisposedException("TimedCache was disposed."); }
+            if (_disposed) { return; }
 
             // Keys are collected under the read lock first, because the dictionary cannot be
             // changed while it is being enumerated.
             var expiredKeys = new List<TKey>();
-            this._rwlsItems.EnterReadLock();
+            var expiredEvents = new List<ItemExpiredEventArgs>();
             try
             {
-                foreach (var kvp in this._items)
+                this._rwlsItems.EnterReadLock();
+                try
                 {
-                    // Example: with SlidingExpiration 1800, an entry last accessed at 10:00:00 is
-                    // expired by any sweep at or after 10:30:00.
-                    if (kvp.Value.LastAccessed.AddSeconds(this.SlidingExpiration) <= DateTime.Now)
+                    foreach (var kvp in this._items)
                     {
-                        expiredKeys.Add(kvp.Key);
+                        // Example: with SlidingExpiration 1800, an entry last accessed at 10:00:00 is
+                        // expired by any sweep at or after 10:30:00.
+                        if (kvp.Value.LastAccessed.AddSeconds(this.SlidingExpiration) <= DateTime.Now)
+                        {
+                            expiredKeys.Add(kvp.Key);
+                        }
                     }
                 }
-            }
-            finally { _rwlsItems.ExitReadLock(); }
+                finally { _rwlsItems.ExitReadLock(); }
 
-            // Between the two locks another thread may remove a collected key, and then
-            // _items[expiredKey] throws KeyNotFoundException.
-            this._rwlsItems.EnterWriteLock();
-            try
+                // Between the two locks another thread may remove a collected key; such keys
+                // are skipped.
+                this._rwlsItems.EnterWriteLock();
+                try
+                {
+                    foreach (var expiredKey in expiredKeys)
+                    {
+                        CacheEntry expiredEntry;
+                        if (!this._items.TryGetValue(expiredKey, out expiredEntry))
+                        {
+                            continue;
+                        }
+
+                        if (this.ItemExpired != null)
+                        {
+                            // The value is captured before removal so that handlers still receive it.
+                            expiredEvents.Add(new ItemExpiredEventArgs(expiredKey, expiredEntry.Value));
+                        }
+
+                        this._items.Remove(expiredKey);
+                    }
+                }
+                finally { _rwlsItems.ExitWriteLock(); }
+            }
+            catch (ObjectDisposedException)
             {
-                ItemExpiredEventArgs expiredEventArgs = null;
-                foreach (var expiredKey in expiredKeys)
+                return;
+            }
+
+            // Handlers run after the write lock is released, so a handler may use this cache.
+            foreach (var expiredEventArgs in expiredEvents)
+            {
+                var handler = this.ItemExpired;
+                if (handler != null)
                 {
-                    if (this.ItemExpired != null)
-                    {
-                        // The value is captured before removal so that handlers still receive it.
-                        expiredEventArgs = new ItemExpiredEventArgs(expiredKey, _items[expiredKey].Value);
-                    }
-
-                    this._items.Remove(expiredKey);
-
-                    if (this.ItemExpired != null)
-                    {
-                        // Handlers run while the write lock is held, so a handler that touches
-                        // this cache re-enters the lock.
-                        this.ItemExpired(this, expiredEventArgs);
-                    }
+                    handler(this, expiredEventArgs);
                 }
             }
-            finally { _rwlsItems.ExitWriteLock(); }
         }
 
         /// <summary>
