@@ -372,9 +372,9 @@ namespace DorroRio.Diagnostics
 				}
 			}
 
-			// Only SilentInternalSilentExternal maps to Proactive. Every other level, including
-			// Experimental, is sent as Warning.
-			var traceXType = (notificationLevel == NotificationLevel.SilentInternalSilentExternal) ? TraceXType.Proactive : TraceXType.Warning;
+			// Only SilentInternalSilentExternal maps to Proactive, and Experimental maps to
+			// Experimental. Every other level is sent as Warning.
+			var traceXType = (notificationLevel == NotificationLevel.SilentInternalSilentExternal) ? TraceXType.Proactive : (notificationLevel == NotificationLevel.Experimental ? TraceXType.Experimental : TraceXType.Warning);
 
 			string errorCodePrefix = null;
 			if (traceXType == TraceXType.Experimental)
