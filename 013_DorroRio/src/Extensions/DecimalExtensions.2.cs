@@ -221,7 +221,7 @@ namespace DorroRio.Extensions
                     // The truncated multiple is kept as the result; the display-precision base
                     // drops one increment when it was rounded up, so the offset reflects the
                     // truncation.
-                    roundedDownAmount += (value - roundedDownAmount) >= (smallestIncrement / 2) ? -smallestIncrement : 0m;
+                    roundedDownAmount += roundedDownAmount > value ? -smallestIncrement : 0m;
 
                     roundOffset = returnValue - roundedDownAmount;
                     break;
