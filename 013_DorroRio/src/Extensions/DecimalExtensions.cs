@@ -179,19 +179,19 @@ namespace DorroRio.Extensions
                     break;
                 case RoundOption.RoundDown:
                     // The result stays the truncated multiple. Example: 1.23 gives 1.20 with
-                    // offset -0.03. One unit is subtracted only at a midpoint that rounded down to
-                    // even: 1.225 rounds to 1.22, and the offset is then measured from 1.21.
-                    nonRoundedVal = nonRoundedVal + ((value - nonRoundedVal) >= (decimalUnit / 2) ? -decimalUnit : decimal.Zero);
+                    // offset -0.03. One unit is subtracted only when the currency rounding went
+                    // upward: 1.236 rounds to 1.24, and the offset is then measured from 1.23.
+                    nonRoundedVal = nonRoundedVal + (nonRoundedVal > value ? -decimalUnit : decimal.Zero);
                     roundOffset = normalizedRoundedVal - nonRoundedVal;
                     break;
                 case RoundOption.RoundUp:
                     // value is not on a multiple here, so one whole factor is always added.
                     // Example: 1.21 gives 1.25.
                     normalizedRoundedVal = normalizedRoundedVal + customRoundFactor;
-                    // One unit is added unless the difference is zero or a midpoint that rounded
-                    // down. Example: 1.213 rounds to 1.21, plus one unit is 1.22, so the offset is
+                    // One unit is added only when the currency rounding went downward. Example:
+                    // 1.213 rounds to 1.21, plus one unit is 1.22, so the offset is
                     // 1.25 - 1.22 = 0.03.
-                    nonRoundedVal = nonRoundedVal + (((value - nonRoundedVal) >= (decimalUnit / 2) || (value - nonRoundedVal) == decimal.Zero) ? decimal.Zero : decimalUnit);
+                    nonRoundedVal = nonRoundedVal + (nonRoundedVal < value ? decimalUnit : decimal.Zero);
                     roundOffset = normalizedRoundedVal - nonRoundedVal;
                     break;
             }
