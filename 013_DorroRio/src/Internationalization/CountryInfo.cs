@@ -977,8 +977,8 @@ namespace DorroRio.Internationalization
 		/// Copies this country's settings onto a culture that was just created and is not
 		/// read-only. These setters would throw on a read-only culture such as
 		/// CultureInfo.InvariantCulture or one from GetCultureInfo. The group separator is applied
-		/// to numbers only when it is non-empty. Currency and percent get it unconditionally, which
-		/// may be null when GROUP_SEP is absent.
+		/// to numbers only when it is non-empty. Currency and percent get it whenever it is not
+		/// null, which it is when GROUP_SEP is absent.
 		/// </summary>
 		private static void InitializeCultureInfo(CountryInfo userCountryInfo, CultureInfo cultureInfo)
 		{
@@ -993,7 +993,11 @@ namespace DorroRio.Internationalization
 			cultureInfo.NumberFormat.NumberGroupSizes = new[] { userCountryInfo.NumberGroupSize };
 			cultureInfo.NumberFormat.NumberNegativePattern = (int)userCountryInfo.NumberNegativePattern;
 			cultureInfo.NumberFormat.CurrencyDecimalSeparator = userCountryInfo.DecimalSeparator;
-			cultureInfo.NumberFormat.CurrencyGroupSeparator = userCountryInfo.GroupSeparator;
+			if (userCountryInfo.GroupSeparator != null)
+			{
+				cultureInfo.NumberFormat.CurrencyGroupSeparator = userCountryInfo.GroupSeparator;
+			}
+
 			cultureInfo.NumberFormat.CurrencySymbol = userCountryInfo.CurrencySymbol;
 			cultureInfo.NumberFormat.CurrencyDecimalDigits = userCountryInfo.CurrencyDecimalPlaces;
 			cultureInfo.NumberFormat.CurrencyNegativePattern = (int)userCountryInfo.CurrencyNegativeFormat;
@@ -1006,7 +1010,11 @@ namespace DorroRio.Internationalization
 			cultureInfo.NumberFormat.PercentSymbol = userCountryInfo.PercentSymbol;
 			cultureInfo.NumberFormat.PercentDecimalDigits = userCountryInfo.PercentDecimalPlaces;
 			cultureInfo.NumberFormat.PercentDecimalSeparator = userCountryInfo.DecimalSeparator;
-			cultureInfo.NumberFormat.PercentGroupSeparator = userCountryInfo.GroupSeparator;
+			if (userCountryInfo.GroupSeparator != null)
+			{
+				cultureInfo.NumberFormat.PercentGroupSeparator = userCountryInfo.GroupSeparator;
+			}
+
 			cultureInfo.NumberFormat.PercentGroupSizes = new[] { userCountryInfo.PercentGroupSize };
 			cultureInfo.NumberFormat.PercentNegativePattern = (int)userCountryInfo.PercentNegativeFormat;
 			cultureInfo.NumberFormat.PercentPositivePattern = (int)userCountryInfo.PercentPositiveFormat;
@@ -1015,7 +1023,7 @@ namespace DorroRio.Internationalization
 			// HG-161 (3317)  Use latest country setting for separators
 			//
 			var dateTimeCulture = cultureInfo.DateTimeFormat;
-			if (dateTimeCulture.TimeSeparator != userCountryInfo.TimeSeparator)
+			if (userCountryInfo.TimeSeparator != null && dateTimeCulture.TimeSeparator != userCountryInfo.TimeSeparator)
 			{
 				dateTimeCulture.ShortTimePattern = dateTimeCulture.ShortTimePattern.Replace(
 					dateTimeCulture.TimeSeparator, userCountryInfo.TimeSeparator);
@@ -1030,7 +1038,7 @@ namespace DorroRio.Internationalization
 			// DateSeparator, and only then is that separator overwritten. Replace is a plain text
 			// swap, so a separator character that also appears as a literal inside a pattern is
 			// changed there too.
-			if (dateTimeCulture.DateSeparator != userCountryInfo.DateSeparator)
+			if (userCountryInfo.DateSeparator != null && dateTimeCulture.DateSeparator != userCountryInfo.DateSeparator)
 			{
 				dateTimeCulture.ShortDatePattern = dateTimeCulture.ShortDatePattern.Replace(
 					dateTimeCulture.DateSeparator, userCountryInfo.DateSeparator);
