@@ -136,10 +136,12 @@ namespace DorroRio.Internationalization
                                     CreateLoadFailedWarning("Failed second internationalization loading from generated XML.", xmlException2);
                                     // Rethrows the second failure; the first is only written to
                                     // the trace. The outer handler stores it so InitializeSession
-                                    // refuses every later session.
+                                    // refuses sessions until a later Initialize succeeds.
                                     throw;
                                 }
                             }
+
+                            s_initializationException = null;
                         }
                         finally
                         {
@@ -154,8 +156,8 @@ namespace DorroRio.Internationalization
                 catch (Exception exception)
                 {
                     // Any failure, including a null provider or lock timeout, is kept here. It is
-                    // never cleared, so a later successful Initialize still leaves
-                    // InitializeSession throwing.
+                    // cleared by a later successful Initialize, which lets InitializeSession
+                    // proceed again.
                     s_initializationException = exception;
                     throw;
                 }
