@@ -120,6 +120,8 @@ namespace DorroRio.Internationalization
                                     throw;
                                 }
                             }
+
+                            s_initializationException = null;
                             
                         }
                         finally
