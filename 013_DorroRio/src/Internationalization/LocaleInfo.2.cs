@@ -158,8 +158,8 @@ namespace DorroRio.Internationalization
         {
             ConjunctionRule rule;
             // Keys are stored upper-cased by display name and also as the numeric category id, for
-            // example "3". Callers must pass an upper-cased name, because the dictionary itself
-            // uses the default comparer. It throws if group 8200 was absent and the dictionary is
+            // example "3". The dictionary compares keys case-insensitively, so a name in any case
+            // matches. It throws if group 8200 was absent and the dictionary is
             // null. A null name throws ArgumentNullException.
             if (_conjunctionRules.TryGetValue(name, out rule))
             {
@@ -733,7 +733,7 @@ namespace DorroRio.Internationalization
                         var rule = new ConjunctionRule(element);
                         if (_conjunctionRules == null)
                         {
-                            _conjunctionRules = new Dictionary<string, ConjunctionRule>();
+                            _conjunctionRules = new Dictionary<string, ConjunctionRule>(StringComparer.CurrentCultureIgnoreCase);
                         }
 
                         // add by display text and numeric id
