@@ -152,11 +152,11 @@ namespace DorroRio.Internationalization {
         public string NameEditLabel(NameEdit.NameItems field, bool abbreviation) {
             NameEdit.NameCaption labelCaptions;
             var returnValue = string.Empty;
-            if (NameLabelsStrings.TryGetValue(field, out labelCaptions)) {
+            if (NameLabelsStrings != null && NameLabelsStrings.TryGetValue(field, out labelCaptions)) {
                 returnValue = abbreviation ? labelCaptions.Abbreviation : labelCaptions.Title;
             } else if ((int)field > 100) {
                 var fieldChild = (int)field - 100;
-                if (Enum.IsDefined(typeof(NameEdit.NameItems), fieldChild) && NameLabelsStrings.TryGetValue((NameEdit.NameItems)fieldChild, out labelCaptions)) {
+                if (NameLabelsStrings != null && Enum.IsDefined(typeof(NameEdit.NameItems), fieldChild) && NameLabelsStrings.TryGetValue((NameEdit.NameItems)fieldChild, out labelCaptions)) {
                     returnValue = abbreviation ? labelCaptions.Abbreviation : labelCaptions.Title;
                 }
             }
@@ -337,9 +337,9 @@ namespace DorroRio.Internationalization {
                     try {
                         if (_timeShortcutMap == null) {
                             var shortcutMap = new Dictionary<string, string>();
-                            // The map is built from the session's Current locale, not from this
-                            // instance, but it is cached on this instance.
-                            var currentLocaleInfo = Current;
+                            // The map is built from this instance's shortcuts and cached on this
+                            // instance.
+                            var currentLocaleInfo = this;
                             if (currentLocaleInfo._localeShortcutToTimeEnum != null) {
                                 foreach (var shortcut in currentLocaleInfo._localeShortcutToTimeEnum) {
                                     string shortcutToken;
@@ -415,8 +415,8 @@ namespace DorroRio.Internationalization {
                     try {
                         if (_dateShortcutMap == null) {
                             var shortcutMap = new Dictionary<string, string>();
-                            // Built from the session's Current locale and cached on this instance.
-                            var currentLocaleInfo = Current;
+                            // Built from this instance's shortcuts and cached on this instance.
+                            var currentLocaleInfo = this;
                             if (currentLocaleInfo._localeShortcutToDateEnum != null) {
                                 foreach (var shortcut in currentLocaleInfo._localeShortcutToDateEnum) {
                                     string shortcutToken;
