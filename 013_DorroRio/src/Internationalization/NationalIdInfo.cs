@@ -74,10 +74,10 @@ namespace DorroRio.Internationalization
                                 Formats = new List<ValidationRegex>();
                             }
                             Formats.Add(new ValidationRegex(idFormat));
-                            // The numeric flag is taken from the first format added only. For
-                            // example, formats "999-99-9999" then "AA999" still leave
-                            // HasNumericNationalIdFormat true.
-                            if (_hasNumericNationalIdFormat != null)
+                            // The numeric flag stays true only while every format added is numeric. For
+                            // example, formats "999-99-9999" then "AA999" leave
+                            // HasNumericNationalIdFormat false.
+                            if (_hasNumericNationalIdFormat == false)
                             {
                                 break;
                             }
