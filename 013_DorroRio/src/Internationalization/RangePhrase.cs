@@ -55,8 +55,8 @@ namespace DorroRio.Internationalization
                 throw new FormatException(Resources.InvalidRangeParams);
             }
 
-            // A multi-character separator is found, but the upper bound starts one character after
-            // its first index. For example, "1 to 5" with separator "to" gives "1" and "o 5".
+            // A multi-character separator is found, and the upper bound starts right after the whole
+            // separator. For example, "1 to 5" with separator "to" gives "1" and "5".
             if (range.IndexOf(CountryInfo.Current.RangeSeparator) == -1)
             {
                 throw new FormatException(Resources.NoRangeSeparator);
@@ -64,7 +64,7 @@ namespace DorroRio.Internationalization
 
             string lowerBound = range.Substring(0, range.IndexOf(CountryInfo.Current.RangeSeparator)).Trim();
             // Only the first separator splits the range, so "1-2-3" with "-" gives "1" and "2-3".
-            string upperBound = range.Substring(range.IndexOf(CountryInfo.Current.RangeSeparator) + 1).Trim();
+            string upperBound = range.Substring(range.IndexOf(CountryInfo.Current.RangeSeparator) + CountryInfo.Current.RangeSeparator.Length).Trim();
 
             return new string[] { lowerBound, upperBound };
         }
