@@ -639,11 +639,8 @@ namespace DorroRio.M {
     }
 
     public bool SortsAfter(string value) {
-      if (IsCanonical()) {
-        // value is taken as text; a canonical this follows it only when it is empty.
-        return (value.Length == 0);
-      }
-      return ToString().Follows(value);
+      // value is wrapped so it collates exactly as the MVal overload does.
+      return SortsAfter(new MVal(value));
     }
 
     public bool Follows(MVal value) {
