@@ -114,7 +114,7 @@ namespace DorroRio.Parsers
             bool mustCheckSingleQuotes = singleQuotesContinued;
             // Each step jumps straight to the next quote, backslash or marker start character;
             // IndexOfAny returns -1 at the end of the line, which ends the loop.
-            for (int currentPos = start; currentPos >= 0 && currentPos < line.Length; currentPos = line.IndexOfAny(charsOfInterest, currentPos + 1))
+            for (int currentPos = line.IndexOfAny(charsOfInterest, start); currentPos >= 0 && currentPos < line.Length; currentPos = line.IndexOfAny(charsOfInterest, currentPos + 1))
             {
                 char c = line[currentPos];
                 switch (c)
