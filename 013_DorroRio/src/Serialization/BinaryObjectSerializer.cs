@@ -215,9 +215,9 @@ namespace DorroRio.Serialization
             {
                 foreach (Array subArray in array)
                 {
-                    // The sub-array's own type is passed as the reference type, so a non-null
-                    // sub-array gets the header form without a type key.
-                    WriteArray(subArray?.GetType(), subArray, serializeArray, context, provider);
+                    // The declared element type is passed as the reference type, so a sub-array
+                    // whose runtime type differs from it gets a type key.
+                    WriteArray(elementType, subArray, serializeArray, context, provider);
                 }
             }
             else
