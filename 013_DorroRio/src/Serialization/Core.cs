@@ -6,6 +6,7 @@ using System.Collections.Generic;
 using System.IO.Compression;
 using System.Reflection;
 using System.Reflection.Emit;
+using System.Runtime.CompilerServices;
 using DorroRio.Extensions;
 using static System.Reflection.BindingFlags;
 
@@ -73,10 +74,17 @@ namespace DorroRio.Serialization
         private readonly List<object> _stack = new List<object>();
         private readonly List<string> _stackPaths = new List<string>();
         /// <summary>
-        /// This uses default equality, so two distinct objects that compare equal are treated as
-        /// one reference.
+        /// This uses reference equality, so only the same object instance is treated as one
+        /// reference.
         /// </summary>
-        private readonly Dictionary<object, Tuple<string, int>> _references = new Dictionary<object, Tuple<string, int>>();
+        private readonly Dictionary<object, Tuple<string, int>> _references = new Dictionary<object, Tuple<string, int>>(ReferenceComparer.Instance);
+
+        private sealed class ReferenceComparer : IEqualityComparer<object>
+        {
+            public static readonly ReferenceComparer Instance = new ReferenceComparer();
+            bool IEqualityComparer<object>.Equals(object x, object y) => ReferenceEquals(x, y);
+            int IEqualityComparer<object>.GetHashCode(object obj) => RuntimeHelpers.GetHashCode(obj);
+        }
 
         [EditorBrowsable(EditorBrowsableState.Advanced)]
         public bool TryPush(object item, string itemPathFragment,
@@ -90,7 +98,7 @@ namespace DorroRio.Serialization
             {
                 referencePath = previousReferenceDetails.Item1;
                 referenceId = previousReferenceDetails.Item2;
-                isCircularReference = _stack.Contains(item);
+                isCircularReference = _stack.Exists(s => ReferenceEquals(s, item));
                 return false;
             }
 
