@@ -160,10 +160,11 @@ namespace DorroRio.Serialization.DataTank
                                     serializableTypeInfo.TankableChangeTracking_UnTrackedFields))
                         {
                             DisableTracking(false, serializableTypeInfo);
+                            return;
                         }
 
-                        // HasChanges is cleared even when validation just disabled tracking; the
-                        // order matters, because this false overwrites the true set by
+                        // HasChanges is cleared only when validation left tracking enabled; a
+                        // failed validation returns above, keeping the true set by
                         // DisableTracking.
                         _hasChanges = false;
 
@@ -1014,13 +1015,15 @@ namespace DorroRio.Serialization.DataTank
                             object? newValueData = newValueField.GetValue(newDictionaryData);
                             object? oldValueData = newValueField.GetValue(oldDictionaryData);
                             // A pair with exactly one null Value is a change; when both are null
-                            // the code still reaches the list casts below.
+                            // the entry counts as equal.
                             if (newValueData == null || oldValueData == null)
                             {
                                 if (newValueData != oldValueData)
                                 {
                                     return false;
                                 }
+
+                                continue;
                             }
 
                             var newList = (newValueData as IList)!;
@@ -1127,9 +1130,8 @@ namespace DorroRio.Serialization.DataTank
                             if (object1 != null)
                             {
                                 var originalType = object1.GetType();
-                                // This takes the type of the whole snapshot collection, not of the
-                                // old item.
-                                var previousCopiedValueType = (previousCopiedValue as object)!.GetType();
+                                // This takes the type of the old item from the snapshot.
+                                var previousCopiedValueType = (object2 as object)!.GetType();
                                 if (!ValueComparerUtils.IsTypeSafeToCopyByValue(originalType) ||
                                     !ValueComparerUtils.IsTypeSafeToCopyByValue(previousCopiedValueType))
                                 {
