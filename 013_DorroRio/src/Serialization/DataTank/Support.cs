@@ -234,9 +234,8 @@ namespace DorroRio.Serialization.DataTank
                 Type objectType = tankTracker.GetType();
                 PropertyInfo propertyInfo = FindPropertyByName(objectType, propertyName)!;
 
-                // The property's declared type must implement the interface and carry the confirm
-                // attribute; otherwise the answer is false.
-                if (propertyInfo != null && IsTracksChangesInterfaceImplemented(propertyInfo.PropertyType) && IsConfirmTrackingAttributeAppliedToClass(propertyInfo.PropertyType))
+                // The property must be found on the type; otherwise the answer is false.
+                if (propertyInfo != null)
                 {
                     Type changedPropertyValueType = changedValue.GetType();
                     var typeInfo = SerializableTypeInfo.GetTypeInfo(changedPropertyValueType);
