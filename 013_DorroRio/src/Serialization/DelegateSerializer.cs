@@ -78,7 +78,7 @@ namespace DorroRio.Serialization {
                             // Logged at most once per day per key; the key includes the first
                             // declaring type, so different types log separately.
                             TraceWriter.LogSilentTraceX(null, false, NotificationLevel.SilentInternalSilentExternal, "2028075", new LogSilentTraceXOptions { Error = e, IsOncePerDay = true, ErrorCodeUniqueifierData = "delegate serialization" +
-                              (delegateInfos.Length > 0 ? delegateInfos[0].DeclaringType.FullName : "")});
+                              (delegateInfos.Length > 0 ? delegateInfos[0].DeclaringType?.FullName : "")});
                           }
                         }
                       }
