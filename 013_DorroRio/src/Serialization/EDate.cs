@@ -70,10 +70,16 @@ namespace DorroRio.Serialization
                 && int.TryParse(parts[3], out int ms))
             {
                 // The milliseconds are added to midnight, so a value of a day or more rolls into
-                // later days. Out-of-range year, month or day values make the DateTime constructor
-                // throw instead of returning false. The result has DateTimeKind.Unspecified.
-                parsedDate = new DateTime(year, month, day).AddMilliseconds(ms);
-                return true;
+                // later days. Out-of-range year, month or day values make the method return
+                // false. The result has DateTimeKind.Unspecified.
+                try
+                {
+                    parsedDate = new DateTime(year, month, day).AddMilliseconds(ms);
+                    return true;
+                }
+                catch (ArgumentOutOfRangeException)
+                {
+                }
             }
 
             parsedDate = DateTime.MinValue;
