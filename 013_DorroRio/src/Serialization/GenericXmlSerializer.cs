@@ -26,7 +26,9 @@ namespace DorroRio.Serialization
             // declaration. Disposing the writer here also closes the caller's stream.
             using (var xmlWriter = new XmlTextWriter(stream, null) { Formatting = formatting, Indentation = indentation })
             {
+                xmlWriter.WriteStartElement("Object");
                 Serialize(xmlWriter, o);
+                xmlWriter.WriteEndElement();
             }
         }
 
@@ -40,7 +42,9 @@ namespace DorroRio.Serialization
 
             using (var xmlWriter = new XmlTextWriter(textWriter) { Formatting = formatting, Indentation = indentation })
             {
+                xmlWriter.WriteStartElement("Object");
                 Serialize(xmlWriter, o);
+                xmlWriter.WriteEndElement();
             }
         }
 
