@@ -38,7 +38,7 @@ namespace DorroRio.Serialization
             _dil.Emit(OpCodes.Call, DeserializeSerializationInfo);
             // Argument 2 is replaced by the info just read; the dispatch below and the constructor
             // call both load it from there.
-            _dil.Emit(OpCodes.Starg_S, 2);
+            _dil.Emit(OpCodes.Starg_S, (byte)2);
 
             // If this is a serialization info that we failed to deserialize then just hydrate the object from the context
             var hydrateJB = _dil.DefineLabel();
