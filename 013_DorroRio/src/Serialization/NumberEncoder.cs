@@ -131,7 +131,13 @@ namespace DorroRio.Serialization
         private static ulong VariableLengthDecode(Stream stream, int maxBytesToRead)
         {
             // if the first state bit is not set we don't get a next byte, so just return
-            var b = (ulong)stream.ReadByte();
+            var read = stream.ReadByte();
+            if (read < 0)
+            {
+                throw new EndOfStreamException();
+            }
+
+            var b = (ulong)read;
             var value = b;
             if (value < 128)
             {
@@ -149,7 +155,13 @@ namespace DorroRio.Serialization
             do
             {
                 // go grab a byte
-                b = (ulong)stream.ReadByte();
+                read = stream.ReadByte();
+                if (read < 0)
+                {
+                    throw new EndOfStreamException();
+                }
+
+                b = (ulong)read;
 
                 // strip out the first state bit, shift the bits the according value and add to our number
                 value |= (b & 127) << shift;
