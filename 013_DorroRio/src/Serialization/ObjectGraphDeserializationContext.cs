@@ -289,7 +289,8 @@ namespace DorroRio.Serialization
             // do not consume the header or anything else of the stream as it is already setup
             // the only important bit is to record the stream origin (if its not at 0)
             var x = stream.Position;
-            _streamOrigin = (int)stream.Seek(0, SeekOrigin.Begin);
+            ArraySegment<byte> segment;
+            _streamOrigin = stream.TryGetBuffer(out segment) ? segment.Offset : 0;
             stream.Position = x;
 
             // Clear resets the header cursor and all queues before the new header is read; the
