@@ -499,12 +499,13 @@ namespace DorroRio.Authentication.DatabaseObjects
         }
 
         /// <summary>
-        /// An empty context gets a new rule stored under the "" key, because GetRule returns null
-        /// for it. A later GetRule("") still returns null.
+        /// An empty context gets a rule stored under the "" key, which GetRule does not return.
+        /// A later GetRule("") still returns null.
         /// </summary>
         public AuthenticationRule GetCreateRule(string context)
         {
-            AuthenticationRule aRule = GetRule(context);
+            AuthenticationRule aRule = null;
+            Rules.TryGetValue(context, out aRule);
             if (aRule == null)
             {
                 aRule = new AuthenticationRule();
