@@ -1193,8 +1193,8 @@ namespace DorroRio.Communication
 
         #region XML_NODE_NAMES
         private const string AssertionXPathExpression = "//*[local-name()='Assertion' and namespace-uri()='urn:oasis:names:tc:SAML:2.0:assertion']";
-        private const string SignedInfoXPathExpression = "//*[local-name()='SignedInfo' and namespace-uri()='http://www.w3.org/2000/09/xmldsig#']";
-        private const string InclusiveNamespacesXPathExpression = "//*[local-name()='InclusiveNamespaces']";
+        private const string SignedInfoXPathExpression = ".//*[local-name()='SignedInfo' and namespace-uri()='http://www.w3.org/2000/09/xmldsig#']";
+        private const string InclusiveNamespacesXPathExpression = ".//*[local-name()='InclusiveNamespaces']";
         private const string SignatureValueXPathExpression = ".//*[local-name()='SignatureValue']";
 
         #endregion
