@@ -88,7 +88,7 @@ namespace DorroRio.Communication
 			}
 			internal set
 			{
-				this.Encoding = EncodingHelper.GetEncoding(1252);
+				this.Encoding = System.Text.Encoding.GetEncoding(value);
 			}
 		}
 
