@@ -158,13 +158,13 @@ namespace DorroRio.Communication
 			}
 			set
 			{
-				// When ResponseType is set, null is accepted only for class types and any other
-				// value must be assignable to it.
+				// When ResponseType is set, null is accepted only for reference and nullable types
+				// and any other value must be assignable to it.
 				if (this.ResponseType != (Type)null)
 				{
 					if (value == null)
 					{
-						if (!this.ResponseType.IsClass)
+						if (this.ResponseType.IsValueType && Nullable.GetUnderlyingType(this.ResponseType) == null)
 							throw new System.InvalidOperationException(string.Format(Resources.Command_ResponseNotNullable, (object)this.ResponseType));
 					}
 					else if (!this.ResponseType.IsAssignableFrom(value.GetType()))
@@ -305,6 +305,7 @@ namespace DorroRio.Communication
 			// Cleared first so a reused command does not keep a previous failure.
 			this.Exception = (Exception)null;
 			this.State = CommandState.Executing;
+			bool succeeded = false;
 			try
 			{
 				if (this._connection == null)
@@ -314,9 +315,7 @@ namespace DorroRio.Communication
 				if (this._connection.Execute(this, lockAcquireTimeout))
 				{
 					this.State = CommandState.Succeeded;
-					if (asyncExecuteCompletedHandler != null)
-						asyncExecuteCompletedHandler((object)this, new AsyncExecuteCompletedEventArgs(this.Response, (Exception)null, true));
-					return true;
+					succeeded = true;
 				}
 			}
 			catch (Exception ex)
@@ -332,6 +331,12 @@ namespace DorroRio.Communication
 					asyncExecuteCompletedHandler((object)this, new AsyncExecuteCompletedEventArgs(this.Response, ex, true));
 					return false;
 				}
+			}
+			if (succeeded)
+			{
+				if (asyncExecuteCompletedHandler != null)
+					asyncExecuteCompletedHandler((object)this, new AsyncExecuteCompletedEventArgs(this.Response, (Exception)null, true));
+				return true;
 			}
 			this.State = CommandState.LockAcquireTimedOut;
 			if (asyncExecuteCompletedHandler != null)
