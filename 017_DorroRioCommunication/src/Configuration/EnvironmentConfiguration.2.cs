@@ -48,7 +48,7 @@ namespace DorroRio.Communication.Configuration
 
                 // Whether we're loading one time or throughout the lifetime of the process,
                 // we'll wipe out any existing environments.
-                _logicalEnvironments.Clear();
+                _logicalEnvironments = new Dictionary<string, LogicalEnvironmentConfig>();
                 // Wipe out the app connection config.
                 _appConnectionConfiguration = null;
                 // Cleared before the work starts, so if any step below throws, the state stays
@@ -329,7 +329,10 @@ namespace DorroRio.Communication.Configuration
             {
                 // Triggers a lazy load on first access, and load errors surface from this getter.
                 Load(string.Empty, true);
-                return _logicalEnvironments;
+                lock (_lockObj)
+                {
+                    return _logicalEnvironments;
+                }
             }
         }
 
