@@ -120,7 +120,8 @@ namespace DorroRio.Communication.Configuration
                 }
 
                 //generic registry key value
-                result = Registry.CurrentUser.OpenSubKey("Volatile Environment").GetValue(result, value).ToString();
+                RegistryKey volatileKey = Registry.CurrentUser.OpenSubKey("Volatile Environment");
+                result = volatileKey != null ? volatileKey.GetValue(result, value).ToString() : value;
 
                 //if the value was not found locally in the registry, expand locally as last ditched effort.
                 if (result.Equals(value))
