@@ -43,7 +43,7 @@ namespace DorroRio.Communication.Configuration
                         return "";
 
                     // ReSharper disable once PossibleNullReferenceException
-                    resolvedValue = Microsoft.Win32.Registry.CurrentUser.OpenSubKey("Volatile Environment").GetValue(resolvedValue, value).ToString();
+                    resolvedValue = Microsoft.Win32.Registry.CurrentUser.OpenSubKey("Volatile Environment")?.GetValue(resolvedValue, value)?.ToString() ?? value;
 
                     // Falling back to the unchanged text means the registry had no such value, so
                     // the process environment is used instead.
