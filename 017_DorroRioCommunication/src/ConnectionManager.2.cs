@@ -21,6 +21,7 @@ namespace DorroRio.Communication
         private bool _disposed;
 
         private string _previousServerStatusResult;
+        private string _previousServerStatusFunctionalType;
         DateTime _previousServerStatusCheckTime = DateTime.MinValue;
         object _serverStatusCheckLockObj = new object();
 
@@ -619,10 +620,11 @@ namespace DorroRio.Communication
 
             lock (_serverStatusCheckLockObj)
             {
-                // The cache lives for 10 seconds and is shared across all functional types, so a
-                // check on one type can return another type's cached status. Example: a check at
-                // 12:00:05 returns the 12:00:00 result unchanged.
-                if (DateTime.Now.AddSeconds(-10) < _previousServerStatusCheckTime)
+                // The cache lives for 10 seconds and is reused only for the functional type that
+                // produced it. Example: a check of the same type at 12:00:05 returns the 12:00:00
+                // result unchanged.
+                if (DateTime.Now.AddSeconds(-10) < _previousServerStatusCheckTime
+                    && _previousServerStatusFunctionalType == functionalType.ToLower())
                 {
                     return _previousServerStatusResult;
                 }
@@ -638,6 +640,7 @@ namespace DorroRio.Communication
                         string result = connection.CheckServerStatus();
                         _previousServerStatusCheckTime = DateTime.Now;
                         _previousServerStatusResult = result;
+                        _previousServerStatusFunctionalType = functionalType.ToLower();
                         return result;
                     }
                     catch (KeyNotFoundException)
@@ -652,6 +655,7 @@ namespace DorroRio.Communication
                         // "SERVER-DOWN" without the server being contacted again.
                         _previousServerStatusCheckTime = DateTime.Now;
                         _previousServerStatusResult = "SERVER-DOWN";
+                        _previousServerStatusFunctionalType = functionalType.ToLower();
                         return "SERVER-DOWN";
                     }
                     finally
