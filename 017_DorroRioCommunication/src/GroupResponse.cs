@@ -17,6 +17,12 @@ namespace DorroRio.Communication
         public GroupResponse()
         {
         }
+
+        [OnDeserializing]
+        private void OnDeserializing(StreamingContext context)
+        {
+            this.responseList = new object[CHUNK];
+        }
         
 
 #pragma warning disable 0649   // Never assigned to
