@@ -1425,6 +1425,7 @@ namespace DorroRio.Communication.Internal
 			// verify that if a new connection is in use that it is doing the required process to become ready for use
 			if (idleConnection != null)
 			{
+				bool permitReleased = false;
 				try
 				{
 					// open the connection and set login states, then return
@@ -1455,6 +1456,7 @@ namespace DorroRio.Communication.Internal
 							_loggedInUser = null;
 							_connectionManager.OnLoginInvalidated();
 							RemoveUsedConnection(connection);
+							permitReleased = true;
 						}
 						throw new EcfConnectionException(string.Format("The call to {0} on the new connection was unsuccessful. Login error message: {1}", expectedCallName, loginResult.Errors), connection.ClientInfo.ServerHostName, connection.ClientInfo.ServerPort, connection.ServerInfo.ProcessId);
 					}
@@ -1466,7 +1468,10 @@ namespace DorroRio.Communication.Internal
 					{
 						// The permit taken above is given back before rethrowing, so a failed open
 						// does not shrink the pool.
-						_availableConnections.Release();
+						if (!permitReleased)
+						{
+							_availableConnections.Release();
+						}
 					}
 					catch (ObjectDisposedException e)
 					{
