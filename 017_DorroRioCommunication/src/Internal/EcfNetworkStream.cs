@@ -117,7 +117,10 @@ namespace DorroRio.Communication.Internal
 								sock = null;
 							}
 							preamble = null;
-							sock = NetUtility.GetConnectedSocket(hostString, port);
+							string[] fallbackAddressStrings = hostString.Split(',');
+							sock = fallbackAddressStrings.Length == 1
+								       ? NetUtility.GetConnectedSocket(hostString, port)
+								       : NetUtility.GetConnectedSocket(NetUtility.ParseIPAddresses(fallbackAddressStrings), port);
 						}
 					}
 				}
