@@ -211,7 +211,10 @@ namespace DorroRio.Communication.Internal
             }
             catch
             {
-                State = oldState;
+                if (State != ConnectionState.Broken)
+                {
+                    State = oldState;
+                }
                 throw;
             }
         }
