@@ -352,7 +352,7 @@ namespace DorroRio.Communication.Security
             }
 
             byte[] baseKeyValue;
-            byte[] encryptedValue = Encoding.Default.GetBytes(value);
+            byte[] encryptedValue = this.Encoder.GetBytes(value);
             byte[] ivValue;
 
             if (this.ConvertStringToAscii)
