@@ -1158,12 +1158,22 @@ namespace DorroRio.Communication.Serialization
 
          for (int i = 0; i < items.Length; i++)
          {
-            // Throws on a DBNull or any cell type with no registered value serializer. The
-            // registry lookup is not null-checked here.
-            Type valType = items[i].GetType();
+            // A null or DBNull cell is sent as an empty value. A cell type with no registered
+            // value serializer is sent as its text.
             IValueSerializer serializer = null;
-            serializer = SerializerRegistry.GetValueSerializer(valType);
-            propVal = serializer.SerializeValue(items[i], _connectionContexts);
+            if (items[i] != null && items[i] != DBNull.Value)
+            {
+               Type valType = items[i].GetType();
+               serializer = SerializerRegistry.GetValueSerializer(valType);
+            }
+            if (serializer != null)
+            {
+               propVal = serializer.SerializeValue(items[i], _connectionContexts);
+            }
+            else
+            {
+               propVal = (items[i] == null || items[i] == DBNull.Value) ? "" : Convert.ToString(items[i], CultureInfo);
+            }
             // _controlBytes[7] - Low Byte of Column Number
             // _controlBytes[8] - High Byte of Column Number
             _controlBytes[7] = (byte)((i + 1) & 0xFF);
