@@ -633,7 +633,9 @@ namespace DorroRio.Communication.Serialization
             #region generic deserialization
             else
             #region alternative handling of generic types
-            if (typeOfPropertyType.IsGenericType && !typeOfPropertyType.IsValueType)
+            if (typeOfPropertyType.IsGenericType && !typeOfPropertyType.IsValueType
+                && propertyType.IsGenericType
+                && (propertyType.GetGenericTypeDefinition() == typeof(IList<>) || propertyType.GetGenericTypeDefinition() == typeof(IDictionary<,>)))
             {
                 // Uses the declared type, so only IList<> and IDictionary<,> themselves match
                 // here.
@@ -708,8 +710,9 @@ namespace DorroRio.Communication.Serialization
             else if (typeof(System.Collections.IList).IsAssignableFrom(typeOfPropertyType))
             {
               
-                Type elementType = null;
-                // The element type comes from the first generic base class. Example: class Rows :
+                Type elementType = propertyType.IsGenericType ? GetGenericInterfaceArgument(propertyType, typeof(IList<>), 0) : null;
+                // A generic list type gives its element type through IList<T>. Otherwise the element
+                // type comes from the first generic base class. Example: class Rows :
                 // List<Row> gives Row.
                 Type listType = propertyType;
                 while (elementType == null)
@@ -745,8 +748,9 @@ namespace DorroRio.Communication.Serialization
             }
             else if (typeof(System.Collections.IDictionary).IsAssignableFrom(typeOfPropertyType))
             {
-                Type elementType = null;
-                // Takes the value type of the first generic base class. Example: class Map :
+                Type elementType = propertyType.IsGenericType ? GetGenericInterfaceArgument(propertyType, typeof(IDictionary<,>), 1) : null;
+                // A generic dictionary type gives its value type through IDictionary<,>. Otherwise
+                // takes the value type of the first generic base class. Example: class Map :
                 // Dictionary<string, Item> gives Item.
                 Type dictionary = propertyType;
               
@@ -831,6 +835,18 @@ namespace DorroRio.Communication.Serialization
             {
                 propertyValue = null; // in case this is a nullable value type
             }
+        }
+
+        private static Type GetGenericInterfaceArgument(Type type, Type genericInterface, int index)
+        {
+            foreach (Type intType in type.GetInterfaces())
+            {
+                if (intType.IsGenericType && intType.GetGenericTypeDefinition() == genericInterface)
+                {
+                    return intType.GetGenericArguments()[index];
+                }
+            }
+            return null;
         }
 
         Dictionary<string, object> IEcfSerializer.ConnectionContexts
