@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
+using System.Globalization;
 using DorroRio.Extensions;
 
 namespace DorroRio.Communication.Serialization
@@ -67,11 +68,11 @@ namespace DorroRio.Communication.Serialization
 
             try
             {
-                // float.Parse uses the current culture, so "1.5" and "1,5" parse differently
-                // depending on locale. Only FormatException is caught below; on .NET Framework an
+                // float.Parse uses the invariant culture, so the result does not depend on
+                // locale. Only FormatException is caught below; on .NET Framework an
                 // out-of-range value such as "1e39" throws OverflowException to the caller
                 // unchanged.
-                value = float.Parse(serializedValue);
+                value = float.Parse(serializedValue, CultureInfo.InvariantCulture);
             }
             catch (FormatException e)
             {
