@@ -27,6 +27,14 @@ namespace DorroRio.Communication
 		private ITimeConverter _converter;
 		private string _timeZone;
 
+		[OnDeserializing]
+		private void OnDeserializing(StreamingContext context)
+		{
+			// Field initializers and the constructor do not run for data-contract deserialization.
+			_encryptedCommands = new Dictionary<string, object>();
+			AddEncryptedCommand("DorroRio.Control.Login");
+		}
+
 		internal ServerInfo()
 		{
 			// Defaults stay in force unless the server's reply or deserialization overwrites them,
