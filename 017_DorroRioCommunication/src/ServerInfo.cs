@@ -19,7 +19,7 @@ namespace DorroRio.Communication
         /// Used as a set of upper-cased command names; the values are always null. Every access
         /// below is inside a lock on this dictionary.
         /// </summary>
-        readonly Dictionary<string, object> _encryptedCommands = new Dictionary<string, object>();
+        Dictionary<string, object> _encryptedCommands = new Dictionary<string, object>();
         private TimeZone.ITimeConverter _converter = null;
         private string _timeZone;
 
@@ -32,6 +32,13 @@ namespace DorroRio.Communication
             MaxPacketSize = 8192;
             MaxCacheString = 32000;
             ProcessId = "?";
+            AddEncryptedCommand("DorroRio.Control.Login");
+        }
+
+        [OnDeserializing]
+        private void OnDeserializing(StreamingContext context)
+        {
+            _encryptedCommands = new Dictionary<string, object>();
             AddEncryptedCommand("DorroRio.Control.Login");
         }
 
