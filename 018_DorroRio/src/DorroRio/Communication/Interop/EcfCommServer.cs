@@ -184,6 +184,15 @@ namespace DorroRio.Communication.Interop
                 }
             }
 
+            if (_ecfConnection != null)
+            {
+                RemovePBMsgHandler();
+                _ecfConnection.EnvironmentPauseStatusChanged -= new EventHandler<EnvironmentPausedEventArgs>(OnEnvironmentPaused);
+                _ecfConnection.Release();
+                _ecfConnection = null;
+                _pbMessageHandlerEventInfo = null;
+            }
+
             try
             {
                 // The range check matters only for ports that parsed to something other than zero,
@@ -1116,7 +1125,8 @@ namespace DorroRio.Communication.Interop
         /// <summary>
         /// Fields are shared by reference, not duplicated, so both instances use the same
         /// connection and callbacks. Release the source only through the destination. The culture,
-        /// SCP and piggyback-handler fields are not copied.
+        /// SCP and piggyback-handler fields are not copied; an attached piggyback relay moves from
+        /// the source to the destination.
         /// </summary>
         private static void CopyCommServer(EcfCommServer source, EcfCommServer destination)
         {
@@ -1130,14 +1140,19 @@ namespace DorroRio.Communication.Interop
             destination._stateGUID           = source._stateGUID; 
             destination._trace               = source._trace; 
             destination._workstationId       = source._workstationId;
+
+            if (source._pbHandlerAttached)
+            {
+                source.RemovePBMsgHandler();
+                destination.AddPBMsgHandler();
+            }
         }
 
         private void InitPBMsgHandler()
         {
             _pbMessageHandler = OnPiggybackResponseReceived;
             // The piggyback event sits on a non-public inner connection, so it is found through
-            // reflection. It is cached once per instance, so it keeps pointing at the first
-            // connection seen.
+            // reflection. It is cached per instance until Connect replaces the connection.
             var prop = typeof(Connection).GetProperty("InternalConnection",
                 BindingFlags.Instance | BindingFlags.NonPublic);
             _internalConnection = prop.GetValue(_ecfConnection, null);
