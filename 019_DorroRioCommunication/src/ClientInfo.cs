@@ -60,7 +60,7 @@ namespace DorroRio.Communication
         public string EncodingName 
         {
             get { return this.Encoding.WebName; } 
-            internal set { Encoding = EncodingHelper.GetEncoding(1252); } 
+            internal set { Encoding = string.Equals(value, EncodingHelper.GetEncoding(1252).WebName, StringComparison.OrdinalIgnoreCase) ? EncodingHelper.GetEncoding(1252) : Encoding.GetEncoding(value); } 
         }
         [EditorBrowsable(EditorBrowsableState.Advanced)]
         public EncryptionAlgorithm EncryptionAlgorithm { get;internal set;}
