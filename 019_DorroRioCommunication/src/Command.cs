@@ -245,7 +245,7 @@ namespace DorroRio.Communication
                 {
                     if (value == null)
                     {
-                        if (this.ResponseType.IsClass == false)
+                        if (this.ResponseType.IsValueType && Nullable.GetUnderlyingType(this.ResponseType) == null)
                         {
                             throw new System.InvalidOperationException(String.Format(Resources.Command_ResponseNotNullable, this.ResponseType));
                         }
