@@ -460,7 +460,19 @@ namespace DorroRio.Communication
                             // are left as is.
                             if (command.Response == null && command.ResponseType != null && command.ResponseType != typeof(object))
                             {
-                                command.Response = Activator.CreateInstance(command.ResponseType);
+                                try
+                                {
+                                    command.Response = Activator.CreateInstance(command.ResponseType);
+                                }
+                                catch
+                                {
+                                    // A response that cannot be created marks this command failed
+                                    // so the group is left in OneFailed instead of Executing.
+                                    command.State = CommandState.Failed;
+                                    _failedCommand = command;
+                                    _commandGroupState = CommandGroupState.OneFailed;
+                                    throw;
+                                }
                             }
                             // The slot index is the command's position in this chunk, which is why
                             // a chunk can never hold more than CHUNK commands.
