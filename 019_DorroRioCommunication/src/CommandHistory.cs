@@ -39,7 +39,7 @@ namespace DorroRio.Communication
         {
             // The oldest entries are dropped until there is room. With a size of 0 the loop leaves
             // the queue empty and then adds one entry.
-            while (Entries.Count >= _size)
+            while (Entries.Count > 0 && Entries.Count >= _size)
             {
                 Entries.Dequeue();
             }
