@@ -55,13 +55,15 @@ namespace DorroRio.Communication.Configuration
         /// <returns>A string with the resolved path or String.Empty</returns>
         public static string ResolveDirectoryPath(string path, string defaultDirectory)
         {
-            // Only the case where both are empty returns early; a null path with a non-empty
-            // default reaches the IndexOf call below, and a null default with a non-empty path
-            // reaches the IndexOf on defaultDirectory.
+            // Only the case where both are empty returns early; a null path or a null default
+            // is treated as an empty string below.
             if (String.IsNullOrEmpty(path) && String.IsNullOrEmpty(defaultDirectory))
             {
                 return String.Empty;
             }
+
+            path = path ?? String.Empty;
+            defaultDirectory = defaultDirectory ?? String.Empty;
 
             // Variables are expanded before the rooted check, so "%TEMP%\x" counts as rooted once
             // it expands to an absolute path.
