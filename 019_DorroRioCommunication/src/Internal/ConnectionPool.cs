@@ -202,7 +202,10 @@ namespace DorroRio.Communication.Internal
                                         connection.Logout(true);
                                         connection.InternalConnection.SaveStateNextCommand = true;
                                     }
-                                    catch { }
+                                    catch
+                                    {
+                                        closeConnection = true;
+                                    }
                                 }
                             }
                             if (!closeConnection)
@@ -843,6 +846,7 @@ namespace DorroRio.Communication.Internal
             // taken from the idle list was already opened and logged in.
             if (internalConnection != null)
             {
+                bool slotReleased = false;
                 try
                 {
                     // Open connection
@@ -863,9 +867,10 @@ namespace DorroRio.Communication.Internal
                             _passwordBytes = null;
                             _loggedInUser = null;
                             _connectionManager.OnLoginInvalidated();
-                            // RemoveUsedConnection also releases a slot, and the catch below
-                            // releases one more for the same connection.
+                            // RemoveUsedConnection also releases the slot, so the catch below
+                            // does not release it again.
                             RemoveUsedConnection(connection);
+                            slotReleased = true;
                         }
                         throw new EcfConnectionException(String.Format("The call to {0} on the new connection was unsuccessful. Login error message: {1}", loginStep, loginResult.Errors),
                             connection.ClientInfo.ServerHostName, connection.ClientInfo.ServerPort, connection.ServerInfo.ProcessId);
@@ -874,13 +879,9 @@ namespace DorroRio.Communication.Internal
                 catch
                 {
                     // remove item from "in use" list.
-                    try
+                    if (!slotReleased)
                     {
-                        _availableConnections.Release();
-                    }
-                    catch (ObjectDisposedException ex)
-                    {
-                        throw new InvalidOperationException(Resources.ConnectionPool_ConnectionManagerIsDisposed, ex);
+                        RemoveUsedConnection(connection);
                     }
                     throw;
                 }
