@@ -2050,7 +2050,12 @@ namespace DorroRio.Communication.Internal
 				}
 
 				State = ConnectionState.Closed;
-				Dispose();
+
+				if (_cmdCrypto != null)
+				{
+					_cmdCrypto.Dispose();
+					_cmdCrypto = null;
+				}
 			}
 		}
 
@@ -2523,7 +2528,7 @@ namespace DorroRio.Communication.Internal
 				parent.ObjectPropertyNameToId.Remove(propertyName);
 			}
 
-			for (int i = idx; i < _parentsSort.Count - 1; i++)
+			for (int i = idx; i < _parentsSort.Count; i++)
 			{
 				int pId = _parentsSort[i];
 				DeserializationObject dObject;
@@ -3031,7 +3036,7 @@ namespace DorroRio.Communication.Internal
 			if (ServerInfo.EnabledForSelectiveEnc)
 			{
 				//selective encryption commands
-				while ((bufferLength = ReadHandshakeData(buffer, endTime, networkStream)) > 0)
+				while ((bufferLength = ReadHandshakeData(ref buffer, endTime, networkStream)) > 0)
 				{
 					var encCommandName = Encoding.GetString(buffer, 0, bufferLength);
 					ServerInfo.AddEncryptedCommand(encCommandName);
