@@ -104,7 +104,10 @@ namespace DorroRio.Communication.Internal
                             // server after the fallback.
                             proxyMessage = null;
                             // Connect to the endpoint normally without the proxy
-                            socket = NetUtility.GetConnectedSocket(remoteHost, port);
+                            string[] fallbackIps = remoteHost.Split(',');
+                            socket = fallbackIps.Length == 1
+                                ? NetUtility.GetConnectedSocket(remoteHost, port)
+                                : NetUtility.GetConnectedSocket(NetUtility.ParseIPAddresses(fallbackIps), port);
                         }
                     }
                 }
