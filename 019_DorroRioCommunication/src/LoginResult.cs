@@ -74,6 +74,7 @@ namespace DorroRio.Communication
         /// <summary>
         /// a functional type (sometimes known as timed logout type). This comes from the $$ISTMR^EGAUTH call. Currently just used to indicate a terminator
         /// </summary>
+        [DataMember]
         public string FunctionalType { get; internal set; }
 
         /// <summary>
