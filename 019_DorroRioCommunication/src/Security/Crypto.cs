@@ -294,13 +294,13 @@ namespace DorroRio.Communication.Security
             {
                 valArray = _encoder.GetBytes(value);
                 keyArray = _encoder.GetBytes(baseKey);
-                IVArray = _encoder.GetBytes(iv);
+                IVArray = iv == null ? null : _encoder.GetBytes(iv);
             }
             else
             {
                 valArray = System.Text.Encoding.Unicode.GetBytes(value);
                 keyArray = System.Text.Encoding.Unicode.GetBytes(baseKey);
-                IVArray = System.Text.Encoding.Unicode.GetBytes(iv);
+                IVArray = iv == null ? null : System.Text.Encoding.Unicode.GetBytes(iv);
             }
 
             byte[] result = CoreCryptBytes(valArray, keyArray, IVArray, OperationType.Encrypt);
@@ -338,18 +338,18 @@ namespace DorroRio.Communication.Security
             }
 
             byte[] keyArray;
-            byte[] valArray = System.Text.Encoding.Default.GetBytes(value);
+            byte[] valArray = _encoder.GetBytes(value);
             byte[] IVArray;
 
             if (this.ConvertStringToAscii)
             {
                 keyArray = _encoder.GetBytes(baseKey);
-                IVArray = _encoder.GetBytes(iv);
+                IVArray = iv == null ? null : _encoder.GetBytes(iv);
             }
             else
             {
                 keyArray = System.Text.Encoding.Unicode.GetBytes(baseKey);
-                IVArray = System.Text.Encoding.Unicode.GetBytes(iv);
+                IVArray = iv == null ? null : System.Text.Encoding.Unicode.GetBytes(iv);
             }
 
             byte[] result = CoreCryptBytes(valArray, keyArray, IVArray, OperationType.Decrypt);
