@@ -3,6 +3,7 @@ namespace DorroRio.Communication.Serialization
     using System;
     using System.Collections.Generic;
     using System.ComponentModel;
+    using System.Globalization;
     using DorroRio.Extensions;
 
     /// <summary>
@@ -66,9 +67,9 @@ namespace DorroRio.Communication.Serialization
 
             try
             {
-                // decimal.Parse uses the current culture here, so decimal and group separators
-                // follow that culture.
-                value = decimal.Parse(serializedValue);
+                // decimal.Parse uses the invariant culture here, so decimal and group separators
+                // do not depend on the process culture.
+                value = decimal.Parse(serializedValue, CultureInfo.InvariantCulture);
             }
             catch (FormatException formatException)
             {
