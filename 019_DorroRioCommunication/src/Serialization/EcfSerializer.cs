@@ -373,8 +373,14 @@ namespace DorroRio.Communication.Serialization
                             {
                                 Type elementType = interfaceType.GetGenericArguments()[1];
                                 this.SerializeCollection(propertyValue, elementType, DataStore.Dictionary, contextValues);
-                                return;
+                                break;
                             }
+                        }
+
+                        if (ecfSerializable != null)
+                        {
+                            ecfSerializable.IsSerializing = false;
+                            ecfSerializable.AfterSerialize();
                         }
 
                         // A dictionary without a generic IDictionary interface is skipped and
