@@ -8,8 +8,8 @@ namespace DorroRio.Communication.Serialization {
     /// </summary>
     internal sealed class LocalDateSerializer : IValueSerializer {
         /// <summary>
-        /// This is cached from the first valueType seen. The same serializer instance reuses it for
-        /// any later type, even if that type differs.
+        /// This is cached from the last valueType seen. It is built again when a later type's
+        /// factory method is declared on a different type.
         /// </summary>
         private FactoryDelegate _factoryDelegate;
 
@@ -38,17 +38,19 @@ namespace DorroRio.Communication.Serialization {
                 throw new EcfSerializerException(string.Format("LocalDate serialization isn't supported on the database"));
             }
 
-            if (_factoryDelegate == null) {
+            FactoryDelegate factory = _factoryDelegate;
+            if (factory == null || factory.Method.DeclaringType != valueType) {
                 // This looks up a public static CreateFromMDate(int) on the target type. If no
                 // such method exists, the lookup returns null and CreateDelegate throws.
                 MethodInfo factoryStaticMethod = valueType.GetMethod(s_factoryMethod, new Type[] { typeof(Int32) });
-                _factoryDelegate = (FactoryDelegate)Delegate.CreateDelegate(typeof(FactoryDelegate), null, factoryStaticMethod);
+                factory = (FactoryDelegate)Delegate.CreateDelegate(typeof(FactoryDelegate), null, factoryStaticMethod);
+                _factoryDelegate = factory;
             }
             int? mDate = ParseMDate(serializedValue);
             if (!mDate.HasValue) {
                 value = null;
             } else {
-                value = _factoryDelegate(mDate.Value);
+                value = factory(mDate.Value);
             }
         }
 
