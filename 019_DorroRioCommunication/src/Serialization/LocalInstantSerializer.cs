@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Reflection;
 
 namespace DorroRio.Communication.Serialization {
@@ -82,7 +83,7 @@ namespace DorroRio.Communication.Serialization {
             // gives -2. Convert.ToInt64 throws OverflowException beyond the long range.
             if (!Int64.TryParse(serializedValue.Substring(1), out result)) {
                 double doubleValue;
-                if (!Double.TryParse(serializedValue.Substring(1), out doubleValue)) {
+                if (!Double.TryParse(serializedValue.Substring(1), NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out doubleValue)) {
                     throw new EcfSerializerException("Error deserializing LocalInstant from " + serializedValue + ". Unable to parse M instant.");
                 } else {
                     result = Convert.ToInt64(Math.Floor(doubleValue));
