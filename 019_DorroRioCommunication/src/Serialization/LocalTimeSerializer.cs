@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Reflection;
 
 namespace DorroRio.Communication.Serialization {
@@ -82,7 +83,7 @@ namespace DorroRio.Communication.Serialization {
             // Convert.ToInt32 throw OverflowException rather than EcfSerializerException.
             if (!Int32.TryParse(serializedValue.Substring(1), out result)) {
                 double doubleValue;
-                if (!Double.TryParse(serializedValue.Substring(1), out doubleValue)) {
+                if (!Double.TryParse(serializedValue.Substring(1), NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out doubleValue)) {
                     throw new EcfSerializerException("Error deserializing LocalTime from " + serializedValue + ". Unable to parse M time.");
                 } else {
                     result = Convert.ToInt32(Math.Floor(doubleValue));
