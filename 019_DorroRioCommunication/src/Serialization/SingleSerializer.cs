@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
+using System.Globalization;
 using DorroRio.Extensions;
 
 namespace DorroRio.Communication.Serialization
@@ -59,7 +60,7 @@ namespace DorroRio.Communication.Serialization
 
             try
             {
-                value = float.Parse(serializedValue);
+                value = float.Parse(serializedValue, CultureInfo.InvariantCulture);
             }
             catch (FormatException ex)
             {
