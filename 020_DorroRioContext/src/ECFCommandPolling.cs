@@ -135,6 +135,11 @@ namespace DorroRio.Context
             {
                 RunCommandsInner(pooledConnection);
             }
+            catch
+            {
+                // A failing provider or command is swallowed so that a bad tick cannot throw
+                // on the timer thread.
+            }
             finally
             {
                 // The pooled connection is always released, even when a provider or command
