@@ -112,6 +112,7 @@ namespace DorroRio.Printing.Deployment.Action
                     if (_model.DerivedGenericPassword.Length != KeySize)
                     {
                         OnError(Knowledgebase.GetInvalidEncryptionKeyError(new ArgumentException($"The BCA Generic Password must be a byte array with size of {KeySize}"), this, "BCA Generic Password"));
+                        return;
                     }
 
                     BcaEncryptionHelper.GenericPasswordRegistry.UpdatePasswordAndProtectedEncryptionKeys(_model.DerivedGenericPassword, _model.GenericPasswordProtectedEncryptionKeys, _model.PreUpgradeAug21);
@@ -138,6 +139,7 @@ namespace DorroRio.Printing.Deployment.Action
                 if (passwordHash.Length != KeySize)
                 {
                     OnError(Knowledgebase.GetInvalidEncryptionKeyError(new ArgumentException($"The {credentialName} must be a byte array with size of {KeySize}"), this, credentialName));
+                    return;
                 }
 
                 passwordRegistryEditor.UpdatePasswordAndProtectedEncryptionKeys(passwordHash, protectedKeys, isPreUpgrade2021);
