@@ -40,7 +40,7 @@ namespace DorroRio.Printing.Deployment.Action
             }
             catch (Exception)
             {
-
+                throw;
             }
         }
     }
