@@ -125,9 +125,9 @@ namespace DorroRio.Printing.Deployment.Commands
                             // central directory and must leave outFile readable for ToArray.
                             using (var archive = new ZipArchive(outFile, ZipArchiveMode.Create, true))
                             {
-                                // JobId must be at least ten characters long, or Substring throws.
+                                // A JobId shorter than ten characters is used whole.
                                 // The "fff" part gives the name millisecond resolution.
-                                archive.CreateEntryFromFile(localFilePath, PackagePrefix + JobId.Substring(0, 10) + "_" + DateTime.UtcNow.ToString("yMMddHHmmssfff") + ".epicmeta");
+                                archive.CreateEntryFromFile(localFilePath, PackagePrefix + JobId.Substring(0, Math.Min(10, JobId.Length)) + "_" + DateTime.UtcNow.ToString("yMMddHHmmssfff") + ".epicmeta");
                             }
 
                             outFile.Flush();
@@ -196,6 +196,7 @@ namespace DorroRio.Printing.Deployment.Commands
                     NoReferencedFiles = ExcludeReferencedFiles
                 };
                 process.Start();
+                var errorOutput = process.StandardError.ReadToEndAsync();
                 var serializer = new DataContractJsonSerializer(typeof(DataPackerArguments));
                 // The JSON keys are the DataMember property names of DataPackerArguments, so
                 // renaming a property changes what the packer receives.
@@ -208,7 +209,7 @@ namespace DorroRio.Printing.Deployment.Commands
                 // files are removed, and ErrorTimeout is returned.
                 if (process.WaitForExit((int)Timeout.TotalMilliseconds))
                 {
-                    errorMessage = process.StandardError.ReadToEnd();
+                    errorMessage = errorOutput.Result;
                     return process.ExitCode;
                 }
                 else
@@ -233,7 +234,7 @@ namespace DorroRio.Printing.Deployment.Commands
 
                     // Only files are removed here. The directory tree is left for the staging
                     // directory to clean up.
-                    foreach (var filepath in directoryToDelete.EnumerateFiles("*", SearchOption.AllDirectories))
+                    foreach (var filepath in directoryToDelete.Exists ? directoryToDelete.EnumerateFiles("*", SearchOption.AllDirectories) : Enumerable.Empty<FileInfo>())
                     {
                         try
                         {
