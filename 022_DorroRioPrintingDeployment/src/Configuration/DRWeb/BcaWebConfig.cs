@@ -117,13 +117,13 @@ namespace DorroRio.Printing.Deployment.Configuration.DRWeb
         {
             get
             {
-                // Written as the element text "Yes" or "No". The setter discards the value, so a
-                // loaded item's Required stays false whatever the text says.
+                // Written as the element text "Yes" or "No". The setter reads it back, so a
+                // loaded item's Required is true only when the text says "Yes".
                 return Required ? "Yes" : "No";
             }
             set
             {
-                // do nothing
+                Required = value != null && string.Equals(value.Trim(), "Yes", StringComparison.OrdinalIgnoreCase);
             }
         }
 
