@@ -19,8 +19,8 @@ namespace DorroRio.Printing.Deployment.Configuration.DRWeb
         public string Save
         {
             // Save is always built from Base: "D:\Data" gives "D:\Data\ToFile". Base is null until
-            // set, and Path.Combine throws on null.
-            get { return Path.Combine(Base, "ToFile"); }
+            // set, and Save is null until then too.
+            get { return Base == null ? null : Path.Combine(Base, "ToFile"); }
             // The empty setter lets XmlSerializer write this element. A value read back from XML
             // is dropped.
             set { }
@@ -33,7 +33,7 @@ namespace DorroRio.Printing.Deployment.Configuration.DRWeb
         public string Transactons
         {
             // Same rule as Save: "D:\Data" gives "D:\Data\Transactions".
-            get { return Path.Combine(Base, "Transactions"); }
+            get { return Base == null ? null : Path.Combine(Base, "Transactions"); }
             set { }
         }
     }
