@@ -84,7 +84,8 @@ namespace DorroRio.Printing.Deployment.Configuration
                     // 48-byte array, with the key at 0–31 and the IV at 32–47.
                     byte[] keyIV = new byte[KeyLength + IVLength];
                     Key.CopyTo(keyIV, 0);
-                    IV.CopyTo(keyIV, KeyLength);
+                    if (IV != null)
+                        IV.CopyTo(keyIV, KeyLength);
                     return keyIV;
                 }
                 return null;
