@@ -28,9 +28,9 @@ namespace DorroRio.Printing.Deployment.Configuration.EpicPrintService
 
 		public JobQueueSetting()
 		{
-			// This stores false, so after construction the getter returns the stored value rather
-			// than the empty-list fallback.
-			AllowAllFormats = false;
+			// No value is stored, so after construction the getter uses the empty-list fallback
+			// until a value is assigned.
+			_allowAllFormats = null;
 			Workers = 1;
 			Priority = 1; // Low
 			AllowedFormats = new List<string>();
