@@ -23,7 +23,7 @@ namespace DorroRio.Printing.Deployment.Configuration.EventManager {
         #region Constructor
         public LogElement() {
             ErrorLog = "EventManager.log";
-            Directory = System.IO.Path.Combine(new string[] { "C:", "Epic", "Logs", "8.2", "Epic Print Service" });
+            Directory = System.IO.Path.Combine(new string[] { "C:\\", "Epic", "Logs", "8.2", "Epic Print Service" });
         }
         #endregion
         #region Properties
