@@ -50,7 +50,7 @@ namespace DorroRio.Printing.Deployment.PrintConfigFile
             catch (FileNotFoundException ex)
             {
                 OnVerbose("Could not find " + filePath + " file on " + Dns.GetHostName() + ", new configuration file will be deployed to this server.");
-                configLocal = new T();
+                configLocal = null;
                 OnDebug(ex);
             }
             catch (Exception ex)
@@ -105,7 +105,7 @@ namespace DorroRio.Printing.Deployment.PrintConfigFile
             else
             {
                 T configToSaveData = PrintConfigurationHelper.LoadFromConfigFile<T>(configToSave, null);
-                return MergeConfigurations(configLocal, configToSaveData);
+                return configLocal == null ? configToSaveData : MergeConfigurations(configLocal, configToSaveData);
             }
         }
 
