@@ -173,6 +173,11 @@ namespace DorroRio.Security.Cryptography
 
 		private static Byte[] Decrypt(Byte[] cipherText, Byte[] key, Byte[] IV, Int32 keySize)
 		{
+			if (cipherText.Length == 0)
+			{
+				return new Byte[] { };
+			}
+
 			Byte[] result;
 
 			using (var aes = new AesCryptoServiceProvider())
