@@ -71,9 +71,17 @@ namespace DorroRio.Security {
                             break;
                         }
 
-                        if (!found)
-                            throw; // nope
+                        // the supplied CA may be untrusted locally and publish no revocation list; any other problem still counts
+                        const X509ChainStatusFlags suppliedCaStatus = X509ChainStatusFlags.UntrustedRoot | X509ChainStatusFlags.PartialChain |
+                            X509ChainStatusFlags.RevocationStatusUnknown | X509ChainStatusFlags.OfflineRevocation;
+                        if (found)
+                            foreach (X509ChainStatus status in x509Chain.ChainStatus)
+                                if ((status.Status & (ignoreStatus | suppliedCaStatus)) != status.Status)
+                                    found = false;
                     }
+
+                    if (!found)
+                        throw; // nope
                 }
             }
 
