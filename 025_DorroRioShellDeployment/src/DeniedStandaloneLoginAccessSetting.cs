@@ -47,15 +47,24 @@ namespace DorroRio.Shell.Deployment
 				// The cleanup moves upward and removes each ancestor that the removal has left
 				// empty. It stops at the first ancestor that still has other children.
 				if (authorizationElement.HasElements)
+				{
+					webConfig.Commit();
 					return;
+				}
 
 				var systemWebElement = RemoveAndReturnParent(authorizationElement);
 				if (systemWebElement.HasElements)
+				{
+					webConfig.Commit();
 					return;
+				}
 
 				var locationElement = RemoveAndReturnParent(systemWebElement);
 				if (locationElement.HasElements)
+				{
+					webConfig.Commit();
 					return;
+				}
 
 				locationElement.Remove();
 
