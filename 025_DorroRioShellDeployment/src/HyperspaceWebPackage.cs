@@ -276,7 +276,10 @@ namespace DorroRio.Shell.Deployment
                     }
                     else
                     {
-                        SetSslSettings(ourInstallation, whatIf, progress);
+                        if (ourInstallation != null)
+                        {
+                            SetSslSettings(ourInstallation, whatIf, progress);
+                        }
                         SetEcfEnvironmentForWebApplication(ourInstallation, whatIf);
                         SetAllowSubDirConfigFalse(ourInstallation, whatIf);
                     }
