@@ -135,9 +135,15 @@ namespace DorroRio.Shell.Deployment.OperationalDatabase
 				return false;
 			}
 
+			Dictionary<string, string> otherClientDependencies = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase);
+			foreach (KeyValuePair<string, string> otherDependency in other.ClientDependencies)
+			{
+				otherClientDependencies[otherDependency.Key] = otherDependency.Value;
+			}
+
 			foreach (string clientDependency in this.ClientDependencies.Keys)
 			{
-				if (!StringComparer.OrdinalIgnoreCase.Equals(other.ClientDependencies[clientDependency], this.ClientDependencies[clientDependency]))
+				if (!StringComparer.OrdinalIgnoreCase.Equals(otherClientDependencies[clientDependency], this.ClientDependencies[clientDependency]))
 				{
 					return false;
 				}
