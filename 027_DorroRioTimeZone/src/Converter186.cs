@@ -578,7 +578,7 @@ namespace DorroRio.TimeZone
 					// 594216864000000000. The literal here is smaller than that sum.
 					if (ticks < 594216850800000000L)
 					{
-						return new DateTime(ticks - 49200000000L, DateTimeKind.Utc);
+						return new DateTime(Math.Max(ticks - 49200000000L, 0L), DateTimeKind.Utc);
 					}
 					// Spring gap. For the universal change at 612297720000000000, old local time
 					// (+1 h) would read 612297756000000000 and new local time (+2 h) would read
