@@ -626,10 +626,10 @@ namespace DorroRio.TimeZone
                 if (value < 613388268000000000)
                 {
                     // Local times before the first local bound are treated as local mean time and
-                    // reduced by 1:22:00.
+                    // reduced by 1:22:00. A result below zero ticks is clamped to DateTime.MinValue.
                     if (value < 594216850800000000)
                     {
-                        return new DateTime(value - 49200000000, DateTimeKind.Utc);
+                        return new DateTime(Math.Max(value - 49200000000, 0L), DateTimeKind.Utc);
                     }
                     else if (value < 612297792000000000)
                     {
