@@ -28,9 +28,9 @@ namespace DorroRio.TimeZone {
                     // offset.
                     if (t < 594179496000000000L) {
                         // For a UTC value less than 210360000000 ticks after DateTime.MinValue,
-                        // the subtraction gives a negative tick count. The DateTime constructor
-                        // then throws ArgumentOutOfRangeException rather than clamping.
-                        return new DateTime(t-(210360000000L), DateTimeKind.Unspecified);
+                        // the subtraction would give a negative tick count, so the result is
+                        // clamped to DateTime.MinValue.
+                        return new DateTime(Math.Max(t-(210360000000L), 0L), DateTimeKind.Unspecified);
                     } else if (t < 604946232000000000L) {
                         // Standard offset: 216000000000 ticks is 6 h. For example, 12:00 UTC
                         // becomes 06:00 local.
