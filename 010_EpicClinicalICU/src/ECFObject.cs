@@ -104,6 +104,18 @@ namespace Epic.Clinical.ICU
             IList<T> current, IList<T> merge, bool duplicates)
             where T : IMerge
         {
+            // A response without the collection carries no items: a replace empties current, an
+            // append adds nothing, and with no current collection there is nothing to change.
+            if (merge == null)
+            {
+                if (!append && current != null)
+                {
+                    current.Clear();
+                }
+
+                return !append && maintain;
+            }
+
             if (append)
             {
                 bool reorder = false;
