@@ -499,7 +499,8 @@ namespace Epic.Clinical.ICU.ICUMonitor.MonitorView
             // Waits for any refresh in progress to finish before resetting load instants.
             _lockRefresh.WaitOne();
             _locked = true;
-
+            try
+            {
             _clearTimer.Interval = TimeSpan.FromDays(1).Add(TimeSpan.FromMinutes(5)); // This prevents a double clear from happening while still allowing the interval to trigger accurately on the day the patient is leaving
 
             foreach (string key in _commands.Keys)
@@ -509,9 +510,12 @@ namespace Epic.Clinical.ICU.ICUMonitor.MonitorView
             }
 
             ServiceLayer.Instance.ClearData(false, false, _screenIdentifier);
-
-            _locked = false;
-            _lockRefresh.ReleaseMutex();
+            }
+            finally
+            {
+                _locked = false;
+                _lockRefresh.ReleaseMutex();
+            }
         }
         private static void EndAsyncOnDemand(IAsyncResult ar)
         {
@@ -539,7 +543,11 @@ namespace Epic.Clinical.ICU.ICUMonitor.MonitorView
             if (asyncResult == null) return;
             ClearFunction del = asyncResult.AsyncDelegate as ClearFunction;
             if (del == null) return;
-            del.EndInvoke(ar);
+            try
+            {
+                del.EndInvoke(ar);
+            }
+            catch (Exception) { }
         }
 
         class QueuedCommandArgs
