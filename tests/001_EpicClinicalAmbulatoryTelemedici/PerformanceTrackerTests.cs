@@ -44,6 +44,33 @@ namespace Proofs.Tests.Telemedicine
         }
 
         [Fact]
+        public void Destroy_FromATickHandler_EndsTheTicks()
+        {
+            int ticks = 0;
+            Exception failure = null;
+            var thread = new Thread(() =>
+            {
+                try
+                {
+                    var tracker = new MRPerformanceTracker();
+                    tracker.Tick += (sender, data) => { ticks++; tracker.Destroy(); };
+                    tracker.StartTracking(300);
+                    // The dispatcher runs for a second, several intervals past the first tick.
+                    var frame = new DispatcherFrame();
+                    var stop = new DispatcherTimer { Interval = TimeSpan.FromSeconds(1) };
+                    stop.Tick += (sender, e) => { stop.Stop(); frame.Continue = false; };
+                    stop.Start();
+                    Dispatcher.PushFrame(frame);
+                }
+                catch (Exception e) { failure = e; }
+            });
+            thread.Start();
+            Assert.True(thread.Join(30000));
+            Assert.Null(failure);
+            Assert.Equal(1, ticks);
+        }
+
+        [Fact]
         public void StartTracking_UnderTheSamplingPauseGivesANegativeIntervalThatTheTimerRefuses()
         {
             var tracker = new MRPerformanceTracker();
