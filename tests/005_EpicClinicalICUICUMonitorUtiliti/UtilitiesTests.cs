@@ -78,5 +78,38 @@ namespace Proofs.Tests.ICUMonitorUtilities
             Assert.True(cancelled.Cancelled);
             Assert.Equal(0, cancelled.Result);
         }
+
+        [Flags] public enum LayoutFlag { None = 0, A = 1, B = 2 }
+        [Flags] public enum PartFlag { None = 0, A = 1, B = 2 }
+
+        private class Part : ISpecifyContexts<PartFlag>
+        {
+            public PartFlag Flags;
+            public event Action<object, PartFlag, PartFlag> ContextChanged;
+            public bool MatchesContext(PartFlag flags) { return ContextManager.XContainsContextY(Flags, flags); }
+            public void Set(PartFlag flags) { var old = Flags; Flags = flags; ContextChanged?.Invoke(this, old, flags); }
+        }
+
+        private class Layout : ISpecifyContexts<LayoutFlag, PartFlag>
+        {
+            public event Action<object, LayoutFlag, LayoutFlag> ContextChanged { add { } remove { } }
+            public bool MatchesContext(LayoutFlag flags) { return false; }
+            public LayoutFlag ConvertChildContextToContext(PartFlag flags) { return (LayoutFlag)(int)flags; }
+            public PartFlag ConvertContextToChildContext(LayoutFlag flags) { return (PartFlag)(int)flags; }
+        }
+
+        [Fact]
+        public void ContextManagerFindsAChildByEveryFlagItHolds()
+        {
+            var manager = new ContextManager<LayoutFlag, Layout, PartFlag, Part>(new Layout());
+            var part = new Part { Flags = PartFlag.A };
+            manager.AddContextChild(part);
+            // No child holds B; the child still matches A.
+            Assert.Equal(1, manager.ChildrenWithAnyContextCount(PartFlag.A | PartFlag.B));
+
+            // A stays set while B is added.
+            part.Set(PartFlag.A | PartFlag.B);
+            Assert.Equal(1, manager.ChildrenWithContextCount(PartFlag.A));
+        }
     }
 }
