@@ -39,5 +39,27 @@ namespace Proofs.Tests.ClinicalICU
             Assert.Equal(new[] { "ORD3a:135", "ORD2a:137" }, sodium.Result.Select(r => r.Key + ":" + r.ResultValue));
             Assert.Contains(held.Components, c => c.BaseName == "K");
         }
+
+        [Fact]
+        public void LabOrdersSortPastANullEntry()
+        {
+            Func<string, int, LabOrder> order = (id, minute) => new LabOrder { ID = id, Instant = new DateTime(2026, 1, 1, 8, minute, 0) };
+            var response = new GetLabOrdersResponse { LabOrders = new ObservableCollection<LabOrder> { order("B", 2), order("A", 1), null, order("C", 3) } };
+
+            response.Sort();
+
+            Assert.Equal(new[] { "A", "B", "C" }, response.LabOrders.Select(o => o.ID));
+        }
+
+        [Fact]
+        public void MedicationsMergeWhenNeitherResponseHasAList()
+        {
+            var held = new GetActiveMedicationsResponse();
+
+            held.Merge(new GetActiveMedicationsResponse { MedicationLoadInstant = new DateTime(2026, 1, 1, 8, 0, 0) });
+
+            Assert.Null(held.Medications);
+            Assert.Equal(new DateTime(2026, 1, 1, 8, 0, 0), held.MedicationLoadInstant);
+        }
     }
 }
