@@ -94,6 +94,7 @@ namespace Epic.Clinical.ICU.ICUMonitor.Services.MPDM
         /// </summary>
         /// <param name="clearParams">True to clear only patients affected by this command set key, false to clear patients and that command set key's parameters</param>
         /// <param name="commandSetKey"></param>
+        [MethodImpl(MethodImplOptions.Synchronized)]
         public void SendClearToPendedAction(bool clearParams, string commandSetKey)
         {
             SetUpCurrentBuildingAction();
@@ -222,6 +223,7 @@ namespace Epic.Clinical.ICU.ICUMonitor.Services.MPDM
         /// <param name="parameters"></param>
         /// <param name="commandSetKey"></param>
         /// <returns></returns>
+        [MethodImpl(MethodImplOptions.Synchronized)]
         internal string RegisterService(string identifier, string parameters, string commandSetKey)
         {
             SetUpCurrentBuildingAction();
