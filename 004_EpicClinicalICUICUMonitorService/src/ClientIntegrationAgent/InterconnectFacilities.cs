@@ -174,7 +174,7 @@ namespace Epic.Clinical.ICU.ICUMonitor.Services.ClientIntegrationAgent
                 { "iss", issuer },
                 { "sub", subject },
                 { "aud", endpointUri },
-                { "exp", GetUTCTimestamp(DateTime.UtcNow.AddMinutes(1)).ToString() },
+                { "exp", GetUTCTimestamp(DateTime.UtcNow.AddMinutes(1)) },
                 { "jti", jti }
             };
             return Base64UrlEncode(Encoding.UTF8.GetBytes(jwtBody.ToString(Formatting.None)));
