@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Threading;
@@ -87,6 +88,30 @@ namespace Proofs.Tests.ICUMonitorServices
             Assert.Equal("120", loaded.ValuesList[width]);
             Assert.Equal(new PreferenceKey { Param1 = "list1", Param2 = "col2", Param3 = "" }, loaded.PropertyParamsList[width]);
             Assert.Equal("1", loaded.ValuesList[loaded.PropertyNameList.IndexOf("IODefaultViewIsGraph")]);
+        }
+
+        [Fact]
+        public void ASecondSaveWithNothingChangedKeepsTheSavedPreferences()
+        {
+            ServiceLayer.Instance.UserID = "MONITOR1";
+            var preferences = new UserPreferenceManager();
+            preferences.SetPreference(UserPreference.IODefaultViewIsGraph, "1");
+            preferences.SavePreferencesToServer("MONITOR1");
+            Assert.Single(SavedValuesOnceTrue(values => values.Count > 0));
+
+            preferences.SavePreferencesToServer("MONITOR1");
+            Assert.Single(SavedValuesOnceTrue(values => values.Count == 0));
+        }
+
+        private static List<string> SavedValuesOnceTrue(Func<List<string>, bool> condition)
+        {
+            LoadUserPreferencesResponse loaded = null;
+            for (int i = 0; i < 30 && (loaded == null || !condition(loaded.ValuesList)); i++)
+            {
+                Thread.Sleep(100);
+                loaded = (LoadUserPreferencesResponse)ServiceLayer.Instance.ExecuteCommand("LoadUserPreferences", "");
+            }
+            return loaded.ValuesList;
         }
 
         [Fact]
