@@ -40,6 +40,22 @@ namespace Proofs.Tests.ICUMonitorServices
             Assert.False(preferences.GetStringPreference(UserPreference.PatientListColumnWidths, out _, "list1"));
             Assert.ThrowsAny<System.Exception>(() => preferences.SetPreference(UserPreference.IODefaultViewIsGraph, "1", "", "skipped"));
         }
+
+        [Fact]
+        public void AClearDropsOnlyThePatientsQueuedForItsCommandSet()
+        {
+            var manager = new Epic.Clinical.ICU.ICUMonitor.Services.MPDM.MultiPatientDataManager(null, "cards");
+            System.Collections.Generic.List<PatientListEntry> loaded = null;
+            manager.AllDataLoaded += args => loaded = args.PatientsLoaded;
+            manager.Run("A").Wait();
+            manager.Run("B").Wait();
+
+            manager.AddPatient(new PatientListEntry { PatientID = "Z100" }, "A");
+            manager.AddPatient(new PatientListEntry { PatientID = "Z200" }, "B");
+            manager.Clear(false, "B");
+            manager.Run("A").Wait();
+            Assert.Equal("Z100", Assert.Single(loaded).PatientID);
+        }
     }
 }
 
