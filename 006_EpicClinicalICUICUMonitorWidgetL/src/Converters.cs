@@ -458,8 +458,8 @@ namespace Epic.Clinical.ICU.ICUMonitor.WidgetLibrary.Converters
                 {
                     // The placeholders are "{{0}}", "{{1}}" and so on, replaced with each value's
                     // ToString. For example "{{0}} > 5" with 7 becomes "7 > 5". Strings are
-                    // inserted without quotes, and a null value throws before the try block.
-                    expression = expression.Replace("{{" + i.ToString() + "}}", value[i].ToString());
+                    // inserted without quotes, and a null value becomes an empty string.
+                    expression = expression.Replace("{{" + i.ToString() + "}}", System.Convert.ToString(value[i]));
                 }
 
                 try
