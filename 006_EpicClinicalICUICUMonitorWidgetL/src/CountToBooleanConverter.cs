@@ -13,14 +13,14 @@ namespace Epic.Clinical.ICU.ICUMonitor.WidgetLibrary.Converters
 
         /// <summary>
         /// Returns true for 2 or more, false for 1 or less, and null when the value's text is not
-        /// an int. A null value throws.
+        /// an int, as for a null value.
         /// </summary>
         public object Convert(System.Object value, System.Type targetType, System.Object parameter, System.Globalization.CultureInfo culture)
         {
             int count;
             // Parsing the text also accepts numeric strings, but a double such as "2.0" fails and
             // yields null.
-            if (!int.TryParse(value.ToString(), out count))
+            if (value == null || !int.TryParse(value.ToString(), out count))
             {
                 return null;
             }
