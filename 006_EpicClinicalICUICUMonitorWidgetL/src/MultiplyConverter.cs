@@ -17,11 +17,11 @@ namespace Epic.Clinical.ICU.ICUMonitor.WidgetLibrary.Converters
             double incomingValue;
             // AllowDecimalPoint alone rejects signs, exponents and group separators, so "-2" or
             // "1,000" fail to parse.
-            if (!System.Double.TryParse(value.ToString(), System.Globalization.NumberStyles.AllowDecimalPoint, System.Globalization.CultureInfo.CurrentCulture, out incomingValue))
+            if (!System.Double.TryParse(System.Convert.ToString(value), System.Globalization.NumberStyles.AllowDecimalPoint, System.Globalization.CultureInfo.CurrentCulture, out incomingValue))
             {
-                // If both parses fail, TryParse leaves the result 0, so the product is 0. A null
-                // value or parameter throws.
-                System.Double.TryParse(value.ToString(), System.Globalization.NumberStyles.AllowDecimalPoint, System.Globalization.CultureInfo.InvariantCulture, out incomingValue);
+                // If both parses fail, TryParse leaves the result 0, so the product is 0, as for a
+                // null value. A null parameter throws.
+                System.Double.TryParse(System.Convert.ToString(value), System.Globalization.NumberStyles.AllowDecimalPoint, System.Globalization.CultureInfo.InvariantCulture, out incomingValue);
             }
 
             double parameterValue;
