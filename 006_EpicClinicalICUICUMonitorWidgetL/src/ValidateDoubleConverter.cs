@@ -14,13 +14,13 @@ namespace Epic.Clinical.ICU.ICUMonitor.WidgetLibrary.Converters
 
         /// <summary>
         /// Equals is used because NaN == NaN is false. A boxed double NaN compares equal through
-        /// Equals. A null value throws.
+        /// Equals. A null value is returned unchanged.
         /// </summary>
         public object Convert(System.Object value, System.Type targetType, System.Object parameter, System.Globalization.CultureInfo culture)
         {
             // Only a boxed double NaN matches; a float NaN or a NaN string passes through
             // unchanged.
-            if (value.Equals(System.Double.NaN))
+            if (System.Double.NaN.Equals(value))
             {
                 return 0.0;
             }
