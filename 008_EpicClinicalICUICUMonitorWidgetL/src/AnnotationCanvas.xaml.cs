@@ -81,6 +81,9 @@ namespace Epic.Clinical.ICU.ICUMonitor.WidgetLibrary.LayoutControls
         public AnnotationCanvas()
         {
             InitializeComponent();
+
+            // If the user has lifted their finger from the screen signal by stopping the timer - the input was erroneous 
+            _connectionTimer.Tick += (from, arg) => { _connectionTimer.Stop(); };
         }
 
         /// <summary>
@@ -134,9 +137,6 @@ namespace Epic.Clinical.ICU.ICUMonitor.WidgetLibrary.LayoutControls
                 // Marks draw straight from the view model's collection, so adding, inserting or
                 // removing there is how marks show up or vanish on screen.
                 mainCanvas.ItemsSource = _annotationViewModel.Annotations;
-
-                // If the user has lifted their finger from the screen signal by stopping the timer - the input was erroneous 
-                _connectionTimer.Tick += (from, arg) => { _connectionTimer.Stop(); };
             }
         }
 
