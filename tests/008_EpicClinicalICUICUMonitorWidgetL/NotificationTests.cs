@@ -18,5 +18,13 @@ namespace Proofs.Tests.ICUMonitorLayoutControls
             Assert.Equal("Lab result ready", patientList.Message);
             Assert.Equal("Red", patientList.Color);
         }
+
+        [Fact]
+        public void SeverityMappingsLoadedAgainReplaceTheEarlierOnes()
+        {
+            var factory = new NotificationConfigurationFactory(null, new[] { new ColorIconECF { Severity = "1", Color = "Red" } });
+            factory.UpdateSeverityMappings(new[] { new ColorIconECF { Severity = "1", Color = "Orange" } });
+            Assert.Equal("Orange", factory.GetConfigurationForSeverity("1").Color);
+        }
     }
 }
