@@ -438,9 +438,9 @@ namespace Epic.Clinical.ICU.ICUMonitor.WidgetLibrary.VideoControls
                 foreach (SoundManagerDevice device in Devices)
                 {
                     // Every device with a running repeat is stopped, including PhysicalPreferred
-                    // ones; a device in voice mode is skipped because its repeat flag is already
-                    // clear.
-                    if (device.IsTransmittingSound)
+                    // ones; a device in voice mode keeps its voice but no longer resumes its
+                    // repeat when the voice ends.
+                    if (device.IsTransmitting)
                     {
                         device.StopTransmitting();
                     }
