@@ -233,8 +233,7 @@ namespace DorroRio.Extensions
 
                     // The display-precision base rises one increment when Math.Round moved it
                     // down, so the offset is taken from the value rounded up at display precision.
-                    roundedDownAmount += ((value - roundedDownAmount) >= (smallestIncrement / 2)) || (value - roundedDownAmount == 0m)
-                        ? 0m : smallestIncrement;
+                    roundedDownAmount += roundedDownAmount < value ? smallestIncrement : 0m;
 
                     roundOffset = returnValue - roundedDownAmount;
                     break;
