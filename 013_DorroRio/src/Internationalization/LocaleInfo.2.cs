@@ -110,15 +110,15 @@ namespace DorroRio.Internationalization
             NameCaption nameFieldCaption;
             string captionValue = string.Empty;
 
-            // If group 5100 was absent, NameLabelsStrings is null and this call throws.
-            if (NameLabelsStrings.TryGetValue(field, out nameFieldCaption))
+            // If group 5100 was absent, NameLabelsStrings is null and the enum name is returned.
+            if (NameLabelsStrings != null && NameLabelsStrings.TryGetValue(field, out nameFieldCaption))
             {
                 captionValue = abbreviation ? nameFieldCaption.Abbreviation : nameFieldCaption.Title;
             }
             else if ((int)field > 100)
             {
                 int nameUsage = (int)field - 100;
-                if (Enum.IsDefined(typeof(NameItems), nameUsage) &&
+                if (NameLabelsStrings != null && Enum.IsDefined(typeof(NameItems), nameUsage) &&
                     NameLabelsStrings.TryGetValue((NameItems)nameUsage, out nameFieldCaption))
                 {
                     captionValue = abbreviation ? nameFieldCaption.Abbreviation : nameFieldCaption.Title;
@@ -281,10 +281,8 @@ namespace DorroRio.Internationalization
                         if (_timeShortcutMap == null)
                         {
                             Dictionary<string, string> map = new Dictionary<string, string>();
-                            // The map is built from LocaleInfo.Current, not from this instance. On
-                            // a LocaleInfo that is not the session locale it holds the session
-                            // locale's shortcuts, and they are then cached here for good.
-                            LocaleInfo currentLocale = LocaleInfo.Current;
+                            // The map is built from this instance's shortcuts and cached here.
+                            LocaleInfo currentLocale = this;
                             if (currentLocale._localeShortcutToTimeEnum != null)
                             {
                                 foreach (KeyValuePair<string, TimeShortcuts> item in currentLocale._localeShortcutToTimeEnum)
@@ -365,9 +363,9 @@ namespace DorroRio.Internationalization
                         if (_dateShortcutMap == null)
                         {
                             Dictionary<string, string> map = new Dictionary<string, string>();
-                            // Built from the session locale's date shortcuts rather than this
-                            // instance's, and cached on this instance.
-                            LocaleInfo currentLocale = LocaleInfo.Current;
+                            // Built from this instance's date shortcuts and cached on this
+                            // instance.
+                            LocaleInfo currentLocale = this;
                             if (currentLocale._localeShortcutToDateEnum != null)
                             {
                                 foreach (KeyValuePair<string, DateShortcuts> item in currentLocale._localeShortcutToDateEnum)
