@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
+using System.Runtime.CompilerServices;
 
 namespace DorroRio.Serialization
 {
@@ -14,10 +15,16 @@ namespace DorroRio.Serialization
         private List<object> _stack = new List<object>();
         private List<string> _stackPaths = new List<string>();
         /// <summary>
-        /// Uses the default equality, so types that override Equals are tracked by value rather
-        /// than by identity.
+        /// Uses reference equality, so objects are tracked by identity.
         /// </summary>
-        private Dictionary<object, Tuple<string, int>> _references = new Dictionary<object, Tuple<string, int>>();
+        private Dictionary<object, Tuple<string, int>> _references = new Dictionary<object, Tuple<string, int>>(ReferenceComparer.Instance);
+
+        private sealed class ReferenceComparer : IEqualityComparer<object>
+        {
+            public static readonly ReferenceComparer Instance = new ReferenceComparer();
+            bool IEqualityComparer<object>.Equals(object x, object y) => ReferenceEquals(x, y);
+            int IEqualityComparer<object>.GetHashCode(object obj) => RuntimeHelpers.GetHashCode(obj);
+        }
 
         public ObjectTracker()
         {}
@@ -32,7 +39,7 @@ namespace DorroRio.Serialization
             {
                 referencePath = existingReference.Item1;
                 referenceId = existingReference.Item2;
-                isCircularReference = _stack.Contains(item);
+                isCircularReference = _stack.Exists(s => ReferenceEquals(s, item));
                 return false;
             }
 
