@@ -113,9 +113,15 @@ namespace DorroRio.Serialization
             if (parts.Length == 4 && int.TryParse(parts[0], out year) && int.TryParse(parts[1], out month) && int.TryParse(parts[2], out day) && int.TryParse(parts[3], out time))
             {
                 // The time is added as milliseconds, so a value of a day or more moves into the
-                // next day; an invalid year, month or day throws instead of returning false.
-                parsedDate = new DateTime(year, month, day).AddMilliseconds(time);
-                return true;
+                // next day; an invalid year, month or day returns false.
+                try
+                {
+                    parsedDate = new DateTime(year, month, day).AddMilliseconds(time);
+                    return true;
+                }
+                catch (ArgumentOutOfRangeException)
+                {
+                }
             }
             parsedDate = DateTime.MinValue;
             return false;
