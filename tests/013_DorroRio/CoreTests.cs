@@ -119,6 +119,13 @@ namespace Proofs.Tests.DorroRioCore
         }
 
         [Fact]
+        public void MVal_SortsAfterAStringAsAfterTheSameMVal()
+        {
+            Assert.True(new MVal(10).SortsAfter("5"));
+            Assert.False(new MVal(5).SortsAfter("10"));
+        }
+
+        [Fact]
         public void HardCodedBijections_MapWordsToIndexesAndBack()
         {
             Assert.True(HardCodedBijections.TryGet(HardCodedBijection.PathSegments, "scripts", out int index));

@@ -125,6 +125,23 @@ namespace Proofs.Tests.DorroRioCore
         }
 
         [Fact]
+        public void CurrencyRound_OffsetIsTakenFromTheAmountAtCurrencyDigits()
+        {
+            EnsureInitialized();
+            Assert.Equal(1.20m, 1.236m.CurrencyRound(RoundOption.RoundDown, 0.05m, out decimal down));
+            Assert.Equal(-0.03m, down);
+            Assert.Equal(1.25m, 1.236m.CurrencyRound(RoundOption.RoundUp, 0.05m, out decimal up));
+            Assert.Equal(0.01m, up);
+        }
+
+        [Fact]
+        public void NameEditLabel_WithoutNameLabels_GivesTheFieldName()
+        {
+            EnsureInitialized();
+            Assert.Equal("LastName", LocaleInfo.Current.NameEditLabel(NameItems.LastName, false));
+        }
+
+        [Fact]
         public void Durations_ShowHoursOnlyWhenThereAreAny()
         {
             EnsureInitialized();

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Collections.Specialized;
+using System.IO;
 using System.Runtime.Serialization;
 using DorroRio.Attributes;
 using DorroRio.Serialization;
@@ -119,6 +120,21 @@ namespace Proofs.Tests.DorroRioCore
             var copy = (Dictionary<string, object>)EpicBinaryFormatter.DeepCopy(rooms);
             Assert.Same(copy, copy["self"]);
             Assert.Equal(3, copy["beds"]);
+        }
+
+        [Fact]
+        public void GenericXmlSerializer_WritesToATextWriter_EqualObjectsInFull()
+        {
+            var text = new StringWriter();
+            GenericXmlSerializer.Serialize(text, new List<object> { Tuple.Create(1), Tuple.Create(1) });
+            Assert.Contains("<Item", text.ToString());
+            Assert.DoesNotContain("RefPath", text.ToString());
+        }
+
+        [Fact]
+        public void EDate_OutOfRangeDateParts_AreNotParsed()
+        {
+            Assert.False(EDate.TryFromEDateCSV("2021,2,30,0", out _));
         }
 
         [Fact]

@@ -30,5 +30,12 @@ namespace Proofs.Tests.DorroRioAuthentication
             devices.Remove("VENDOR.BADGE");
             Assert.Equal("", devices.TranslateContextToProgID("LOGIN", "K1"));
         }
+
+        [Fact]
+        public void GetCreateRule_ForAnEmptyContext_GivesTheSameRuleAgain()
+        {
+            var record = new AuthenticationRecord("WS42");
+            Assert.Same(record.GetCreateRule(""), record.GetCreateRule(""));
+        }
     }
 }
