@@ -35,8 +35,8 @@ namespace DorroRio.Communication
         /// whatever prefix the token's author used.
         /// </summary>
         private const string AssertionXPathExpression = "//*[local-name()='Assertion' and namespace-uri()='urn:oasis:names:tc:SAML:2.0:assertion']";
-        private const string SignedInfoXPathExpression = "//*[local-name()='SignedInfo' and namespace-uri()='http://www.w3.org/2000/09/xmldsig#']";
-        private const string InclusiveNamespacesXPathExpression = "//*[local-name()='InclusiveNamespaces']";
+        private const string SignedInfoXPathExpression = ".//*[local-name()='SignedInfo' and namespace-uri()='http://www.w3.org/2000/09/xmldsig#']";
+        private const string InclusiveNamespacesXPathExpression = ".//*[local-name()='InclusiveNamespaces']";
 
         /// <summary>
         /// Authenticates a user using their username and password data and provides them with a Running Security Context.
