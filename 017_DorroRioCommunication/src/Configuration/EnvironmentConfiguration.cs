@@ -66,7 +66,7 @@ namespace DorroRio.Communication.Configuration
                 }
 
                 //Clear everything for reload.
-                s_logicalEnvironments.Clear();
+                s_logicalEnvironments = new Dictionary<string, LogicalEnvironmentConfig>();
                 // State is cleared before loading. If any later step throws, s_isLoaded stays
                 // false and the next getter access tries again.
                 s_appConnectionConfiguration = null;
@@ -298,7 +298,10 @@ namespace DorroRio.Communication.Configuration
                 //make sure something has been loaded
                 Load(string.Empty, true);
                 // The first access loads the default configuration; later accesses reuse it.
-                return s_logicalEnvironments;
+                lock (s_lockObj)
+                {
+                    return s_logicalEnvironments;
+                }
             }
         }
 
