@@ -42,8 +42,8 @@ public sealed class ConnectionManager : IDisposable
     private DateTime _previousServerStatusCheckTime = DateTime.MinValue;
 
     /// <summary>
-    /// Guards the two cached status fields. Concurrent CheckServerStatus callers wait here and then
-    /// receive the result the first caller cached.
+    /// Guards the cached status fields. Concurrent CheckServerStatus callers for one functional
+    /// type wait here and then receive the result the first caller cached.
     /// </summary>
     [SuppressMessage(
         "Microsoft.Reliability",
@@ -52,9 +52,12 @@ public sealed class ConnectionManager : IDisposable
     private readonly object _serverStatusCheckLockObj = new object();
 
     /// <summary>
-    /// A single cached result shared by every functional type; see CheckServerStatus.
+    /// The cached result of the functional type in _previousServerStatusFunctionalType; see
+    /// CheckServerStatus.
     /// </summary>
     private string _previousServerStatusResult;
+
+    private string _previousServerStatusFunctionalType;
 
     /// <summary>
     /// Event that is raised when a dangling connection is found and closed.
@@ -1023,8 +1026,9 @@ public sealed class ConnectionManager : IDisposable
         lock (this._serverStatusCheckLockObj)
         {
             // A result is reused for 10 seconds after it was stored. For example, a check at time
-            // t answers every call until t plus 10 seconds, whatever functional type is asked for.
-            if (DateTime.Now.AddSeconds(-10) < this._previousServerStatusCheckTime)
+            // t answers every call for the same functional type until t plus 10 seconds.
+            if (DateTime.Now.AddSeconds(-10) < this._previousServerStatusCheckTime
+                && this._previousServerStatusFunctionalType == functionalType.ToLower())
             {
                 return this._previousServerStatusResult;
             }
@@ -1040,12 +1044,12 @@ public sealed class ConnectionManager : IDisposable
                 // Only a completed check or a general failure refreshes the cache.
                 this._previousServerStatusCheckTime = DateTime.Now;
                 this._previousServerStatusResult = result;
+                this._previousServerStatusFunctionalType = functionalType.ToLower();
                 return result;
             }
             catch (KeyNotFoundException)
             {
-                // This marker is not cached. Within 10 seconds of a cached result, that result is
-                // returned before the type is even looked up.
+                // This marker is not cached.
                 return "FUNCTIONAL-TYPE-NOT-DEFINED-IN-LOGICAL-ENVIRONMENT: " + functionalType;
             }
             catch (Exception ex)
@@ -1058,6 +1062,7 @@ public sealed class ConnectionManager : IDisposable
                 // Failures are cached too, so callers get "SERVER-DOWN" for 10 seconds without
                 // another attempt.
                 this._previousServerStatusResult = "SERVER-DOWN";
+                this._previousServerStatusFunctionalType = functionalType.ToLower();
                 return "SERVER-DOWN";
             }
             finally
