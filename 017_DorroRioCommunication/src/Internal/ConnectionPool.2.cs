@@ -1102,6 +1102,7 @@ namespace DorroRio.Communication.Internal
                 // opened and logged in with the pool's current identity.
                 if (internalConnection != null)
                 {
+                    bool permitReleased = false;
                     try
                     {
                         var conOptions = new ConnectionOptions("", _connectionManager.LicensingModel);
@@ -1139,6 +1140,7 @@ namespace DorroRio.Communication.Internal
                                 _connectionManager.OnLoginInvalidated();
 
                                 this.RemoveUsedConnection(connection);
+                                permitReleased = true;
                             }
 
                             throw new EcfConnectionException(
@@ -1151,7 +1153,10 @@ namespace DorroRio.Communication.Internal
                     {
                         try
                         {
-                            _availableConnections.Release();
+                            if (!permitReleased)
+                            {
+                                _availableConnections.Release();
+                            }
                         }
                         catch (System.ObjectDisposedException odEx)
                         {
