@@ -1258,9 +1258,12 @@ namespace DorroRio.Communication.Serialization
             {
                 var type = itemArray[i].GetType();
                 // The serializer follows the cell's runtime type, not the column's DataType. It
-                // gets _connectionContexts rather than the property's context values.
+                // gets _connectionContexts rather than the property's context values. A cell type
+                // with no registered value serializer is sent as its text.
                 var serializer = SerializerRegistry.GetValueSerializer(type);
-                string value = serializer.SerializeValue(itemArray[i], this._connectionContexts);
+                string value = serializer != null
+                    ? serializer.SerializeValue(itemArray[i], this._connectionContexts)
+                    : Convert.ToString(itemArray[i], this.CultureInfo);
 
                 // Column numbers go out 1-based because a column number of 0 is the end-of-record
                 // marker. Example: the third column is written as 3.
