@@ -57,6 +57,28 @@ namespace Proofs.Tests.DorroRioCommunication
         }
 
         [Fact]
+        public void CheckServerStatus_AnswersEachFunctionalTypeForItself()
+        {
+            using (EcfServer server = StartServer())
+            {
+                Connect(server);
+                using (ConnectionManager manager = ConnectionManager.Create("PROOFS", CacheLicensingModel.Basic))
+                {
+                    Assert.Equal("UP", manager.CheckServerStatus(ConnectionTypes.Primary));
+                    Assert.Equal("FUNCTIONAL-TYPE-NOT-DEFINED-IN-LOGICAL-ENVIRONMENT: Reporting", manager.CheckServerStatus("Reporting"));
+                }
+            }
+        }
+
+        [Fact]
+        public void Parse_KeepsTheEncodingItNames()
+        {
+            ClientInfo info = ClientInfo.Parse("ServerHostName: db01\nServerPort: 7000\nSharedConnectionSessionId: S1\nWorkstationId: W1\n" +
+                "ConnectionInstant: 1\nEncryptionKey: K\nEncodingName: utf-8", "", false);
+            Assert.Equal("utf-8", info.EncodingName);
+        }
+
+        [Fact]
         public void Connect_RefusesAnApplicationWithoutTheEnvironmentsFixedKey()
         {
             using (EcfServer server = StartServer())

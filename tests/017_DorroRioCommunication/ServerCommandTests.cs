@@ -26,6 +26,19 @@ namespace Proofs.Tests.DorroRioCommunication
         }
 
         [Fact]
+        public void CanonicalizeSAMLToken_KeepsTheAssertionsSignedInfoInASignedResponse()
+        {
+            const string ds = "xmlns:ds='http://www.w3.org/2000/09/xmldsig#'";
+            string token = "<samlp:Response xmlns:samlp='urn:oasis:names:tc:SAML:2.0:protocol' ID='r1'>" +
+                "<ds:Signature " + ds + "><ds:SignedInfo><ds:Reference URI='#r1'/></ds:SignedInfo><ds:SignatureValue>R</ds:SignatureValue></ds:Signature>" +
+                "<saml:Assertion xmlns:saml='urn:oasis:names:tc:SAML:2.0:assertion' ID='a1'>" +
+                "<ds:Signature " + ds + "><ds:SignedInfo><ds:Reference URI='#a1'/></ds:SignedInfo><ds:SignatureValue>A</ds:SignatureValue></ds:Signature>" +
+                "</saml:Assertion></samlp:Response>";
+            string canonical = Authentication.CanonicalizeSAMLToken(token);
+            Assert.Contains("<ds:SignedInfo xmlns:ds=\"http://www.w3.org/2000/09/xmldsig#\"><ds:Reference URI=\"#a1\"></ds:Reference></ds:SignedInfo>", canonical);
+        }
+
+        [Fact]
         public void RpcAndBulkRpc_RunTheServersRoutines_AnEmptyEncryptedValueKeepsTheSession()
         {
             using (EcfServer server = ConnectionTests.StartServer())
