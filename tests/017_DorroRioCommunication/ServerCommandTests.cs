@@ -39,6 +39,21 @@ namespace Proofs.Tests.DorroRioCommunication
         }
 
         [Fact]
+        public void BeginExecute_ReportsASucceededCommandOnce_EvenWhenTheHandlerThrows()
+        {
+            using (EcfServer server = ConnectionTests.StartServer())
+            {
+                var command = new Command("DorroRio.Control.CheckPause", ConnectionTests.Connect(server), typeof(CommandValue<string>));
+                var reports = new System.Collections.Concurrent.BlockingCollection<AsyncExecuteCompletedEventArgs>();
+                command.BeginExecute((sender, e) => { reports.Add(e); throw new InvalidOperationException("handler"); }, -1);
+                Assert.True(reports.TryTake(out AsyncExecuteCompletedEventArgs first, 10000));
+                Assert.False(first.ExceptionOccurred);
+                Assert.False(reports.TryTake(out _, 1000));
+                Assert.Equal(CommandState.Succeeded, command.State);
+            }
+        }
+
+        [Fact]
         public void RpcAndBulkRpc_RunTheServersRoutines_AnEmptyEncryptedValueKeepsTheSession()
         {
             using (EcfServer server = ConnectionTests.StartServer())
