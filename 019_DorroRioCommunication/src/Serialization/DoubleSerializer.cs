@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
+using System.Globalization;
 using DorroRio.Extensions;
 
 namespace DorroRio.Communication.Serialization {
@@ -63,11 +64,11 @@ namespace DorroRio.Communication.Serialization {
             }
             else {
                 try {
-                    // double.Parse uses the current culture, so the decimal separator accepted
-                    // depends on the thread culture. An overflowing value does not reach the
+                    // double.Parse uses the invariant culture, so the decimal separator does not
+                    // depend on the thread culture. An overflowing value does not reach the
                     // handler below on this framework, because it parses to infinity rather than
                     // throwing.
-                    value = double.Parse(serializedValue);
+                    value = double.Parse(serializedValue, CultureInfo.InvariantCulture);
                 }
                 catch (FormatException ex) {
                     // Suppression is opt-in: with no handler registered, every malformed number
