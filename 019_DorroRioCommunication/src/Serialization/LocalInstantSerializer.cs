@@ -9,7 +9,8 @@ namespace DorroRio.Communication.Serialization {
     /// </summary>
     internal sealed class LocalInstantSerializer : IValueSerializer {
         /// <summary>
-        /// The delegate is cached on the first call and is then used for every later valueType.
+        /// This is cached from the last valueType seen. It is built again when a later type's
+        /// factory method is declared on a different type.
         /// </summary>
         private FactoryDelegate _factoryDelegate;
 
@@ -37,16 +38,18 @@ namespace DorroRio.Communication.Serialization {
                 throw new EcfSerializerException(string.Format("LocalInstant serialization isn't supported on the database"));
             }
 
-            if (_factoryDelegate == null) {
+            FactoryDelegate factory = _factoryDelegate;
+            if (factory == null || factory.Method.DeclaringType != valueType) {
                 // The factory must be a public static CreateFromMInstant(long) on the value type.
                 MethodInfo factoryStaticMethod = valueType.GetMethod(s_factoryMethod, new Type[] { typeof(Int64) });
-                _factoryDelegate = (FactoryDelegate)Delegate.CreateDelegate(typeof(FactoryDelegate), null, factoryStaticMethod);
+                factory = (FactoryDelegate)Delegate.CreateDelegate(typeof(FactoryDelegate), null, factoryStaticMethod);
+                _factoryDelegate = factory;
             }
             long? mInstant = ParseMInstant(serializedValue);
             if (!mInstant.HasValue) {
                 value = null;
             } else {
-                value = _factoryDelegate(mInstant.Value);
+                value = factory(mInstant.Value);
             }
         }
 
