@@ -9,7 +9,8 @@ namespace DorroRio.Communication.Serialization {
     /// </summary>
     internal sealed class LocalTimeSerializer : IValueSerializer {
         /// <summary>
-        /// The delegate is cached from the first valueType and reused for every later call.
+        /// This is cached from the last valueType seen. It is built again when a later type's
+        /// factory method is declared on a different type.
         /// </summary>
         private FactoryDelegate _factoryDelegate;
 
@@ -37,16 +38,18 @@ namespace DorroRio.Communication.Serialization {
                 throw new EcfSerializerException(string.Format("LocalTime serialization isn't supported on the database"));
             }
 
-            if (_factoryDelegate == null) {
+            FactoryDelegate factory = _factoryDelegate;
+            if (factory == null || factory.Method.DeclaringType != valueType) {
                 // The factory must be a public static CreateFromMTime(int).
                 MethodInfo factoryStaticMethod = valueType.GetMethod(s_factoryMethod, new Type[] { typeof(Int32) });
-                _factoryDelegate = (FactoryDelegate)Delegate.CreateDelegate(typeof(FactoryDelegate), null, factoryStaticMethod);
+                factory = (FactoryDelegate)Delegate.CreateDelegate(typeof(FactoryDelegate), null, factoryStaticMethod);
+                _factoryDelegate = factory;
             }
             int? mTime = ParseMTime(serializedValue);
             if (!mTime.HasValue) {
                 value = null;
             } else {
-                value = _factoryDelegate(mTime.Value);
+                value = factory(mTime.Value);
             }
         }
 
