@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Reflection;
 
 namespace DorroRio.Communication.Serialization {
@@ -39,17 +40,19 @@ namespace DorroRio.Communication.Serialization {
                 throw new EcfSerializerException(string.Format("ZonedInstant serialization isn't supported on the database"));
             }
 
-            if (_factoryDelegate == null) {
+            FactoryDelegate factory = _factoryDelegate;
+            if (factory == null || factory.Method.DeclaringType != valueType) {
                 // The factory is a non-public static method taking (long, string, int, string) in
                 // that order.
                 var factoryStaticMethod = valueType.GetMethod(s_factoryMethod, BindingFlags.Static | BindingFlags.NonPublic, null, new Type[] { typeof(Int64), typeof(string), typeof(Int32), typeof(string) }, null);
-                _factoryDelegate = (FactoryDelegate)Delegate.CreateDelegate(typeof(FactoryDelegate), null, factoryStaticMethod);
+                factory = (FactoryDelegate)Delegate.CreateDelegate(typeof(FactoryDelegate), null, factoryStaticMethod);
+                _factoryDelegate = factory;
             }
             var parsedParts = ParseSerializedValue(serializedValue);
             if (parsedParts == null) {
                 value = null;
             } else {
-                value = _factoryDelegate(parsedParts.MInstant, parsedParts.TimeZoneMarker, parsedParts.OffsetFromUtc, parsedParts.TimeZoneId);
+                value = factory(parsedParts.MInstant, parsedParts.TimeZoneMarker, parsedParts.OffsetFromUtc, parsedParts.TimeZoneId);
             }
         }
 
@@ -96,7 +99,7 @@ namespace DorroRio.Communication.Serialization {
             long mInstant;
             if (!Int64.TryParse(splitByChar1[MInstantPieceNum], out mInstant)) {
                 double doubleValue;
-                if (!Double.TryParse(splitByChar1[MInstantPieceNum], out doubleValue)) {
+                if (!Double.TryParse(splitByChar1[MInstantPieceNum], NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out doubleValue)) {
                     throw new EcfSerializerException(string.Format("Error deserializing ZonedInstant from {0}. Unable to parse M instant.", serializedValue));
                 } else {
                     // A fractional instant is floored, so "99.9" gives 99.
