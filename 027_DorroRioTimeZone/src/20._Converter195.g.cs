@@ -571,7 +571,7 @@ namespace DorroRio.TimeZone
                 if (ticks < 612595080000000000)
                 {
                     if (ticks < 597715220520000000)
-                        return new DateTime(ticks - 339480000000, DateTimeKind.Utc);
+                        return new DateTime(Math.Max(ticks - 339480000000, 0L), DateTimeKind.Utc);
 
                     if (ticks < 598206780000000000)
                         return new DateTime(ticks - 360000000000, DateTimeKind.Utc);

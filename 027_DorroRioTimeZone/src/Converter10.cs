@@ -51,10 +51,8 @@ namespace DorroRio.TimeZone {
                     if (l < 594179532000000000) {
                         // 251,960,000,000 ticks is 25,196 seconds, which is 6 hours 59 minutes 56
                         // seconds. Results in this range keep a 4-second remainder that no other
-                        // offset has. If l is smaller than this offset, the DateTime constructor
-                        // throws ArgumentOutOfRangeException, because the result would be negative
-                        // ticks.
-                        return new DateTime(l - 251960000000L, DateTimeKind.Unspecified);
+                        // offset has. A result below zero ticks is clamped to DateTime.MinValue.
+                        return new DateTime(Math.Max(l - 251960000000L, 0L), DateTimeKind.Unspecified);
                     }
                     // Neighbouring intervals may carry the same offset. Each interval still marks
                     // its own bound, so removing or merging one would shift every later test.

@@ -34,8 +34,8 @@ namespace DorroRio.TimeZone
         /// Reads only Ticks, so the input's Kind is ignored and the value is always taken as
         /// universal. Subtracts the offset in force at that instant and returns Kind Unspecified.
         /// 288000000000 ticks is 8 h, 252000000000 is 7 h and 280840000000 is 28084 s (7 h 48 min 4
-        /// s). Example: 634041576000000000 - 288000000000 = 634041288000000000. Ticks under
-        /// 280840000000 make a negative value, and the DateTime constructor throws for that.
+        /// s). Example: 634041576000000000 - 288000000000 = 634041288000000000. A result below zero
+        /// ticks is clamped to DateTime.MinValue.
         /// </summary>
         DateTime ITimeConverter.UtcToLocal(DateTime utc)
         {
@@ -48,7 +48,7 @@ namespace DorroRio.TimeZone
                 {
                     // Before the first boundary the 28084 s offset applies. It is the only
                     // non-whole-hour value and matches the "LMT" entry in the threshold lists.
-                    if (ticks < 606208608000000000) return new DateTime(ticks - 280840000000, DateTimeKind.Unspecified);
+                    if (ticks < 606208608000000000) return new DateTime(Math.Max(ticks - 280840000000, 0L), DateTimeKind.Unspecified);
                     if (ticks < 606839292000000000) return new DateTime(ticks - 252000000000, DateTimeKind.Unspecified);
                     if (ticks < 607925340000000000) return new DateTime(ticks - 288000000000, DateTimeKind.Unspecified);
                     if (ticks < 609007932000000000) return new DateTime(ticks - 252000000000, DateTimeKind.Unspecified);

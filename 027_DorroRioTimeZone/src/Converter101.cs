@@ -83,7 +83,7 @@ namespace DorroRio.TimeZone
       if (instant < 614159707880000000L)
       {
         // LMT
-        return new DateTime(instant - 112120000000, DateTimeKind.Utc);
+        return new DateTime(Math.Max(instant - 112120000000, 0L), DateTimeKind.Utc);
       }
       // AST-3
       return new DateTime(instant - 108000000000, DateTimeKind.Utc);

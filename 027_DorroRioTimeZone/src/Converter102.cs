@@ -274,7 +274,7 @@ namespace DorroRio.TimeZone
          {
             if (ticks < 606944443320000000L)
             {
-               return new DateTime(ticks - 184680000000L, DateTimeKind.Utc);
+               return new DateTime(Math.Max(ticks - 184680000000L, 0L), DateTimeKind.Utc);
             }
             if (ticks < 608880708000000000L)
             {

@@ -335,8 +335,7 @@ namespace DorroRio.TimeZone
         /// </summary>
         System.DateTime ITimeConverter.LocalToUtc(System.DateTime local)
         {
-            // Subtracting the offset can go below zero for readings earlier than 86240000000
-            // ticks. The DateTime constructor then throws ArgumentOutOfRangeException.
+            // A result below zero ticks is clamped to DateTime.MinValue.
             long asTicks = local.Ticks;
             // The bounds are strictly ascending, and each test is "<", so the order of the
             // branches must be kept. At every change from 3 h to 2 h there are two consecutive
@@ -353,7 +352,7 @@ namespace DorroRio.TimeZone
             if (asTicks < 634553604000000000L)
                 if (asTicks < 623169504000000000L)
                     if (asTicks < 609048273760000000L)
-                        return new System.DateTime(asTicks - 86240000000L, System.DateTimeKind.Utc);
+                        return new System.DateTime(System.Math.Max(asTicks - 86240000000L, 0L), System.DateTimeKind.Utc);
                     else if (asTicks < 622437732000000000L)
                         return new System.DateTime(asTicks - 72000000000L, System.DateTimeKind.Utc);
                     else if (asTicks < 622538748000000000L)

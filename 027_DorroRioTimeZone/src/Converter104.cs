@@ -158,7 +158,7 @@ namespace DorroRio.TimeZone
             {
                 if (ticks < 606944451880000000L)
                 {
-                    return new DateTime(ticks - 140120000000L, DateTimeKind.Utc);
+                    return new DateTime(Math.Max(ticks - 140120000000L, 0L), DateTimeKind.Utc);
                 }
                 if (ticks < 608880708000000000L)
                 {

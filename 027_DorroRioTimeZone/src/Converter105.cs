@@ -271,10 +271,9 @@ internal sealed class Converter105 : ITimeConverter, ITimeZoneThresholdInfoProvi
         {
             if (value < 596110751960000000L)
             {
-                // Before the first change, local time uses the 10660-second offset (2:57:40).
-                // Subtracting it from ticks near DateTime.MinValue gives a negative tick count,
-                // which the DateTime constructor rejects with ArgumentOutOfRangeException.
-                return new DateTime(value - 106600000000L, DateTimeKind.Utc);
+                // Before the first change, local time uses the 10660-second offset (2:57:40). A
+                // result below zero ticks is clamped to DateTime.MinValue.
+                return new DateTime(Math.Max(value - 106600000000L, 0L), DateTimeKind.Utc);
             }
             if (value < 604946017440000000L)
             {

@@ -76,7 +76,7 @@ namespace DorroRio.TimeZone
             // offsets fall before it and are mapped with the old offset.
             if (ticks < 605576756320000000L)
             {
-                return new DateTime(ticks - TimeSpan.TicksPerSecond * 12368, DateTimeKind.Utc);
+                return new DateTime(Math.Max(ticks - TimeSpan.TicksPerSecond * 12368, 0L), DateTimeKind.Utc);
             }
             else if (ticks < 622117980000000000L)
             {

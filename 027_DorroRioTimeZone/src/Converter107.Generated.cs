@@ -647,11 +647,9 @@ namespace DorroRio.TimeZone
                 {
                     if (localTicks < 606944436360000000)
                     {
-                        // This subtracts 3 h 19 min 24 s. The DateTime constructor throws
-                        // ArgumentOutOfRangeException when the result is negative. So any local
-                        // value under 119640000000 ticks, DateTime.MinValue included, cannot be
-                        // converted.
-                        return new DateTime(localTicks - 119640000000, DateTimeKind.Utc);
+                        // This subtracts 3 h 19 min 24 s. A result below zero ticks is clamped to
+                        // DateTime.MinValue.
+                        return new DateTime(Math.Max(localTicks - 119640000000, 0L), DateTimeKind.Utc);
                     }
                     else if (localTicks < 617304708000000000)
                     {

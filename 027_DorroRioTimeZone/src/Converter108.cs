@@ -60,7 +60,7 @@ namespace DorroRio.TimeZone
 
             if (ticks < 592954560000000000L)
             {
-                return new DateTime(ticks - 241240000000L, DateTimeKind.Utc);
+                return new DateTime(Math.Max(ticks - 241240000000L, 0L), DateTimeKind.Utc);
             }
 
             // The clock jumps forward by 1076 s (25200 - 24124). Local times in that skipped span

@@ -675,8 +675,7 @@ namespace DorroRio.TimeZone
         /// makes the hour around each switch resolve as follows. In a spring-forward gap, the
         /// wall-clock times that never existed are converted with the older 2-hour offset. In a
         /// fall-back overlap, the repeated hour is converted with the 3-hour offset, giving the
-        /// earlier of the two instants. Inputs below 85200000000 ticks, that is near
-        /// DateTime.MinValue, make the constructor throw, because the difference is negative.
+        /// earlier of the two instants. A result below zero ticks is clamped to DateTime.MinValue.
         /// </summary>
         DateTime ITimeConverter.LocalToUtc(DateTime local)
         {
@@ -697,7 +696,7 @@ namespace DorroRio.TimeZone
                     {
                         // This is the only branch that subtracts 8520 s. Any wall-clock value at
                         // or above the bound above never gets that offset.
-                        return new DateTime(localBinary - 85200000000L, DateTimeKind.Utc);
+                        return new DateTime(Math.Max(localBinary - 85200000000L, 0L), DateTimeKind.Utc);
                     }
                     else if (localBinary < 605651940000000000)
                     {

@@ -24,7 +24,7 @@ namespace DorroRio.TimeZone
             {
                 // 268980000000 ticks is 26898 s, or 7 h 28 min 18 s, which matches the -26898 s
                 // LMT entry in the thresholds.
-                if (epochTicks < 594179532000000000l) return new System.DateTime((epochTicks - 268980000000l), System.DateTimeKind.Unspecified);
+                if (epochTicks < 594179532000000000l) return new System.DateTime(System.Math.Max((epochTicks - 268980000000l), 0L), System.DateTimeKind.Unspecified);
                 // 252000000000 ticks is 7 h (-25200 s, MST). The next line keeps the same offset,
                 // so that boundary is a change of record with no change of clock.
                 if (epochTicks < 604946268000000000l) return new System.DateTime((epochTicks - 252000000000l), System.DateTimeKind.Unspecified);

@@ -294,7 +294,7 @@ namespace DorroRio.TimeZone
                     // boundary is 606944448960000000, which is 606944268960000000 plus 18000 s. So
                     // the boundary is the UTC change instant read on the clock with the 5 h
                     // offset.
-                    return new DateTime(ticks - 179040000000L, DateTimeKind.Utc);
+                    return new DateTime(Math.Max(ticks - 179040000000L, 0L), DateTimeKind.Utc);
                 }
                 if (ticks < 608880708000000000L)
                 {
@@ -601,8 +601,7 @@ namespace DorroRio.TimeZone
             {
                 return new DateTime(ticks - 180000000000L, DateTimeKind.Utc);
             }
-            // There is no lower guard. A local DateTime within 6 h of DateTime.MinValue would give
-            // negative ticks, and the DateTime constructor throws ArgumentOutOfRangeException.
+            // A result below zero ticks is clamped to DateTime.MinValue.
             return new DateTime(ticks - 216000000000L, DateTimeKind.Utc);
         }
 

@@ -106,7 +106,7 @@ namespace DorroRio.TimeZone
             {
                 if (ticks < 592954560080000000L)
                 {
-                    return new DateTime(ticks - 191640000000L, DateTimeKind.Utc);
+                    return new DateTime(Math.Max(ticks - 191640000000L, 0L), DateTimeKind.Utc);
                 }
 
                 if (ticks < 601159110280000000L)

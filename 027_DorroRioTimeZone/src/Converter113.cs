@@ -895,10 +895,9 @@ namespace DorroRio.TimeZone
                     // repeated hours further on.
                     if (current < 605576720880000000L)
                     {
-                        // 87120000000 ticks is 8712 s, the LMT entry. For a local time within 8712
-                        // s of DateTime.MinValue the difference goes below zero, and the DateTime
-                        // constructor throws ArgumentOutOfRangeException.
-                        return new DateTime(current - 87120000000L, DateTimeKind.Utc);
+                        // 87120000000 ticks is 8712 s, the LMT entry. A result below zero ticks is
+                        // clamped to DateTime.MinValue.
+                        return new DateTime(Math.Max(current - 87120000000L, 0L), DateTimeKind.Utc);
                     }
 
                     // This bound is the change to 3 hours at UTC 605670048000000000 plus 3 hours,
@@ -2008,11 +2007,11 @@ namespace DorroRio.TimeZone
         /// <returns>The next time a zone is changing its offset.</returns>
         DateTime ITimeConverter.GetNextDSTChange(DateTime current)
         {
-            // Any Kind other than Utc, Local included, is read as wall time in this zone and
-            // passed through LocalToUtc, so a time in a repeated hour counts as its earlier
-            // instance. Local 605815254000000000 becomes UTC 605815146000000000, which is still
-            // before the change at 605815164000000000, so that change is returned. A non-Utc value
-            // within 8712 s of DateTime.MinValue throws inside LocalToUtc before any comparison.
+            // Any Kind other than Utc, Local included, is read as wall time in this zone and passed
+            // through LocalToUtc, so a time in a repeated hour counts as its earlier instance.
+            // Local 605815254000000000 becomes UTC 605815146000000000, which is still before the
+            // change at 605815164000000000, so that change is returned. A non-Utc value near
+            // DateTime.MinValue is clamped to DateTime.MinValue by LocalToUtc.
             if (current.Kind != DateTimeKind.Utc) 
             { 
                 // The cast is needed because LocalToUtc is an explicit interface implementation

@@ -173,7 +173,7 @@ namespace DorroRio.TimeZone
                 // 606944282880000000 + 180000000000 = 606944462880000000. The LMT offset of 4 h 35
                 // min 12 s applies only before it.
                 if (t < 606944462880000000L)
-                    return new DateTime(t - 165120000000L, DateTimeKind.Utc);
+                    return new DateTime(Math.Max(t - 165120000000L, 0L), DateTimeKind.Utc);
                 else if (t < 608880708000000000L)
                     return new DateTime(t - 180000000000L, DateTimeKind.Utc);
                 else if (t < 624905316000000000L)

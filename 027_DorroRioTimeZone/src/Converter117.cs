@@ -96,7 +96,7 @@ namespace DorroRio.TimeZone
                 // fall to the next branch, which uses the new offset.
                 if (ticks	< 601315487900000000L)
                 { // = -256000000000L
-                    return new DateTime(ticks	- 256000000000L, DateTimeKind.Utc);
+                    return new DateTime(Math.Max(ticks	- 256000000000L, 0L), DateTimeKind.Utc);
                 }
                 else if (ticks	< 602840444100000000L)
                 { // = -255900000000L

@@ -435,9 +435,8 @@ namespace DorroRio.TimeZone
             long time = local.Ticks;
 
             // Each local boundary is the UTC boundary plus the offset that starts there. For
-            // example, the first one is 600789037980000000 + 288000000000 = 600789325980000000.
-            // Subtracting an offset from ticks close to DateTime.MinValue gives a negative tick
-            // count, which throws ArgumentOutOfRangeException.
+            // example, the first one is 600789037980000000 + 288000000000 = 600789325980000000. A
+            // result below zero ticks is clamped to DateTime.MinValue.
             if (time < 614070846000000000L)
             {
                 // The local times that are skipped when the clock moves from +08 to +09 still get
@@ -446,7 +445,7 @@ namespace DorroRio.TimeZone
                 if (time < 600789325980000000L)
                 {
                     // LMT
-                    return new DateTime(time - 274020000000L, DateTimeKind.Utc);
+                    return new DateTime(Math.Max(time - 274020000000L, 0L), DateTimeKind.Utc);
                 }
                 else if (time < 612282402000000000L)
                 {

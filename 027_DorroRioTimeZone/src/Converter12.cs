@@ -57,13 +57,11 @@ namespace DorroRio.TimeZone
                     if (ticks < 594179568000000000L)
                     {
                         // The local-mean-time offset is 7 h 52 min 58 s = 28,378 s =
-                        // 283,780,000,000 ticks at 10,000,000 ticks per second. Inputs within that
-                        // span of DateTime.MinValue make the subtraction negative, and the
-                        // DateTime constructor then throws ArgumentOutOfRangeException. The later
-                        // offsets are smaller, so this is the only branch where an input this
-                        // close to MinValue ends up. Subtraction can never push a result past
-                        // MaxValue.
-                        return new System.DateTime(ticks - 283780000000L, System.DateTimeKind.Unspecified);
+                        // 283,780,000,000 ticks at 10,000,000 ticks per second. The later offsets
+                        // are smaller, so this is the only branch where an input this close to
+                        // MinValue ends up. Subtraction can never push a result past MaxValue. A
+                        // result below zero ticks is clamped to DateTime.MinValue.
+                        return new System.DateTime(System.Math.Max(ticks - 283780000000L, 0L), System.DateTimeKind.Unspecified);
                     }
                     if (ticks < 604946304000000000L)
                     {

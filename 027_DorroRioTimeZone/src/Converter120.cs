@@ -403,7 +403,7 @@ namespace DorroRio.TimeZone
                 if (localTicks < 613097856000000000L)
                 {
                     if (localTicks < 592954559860000000L)
-                        return new DateTime(localTicks - 84540000000L, DateTimeKind.Utc);
+                        return new DateTime(Math.Max(localTicks - 84540000000L, 0L), DateTimeKind.Utc);
                     // This pair handles the step from 8440 s to 2 h. Worked numbers: UTC threshold
                     // 604945931600000000 + 84400000000 = 604946016000000000 (the bound two lines
                     // down), and + 72000000000 = 604946003600000000 (this bound). Local times in

@@ -47,7 +47,7 @@ namespace DorroRio.TimeZone
 			long localLong = local.Ticks;
 			// Local times skipped by a forward change still fall in the earlier band, so they are
 			// converted with the offset from before the change.
-			if (localLong < 596110729920000000L) return new DateTime(localLong - (+14400000L + 2208000L) * 10000L, DateTimeKind.Utc);
+			if (localLong < 596110729920000000L) return new DateTime(Math.Max(localLong - (+14400000L + 2208000L) * 10000L, 0L), DateTimeKind.Utc);
 			if (localLong < 613466802000000000L) return new DateTime(localLong - (+14400000L + 0L) * 10000L, DateTimeKind.Utc);
 			return new DateTime(localLong - (+14400000L + 1800000L) * 10000L, DateTimeKind.Utc);
 			#endregion DST Calculations

@@ -64,7 +64,7 @@ namespace DorroRio.TimeZone
 				// The local bound is the UTC change plus 19800 s, the offset after the change. For
 				// example, 601474501080000000 - 601474303080000000 is 198000000000 ticks. Local
 				// times skipped by the change are converted with the LMT offset from before it.
-				if (localLong < 601474501080000000L) return new DateTime(localLong - (+18000000L - 1908000L) * 10000L, DateTimeKind.Utc);
+				if (localLong < 601474501080000000L) return new DateTime(Math.Max(localLong - (+18000000L - 1908000L) * 10000L, 0L), DateTimeKind.Utc);
 				if (localLong < 612729828000000000L) return new DateTime(localLong - (+18000000L + 1800000L) * 10000L, DateTimeKind.Utc);
 				// When the offset drops, one span of local times happens twice. The first of this
 				// pair ends where the later offset starts.

@@ -43,7 +43,7 @@ namespace DorroRio.TimeZone
 			long localLong = local.Ticks;
 			// Going from 20476 s to 19800 s repeats 676 s of local time. Those times fall in this
 			// first band and use the earlier LMT offset.
-			if (localLong < 605576729240000000L) return new DateTime(localLong - (+18000000L + 2476000L) * 10000L, DateTimeKind.Utc);
+			if (localLong < 605576729240000000L) return new DateTime(Math.Max(localLong - (+18000000L + 2476000L) * 10000L, 0L), DateTimeKind.Utc);
 			// Going from 19800 s to 20700 s skips 900 s of local time. Those skipped times are
 			// still converted here, with the earlier 19800 s offset.
 			if (localLong < 626405193000000000L) return new DateTime(localLong - (+18000000L + 1800000L) * 10000L, DateTimeKind.Utc);

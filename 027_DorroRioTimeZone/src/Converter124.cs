@@ -77,7 +77,7 @@ namespace DorroRio.TimeZone
             
             if (ticks < 592954559920000000L)
             {
-                return new DateTime(ticks - 212080000000, DateTimeKind.Utc);
+                return new DateTime(Math.Max(ticks - 212080000000, 0L), DateTimeKind.Utc);
             }
             // When the offset grows, the bound is the change shifted by the new offset:
             // 612440140000000000 + 234000000000 = 612440374000000000. Wall times that never

@@ -89,7 +89,7 @@ namespace DorroRio.TimeZone
             
             if (ticks < 599581445190000000L)
             {
-                return new DateTime(ticks - 244060000000, DateTimeKind.Utc);
+                return new DateTime(Math.Max(ticks - 244060000000, 0L), DateTimeKind.Utc);
             }
             if (ticks < 600974210750000000L)
             {

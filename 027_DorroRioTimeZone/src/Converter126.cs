@@ -58,7 +58,7 @@ namespace DorroRio.TimeZone
             // resolve to the +3:00 branch, unlike the repeated windows in the other converters.
             if (ticks < 614159707880000000L)
             {
-                return new DateTime(ticks - 112120000000, DateTimeKind.Utc);
+                return new DateTime(Math.Max(ticks - 112120000000, 0L), DateTimeKind.Utc);
             }
 
             return new DateTime(ticks - 108000000000, DateTimeKind.Utc);

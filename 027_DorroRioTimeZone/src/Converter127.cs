@@ -36,9 +36,9 @@ namespace DorroRio.TimeZone
             if (ticks < 624107484000000000L)
                 {
                     // Before the first boundary the offset is negative: 573600000000 ticks is
-                    // 57360 s, or -15h56m.
+                    // 57360 s, or -15h56m. A result below zero ticks is clamped to DateTime.MinValue.
                     if (ticks < 581909757600000000L)
-                            return new DateTime(ticks - 573600000000L, DateTimeKind.Unspecified);
+                            return new DateTime(Math.Max(ticks - 573600000000L, 0L), DateTimeKind.Unspecified);
                         
                     
                     // 290400000000 ticks is 29040 s, or +8h04m. This matches the LMT entry of

@@ -45,7 +45,7 @@ namespace DorroRio.TimeZone
         {
             long ticks = local.Ticks;
             if (ticks < 605576747280000000L)
-                    return new DateTime(ticks - 132720000000L, DateTimeKind.Utc);
+                    return new DateTime(Math.Max(ticks - 132720000000L, 0L), DateTimeKind.Utc);
                 
             
             return new DateTime(ticks - 144000000000L, DateTimeKind.Utc);

@@ -355,7 +355,7 @@ namespace DorroRio.TimeZone
                     // 72000000000). Local times before it subtract 8008 s. Local times at or after
                     // it use the new 2 h offset.
                     if (ticks < 606166839920000000L)
-                        return new DateTime(ticks - 80080000000L, DateTimeKind.Utc);
+                        return new DateTime(Math.Max(ticks - 80080000000L, 0L), DateTimeKind.Utc);
                     // A spring-forward gap sits just below this bound. The UTC change at
                     // 623021688000000000 moves the clock from +2 h to +3 h. Local times from that
                     // tick + 2 h up to that tick + 3 h (623021796000000000) never occur on the

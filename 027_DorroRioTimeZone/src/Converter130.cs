@@ -51,7 +51,7 @@ namespace DorroRio.TimeZone
             // Based on Local ticks, offset from Local Time by to get to UTC
             if (ticks < 592954560000000000) //1880-01-01T00:00:00Z
             {
-                return new DateTime(ticks - 241240000000, DateTimeKind.Utc);
+                return new DateTime(Math.Max(ticks - 241240000000, 0L), DateTimeKind.Utc);
             }
             // The cut-over is the UTC change plus the old offset: 17:17:56 + 6:42:04 = 00:00:00 on
             // 1920-04-01. The local clock jumps from 00:00:00 to 00:17:56, so local times in that

@@ -46,7 +46,7 @@ namespace DorroRio.TimeZone
             // Based on Local ticks, offset from Local Time by to get to UTC
             if (ticks < 605576756320000000) //1920-01-01T00:33:52Z
             {
-                return new DateTime(ticks - 123680000000, DateTimeKind.Utc);
+                return new DateTime(Math.Max(ticks - 123680000000, 0L), DateTimeKind.Utc);
             }
             // Because clocks went back, local times from 1972-05-31T23:00 to 1972-06-01T00:00
             // occur twice. The branch below keeps that whole ambiguous hour on the earlier offset

@@ -58,7 +58,7 @@ namespace DorroRio.TimeZone
             // Based on Local ticks, offset from Local Time by to get to UTC
             if (ticks < 592954560000000000) //1880-01-01T00:00:00Z
             {
-                return new DateTime(ticks - 230800000000, DateTimeKind.Utc);
+                return new DateTime(Math.Max(ticks - 230800000000, 0L), DateTimeKind.Utc);
             }
             if (ticks < 605576739200000000) //1920-01-01T00:05:20Z
             {

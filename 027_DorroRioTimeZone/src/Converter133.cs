@@ -41,7 +41,7 @@ namespace DorroRio.TimeZone
             // Based on Local ticks, offset from Local Time by to get to UTC
             if (ticks < 614159707880000000) //1947-03-13T23:53:08Z
             {
-                return new DateTime(ticks - 112120000000, DateTimeKind.Utc);
+                return new DateTime(Math.Max(ticks - 112120000000, 0L), DateTimeKind.Utc);
             }
             return new DateTime(ticks - 108000000000, DateTimeKind.Utc);
         }

@@ -175,9 +175,8 @@ namespace DorroRio.TimeZone
             {
                 if (ticks < 601868449280000000L)
                 {
-                    // Subtracting from a value near DateTime.MinValue throws
-                    // ArgumentOutOfRangeException.
-                    return new DateTime(ticks - 304720000000L, DateTimeKind.Utc);
+                    // A result below zero ticks is clamped to DateTime.MinValue.
+                    return new DateTime(Math.Max(ticks - 304720000000L, 0L), DateTimeKind.Utc);
                 }
                 else if (ticks < 603052146000000000L)
                 {

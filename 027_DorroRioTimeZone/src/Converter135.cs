@@ -185,7 +185,7 @@ namespace DorroRio.TimeZone
 				// shifted by the LMT offset.
 				if (ticks < 599581436570000000L)
 						{// Offset = 29143, IsDST = false, Abbrev = LMT
-					return new DateTime(ticks - 291430000000L, DateTimeKind.Utc);
+					return new DateTime(Math.Max(ticks - 291430000000L, 0L), DateTimeKind.Utc);
 				}
 
 				if (ticks < 611888256000000000L)

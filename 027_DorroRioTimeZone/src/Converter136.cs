@@ -96,7 +96,7 @@ namespace DorroRio.TimeZone
                 // with the old offset.
                 if (localRaw < 599581440000000000)
                 {   // DST: 24925, GMT: 24925
-                    return new DateTime(localRaw - 249250000000, DateTimeKind.Utc);
+                    return new DateTime(Math.Max(localRaw - 249250000000, 0L), DateTimeKind.Utc);
                 }
                 if (localRaw < 600974210750000000)
                 {   // DST: 24925, GMT: 24925

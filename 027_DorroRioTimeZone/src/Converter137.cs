@@ -553,7 +553,7 @@ namespace DorroRio.TimeZone
                 else
                 {
                     // This uses the same 8 h 6 min offset as the oldest UtcToLocal branch.
-                    return new DateTime(localTicks - 291600000000, DateTimeKind.Utc);
+                    return new DateTime(Math.Max(localTicks - 291600000000, 0L), DateTimeKind.Utc);
                 }
             }
         }

@@ -119,7 +119,7 @@ namespace DorroRio.TimeZone {
 			var ticks = local.Ticks;
 			if (ticks < 625694076000000000L) {
 				if (ticks < 606944461690000000L) {
-					return new DateTime(ticks - 166310000000L, DateTimeKind.Utc);
+					return new DateTime(Math.Max(ticks - 166310000000L, 0L), DateTimeKind.Utc);
 				}
 				else if (ticks < 608880708000000000L) {
 					return new DateTime(ticks - 180000000000L, DateTimeKind.Utc);

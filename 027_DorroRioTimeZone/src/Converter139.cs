@@ -313,10 +313,8 @@ namespace DorroRio.TimeZone
             {
                 if (localTime < 592954560000000000)
                 {
-                    // Subtracting from small Ticks values near DateTime.MinValue would go negative
-                    // and throw. Only the low end of the range is at risk, because every offset
-                    // subtracted here is positive.
-                    return new System.DateTime(localTime - 107510000000, System.DateTimeKind.Utc);
+                    // A result below zero ticks is clamped to DateTime.MinValue.
+                    return new System.DateTime(System.Math.Max(localTime - 107510000000, 0L), System.DateTimeKind.Utc);
                 }
                 else if (localTime < 606944448490000000)
                 {

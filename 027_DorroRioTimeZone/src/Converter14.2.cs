@@ -25,14 +25,13 @@ namespace DorroRio.TimeZone
             {
                 if (tc < 605181132000000000L)
                 {
-                    // Before the first threshold, every earlier time gets the 19 min 32 s offset.
-                    // For local ticks below 11720000000 the difference is negative, and the
-                    // DateTime constructor throws ArgumentOutOfRangeException.
+                    // Before the first threshold, every earlier time gets the 19 min 32 s offset. A
+                    // result below zero ticks is clamped to DateTime.MinValue.
                     if (tc < 604314432000000000L)
                     {
                         // The intervals in lines 20 and 24 share an offset. The split only keeps
                         // the search balanced and does not mark a change.
-                        return new DateTime(tc - 11720000000L, DateTimeKind.Utc);
+                        return new DateTime(Math.Max(tc - 11720000000L, 0L), DateTimeKind.Utc);
                     }
                     else if (tc < 604419012000000000L)
                     {

@@ -343,11 +343,10 @@ namespace DorroRio.TimeZone {
         /// Converts a <see cref="DateTime"/> from local time to UTC.
         /// </summary>
         DateTime ITimeConverter.LocalToUtc(DateTime local) {
-           // Maps a wall-clock time in this zone to UTC by subtracting the offset. The input's
-           // Kind is never read, and the result is always Utc. Each boundary here is a UtcToLocal
+           // Maps a wall-clock time in this zone to UTC by subtracting the offset. The input's Kind
+           // is never read, and the result is always Utc. Each boundary here is a UtcToLocal
            // boundary plus an offset, and that choice decides how skipped and repeated local hours
-           // resolve. For inputs within 25652 s of DateTime.MinValue the difference is negative,
-           // and the DateTime constructor throws ArgumentOutOfRangeException.
+           // resolve. A result below zero ticks is clamped to DateTime.MinValue.
            long ticks = local.Ticks;
            // Outer blocks here do not line up with those of UtcToLocal. This block ends at
            // 626323932000000000, which is the UtcToLocal boundary 626323644000000000 + 8 h, the
@@ -357,7 +356,7 @@ namespace DorroRio.TimeZone {
                // repeated local seconds at the end of LMT fall in the +7 h branch below, so here,
                // unlike at the seasonal repeats, the later instant is chosen.
                if (ticks < 601026907480000000L) {
-                  return new DateTime(ticks - 256520000000L, DateTimeKind.Utc);
+                  return new DateTime(Math.Max(ticks - 256520000000L, 0L), DateTimeKind.Utc);
                }
                // This boundary is 623880324000000000 + 8 h. The local hour skipped at the +7 h to
                // +8 h change subtracts 7 h and lands at or after that change.

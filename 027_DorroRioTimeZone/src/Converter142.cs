@@ -57,7 +57,7 @@ namespace DorroRio.TimeZone {
                 // local cutoff lies 7:00 after its UTC instant, local times in the 17:56 that were
                 // skipped still use 6:42:04.
                 if (ticks < FirstLocalChangeTicks) {
-                    return new DateTime(ticks - MeanTimeOffsetTicks, DateTimeKind.Utc);
+                    return new DateTime(Math.Max(ticks - MeanTimeOffsetTicks, 0L), DateTimeKind.Utc);
                 }
                 if (ticks < SecondLocalChangeTicks) {
                     return new DateTime(ticks - MeanTimeOffsetTicks, DateTimeKind.Utc);

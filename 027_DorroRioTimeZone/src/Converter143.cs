@@ -372,8 +372,7 @@ namespace DorroRio.TimeZone
         /// <summary>
         /// Maps wall-clock time back to UTC. Kind is ignored, and the result is always marked Utc.
         /// Each clock change produces two local boundaries, so there are roughly twice as many
-        /// ranges here as in UtcToLocal. Subtracting the offset from ticks near DateTime.MinValue
-        /// goes negative, and the constructor then throws.
+        /// ranges here as in UtcToLocal. A result below zero ticks is clamped to DateTime.MinValue.
         /// </summary>
         DateTime ITimeConverter.LocalToUtc(DateTime local)
         {
@@ -386,7 +385,7 @@ namespace DorroRio.TimeZone
                     // that instant.
                     if (localTicks < 606483079490000000L)
                     {
-                        return new DateTime((localTicks - 316510000000L), DateTimeKind.Utc);
+                        return new DateTime(Math.Max((localTicks - 316510000000L), 0L), DateTimeKind.Utc);
                     }
                     else if (localTicks < 608880708000000000L)
                     {

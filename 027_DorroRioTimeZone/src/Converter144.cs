@@ -152,9 +152,8 @@ namespace DorroRio.TimeZone
 
             if (localTicks < 625536036000000000L)
             {
-                // Near DateTime.MinValue, subtracting the offset can go below zero ticks and throw
-                // ArgumentOutOfRangeException.
-                if (localTicks < 604473397520000000L) return new DateTime(localTicks - 145530000000L, DateTimeKind.Utc);
+                // A result below zero ticks is clamped to DateTime.MinValue.
+                if (localTicks < 604473397520000000L) return new DateTime(Math.Max(localTicks - 145530000000L, 0L), DateTimeKind.Utc);
                 if (localTicks < 605430008950000000L) return new DateTime(localTicks - 135050000000L, DateTimeKind.Utc);
                 if (localTicks < 608880708000000000L) return new DateTime(localTicks - 144000000000L, DateTimeKind.Utc);
                 // This is a spring-forward gap. The UTC change at 624905100000000000 turns wall

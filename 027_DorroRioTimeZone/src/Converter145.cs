@@ -280,7 +280,7 @@ namespace DorroRio.TimeZone
         /// Maps wall-clock time to UTC by subtracting the offset in force at that local time.
         /// local.Kind is never read. The bounds here are the UTC change points shifted into local
         /// time, so they are not the same values as in UtcToLocal. The result is always
-        /// DateTimeKind.Utc, and subtracting near DateTime.MinValue makes the constructor throw.
+        /// DateTimeKind.Utc, and one below zero ticks is clamped to DateTime.MinValue.
         /// </summary>
         DateTime ITimeConverter.LocalToUtc(DateTime local)
         {
@@ -290,7 +290,7 @@ namespace DorroRio.TimeZone
                     // Example: a local value of 606944449200000000 or later leaves this branch.
                     // That bound is the first UTC change point 606944341200000000 plus
                     // 108000000000, the 3 h offset.
-                    return new DateTime(ticks - 106800000000L, DateTimeKind.Utc);
+                    return new DateTime(Math.Max(ticks - 106800000000L, 0L), DateTimeKind.Utc);
                 }
                 if (ticks < 617304708000000000L) {
                     return new DateTime(ticks - 108000000000L, DateTimeKind.Utc);

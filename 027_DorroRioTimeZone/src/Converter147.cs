@@ -600,11 +600,10 @@ namespace DorroRio.TimeZone
                     // LMT ends at 594216814800000000 plus 36000000000, the CET offset rather than
                     // the LMT one. So the 22 local minutes produced twice, from 594216850800000000
                     // up to 594216864000000000, read as CET, which is the later of the two
-                    // instants. Ticks below 49200000000 (the first 1 h 22 min of year 1) would go
-                    // negative, and the DateTime constructor throws ArgumentOutOfRangeException.
+                    // instants. A result below zero ticks is clamped to DateTime.MinValue.
                     if (t < 594216850800000000L) {
                         // was LMT
-                        return new DateTime(t - 49200000000L, DateTimeKind.Utc);
+                        return new DateTime(Math.Max(t - 49200000000L, 0L), DateTimeKind.Utc);
                     }
                     // This value is 612297720000000000 plus 72000000000. Local times in the
                     // skipped hour, from 612297756000000000 up to here, still read as CET. For

@@ -287,7 +287,7 @@ namespace DorroRio.TimeZone
                     // The local bound here equals the UTC bound 597135423920000000 plus
                     // 36,000,000,000 (one hour), not plus the 3,208 s subtracted below. The bounds
                     // in this method must stay paired with the UTC bounds in exactly this way.
-                    if (val < 597135459920000000L) { return new DateTime(val - 32080000000L, DateTimeKind.Utc); }
+                    if (val < 597135459920000000L) { return new DateTime(Math.Max(val - 32080000000L, 0L), DateTimeKind.Utc); }
                     // A local time inside a skipped hour is still answered here. At the spring
                     // change at UTC 604418904000000000, +1 h gives local 604418940000000000 and +2
                     // h gives 604418976000000000. The local values between those two never occur
@@ -613,9 +613,9 @@ namespace DorroRio.TimeZone
             if (val < 642575052000000000L) { return new DateTime(val - 36000000000L, DateTimeKind.Utc); }
             if (val < 642756456000000000L) { return new DateTime(val - 72000000000L, DateTimeKind.Utc); }
             if (val < 642756492000000000L) { return new DateTime(val - 72000000000L, DateTimeKind.Utc); }
-            // After the final repeated hour, every local time is converted with -1 h. new DateTime
-            // throws ArgumentOutOfRangeException when val is below 36,000,000,000 ticks, and
-            // earlier branches do the same for values below their offset near DateTime.MinValue.
+            // After the final repeated hour, every local time is converted with -1 h. Values near
+            // DateTime.MinValue never reach this branch; the earliest branch clamps its result to
+            // DateTime.MinValue.
             return new DateTime(val - 36000000000L, DateTimeKind.Utc);
         }
 

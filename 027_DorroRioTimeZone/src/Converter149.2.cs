@@ -28,13 +28,11 @@ namespace DorroRio.TimeZone
             {
               if (ticks < 604854540000000000)
               {
-                // For the earliest ranges the offset is 10500000000 ticks (17.5 minutes). A local
-                // value less than 10500000000 ticks after DateTime.MinValue gives a negative tick
-                // count here. The DateTime constructor then throws ArgumentOutOfRangeException
-                // instead of clamping.
+                // For the earliest ranges the offset is 10500000000 ticks (17.5 minutes). A result
+                // below zero ticks is clamped to DateTime.MinValue.
                 if (ticks < 592954560000000000)
                 {
-                  return new System.DateTime(ticks - 10500000000, System.DateTimeKind.Utc);
+                  return new System.DateTime(System.Math.Max(ticks - 10500000000, 0L), System.DateTimeKind.Utc);
                 }
                 // This test and the next return the same 17.5-minute offset as line 18. Together
                 // they still mark a boundary 596846437500000000 and a 10500000000-tick
@@ -1146,8 +1144,7 @@ namespace DorroRio.TimeZone
             }
             // Any value at or above 642756492000000000, up to DateTime.MaxValue, gets a one-hour
             // offset. No later change is applied, however far in the future the input is.
-            // Subtracting here cannot go below zero. The only case the constructor can reject is
-            // the low end at line 20.
+            // Subtracting here cannot go below zero.
             return new System.DateTime(ticks - 36000000000, System.DateTimeKind.Utc);
         }
     }

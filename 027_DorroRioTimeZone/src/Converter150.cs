@@ -267,9 +267,9 @@ namespace DorroRio.TimeZone
             {
                 if (ticks < 610236288000000000L)
                 {
-                    // Subtracts the same 6264 s that UtcToLocal adds. A DateTime close to MinValue
-                    // would throw, because the result would fall below tick zero.
-                    if (ticks < 596661984000000000L) return new System.DateTime(ticks - 62640000000, System.DateTimeKind.Utc);
+                    // Subtracts the same 6264 s that UtcToLocal adds. A result below zero ticks is
+                    // clamped to DateTime.MinValue.
+                    if (ticks < 596661984000000000L) return new System.DateTime(Math.Max(ticks - 62640000000, 0L), System.DateTimeKind.Utc);
                     // Equals the UTC bound 609224481360000000 plus 72000000000. So the local bound
                     // is the UTC instant read with the 2 h offset that follows it, not the 6264 s
                     // one before it.

@@ -1259,7 +1259,7 @@ namespace DorroRio.TimeZone
                 {
                     if (__localTicks < 596346614200000000L)
                     {
-                        return new DateTime(__localTicks - 45800000000, DateTimeKind.Utc);
+                        return new DateTime(Math.Max(__localTicks - 45800000000, 0L), DateTimeKind.Utc);
                     }
                     else
                     {

@@ -493,7 +493,7 @@ namespace DorroRio.TimeZone
 			if ( s < 631083852000000000L ) {
 				if ( s < 609915780000000000L ) {
 					if ( s < 592954559800000000L ) {
-						return new DateTime(s - 69200000000L, DateTimeKind.Utc);
+						return new DateTime(Math.Max(s - 69200000000L, 0L), DateTimeKind.Utc);
 					}
 					if ( s < 604984889640000000L ) {
 						return new DateTime(s - 69000000000L, DateTimeKind.Utc);

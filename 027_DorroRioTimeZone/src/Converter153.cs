@@ -971,7 +971,7 @@ namespace DorroRio.TimeZone
                 {
                     if (localTicks < 596110752000000000L)
                     {
-                        return new DateTime(localTicks - 30200000000L, DateTimeKind.Utc);
+                        return new DateTime(Math.Max(localTicks - 30200000000L, 0L), DateTimeKind.Utc);
                     }
                     else
                     {

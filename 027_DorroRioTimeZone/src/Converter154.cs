@@ -57,7 +57,7 @@ namespace DorroRio.TimeZone
                     // earlier transition exists in the table, so this covers every tick count from
                     // DateTime.MinValue upward.
                     if (ticks < 593139471000000000L)
-                        return new DateTime(ticks - 15000000000L, DateTimeKind.Unspecified);
+                        return new DateTime(Math.Max(ticks - 15000000000L, 0L), DateTimeKind.Unspecified);
                     // The offset here is minus 25 min 21 s: 15210000000 ticks = 1521 s. It differs
                     // from the earlier range by 21 seconds, so it has to stay its own range and
                     // cannot be merged into the line above.

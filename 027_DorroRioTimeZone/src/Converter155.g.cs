@@ -408,7 +408,7 @@ namespace DorroRio.TimeZone
 			if (ticks < 634682448000000000L) {
 				if (ticks < 625374504000000000L) {
 					if (ticks < 592453440000000000L) {
-						return new DateTime(ticks - 59890000000L, DateTimeKind.Utc);
+						return new DateTime(Math.Max(ticks - 59890000000L, 0L), DateTimeKind.Utc);
 					}
 					if (ticks < 605996652110000000L) {
 						return new DateTime(ticks - 59890000000L, DateTimeKind.Utc);

@@ -14,9 +14,8 @@ namespace DorroRio.TimeZone
         /// </summary>
         DateTime ITimeConverter.LocalToUtc(DateTime local)
         {
-            // unchecked only affects the long subtraction. A local value within a few hours of
-            // DateTime.MinValue gives a negative tick count, and the DateTime constructor then
-            // throws ArgumentOutOfRangeException rather than wrapping.
+            // unchecked only affects the long subtraction. A result below zero ticks is clamped to
+            // DateTime.MinValue.
             unchecked
             {
                 // Read once so that every comparison and the final subtraction use the same value.
@@ -36,7 +35,7 @@ namespace DorroRio.TimeZone
                         {
                             // 69520000000 ticks is 6952 s, or 1 h 55 min 52 s. It has seconds in
                             // it, so results in this range are not whole-hour shifts of the input.
-                            return new DateTime(localTicks - 69520000000L, DateTimeKind.Utc);
+                            return new DateTime(Math.Max(localTicks - 69520000000L, 0L), DateTimeKind.Utc);
                         }
 
                         if (localTicks < 602657281840000000L)

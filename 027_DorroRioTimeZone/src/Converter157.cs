@@ -314,7 +314,7 @@ namespace DorroRio.TimeZone {
             if (ticks < 634053456000000000) {
                 if (ticks < 613073736000000000) {
                     if (ticks < 592954560000000000) {
-                        return new DateTime(ticks - 73240000000, DateTimeKind.Utc);
+                        return new DateTime(Math.Max(ticks - 73240000000, 0L), DateTimeKind.Utc);
                     } else if (ticks < 606944446760000000) {
                         // The first change only trims the offset from 7324 s to 7200 s. That
                         // leaves a 124-second overlap, local 606944446760000000 up to

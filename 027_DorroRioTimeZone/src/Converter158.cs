@@ -51,11 +51,9 @@ namespace DorroRio.TimeZone
                     if (v < 599581448840000000L)
                     {
                         // This is the earliest interval, and it has a negative offset.
-                        // 8,840,000,000 ticks are 884 seconds, or 14 minutes 44 seconds,
-                        // subtracted from UTC. Because this is a subtraction, an input within that
-                        // span of DateTime.MinValue makes the constructor throw
-                        // ArgumentOutOfRangeException.
-                        return new DateTime(v - 8840000000L, DateTimeKind.Unspecified);
+                        // 8,840,000,000 ticks are 884 seconds, or 14 minutes 44 seconds, subtracted
+                        // from UTC. A result below zero ticks is clamped to DateTime.MinValue.
+                        return new DateTime(Math.Max(v - 8840000000L, 0L), DateTimeKind.Unspecified);
                     }
                     if (v < 604738620000000000L)
                     {

@@ -31,15 +31,13 @@ namespace DorroRio.TimeZone
                 if (i < 605186244000000000L)
                 {
                     // Everything before this first threshold is converted with the 58 min 4 s
-                    // offset rather than a whole-hour one. For an input whose ticks are below
-                    // 34840000000, the subtraction goes negative and the DateTime constructor
-                    // throws ArgumentOutOfRangeException, so values at or near DateTime.MinValue
-                    // can't be converted.
+                    // offset rather than a whole-hour one. A result below zero ticks is clamped to
+                    // DateTime.MinValue.
                     if (i < 597321217160000000L)
                     {
                         // Example: an input of 597321217159999999 ticks, just under the threshold,
                         // becomes 597321182319999999 ticks UTC.
-                        return new DateTime(i - 34840000000L, DateTimeKind.Utc);
+                        return new DateTime(Math.Max(i - 34840000000L, 0L), DateTimeKind.Utc);
                     }
                     else if (i < 604447524000000000L)
                     {

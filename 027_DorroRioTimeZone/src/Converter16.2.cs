@@ -6,10 +6,9 @@ namespace DorroRio.TimeZone
 		/// Maps a UTC instant to local wall-clock time by picking an offset from a fixed set of
 		/// half-open tick ranges and subtracting it. Each range holds from the previous threshold
 		/// (inclusive) up to its own threshold (exclusive). The input's Kind is never checked, so a
-		/// Local or Unspecified value is treated as UTC without conversion. Input below the
-		/// subtracted offset makes the DateTime constructor throw ArgumentOutOfRangeException,
-		/// because the result would be negative ticks. For example, 126520000000 ticks is 12652
-		/// seconds, or 3 h 30 min 52 s.
+		/// Local or Unspecified value is treated as UTC without conversion. For example,
+		/// 126520000000 ticks is 12652 seconds, or 3 h 30 min 52 s. A result below zero ticks is
+		/// clamped to DateTime.MinValue.
 		/// </summary>
 		System.DateTime ITimeConverter.UtcToLocal (System.DateTime utc)
 		{
@@ -30,9 +29,8 @@ namespace DorroRio.TimeZone
 					if (utctix < 594216990520000000L)
 					{
 						// Everything before the first threshold, back to DateTime.MinValue, uses
-						// this offset. Only ticks of at least 126520000000 avoid the constructor
-						// exception.
-						return new System.DateTime (utctix - 126520000000L, System.DateTimeKind.Unspecified);
+						// this offset. A result below zero ticks is clamped to DateTime.MinValue.
+						return new System.DateTime (System.Math.Max(utctix - 126520000000L, 0L), System.DateTimeKind.Unspecified);
 					}
 					else if (utctix < 604630782520000000L)
 					{

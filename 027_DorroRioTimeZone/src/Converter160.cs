@@ -374,7 +374,7 @@ namespace DorroRio.TimeZone
 				// offset, so the result may come out after the change.
 				if (ticks < 592954559840000000)
 				{
-					return new DateTime(ticks - 66160000000, DateTimeKind.Utc);
+					return new DateTime(Math.Max(ticks - 66160000000, 0L), DateTimeKind.Utc);
 				}
 				else if (ticks < 606944454000000000)
 				{

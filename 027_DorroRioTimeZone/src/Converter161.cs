@@ -339,7 +339,7 @@ namespace DorroRio.TimeZone
             if (localTicks < 605391840000000000L)
             {
                 if (localTicks < 592954560000000000L)
-                    return new DateTime(localTicks - 90170000000L, DateTimeKind.Utc);
+                    return new DateTime(Math.Max(localTicks - 90170000000L, 0L), DateTimeKind.Utc);
 
                 if (localTicks < 604473408620000000L)
                     return new DateTime(localTicks - 90170000000L, DateTimeKind.Utc);

@@ -245,7 +245,7 @@ namespace DorroRio.TimeZone
         {
           // Below the first boundary, 43 minutes (25800000000 ticks) is subtracted, mirroring the
           // LMT range in UtcToLocal.
-          if (ticks < 597688426200000000L) { return new DateTime(ticks - 25800000000L, DateTimeKind.Utc); }
+          if (ticks < 597688426200000000L) { return new DateTime(Math.Max(ticks - 25800000000L, 0L), DateTimeKind.Utc); }
           // At a spring-forward switch, the local boundary sits two hours after the UTC switch
           // instant. Wall times inside the skipped hour therefore still take the one-hour offset.
           // For example, a nonexistent 02:30 becomes 01:30Z.

@@ -14,10 +14,8 @@ namespace DorroRio.TimeZone
         /// threshold is exclusive: a value exactly equal to a threshold falls into the branch after
         /// it. Only three offsets appear. The first is 5610000000 ticks, which is 561 seconds or 9
         /// minutes 21 seconds, since one tick is 100 nanoseconds. The others are 36000000000 ticks
-        /// (one hour) and 72000000000 ticks (two hours); some ranges use no offset at all. The
-        /// DateTime constructor throws ArgumentOutOfRangeException when the subtraction goes below
-        /// zero. For example, DateTime.MinValue minus 5610000000 ticks is negative and throws
-        /// rather than clamping.
+        /// (one hour) and 72000000000 ticks (two hours); some ranges use no offset at all. A result
+        /// below zero ticks is clamped to DateTime.MinValue.
         /// </summary>
         DateTime ITimeConverter.LocalToUtc(DateTime local)
         {
@@ -37,7 +35,7 @@ namespace DorroRio.TimeZone
                 // 612031680000000000 onward.
                 if( localTicks < 605004768000000000 )
                     if( localTicks < 596489184600000000 )
-                        return new DateTime( localTicks - 5610000000, DateTimeKind.Utc );
+                        return new DateTime( Math.Max(localTicks - 5610000000, 0L), DateTimeKind.Utc );
                     else if( localTicks < 602796378990000000 )
                         return new DateTime( localTicks - 5610000000, DateTimeKind.Utc );
                     else if( localTicks < 602796384600000000 )

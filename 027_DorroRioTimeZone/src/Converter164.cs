@@ -629,8 +629,7 @@ namespace DorroRio.TimeZone
 	/// </summary>
 	DateTime ITimeConverter.LocalToUtc(DateTime local)
 	{
-		// Subtracting an offset from ticks near DateTime.MinValue makes the DateTime constructor
-		// throw ArgumentOutOfRangeException.
+		// A result below zero ticks is clamped to DateTime.MinValue.
 		long localTicks = local.Ticks;
 		#region transition instants
 		if (localTicks < 630896364000000000)
@@ -641,7 +640,7 @@ namespace DorroRio.TimeZone
 				// the UTC side.
 				if (localTicks < 583487712000000000)
 				{
-					return new DateTime(localTicks - 34640000000, DateTimeKind.Utc);
+					return new DateTime(Math.Max(localTicks - 34640000000, 0L), DateTimeKind.Utc);
 				}
 				else if (localTicks < 596661985360000000)
 				{

@@ -380,7 +380,7 @@ namespace DorroRio.TimeZone
                 if (tu < 612360828000000000L)
                 {
                     if (tu < 592954560000000000L)
-                        return new DateTime(tu - 57940000000L, DateTimeKind.Utc);
+                        return new DateTime(Math.Max(tu - 57940000000L, 0L), DateTimeKind.Utc);
                     // This is a spring-forward gap. Local times from 605035944000000000 (5794 s
                     // before the jump) up to 605035980000000000 never occur. This branch gives
                     // them the offset in force before the change, so for them the result lands

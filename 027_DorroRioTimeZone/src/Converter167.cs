@@ -633,8 +633,7 @@ namespace DorroRio.TimeZone
 
         /// <summary>
         /// Maps local wall time back to UTC. The input Kind is ignored and the result is marked
-        /// Utc. Subtracting can fall below DateTime.MinValue for the earliest inputs, which makes
-        /// DateTime throw ArgumentOutOfRangeException.
+        /// Utc. A result below zero ticks is clamped to DateTime.MinValue.
         /// </summary>
         DateTime ITimeConverter.LocalToUtc(DateTime local)
         {
@@ -649,7 +648,7 @@ namespace DorroRio.TimeZone
                 {
                     if (ticks < 592954574200000000L)
                     {
-                        return new DateTime(ticks - 55960000000L, DateTimeKind.Utc);
+                        return new DateTime(Math.Max(ticks - 55960000000L, 0L), DateTimeKind.Utc);
                     }
                     else if (ticks < 597660769840000000L)
                     {

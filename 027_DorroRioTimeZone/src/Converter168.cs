@@ -581,9 +581,7 @@ namespace DorroRio.TimeZone
         /// bound shifted by an offset, so they never equal the bounds in UtcToLocal. Two kinds of
         /// reading need a choice. In the hour the clock skips in spring, readings take −1 h and so
         /// land after the change. In the hour repeated in autumn, readings take −2 h and so land on
-        /// the first pass. Subtracting from a value within 1 h 12 min 12 s of DateTime.MinValue
-        /// throws ArgumentOutOfRangeException; MinValue itself is such a value (0 − 43320000000
-        /// &lt; 0).
+        /// the first pass. A result below zero ticks is clamped to DateTime.MinValue.
         /// </summary>
         DateTime ITimeConverter.LocalToUtc(DateTime local)
         {
@@ -599,7 +597,7 @@ namespace DorroRio.TimeZone
                     // take −4332 s.
                     if(ticks < 592639192820000000L)
                     {
-                        return new DateTime(ticks - 43320000000L, DateTimeKind.Utc);
+                        return new DateTime(Math.Max(ticks - 43320000000L, 0L), DateTimeKind.Utc);
                     }
                     // The 3614 s segment on the wall clock ends at the UTC change
                     // 599266043860000000 plus 1 h; readings up to there take −3614 s.

@@ -688,7 +688,7 @@ namespace DorroRio.TimeZone {
             if ((t < 633920364000000000L)) {
                 if ((t < 612426492000000000L)) {
                     if ((t < 592954560000000000L)) {
-                        return new System.DateTime((t - 59400000000), System.DateTimeKind.Utc);
+                        return new System.DateTime(Math.Max((t - 59400000000), 0L), System.DateTimeKind.Utc);
                     }
                     else {
                         if ((t < 604972776600000000L)) {

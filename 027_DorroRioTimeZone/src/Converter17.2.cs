@@ -36,10 +36,9 @@ namespace DorroRio.TimeZone
                     // changeover, including DateTime.MinValue, ends up here.
                     if (ticks < 582829344750000000)
                     {
-                        // Subtracts 750,000,000 ticks, which is 75 seconds, matching the label. An
-                        // input with fewer than 750,000,000 ticks gives a negative tick count, and
-                        // the DateTime constructor throws ArgumentOutOfRangeException for that.
-                        return new DateTime(ticks - 750000000, DateTimeKind.Unspecified); // -00:01:15
+                        // Subtracts 750,000,000 ticks, which is 75 seconds, matching the label. A
+                        // result below zero ticks is clamped to DateTime.MinValue.
+                        return new DateTime(Math.Max(ticks - 750000000, 0L), DateTimeKind.Unspecified); // -00:01:15
                     }
                     else if (ticks < 604314432000000000)
                     {

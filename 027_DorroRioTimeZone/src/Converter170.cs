@@ -477,9 +477,8 @@ namespace DorroRio.TimeZone {
         /// Converts a local wall-clock time to UTC by subtracting the offset in force. The input's
         /// Kind is ignored, so passing a value that is already UTC subtracts the offset a second
         /// time. The result is always DateTimeKind.Utc. Boundaries here are local ticks: each UTC
-        /// boundary plus the offset used when resolving the local times near it. Inputs close to
-        /// DateTime.MinValue (ticks below 47600000000, including MinValue itself) would give
-        /// negative ticks, and the constructor throws.
+        /// boundary plus the offset used when resolving the local times near it. A result below
+        /// zero ticks is clamped to DateTime.MinValue.
         /// </summary>
         DateTime ITimeConverter.LocalToUtc(DateTime local) {
             long t = local.Ticks;
@@ -490,7 +489,7 @@ namespace DorroRio.TimeZone {
                     // Local boundary 603683700400000000 is UTC boundary 603683664400000000 plus 1
                     // h.
                     if (t < 603683700400000000L) {
-                        return new DateTime(t - 47600000000L, DateTimeKind.Utc);
+                        return new DateTime(Math.Max(t - 47600000000L, 0L), DateTimeKind.Utc);
                     }
                     // This is the spring switch to summer time. Local boundary 612032580000000000
                     // is UTC boundary 612032508000000000 plus 2 h. Local times in the skipped

@@ -398,9 +398,8 @@ namespace DorroRio.TimeZone
 		DateTime ITimeConverter.LocalToUtc(DateTime local)
 		{
 			// The ticks are read as this zone's wall-clock time whatever local.Kind says, and the
-			// result always has Kind Utc. Subtracting can go below DateTime.MinValue: for ticks
-			// under 39,210,000,000 (3921 s) the DateTime constructor throws
-			// ArgumentOutOfRangeException.
+			// result always has Kind Utc. A result below zero ticks is clamped to
+			// DateTime.MinValue.
 			Int64 ticks = local.Ticks;
 			// These bounds are local wall-clock readings. Each equals a UTC bound from UtcToLocal
 			// plus the offset that follows that change, so the two trees do not line up one to one
@@ -413,7 +412,7 @@ namespace DorroRio.TimeZone
 					// plus 3921 s. Local times in the 321 s repeated by the move from +3921 to
 					// +3600 therefore take 3600 and map to instants after the change.
 					if (ticks < 597135452790000000L)
-					{ return new DateTime(ticks - 3921L * TimeSpan.TicksPerSecond, DateTimeKind.Utc); }
+					{ return new DateTime(Math.Max(ticks - 3921L * TimeSpan.TicksPerSecond, 0L), DateTimeKind.Utc); }
 					// Where the offset rises from CET to CEST, the local bound is the UTC bound
 					// plus 7200, so the skipped hour falls on the CET side. Worked example: the
 					// change is at UTC 604418904000000000. Local 604418940000000000 lies inside

@@ -698,10 +698,9 @@ namespace DorroRio.TimeZone
 				{
 					if (value < 592954549640000000)
 					{
-						// Readings below 592954499240000000 + 5040 s subtract 6076 s. Below
-						// 60,760,000,000 ticks the result would be negative, and the DateTime
-						// constructor throws ArgumentOutOfRangeException.
-						return new DateTime(value - TimeSpan.TicksPerSecond * 6076L, DateTimeKind.Utc);
+						// Readings below 592954499240000000 + 5040 s subtract 6076 s. A result
+						// below zero ticks is clamped to DateTime.MinValue.
+						return new DateTime(Math.Max(value - TimeSpan.TicksPerSecond * 6076L, 0L), DateTimeKind.Utc);
 					}
 					else if (value < 604630662960000000)
 					{
@@ -1547,12 +1546,11 @@ namespace DorroRio.TimeZone
 		DateTime ITimeConverter.GetNextDSTChange(DateTime current)
 		{
 			// Any Kind other than Utc, Local from DateTime.Now included, is read as this zone's
-			// clock and converted through this class's own table, not the machine's zone. A
-			// reading that occurs twice maps to the earlier instant, so for such a reading the
-			// point returned is the drop that causes the repeat. Local 634555420000000000 becomes
-			// 634555312000000000 and yields 634555332000000000. Within 6076 s of tick zero the
-			// subtraction goes below zero and the DateTime constructor throws
-			// ArgumentOutOfRangeException.
+			// clock and converted through this class's own table, not the machine's zone. A reading
+			// that occurs twice maps to the earlier instant, so for such a reading the point
+			// returned is the drop that causes the repeat. Local 634555420000000000 becomes
+			// 634555312000000000 and yields 634555332000000000. Near tick zero LocalToUtc clamps
+			// the reading to DateTime.MinValue.
 			if (current.Kind != DateTimeKind.Utc)
 			{
 				// Only non-Utc inputs take this path. The result is UTC for this zone whatever the

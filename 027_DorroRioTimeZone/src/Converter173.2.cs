@@ -26,10 +26,9 @@ namespace DorroRio.TimeZone
                 // swapped, the later range is hidden behind the earlier one.
                 if (l < 605035980000000000L)
                 {
-                    // The earliest readings use a 1 h 24 min offset. For inputs very close to
-                    // DateTime.MinValue, l minus the offset is negative, and the DateTime
-                    // constructor throws ArgumentOutOfRangeException.
-                    if (l < 592954560000000000L) return new DateTime(l - 50400000000, DateTimeKind.Utc);
+                    // The earliest readings use a 1 h 24 min offset. A result below zero ticks is
+                    // clamped to DateTime.MinValue.
+                    if (l < 592954560000000000L) return new DateTime(Math.Max(l - 50400000000, 0L), DateTimeKind.Utc);
                     // These three ranges share one offset yet stay as separate tests, so the table
                     // keeps one boundary per recorded change. Merging them would not change any
                     // result.

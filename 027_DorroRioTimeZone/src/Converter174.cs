@@ -590,11 +590,10 @@ namespace DorroRio.TimeZone
         /// <returns>The converted UTC datetime.</returns>
         DateTime ITimeConverter.LocalToUtc(DateTime local)
         {
-            // The input Kind is never checked, and the result is always Kind Utc. Subtracting can
-            // go below zero for an input within 2,048 s of DateTime.MinValue, and the DateTime
-            // constructor then throws ArgumentOutOfRangeException. Bounds here are local ticks,
-            // not UTC ticks. Each one is a UTC boundary plus the offset in force after it, so
-            // these chains cannot be copied from UtcToLocal.
+            // The input Kind is never checked, and the result is always Kind Utc. Bounds here are
+            // local ticks, not UTC ticks. Each one is a UTC boundary plus the offset in force after
+            // it, so these chains cannot be copied from UtcToLocal. A result below zero ticks is
+            // clamped to DateTime.MinValue.
             long ticks = local.Ticks;
             // This first test sends every local time before 634367916000000000 into a three-level
             // subtree, and later dates use two levels. The top split is itself a local boundary
@@ -611,7 +610,7 @@ namespace DorroRio.TimeZone
                     // fail this test and get 1,786 s subtracted in the next branch.
                     if (ticks < 584603997380000000L)
                     {
-                        return new DateTime(ticks - 20480000000L, DateTimeKind.Utc);
+                        return new DateTime(Math.Max(ticks - 20480000000L, 0L), DateTimeKind.Utc);
                     }
                     else if (ticks < 597503538140000000L)
                     {

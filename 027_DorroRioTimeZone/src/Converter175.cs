@@ -66,7 +66,7 @@ namespace DorroRio.TimeZone
       // TIMEZONE: Indian/Antananarivo
       if (ticks < 608258611640000000)
       {
-        return new DateTime(ticks - 88360000000, DateTimeKind.Utc);
+        return new DateTime(Math.Max(ticks - 88360000000, 0L), DateTimeKind.Utc);
       }
 
       // The offset drops from 3h to 2h30m here, so local times in the 30 minutes up to

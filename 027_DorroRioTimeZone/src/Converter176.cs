@@ -69,7 +69,7 @@ namespace DorroRio.TimeZone
       // TIMEZONE: Indian/Mauritius
       if (ticks < 601474470000000000)
       {
-        return new DateTime(ticks - 138000000000, DateTimeKind.Utc);
+        return new DateTime(Math.Max(ticks - 138000000000, 0L), DateTimeKind.Utc);
       }
 
       if (ticks < 625386564000000000)

@@ -1371,9 +1371,8 @@ namespace DorroRio.TimeZone
             // 630454860000000000.
             if (loct < 634053420000000000L)
             {
-                // Subtracting an offset from a value near DateTime.MinValue throws
-                // ArgumentOutOfRangeException. The same applies to every subtraction below.
-                if (loct < 604256546560000000L) return new DateTime(loct - LmtOffset, DateTimeKind.Utc);
+                // A result below zero ticks is clamped to DateTime.MinValue.
+                if (loct < 604256546560000000L) return new DateTime(Math.Max(loct - LmtOffset, 0L), DateTimeKind.Utc);
                 // Local readings from 630454824000000000 (the UTC boundary plus 12 h) up to
                 // 630454860000000000 fall in the hour skipped at the spring change. They still get
                 // the standard offset, so they map to UTC instants at or after the change.

@@ -38,7 +38,7 @@ namespace DorroRio.TimeZone
             // the switch fall before it and are mapped with the old offset.
             if (localTicks < 599581456280000000L)
             {
-                return new DateTime(localTicks - 379720000000L, DateTimeKind.Utc);
+                return new DateTime(Math.Max(localTicks - 379720000000L, 0L), DateTimeKind.Utc);
             }
             return new DateTime(localTicks - 396000000000L, DateTimeKind.Utc);
         }

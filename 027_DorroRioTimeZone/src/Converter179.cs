@@ -20,7 +20,7 @@ namespace DorroRio.TimeZone
             long utcTicks = utc.Ticks;
             if (utcTicks < 593586169880000000L)
             {
-                return new DateTime(utcTicks - 25880000000L, DateTimeKind.Unspecified);
+                return new DateTime(Math.Max(utcTicks - 25880000000L, 0L), DateTimeKind.Unspecified);
             }
             // This branch only renames the period (LMT to MMT), so the offset is unchanged. The
             // boundary is kept because GetNextDSTChange reports it.

@@ -40,12 +40,10 @@ namespace DorroRio.TimeZone
             {
                 if (ticks < 605509308000000000l)
                 {
-                    // Local time here is behind UTC by 2205 seconds (36 min 45 s). This is the
-                    // only place an offset is subtracted. If utc.Ticks is smaller than
-                    // 22050000000, the result is negative and the DateTime constructor throws
-                    // ArgumentOutOfRangeException, so values near DateTime.MinValue cannot be
-                    // converted.
-                    if (ticks < 594216886050000000l) return new DateTime(ticks - 22050000000l, DateTimeKind.Unspecified);
+                    // Local time here is behind UTC by 2205 seconds (36 min 45 s). This is the only
+                    // place an offset is subtracted. A result below zero ticks is clamped to
+                    // DateTime.MinValue.
+                    if (ticks < 594216886050000000l) return new DateTime(Math.Max(ticks - 22050000000l, 0L), DateTimeKind.Unspecified);
                     // The offset matches the line above. The boundary is kept as a separate
                     // interval even though the computed result is the same on both sides.
                     if (ticks < 603052150050000000l) return new DateTime(ticks - 22050000000l, DateTimeKind.Unspecified);

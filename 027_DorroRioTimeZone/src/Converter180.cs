@@ -60,10 +60,8 @@ namespace DorroRio.TimeZone
                 {
                     if (ticks < 594179532000000000L)
                     {
-                        // Earliest span. For values under 244270000000 ticks, the subtraction goes
-                        // below zero and the DateTime constructor throws
-                        // ArgumentOutOfRangeException.
-                        return new DateTime(ticks - 244270000000L, DateTimeKind.Unspecified);
+                        // Earliest span. A result below zero ticks is clamped to DateTime.MinValue.
+                        return new DateTime(Math.Max(ticks - 244270000000L, 0L), DateTimeKind.Unspecified);
                     }
                     else if (ticks < 604946268000000000L)
                     {

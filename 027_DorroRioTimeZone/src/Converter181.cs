@@ -73,7 +73,7 @@ namespace DorroRio.TimeZone
                 {
                     // 252600000000 ticks is 25260 s, or 7 h 1 min. This matches the first offset
                     // (-25260) in the threshold lists.
-                    return new DateTime(tick - 252600000000, DateTimeKind.Unspecified);  // GMT-07:01:00
+                    return new DateTime(Math.Max(tick - 252600000000, 0L), DateTimeKind.Unspecified);  // GMT-07:01:00
                 }
 
                 // From here the offsets are whole hours: 252000000000 ticks is 7 h, 216000000000

@@ -44,9 +44,7 @@ namespace DorroRio.TimeZone
         /// One hour is 36,000,000,000 ticks. The subtracted values therefore mean: 145000000000 = 4
         /// h 01 min 40 s, 126520000000 = 3 h 30 min 52 s, 90520000000 = 2 h 30 min 52 s,
         /// 126000000000 = 3 h 30 min, 90000000000 = 2 h 30 min, 144000000000 = 4 h, 108000000000 =
-        /// 3 h and 72000000000 = 2 h. The DateTime constructor throws ArgumentOutOfRangeException
-        /// when the difference is negative. So inputs near DateTime.MinValue, with fewer ticks than
-        /// the offset, throw instead of returning.
+        /// 3 h and 72000000000 = 2 h. A result below zero ticks is clamped to DateTime.MinValue.
         /// </summary>
         DateTime ITimeConverter.UtcToLocal(DateTime utc)
         {
@@ -67,7 +65,7 @@ namespace DorroRio.TimeZone
                     // s. This also covers dates far earlier than the table.
                     if (utcTicks < 594217009000000000)
                     {
-                        return new DateTime(utcTicks - 145000000000, DateTimeKind.Unspecified);
+                        return new DateTime(Math.Max(utcTicks - 145000000000, 0L), DateTimeKind.Unspecified);
                     }
                     // Offsets of 3 h 30 min 52 s and 2 h 30 min 52 s are not whole minutes. Local
                     // results in this span therefore carry 8 extra seconds relative to a

@@ -38,9 +38,7 @@ namespace DorroRio.TimeZone
         /// Maps universal ticks to this zone's wall-clock ticks. It walks a hand-balanced binary
         /// tree of boundaries; each boundary is the first UTC tick of a new offset, so each test is
         /// a strict "&lt;". The Kind of the input is ignored, and the result always has
-        /// DateTimeKind.Unspecified. An input closer than the offset to DateTime.MinValue makes the
-        /// DateTime constructor throw ArgumentOutOfRangeException. For example, ticks below
-        /// 108000000000 in a standard-time branch do this.
+        /// DateTimeKind.Unspecified. A result below zero ticks is clamped to DateTime.MinValue.
         /// </summary>
         DateTime ITimeConverter.UtcToLocal(DateTime utc)
         {
@@ -55,7 +53,7 @@ namespace DorroRio.TimeZone
                 if (value < 603683827680000000)
                 {
                     /* LMT(-11568,0,) UTC */
-                    return new DateTime(value - 115680000000, DateTimeKind.Unspecified);
+                    return new DateTime(Math.Max(value - 115680000000, 0L), DateTimeKind.Unspecified);
                 }
                 else
                 {

@@ -51,7 +51,7 @@ namespace DorroRio.TimeZone
                     // Before the first change the offset is -5280 s. For example, UTC ticks
                     // 601789876800000000 minus 52800000000 would give local 601789824000000000 if
                     // the change were not there.
-                    return new DateTime(utcTicks - 52800000000L, DateTimeKind.Unspecified);
+                    return new DateTime(Math.Max(utcTicks - 52800000000L, 0L), DateTimeKind.Unspecified);
                 }
                 if (utcTicks < 604673856000000000L)
                 {

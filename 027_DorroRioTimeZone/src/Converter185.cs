@@ -68,7 +68,7 @@ namespace DorroRio.TimeZone
            {
               // 8160000000 ticks is 816 s (10,000,000 ticks per second), or 13 min 36 s, the same
               // offset that UtcToLocal adds.
-              return new DateTime( value - 8160000000L, DateTimeKind.Utc );
+              return new DateTime( Math.Max(value - 8160000000L, 0L), DateTimeKind.Utc );
            }
            else
            {

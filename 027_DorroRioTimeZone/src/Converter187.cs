@@ -601,9 +601,8 @@ namespace DorroRio.TimeZone
             // 594216814800000000 + 36000000000 = 594216850800000000.
             if (lLocal < 594216850800000000L)
             {
-                // Subtracting 4920 seconds from an input within 1 h 22 min of DateTime.MinValue
-                // makes the constructor throw ArgumentOutOfRangeException.
-                return new DateTime((lLocal - 49200000000L), DateTimeKind.Utc);
+                // A result below zero ticks is clamped to DateTime.MinValue.
+                return new DateTime(Math.Max((lLocal - 49200000000L), 0L), DateTimeKind.Utc);
             }
             
             if (lLocal < 634367916000000000L)

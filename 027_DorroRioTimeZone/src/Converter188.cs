@@ -362,8 +362,7 @@ namespace DorroRio.TimeZone {
 		/// Reads the ticks as this zone's wall-clock time whatever Kind the argument carries, and
 		/// always returns Kind Utc. The boundaries here are in local ticks. A change to summer time
 		/// adds one local boundary, and a change back adds two, because one local hour occurs
-		/// twice. Subtracting the offset from a value below 49200000000 ticks gives negative ticks,
-		/// and the DateTime constructor then throws ArgumentOutOfRangeException.
+		/// twice. A result below zero ticks is clamped to DateTime.MinValue.
 		/// </summary>
 		DateTime ITimeConverter.LocalToUtc(DateTime local) {
 			// Only the tick count is used; the Kind of the argument plays no part in the result.
@@ -376,9 +375,8 @@ namespace DorroRio.TimeZone {
 					// The first change lands at local 594216850800000000. That is the UTC boundary
 					// 594216814800000000 plus the new one-hour offset.
 					if (localTicks < 594216850800000000L) {
-						// With the 1 h 22 min offset, the smallest input that does not throw is
-						// 49200000000 ticks. Below that the subtraction goes negative.
-						return new DateTime(localTicks - 49200000000L, DateTimeKind.Utc);
+						// A result below zero ticks is clamped to DateTime.MinValue.
+						return new DateTime(Math.Max(localTicks - 49200000000L, 0L), DateTimeKind.Utc);
 					} else if (localTicks < 612297792000000000L) {
 						return new DateTime(localTicks - 36000000000L, DateTimeKind.Utc);
 					} else if (localTicks < 612783432000000000L) {

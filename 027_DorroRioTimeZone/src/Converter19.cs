@@ -619,8 +619,7 @@ namespace DorroRio.TimeZone
     /// </summary>
     DateTime ITimeConverter.LocalToUtc(DateTime local)
     {
-      // Subtracting up to 3 h from a value within 3 h of DateTime.MinValue makes the DateTime
-      // constructor throw ArgumentOutOfRangeException.
+      // A result below zero ticks is clamped to DateTime.MinValue.
       long ticks = local.Ticks;
       // The top-level split is chosen so each half holds roughly the same number of ranges. Every
       // inner bound must stay sorted ascending, or a later range would become unreachable.
@@ -630,7 +629,7 @@ namespace DorroRio.TimeZone
         {
           if (ticks < 597909600000000000L)
           {
-            return new DateTime(ticks - 56920000000L, DateTimeKind.Utc);
+            return new DateTime(Math.Max(ticks - 56920000000L, 0L), DateTimeKind.Utc);
           }
           if (ticks < 604495023680000000L)
           {

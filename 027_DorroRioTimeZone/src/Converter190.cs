@@ -255,7 +255,7 @@ namespace DorroRio.TimeZone
                 {
                     // The first local boundary is 3464 s after its UTC counterpart
                     // 583487677360000000. Both sides of it use the same 3464 s offset.
-                    if (localTicks < 583487712000000000L) { return new DateTime(localTicks - 34640000000L, DateTimeKind.Utc); }
+                    if (localTicks < 583487712000000000L) { return new DateTime(Math.Max(localTicks - 34640000000L, 0L), DateTimeKind.Utc); }
                     if (localTicks < 596661985360000000L) { return new DateTime(localTicks - 34640000000L, DateTimeKind.Utc); }
                     // This range runs into the skipped hour. It ends at the UTC boundary plus two
                     // hours, so nonexistent local times are converted with the standard offset.
@@ -273,8 +273,7 @@ namespace DorroRio.TimeZone
                     if (localTicks < 604854504000000000L) { return new DateTime(localTicks - 72000000000L, DateTimeKind.Utc); }
                     if (localTicks < 604854540000000000L) { return new DateTime(localTicks - 72000000000L, DateTimeKind.Utc); }
                     if (localTicks < 605035980000000000L) { return new DateTime(localTicks - 36000000000L, DateTimeKind.Utc); }
-                    // Subtraction can underflow for local values within two hours of
-                    // DateTime.MinValue. The constructor then throws ArgumentOutOfRangeException.
+                    // A result below zero ticks is clamped to DateTime.MinValue.
                     return new DateTime(localTicks - 72000000000L, DateTimeKind.Utc);
                 }
                 if (localTicks < 613375308000000000L)

@@ -328,9 +328,8 @@ namespace DorroRio.TimeZone
     /// <summary>
     /// Maps a wall-clock time in this zone to UTC. Only Ticks is read, so Kind is ignored, and the
     /// result always has Kind Utc. Each bound is a UtcToLocal switch instant plus the offset in
-    /// force on one side of it, so every switch yields two local bounds. Subtracting throws
-    /// ArgumentOutOfRangeException when the ticks drop below zero, for example for
-    /// DateTime.MinValue.
+    /// force on one side of it, so every switch yields two local bounds. A result below zero ticks
+    /// is clamped to DateTime.MinValue.
     /// </summary>
     DateTime ITimeConverter.LocalToUtc(DateTime local)
     {
@@ -359,7 +358,7 @@ namespace DorroRio.TimeZone
           // minutes. That fold is resolved the opposite way from the summer folds: from
           // 594216850800000000 on, the CET (−1 h) reading is used.
           if (i < 594216850800000000L)
-            return new DateTime(i - 49200000000L, DateTimeKind.Utc);
+            return new DateTime(Math.Max(i - 49200000000L, 0L), DateTimeKind.Utc);
           if (i < 612297792000000000L)
             return new DateTime(i - 36000000000L, DateTimeKind.Utc);
           // This branch covers summer time up to the start of the autumn fold, 612783432000000000.

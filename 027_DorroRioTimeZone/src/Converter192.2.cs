@@ -28,11 +28,8 @@ namespace DorroRio.TimeZone
                     // earlier local time, back to tick zero, gets this offset.
                     if (value < 589432026560000000L) 
                     {
-                        // If the input has fewer than 419,440,000,000 ticks, the subtraction goes
-                        // negative and the DateTime constructor throws
-                        // ArgumentOutOfRangeException. This is the only place in the method where
-                        // that can happen.
-                        return new DateTime(value - 419440000000L, DateTimeKind.Utc);
+                        // A result below zero ticks is clamped to DateTime.MinValue.
+                        return new DateTime(Math.Max(value - 419440000000L, 0L), DateTimeKind.Utc);
                     }
                     else if (value < 607785984000000000L) 
                     {

@@ -40,7 +40,7 @@ namespace DorroRio.TimeZone
                 // 116360000000 ticks is 11636 seconds, or 3 h 13 min 56 s, matching the -11636
                 // "LMT" offset in the threshold lists. 108000000000 ticks is 3 hours and
                 // 72000000000 ticks is 2 hours.
-                if (ticks < 603683828360000000) return new DateTime(ticks - 116360000000, DateTimeKind.Unspecified);
+                if (ticks < 603683828360000000) return new DateTime(Math.Max(ticks - 116360000000, 0L), DateTimeKind.Unspecified);
                 if (ticks < 609286392000000000) return new DateTime(ticks - 108000000000, DateTimeKind.Unspecified);
                 if (ticks < 609442344000000000) return new DateTime(ticks - 72000000000, DateTimeKind.Unspecified);
                 if (ticks < 609602220000000000) return new DateTime(ticks - 108000000000, DateTimeKind.Unspecified);

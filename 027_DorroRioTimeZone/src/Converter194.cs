@@ -750,8 +750,8 @@ namespace DorroRio.TimeZone
         /// <summary>
         /// Maps a wall-clock time of this zone to universal time; input Kind is ignored and the
         /// result is always Kind Utc. Boundaries here are local ticks, so each universal boundary
-        /// appears shifted by the offset in force on its side. Subtracting the offset can throw
-        /// ArgumentOutOfRangeException near DateTime.MinValue.
+        /// appears shifted by the offset in force on its side. A result below zero ticks is clamped
+        /// to DateTime.MinValue.
         /// </summary>
         DateTime ITimeConverter.LocalToUtc(DateTime local)
         {
@@ -765,7 +765,7 @@ namespace DorroRio.TimeZone
                     {
                         // The same 9 h 14 min 20 s offset as the earliest universal period,
                         // subtracted instead of added.
-                        return new DateTime(localTicks - 332600000000L, DateTimeKind.Utc);
+                        return new DateTime(Math.Max(localTicks - 332600000000L, 0L), DateTimeKind.Utc);
                     }
                     else if (localTicks < 599054418000000000L)
                     {

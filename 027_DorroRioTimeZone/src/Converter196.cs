@@ -569,8 +569,7 @@ namespace DorroRio.TimeZone
       /// the result is always DateTimeKind.Utc. Every bound here is a universal change instant from
       /// UtcToLocal plus either 360000000000 ticks (10 h) or 396000000000 ticks (11 h), so the two
       /// methods have to be edited together. Tests are strict, so a reading equal to a bound
-      /// belongs to the later range. A reading below 345280000000 ticks makes the first subtraction
-      /// negative, and the DateTime constructor then throws ArgumentOutOfRangeException.
+      /// belongs to the later range. A result below zero ticks is clamped to DateTime.MinValue.
       /// </summary>
       DateTime ITimeConverter.LocalToUtc(DateTime local)
       {
@@ -599,7 +598,7 @@ namespace DorroRio.TimeZone
                // past the rise at 612519552000000000. UtcToLocal turns that into
                // 612519966000000000, one hour later than the input.
                if (ticks < 597898382720000000L)
-                  return new DateTime(ticks - 345280000000L, DateTimeKind.Utc);             // 1725150272[] LMT/LMT
+                  return new DateTime(Math.Max(ticks - 345280000000L, 0L), DateTimeKind.Utc);             // 1725150272[] LMT/LMT
                else if (ticks < 604551276000000000L)
                   return new DateTime(ticks - 360000000000L, DateTimeKind.Utc);             // 2390439600+10:00 AEST/AEST
                else if (ticks < 604657440000000000L)

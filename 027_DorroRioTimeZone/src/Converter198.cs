@@ -101,7 +101,7 @@ namespace DorroRio.TimeZone {
             if(ticks < 612909576000000000L) {
                 // Before this bound the first table offset (+8:35:28) applies.
                 if(ticks < 597976997720000000L) {
-                    return new DateTime(ticks - 309280000000L, DateTimeKind.Utc);
+                    return new DateTime(Math.Max(ticks - 309280000000L, 0L), DateTimeKind.Utc);
                 } else if(ticks < 604630692000000000L) {
                     return new DateTime(ticks - 315000000000L, DateTimeKind.Utc);
                 } else if(ticks < 604702404000000000L) {

@@ -594,11 +594,10 @@ namespace DorroRio.TimeZone
                     // The local bound for the first change is the UTC bound plus the new 10 h, not
                     // plus 35,356 s: 597898014440000000 + 360000000000 = 597898374440000000.
                     // UtcToLocal never produces the 644 s between (UTC bound + 9 h 49 m 16 s) and
-                    // this value, but inputs there are still converted with −35,356 s. Subtracting
-                    // the offset makes the ticks negative for inputs below 353560000000, and the
-                    // DateTime constructor then throws ArgumentOutOfRangeException.
+                    // this value, but inputs there are still converted with −35,356 s. A result
+                    // below zero ticks is clamped to DateTime.MinValue.
                     if (t < 597898374440000000L)
-                        return new DateTime(t - 353560000000L, DateTimeKind.Utc);
+                        return new DateTime(Math.Max(t - 353560000000L, 0L), DateTimeKind.Utc);
 
                     if (t < 604551276000000000L)
                         return new DateTime(t - 360000000000L, DateTimeKind.Utc);

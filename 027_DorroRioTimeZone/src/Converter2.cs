@@ -711,12 +711,10 @@ namespace DorroRio.TimeZone
       {
         if (ticks < (621040608000000000L))
         {
-          // Input ticks below 504240000000 (the first 14 h 0 min 24 s of the DateTime range) would
-          // go negative here. The DateTime constructor throws ArgumentOutOfRangeException for
-          // negative ticks.
+          // A result below zero ticks is clamped to DateTime.MinValue.
           if (ticks < (589101984000000000L))
           {
-            return (new DateTime(ticks - (504240000000L), DateTimeKind.Utc));
+            return (new DateTime(Math.Max(ticks - (504240000000L), 0L), DateTimeKind.Utc));
           }
           else if (ticks < (599466095760000000L))
           {

@@ -389,9 +389,8 @@ namespace DorroRio.TimeZone
                 // universal one.
                 if (localTicks < 597135442800000000)
                 {
-                    // Subtracting from a value near DateTime.MinValue throws
-                    // ArgumentOutOfRangeException.
-                    return new DateTime(localTicks - 49200000000, DateTimeKind.Utc);
+                    // A result below zero ticks is clamped to DateTime.MinValue.
+                    return new DateTime(Math.Max(localTicks - 49200000000, 0L), DateTimeKind.Utc);
                 }
                 if (localTicks < 604418976000000000)
                 {

@@ -139,8 +139,7 @@ namespace DorroRio.TimeZone
 		DateTime ITimeConverter.LocalToUtc(DateTime local)
 		{
 			var localTicks = local.Ticks;
-			// Ticks near DateTime.MinValue make the subtraction go negative, and the DateTime
-			// constructor then throws.
+			// A result below zero ticks is clamped to DateTime.MinValue.
 			if(localTicks < 612909576000000000L)
 			{
 				// Shifted by 10 h (597688058440000000 + 360000000000), not by the 9 h 55 min 56 s
@@ -148,7 +147,7 @@ namespace DorroRio.TimeZone
 				// the older offset.
 				if(localTicks < 597688418440000000L)
 				{
-					return new DateTime(localTicks - 357560000000L, DateTimeKind.Utc);
+					return new DateTime(Math.Max(localTicks - 357560000000L, 0L), DateTimeKind.Utc);
 				}
 				if(localTicks < 604630692000000000L)
 				{

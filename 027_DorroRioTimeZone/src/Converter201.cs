@@ -764,11 +764,10 @@ namespace DorroRio.TimeZone
                         // The first bound, 597715212080000000, is the UTC boundary
                         // 597714852080000000 plus 10 hours, the offset that follows it, not plus
                         // the 34792-second offset used before it. The 20 min 8 s of local time
-                        // skipped when the offset rose from 9 h 39 min 52 s to 10 h therefore
-                        // still use 34792 seconds. Any local value below 347920000000 ticks would
-                        // give negative ticks, and the DateTime constructor throws
-                        // ArgumentOutOfRangeException for those.
-                        return new DateTime(t - (34792000L * TimeSpan.TicksPerMillisecond), DateTimeKind.Utc);
+                        // skipped when the offset rose from 9 h 39 min 52 s to 10 h therefore still
+                        // use 34792 seconds. A result below zero ticks is clamped to
+                        // DateTime.MinValue.
+                        return new DateTime(Math.Max(t - (34792000L * TimeSpan.TicksPerMillisecond), 0L), DateTimeKind.Utc);
                     }
                     else if (t < 604630692000000000)
                     {

@@ -158,7 +158,7 @@ namespace DorroRio.TimeZone
                 // min 24 s, the first offset in the threshold lists.
                 if (localTicks < 597977001960000000)
                 {
-                    return new DateTime(localTicks - 278040000000, DateTimeKind.Utc);
+                    return new DateTime(Math.Max(localTicks - 278040000000, 0L), DateTimeKind.Utc);
                 }
 
                 if (localTicks < 604630692000000000)

@@ -95,7 +95,7 @@ namespace DorroRio.TimeZone
             {
                 // Local times up to 1894-12-31T23:47:52 subtract +10:12:08.
                 case var x when x < 597688408720000000L: // 1894-12-31T23:47:52 (local)
-                    return new DateTime(x - 367280000000L, DateTimeKind.Utc);
+                    return new DateTime(Math.Max(x - 367280000000L, 0L), DateTimeKind.Utc);
                 // When clocks go forward, a local hour is skipped. A time that falls in that
                 // skipped hour is converted with the offset from before the change, here +10. For
                 // example, 1917-01-01T00:30 local becomes 1916-12-31T14:30Z.
@@ -151,8 +151,7 @@ namespace DorroRio.TimeZone
                     return new DateTime(x - 396000000000L, DateTimeKind.Utc);
                 case var x when x < 628350156000000000L: // 1992-03-01T03:00:00 (local)
                     return new DateTime(x - 396000000000L, DateTimeKind.Utc);
-                // Local values near DateTime.MinValue less 10 hours fall below the DateTime range,
-                // and the constructor throws.
+                // A result below zero ticks is clamped to DateTime.MinValue.
                 case var x:
                     return new DateTime(x - 360000000000L, DateTimeKind.Utc);
             }

@@ -620,8 +620,7 @@ namespace DorroRio.TimeZone
     /// </summary>
     DateTime ITimeConverter.LocalToUtc(DateTime local)
     {
-      // Subtracting an offset from ticks close to DateTime.MinValue yields a negative value, and
-      // the DateTime constructor then throws ArgumentOutOfRangeException.
+      // A result below zero ticks is clamped to DateTime.MinValue.
       long ticks = local.Ticks;
       // The top-level split is placed at a local tick near the middle of the local boundary list.
       // It need not match the UTC split in UtcToLocal, since local boundaries differ from UTC
@@ -636,7 +635,7 @@ namespace DorroRio.TimeZone
           if (ticks < 597715178200000000)
           {
             // Inverse of the +381800000000 branch in UtcToLocal.
-            return new DateTime(ticks - 381800000000, DateTimeKind.Utc);
+            return new DateTime(Math.Max(ticks - 381800000000, 0L), DateTimeKind.Utc);
           }
           else if (ticks < 624878514000000000)
           {

@@ -40,11 +40,9 @@ namespace DorroRio.TimeZone
 		/// <returns>The converted time with Unspecified Kind (DateTime.Kind == DateTimeKind.Unspecified)</returns>
 		DateTime ITimeConverter.UtcToLocal(DateTime utc)
 		{
-			// The Kind of the argument is not checked, so every value is read as UTC. Three
-			// offsets occur: 111880000000 ticks is 11188 s (3 h 6 min 28 s), 108000000000 is 3 h
-			// and 72000000000 is 2 h. An input less than 111880000000 ticks after
-			// DateTime.MinValue makes the subtraction negative, and the DateTime constructor then
-			// throws ArgumentOutOfRangeException.
+			// The Kind of the argument is not checked, so every value is read as UTC. Three offsets
+			// occur: 111880000000 ticks is 11188 s (3 h 6 min 28 s), 108000000000 is 3 h and
+			// 72000000000 is 2 h. A result below zero ticks is clamped to DateTime.MinValue.
 			long ticks = utc.Ticks;
 			
 			// The boundaries are grouped into blocks of about ten under one outer range test, so a
@@ -57,7 +55,7 @@ namespace DorroRio.TimeZone
 				// Only instants before 603683823880000000 get the 11188 s offset. That tick is the
 				// first UTC threshold: (2303694388 + 58064688000) × 10^7.
 				if (ticks < 603683823880000000) {
-					return new DateTime(ticks - 111880000000, DateTimeKind.Unspecified);
+					return new DateTime(Math.Max(ticks - 111880000000, 0L), DateTimeKind.Unspecified);
 				}
 				else if (ticks < 609286392000000000) {
 					// Worked example of the forward jump at 609286392000000000. UTC

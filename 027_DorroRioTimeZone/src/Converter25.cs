@@ -56,7 +56,7 @@ namespace DorroRio.TimeZone {
                     // This is the earliest period, and it has no lower bound. 92400000000 ticks is
                     // 9240 seconds, which is 2 h 34 min. This matches the -9240 second "LMT"
                     // offset in the threshold tables.
-                    return new DateTime(utcTicks - 92400000000L, DateTimeKind.Unspecified);
+                    return new DateTime(Math.Max(utcTicks - 92400000000L, 0L), DateTimeKind.Unspecified);
                 } else if (utcTicks < 609286392000000000L) {
                     // 108000000000 ticks is 10800 seconds, which is 3 hours. This matches the
                     // -10800 second "BRT3" offset in the threshold tables.

@@ -596,8 +596,7 @@ namespace DorroRio.TimeZone
     DateTime ITimeConverter.LocalToUtc(DateTime local)
     {
       DateTime dt;
-      // Subtracting the offset from a tick count near DateTime.MinValue makes the constructor
-      // throw ArgumentOutOfRangeException.
+      // A result below zero ticks is clamped to DateTime.MinValue.
       long cmp = local.Ticks;
 
       // The bounds are local ticks. Each pair of adjacent branches with the same offset,
@@ -608,7 +607,7 @@ namespace DorroRio.TimeZone
         {
           if (cmp < 599501948910000000L)
           {
-            dt = new DateTime(cmp - 75090000000L, DateTimeKind.Utc);
+            dt = new DateTime(Math.Max(cmp - 75090000000L, 0L), DateTimeKind.Utc);
           }
           else if (cmp < 612057636000000000L)
           {

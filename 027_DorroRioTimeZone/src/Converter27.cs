@@ -89,7 +89,7 @@ namespace DorroRio.TimeZone
             if (tempTicks < 605576747280000000L) // LMT
             {
                 // 13272 seconds
-                return new DateTime(tempTicks - 132720000000L, DateTimeKind.Utc);
+                return new DateTime(Math.Max(tempTicks - 132720000000L, 0L), DateTimeKind.Utc);
             }
 
             // 14400 seconds - GST

@@ -53,7 +53,7 @@ namespace DorroRio.TimeZone
             if (tempTicks < 603052137680000000L)
             {
                 // -968.0 seconds
-                return new DateTime(tempTicks - 9680000000L, DateTimeKind.Unspecified);
+                return new DateTime(Math.Max(tempTicks - 9680000000L, 0L), DateTimeKind.Unspecified);
             }
 
             // 0.0 seconds

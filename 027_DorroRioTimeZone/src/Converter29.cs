@@ -67,7 +67,7 @@ namespace DorroRio.TimeZone {
         // Before the first boundary, local mean time applies, 52 s behind UTC. This matches the
         // -52 s offset in the tables.
         if (utcTicks < 604946016520000000) {
-          return new DateTime(utcTicks - 520000000, DateTimeKind.Unspecified);
+          return new DateTime(Math.Max(utcTicks - 520000000, 0L), DateTimeKind.Unspecified);
         }
         // This range and the next both give offset 0. The boundary between them is a table entry
         // with no offset change, and GetNextDSTChange does not report it.

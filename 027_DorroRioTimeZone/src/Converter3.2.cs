@@ -24,16 +24,14 @@ namespace DorroRio.TimeZone
                 // later range. The first tick at a change point already uses the new offset.
                 if (utcTicks < 605785068000000000)
                 {
-                    // This range is everything before the first threshold, with no lower bound.
-                    // Inputs near DateTime.MinValue subtract more ticks than they hold, so the
-                    // DateTime constructor throws ArgumentOutOfRangeException instead of returning
-                    // a value. For example, 0 ticks minus 152640000000 is negative.
+                    // This range is everything before the first threshold, with no lower bound. A
+                    // result below zero ticks is clamped to DateTime.MinValue.
                     if (utcTicks < 600039512640000000)
                     {
                         // 152640000000 ticks is 15264 seconds, which is 4 h 14 min 24 s. This is
                         // the older local mean offset, and it applies only before the first
                         // threshold.
-                        return new DateTime(utcTicks - 152640000000);
+                        return new DateTime(Math.Max(utcTicks - 152640000000, 0L));
                     }
                     else if (utcTicks < 604314576000000000)
                     {

@@ -68,7 +68,7 @@ namespace DorroRio.TimeZone
             if (ticks < 608258611640000000L)
             {
                 // LMT: offset -02:27:16
-                return new DateTime(ticks - 88360000000L, DateTimeKind.Utc);
+                return new DateTime(Math.Max(ticks - 88360000000L, 0L), DateTimeKind.Utc);
             }
             else if (ticks < 608732910000000000L)
             {

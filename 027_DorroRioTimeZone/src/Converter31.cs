@@ -85,7 +85,7 @@ namespace DorroRio.TimeZone {
                 // The local bound is the UTC bound plus 561 s: 596489177280000000 + 5610000000 =
                 // 596489182890000000. That 561 s is the offset of the following period, not the
                 // 732 s of this one.
-                if (localVal < 596489182890000000) { return new System.DateTime(localVal - 7320000000, System.DateTimeKind.Utc); }
+                if (localVal < 596489182890000000) { return new System.DateTime(Math.Max(localVal - 7320000000, 0L), System.DateTimeKind.Utc); }
                 // This branch and the next share the same offset. The narrow second range,
                 // 5610000000 ticks (561 s) wide, is the repeated span after the clock went back,
                 // and it keeps the earlier offset.

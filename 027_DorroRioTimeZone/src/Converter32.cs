@@ -62,7 +62,7 @@ namespace DorroRio.TimeZone
 			// The bound 608258611640000000 is the first UTC bound plus 3 h. This is a forward jump
 			// of 32 m 44 s, so local times inside it are shifted back by LMT.
 			if (ticks < 608258611640000000) {
-				return new DateTime(ticks-88360000000, DateTimeKind.Utc);
+				return new DateTime(Math.Max(ticks-88360000000, 0L), DateTimeKind.Utc);
 			}
 			// Here the offset drops from 3 h to 2 h 30 m, so 30 minutes of local time occur twice.
 			// This bound is the change plus 2 h 30 m.

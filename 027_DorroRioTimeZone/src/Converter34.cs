@@ -44,7 +44,7 @@ namespace DorroRio.TimeZone
         {
 			long ticks = local.Ticks;
 			if (ticks < 605471355840000000) {
-				return new DateTime(ticks-8160000000, DateTimeKind.Utc);
+				return new DateTime(Math.Max(ticks-8160000000, 0L), DateTimeKind.Utc);
 			}
 			return new DateTime(ticks-36000000000, DateTimeKind.Utc);
 		}

@@ -30,7 +30,7 @@ namespace DorroRio.TimeZone
         {
 			long ticks = utc.Ticks;
 			if (ticks < 603052137680000000) {
-				return new DateTime(ticks-9680000000, DateTimeKind.Unspecified);
+				return new DateTime(Math.Max(ticks-9680000000, 0L), DateTimeKind.Unspecified);
 			}
             return new DateTime( ticks, DateTimeKind.Unspecified );
         }

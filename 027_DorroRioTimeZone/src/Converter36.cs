@@ -44,7 +44,7 @@ namespace DorroRio.TimeZone
         {
 			long ticks = local.Ticks;
 			if (ticks < 600263129800000000) {
-				return new DateTime(ticks-78200000000, DateTimeKind.Utc);
+				return new DateTime(Math.Max(ticks-78200000000, 0L), DateTimeKind.Utc);
 			}
 			return new DateTime(ticks-72000000000, DateTimeKind.Utc);
 		}

@@ -45,8 +45,9 @@ namespace DorroRio.TimeZone
 			// This threshold is the UTC cutover plus the new 3600 s offset (605471319840000000 +
 			// 36000000000). Wall times skipped by the forward jump, from cutover+816 s to
 			// cutover+3600 s, still take the old offset. That maps them to UTC instants just after
-			// the cutover, so no input throws or is rejected.
-			if (ticks < 605471355840000000L) return new DateTime(ticks - 8160000000L, DateTimeKind.Utc);
+			// the cutover, so no input in the gap is rejected. A result below zero ticks is clamped
+			// to DateTime.MinValue.
+			if (ticks < 605471355840000000L) return new DateTime(Math.Max(ticks - 8160000000L, 0L), DateTimeKind.Utc);
 
             return new DateTime(ticks - 36000000000L, DateTimeKind.Utc);
         }

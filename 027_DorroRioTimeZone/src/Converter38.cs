@@ -44,7 +44,7 @@ namespace DorroRio.TimeZone
 			// 72000000000). At the cutover the clock goes back 620 s, so wall times from
 			// cutover+7200 s to cutover+7820 s occur twice. Here they take the new offset, which
 			// resolves each one to the later of its two instants.
-			if (ticks < 600263129800000000L) return new DateTime(ticks - 78200000000L, DateTimeKind.Utc);
+			if (ticks < 600263129800000000L) return new DateTime(Math.Max(ticks - 78200000000L, 0L), DateTimeKind.Utc);
 
             return new DateTime(ticks - 72000000000L, DateTimeKind.Utc);
         }

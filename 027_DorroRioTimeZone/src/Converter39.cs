@@ -33,11 +33,10 @@ namespace DorroRio.TimeZone
             if (ticks < 622768608000000000L)
             {
                 // Before the first boundary the offset is -1820 s, the LMT entry of the threshold
-                // tables, so 18200000000 ticks are subtracted. For an argument below 18200000000
-                // ticks, within 1820 s of DateTime.MinValue, the result would be negative and the
-                // DateTime constructor throws ArgumentOutOfRangeException.
+                // tables, so 18200000000 ticks are subtracted. A result below zero ticks is clamped
+                // to DateTime.MinValue.
                 if (ticks < 603625842200000000L)
-                    return new DateTime(ticks - 18200000000L, DateTimeKind.Unspecified);
+                    return new DateTime(Math.Max(ticks - 18200000000L, 0L), DateTimeKind.Unspecified);
 
                 // From the end of LMT up to 611792352000000000 the offset is 0. The first WET0
                 // entry in the threshold tables, 3114547200 s, ends at the same instant.

@@ -40,7 +40,7 @@ namespace DorroRio.TimeZone
             // first UTC threshold in the table below.
             if (0599025614650000000L > utcTicks)
             {
-                return new DateTime(utcTicks - 158650000000L, DateTimeKind.Unspecified);
+                return new DateTime(Math.Max(utcTicks - 158650000000L, 0L), DateTimeKind.Unspecified);
             }
             if (0612625392000000000L > utcTicks)
             {
@@ -57,8 +57,8 @@ namespace DorroRio.TimeZone
                 return new DateTime(utcTicks - 108000000000L, DateTimeKind.Unspecified);
             }
             
-            // At or after the last bound the offset stays at -4h. Inputs are not range-checked, so
-            // subtracting near DateTime.MinValue throws ArgumentOutOfRangeException.
+            // At or after the last bound the offset stays at -4h. A result below zero ticks is
+            // clamped to DateTime.MinValue.
             return new DateTime(utcTicks - 144000000000L, DateTimeKind.Unspecified);
         }
 

@@ -32,7 +32,7 @@ namespace DorroRio.TimeZone
   
             if (0603052137680000000L > utcTicks)
             {
-                return new DateTime(utcTicks - 9680000000L, DateTimeKind.Unspecified);
+                return new DateTime(Math.Max(utcTicks - 9680000000L, 0L), DateTimeKind.Unspecified);
             }
             
             return new DateTime(utcTicks, DateTimeKind.Unspecified);

@@ -62,7 +62,7 @@ namespace DorroRio.TimeZone
 
             if (0608258611640000000L > localTicks)
             {
-                return new DateTime(localTicks - 88360000000L, DateTimeKind.Utc);
+                return new DateTime(Math.Max(localTicks - 88360000000L, 0L), DateTimeKind.Utc);
             }
             if (0608732910000000000L > localTicks)
             {

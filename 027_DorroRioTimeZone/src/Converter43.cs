@@ -34,7 +34,7 @@ namespace DorroRio.TimeZone
 		{
 			var ticks = local.Ticks;
 
-			if (ticks < 608258611640000000) return new DateTime(ticks - 88360000000, DateTimeKind.Utc);
+			if (ticks < 608258611640000000) return new DateTime(Math.Max(ticks - 88360000000, 0L), DateTimeKind.Utc);
 			if (ticks < 608732910000000000) return new DateTime(ticks - 108000000000, DateTimeKind.Utc);
 			// At the change from 3 h to 2.5 h, local times from boundary+2.5 h up to boundary+3 h
 			// occur twice. This extra step maps that window with the earlier 3 h offset, so

@@ -34,7 +34,7 @@ namespace DorroRio.TimeZone
 		{
 			var ticks = local.Ticks;
 
-			if (ticks < 605471355840000000) return new DateTime(ticks - 8160000000, DateTimeKind.Utc);
+			if (ticks < 605471355840000000) return new DateTime(Math.Max(ticks - 8160000000, 0L), DateTimeKind.Utc);
 
 			return new DateTime(ticks - 36000000000, DateTimeKind.Utc);
 		}

@@ -18,9 +18,8 @@ namespace DorroRio.TimeZone
 		{
 			var ticks = utc.Ticks;
 
-			// Subtracting from ticks near DateTime.MinValue yields a negative value, which the
-			// DateTime constructor rejects with an exception.
-			if (ticks < 603052137680000000) return new DateTime(ticks - 9680000000, DateTimeKind.Unspecified);
+			// A result below zero ticks is clamped to DateTime.MinValue.
+			if (ticks < 603052137680000000) return new DateTime(Math.Max(ticks - 9680000000, 0L), DateTimeKind.Unspecified);
 
 			return new DateTime(ticks, DateTimeKind.Unspecified);
 		}

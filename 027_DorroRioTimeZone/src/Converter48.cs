@@ -144,7 +144,7 @@ namespace DorroRio.TimeZone
                 // that point up to the old offset's end are ambiguous, and they fall through to
                 // the 2 h rule below.
                 if (localTicks < 609048281920000000L)
-                    return new DateTime(localTicks - 78080000000L, DateTimeKind.Utc);
+                    return new DateTime(Math.Max(localTicks - 78080000000L, 0L), DateTimeKind.Utc);
                 // Wall times in the hour skipped when clocks go from 2 h to 3 h run up to the UTC
                 // change plus 3 h. They are mapped with the earlier 2 h offset, so every input
                 // still gets a result.

@@ -69,7 +69,7 @@ namespace DorroRio.TimeZone
             // this bound and are converted with LMT.
             if (utcTicks < 608258611640000000L)
             {
-                return new DateTime(utcTicks - 88360000000L, DateTimeKind.Utc);
+                return new DateTime(Math.Max(utcTicks - 88360000000L, 0L), DateTimeKind.Utc);
             }
             if (utcTicks < 608732910000000000L)
             {

@@ -209,7 +209,7 @@ namespace DorroRio.TimeZone
             {
                 if (ticks < 609048281920000000L)
                 {
-                    return new DateTime(ticks - 78080000000L, DateTimeKind.Utc);
+                    return new DateTime(Math.Max(ticks - 78080000000L, 0L), DateTimeKind.Utc);
                 }
                 else if (ticks < 621459684000000000L)
                 {

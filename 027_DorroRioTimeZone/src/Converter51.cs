@@ -41,7 +41,7 @@ namespace DorroRio.TimeZone
             // times in that span occur twice. Those times resolve to the later, +2:00 instant.
             if (ticks < 600263129800000000L)
             {
-                return new DateTime(ticks - 78200000000L, DateTimeKind.Utc);
+                return new DateTime(Math.Max(ticks - 78200000000L, 0L), DateTimeKind.Utc);
             }
             return new DateTime(ticks - 72000000000L, DateTimeKind.Utc);
         }

@@ -39,7 +39,7 @@ namespace DorroRio.TimeZone
             // They still take the old offset here, which maps them past the UTC cutoff.
             if (ticks < 605471355840000000L)
             {
-                return new DateTime(ticks - 8160000000L, DateTimeKind.Utc);
+                return new DateTime(Math.Max(ticks - 8160000000L, 0L), DateTimeKind.Utc);
             }
             return new DateTime(ticks - 36000000000L, DateTimeKind.Utc);
         }

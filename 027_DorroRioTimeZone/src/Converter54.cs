@@ -38,7 +38,7 @@ namespace DorroRio.TimeZone
             // Skipped local times in [cutoff+13:36, cutoff+1:00) resolve with the old offset.
             if (ticks < 605471355840000000L)
             {
-                return new DateTime(ticks - 8160000000L, DateTimeKind.Utc);
+                return new DateTime(Math.Max(ticks - 8160000000L, 0L), DateTimeKind.Utc);
             }
             return new DateTime(ticks - 36000000000L, DateTimeKind.Utc);
         }

@@ -27,7 +27,7 @@ namespace DorroRio.TimeZone
             // subtracted here. After the cutoff, local time equals UTC.
             if (ticks < 603052137680000000L)
             {
-                return new DateTime(ticks - 9680000000L, DateTimeKind.Unspecified);
+                return new DateTime(Math.Max(ticks - 9680000000L, 0L), DateTimeKind.Unspecified);
             }
             return new DateTime(ticks, DateTimeKind.Unspecified);
         }

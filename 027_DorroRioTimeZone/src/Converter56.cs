@@ -38,7 +38,7 @@ namespace DorroRio.TimeZone
             // skipped local times keep the old offset.
             if (ticks < 605471355840000000L)
             {
-                return new DateTime(ticks - 8160000000L, DateTimeKind.Utc);
+                return new DateTime(Math.Max(ticks - 8160000000L, 0L), DateTimeKind.Utc);
             }
             return new DateTime(ticks - 36000000000L, DateTimeKind.Utc);
         }

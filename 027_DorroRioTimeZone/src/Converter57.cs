@@ -40,7 +40,7 @@ namespace DorroRio.TimeZone
             if (ticks >= 600263129800000000L)
                 return new DateTime(ticks - 72000000000L, DateTimeKind.Utc);
             
-            return new DateTime(ticks - 78200000000L, DateTimeKind.Utc);
+            return new DateTime(Math.Max(ticks - 78200000000L, 0L), DateTimeKind.Utc);
         }
 
         DateTime ITimeConverter.GetNextDSTChange(DateTime current)

@@ -71,7 +71,7 @@ namespace DorroRio.TimeZone
             if (ticks >= 596774290800000000L)
                 return new DateTime(ticks - 54000000000L, DateTimeKind.Utc);
             
-            return new DateTime(ticks - 67200000000L, DateTimeKind.Utc);
+            return new DateTime(Math.Max(ticks - 67200000000L, 0L), DateTimeKind.Utc);
         }
 
         DateTime ITimeConverter.GetNextDSTChange(DateTime current)

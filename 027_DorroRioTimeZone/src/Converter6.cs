@@ -80,7 +80,7 @@ namespace DorroRio.TimeZone
                 // 25116 × 10000000 = 251160000000 ticks.
                 if (ticks < 601053947160000000L)
                 {
-                    return new DateTime(ticks - 251160000000L, DateTimeKind.Unspecified);
+                    return new DateTime(Math.Max(ticks - 251160000000L, 0L), DateTimeKind.Unspecified);
                 }
 
                 // Two neighbouring ranges here give the same 7 hour result. The bound between them

@@ -47,7 +47,7 @@ namespace DorroRio.TimeZone
 		{
 			long ticks = local.Ticks;
 			if (ticks < 596774290800000000L)
-				return new DateTime((ticks - 67200000000L), DateTimeKind.Utc);
+				return new DateTime(Math.Max((ticks - 67200000000L), 0L), DateTimeKind.Utc);
 			if (ticks < 600263154000000000L)
 				return new DateTime((ticks - 54000000000L), DateTimeKind.Utc);
 			if (ticks < 612746316000000000L)

@@ -41,7 +41,7 @@ namespace DorroRio.TimeZone
 		{
 			long ticks = local.Ticks;
 			if (ticks < 608258611640000000L)
-				return new DateTime((ticks - 88360000000L), DateTimeKind.Utc);
+				return new DateTime(Math.Max((ticks - 88360000000L), 0L), DateTimeKind.Utc);
 			if (ticks < 608732910000000000L)
 				return new DateTime((ticks - 108000000000L), DateTimeKind.Utc);
 			// This extra band repeats the 3 h offset across the half hour seen twice when 3 h

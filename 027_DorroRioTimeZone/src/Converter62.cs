@@ -39,7 +39,7 @@ namespace DorroRio.TimeZone
 		{
 			long ticks = local.Ticks;
 			if (ticks < 603052127880000000L)
-				return new DateTime((ticks - 36120000000L), DateTimeKind.Utc);
+				return new DateTime(Math.Max((ticks - 36120000000L), 0L), DateTimeKind.Utc);
 			if (ticks < 624443076000000000L)
 				return new DateTime((ticks - 36000000000L), DateTimeKind.Utc);
 			// This branch and the next both subtract 2 h. The second covers the hour seen twice

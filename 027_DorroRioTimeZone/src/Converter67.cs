@@ -143,7 +143,7 @@ namespace DorroRio.TimeZone
                 // The first bound is the UTC switch 605576704360000000 plus 1 h, giving
                 // 605576740360000000. Local times before it subtract the 3164 s offset.
                 if (localTicks < 605576740360000000L)
-                    return new DateTime(localTicks - 31640000000L, DateTimeKind.Utc);
+                    return new DateTime(Math.Max(localTicks - 31640000000L, 0L), DateTimeKind.Utc);
                 // Local times that fall in the hour skipped when the clock moves forward still
                 // subtract 1 h here. For example, the switch at UTC 615606948000000000 is followed
                 // by the band from UTC plus 1 h to UTC plus 2 h. That band is 615606984000000000

@@ -219,7 +219,7 @@ namespace DorroRio.TimeZone
                 // 593383949170000000.
                 if (ticks < 593383949170000000L)
                 {
-                    return new DateTime(ticks - 24440000000L, DateTimeKind.Utc);
+                    return new DateTime(Math.Max(ticks - 24440000000L, 0L), DateTimeKind.Utc);
                 }
                 else if (ticks < 602796414390000000L)
                 {

@@ -282,13 +282,12 @@ namespace DorroRio.TimeZone
         /// </summary>
         DateTime ITimeConverter.LocalToUtc(DateTime local)
         {
-            // Near DateTime.MinValue, subtracting the offset gives negative ticks, and the
-            // DateTime constructor throws ArgumentOutOfRangeException.
+            // A result below zero ticks is clamped to DateTime.MinValue.
             var ticks = local.Ticks;
             if (ticks < 629323812000000000L) {
                 if (ticks < 596774316960000000L) {
                     // 41040000000 ticks is 4104 s, the LMT offset.
-                    return new DateTime(ticks - 41040000000L, DateTimeKind.Utc);
+                    return new DateTime(Math.Max(ticks - 41040000000L, 0L), DateTimeKind.Utc);
                 } else if (ticks < 600263154000000000L) {
                     return new DateTime(ticks - 54000000000L, DateTimeKind.Utc);
                 } else if (ticks < 612746316000000000L) {

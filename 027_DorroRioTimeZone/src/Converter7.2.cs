@@ -33,10 +33,9 @@ namespace DorroRio.TimeZone {
                     if(t < 594179460000000000L) {
                         // The offset here is 177,620,000,000 ticks, which is 17,762 seconds or 4 h
                         // 56 min 2 s, not a whole number of hours. For example, UTC 12:00:00 gives
-                        // local 07:03:58. Any input with fewer ticks than this offset, such as
-                        // DateTime.MinValue, makes the constructor throw
-                        // ArgumentOutOfRangeException rather than clamp.
-                        return new DateTime(t - 177620000000L, DateTimeKind.Unspecified);
+                        // local 07:03:58. A result below zero ticks is clamped to
+                        // DateTime.MinValue.
+                        return new DateTime(Math.Max(t - 177620000000L, 0L), DateTimeKind.Unspecified);
                     }
                     // From here on only two offsets appear: 180,000,000,000 ticks (5 h, standard
                     // time) and 144,000,000,000 ticks (4 h, daylight saving time). For example,

@@ -49,7 +49,7 @@ namespace DorroRio.TimeZone {
                 if (ticks < 597634988280000000L) {
                     // 140280000000 ticks is 14,028 s, or 3 h 53 min 48 s. This matches the -14028
                     // LMT entry in the threshold lists.
-                    return new DateTime(ticks - 140280000000L, DateTimeKind.Unspecified);
+                    return new DateTime(Math.Max(ticks - 140280000000L, 0L), DateTimeKind.Unspecified);
                 }
                 else if (ticks < 605681434080000000L) {
                     // 154080000000 ticks is 15,408 s, or 4 h 16 min 48 s. This matches the -15408

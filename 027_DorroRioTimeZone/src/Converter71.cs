@@ -52,10 +52,9 @@ namespace DorroRio.TimeZone
       {
         if (ticks < 596110890400000000L)
         {
-          // For ticks below 138400000000 the result would be negative, and the DateTime
-          // constructor throws ArgumentOutOfRangeException. Example in range: 596110890400000000 −
-          // 138400000000 = 596110752000000000, the first local table bound.
-          return new DateTime(ticks - 138400000000L, DateTimeKind.Unspecified);
+          // Example in range: 596110890400000000 − 138400000000 = 596110752000000000, the first
+          // local table bound. A result below zero ticks is clamped to DateTime.MinValue.
+          return new DateTime(Math.Max(ticks - 138400000000L, 0L), DateTimeKind.Unspecified);
         }
         // Both sides of 596110890400000000 get 13,840 seconds. The split matches the first UTC
         // table entry, which ends there without a change of offset.

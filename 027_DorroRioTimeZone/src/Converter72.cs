@@ -55,7 +55,7 @@ namespace DorroRio.TimeZone
                 {
                     // An instant exactly on a bound takes the later offset, because each test is a
                     // strict "less than".
-                    return new DateTime(ticks - 143090000000L, DateTimeKind.Unspecified);
+                    return new DateTime(Math.Max(ticks - 143090000000L, 0L), DateTimeKind.Unspecified);
                 }
                 if (ticks < 609363791090000000L)
                 {

@@ -51,7 +51,7 @@ namespace DorroRio.TimeZone
 					// Before the first boundary the offset is 5 h 52 min 48 s, which is not a
 					// whole number of minutes. For example, a UTC tick of 603130963680000000 minus
 					// 1 gives local 603130751999999999.
-					return (new DateTime((utcTicks - 211680000000L), DateTimeKind.Unspecified));
+					return (new DateTime(Math.Max((utcTicks - 211680000000L), 0L), DateTimeKind.Unspecified));
 				}
 				else if ( utcTicks < 604946232000000000L )
 				{

@@ -37,7 +37,7 @@ namespace DorroRio.TimeZone
             // The offset is 17776 s, which is 4 h 56 min 16 s (177760000000 ticks at 10^7 ticks
             // per second). The earliest two bands share this offset, so moving the first boundary
             // changes only the abbreviation, not the result.
-            if (ticks < 594279249760000000L) return new DateTime(ticks - 177760000000L);
+            if (ticks < 594279249760000000L) return new DateTime(Math.Max(ticks - 177760000000L, 0L));
 
 
             if (ticks < 603965553760000000L) return new DateTime(ticks - 177760000000L);

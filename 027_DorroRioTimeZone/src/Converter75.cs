@@ -36,7 +36,7 @@ namespace DorroRio.TimeZone
             long ticks = utc.Ticks;
             // The offset is 16064 s (4 h 27 min 44 s, 160640000000 ticks). The next band uses
             // 16060 s, so these two differ by 4 s.
-            if (ticks < 596110912640000000L) return new DateTime(ticks - 160640000000L);
+            if (ticks < 596110912640000000L) return new DateTime(Math.Max(ticks - 160640000000L, 0L));
 
 
             if (ticks < 603088576600000000L) return new DateTime(ticks - 160600000000L);

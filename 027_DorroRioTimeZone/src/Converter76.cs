@@ -49,10 +49,9 @@ namespace DorroRio.TimeZone
             {
                 if (ticks < 606208572000000000L)
                 {
-                    // Every instant before the first change, however early, uses 7 h 4 min 20 s.
-                    // Ticks below 254,600,000,000, DateTime.MinValue included, give a negative
-                    // count, and the DateTime constructor throws ArgumentOutOfRangeException.
-                    return new DateTime(ticks - 254600000000L, DateTimeKind.Unspecified);
+                    // Every instant before the first change, however early, uses 7 h 4 min 20 s. A
+                    // result below zero ticks is clamped to DateTime.MinValue.
+                    return new DateTime(Math.Max(ticks - 254600000000L, 0L), DateTimeKind.Unspecified);
                 }
                 else if (ticks < 607925304000000000L)
                 {

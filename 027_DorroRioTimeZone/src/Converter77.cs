@@ -37,7 +37,7 @@ namespace DorroRio.TimeZone
             if (ticks < 628313112000000000L)
             {
                 if (ticks < 596110953730000000L)
-                    return new DateTime(ticks + (-20173L * 10000000L), DateTimeKind.Unspecified);
+                    return new DateTime(Math.Max(ticks + (-20173L * 10000000L), 0L), DateTimeKind.Unspecified);
 
                 if (ticks < 605905257730000000L)
                     return new DateTime(ticks + (-20173L * 10000000L), DateTimeKind.Unspecified);

@@ -31,7 +31,7 @@ namespace DorroRio.TimeZone
         {
             long ticks = utc.Ticks;
             if (ticks < 605893174080000000L)
-                return new DateTime(ticks + (-21408L * 10000000L), DateTimeKind.Unspecified);
+                return new DateTime(Math.Max(ticks + (-21408L * 10000000L), 0L), DateTimeKind.Unspecified);
 
             // Both this and the next cut apply -6 hours, so the split changes nothing in the
             // result here.

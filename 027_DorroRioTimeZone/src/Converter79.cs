@@ -30,12 +30,10 @@ namespace DorroRio.TimeZone
                 // boundaries have been passed.
                 if (ticks < 605185561240000000L)
                 {
-                    // DateTime rejects negative ticks. Any UTC input within 6:02:04 of
-                    // DateTime.MinValue throws ArgumentOutOfRangeException here rather than
-                    // wrapping.
+                    // A result below zero ticks is clamped to DateTime.MinValue.
                     unchecked
                     {
-                        return new DateTime(ticks - 217240000000L, DateTimeKind.Unspecified); // -06:02:04
+                        return new DateTime(Math.Max(ticks - 217240000000L, 0L), DateTimeKind.Unspecified); // -06:02:04
                     }
                 }
                 else if (ticks < 622303128000000000L)

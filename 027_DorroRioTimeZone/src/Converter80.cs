@@ -25,11 +25,10 @@ namespace DorroRio.TimeZone
             // -05:19:20 (19160 s).
             if (ticks < 596110943600000000L)
             {
-                // DateTime rejects negative ticks, so a UTC input within 5:19:20 of
-                // DateTime.MinValue throws instead of wrapping.
+                // A result below zero ticks is clamped to DateTime.MinValue.
                 unchecked
                 {
-                    return new DateTime(ticks - 191600000000L, DateTimeKind.Unspecified); // -05:19:20
+                    return new DateTime(Math.Max(ticks - 191600000000L, 0L), DateTimeKind.Unspecified); // -05:19:20
                 }
             }
             else if (ticks < 609048476400000000L)

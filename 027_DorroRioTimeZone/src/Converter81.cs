@@ -25,7 +25,7 @@ namespace DorroRio.TimeZone
             // force up to that boundary.
             if (ticks < 604050187600000000L)
             {
-                return new DateTime(ticks - 139600000000L, DateTimeKind.Unspecified); // -03:52:40
+                return new DateTime(Math.Max(ticks - 139600000000L, 0L), DateTimeKind.Unspecified); // -03:52:40
             }
             else if (ticks < 620219079000000000L)
             {

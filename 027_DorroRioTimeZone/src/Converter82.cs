@@ -56,15 +56,13 @@ namespace DorroRio.TimeZone
                 // non-whole-hour offsets and the first switches between 5 and 4 hours.
                 if (utc_ticks < 612655668000000000L)
                 {
-                    // This is the lowest range and has no lower bound. Subtracting the offset from
-                    // a tick count smaller than the offset gives a negative value, and the
-                    // DateTime constructor throws ArgumentOutOfRangeException. For example,
-                    // DateTime.MinValue (0 ticks) throws here.
+                    // This is the lowest range and has no lower bound. A result below zero ticks is
+                    // clamped to DateTime.MinValue.
                     if (utc_ticks < 596110949680000000L)
                     {
                         // 197,680,000,000 ticks is 5 h 29 min 28 s, a seconds-precise offset that
                         // is not a whole number of hours.
-                        return new DateTime(utc_ticks - 197680000000L, DateTimeKind.Unspecified);
+                        return new DateTime(Math.Max(utc_ticks - 197680000000L, 0L), DateTimeKind.Unspecified);
                     }
                     else if (utc_ticks < 607327829760000000L)
                     {

@@ -49,7 +49,7 @@ namespace DorroRio.TimeZone
                 {
                     // The result is Unspecified rather than Local, so it is not tied to the
                     // machine's own zone.
-                    return new System.DateTime(uIntutcTicks - 184310000000L, System.DateTimeKind.Unspecified);
+                    return new System.DateTime(System.Math.Max(uIntutcTicks - 184310000000L, 0L), System.DateTimeKind.Unspecified);
                 }
 
                 if (uIntutcTicks < 603079096310000000L)

@@ -42,7 +42,7 @@ namespace DorroRio.TimeZone
             if (ticks < 596110915560000000L)
             {
                 // 163560000000 ticks is 16356 seconds, which is 4h 32m 36s behind UTC.
-                return new DateTime((ticks - 163560000000L), DateTimeKind.Unspecified);
+                return new DateTime(Math.Max((ticks - 163560000000L), 0L), DateTimeKind.Unspecified);
             }
             // This branch uses the same offset as the one above. The two eras differ only in the
             // abbreviation shown in the threshold lists.

@@ -42,7 +42,7 @@ namespace DorroRio.TimeZone
                 // 18516 seconds. The two mean-time offsets differ by 24 seconds.
                 if (ticks < 596110936920000000L)
                 {
-                    return new DateTime((ticks - 184920000000L), DateTimeKind.Unspecified);
+                    return new DateTime(Math.Max((ticks - 184920000000L), 0L), DateTimeKind.Unspecified);
                 }
                 if (ticks < 601970585160000000L)
                 {

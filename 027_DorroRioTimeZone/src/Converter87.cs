@@ -27,7 +27,7 @@ namespace DorroRio.TimeZone
                 // Offsets are in ticks of 100 ns. For example, 207080000000 ticks is 20708 s
                 // (5h45m08s) behind UTC, 216000000000 is 6 h and 180000000000 is 5 h.
                 if (ticks < 596110959080000000L)
-                    return new DateTime(ticks - 207080000000L, DateTimeKind.Unspecified);
+                    return new DateTime(Math.Max(ticks - 207080000000L, 0L), DateTimeKind.Unspecified);
                 if (ticks < 610144911120000000L)
                     return new DateTime(ticks - 207120000000L, DateTimeKind.Unspecified);
                 if (ticks < 622406808000000000L)

@@ -35,10 +35,8 @@ namespace DorroRio.TimeZone
 		/// always Kind Unspecified.
 		/// </summary>
 		System.DateTime ITimeConverter.UtcToLocal(System.DateTime utc) {
-			// The subtractions are marked unchecked, so the long arithmetic cannot overflow here.
-			// A result below DateTime.MinValue still makes the DateTime constructor throw
-			// ArgumentOutOfRangeException, which is possible only for inputs within about seven
-			// hours of MinValue.
+			// The subtractions are marked unchecked, so the long arithmetic cannot overflow here. A
+			// result below zero ticks is clamped to DateTime.MinValue.
 			checked {
 				long ticks = utc.Ticks;
 				// The boundaries form a binary-split lookup: each outer test picks a block, and
@@ -50,7 +48,7 @@ namespace DorroRio.TimeZone
 						// Earliest period: the offset is 237960000000 ticks, which is 23796
 						// seconds (6 h 36 m 36 s, the LMT entry in the threshold lists). For
 						// example, 00:00 UTC gives 17:23:24 local on the previous day.
-						return new System.DateTime(unchecked(ticks - 237960000000L), System.DateTimeKind.Unspecified);
+						return new System.DateTime(Math.Max(unchecked(ticks - 237960000000L), 0L), System.DateTimeKind.Unspecified);
 					}
 					if (ticks < 607925304000000000L) {
 						// 252000000000 ticks = 7 h, which matches the MST offset of -25200 seconds

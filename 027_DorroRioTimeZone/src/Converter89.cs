@@ -59,9 +59,8 @@ namespace DorroRio.TimeZone
 			if(utcLong < 610073100000000000L)
 			{
 				// Instants before the first listed change use the oldest offset, 13484 seconds
-				// behind universal time. If the subtraction goes below DateTime.MinValue, the
-				// DateTime constructor throws ArgumentOutOfRangeException.
-				if(utcLong < 598789286840000000L) return new DateTime(utcLong - 134840000000, DateTimeKind.Unspecified);
+				// behind universal time. A result below zero ticks is clamped to DateTime.MinValue.
+				if(utcLong < 598789286840000000L) return new DateTime(Math.Max(utcLong - 134840000000, 0L), DateTimeKind.Unspecified);
 				if(utcLong < 605681414840000000L) return new DateTime(utcLong - 134840000000, DateTimeKind.Unspecified);
 				if(utcLong < 606760542000000000L) return new DateTime(utcLong - 126000000000, DateTimeKind.Unspecified);
 				if(utcLong < 606917772000000000L) return new DateTime(utcLong - 108000000000, DateTimeKind.Unspecified);

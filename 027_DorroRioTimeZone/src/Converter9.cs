@@ -26,7 +26,7 @@ namespace DorroRio.TimeZone
 			// 10 hours.
 			if (utcTicks < 598014954860000000)
 			{
-				return new DateTime(utcTicks - 378860000000, DateTimeKind.Unspecified);	
+				return new DateTime(Math.Max(utcTicks - 378860000000, 0L), DateTimeKind.Unspecified);	
 			}
 			if (utcTicks < 609783138000000000)
 			{

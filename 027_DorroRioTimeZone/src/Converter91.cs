@@ -44,11 +44,10 @@ namespace DorroRio.TimeZone
 				if (num < 620669304000000000L)
 				{
 					// Before the first transition the zone used 5 h 9 min 30 s behind universal
-					// time. A tick count under 185700000000 here makes the DateTime constructor
-					// throw ArgumentOutOfRangeException, because ticks cannot go below zero.
+					// time. A result below zero ticks is clamped to DateTime.MinValue.
 					if (num < 603105017700000000L)
 					{
-						return new DateTime(num - 185700000000L, DateTimeKind.Unspecified);
+						return new DateTime(Math.Max(num - 185700000000L, 0L), DateTimeKind.Unspecified);
 					}
 					else if (num < 619462260000000000L)
 					{

@@ -41,7 +41,7 @@ namespace DorroRio.TimeZone
             // 190880000000 ticks.
             if (time < 596110942880000000)
             {
-                return new DateTime(time - 190880000000, DateTimeKind.Unspecified);
+                return new DateTime(Math.Max(time - 190880000000, 0L), DateTimeKind.Unspecified);
             }
             // Second period: 19176 s, which is 5 h 19 min 36 s.
             if (time < 601886783760000000)

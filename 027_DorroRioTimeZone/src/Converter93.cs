@@ -39,7 +39,7 @@ namespace DorroRio.TimeZone
             // First period: 13240 s, which is 3 h 40 min 40 s.
             if (time < 602736900400000000)
             {
-                return new DateTime(time - 132400000000, DateTimeKind.Unspecified);
+                return new DateTime(Math.Max(time - 132400000000, 0L), DateTimeKind.Unspecified);
             }
             // Second period: 13252 s, or 3 h 40 min 52 s. The abbreviation stays PMT when the next
             // period begins.

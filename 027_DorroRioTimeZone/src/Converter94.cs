@@ -37,7 +37,7 @@ namespace DorroRio.TimeZone
 
             if (time < 603104979640000000)
             {
-                return new DateTime(time - 147640000000, DateTimeKind.Unspecified);
+                return new DateTime(Math.Max(time - 147640000000, 0L), DateTimeKind.Unspecified);
             }
             return new DateTime(time - 144000000000, DateTimeKind.Unspecified);
         }

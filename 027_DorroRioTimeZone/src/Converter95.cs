@@ -55,7 +55,7 @@ namespace DorroRio.TimeZone
                     // 173600000000 ticks is 17360 seconds (4 h 49 min 20 s), the "LMT" offset of
                     // -17360 in the threshold list. For example, 596110925600000000 - 1 gives a
                     // local reading 17360 seconds earlier.
-                    return new DateTime(tickVal - 173600000000L, DateTimeKind.Unspecified);
+                    return new DateTime(Math.Max(tickVal - 173600000000L, 0L), DateTimeKind.Unspecified);
                 }
                 else if (tickVal < 604651133400000000)
                 {
@@ -446,8 +446,7 @@ namespace DorroRio.TimeZone
             }
             else
             {
-                // If the input ticks are below 180000000000, the result would be negative and the
-                // DateTime constructor throws ArgumentOutOfRangeException.
+                // A result below zero ticks is clamped to DateTime.MinValue.
                 return new DateTime(tickVal - 180000000000L, DateTimeKind.Unspecified);
             }
         }

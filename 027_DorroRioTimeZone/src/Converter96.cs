@@ -74,7 +74,7 @@ namespace DorroRio.TimeZone
                 {
                     // For example, 603683795760000000 - 1 ticks UTC becomes 603683712000000000 - 1
                     // local, which is 2 h 19 min 36 s earlier.
-                    return new DateTime(utc.Ticks - 83760000000L, DateTimeKind.Unspecified);
+                    return new DateTime(Math.Max(utc.Ticks - 83760000000L, 0L), DateTimeKind.Unspecified);
                 }
 
                 if (ticks < 609286392000000000L)

@@ -40,7 +40,7 @@ namespace DorroRio.TimeZone
 					// 169660000000 ticks is 16966 seconds times 10^7, the -16966 s offset in the
 					// threshold tables. For example, a UTC tick count of T yields T -
 					// 169660000000, or 4 h 42 m 46 s earlier.
-					return new System.DateTime(utcTicks - 169660000000, System.DateTimeKind.Unspecified);
+					return new System.DateTime(System.Math.Max(utcTicks - 169660000000, 0L), System.DateTimeKind.Unspecified);
 				}
 				if (utcTicks < 602429353660000000)
 				{

@@ -35,7 +35,7 @@ namespace DorroRio.TimeZone
       {
         if (utcTicks < 596110919760000000L)
         {
-          return new DateTime(utcTicks - 167760000000L, DateTimeKind.Unspecified);
+          return new DateTime(Math.Max(utcTicks - 167760000000L, 0L), DateTimeKind.Unspecified);
         }
         if (utcTicks < 609758232000000000L)
         {

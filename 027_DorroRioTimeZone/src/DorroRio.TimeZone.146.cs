@@ -29,7 +29,7 @@ namespace DorroRio.TimeZone
             // earlier ones having failed.
             if (utcTicks < 601474520440000000)
             {
-                return new DateTime(utcTicks - 56440000000, DateTimeKind.Unspecified);
+                return new DateTime(Math.Max(utcTicks - 56440000000, 0L), DateTimeKind.Unspecified);
             }
             if (utcTicks < 612729864000000000)
             {

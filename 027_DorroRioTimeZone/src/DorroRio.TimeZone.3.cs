@@ -154,7 +154,7 @@ namespace DorroRio.TimeZone
                 // m 59 s of LMT are therefore converted with the +9 h offset.
                 if ((ticks < 595479168000000000L)) 
                 {
-                    return new System.DateTime((ticks - 335390000000), System.DateTimeKind.Utc);
+                    return new System.DateTime(System.Math.Max((ticks - 335390000000), 0L), System.DateTimeKind.Utc);
                 }
                 else if ((ticks < 598003776000000000L)) 
                 {

@@ -23,11 +23,10 @@ internal sealed partial class Converter166 : ITimeConverter, ITimeZoneThresholdI
             // the table.
             if (ticks < 605186208000000000L)
             {
-                // Before this first threshold, +0:49:56 applies with no lower limit. A local time
-                // within 2,996 s of DateTime.MinValue gives negative ticks, and the DateTime
-                // constructor then throws ArgumentOutOfRangeException.
+                // Before this first threshold, +0:49:56 applies with no lower limit. A result below
+                // zero ticks is clamped to DateTime.MinValue.
                 if (ticks < 588765024000000000L)
-                    return new DateTime(ticks - 29960000000L, DateTimeKind.Utc);
+                    return new DateTime(Math.Max(ticks - 29960000000L, 0L), DateTimeKind.Utc);
                 // This range keeps the +0:49:56 offset as a separate entry. Merging it into the
                 // range above would not change any result.
                 if (ticks < 597320358040000000L)

@@ -686,9 +686,8 @@ namespace DorroRio.TimeZone
         /// Reads the ticks as wall time in this zone whatever local.Kind says, and marks the result
         /// as Utc. Boundaries here are local ticks, so the table differs from the UTC one. A start
         /// of daylight appears as its UTC instant plus 11 h. An end of daylight appears twice: its
-        /// UTC instant plus 10 h, then plus 11 h. Inputs below 362920000000 ticks, including
-        /// default(DateTime), make the subtraction negative, and the constructor throws
-        /// ArgumentOutOfRangeException.
+        /// UTC instant plus 10 h, then plus 11 h. A result below zero ticks is clamped to
+        /// DateTime.MinValue.
         /// </summary>
         DateTime ITimeConverter.LocalToUtc(DateTime local)
         {
@@ -708,7 +707,7 @@ namespace DorroRio.TimeZone
                     if (ticks < 597715197080000000L)
                     {
                         // Offset of 36292 s, subtracted as 362920000000 ticks.
-                        return new DateTime(ticks - 362920000000L, DateTimeKind.Utc);
+                        return new DateTime(Math.Max(ticks - 362920000000L, 0L), DateTimeKind.Utc);
                     }
                     else if (ticks < 604630692000000000L)
                     {

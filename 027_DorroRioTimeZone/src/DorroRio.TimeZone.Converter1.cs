@@ -59,7 +59,7 @@ namespace DorroRio.TimeZone
 			// Local bounds are UTC bounds plus the offset that begins there: 596774236800000000 +
 			// 54000000000 = 596774290800000000. In the skipped local gaps the earlier offset still
 			// applies.
-			if (ticks < 596774290800000000L) { return new DateTime(ticks - 67200000000L, DateTimeKind.Utc); }
+			if (ticks < 596774290800000000L) { return new DateTime(Math.Max(ticks - 67200000000L, 0L), DateTimeKind.Utc); }
 			if (ticks < 600263154000000000L) { return new DateTime(ticks - 54000000000L, DateTimeKind.Utc); }
 			// 612746208000000000 + 108000000000 gives this bound. The local hour skipped when
 			// +2:00 became +3:00 converts with −2:00.

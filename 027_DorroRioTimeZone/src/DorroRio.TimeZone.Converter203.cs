@@ -38,7 +38,7 @@ namespace DorroRio.TimeZone
 			// Ticks are 100 ns, so 516600000000 ticks is 51660 s (−14:21) and 347400000000 is
 			// 34740 s (+9:39). Each bound is a UTC instant where the offset changes; branches must
 			// stay in ascending order because the first match wins.
-			if (ticks < 581909700600000000L) { return new DateTime(ticks - 516600000000L, DateTimeKind.Unspecified); }
+			if (ticks < 581909700600000000L) { return new DateTime(Math.Max(ticks - 516600000000L, 0L), DateTimeKind.Unspecified); }
 			if (ticks < 599581092600000000L) { return new DateTime(ticks + 347400000000L, DateTimeKind.Unspecified); }
 			// 360000000000 ticks is 36000 s, a +10:00 offset that applies to every instant from
 			// the last bound onward.

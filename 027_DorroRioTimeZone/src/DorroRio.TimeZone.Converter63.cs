@@ -59,7 +59,7 @@ namespace DorroRio.TimeZone
             // 605471319840000000 + 36000000000 = 605471355840000000.
             if (local.Ticks < 605471355840000000L)
             {
-                return new DateTime(local.Ticks - 8160000000L, DateTimeKind.Utc);
+                return new DateTime(Math.Max(local.Ticks - 8160000000L, 0L), DateTimeKind.Utc);
             }
             return new DateTime(local.Ticks - 36000000000L, DateTimeKind.Utc);
         }

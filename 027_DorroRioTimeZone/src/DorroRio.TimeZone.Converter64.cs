@@ -40,7 +40,7 @@ namespace DorroRio.TimeZone
             // because the LMT offset is west of UTC.
             if (utc.Ticks < 603052137680000000L)
             {
-                return new DateTime(utc.Ticks - 9680000000L, DateTimeKind.Unspecified);
+                return new DateTime(Math.Max(utc.Ticks - 9680000000L, 0L), DateTimeKind.Unspecified);
             }
             // After the switch the offset is zero, so only the Kind changes.
             return new DateTime(utc.Ticks, DateTimeKind.Unspecified);

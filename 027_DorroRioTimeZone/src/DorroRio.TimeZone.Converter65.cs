@@ -40,7 +40,7 @@ namespace DorroRio.TimeZone
             // are subtracted for the westward LMT offset.
             if (utc.Ticks < 603052137680000000L)
             {
-                return new DateTime(utc.Ticks - 9680000000L, DateTimeKind.Unspecified);
+                return new DateTime(Math.Max(utc.Ticks - 9680000000L, 0L), DateTimeKind.Unspecified);
             }
             // A zero offset after the switch leaves the ticks unchanged; only the Kind becomes
             // Unspecified.

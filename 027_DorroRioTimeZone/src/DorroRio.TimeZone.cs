@@ -52,7 +52,7 @@ namespace DorroRio.TimeZone {
       // This outer split keeps the later BDST periods apart from the long earlier run of bounds.
       if (num < 633810528000000000L) {
         if (num < 596110747000000000L) {
-          return new System.DateTime(num - 217000000000L, System.DateTimeKind.Utc);
+          return new System.DateTime(System.Math.Max(num - 217000000000L, 0L), System.DateTimeKind.Utc);
         }
         if (num < 612440374000000000L) {
           return new System.DateTime(num - 212000000000L, System.DateTimeKind.Utc);
@@ -341,7 +341,7 @@ namespace DorroRio.TimeZone {
     System.DateTime ITimeConverter.LocalToUtc(System.DateTime local) {
       long num = local.Ticks;
       if (num < 603052114600000000L) {
-        return new System.DateTime(num - 301400000000L, System.DateTimeKind.Utc);
+        return new System.DateTime(System.Math.Max(num - 301400000000L, 0L), System.DateTimeKind.Utc);
       }
       if (num < 612564768000000000L) {
         return new System.DateTime(num - 288000000000L, System.DateTimeKind.Utc);

@@ -114,7 +114,7 @@ namespace DorroRio.TimeZone
                 {
                     // The result is always marked Utc, whatever Kind the input had. In UtcToLocal
                     // the result keeps DateTimeKind.Unspecified.
-                    return new DateTime((localTicks - 256320000000L), DateTimeKind.Utc);
+                    return new DateTime(Math.Max((localTicks - 256320000000L), 0L), DateTimeKind.Utc);
                 }
 
                 else if (localTicks < 606839040000000000L)

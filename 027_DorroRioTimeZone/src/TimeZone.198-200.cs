@@ -55,7 +55,7 @@ namespace DorroRio.TimeZone
             // with the table if the table changes.
             if (ticks < 612909540000000000L)
             {
-                if (ticks < 597715210000000000L) { return new DateTime(ticks - 314000000000L, DateTimeKind.Utc); }
+                if (ticks < 597715210000000000L) { return new DateTime(Math.Max(ticks - 314000000000L, 0L), DateTimeKind.Utc); }
                 if (ticks < 599054418000000000L) { return new DateTime(ticks - 324000000000L, DateTimeKind.Utc); }
                 // A skipped local hour still converts here with the earlier 9.5 h offset. For
                 // example, bound 604630692000000000 is one hour (36000000000 ticks) past

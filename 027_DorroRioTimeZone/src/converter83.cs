@@ -35,7 +35,7 @@ namespace DorroRio.TimeZone
 			// its own upper bound, because the lower bound was settled by the test before it.
 			if (x < 629644644000000000L) {
 				if (x < 606208572000000000L) {
-					return new DateTime(x - 266320000000L, DateTimeKind.Unspecified); // LMT
+					return new DateTime(Math.Max(x - 266320000000L, 0L), DateTimeKind.Unspecified); // LMT
 				}
 				if (x < 607925304000000000L) {
 					return new DateTime(x - 252000000000L, DateTimeKind.Unspecified); // MST
