@@ -32,6 +32,18 @@ namespace Proofs.Tests.PrintingDeployment
         }
 
         [Fact]
+        public void UpdatePrintConfigFile_DeploysTheWholeConfigurationWhereNoneIsInstalled()
+        {
+            var (output, error, dir) = Run(
+                "[xml]$c = '<configuration><SystemPulseSettings><FailedJobs Count=\"99\"/><CheckServiceHost SystemPulseURL=\"http://new/pulse\"/></SystemPulseSettings></configuration>'; " +
+                "Update-PrintConfigFile -ConfigToSave $c -InstallPath $PWD -ConfigurationType SystemPulse");
+
+            string saved = File.ReadAllText(Path.Combine(dir, "SystemPulse.config.xml"));
+            Assert.Contains("SystemPulseURL=\"http://new/pulse\"", saved);
+            Assert.Contains("Count=\"99\"", saved);
+        }
+
+        [Fact]
         public void UpdateFiles_CopiesTheHighestCompatibleVersionFolder_AndReplacesTheBcaWebFolder()
         {
             var (output, error, dir) = Run(
