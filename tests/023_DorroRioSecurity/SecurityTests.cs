@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Security.Cryptography.X509Certificates;
 using System.Text;
 using DorroRio.Security;
 using DorroRio.Security.Cryptography;
@@ -80,6 +81,24 @@ namespace Proofs.Tests.DorroRioSecurity
             string missing = Path.Combine(ProgramRunner.TempFolder("sign023"), "gone");
             Assert.EndsWith("File or folder: " + missing + ".", Assert.Throws<SignatureValidationException>(() => SignatureHelper.ValidateSignature(missing)).Message);
             Assert.EndsWith("File or folder: " + missing + ".", Assert.Throws<SignatureValidationException>(() => SignatureHelper.Sign(missing, missing)).Message);
+        }
+
+        // A CA and two certificates it issued to the same key, valid 2026-2126 and 2020-2021.
+        private const string TokenCa = "MIIBszCCARygAwIBAgIBATANBgkqhkiG9w0BAQsFADAUMRIwEAYDVQQDDAlQcm9vZnMgQ0EwIBcNMjYwMTAxMDAwMDAwWhgPMjEyNjAxMDEwMDAwMDBaMBQxEjAQBgNVBAMMCVByb29mcyBDQTCBnzANBgkqhkiG9w0BAQEFAAOBjQAwgYkCgYEAyRjVk5aYzYNULWoBnl9gIjfzJBLS1/pfjZe1RBs5c2CsRFj2moWXR/Jk0SBqRVzqPXVzuZb7Vq2cvv88ny21NfwN375BlOJLXf2APAlaDY4wwOLw006kI/3Hr5/YLjGTkzd0YmI9WJL0WYG3hraaWh3zXYMeArncxoeWOyOG/H0CAwEAAaMTMBEwDwYDVR0TAQH/BAUwAwEB/zANBgkqhkiG9w0BAQsFAAOBgQBpv8Jfg7Hc3owQhN9GcwylRVqyBpY55v57XSeqN1NT64iws/VbaDceFWgLqzXcQETxIPMg89/lAO6UIYGYw3ntKfaSaqtiP4RBH7akbI7m+WxerssW/hA9yf1izbAfVS8lAb9nqYmCM+YtCA0kKW8o0xxld99LQrlXp6HnEy3+XQ==";
+        private const string TokenCert = "MIIBoTCCAQqgAwIBAgIBAjANBgkqhkiG9w0BAQsFADAUMRIwEAYDVQQDDAlQcm9vZnMgQ0EwIBcNMjYwMTAxMDAwMDAwWhgPMjEyNjAxMDEwMDAwMDBaMBcxFTATBgNVBAMMDFByb29mcyB0b2tlbjCBnzANBgkqhkiG9w0BAQEFAAOBjQAwgYkCgYEAw+YGjGx3Vb3tjOPfMnc3ANNgHo/1E7k8qnjaJDa7OVBu5JH2SmSY2gt9wkjSPcbiD9hmnfb7CQF16USxx4mrUwBJq99ojNrACx3WVLM85/9rr8SJjWHnvWdu33aUjjGyTQqihO3Hvib0VC0E54+Wj3ka3NKqrvB2/hgkCgUQpBUCAwEAATANBgkqhkiG9w0BAQsFAAOBgQDIZs/KMiZFDslm0J3YyJgXTG8gRw4D5YrIzJrXiBTJUokg4yYd2gca7KTYtFiyOkawmZCcmQ3NdHWE2leZCXO0KKFeaXVqMs0KeMr6+pjTMGfJVl4PLA36Cykkg9C0Kbp8N1jCuuy+FvNowZfscxjfhPPZCR6Y2TB+qaf4wv7lRw==";
+        private const string ExpiredTokenCert = "MIIBnzCCAQigAwIBAgIBAzANBgkqhkiG9w0BAQsFADAUMRIwEAYDVQQDDAlQcm9vZnMgQ0EwHhcNMjAwMTAxMDAwMDAwWhcNMjEwMTAxMDAwMDAwWjAXMRUwEwYDVQQDDAxQcm9vZnMgdG9rZW4wgZ8wDQYJKoZIhvcNAQEBBQADgY0AMIGJAoGBAMPmBoxsd1W97Yzj3zJ3NwDTYB6P9RO5PKp42iQ2uzlQbuSR9kpkmNoLfcJI0j3G4g/YZp32+wkBdelEsceJq1MASavfaIzawAsd1lSzPOf/a6/EiY1h571nbt92lI4xsk0KooTtx74m9FQtBOePlo95GtzSqq7wdv4YJAoFEKQVAgMBAAEwDQYJKoZIhvcNAQELBQADgYEAPXzIKon+LbSwVCiJ/QX+LVmSifHeAbvo3sYlJ0rB5T4Ry4uD+HJDKhtWw26vYBB1p28GJHhjeSiUBvKHaFMPSqup6f91vdgZAq6gYzy2v3/knjvgpn2lOaUBcF8AR1eikpn4LXE97FfeSTvYNnJ1biGj7kaVweAAB+t6nC0AbzU=";
+
+        [Fact]
+        public void TokenSignatureHelper_TrustsTheSuppliedCa_ButNoExpiredCertificate()
+        {
+            string dir = ProgramRunner.TempFolder("token023"), ca = Path.Combine(dir, "ca.cer"), cert = Path.Combine(dir, "token.cer"), expired = Path.Combine(dir, "expired.cer");
+            File.WriteAllBytes(ca, Convert.FromBase64String(TokenCa));
+            File.WriteAllBytes(cert, Convert.FromBase64String(TokenCert));
+            File.WriteAllBytes(expired, Convert.FromBase64String(ExpiredTokenCert));
+
+            new TokenSignatureHelper(cert, caCertFilename: ca);
+            Assert.Throws<ArgumentException>(() => new TokenSignatureHelper(expired, caCertFilename: ca));
+            Assert.Throws<ArgumentException>(() => new TokenSignatureHelper(expired, false, X509RevocationMode.NoCheck));
         }
 
         [Fact]
