@@ -119,6 +119,21 @@ namespace Proofs.Tests.DorroRioTimeZone
         }
 
         [Fact]
+        public void MinimumDate_ConvertsInEveryZone_ClampedToTheMinimum()
+        {
+            Assert.Equal(DateTime.MinValue, ConverterCache.GetConverter("Europe/Sarajevo").LocalToUtc(DateTime.MinValue));
+            Assert.Equal(DateTime.MinValue, ConverterCache.GetConverter("America/Chicago").UtcToLocal(DateTime.MinValue));
+            var index = (System.Collections.Generic.Dictionary<string, int>)typeof(ConverterCache).Assembly
+                .GetType("DorroRio.TimeZone.TZNameIndex").GetMethod("CreateNameIndex").Invoke(null, null);
+            foreach (string zone in index.Keys)
+            {
+                ITimeConverter converter = ConverterCache.GetConverter(zone);
+                converter.UtcToLocal(DateTime.MinValue);
+                Assert.Equal(DateTimeKind.Utc, converter.GetNextDSTChange(DateTime.MinValue).Kind);
+            }
+        }
+
+        [Fact]
         public void EDate_WritesUtcInstantsAsTheZonesWallClock_AndReadsThemBack()
         {
             var utc = new DateTime(2021, 7, 15, 12, 0, 1, 5, DateTimeKind.Utc);
