@@ -70,6 +70,9 @@ namespace DorroRio.Security.Cryptography
 
 		private Byte[] BaseDecrypt(Byte[] cipherText)
 		{
+			if (cipherText.Length == 0)
+				return new Byte[] { };
+
 			Byte[] result;
 
 			var decryptor = _aes.CreateDecryptor();
