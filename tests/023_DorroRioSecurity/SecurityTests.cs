@@ -35,6 +35,15 @@ namespace Proofs.Tests.DorroRioSecurity
         }
 
         [Fact]
+        public void Aes_RoundTripsAnEmptyText()
+        {
+            byte[] key = KeyDerivation.AesGenerateKeyBytes(256);
+            Assert.Equal("", AES.Aes256DecryptString(AES.Aes256EncryptBase64("", key), key));
+            using (var crypt = new DBCommCrypt(key))
+                Assert.Equal("", crypt.Decrypt(crypt.Encrypt("")));
+        }
+
+        [Fact]
         public void KeyInfrastructure_SignsWithTheSavedKeyPairAndVerifies()
         {
             string server = "proofs-" + Guid.NewGuid().ToString("N");
