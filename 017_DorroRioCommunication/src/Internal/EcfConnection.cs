@@ -2765,8 +2765,20 @@ namespace DorroRio.Communication.Internal
                 }
 
                 this.State = ConnectionState.Closed;
-                // Dispose also disposes _memStream, the command crypto and the key infrastructure.
-                this.Dispose();
+
+                // _memStream stays for a later Open; the command crypto and the key
+                // infrastructure are made again by it.
+                if (this._keyExchanger.CmdCrypto != null)
+                {
+                    this._keyExchanger.CmdCrypto.Dispose();
+                    this._keyExchanger.CmdCrypto = null;
+                }
+
+                if (this._keyInfrastructure != null)
+                {
+                    this._keyInfrastructure.Dispose();
+                    this._keyInfrastructure = null;
+                }
             }
         }
 
@@ -3343,7 +3355,7 @@ namespace DorroRio.Communication.Internal
                 parent.ObjectPropertyNameToId.Remove(propertyName);
             }
 
-            for (int i = startingIndex; i < this._parentsSort.Count - 1; i++)
+            for (int i = startingIndex; i < this._parentsSort.Count; i++)
             {
                 int key = this._parentsSort[i];
                 if (this._parents.TryGetValue(key, out DeserializationObject po))
