@@ -462,7 +462,19 @@ namespace DorroRio.Communication
                             // type is left null.
                             if (command.Response == null && command.ResponseType != null && command.ResponseType != typeof(object))
                             {
-                                command.Response = Activator.CreateInstance(command.ResponseType);
+                                try
+                                {
+                                    command.Response = Activator.CreateInstance(command.ResponseType);
+                                }
+                                catch
+                                {
+                                    // A response that cannot be created marks this command failed
+                                    // so the group is left in OneFailed instead of Executing.
+                                    command.State = CommandState.Failed;
+                                    this._failedCommand = command;
+                                    this._commandGroupState = CommandGroupState.OneFailed;
+                                    throw;
+                                }
                             }
 
                             // i is the position within this chunk, from 0 to groupCount - 1, so it
