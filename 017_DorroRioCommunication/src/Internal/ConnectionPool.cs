@@ -428,6 +428,7 @@ namespace DorroRio.Communication.Internal
 								}
 								catch
 								{
+									closingConnection = true;
 								}
 							}
 						}
@@ -1464,18 +1465,11 @@ namespace DorroRio.Communication.Internal
 				catch
 				{
 					// An exception occurred. Release the lock on this connection allowing other connections to be used.
-					try
+					// The used entry is removed and its permit given back before rethrowing, so a
+					// failed open does not shrink the pool.
+					if (!permitReleased)
 					{
-						// The permit taken above is given back before rethrowing, so a failed open
-						// does not shrink the pool.
-						if (!permitReleased)
-						{
-							_availableConnections.Release();
-						}
-					}
-					catch (ObjectDisposedException e)
-					{
-						throw new InvalidOperationException(Resources.ConnectionPool_ConnectionManagerIsDisposed, e);
+						RemoveUsedConnection(connection);
 					}
 					throw; // Rethrow exception.
 				}
