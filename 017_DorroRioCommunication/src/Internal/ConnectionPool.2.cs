@@ -266,6 +266,7 @@ namespace DorroRio.Communication.Internal
                             }
                             catch
                             {
+                                closeConnection = true;
                             }
                         }
                     }
@@ -1151,16 +1152,9 @@ namespace DorroRio.Communication.Internal
                     }
                     catch
                     {
-                        try
+                        if (!permitReleased)
                         {
-                            if (!permitReleased)
-                            {
-                                _availableConnections.Release();
-                            }
-                        }
-                        catch (System.ObjectDisposedException odEx)
-                        {
-                            throw new InvalidOperationException(Resources.ConnectionPool_ConnectionManagerIsDisposed, odEx);
+                            this.RemoveUsedConnection(connection);
                         }
 
                         throw;
