@@ -5,8 +5,7 @@ using System.Runtime.Serialization;
 namespace DorroRio.Communication
 {
     /// <summary>
-    /// Only members marked DataMember go through the data contract. FunctionalType is not marked,
-    /// so it is lost once a LoginResult is serialized and read back.
+    /// Only members marked DataMember go through the data contract.
     /// </summary>
     [DataContract]
     public sealed class LoginResult
@@ -50,6 +49,7 @@ namespace DorroRio.Communication
         [DataMember]
         public SecurityTemplatesResult SecurityTemplatesResult { get; internal set; }
 
+        [DataMember]
         public string FunctionalType { get; internal set; }
         
         [DataMember]
