@@ -91,6 +91,7 @@ namespace DorroRio.Communication
         /// <summary>
         /// The functional type of connections related to the result
         /// </summary>
+        [DataMember]
         [SuppressMessage("Microsoft.Performance", "CA1811:AvoidUncalledPrivateCode")]
         public string FunctionalType { get; internal set; }
 
