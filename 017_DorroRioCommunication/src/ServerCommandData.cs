@@ -553,9 +553,10 @@ namespace DorroRio.Communication
 
         internal void Log(string command)
         {
-            // Trims before enqueueing, so after each call Entries holds at most _size commands and
-            // the oldest leave first. With size 3 holding a, b, c, logging d leaves b, c, d.
-            while (Entries.Count >= _size)
+            // Trims before enqueueing, so after each call Entries holds at most _size commands (one
+            // when _size is 0) and the oldest leave first. With size 3 holding a, b, c, logging d
+            // leaves b, c, d.
+            while (Entries.Count > 0 && Entries.Count >= _size)
                 Entries.Dequeue();
 
             Entries.Enqueue(command);
