@@ -37,7 +37,7 @@ namespace DorroRio.Communication
         {
             // Evicts the oldest entries until there is room, so the queue holds at most _size
             // items. A size of 0 or less would drain the queue and then still add the new entry.
-            while (Entries.Count >= _size)
+            while (Entries.Count > 0 && Entries.Count >= _size)
             {
                 this.Entries.Dequeue();
             }
