@@ -45,10 +45,13 @@ return ResolveDirectoryPath(path, string.Empty);
 /// <returns>Resolved path</returns>
 public static string ResolveDirectoryPath(string path, string defaultDirectory)
 {
-// Only both-empty short-circuits. An empty path with a default directory resolves to the full
-// default directory.
+// Only both-empty short-circuits. An empty or null path with a default directory resolves to
+// the full default directory.
 if (string.IsNullOrEmpty(path) && string.IsNullOrEmpty(defaultDirectory))
 return string.Empty;
+
+path = path ?? string.Empty;
+defaultDirectory = defaultDirectory ?? string.Empty;
 
 // Expansion runs only when a "%" is present; undefined variables remain as literal text.
 if (defaultDirectory.IndexOf("%", StringComparison.Ordinal) != -1)
