@@ -31,8 +31,9 @@ namespace DorroRio.Communication.Configuration
                 return string.Empty;
             }
 
-            // Neither argument is checked for null here, so a null defaultDirectory or a null path
-            // with a non-empty default throws at these IndexOf calls.
+            path = path ?? string.Empty;
+            defaultDirectory = defaultDirectory ?? string.Empty;
+
             if(defaultDirectory.IndexOf("%") != -1) {
                 defaultDirectory = Environment.ExpandEnvironmentVariables(defaultDirectory);
             }
