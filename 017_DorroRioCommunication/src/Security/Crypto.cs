@@ -315,13 +315,13 @@ namespace DorroRio.Communication.Security
             {
                 valueData = this.Encoder.GetBytes(value);
                 baseKeyValue = this.Encoder.GetBytes(baseKey);
-                ivValue = this.Encoder.GetBytes(iv);
+                ivValue = iv == null ? null : this.Encoder.GetBytes(iv);
             }
             else
             {
                 valueData = UnicodeEncoding.Unicode.GetBytes(value);
                 baseKeyValue = UnicodeEncoding.Unicode.GetBytes(baseKey);
-                ivValue = UnicodeEncoding.Unicode.GetBytes(iv);
+                ivValue = iv == null ? null : UnicodeEncoding.Unicode.GetBytes(iv);
             }
 
             byte[] encryptedValue = this.CoreCryptBytes(valueData, baseKeyValue, ivValue, OperationType.Encrypt);
@@ -358,12 +358,12 @@ namespace DorroRio.Communication.Security
             if (this.ConvertStringToAscii)
             {
                 baseKeyValue = this.Encoder.GetBytes(baseKey);
-                ivValue = this.Encoder.GetBytes(iv);
+                ivValue = iv == null ? null : this.Encoder.GetBytes(iv);
             }
             else
             {
                 baseKeyValue = UnicodeEncoding.Unicode.GetBytes(baseKey);
-                ivValue = UnicodeEncoding.Unicode.GetBytes(iv);
+                ivValue = iv == null ? null : UnicodeEncoding.Unicode.GetBytes(iv);
             }
 
             byte[] decryptedValue = this.CoreCryptBytes(encryptedValue, baseKeyValue, ivValue, OperationType.Decrypt);
