@@ -331,10 +331,9 @@ namespace DorroRio.Communication.Serialization
                                 // checked entry by entry.
                                 var intType2 = intType.GetGenericArguments()[1];
                                 SerializeCollection(propertyValue, intType2, DataStore.Dictionary, contextValues);
-                                return;
+                                break;
                             }
                         }
-                        return;
                     }
                     #endregion dictionary serialization
                     #region handle DataTable
