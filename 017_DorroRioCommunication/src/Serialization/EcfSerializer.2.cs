@@ -325,13 +325,11 @@ namespace DorroRio.Communication.Serialization
                         Type t = interfaceType.GetGenericArguments()[1];
                         SerializeCollection(propertyValue, t, DataStore.Dictionary, contextValues);
 
-                        return;
+                        break;
                      }
                   }
 
-                  // A non-generic dictionary writes nothing and skips AfterSerialize, so
-                  // IsSerializing stays true on such a callback.
-                  return;
+                  // A non-generic dictionary writes nothing.
                }
                else if (propType == typeof(DataTable))
                {
