@@ -29,8 +29,8 @@ namespace DorroRio.Communication
 
         private const string EncryptionPrefix = "\u00102\u0010";
         private const string AssertionXPathExpression = "//*[local-name()='Assertion' and namespace-uri()='urn:oasis:names:tc:SAML:2.0:assertion']";
-        private const string SignedInfoXPathExpression = "//*[local-name()='SignedInfo' and namespace-uri()='http://www.w3.org/2000/09/xmldsig#']";
-        private const string InclusiveNamespacesXPathExpression = "//*[local-name()='InclusiveNamespaces']";
+        private const string SignedInfoXPathExpression = ".//*[local-name()='SignedInfo' and namespace-uri()='http://www.w3.org/2000/09/xmldsig#']";
+        private const string InclusiveNamespacesXPathExpression = ".//*[local-name()='InclusiveNamespaces']";
 
         #region Authentication Established
         /// <summary>
