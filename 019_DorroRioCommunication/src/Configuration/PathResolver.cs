@@ -173,9 +173,9 @@ namespace DorroRio.Communication.Configuration
                     return "";
                 }
 
-                // The per-user volatile environment key is tried first; on a miss GetValue returns
-                // value, which the Equals check below detects.
-                registryValue = Microsoft.Win32.Registry.CurrentUser.OpenSubKey("Volatile Environment").GetValue(registryValue, value).ToString();
+                // The per-user volatile environment key is tried first; on a miss, or with no such
+                // key, value is returned, which the Equals check below detects.
+                registryValue = Microsoft.Win32.Registry.CurrentUser.OpenSubKey("Volatile Environment")?.GetValue(registryValue, value).ToString() ?? value;
                 if (registryValue.Equals(value))
                 {
                     // Fallback for names not under the volatile key; ExpandEnvironmentVariables
