@@ -71,6 +71,20 @@ namespace Proofs.Tests.DorroRioCommunication
         }
 
         [Fact]
+        public void GroupExecute_AResponseThatCannotBeCreated_LeavesTheGroupFailedAndDisposable()
+        {
+            using (EcfServer server = ConnectionTests.StartServer())
+            {
+                var group = new CommandGroup(ConnectionTests.Connect(server));
+                Command command = group.AddCommand("DorroRio.Control.CheckPause", typeof(string));
+                Assert.ThrowsAny<MissingMethodException>(() => group.Execute());
+                Assert.Equal(CommandGroupState.OneFailed, group.State);
+                Assert.Same(command, group.FailedCommand);
+                group.Dispose();
+            }
+        }
+
+        [Fact]
         public void GroupedCommands_AnswerEachCommand_PauseStateFollowsThePlannedWindow()
         {
             DataSet data = DataSet.Load(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "data.xml"));
