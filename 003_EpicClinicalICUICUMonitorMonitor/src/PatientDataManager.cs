@@ -49,6 +49,7 @@ namespace Epic.Clinical.ICU.ICUMonitor.MonitorView
         private string _screenIdentifier;
         private Timer _synchronousCommandQueueTimer;
         private ConcurrentQueue<QueuedCommandArgs> _synchronousCommandQueue = new ConcurrentQueue<QueuedCommandArgs>();
+        private readonly object _queueTickLock = new object();
         public event EventHandler BeginDataLoad;
         public event EventHandler AllDataLoaded;
         delegate void ReadAsyncBegun();
@@ -243,6 +244,8 @@ namespace Epic.Clinical.ICU.ICUMonitor.MonitorView
 
             _lockRefresh.WaitOne();
             _locked = true;
+            try
+            {
             if (isAsync)
             {
                 // Capture logging runs on the dispatcher thread, so this call blocks until the UI
@@ -372,9 +375,13 @@ namespace Epic.Clinical.ICU.ICUMonitor.MonitorView
             {
                 CaptureUtilityLogging.EndCapture(WorkflowType.DataRefresh, _screenIdentifier, workflowID);
             }
-            // Cleared before the completion event so a handler may start a new refresh.
-            _locked = false;
-            _lockRefresh.ReleaseMutex();
+            }
+            finally
+            {
+                // Cleared before the completion event so a handler may start a new refresh.
+                _locked = false;
+                _lockRefresh.ReleaseMutex();
+            }
             if (isAsync)
             {
                 _dispatcher.BeginInvoke(new ReadAsyncCompleted(ReadCompleted));
@@ -457,6 +464,12 @@ namespace Epic.Clinical.ICU.ICUMonitor.MonitorView
                 return;
             }
 
+            if (!Monitor.TryEnter(_queueTickLock))
+            {
+                return;
+            }
+            try
+            {
             // A failed dequeue ends this tick; any remaining items are taken on the next one.
             while (_synchronousCommandQueue.Count > 0)
             {
@@ -474,6 +487,11 @@ namespace Epic.Clinical.ICU.ICUMonitor.MonitorView
                     _dispatcher.Invoke(item.Callback, result);
                 }
             }
+            }
+            finally
+            {
+                Monitor.Exit(_queueTickLock);
+            }
         }
         
         private void ClearData()
@@ -481,7 +499,8 @@ namespace Epic.Clinical.ICU.ICUMonitor.MonitorView
             // Waits for any refresh in progress to finish before resetting load instants.
             _lockRefresh.WaitOne();
             _locked = true;
-
+            try
+            {
             _clearTimer.Interval = TimeSpan.FromDays(1).Add(TimeSpan.FromMinutes(5)); // This prevents a double clear from happening while still allowing the interval to trigger accurately on the day the patient is leaving
 
             foreach (string key in _commands.Keys)
@@ -491,9 +510,12 @@ namespace Epic.Clinical.ICU.ICUMonitor.MonitorView
             }
 
             ServiceLayer.Instance.ClearData(false, false, _screenIdentifier);
-
-            _locked = false;
-            _lockRefresh.ReleaseMutex();
+            }
+            finally
+            {
+                _locked = false;
+                _lockRefresh.ReleaseMutex();
+            }
         }
         private static void EndAsyncOnDemand(IAsyncResult ar)
         {
@@ -509,7 +531,11 @@ namespace Epic.Clinical.ICU.ICUMonitor.MonitorView
             if (asyncResult == null) return;
             RefreshRead del = asyncResult.AsyncDelegate as RefreshRead;
             if (del == null) return;
-            del.EndInvoke(ar);
+            try
+            {
+                del.EndInvoke(ar);
+            }
+            catch (Exception) { }
         }
         private static void EndClearFunction(IAsyncResult ar)
         {
@@ -517,7 +543,11 @@ namespace Epic.Clinical.ICU.ICUMonitor.MonitorView
             if (asyncResult == null) return;
             ClearFunction del = asyncResult.AsyncDelegate as ClearFunction;
             if (del == null) return;
-            del.EndInvoke(ar);
+            try
+            {
+                del.EndInvoke(ar);
+            }
+            catch (Exception) { }
         }
 
         class QueuedCommandArgs

@@ -168,17 +168,20 @@ namespace Epic.Clinical.ICU.ICUMonitor.WidgetLibrary.VideoControls
         /// </summary>
         public void ClearSlate()
         {
-            // Unlike the other members, this runs without the lock and removes devices without
+            // Unlike the other members, this removes devices without
             // raising DevicesChanged.
-            for (int index = Devices.Count - 1; index >= 0; index--)
+            lock (stateLock)
             {
-                SoundManagerDevice device = Devices[index];
-                if (device.IsTransmittingSound)
+                for (int index = Devices.Count - 1; index >= 0; index--)
                 {
-                    device.StopTransmitting();
-                }
+                    SoundManagerDevice device = Devices[index];
+                    if (device.IsTransmittingSound)
+                    {
+                        device.StopTransmitting();
+                    }
 
-                Devices.RemoveAt(index);
+                    Devices.RemoveAt(index);
+                }
             }
         }
 
@@ -435,9 +438,9 @@ namespace Epic.Clinical.ICU.ICUMonitor.WidgetLibrary.VideoControls
                 foreach (SoundManagerDevice device in Devices)
                 {
                     // Every device with a running repeat is stopped, including PhysicalPreferred
-                    // ones; a device in voice mode is skipped because its repeat flag is already
-                    // clear.
-                    if (device.IsTransmittingSound)
+                    // ones; a device in voice mode keeps its voice but no longer resumes its
+                    // repeat when the voice ends.
+                    if (device.IsTransmitting)
                     {
                         device.StopTransmitting();
                     }

@@ -104,6 +104,18 @@ namespace Epic.Clinical.ICU
             IList<T> current, IList<T> merge, bool duplicates)
             where T : IMerge
         {
+            // A response without the collection carries no items: a replace empties current, an
+            // append adds nothing, and with no current collection there is nothing to change.
+            if (merge == null)
+            {
+                if (!append && current != null)
+                {
+                    current.Clear();
+                }
+
+                return !append && maintain;
+            }
+
             if (append)
             {
                 bool reorder = false;
@@ -248,8 +260,8 @@ namespace Epic.Clinical.ICU
             }
 
             bool ordered = true;
-            // This stops at the first adjacent pair out of order, removing nulls it meets on the
-            // way.
+            // This notes the first adjacent pair out of order and keeps walking, removing nulls it
+            // meets on the way.
             for (int i = 0; i < list.Count - 1; i++)
             {
                 if (list[i] == null)
@@ -259,10 +271,9 @@ namespace Epic.Clinical.ICU
                     continue;
                 }
 
-                if (list[i].CompareTo(list[i + 1]) > 0)
+                if (ordered && list[i].CompareTo(list[i + 1]) > 0)
                 {
                     ordered = false;
-                    break;
                 }
             }
 

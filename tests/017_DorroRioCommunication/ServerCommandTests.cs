@@ -26,6 +26,34 @@ namespace Proofs.Tests.DorroRioCommunication
         }
 
         [Fact]
+        public void CanonicalizeSAMLToken_KeepsTheAssertionsSignedInfoInASignedResponse()
+        {
+            const string ds = "xmlns:ds='http://www.w3.org/2000/09/xmldsig#'";
+            string token = "<samlp:Response xmlns:samlp='urn:oasis:names:tc:SAML:2.0:protocol' ID='r1'>" +
+                "<ds:Signature " + ds + "><ds:SignedInfo><ds:Reference URI='#r1'/></ds:SignedInfo><ds:SignatureValue>R</ds:SignatureValue></ds:Signature>" +
+                "<saml:Assertion xmlns:saml='urn:oasis:names:tc:SAML:2.0:assertion' ID='a1'>" +
+                "<ds:Signature " + ds + "><ds:SignedInfo><ds:Reference URI='#a1'/></ds:SignedInfo><ds:SignatureValue>A</ds:SignatureValue></ds:Signature>" +
+                "</saml:Assertion></samlp:Response>";
+            string canonical = Authentication.CanonicalizeSAMLToken(token);
+            Assert.Contains("<ds:SignedInfo xmlns:ds=\"http://www.w3.org/2000/09/xmldsig#\"><ds:Reference URI=\"#a1\"></ds:Reference></ds:SignedInfo>", canonical);
+        }
+
+        [Fact]
+        public void BeginExecute_ReportsASucceededCommandOnce_EvenWhenTheHandlerThrows()
+        {
+            using (EcfServer server = ConnectionTests.StartServer())
+            {
+                var command = new Command("DorroRio.Control.CheckPause", ConnectionTests.Connect(server), typeof(CommandValue<string>));
+                var reports = new System.Collections.Concurrent.BlockingCollection<AsyncExecuteCompletedEventArgs>();
+                command.BeginExecute((sender, e) => { reports.Add(e); throw new InvalidOperationException("handler"); }, -1);
+                Assert.True(reports.TryTake(out AsyncExecuteCompletedEventArgs first, 10000));
+                Assert.False(first.ExceptionOccurred);
+                Assert.False(reports.TryTake(out _, 1000));
+                Assert.Equal(CommandState.Succeeded, command.State);
+            }
+        }
+
+        [Fact]
         public void RpcAndBulkRpc_RunTheServersRoutines_AnEmptyEncryptedValueKeepsTheSession()
         {
             using (EcfServer server = ConnectionTests.StartServer())
@@ -39,6 +67,20 @@ namespace Proofs.Tests.DorroRioCommunication
                 Assert.Equal("Nurse One", result);
                 Assert.StartsWith("<NOROUTINE>", Assert.Throws<EcfCommandException>(() => connection.TxRpc(1, "X", out result)).Reason);
                 Assert.Equal(ConnectionState.Open, connection.State);
+            }
+        }
+
+        [Fact]
+        public void GroupExecute_AResponseThatCannotBeCreated_LeavesTheGroupFailedAndDisposable()
+        {
+            using (EcfServer server = ConnectionTests.StartServer())
+            {
+                var group = new CommandGroup(ConnectionTests.Connect(server));
+                Command command = group.AddCommand("DorroRio.Control.CheckPause", typeof(string));
+                Assert.ThrowsAny<MissingMethodException>(() => group.Execute());
+                Assert.Equal(CommandGroupState.OneFailed, group.State);
+                Assert.Same(command, group.FailedCommand);
+                group.Dispose();
             }
         }
 

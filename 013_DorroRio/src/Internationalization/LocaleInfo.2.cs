@@ -110,15 +110,15 @@ namespace DorroRio.Internationalization
             NameCaption nameFieldCaption;
             string captionValue = string.Empty;
 
-            // If group 5100 was absent, NameLabelsStrings is null and this call throws.
-            if (NameLabelsStrings.TryGetValue(field, out nameFieldCaption))
+            // If group 5100 was absent, NameLabelsStrings is null and the enum name is returned.
+            if (NameLabelsStrings != null && NameLabelsStrings.TryGetValue(field, out nameFieldCaption))
             {
                 captionValue = abbreviation ? nameFieldCaption.Abbreviation : nameFieldCaption.Title;
             }
             else if ((int)field > 100)
             {
                 int nameUsage = (int)field - 100;
-                if (Enum.IsDefined(typeof(NameItems), nameUsage) &&
+                if (NameLabelsStrings != null && Enum.IsDefined(typeof(NameItems), nameUsage) &&
                     NameLabelsStrings.TryGetValue((NameItems)nameUsage, out nameFieldCaption))
                 {
                     captionValue = abbreviation ? nameFieldCaption.Abbreviation : nameFieldCaption.Title;
@@ -158,8 +158,8 @@ namespace DorroRio.Internationalization
         {
             ConjunctionRule rule;
             // Keys are stored upper-cased by display name and also as the numeric category id, for
-            // example "3". Callers must pass an upper-cased name, because the dictionary itself
-            // uses the default comparer. It throws if group 8200 was absent and the dictionary is
+            // example "3". The dictionary compares keys case-insensitively, so a name in any case
+            // matches. It throws if group 8200 was absent and the dictionary is
             // null. A null name throws ArgumentNullException.
             if (_conjunctionRules.TryGetValue(name, out rule))
             {
@@ -281,10 +281,8 @@ namespace DorroRio.Internationalization
                         if (_timeShortcutMap == null)
                         {
                             Dictionary<string, string> map = new Dictionary<string, string>();
-                            // The map is built from LocaleInfo.Current, not from this instance. On
-                            // a LocaleInfo that is not the session locale it holds the session
-                            // locale's shortcuts, and they are then cached here for good.
-                            LocaleInfo currentLocale = LocaleInfo.Current;
+                            // The map is built from this instance's shortcuts and cached here.
+                            LocaleInfo currentLocale = this;
                             if (currentLocale._localeShortcutToTimeEnum != null)
                             {
                                 foreach (KeyValuePair<string, TimeShortcuts> item in currentLocale._localeShortcutToTimeEnum)
@@ -365,9 +363,9 @@ namespace DorroRio.Internationalization
                         if (_dateShortcutMap == null)
                         {
                             Dictionary<string, string> map = new Dictionary<string, string>();
-                            // Built from the session locale's date shortcuts rather than this
-                            // instance's, and cached on this instance.
-                            LocaleInfo currentLocale = LocaleInfo.Current;
+                            // Built from this instance's date shortcuts and cached on this
+                            // instance.
+                            LocaleInfo currentLocale = this;
                             if (currentLocale._localeShortcutToDateEnum != null)
                             {
                                 foreach (KeyValuePair<string, DateShortcuts> item in currentLocale._localeShortcutToDateEnum)
@@ -733,7 +731,7 @@ namespace DorroRio.Internationalization
                         var rule = new ConjunctionRule(element);
                         if (_conjunctionRules == null)
                         {
-                            _conjunctionRules = new Dictionary<string, ConjunctionRule>();
+                            _conjunctionRules = new Dictionary<string, ConjunctionRule>(StringComparer.CurrentCultureIgnoreCase);
                         }
 
                         // add by display text and numeric id

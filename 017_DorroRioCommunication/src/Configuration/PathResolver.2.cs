@@ -31,8 +31,9 @@ namespace DorroRio.Communication.Configuration
                 return string.Empty;
             }
 
-            // Neither argument is checked for null here, so a null defaultDirectory or a null path
-            // with a non-empty default throws at these IndexOf calls.
+            path = path ?? string.Empty;
+            defaultDirectory = defaultDirectory ?? string.Empty;
+
             if(defaultDirectory.IndexOf("%") != -1) {
                 defaultDirectory = Environment.ExpandEnvironmentVariables(defaultDirectory);
             }
@@ -120,7 +121,8 @@ namespace DorroRio.Communication.Configuration
                 }
 
                 //generic registry key value
-                result = Registry.CurrentUser.OpenSubKey("Volatile Environment").GetValue(result, value).ToString();
+                RegistryKey volatileKey = Registry.CurrentUser.OpenSubKey("Volatile Environment");
+                result = volatileKey != null ? volatileKey.GetValue(result, value).ToString() : value;
 
                 //if the value was not found locally in the registry, expand locally as last ditched effort.
                 if (result.Equals(value))

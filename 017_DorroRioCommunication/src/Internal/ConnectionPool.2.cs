@@ -266,6 +266,7 @@ namespace DorroRio.Communication.Internal
                             }
                             catch
                             {
+                                closeConnection = true;
                             }
                         }
                     }
@@ -1102,6 +1103,7 @@ namespace DorroRio.Communication.Internal
                 // opened and logged in with the pool's current identity.
                 if (internalConnection != null)
                 {
+                    bool permitReleased = false;
                     try
                     {
                         var conOptions = new ConnectionOptions("", _connectionManager.LicensingModel);
@@ -1139,6 +1141,7 @@ namespace DorroRio.Communication.Internal
                                 _connectionManager.OnLoginInvalidated();
 
                                 this.RemoveUsedConnection(connection);
+                                permitReleased = true;
                             }
 
                             throw new EcfConnectionException(
@@ -1149,13 +1152,9 @@ namespace DorroRio.Communication.Internal
                     }
                     catch
                     {
-                        try
+                        if (!permitReleased)
                         {
-                            _availableConnections.Release();
-                        }
-                        catch (System.ObjectDisposedException odEx)
-                        {
-                            throw new InvalidOperationException(Resources.ConnectionPool_ConnectionManagerIsDisposed, odEx);
+                            this.RemoveUsedConnection(connection);
                         }
 
                         throw;

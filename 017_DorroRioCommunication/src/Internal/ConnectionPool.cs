@@ -428,6 +428,7 @@ namespace DorroRio.Communication.Internal
 								}
 								catch
 								{
+									closingConnection = true;
 								}
 							}
 						}
@@ -1425,6 +1426,7 @@ namespace DorroRio.Communication.Internal
 			// verify that if a new connection is in use that it is doing the required process to become ready for use
 			if (idleConnection != null)
 			{
+				bool permitReleased = false;
 				try
 				{
 					// open the connection and set login states, then return
@@ -1455,6 +1457,7 @@ namespace DorroRio.Communication.Internal
 							_loggedInUser = null;
 							_connectionManager.OnLoginInvalidated();
 							RemoveUsedConnection(connection);
+							permitReleased = true;
 						}
 						throw new EcfConnectionException(string.Format("The call to {0} on the new connection was unsuccessful. Login error message: {1}", expectedCallName, loginResult.Errors), connection.ClientInfo.ServerHostName, connection.ClientInfo.ServerPort, connection.ServerInfo.ProcessId);
 					}
@@ -1462,15 +1465,11 @@ namespace DorroRio.Communication.Internal
 				catch
 				{
 					// An exception occurred. Release the lock on this connection allowing other connections to be used.
-					try
+					// The used entry is removed and its permit given back before rethrowing, so a
+					// failed open does not shrink the pool.
+					if (!permitReleased)
 					{
-						// The permit taken above is given back before rethrowing, so a failed open
-						// does not shrink the pool.
-						_availableConnections.Release();
-					}
-					catch (ObjectDisposedException e)
-					{
-						throw new InvalidOperationException(Resources.ConnectionPool_ConnectionManagerIsDisposed, e);
+						RemoveUsedConnection(connection);
 					}
 					throw; // Rethrow exception.
 				}

@@ -331,10 +331,9 @@ namespace DorroRio.Communication.Serialization
                                 // checked entry by entry.
                                 var intType2 = intType.GetGenericArguments()[1];
                                 SerializeCollection(propertyValue, intType2, DataStore.Dictionary, contextValues);
-                                return;
+                                break;
                             }
                         }
-                        return;
                     }
                     #endregion dictionary serialization
                     #region handle DataTable
@@ -633,7 +632,9 @@ namespace DorroRio.Communication.Serialization
             #region generic deserialization
             else
             #region alternative handling of generic types
-            if (typeOfPropertyType.IsGenericType && !typeOfPropertyType.IsValueType)
+            if (typeOfPropertyType.IsGenericType && !typeOfPropertyType.IsValueType
+                && propertyType.IsGenericType
+                && (propertyType.GetGenericTypeDefinition() == typeof(IList<>) || propertyType.GetGenericTypeDefinition() == typeof(IDictionary<,>)))
             {
                 // Uses the declared type, so only IList<> and IDictionary<,> themselves match
                 // here.
@@ -708,8 +709,9 @@ namespace DorroRio.Communication.Serialization
             else if (typeof(System.Collections.IList).IsAssignableFrom(typeOfPropertyType))
             {
               
-                Type elementType = null;
-                // The element type comes from the first generic base class. Example: class Rows :
+                Type elementType = propertyType.IsGenericType ? GetGenericInterfaceArgument(propertyType, typeof(IList<>), 0) : null;
+                // A generic list type gives its element type through IList<T>. Otherwise the element
+                // type comes from the first generic base class. Example: class Rows :
                 // List<Row> gives Row.
                 Type listType = propertyType;
                 while (elementType == null)
@@ -745,8 +747,9 @@ namespace DorroRio.Communication.Serialization
             }
             else if (typeof(System.Collections.IDictionary).IsAssignableFrom(typeOfPropertyType))
             {
-                Type elementType = null;
-                // Takes the value type of the first generic base class. Example: class Map :
+                Type elementType = propertyType.IsGenericType ? GetGenericInterfaceArgument(propertyType, typeof(IDictionary<,>), 1) : null;
+                // A generic dictionary type gives its value type through IDictionary<,>. Otherwise
+                // takes the value type of the first generic base class. Example: class Map :
                 // Dictionary<string, Item> gives Item.
                 Type dictionary = propertyType;
               
@@ -831,6 +834,18 @@ namespace DorroRio.Communication.Serialization
             {
                 propertyValue = null; // in case this is a nullable value type
             }
+        }
+
+        private static Type GetGenericInterfaceArgument(Type type, Type genericInterface, int index)
+        {
+            foreach (Type intType in type.GetInterfaces())
+            {
+                if (intType.IsGenericType && intType.GetGenericTypeDefinition() == genericInterface)
+                {
+                    return intType.GetGenericArguments()[index];
+                }
+            }
+            return null;
         }
 
         Dictionary<string, object> IEcfSerializer.ConnectionContexts
@@ -1242,9 +1257,12 @@ namespace DorroRio.Communication.Serialization
             {
                 var type = itemArray[i].GetType();
                 // The serializer follows the cell's runtime type, not the column's DataType. It
-                // gets _connectionContexts rather than the property's context values.
+                // gets _connectionContexts rather than the property's context values. A cell type
+                // with no registered value serializer is sent as its text.
                 var serializer = SerializerRegistry.GetValueSerializer(type);
-                string value = serializer.SerializeValue(itemArray[i], this._connectionContexts);
+                string value = serializer != null
+                    ? serializer.SerializeValue(itemArray[i], this._connectionContexts)
+                    : Convert.ToString(itemArray[i], this.CultureInfo);
 
                 // Column numbers go out 1-based because a column number of 0 is the end-of-record
                 // marker. Example: the third column is written as 3.

@@ -55,13 +55,15 @@ namespace DorroRio.Communication.Configuration
         /// <returns>A string with the resolved path or String.Empty</returns>
         public static string ResolveDirectoryPath(string path, string defaultDirectory)
         {
-            // Only the case where both are empty returns early; a null path with a non-empty
-            // default reaches the IndexOf call below, and a null default with a non-empty path
-            // reaches the IndexOf on defaultDirectory.
+            // Only the case where both are empty returns early; a null path or a null default
+            // is treated as an empty string below.
             if (String.IsNullOrEmpty(path) && String.IsNullOrEmpty(defaultDirectory))
             {
                 return String.Empty;
             }
+
+            path = path ?? String.Empty;
+            defaultDirectory = defaultDirectory ?? String.Empty;
 
             // Variables are expanded before the rooted check, so "%TEMP%\x" counts as rooted once
             // it expands to an absolute path.
@@ -171,9 +173,9 @@ namespace DorroRio.Communication.Configuration
                     return "";
                 }
 
-                // The per-user volatile environment key is tried first; on a miss GetValue returns
-                // value, which the Equals check below detects.
-                registryValue = Microsoft.Win32.Registry.CurrentUser.OpenSubKey("Volatile Environment").GetValue(registryValue, value).ToString();
+                // The per-user volatile environment key is tried first; on a miss, or with no such
+                // key, value is returned, which the Equals check below detects.
+                registryValue = Microsoft.Win32.Registry.CurrentUser.OpenSubKey("Volatile Environment")?.GetValue(registryValue, value).ToString() ?? value;
                 if (registryValue.Equals(value))
                 {
                     // Fallback for names not under the volatile key; ExpandEnvironmentVariables

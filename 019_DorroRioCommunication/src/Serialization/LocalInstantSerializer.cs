@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Reflection;
 
 namespace DorroRio.Communication.Serialization {
@@ -8,7 +9,8 @@ namespace DorroRio.Communication.Serialization {
     /// </summary>
     internal sealed class LocalInstantSerializer : IValueSerializer {
         /// <summary>
-        /// The delegate is cached on the first call and is then used for every later valueType.
+        /// This is cached from the last valueType seen. It is built again when a later type's
+        /// factory method is declared on a different type.
         /// </summary>
         private FactoryDelegate _factoryDelegate;
 
@@ -36,16 +38,18 @@ namespace DorroRio.Communication.Serialization {
                 throw new EcfSerializerException(string.Format("LocalInstant serialization isn't supported on the database"));
             }
 
-            if (_factoryDelegate == null) {
+            FactoryDelegate factory = _factoryDelegate;
+            if (factory == null || factory.Method.DeclaringType != valueType) {
                 // The factory must be a public static CreateFromMInstant(long) on the value type.
                 MethodInfo factoryStaticMethod = valueType.GetMethod(s_factoryMethod, new Type[] { typeof(Int64) });
-                _factoryDelegate = (FactoryDelegate)Delegate.CreateDelegate(typeof(FactoryDelegate), null, factoryStaticMethod);
+                factory = (FactoryDelegate)Delegate.CreateDelegate(typeof(FactoryDelegate), null, factoryStaticMethod);
+                _factoryDelegate = factory;
             }
             long? mInstant = ParseMInstant(serializedValue);
             if (!mInstant.HasValue) {
                 value = null;
             } else {
-                value = _factoryDelegate(mInstant.Value);
+                value = factory(mInstant.Value);
             }
         }
 
@@ -82,7 +86,7 @@ namespace DorroRio.Communication.Serialization {
             // gives -2. Convert.ToInt64 throws OverflowException beyond the long range.
             if (!Int64.TryParse(serializedValue.Substring(1), out result)) {
                 double doubleValue;
-                if (!Double.TryParse(serializedValue.Substring(1), out doubleValue)) {
+                if (!Double.TryParse(serializedValue.Substring(1), NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out doubleValue)) {
                     throw new EcfSerializerException("Error deserializing LocalInstant from " + serializedValue + ". Unable to parse M instant.");
                 } else {
                     result = Convert.ToInt64(Math.Floor(doubleValue));

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Reflection;
 
 namespace DorroRio.Communication.Serialization {
@@ -8,7 +9,8 @@ namespace DorroRio.Communication.Serialization {
     /// </summary>
     internal sealed class LocalTimeSerializer : IValueSerializer {
         /// <summary>
-        /// The delegate is cached from the first valueType and reused for every later call.
+        /// This is cached from the last valueType seen. It is built again when a later type's
+        /// factory method is declared on a different type.
         /// </summary>
         private FactoryDelegate _factoryDelegate;
 
@@ -36,16 +38,18 @@ namespace DorroRio.Communication.Serialization {
                 throw new EcfSerializerException(string.Format("LocalTime serialization isn't supported on the database"));
             }
 
-            if (_factoryDelegate == null) {
+            FactoryDelegate factory = _factoryDelegate;
+            if (factory == null || factory.Method.DeclaringType != valueType) {
                 // The factory must be a public static CreateFromMTime(int).
                 MethodInfo factoryStaticMethod = valueType.GetMethod(s_factoryMethod, new Type[] { typeof(Int32) });
-                _factoryDelegate = (FactoryDelegate)Delegate.CreateDelegate(typeof(FactoryDelegate), null, factoryStaticMethod);
+                factory = (FactoryDelegate)Delegate.CreateDelegate(typeof(FactoryDelegate), null, factoryStaticMethod);
+                _factoryDelegate = factory;
             }
             int? mTime = ParseMTime(serializedValue);
             if (!mTime.HasValue) {
                 value = null;
             } else {
-                value = _factoryDelegate(mTime.Value);
+                value = factory(mTime.Value);
             }
         }
 
@@ -82,7 +86,7 @@ namespace DorroRio.Communication.Serialization {
             // Convert.ToInt32 throw OverflowException rather than EcfSerializerException.
             if (!Int32.TryParse(serializedValue.Substring(1), out result)) {
                 double doubleValue;
-                if (!Double.TryParse(serializedValue.Substring(1), out doubleValue)) {
+                if (!Double.TryParse(serializedValue.Substring(1), NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out doubleValue)) {
                     throw new EcfSerializerException("Error deserializing LocalTime from " + serializedValue + ". Unable to parse M time.");
                 } else {
                     result = Convert.ToInt32(Math.Floor(doubleValue));
