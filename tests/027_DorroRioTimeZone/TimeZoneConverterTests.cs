@@ -103,11 +103,16 @@ namespace Proofs.Tests.DorroRioTimeZone
             Assert.Throws<TypeLoadException>(() => ConverterCache.GetConverterById("8"));
         }
 
+        private static System.Collections.Generic.Dictionary<string, int> NameIndex()
+        {
+            return (System.Collections.Generic.Dictionary<string, int>)typeof(ConverterCache).Assembly
+                .GetType("DorroRio.TimeZone.TZNameIndex").GetMethod("CreateNameIndex").Invoke(null, null);
+        }
+
         [Fact]
         public void EveryIndexedZone_LoadsItsConverter()
         {
-            var index = (System.Collections.Generic.Dictionary<string, int>)typeof(ConverterCache).Assembly
-                .GetType("DorroRio.TimeZone.TZNameIndex").GetMethod("CreateNameIndex").Invoke(null, null);
+            var index = NameIndex();
             var utc = new DateTime(2021, 7, 15, 12, 0, 0, DateTimeKind.Utc);
             foreach (var entry in index)
             {
@@ -123,9 +128,7 @@ namespace Proofs.Tests.DorroRioTimeZone
         {
             Assert.Equal(DateTime.MinValue, ConverterCache.GetConverter("Europe/Sarajevo").LocalToUtc(DateTime.MinValue));
             Assert.Equal(DateTime.MinValue, ConverterCache.GetConverter("America/Chicago").UtcToLocal(DateTime.MinValue));
-            var index = (System.Collections.Generic.Dictionary<string, int>)typeof(ConverterCache).Assembly
-                .GetType("DorroRio.TimeZone.TZNameIndex").GetMethod("CreateNameIndex").Invoke(null, null);
-            foreach (string zone in index.Keys)
+            foreach (string zone in NameIndex().Keys)
             {
                 ITimeConverter converter = ConverterCache.GetConverter(zone);
                 converter.UtcToLocal(DateTime.MinValue);
