@@ -131,6 +131,7 @@ namespace Proofs.Tests.DorroRioTimeZone
             foreach (string zone in NameIndex().Keys)
             {
                 ITimeConverter converter = ConverterCache.GetConverter(zone);
+                converter.LocalToUtc(DateTime.MinValue);
                 converter.UtcToLocal(DateTime.MinValue);
                 Assert.Equal(DateTimeKind.Utc, converter.GetNextDSTChange(DateTime.MinValue).Kind);
             }
