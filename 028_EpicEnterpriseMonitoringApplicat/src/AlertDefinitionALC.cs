@@ -585,6 +585,7 @@ namespace Epic.EnterpriseMonitoring.ApplicationLogic
                     return ConditionOperator.IsEmpty;
                 case OperatorIsNotEmpty:
                     return ConditionOperator.IsNotEmpty;
+                case OperatorTimeStampAgeDatabase:
                 case OperatorTimeStampAge:
                     return ConditionOperator.TimeStampAge;
                 default:
