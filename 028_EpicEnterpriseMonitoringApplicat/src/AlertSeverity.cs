@@ -142,7 +142,7 @@ namespace Epic.EnterpriseMonitoring.ApplicationLogic
                 case ConditionOperator.Matches:
                     try
                     {
-                        if (string.IsNullOrEmpty(thresholdValue))
+                        if (string.IsNullOrEmpty(thresholdValue) || attrValue == null)
                         {
                             return false;
                         }
