@@ -359,8 +359,8 @@ namespace Epic.EnterpriseMonitoring.ApplicationLogic
                             AlertID = currentAlertID,
                             ResourceID = resID,
                             AttributeID = attrID,
-                            ResourceName = (string)thisRow[ColResName],
-                            LongResourceName = (string)thisRow[ColResLongName],
+                            ResourceName = thisRow[ColResName].ToString(),
+                            LongResourceName = thisRow[ColResLongName].ToString(),
                             LogTypeName = (string)thisRow[ColLogTypeName],
                             LogTypeDescription = (string)thisRow[ColLogTypeDescription],
                             AttributeName = (string)thisRow[ColAttrName],
@@ -764,7 +764,7 @@ namespace Epic.EnterpriseMonitoring.ApplicationLogic
                 {
                     thisRow[ColResourceCriteria] = alertAttribute.ResGroup + " (Group)";
                 }
-                else
+                else if (logTypeAttributeRow != null)
                 {
                     // For example, a resource type named "Database" gives "All Database
                     // resources".
@@ -820,7 +820,7 @@ namespace Epic.EnterpriseMonitoring.ApplicationLogic
                     // The extent wording depends only on the log type, so each pass writes the
                     // same text. Event log types count consecutive measurements, and others count
                     // minutes.
-                    if (logTypeAttributeRow.LogTypeRow.IsEvent)
+                    if (logTypeAttributeRow != null && logTypeAttributeRow.LogTypeRow.IsEvent)
                     {
                         thisRow[ColExtentName] = "Occurrences";
                         thisRow[ColExtentDesc] = "Number of consecutive measurements condition must be satisfied before alert is triggered";
