@@ -79,9 +79,9 @@ namespace Epic.EnterpriseMonitoring.ApplicationLogic
                     CacheGrowthMonitorMetricsRow metricsRow = metricsDataTable.NewCacheGrowthMonitorMetricsRow();
                     string[] unpackedContext = row[contextName].ToString().Split(parser, StringSplitOptions.None);
                     // Longer contexts take the file system and data set from parts 2 and 4.
-                    // Three-part contexts take them from parts 1 and 2. Shorter ones leave both
-                    // unset.
-                    if(unpackedContext.Length > 3)
+                    // Three- and four-part contexts take them from parts 1 and 2. Shorter ones
+                    // leave both unset.
+                    if(unpackedContext.Length > 4)
                     {
                         metricsRow.FileSystem = unpackedContext[2];
                         metricsRow.DataSet = unpackedContext[4];
