@@ -65,8 +65,10 @@ namespace Epic.EnterpriseMonitoring.ApplicationLogic
         public static SnoozeInfo GetSnoozeInformation(int resourceID, string mnemonic)
         {
             SnoozeInfo snoozeInfo = null;
-            // Reads here take no lock. Writers hold lockSnoozeInfoDictionary, and Monitor locks
+            // Reads here hold lockSnoozeInfoDictionary, as writers do, and Monitor locks
             // are re-entrant, so calling this from inside that lock is fine.
+            lock (lockSnoozeInfoDictionary)
+            {
             if (HICheckSnoozeInfo.ContainsKey(resourceID) && HICheckSnoozeInfo[resourceID] != null && HICheckSnoozeInfo[resourceID].ContainsKey(mnemonic))
             {
                 snoozeInfo = HICheckSnoozeInfo[resourceID][mnemonic];
@@ -79,6 +81,7 @@ namespace Epic.EnterpriseMonitoring.ApplicationLogic
                     // value.
                     HICheckSnoozeInfo[resourceID][mnemonic] = new SnoozeInfo();
                 }
+            }
             }
             return snoozeInfo;
         }
