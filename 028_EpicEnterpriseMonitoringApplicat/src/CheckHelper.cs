@@ -70,17 +70,17 @@ namespace Epic.EnterpriseMonitoring.ApplicationLogic
 
             try
             {
-                EventLog log = new EventLog("Application", Environment.MachineName, sourceName);
-                // Subscribes Log_EntryWritten so that warnings and errors written after the
-                // initial scan reach the cache.
-                if (!log.EnableRaisingEvents)
-                {
-                    log.EnableRaisingEvents = true;
-                    log.EntryWritten += Log_EntryWritten;
-                }
-
+                EventLog log = CheckHelper.log;
                 lock (_lockEntries)
                 {
+                    // Subscribes Log_EntryWritten once, so that warnings and errors written after
+                    // the initial scan reach the cache.
+                    if (!log.EnableRaisingEvents)
+                    {
+                        log.EnableRaisingEvents = true;
+                        log.EntryWritten += Log_EntryWritten;
+                    }
+
                     // The log is scanned only on the first check for a source. Later calls rely on
                     // the cached list, which Log_EntryWritten keeps current.
                     if (!_entries.ContainsKey(sourceName))
@@ -649,11 +649,13 @@ namespace Epic.EnterpriseMonitoring.ApplicationLogic
         {
             try
             {
-                Socket client = new Socket(AddressFamily.InterNetwork, SocketType.Stream, ProtocolType.Tcp);
-                client.Connect(hostName, port);
-                if (client.Connected)
+                using (Socket client = new Socket(AddressFamily.InterNetwork, SocketType.Stream, ProtocolType.Tcp))
                 {
-                    return true;
+                    client.Connect(hostName, port);
+                    if (client.Connected)
+                    {
+                        return true;
+                    }
                 }
             }
             catch { }
@@ -952,7 +954,15 @@ namespace Epic.EnterpriseMonitoring.ApplicationLogic
                 var service = new HICheckServiceClient(HICheckCommon.GetBasicHttpBinding(hiCheckServiceAddress), new EndpointAddress(hiCheckServiceAddress));
 
                 errorMessage = $"Check Service host {hiCheckServiceAddress} cannot be reached.";
-                var result = service.Ping();
+                bool result;
+                try
+                {
+                    result = service.Ping();
+                }
+                finally
+                {
+                    (service as ICommunicationObject)?.Abort();
+                }
 
                 errorMessage = String.Empty;
                 return result;
