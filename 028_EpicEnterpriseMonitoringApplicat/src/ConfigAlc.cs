@@ -51,7 +51,7 @@ namespace Epic.EnterpriseMonitoring.ApplicationLogic
 
             T retVal;
 
-            using (var stream = new MemoryStream(_encoding.GetBytes(settingsXML)))
+            using (var stream = new StringReader(settingsXML))
             {
                 var xmlSerializer = new XmlSerializer(typeof(T));
                 retVal = (T)xmlSerializer.Deserialize(stream);
