@@ -288,6 +288,7 @@ namespace Epic.EnterpriseMonitoring.ApplicationLogic
             set
             {
                 _csb.ConnectionString = value;
+                _dsb = new OracleDataSourceBuilder(_csb.DataSource);
             }
         }
 
