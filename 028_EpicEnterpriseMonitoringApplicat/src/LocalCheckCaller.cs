@@ -42,9 +42,9 @@ namespace Epic.EnterpriseMonitoring.ApplicationLogic
 
             try
             {
-                // GetTypes throws if any assembly cannot be enumerated. The whole scan is then
-                // dropped and only plugin types get registered.
-                types = AppDomain.CurrentDomain.GetAssemblies().SelectMany(asm => asm.GetTypes()).Where(type => typeof(ICheck).IsAssignableFrom(type)).ToList();
+                // GetTypes throws if any assembly cannot be enumerated. The types of that assembly
+                // that did load are still scanned.
+                types = AppDomain.CurrentDomain.GetAssemblies().SelectMany(asm => GetLoadableTypes(asm)).Where(type => typeof(ICheck).IsAssignableFrom(type)).ToList();
             }
             catch
             {
@@ -52,6 +52,18 @@ namespace Epic.EnterpriseMonitoring.ApplicationLogic
 
             if (types != null)
                 UpdateCheckList(types);
+        }
+
+        private static IEnumerable<Type> GetLoadableTypes(System.Reflection.Assembly asm)
+        {
+            try
+            {
+                return asm.GetTypes();
+            }
+            catch (System.Reflection.ReflectionTypeLoadException e)
+            {
+                return e.Types.Where(type => type != null);
+            }
         }
 
         protected static void PopulateFromPlugins()
