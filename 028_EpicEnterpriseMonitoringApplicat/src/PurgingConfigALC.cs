@@ -168,6 +168,10 @@ namespace Epic.EnterpriseMonitoring.ApplicationLogic
         {
             get
             {
+                ApplicationData.PurgingConfigDS.PurgeConfigDataTable recSet;
+                _recSets.TryGetValue(PurgingConfigRecordType.Logs, out recSet);
+                if (recSet == null)
+                    return LoadLogsPurgingSettings();
                 return GetPurgingSettings(PurgingConfigRecordType.Logs);
             }
         }
@@ -210,6 +214,7 @@ namespace Epic.EnterpriseMonitoring.ApplicationLogic
         public void SaveLogsPurgingSettings()
         {
             SavePurgingConfigRecordsInternal(PurgingConfigRecordType.Logs);
+            LoadLogsPurgingSettings();
         }
         #endregion LOGS
 
