@@ -141,8 +141,11 @@ namespace Epic.EnterpriseMonitoring.ApplicationLogic
                 // error is logged for the row.
                 if (fqdns.ContainsKey(resourceRow.FullyQualifiedDomainName))
                 {
-                    dupedElement = resourceRow.FullyQualifiedDomainName;
-                    dupedWithId = fqdns[resourceRow.FullyQualifiedDomainName];
+                    if (!string.IsNullOrEmpty(resourceRow.FullyQualifiedDomainName))
+                    {
+                        dupedElement = resourceRow.FullyQualifiedDomainName;
+                        dupedWithId = fqdns[resourceRow.FullyQualifiedDomainName];
+                    }
                 }
                 else
                 {
