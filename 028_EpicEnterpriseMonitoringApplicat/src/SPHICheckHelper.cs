@@ -387,18 +387,30 @@ namespace Epic.EnterpriseMonitoring.ApplicationLogic
         /// </summary>
         public static IEnumerable<Type> GetTypes(Type interfaceType)
         {
-            // Returns null, not an empty list, when any loaded assembly cannot be enumerated, so
-            // callers must test for null.
+            // Returns null, not an empty list, when the lookup fails, so callers must test for
+            // null.
             IEnumerable<Type> types = null;
 
             try
             {
-                types = AppDomain.CurrentDomain.GetAssemblies().SelectMany(asm => asm.GetTypes()).Where(type => interfaceType.IsAssignableFrom(type)).ToList();
+                types = AppDomain.CurrentDomain.GetAssemblies().SelectMany(asm => GetLoadableTypes(asm)).Where(type => interfaceType.IsAssignableFrom(type)).ToList();
             }
             catch
             {
             }
             return types;
+        }
+
+        private static IEnumerable<Type> GetLoadableTypes(System.Reflection.Assembly asm)
+        {
+            try
+            {
+                return asm.GetTypes();
+            }
+            catch (System.Reflection.ReflectionTypeLoadException ex)
+            {
+                return ex.Types.Where(t => t != null);
+            }
         }
 
         public static bool IsDiagnosticData(int attrID)
