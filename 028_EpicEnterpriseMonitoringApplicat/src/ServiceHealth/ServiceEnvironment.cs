@@ -21,7 +21,7 @@ namespace Epic.EnterpriseMonitoring.ApplicationLogic.ServiceHealth
             return other != null &&
                 EnvTypeTagID == other.EnvTypeTagID &&
                 (ReferenceEquals(ServiceMessage, other.ServiceMessage) ||
-                ServiceMessage.Equals(other.ServiceMessage)) &&
+                (ServiceMessage != null && ServiceMessage.Equals(other.ServiceMessage))) &&
                 SourceResourceIDs.SequenceEqual(other.SourceResourceIDs) &&
                 DestinationResourceIDs.SequenceEqual(other.DestinationResourceIDs);
         }
