@@ -228,9 +228,8 @@ namespace Epic.EnterpriseMonitoring.ApplicationLogic.VSphere
             catch (Exception ex)
             {
                 LogError(ex);
-                // Returns normally with no hosts. The caller therefore does not fall back to SOAP
-                // for this failure.
-                return allHostSystems;
+                // Rethrown so the caller falls back to SOAP for this failure.
+                throw;
             }
 
             foreach (ICluster cluster in clusters)
