@@ -43,10 +43,9 @@ namespace Epic.EnterpriseMonitoring.ApplicationLogic
             {
                 Port = theHost.PullListenerPort;
                 EndPointAddressForClients = HICheckCommon.BuildHICheckServiceUrl(theHost.Name, Instance, string.Empty, Port, theHost.PullHttps);
-                // Double-checked creation of one proxy per distinct URL string. The proxy is
-                // shared by all callers and kept for the process lifetime.
-                if (!RemoteClients.ContainsKey(EndPointAddressForClients.ToString()))
-                    lock(lockClientsDictionary)
+                // Locked creation of one proxy per distinct URL string. The proxy is
+                // shared by all callers and replaced when a call fails on its channel.
+                lock(lockClientsDictionary)
                         if (!RemoteClients.ContainsKey(EndPointAddressForClients.ToString()))
                         {
                             var remoteProxy = new HICheckServiceClient(HICheckCommon.GetBasicHttpBinding(EndPointAddressForClients), 
@@ -60,13 +59,17 @@ namespace Epic.EnterpriseMonitoring.ApplicationLogic
         public override ResultFromCheck ExecuteCheck()
         {
             var result = new ResultFromCheck();
+            HICheckServiceClient remoteProxy = null;
+            if (EndPointAddressForClients != null)
+                lock (lockClientsDictionary)
+                    RemoteClients.TryGetValue(EndPointAddressForClients.ToString(), out remoteProxy);
 
             try
             {
                 if (HasNETImplementation)
                     result = SPHICheckHelper.ExecuteNETImplementation(this);
                 
-                else if (EndPointAddressForClients != null && RemoteClients.ContainsKey(EndPointAddressForClients.ToString()))
+                else if (remoteProxy != null)
                 {
                     // When HTTPS is required, an HTTP endpoint is refused before any call and
                     // reported as Indeterminate rather than thrown.
@@ -79,7 +82,24 @@ namespace Epic.EnterpriseMonitoring.ApplicationLogic
                              $" is configured for HTTP only.";
                     }
                     else
-                        result = RemoteClients[EndPointAddressForClients.ToString()].DoCheck(HICheck.Mnemonic, Level);
+                    {
+                        try
+                        {
+                            result = remoteProxy.DoCheck(HICheck.Mnemonic, Level);
+                        }
+                        catch (Exception ex) when (ex is CommunicationException || ex is TimeoutException)
+                        {
+                            lock (lockClientsDictionary)
+                            {
+                                HICheckServiceClient cached;
+                                if (RemoteClients.TryGetValue(EndPointAddressForClients.ToString(), out cached) && cached == remoteProxy)
+                                    RemoteClients[EndPointAddressForClients.ToString()] = new HICheckServiceClient(HICheckCommon.GetBasicHttpBinding(EndPointAddressForClients),
+                                        new EndpointAddress(EndPointAddressForClients));
+                            }
+                            remoteProxy.Abort();
+                            throw;
+                        }
+                    }
                 }
                 else
                 {
