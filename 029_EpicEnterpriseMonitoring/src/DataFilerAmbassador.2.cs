@@ -183,7 +183,7 @@ namespace Epic.EnterpriseMonitoring
             string fqdn = GetFullyQualifiedDomainName(hostname);
 
             Uri httpAddress;
-            ServiceHost host;
+            ServiceHost host = null;
             bool HttpsMode = false;
 
             // If anything fails we're going to want to throw an exception whose message tells the user
@@ -278,8 +278,8 @@ namespace Epic.EnterpriseMonitoring
             catch (Exception ex)
             {
                 // Every failure is wrapped with only the hostname in its message; the cause is in
-                // InnerException. If the failure comes after Open, the host stays open and is not
-                // returned to the caller.
+                // InnerException. Any host already created is aborted, so its listener is released.
+                host?.Abort();
                 throw new Exception("Unable to open service host on '" + hostname + "'", ex);
             }
             return host;
