@@ -187,6 +187,7 @@ namespace Epic.EnterpriseMonitoring
         private ServiceHost OpenCheckServiceHost(string hostname, string instance, ResourceTypes? resType, string application, int port, string pathToChecks,X509Certificate2 certificate, string customNetworkName, out string roundTripErrorMessage)
         {
             var fqdn = GetFullyQualifiedDomainName(hostname);
+            ServiceHost host = null;
 
             try
             {
@@ -204,7 +205,7 @@ namespace Epic.EnterpriseMonitoring
                     HICheckService.PathToChecks = Path.GetDirectoryName(Assembly.GetEntryAssembly().Location);
                 }
 
-                var host = new ServiceHostNoConfig(typeof(HICheckService));
+                host = new ServiceHostNoConfig(typeof(HICheckService));
 
                 // Only the presence of a certificate is tested here. A non-null certificate
                 // switches the URL to HTTPS and the host to certificate credentials.
@@ -213,9 +214,9 @@ namespace Epic.EnterpriseMonitoring
 
                 if (isCertifcateValid)
                 {
-                    // The network name comes from the certificate subject with "CN=" removed, e.g.
+                    // The network name is the common name from the certificate subject, e.g.
                     // "CN=srv01" gives "srv01".
-                    hostingHostname = certificate.Subject.Replace("CN=", string.Empty);
+                    hostingHostname = certificate.GetNameInfo(X509NameType.SimpleName, false);
                     host.Credentials.ServiceCertificate.Certificate = certificate;
                     // The port's SSL binding must exist before host.Open, so that HTTP.sys can
                     // serve HTTPS on that port.
@@ -284,6 +285,7 @@ namespace Epic.EnterpriseMonitoring
             {
                 // Every failure, including a failed round-trip call or registration after Open,
                 // surfaces as this wrapper with the original exception inside.
+                host?.Abort();
                 throw new Exception("Unable to open service host on '" + hostname + "'", e);
             }
         }
@@ -584,11 +586,14 @@ namespace Epic.EnterpriseMonitoring
         /// <param name="svcHost">HICheck Service Host</param>
         public void CloseCheckServiceHost(string hostname, string instance, string application, ServiceHost svcHost)
         {
-            // The host is closed only if it is not already Closed. The Data Filer is told the host
-            // is disabled and not HTTPS even when svcHost is null.
+            // A Faulted host is aborted; otherwise the host is closed only if it is not already
+            // Closed. The Data Filer is told the host is disabled and not HTTPS even when svcHost
+            // is null.
             if (svcHost != null)
             {
-                if (svcHost.State != CommunicationState.Closed)
+                if (svcHost.State == CommunicationState.Faulted)
+                    svcHost.Abort();
+                else if (svcHost.State != CommunicationState.Closed)
                     svcHost.Close();
             }
 
