@@ -177,9 +177,9 @@ namespace Epic.EnterpriseMonitoring
             // The stored hash is uppercase hex, which is why the comparison below ignores case.
             var keyHash = ComputeSha256Hex(registrationKey.Trim());
 
-            // This check runs outside the mutex and looks only at key.hash. If registration.key is
-            // absent but key.hash matches, nothing is rewritten.
-            if (_fileWrapper.FileExists(hashFile))
+            // This check runs outside the mutex. The write is skipped only when registration.key
+            // exists and key.hash matches.
+            if (_fileWrapper.FileExists(hashFile) && _fileWrapper.FileExists(_fileWrapper.CombinePaths(dataFilerKeyDir, RegistrationKeyFileName)))
             {
                 try
                 {
