@@ -47,7 +47,8 @@ namespace Epic.EnterpriseServices.Deployment.Commands.Configuration
         {
             // An empty Folder means the instance parameter set was used, so the folder comes from
             // the instance's root.
-            if (string.IsNullOrEmpty(Folder))
+            string folder = Folder;
+            if (string.IsNullOrEmpty(folder))
             {
                 // Surrounding whitespace is trimmed before lookup, so " Prod " finds the same
                 // instance as "Prod".
@@ -65,18 +66,18 @@ namespace Epic.EnterpriseServices.Deployment.Commands.Configuration
                         InstanceName).Translate());
                 }
 
-                Folder = instanceData.RootFolderPath;
+                folder = instanceData.RootFolderPath;
             }
 
             // This applies to both parameter sets, so a folder given directly must also exist.
-            if (false == Directory.Exists(Folder))
+            if (false == Directory.Exists(folder))
             {
                 ThrowTerminatingError(Knowledgebase.GetUnexpectedInterconnectConfigurationError(
-                    new DirectoryNotFoundException("\"" + Folder + "\" does not exist."),
-                    InstanceName, Folder).Translate());
+                    new DirectoryNotFoundException("\"" + folder + "\" does not exist."),
+                    InstanceName, folder).Translate());
             }
 
-            TryWriteClassObject(Folder);
+            TryWriteClassObject(folder);
         }
 
         private void TryWriteClassObject(string filePath)
