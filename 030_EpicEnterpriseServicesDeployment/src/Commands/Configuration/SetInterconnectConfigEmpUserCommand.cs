@@ -96,12 +96,18 @@ namespace Epic.EnterpriseServices.Deployment.Commands.Configuration
         {
             var fullInstanceName = ParseInstance();
             var folderPath = ParseFolderPath(fullInstanceName);
-            // With user type None, Emp is never read and empty strings are stored as name and
-            // password.
+            // With user type None, or Trusted without Emp, empty strings are stored as name and
+            // password. Other types need Emp.
             NetworkCredential empCredentials = new NetworkCredential { UserName = string.Empty, Password = string.Empty };
             if (EmpUserType != EmpUserType.None)
             {
-                empCredentials = ParseCredentials(Emp);
+                if (Emp == null && EmpUserType != EmpUserType.Trusted)
+                {
+                    ThrowTerminatingError(new ErrorRecord(new ArgumentNullException(nameof(Emp)),
+                        "EmpCredentialRequired", ErrorCategory.InvalidArgument, EmpUserType));
+                }
+                if (Emp != null)
+                    empCredentials = ParseCredentials(Emp);
             }
 
             var regHelper = new SensitiveRegistryHelper();
@@ -111,7 +117,8 @@ namespace Epic.EnterpriseServices.Deployment.Commands.Configuration
 
             var environments = GetEnvironments(folderPath);
             SetOverrides(environments, EmpUserType, empCredentials, regHelper);
-            regHelper.SetMaxEnvironmentId(InstanceName, Website, environments.Max(env => env.Id));
+            if (environments.Count > 0)
+                regHelper.SetMaxEnvironmentId(InstanceName, Website, environments.Max(env => env.Id));
             UpdateNetConfig(folderPath, fullInstanceName);
         }
 
