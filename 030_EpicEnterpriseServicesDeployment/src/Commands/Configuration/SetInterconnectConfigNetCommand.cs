@@ -52,9 +52,9 @@ namespace Epic.EnterpriseServices.Deployment.Commands.Configuration
 
         protected sealed override void ProcessRecord()
         {
-            // An empty Folder means the instance set was used, so the folder becomes the
+            // A non-empty InstanceName means the instance set was used, so the folder becomes the
             // instance's root folder.
-            if (string.IsNullOrEmpty(Folder))
+            if (false == string.IsNullOrEmpty(InstanceName))
             {
                 // Trimmed, so surrounding whitespace does not make a known instance look missing.
                 InstanceName = InstanceName.Trim();
