@@ -300,6 +300,8 @@ namespace Epic.EnterpriseServices.Deployment.InstanceHelpers.ExternalMethods
 
                 byte[] hash;
 
+                unhashedMemoryStream.Position = 0;
+
                 using (var hasher = new SHA1Cng())
                 {
                     hash = hasher.ComputeHash(unhashedMemoryStream);
