@@ -109,9 +109,9 @@ namespace Epic.EnterpriseServices.Deployment.InstanceHelpers
         private IList<string> RunCommonActions(string sourcePath, DirectoryCopyOptions directoryCopyOptions)
         {
             DirectoryInfo sourceDirectoryInfo = new DirectoryInfo(sourcePath);
-            // Compiled pages in Web\bin are removed only when source and destination are the same
-            // folder, compared by full path and ignoring case.
-            if (string.Equals(sourceDirectoryInfo.FullName, _rootDirectoryInfo.FullName,
+            // Compiled pages in Web\bin are removed only when source and destination are different
+            // folders, compared by full path and ignoring case.
+            if (!string.Equals(sourceDirectoryInfo.FullName, _rootDirectoryInfo.FullName,
                 StringComparison.OrdinalIgnoreCase))
             {
                 RemoveDestinationCompiledWebPages();
