@@ -160,7 +160,7 @@ namespace Epic.EnterpriseServices.Deployment.InstanceHelpers
 
         internal virtual void OverWriteFile(string file)
         {
-            using (var fs = File.OpenWrite(file))
+            using (var fs = File.Create(file))
             {
                 // The default GUID string is 36 characters, within the 200-byte limit read back
                 // above.
