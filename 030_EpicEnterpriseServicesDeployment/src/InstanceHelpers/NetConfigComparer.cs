@@ -216,7 +216,7 @@ namespace Epic.EnterpriseServices.Deployment.InstanceHelpers
                             Environments = GetEnvironmentsFromCouplers()
                         });
 
-                    netConfig.DeploymentInfoList[0].UpdateMapsFromFunctionalTypes();
+                    netConfig.DeploymentInfoList[netConfig.DeploymentInfoList.Count - 1].UpdateMapsFromFunctionalTypes();
                 }
             }
 
