@@ -395,8 +395,8 @@ namespace Epic.EnterpriseServices.Deployment.InstanceHelpers
         private static string ConvertIdentityToSAM(string serviceUser)
         {
             var domain = Release.Security.AccountNameHelper.ToDomainAndSam(serviceUser, out string account);
-            if (Release.Security.AccountNameHelper.IsDomainLocal(account))
-                account = Release.Security.AccountNameHelper.LocalNetBios;
+            if (Release.Security.AccountNameHelper.IsDomainLocal(domain))
+                domain = Release.Security.AccountNameHelper.LocalNetBios;
 
             return Release.Security.AccountNameHelper.DomainAndSamToDL(domain, account);
         }
