@@ -104,6 +104,10 @@ namespace Epic.EnterpriseServices.Deployment
             KeyValuePair<PackageVersion, StagingInterconnect> targetedInstancePair = GetTargetedVersionInstancePair(msiVersion);
             OnDebug("Uninstalling staging instance.");
             // Value is null when no installed staging copy shares the package's major version.
+            if (targetedInstancePair.Value == null)
+            {
+                return;
+            }
             UninstallStaging(targetedInstancePair.Value);
         }
 
