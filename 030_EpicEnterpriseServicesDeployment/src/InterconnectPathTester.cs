@@ -58,7 +58,7 @@ namespace Epic.EnterpriseServices.Deployment
 
             // Only reached when CheckServicePath threw, because without an exception it always
             // sets one of the two flags.
-            if (!FileSystemOperations.IsEmptyDirectory(normalizedPath))
+            if (FileSystemOperations.IsEmptyDirectory(normalizedPath))
             {
                 OnDebug($"Path \"{_path}\" is not an existing Interconnect instance, but is valid for instance install.");
                 return true;
