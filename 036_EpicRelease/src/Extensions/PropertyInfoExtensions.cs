@@ -17,7 +17,7 @@ namespace Epic.Release.Extensions
         {
             // The lookup includes inherited attributes, so an attribute on an overridden base
             // property also counts. Subclasses of T match too.
-            return p.GetCustomAttribute<T>() != null;
+            return Attribute.IsDefined(p, typeof(T), true);
         }
     }
 }
