@@ -241,7 +241,7 @@ namespace Epic.Release.Remoting
 
 				// Weights run 1..N without gaps, so Count is the deepest weight. Deeper suffixes
 				// are tried first, giving the narrowest wildcard. If no suffix is shared by two
-				// entries, "*" is returned.
+				// entries, an exception is thrown.
 				bool changed = false;
 
 				// iterate from longest domain to shortest domain
@@ -287,8 +287,8 @@ namespace Epic.Release.Remoting
 				// no matches anymore, everything is mismatched domains
 				if (!changed)
 				{
-					// emergency fail safe, set to all since we can't figure it out.
-					return "*";
+					// no shorter form can be built, so the list is not written.
+					throw new InvalidOperationException("The trusted hosts list exceeds the length limit and cannot be shortened.");
 				}
 
 				entry_string = string.Join(",", constraints);
