@@ -73,6 +73,7 @@ namespace Epic.Release.Threading.Global
 			catch (AbandonedMutexException)
 			{
 				// collected abandoned mutex, can't be available
+				ReleaseInternal();
 				obtained = false;
 			}
 
