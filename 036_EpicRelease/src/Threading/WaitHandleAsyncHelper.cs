@@ -16,12 +16,13 @@ namespace Epic.Release.Threading
 		/// </summary>
 		public static async Task<bool> WaitAsync(this WaitHandle handle, TimeSpan timeout, CancellationToken token)
 		{
-			var subTokenSource = CancellationTokenSource.CreateLinkedTokenSource(token);
+			using var subTokenSource = CancellationTokenSource.CreateLinkedTokenSource(token);
 			var subToken = subTokenSource.Token;
 
-			var handleTask = WaitAsync(handle, timeout);
+			var handleTask = WaitAsync(handle, timeout, out var registration);
 			var timeoutToken = Task.Delay(Timeout.InfiniteTimeSpan, subToken);
 			var bob = await Task.WhenAny(handleTask, timeoutToken);
+			if (subToken.IsCancellationRequested) registration?.Unregister(null);
 			subToken.ThrowIfCancellationRequested();
 			// Ends the infinite delay so it does not outlive the wait.
 			subTokenSource.Cancel();
@@ -38,8 +39,11 @@ namespace Epic.Release.Threading
 		/// A handle that is already signalled returns synchronously. For an auto-reset event or a
 		/// mutex, the zero wait consumes the signal.
 		/// </summary>
-		public static Task<bool> WaitAsync(this WaitHandle handle, TimeSpan timeout)
+		public static Task<bool> WaitAsync(this WaitHandle handle, TimeSpan timeout) => WaitAsync(handle, timeout, out _);
+
+		private static Task<bool> WaitAsync(WaitHandle handle, TimeSpan timeout, out RegisteredWaitHandle registration)
 		{
+			registration = null;
 			//See if it's an easy go first.
 			if (handle.WaitOne(0))
 			{
@@ -55,7 +59,7 @@ namespace Epic.Release.Threading
 			var tcs = new TaskCompletionSource<bool>();
 			// The callback runs once and completes the task with true when signalled or false on
 			// timeout. An infinite timeout waits until signalled.
-			ThreadPool.RegisterWaitForSingleObject(handle, InnerWaitHandler, tcs, timeout, true);
+			registration = ThreadPool.RegisterWaitForSingleObject(handle, InnerWaitHandler, tcs, timeout, true);
 			return tcs.Task;
 		}
 
