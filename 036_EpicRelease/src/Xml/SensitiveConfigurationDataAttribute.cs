@@ -207,7 +207,7 @@ namespace Epic.Release.Xml
       // recursively act on properties
       foreach (PropertyInfo prop in type.GetProperties())
       {
-        if (!prop.IsDefined(typeof(XmlIgnoreAttribute)) && overrides[type, prop.Name] == null)
+        if (!prop.IsDefined(typeof(XmlIgnoreAttribute)) && overrides[prop.DeclaringType, prop.Name] == null)
         {
           if (prop.IsDefined(typeof(SensitiveConfigurationDataAttribute)))
           {
@@ -306,7 +306,7 @@ namespace Epic.Release.Xml
       if (type != null)
       {
         // Iterate through both properties and fields and "type test" and "act on" all return objects
-        foreach (PropertyInfo pInfo in type.GetProperties())
+        foreach (PropertyInfo pInfo in type.GetProperties(BindingFlags.Public | BindingFlags.Instance))
         {
           if (pInfo.PropertyType != null)
           {
@@ -315,8 +315,7 @@ namespace Epic.Release.Xml
           }
         }
 
-        // Only public instance fields are visited. GetProperties with no flags also returns public
-        // static properties.
+        // Only public instance properties and fields are visited.
         foreach (FieldInfo fInfo in type.GetFields(BindingFlags.Public | BindingFlags.Instance))
         {
           if (fInfo.FieldType != null)
@@ -387,6 +386,8 @@ namespace Epic.Release.Xml
           return;
         var value = memberInfo.GetValue(baseObject);
         Sanitize(ref value);
+        if (!Equals(value, memberInfo.GetValue(baseObject)) && (memberInfo.Member as PropertyInfo)?.CanWrite != false)
+          memberInfo.SetValue(baseObject, value);
       }
     }
 
@@ -459,7 +460,7 @@ namespace Epic.Release.Xml
      * attribute the first time, delete the whole collection */
     private static void SanitizeEnumerable(object baseObject, MemberInfoWrapper memberInfo)
     {
-      // Every item is dereferenced to get its type, so a null item in the collection throws.
+      // Null items are skipped; every other item is dereferenced to get its type.
       IEnumerable enumerable = (IEnumerable)memberInfo.GetValue(baseObject);
       if (enumerable == null)
         return;
@@ -467,8 +468,11 @@ namespace Epic.Release.Xml
       Type type = null;
       foreach (var i in enumerable)
       {
+        if (i == null)
+          continue;
         type = i.GetType();
-        if (HasSensitiveAttribute(type) || HasSensitiveInterfaceAttribute(type))
+        if (HasSensitiveAttribute(type) || HasSensitiveInterfaceAttribute(type) ||
+          (type.IsGenericType && type.GetGenericTypeDefinition() == typeof(KeyValuePair<,>) && type.GetGenericArguments().Any(t => HasSensitiveAttribute(t))))
         {
           // The collection member is set to default of its runtime type, which is null for class
           // collections such as List<Foo>. Items visited before the marked one have already been
