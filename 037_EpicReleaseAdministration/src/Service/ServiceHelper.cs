@@ -24,6 +24,7 @@ namespace Epic.Release.Administration.Service
             // Execute:
             // Get-Service -Name <service-name>
             powershell.Commands.Clear();
+            powershell.Streams.Error.Clear();
             powershell.AddCommand("Get-Service");
             powershell.AddParameter("Name", serviceName);
             Collection<PSObject> results = powershell.Invoke();
