@@ -49,7 +49,8 @@ namespace Epic.Release.Administration.Web
         /// </summary>
         private string BuildPath(string websiteName, string virtualDirectory, string path)
         {
-            return websiteName + "/" + virtualDirectory.Trim('/') + "/" + path;
+            string trimmedDirectory = virtualDirectory.Trim('/');
+            return websiteName + "/" + (trimmedDirectory.Length == 0 ? "" : trimmedDirectory + "/") + path;
         }
 
         private void GetConfigSections(ServerManager serverManager, string path, out ConfigurationSection basicAuth, out ConfigurationSection anonymous)
