@@ -74,7 +74,7 @@ namespace Epic.Release.Administration.Web.Branding.Color
             EqualityHelper.SafeGetHashCode(StringComparer.OrdinalIgnoreCase, DisplayName),
             Collapsed.GetHashCode(),
             EqualityHelper.SafeGetHashCode(StringComparer.OrdinalIgnoreCase, Description),
-            EqualityHelper.SafeGetCollectionHashCode(System.Collections.Generic.EqualityComparer<ColorVariable>.Default, Variables.ToArray()),
+            EqualityHelper.SafeGetCollectionHashCode(System.Collections.Generic.EqualityComparer<ColorVariable>.Default, Variables?.ToArray()),
             EqualityHelper.SafeGetHashCode(StringComparer.OrdinalIgnoreCase, ParentPaletteRelativePath));
         }
 
