@@ -259,7 +259,7 @@ namespace Epic.Release.Administration.Web.Branding.Color
 			var remaining = new List<IColorVariable>();
 			//using hashset with only string name as a lookup.
 			//This allows me to check whether an item exists in O(1)
-			var uniqueTrackingHashSet = new HashSet<string>();
+			var uniqueTrackingHashSet = new HashSet<string>(StringComparer.OrdinalIgnoreCase);
 
 			//1. Registered colors (more than one definition) are placed at the start
 			//2. then hex color definitions are appended to the end
@@ -298,8 +298,8 @@ namespace Epic.Release.Administration.Web.Branding.Color
 				foreach (var variable in remaining)
 				{
 					// A variable is added only after the variable it names is in the set, so it
-					// always lands after its dependency. Lookups in this set use the default
-					// case-sensitive string comparison, unlike the name lookups elsewhere.
+					// always lands after its dependency. Lookups in this set ignore case, like
+					// the name lookups elsewhere.
 					if (!uniqueTrackingHashSet.Contains(variable.Name) &&
 					    uniqueTrackingHashSet.Contains(variable.Definitions[0].ColorValue))
 					{
@@ -604,7 +604,7 @@ namespace Epic.Release.Administration.Web.Branding.Color
 		{
 			// Only the first PSObject is used. Its contents are enumerated as the palettes. A null
 			// collection or base object gives null, not an empty list.
-			if (instanceCollection?.First()?.BaseObject == null)
+			if (instanceCollection?.FirstOrDefault()?.BaseObject == null)
 			{
 				return null;
 			}
