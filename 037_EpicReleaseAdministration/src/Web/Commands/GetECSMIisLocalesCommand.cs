@@ -83,9 +83,8 @@ namespace Epic.Release.Administration.Web.Commands
             }
             catch (Exception e)
             {
-                // Errors are written as an ordinary output string, not to the error stream, so
-                // callers receive them alongside locale names.
-                WriteObject($"Error: {e.Message}");
+                // Errors are written to the error stream as an error record.
+                WriteError(new ErrorRecord(e, "GetLocalesFailed", ErrorCategory.NotSpecified, null));
             }
         }
 
@@ -96,7 +95,7 @@ namespace Epic.Release.Administration.Web.Commands
                 return BuildMyChartLocalePath();
             }
             // Other applications need LocaleXmlFileLocation; with an empty path the load throws
-            // and only the error string is written.
+            // and only an error record is written.
             return "";
         }
 
