@@ -190,6 +190,7 @@ namespace Epic.Release.Administration.Web.Commands
         /// <summary>
         /// Whether or not to clean preexisting IIS messages. Default is false.
         /// </summary>
+        [Parameter(ValueFromPipelineByPropertyName = true)]
         public SwitchParameter Force { get; set; }
         bool IIisApplicationInstallerGeneralSettings.Force => Force;
 
