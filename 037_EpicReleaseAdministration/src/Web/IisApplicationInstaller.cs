@@ -1215,16 +1215,16 @@ namespace Epic.Release.Administration.Web
                 bool status = true;
                 EncapsulatedIdentityReference identity;
 
-                // ApplicationPoolIdentity resolves from the type alone. Any other type uses the
-                // credential's user name, so a credential must be present for those types.
-                if (ApplicationPoolIdentityType == ProcessModelIdentityType.ApplicationPoolIdentity)
+                // Without a credential the identity resolves from the type alone. A credential
+                // makes the pool run as SpecificUser, so the credential's user name is used.
+                if (ApplicationPoolCredential == null)
                 {
                     identity = _appPoolOperations.GetApplicationPoolUser(ApplicationPoolIdentityType);
                 }
                 else
                 {
                     identity =
-                        _appPoolOperations.GetApplicationPoolUser(ApplicationPoolIdentityType,
+                        _appPoolOperations.GetApplicationPoolUser(ProcessModelIdentityType.SpecificUser,
                             ApplicationPoolCredential.UserName);
                 }
 
