@@ -119,7 +119,10 @@ namespace Epic.Release.Administration.Web
         private string BuildPath(string websiteName, string virtualDirectory, string path)
         {
             // Example: ("site", "/vdir/", "") gives "site/vdir/".
-            return $"{websiteName}/{virtualDirectory.Trim('/')}/{path}";
+            var trimmedVirtualDirectory = virtualDirectory.Trim('/');
+            return trimmedVirtualDirectory.Length == 0
+                ? $"{websiteName}/{path}"
+                : $"{websiteName}/{trimmedVirtualDirectory}/{path}";
         }
 
         private ConfigurationSection GetConfigSection(ServerManager serverManager, string path)
