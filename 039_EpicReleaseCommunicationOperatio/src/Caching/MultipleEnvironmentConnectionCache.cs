@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Concurrent;
+using System.Collections.Generic;
 using System.Threading;
 using Epic.Release.Data;
 
@@ -73,9 +74,18 @@ namespace Epic.Release.Communication.OperationalDatabase.Caching
             // AddOrUpdate may run its factories more than once under contention. Retrieval runs
             // only when Value is read, so discarded entries never call the database.
             var lazyTupleValue = _cachedValues.AddOrUpdate(id, AddCachedValue, updateCache);
-            // Lazy caches a thrown exception. An entry whose retrieval failed keeps rethrowing
-            // until it expires or forceCacheUpdate replaces it.
-            return lazyTupleValue.Item1.Value;
+            // Lazy caches a thrown exception, so an entry whose retrieval failed is removed
+            // and the next Get retries.
+            try
+            {
+                return lazyTupleValue.Item1.Value;
+            }
+            catch
+            {
+                ((ICollection<KeyValuePair<int, Tuple<Lazy<TValue>, DateTime>>>)_cachedValues).Remove(
+                    new KeyValuePair<int, Tuple<Lazy<TValue>, DateTime>>(id, lazyTupleValue));
+                throw;
+            }
         }
 
         private Tuple<Lazy<TValue>, DateTime> AddCachedValue(int id)
