@@ -102,12 +102,12 @@ namespace Epic.Release.Communication.OperationalDatabase.Commands
 
           // Check to see if our file already exists, and if so whether or not it already has the specified environments in it.
           // If there's no need to do additional work (the file exists and has all the specified environment configurations in it)
-          // then we're done here and can break. Can't just return like most special cases that this would be a part of.
+          // then we're done with this path and can continue to the next one. Can't just return like most special cases that this would be a part of.
           Dictionary<string, string> environmentMissingKeys;
           if (File.Exists(filepath) && OdbEnvironment.ValidateEnvironmentsExist(filepath, environments, out environmentMissingKeys))
           {
             WriteVerbose("The specified environments are already present in the file " + filepath + ". No change is needed.");
-            break;
+            continue;
           }
 
           var directory = System.IO.Path.GetDirectoryName(filepath);
