@@ -174,7 +174,7 @@ namespace Epic.Release.Communication.OperationalDatabase.EpicKeyInfrastructure
                 // The target device is identified by the "D"-format GUID string.
                 odbInputPairs.Add(new GuidAppMnemonicPair
                 {
-                    AppMnemonics = TranslateMnemonicsList(pair.AppMnemonics),
+                    AppMnemonics = pair.AppMnemonics == null ? null : TranslateMnemonicsList(pair.AppMnemonics),
                     ClientGuid = pair.ClientGuid.ToString("D")
                 });
             }
