@@ -55,6 +55,7 @@ namespace Epic.Release.Communication.OperationalDatabase.OAuth2
             }
             catch (ApplicationException ex)
             {
+                connection.Dispose();
                 throw new OAuth2LoginException(ex.Message);
             }
 
