@@ -15,7 +15,10 @@ namespace Epic.Release.Deployment.Package {
         /// decompressions. The same options are used for both source and destination.
         /// </summary>
         private class DeploymentTracer : AutomationObservableBase {
-            public DeploymentTracer(MessageType level) {
+            private readonly MSDeployDecompressor _owner;
+
+            public DeploymentTracer(MessageType level, MSDeployDecompressor owner) {
+                _owner = owner;
                 Options = new DeploymentBaseOptions() { TraceLevel = TranslateMessageLevels(level) };
                 Options.Trace += HandleTraceEvents;
             }
@@ -48,25 +51,25 @@ namespace Epic.Release.Deployment.Package {
                 var message = msDeployEvent.Message;
                 switch (msDeployEvent.EventLevel) {
                     case System.Diagnostics.TraceLevel.Verbose: {
-                            OnDebug(message);
+                            _owner.OnDebug(message);
                             break;
                         }
                     case System.Diagnostics.TraceLevel.Info: {
-                            OnVerbose(message);
+                            _owner.OnVerbose(message);
                             break;
                         }
                     case System.Diagnostics.TraceLevel.Warning: {
                             if (IsIgnorableMessage(message)) {
                                 break;
                             }
-                            OnWarning(message);
+                            _owner.OnWarning(message);
                             break;
                         }
                     // An error event does not stop the sync. It is recorded, and TryDecompress
                     // returns false once the sync finishes.
                     case System.Diagnostics.TraceLevel.Error: {
                             ErrorThrown = true;
-                            OnError(Knowledgebase.GetDepPkgMSDeployProcessError(message, this));
+                            _owner.OnError(Knowledgebase.GetDepPkgMSDeployProcessError(message, this));
                             break;
                         }
                     // Off and unrecognized levels are also treated as errors, and the raw level
@@ -74,7 +77,7 @@ namespace Epic.Release.Deployment.Package {
                     case System.Diagnostics.TraceLevel.Off:
                     default: {
                             ErrorThrown = true;
-                            OnError(Knowledgebase.GetDepPkgMSDeployProcessUnkown((int)msDeployEvent.EventLevel, message, this));
+                            _owner.OnError(Knowledgebase.GetDepPkgMSDeployProcessUnkown((int)msDeployEvent.EventLevel, message, this));
                             break;
                         }
                 }
@@ -94,7 +97,7 @@ namespace Epic.Release.Deployment.Package {
         }
 
         bool IDecompressPackage.TryDecompress(string packageLocation, string destination, bool whatIf) {
-            var deploymentTracer = new DeploymentTracer(_level);
+            var deploymentTracer = new DeploymentTracer(_level, this);
 
             DoDecompression(deploymentTracer.Options, packageLocation, destination, whatIf);
             // False if any error-level or unknown trace event was seen during the sync.
