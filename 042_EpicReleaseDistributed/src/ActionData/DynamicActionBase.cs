@@ -91,10 +91,9 @@ namespace Epic.Release.Distributed.ActionData
             catch (Exception e)
             {
                 // Every failure, including one thrown by the nested Execute, is logged at debug
-                // with its message only. The result is default, so callers cannot tell a failure
-                // from a default result.
+                // with its message only and then rethrown to the caller.
                 OnDebug(e.Message);
-                return default(TData);
+                throw;
             }
         }
     }
