@@ -326,13 +326,20 @@ namespace Epic.Release.Distributed.ActionWorkers
             using (Process installProcess = GetInstallProcess(file))
             {
                 installProcess.Start();
+                // The redirected output is drained while the installer runs so a full pipe cannot
+                // block it.
+                var standardOutput = new MemoryStream();
+                var standardError = new MemoryStream();
+                Task outputCopy = installProcess.StandardOutput.BaseStream.CopyToAsync(standardOutput);
+                Task errorCopy = installProcess.StandardError.BaseStream.CopyToAsync(standardError);
                 // This is true when the process exited within the timeout. False means it is still
                 // running, so it is killed and reported as timed out.
                 bool timedOut = await WaitForProcessReturnAsync(installProcess, token);
                 if (!timedOut)
                 {
                     installProcess.Kill();
-                    OnError(CreateInstallErrorData($"Installation timed out for \"{file.FullName}\".", installProcess));
+                    await Task.WhenAll(outputCopy, errorCopy);
+                    OnError(CreateInstallErrorData($"Installation timed out for \"{file.FullName}\".", installProcess, standardOutput, standardError));
 
                     return;
                 }
@@ -340,7 +347,8 @@ namespace Epic.Release.Distributed.ActionWorkers
                 // successful exit.
                 if (!EvaluateSuccess(installProcess))
                 {
-                    OnError(CreateInstallErrorData($"Installation failed for \"{file.FullName}\":", installProcess));
+                    await Task.WhenAll(outputCopy, errorCopy);
+                    OnError(CreateInstallErrorData($"Installation failed for \"{file.FullName}\":", installProcess, standardOutput, standardError));
 
                     return;
                 }
@@ -405,7 +413,7 @@ namespace Epic.Release.Distributed.ActionWorkers
             return installProcess.ExitCode == SuccessReturnCode;
         }
 
-        private ErrorData CreateInstallErrorData(string headerMsg, Process p)
+        private ErrorData CreateInstallErrorData(string headerMsg, Process p, MemoryStream standardOutput, MemoryStream standardError)
         {
             var output = new StringBuilder();
             if (!string.IsNullOrWhiteSpace(headerMsg))
@@ -415,7 +423,9 @@ namespace Epic.Release.Distributed.ActionWorkers
             }
             // Installer stdout and stderr go into the error, which is then matched against the
             // knowledge base.
-            output.Append(Utils.CreateStandardOutAndErrorMessage(p.StandardOutput, p.StandardError));
+            standardOutput.Position = 0;
+            standardError.Position = 0;
+            output.Append(Utils.CreateStandardOutAndErrorMessage(new StreamReader(standardOutput, p.StandardOutput.CurrentEncoding), new StreamReader(standardError, p.StandardError.CurrentEncoding)));
             return Knowledgebase.GetInstallExeError(output.ToString(), this);
         }
 
