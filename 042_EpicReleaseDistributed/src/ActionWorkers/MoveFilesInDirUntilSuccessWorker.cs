@@ -92,6 +92,11 @@ namespace Epic.Release.Distributed.ActionWorkers
           if (deletedFileSuccessfully == false)
           {
             error = new IOException(outputMessage);
+
+            if (currentAttempt < Data.RetryAttempts)
+            {
+              Thread.Sleep(TimeSpan.FromSeconds(Data.FrequencyInSeconds));
+            }
           }
           else
           {
