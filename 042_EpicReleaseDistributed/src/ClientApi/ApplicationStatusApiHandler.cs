@@ -344,14 +344,17 @@ namespace Epic.Release.Distributed.ClientApi
             var apiVersionKeys = this.GetAllRegistryVersionStrings(version);
             using (AgentApiMutex.GetLock())
             {
-                var apiRegistryKey = this._registryModule.OpenApiKeyReadWrite(this._registryModule.OpenBaseKey());
-                foreach (string subKeyName in apiVersionKeys)
+                using (var baseKey = this._registryModule.OpenBaseKey())
+                using (var apiRegistryKey = this._registryModule.OpenApiKeyReadWrite(baseKey))
                 {
-                    // CreateSubKey opens the key or creates it when missing, so every version key
-                    // form exists afterwards.
-                    using (var subKey = apiRegistryKey.CreateSubKey(subKeyName))
+                    foreach (string subKeyName in apiVersionKeys)
                     {
-                        action(subKey);
+                        // CreateSubKey opens the key or creates it when missing, so every version key
+                        // form exists afterwards.
+                        using (var subKey = apiRegistryKey.CreateSubKey(subKeyName))
+                        {
+                            action(subKey);
+                        }
                     }
                 }
             }
