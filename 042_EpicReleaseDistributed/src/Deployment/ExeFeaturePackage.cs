@@ -145,7 +145,7 @@ namespace Epic.Release.Distributed.Deployment
                             "This action requires IIS to be reset but the action is not downtime tolerant. "
                             + "A manual reset of IIS may need to be performed for changes to take effect.");
                     }
-                    else
+                    else if (!whatIf)
                     {
                         OnVerbose("Resetting IIS");
 
