@@ -14,7 +14,7 @@ namespace Epic.Release.Distributed.Executers
         // Allows external objects to determine whether the Run has either begin or completely finished.
         private readonly AsyncEventWaitHandle _startWaitHandle = new AsyncEventWaitHandle();
         /// <summary>
-        /// Start is signalled before the run body, and done only after the body succeeds.
+        /// Start is signalled before the run body, and done once the body has ended, whether it succeeds or throws.
         /// </summary>
         private readonly AsyncEventWaitHandle _doneWaitHandle = new AsyncEventWaitHandle();
 
@@ -50,8 +50,8 @@ namespace Epic.Release.Distributed.Executers
 
                 await RunInternalAsync();
 
-                // Reached only on success. A failed run never sets this handle, so
-                // WaitForFinishLoggedAsync waits until its timeout or token.
+                // Reached only on success. A failed run sets this handle in the catch block, so
+                // WaitForFinishLoggedAsync is released in both cases.
                 _doneWaitHandle.Set();
                 // Done is set before this log call. A waiter may resume before "Completed" is
                 // emitted, and a throw here still reports failure after done was set.
@@ -62,6 +62,7 @@ namespace Epic.Release.Distributed.Executers
             {
                 // In this base class exceptions never escape RunAsync. Callers learn of failure
                 // only through the false result and the error event.
+                _doneWaitHandle.Set();
                 ProcessException(e);
                 return false;
             }
