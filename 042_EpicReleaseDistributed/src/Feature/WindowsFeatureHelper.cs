@@ -81,11 +81,11 @@ namespace Epic.Release.Distributed.Feature
                     throw new Exception("Install-WindowsFeature did not return success");
                 }
 
-                // The property name contains a space. A read failure is logged and treated as no
+                // The property holds an enum value, read by name. A read failure is logged and treated as no
                 // restart needed.
                 try
                 {
-                    restartNeeded = RehydrationHelper.GetPropertyOrDefault<bool>(result, "Restart Needed");
+                    restartNeeded = string.Equals(result.Properties["RestartNeeded"]?.Value?.ToString(), "Yes", StringComparison.OrdinalIgnoreCase);
                 }
                 catch (Exception e)
                 {
