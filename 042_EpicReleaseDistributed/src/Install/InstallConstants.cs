@@ -71,6 +71,6 @@ public static class InstallConstants
 
     internal static readonly TimeSpan installTimeout = TimeSpan.FromSeconds(10);
     internal static readonly TimeSpan runTimeout = TimeSpan.FromSeconds(5);
-    internal static readonly TimeSpan uninstallTimeout = TimeSpan.FromMilliseconds(10);
+    internal static readonly TimeSpan uninstallTimeout = TimeSpan.FromSeconds(10);
     internal const int SecondsForCleanup = 10;
 }
