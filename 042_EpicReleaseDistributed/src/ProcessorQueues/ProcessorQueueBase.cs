@@ -131,14 +131,20 @@ namespace Epic.Release.Distributed.ProcessorQueues
                 // it before waiting or leaves the method without holding it.
                 while (!token.IsCancellationRequested)
                 {
-                    // Queue is empty, but process may be running.
-                    if (_queue.Count == 0)
+                    try
                     {
-                        RecordFinished();
+                        // Queue is empty, but process may be running.
+                        if (_queue.Count == 0)
+                        {
+                            RecordFinished();
+                        }
                     }
-                    // The lock must be released before waiting, or AddAsync could never add items
-                    // and wake this loop.
-                    Unlock();
+                    finally
+                    {
+                        // The lock must be released before waiting, or AddAsync could never add items
+                        // and wake this loop.
+                        Unlock();
+                    }
 
                     // Wait until something is added to the queue.
                     try
