@@ -110,6 +110,10 @@ namespace Epic.Release.Distributed.RunContext.Service
             }
             // Only create-service access is requested on the manager handle.
             IntPtr svcManager = OpenSCManager(null, SERVICES_ACTIVE_DATABASE, SC_MANAGER_CREATE_SERVICE);
+            if (svcManager == IntPtr.Zero)
+            {
+                throw new Win32Exception();
+            }
             try
             {
                 // A fixed argument is appended to the executable path to form the service command
@@ -132,6 +136,11 @@ namespace Epic.Release.Distributed.RunContext.Service
                    null,
                    null,
                    string.Empty);
+
+                if (serviceHandle == IntPtr.Zero)
+                {
+                    throw new Win32Exception();
+                }
 
                 ChangeServiceConfig2(serviceHandle, SERVICE_CONFIG_DESCRIPTION, new ServiceDescription(description));
 
