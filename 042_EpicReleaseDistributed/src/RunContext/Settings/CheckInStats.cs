@@ -136,8 +136,8 @@ namespace Epic.Release.Distributed.RunContext.Settings
 
         /// <summary>
         /// Example: LastCheckIn 10:00, utcNow 10:40, interval 60 leaves 20 minutes. Counters
-        /// reporting 3 runs at 15 minutes give 45 minutes. The larger value wins, so counters can
-        /// only delay a check-in. CheckInBuffer is then subtracted.
+        /// reporting 3 runs at 15 minutes give 45 minutes. The smaller value wins, so counters can
+        /// only bring a check-in forward. CheckInBuffer is then subtracted.
         /// </summary>
         public TimeSpan GetTimeUntilNextCheckIn(DateTime utcNow)
         {
@@ -149,7 +149,7 @@ namespace Epic.Release.Distributed.RunContext.Settings
                 int runCountUntilNextCheckIn = Counters.GetCountUntilNextCheckIn();
                 TimeSpan countBasedTimeUntilNextCheckIn = TimeSpan.FromMinutes(RunIntervalMinutes * runCountUntilNextCheckIn);
 
-                if (countBasedTimeUntilNextCheckIn > result)
+                if (countBasedTimeUntilNextCheckIn < result)
                 {
                     result = countBasedTimeUntilNextCheckIn;
                 }
