@@ -116,8 +116,9 @@ namespace Epic.Release.Distributed.SecuritySetup
         public override int GetHashCode()
         {
             // Hash only the list so the hash stays in step with Equals, which looks at nothing
-            // else.
-            return EqualityHelper.SafeGetHashCode(this.EnvironmentsNeedKeyChanges);
+            // else. The list is hashed by content, as Equals compares it.
+            var environmentsComparer = new CollectionContentEqualityComparer<IEnumerable<EpicKeySetupInformation>, EpicKeySetupInformation>(EqualityComparer<EpicKeySetupInformation>.Default);
+            return EqualityHelper.SafeGetHashCode(environmentsComparer, this.EnvironmentsNeedKeyChanges);
         }
     }
 }
