@@ -87,11 +87,9 @@ namespace Epic.Release.Distributed.SystemInformation
                 // We have asked too many times and Windows hasn't done its due diligence instead
                 if (settings.RestartAttemptCount >= MaxRestartAttempts)
                 {
-                    // Once the cap is reached, this returns false before the reset below. Nothing
-                    // in this class lowers the count afterwards, so later restart requests stay
-                    // blocked.
+                    // Once the cap is reached, the boot-time check below still runs so a completed
+                    // reboot resets the count; otherwise false is returned.
                     OnWarning($"Satellite has attempted to reboot the machine {settings.RestartAttemptCount} times but couldn't reboot the machine.");
-                    return false;
                 }
 
                 // Each missing value below counts as "not started" and leaves the counter
@@ -122,7 +120,7 @@ namespace Epic.Release.Distributed.SystemInformation
                 // booted since the request. For example, a request at 10:00 UTC with the last boot
                 // at 09:00 UTC gives true. A boot at 10:05 gives false, and the counter was reset
                 // above.
-                return hasRestartStarted;
+                return hasRestartStarted && settings.RestartAttemptCount < MaxRestartAttempts;
             }
             catch (Exception exception)
             {
