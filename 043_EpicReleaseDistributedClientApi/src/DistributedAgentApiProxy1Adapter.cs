@@ -66,7 +66,7 @@ namespace Epic.Release.Distributed.ClientApi
             await Task.Yield();
             // Because this call runs after the yield, proxy exceptions surface through the
             // returned task. A value of 30000 becomes a 30-second TimeSpan.
-            return _proxy.RequestUpdate( app, TimeSpan.FromMilliseconds( millisecondsTimeout ) );
+            return await Task.Run( () => _proxy.RequestUpdate( app, TimeSpan.FromMilliseconds( millisecondsTimeout ) ) ).ConfigureAwait( false );
         }
 
         void IDistributedAgentApi.TriggerUpdateForApplication( Application app, int millisecondsTimeout )
