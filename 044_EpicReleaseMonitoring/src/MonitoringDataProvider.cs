@@ -88,7 +88,7 @@ namespace Epic.Release.Monitoring
             catch (OperationCanceledException)
             {
             }
-            catch (AccessViolationException error)
+            catch (UnauthorizedAccessException error)
             {
                 OnError(new ErrorData(exception: error, errorDataType: ErrorDataType.AccessDenied, eventData: this));
                 OnDebug(error);
