@@ -194,6 +194,13 @@ namespace Epic.Telemedicine.Vidyo
             return success;
         }
 
+        private bool IsRoomNameOccupied(string roomName, string extension)
+        {
+            searchResponse1 result = null;
+            return Search(roomName, VidyoUserService.EntityType.Room, out result, extension) &&
+                result.SearchResponse.Entity[0].RoomStatus != RoomStatus.Inactive;
+        }
+
         // This is meant to allow us to create a temporary Epic virtual monitor so that it can get the URL
         // and join a conference ASAP, without being polluted with the settings and other restrictions that
         // are set etc. when we create a member through the admin portal
@@ -525,7 +532,7 @@ namespace Epic.Telemedicine.Vidyo
             {
                 // A failed search also counts as offline here, so a member the search cannot
                 // resolve uniquely is still deleted.
-                if (!IsUserOnline(m.name))
+                if (!IsUserOnline(m.name, m.extension))
                 {
                     DeleteMemberRequest request = new DeleteMemberRequest();
                     request.memberID = m.memberID;
@@ -557,7 +564,7 @@ namespace Epic.Telemedicine.Vidyo
             foreach (Epic.Telemedicine.VidyoAdminService.Room r in rooms)
             {
                 // A room whose occupancy search fails counts as unoccupied and is deleted.
-                if (!IsRoomNameOccupied(r.name))
+                if (!IsRoomNameOccupied(r.name, r.extension))
                 {
                     VidyoAdminService.DeleteRoomRequest request = new VidyoAdminService.DeleteRoomRequest();
                     request.roomID = r.roomID;
