@@ -161,6 +161,10 @@ namespace Epic.Clinical.ICU.Video
          
             //Sleep a little to let the communicator set up its message loop
             Thread.Sleep(50);
+            if (waitForResponse)
+            {
+                _messages.Remove(0);
+            }
             try
             {
                 SendMessage(_MessagehWnd, 0x4a, (IntPtr)messageType, _cdsPtr);
@@ -168,6 +172,8 @@ namespace Epic.Clinical.ICU.Video
             catch
             {
             }
+            Marshal.DestroyStructure(_cdsPtr, typeof(COPYDATASTRUCT));
+            Marshal.FreeCoTaskMem(_cdsPtr);
             string result = "";
 
             if (waitForResponse)
@@ -312,7 +318,7 @@ namespace Epic.Clinical.ICU.Video
             }
 
             //Message is from QEMF
-            if (msg == _QuitFunctionMessageID && _messageBeingParsed != HyperspaceMessage.NULL)
+            if (msg == _QuitFunctionMessageID && _messageBeingParsed == HyperspaceMessage.NULL)
             {
                 if (QuitFunction != null)
                     QuitFunction();
