@@ -121,7 +121,7 @@ namespace Epic.Release.Activation.FileSystem
 				{
 					// We are inside a Section, update values.
 					string[] separatorData = currentLine.Split('=');
-					string propertyKey = separatorData[0];
+					string propertyKey = separatorData[0].Trim();
 
 					// Exactly one '=' is required, so a line whose value contains '=' is skipped;
 					// e.g. "A=b=c" splits into 3 parts.
