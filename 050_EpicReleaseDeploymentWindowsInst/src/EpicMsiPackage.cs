@@ -110,9 +110,9 @@ namespace Epic.Release.Deployment.WindowsInstaller
                 }
 
                 var hasErrors = false;
-                // This opens PackageFile.Path rather than the path checked above, so both must
-                // name the same file for the check to mean anything.
-                using (var qdatabase = new EpicQDatabase(PackageFile.Path, DatabaseOpenMode.ReadOnly))
+                // This opens the path checked above, so the Upgrade table is read from the same
+                // package as the version.
+                using (var qdatabase = new EpicQDatabase(path, DatabaseOpenMode.ReadOnly))
                 using (var log = new StringWriter(CultureInfo.InvariantCulture))
                 {
                     log.WriteLine("Database query log:");
