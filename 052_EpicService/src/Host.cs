@@ -36,9 +36,9 @@ namespace Epic.Service
 		public Host(string serviceName, bool enableMemoryUsage)
 		{
 			_serviceName = serviceName;
-			// Yields ids such as "[Interconnect]-457"; the worker receives this id and the same
-			// prefix names its cache folders.
-			_hostId = "[" + serviceName + "]-" + new Random().Next( 100, 1000 ).ToString();
+			// Yields ids such as "[Interconnect]-" followed by 32 hex digits; the worker receives
+			// this id and the same prefix names its cache folders.
+			_hostId = "[" + serviceName + "]-" + Guid.NewGuid().ToString( "N" );
 			_ipc = new Epic.Monitoring.Ipc( _hostId, Epic.Monitoring.IpcMode.Server ); 
 			_enableMemoryUsage = enableMemoryUsage;
 		}
