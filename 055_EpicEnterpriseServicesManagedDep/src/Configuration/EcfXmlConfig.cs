@@ -231,7 +231,7 @@ namespace Epic.EnterpriseServices.ManagedDeployment.Configuration
                     }
                     var otherXml = (CaCertificateConfig)other;
                     if (!EqualityHelper.AreStringsEqual(StringComparer.OrdinalIgnoreCase, Location, otherXml.Location) ||
-                        !EqualityHelper.AreStringsEqual(StringComparer.OrdinalIgnoreCase, password, otherXml.password))
+                        !EqualityHelper.AreStringsEqual(StringComparer.Ordinal, password, otherXml.password))
                     {
                         return false;
                     }
