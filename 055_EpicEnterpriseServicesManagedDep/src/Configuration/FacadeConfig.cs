@@ -36,15 +36,15 @@ namespace Epic.EnterpriseServices.ManagedDeployment.Configuration
         }
 
         /// <summary>
-        /// The hash combines the three nested sections, and ServiceGeneration is included as a
-        /// whole rather than through IsLogicallyTheSameAs.
+        /// The hash combines one serialized value from each of the three nested sections, so
+        /// configs with equal XML produce equal hashes.
         /// </summary>
         public override int GetHashCode()
         {
             return EqualityHelper.CompositeHashCode(
-                EqualityHelper.SafeGetHashCode(this.Communications),
-                EqualityHelper.SafeGetHashCode(this.Services),
-                EqualityHelper.SafeGetHashCode(this.ServiceGeneration));
+                EqualityHelper.SafeGetHashCode(this.Communications?.Deployment?.Name),
+                EqualityHelper.SafeGetHashCode(this.Services?.EnableAllServicesAsString),
+                EqualityHelper.SafeGetHashCode(this.ServiceGeneration?.EnabledAsString));
         }
 
         [XmlIgnore]
@@ -116,7 +116,7 @@ namespace Epic.EnterpriseServices.ManagedDeployment.Configuration
             {
                 // The attribute is written only when PreserveEnableAllSetting has a value; when it
                 // is null the getter returns null, and XmlSerializer omits a null attribute.
-                get { return this.PreserveEnableAllSetting == null ? null : this.EnableAllServices.ToString(); }
+                get { return this.PreserveEnableAllSetting == null ? null : this.PreserveEnableAllSetting.Value.ToString(); }
                 // A missing attribute leaves PreserveEnableAllSetting unchanged, so it stays null
                 // unless the XML supplies a value. Convert.ToBoolean throws FormatException for
                 // text other than "true" or "false" in any letter case.
