@@ -650,15 +650,14 @@ namespace Epic.EnterpriseServices.ManagedDeployment.Configuration
                 if (string.Equals(listener.Kind, CacheKind, StringComparison.OrdinalIgnoreCase))
                 {
                     // The original listener is pinned to environment 1. This does nothing when
-                    // ListenerConfig is null, but Clone below then throws for any environment
-                    // other than 1.
+                    // ListenerConfig is null, and then no scaled copies are made.
                     listener.EnvId = 1;
                     // With no net config or no deployment info, there are no environments and
                     // nothing is copied.
                     var scaledEnvironments = netConfig?.DeploymentInfoList.FirstOrDefault()?.Environments ?? new List<EpicNetConfiguration.Environment>();
                     foreach (var scaledEnv in scaledEnvironments)
                     {
-                        if (scaledEnv.Id != 1)
+                        if (scaledEnv.Id != 1 && listener.ListenerConfig != null)
                         {
                             var newListener = new Listener()
                             {
