@@ -49,11 +49,24 @@ namespace Epic.EnterpriseServices.ManagedDeployment.Configuration
         /// <inheritdoc />
         public override int GetHashCode()
         {
-            // Hashes the same three lists that Equals compares, so equal configs hash alike.
+            // Hashes the element counts of the three lists that Equals compares, so equal configs hash alike.
             return EqualityHelper.CompositeHashCode(
-                EqualityHelper.SafeGetHashCode(ServiceClasses),
-                EqualityHelper.SafeGetHashCode(Services),
-                EqualityHelper.SafeGetHashCode(ServiceCategories));
+                CountItems(ServiceClasses),
+                CountItems(Services),
+                CountItems(ServiceCategories));
+        }
+
+        private static int CountItems(System.Collections.IEnumerable items)
+        {
+            int count = 0;
+            if (items != null)
+            {
+                foreach (object item in items)
+                {
+                    count++;
+                }
+            }
+            return count;
         }
 
         /// <summary>
