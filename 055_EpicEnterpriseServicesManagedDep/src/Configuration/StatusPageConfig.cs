@@ -37,10 +37,14 @@ namespace Epic.EnterpriseServices.ManagedDeployment.Configuration
         /// <inheritdoc />
         public override int GetHashCode()
         {
-            // Hashes the two view objects, which do not override GetHashCode here.
+            // Hashes the settings of the two views, since the view objects do not override GetHashCode.
             return EqualityHelper.CompositeHashCode(
-                EqualityHelper.SafeGetHashCode(DevView),
-                EqualityHelper.SafeGetHashCode(AdminView));
+                DevView == null ? 0 : EqualityHelper.CompositeHashCode(
+                    EqualityHelper.CompositeHashCode(DevView.Enabled.GetHashCode(), DevView.CompressWsdl.GetHashCode()),
+                    EqualityHelper.CompositeHashCode(DevView.ShowPrivateServices.GetHashCode(), EqualityHelper.SafeGetHashCode(DevView.HttpsHostName))),
+                AdminView == null ? 0 : EqualityHelper.CompositeHashCode(
+                    EqualityHelper.CompositeHashCode(AdminView.UseSystemPulse.GetHashCode(), EqualityHelper.SafeGetHashCode(AdminView.SystemPulseUrl)),
+                    AdminView.NumberOfErrors.GetHashCode()));
         }
 
         /// Name of config File to edit.
