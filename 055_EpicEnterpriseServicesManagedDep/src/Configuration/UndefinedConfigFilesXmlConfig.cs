@@ -257,9 +257,9 @@ namespace Epic.EnterpriseServices.ManagedDeployment.Configuration
                 catch(Exception ex)
                 {
                     // A failing file is recorded as a warning and the loop moves on to the
-                    // remaining files. The message includes the full decoded content.
+                    // remaining files. The message includes only the content length, not the content.
                     _taskSpecificMessages.Add(new DeploymentTaskMessage(DeploymentTaskMessageType.Warning, "Failed to save file: " + fileNameContentCoupler.FileName + "\r\n\tReason: " + ex));
-                    _taskSpecificMessages.Add(new DeploymentTaskMessage(DeploymentTaskMessageType.Warning, fileNameContentCoupler.Content));
+                    _taskSpecificMessages.Add(new DeploymentTaskMessage(DeploymentTaskMessageType.Warning, "Content length: " + (fileNameContentCoupler.Content == null ? 0 : fileNameContentCoupler.Content.Length)));
                 }
             }
         }
