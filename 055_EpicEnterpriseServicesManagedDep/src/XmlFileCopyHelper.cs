@@ -53,7 +53,7 @@ namespace Epic.EnterpriseServices.ManagedDeployment
             int nodeNameLength = sectionNodeName.Length + 1;
             
             // Get the parent node XPath
-            string sectionParentXPath = sectionPath.Substring(0, sectionPath.Length - nodeNameLength);
+            string sectionParentXPath = pathElements.Length > 1 ? sectionPath.Substring(0, sectionPath.Length - nodeNameLength) : ".";
 
             // Check to see the parent node exists, else return
             XmlNode destinationParentSectionNode = destinationXml.DocumentElement.SelectSingleNode(sectionParentXPath);
