@@ -34,9 +34,9 @@ namespace DorroRio.PoolManager.Shared.Distributed.Configuration
 			Password = credentials.Password;
 			CalculatePassword = credentials.CalculatePassword;
 			HoursToCache = credentials.HoursToCache;
-			// Caching counts as on when either flag is set or a cache duration is given, so a
-			// copied HoursToCache value is never silently ignored.
-			CacheCredentials = credentials.CacheCredentials || credentials.HoursToCache != null;
+			// Caching follows the source flag as set; a copied HoursToCache value is kept even
+			// when caching is off.
+			CacheCredentials = credentials.CacheCredentials;
 			AlternateDomains = credentials.AlternateDomains;
 		}
 	}
