@@ -55,9 +55,9 @@ namespace Epic.CommunityAccess.Distributed
           RegistrationToken = registrationToken
         };
       }
-      catch
+      catch (Exception ex)
       {
-        throw new Exception("Unexpected result while generating SSO Data");
+        throw new Exception("Unexpected result while generating SSO Data", ex);
       }
     }
   }
