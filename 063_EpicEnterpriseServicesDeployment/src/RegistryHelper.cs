@@ -76,9 +76,13 @@ namespace Epic.EnterpriseServices.DeploymentUtilities
 		public static RegistryKey GetRegistryKey(RegistrySetting regSetting)
 		{
 			// CreateSubKey opens the key or creates it if it is missing, so this can write to the
-			// registry even when used only to look a key up. It needs write access, and it ignores
-			// the locator's machine name, so it always works on the local machine.
-			return RegistryKey.OpenBaseKey(regSetting.Hive, regSetting.View).CreateSubKey(regSetting.KeyPath);
+			// registry even when used only to look a key up. It needs write access, and it works on
+			// the machine named by the locator, or on the local machine when no name is given.
+			RegistryKey baseKey = string.IsNullOrWhiteSpace(regSetting.MachineName)
+				? RegistryKey.OpenBaseKey(regSetting.Hive, regSetting.View)
+				: RegistryKey.OpenRemoteBaseKey(regSetting.Hive, regSetting.MachineName, regSetting.View);
+
+			return baseKey.CreateSubKey(regSetting.KeyPath);
 		}
 	}
 
