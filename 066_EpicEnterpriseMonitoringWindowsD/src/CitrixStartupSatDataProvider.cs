@@ -146,9 +146,9 @@ namespace Epic.EnterpriseMonitoring.WindowsDataProvider.Monitoring
                     // start is still kept, so it can be sent in two runs.
                     if (epoch.CompareTo(s_CitrixStartupSatCollectionTimestamp) >= 0)
                     {
-                        // Dictionary.Add throws on a repeated SessionID, which also ends up in the
-                        // catch and yields an empty list.
-                        sessionIdToConnectMeasurements.Add(clientConnectMeasurement.SessionID, clientConnectMeasurement);
+                        // A repeated SessionID replaces the earlier record, so the latest connect
+                        // read for that session is kept.
+                        sessionIdToConnectMeasurements[clientConnectMeasurement.SessionID] = clientConnectMeasurement;
                     }
                 }
             }
@@ -190,22 +190,31 @@ namespace Epic.EnterpriseMonitoring.WindowsDataProvider.Monitoring
                     return returnMeasurements;
                 }
                 
-                foreach(ManagementObject obj in clientStartupCollection)
+                try
                 {
-                    PropertyDataCollection properties = obj.Properties;
-                    string sessionID = properties["SessionID"].Value.ToString();
-
-                    //Collection of client startup metrics when matching session found
-                    if (sessionIdToConnectMeasurements.ContainsKey(sessionID))
+                    foreach(ManagementObject obj in clientStartupCollection)
                     {
-                        CitrixStartupSatMetric metric = sessionIdToConnectMeasurements[sessionID];
-                        // Enriches the same object stored in the dictionary, so the later copy
-                        // into the return list carries these values.
-                        metric.AECD = properties["AECD"].Value.ToString();
-                        metric.IFDCD = properties["IFDCD"].Value.ToString();
-                        metric.SCCD = properties["SCCD"].Value.ToString();
-                        metric.SCD = properties["SCD"].Value.ToString();
+                        PropertyDataCollection properties = obj.Properties;
+                        string sessionID = properties["SessionID"].Value.ToString();
+
+                        //Collection of client startup metrics when matching session found
+                        if (sessionIdToConnectMeasurements.ContainsKey(sessionID))
+                        {
+                            CitrixStartupSatMetric metric = sessionIdToConnectMeasurements[sessionID];
+                            // Enriches the same object stored in the dictionary, so the later copy
+                            // into the return list carries these values.
+                            metric.AECD = properties["AECD"].Value.ToString();
+                            metric.IFDCD = properties["IFDCD"].Value.ToString();
+                            metric.SCCD = properties["SCCD"].Value.ToString();
+                            metric.SCD = properties["SCD"].Value.ToString();
+                        }
                     }
+                }
+                catch (Exception e)
+                {
+                    LogError("Failed to read startup metrics from the Citrix_Euem_ClientStartup classes." + e.ToString(), 0);
+                    TraceWDP("Failed to read startup metrics from the Citrix_Euem_ClientStartup classes.", DateTime.Now, TimeSpan.Zero, s_hostname, e.ToString());
+                    return returnMeasurements;
                 }
 
 
@@ -224,18 +233,27 @@ namespace Epic.EnterpriseMonitoring.WindowsDataProvider.Monitoring
                     return returnMeasurements;
                 }
                 
-                foreach(ManagementObject obj in serverStartupCollection)
+                try
                 {
-                    PropertyDataCollection properties = obj.Properties;
-                    string sessionID = properties["SessionID"].Value.ToString();
-
-                    //Collection of server startups metrics when matching session found
-                    if (sessionIdToConnectMeasurements.ContainsKey(sessionID))
+                    foreach(ManagementObject obj in serverStartupCollection)
                     {
-                        // Sessions with no matching ServerStartup row keep SSSD null and are still
-                        // sent.
-                        sessionIdToConnectMeasurements[sessionID].SSSD = properties["SSSD"].Value.ToString();
+                        PropertyDataCollection properties = obj.Properties;
+                        string sessionID = properties["SessionID"].Value.ToString();
+
+                        //Collection of server startups metrics when matching session found
+                        if (sessionIdToConnectMeasurements.ContainsKey(sessionID))
+                        {
+                            // Sessions with no matching ServerStartup row keep SSSD null and are still
+                            // sent.
+                            sessionIdToConnectMeasurements[sessionID].SSSD = properties["SSSD"].Value.ToString();
+                        }
                     }
+                }
+                catch (Exception e)
+                {
+                    LogError("Failed to read startup metrics from the Citrix_Euem_ServerStartup classes." + e.ToString(), 0);
+                    TraceWDP("Failed to read startup metrics from the Citrix_Euem_ServerStartup classes.", DateTime.Now, TimeSpan.Zero, s_hostname, e.ToString());
+                    return returnMeasurements;
                 }
             }
 
