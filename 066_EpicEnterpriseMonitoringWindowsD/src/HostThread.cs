@@ -142,12 +142,19 @@ namespace Epic.EnterpriseMonitoring.WindowsDataProvider.Monitoring
                         }
 
                         // register the host resource
+                        string registrationError = string.Empty;
                         foreach (KeyValuePair<string, IDataFilerAmbassador> dfa in PerformanceCounterDataProvider.DataFilerManager.Connections)
                         {
-                            // authError is overwritten on each connection, so only the last
-                            // connection's error decides whether registration counts as failed.
+                            // An error from any connection is kept, so registration counts as
+                            // failed if any connection rejects it.
                             dfa.Value.RegisterResource(_hostname, string.Empty, string.Empty, ApplicationData.ResourceTypes.Host, out authError);
+                            if (!string.IsNullOrEmpty(authError))
+                            {
+                                registrationError = authError;
+                            }
                         }
+
+                        authError = registrationError;
 
                         // If registration fails, CollectionHostNames stays false, so a later pass
                         // will try again.
