@@ -315,7 +315,13 @@ namespace Epic.EnterpriseMonitoring.WindowsDataProvider.Monitoring
                             // A true result means the connect finished within PingTimeoutMS. The
                             // elapsed time is cut down to whole milliseconds and reported as the
                             // round-trip time.
-                            var rslt = tempsock.BeginConnect(hpa, s_input.TCPPort, null, null).AsyncWaitHandle.WaitOne(s_input.PingTimeoutMS, true);
+                            var ar = tempsock.BeginConnect(hpa, s_input.TCPPort, null, null);
+                            var rslt = ar.AsyncWaitHandle.WaitOne(s_input.PingTimeoutMS, true);
+                            if (rslt)
+                            {
+                                try { tempsock.EndConnect(ar); }
+                                catch (SocketException) { rslt = false; }
+                            }
                             sw.Stop();
                             //determine if success
                             if (rslt)
@@ -368,7 +374,13 @@ namespace Epic.EnterpriseMonitoring.WindowsDataProvider.Monitoring
                             IPAddress hpa = IPAddress.Parse(t_1t2.Item3);
                             // measure time
                             sw.Start();
-                            var rslt = tempsock.BeginConnect(hpa, s_input.TCPPort, null, null).AsyncWaitHandle.WaitOne(s_input.PingTimeoutMS, true);
+                            var ar = tempsock.BeginConnect(hpa, s_input.TCPPort, null, null);
+                            var rslt = ar.AsyncWaitHandle.WaitOne(s_input.PingTimeoutMS, true);
+                            if (rslt)
+                            {
+                                try { tempsock.EndConnect(ar); }
+                                catch (SocketException) { rslt = false; }
+                            }
                             sw.Stop();
                             //determine if success
                             if (rslt)
