@@ -62,6 +62,7 @@ namespace Epic.EnterpriseMonitoring.WindowsDataProvider.Monitoring
         private static decimal s_defaultInterval = 5.0M;
 
         private static decimal s_intervalCounter = 0;
+        private static decimal s_nextIntervalCounter = 0;
         #endregion
 
         #region Private member static properties
@@ -1507,16 +1508,17 @@ namespace Epic.EnterpriseMonitoring.WindowsDataProvider.Monitoring
             }
 
             // Thread logic
+            s_intervalCounter = s_nextIntervalCounter;
             RunThreadsToSendMetricTypes();
 
             // The tick counter advances by the GCD of all configured intervals and wraps at their
             // LCM, so every interval divides it exactly on its own ticks. Example: intervals 5 and
             // 15 give GCD 5 and LCM 15, so the counter runs 0, 5, 10, then wraps to 0; a 15-minute
             // counter fires only at 0.
-            s_intervalCounter += s_gcd;
-            if (s_intervalCounter == s_lcm)
+            s_nextIntervalCounter = s_intervalCounter + s_gcd;
+            if (s_nextIntervalCounter == s_lcm)
             {
-                s_intervalCounter = 0;
+                s_nextIntervalCounter = 0;
             }
             sw1.Stop();
             TraceWdp("WDP Performance Counter CollectAndSendMetrics End", t1, sw1.Elapsed);
