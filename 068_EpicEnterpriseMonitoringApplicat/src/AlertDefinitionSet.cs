@@ -46,7 +46,7 @@ namespace Epic.EnterpriseMonitoring.ApplicationData
         {
             if (alertDefinitions != null) {
                 foreach (var row in alertDefinitions.AlertAttribute) {
-                    if (row.AttrID == attrId && row.RowState != DataRowState.Deleted) {
+                    if (row.RowState != DataRowState.Deleted && row.AttrID == attrId) {
                         this.AlertAttributes.Add(new AlertAttribute(row));
                     }
                 }
@@ -595,8 +595,7 @@ namespace Epic.EnterpriseMonitoring.ApplicationData
                     this.AlertCtxID = alertTimeSlot.AlertCtxID;
                     this.LineNumber = alertTimeSlot.LineNumber;
                     this.Disabled = alertTimeSlot.Disabled;
-                    // WhatToDo is read here but not written back in UpdateTypedDataRow, so an
-                    // edited value is not stored.
+                    // WhatToDo is read here and written back in UpdateTypedDataRow when it is set.
                     this.WhatToDo = alertTimeSlot.WhatToDo;
 
                     foreach (var asv in alertTimeSlot.GetAlertSeverityRows()) {
@@ -642,6 +641,10 @@ namespace Epic.EnterpriseMonitoring.ApplicationData
 
                 if (alertTimeSlot.Disabled != this.Disabled) {
                     alertTimeSlot.Disabled = this.Disabled;
+                }
+
+                if (this.WhatToDo != null && alertTimeSlot.WhatToDo != this.WhatToDo) {
+                    alertTimeSlot.WhatToDo = this.WhatToDo;
                 }
             }
         }
