@@ -825,12 +825,12 @@ namespace Epic.EnterpriseMonitoring.ApplicationData
         private static Uri GetServiceUri(string settingName, string defaultPath)
         {
             // During a page request, the service URL is built from the current host and the app
-            // root, and any configured setting is ignored. The cast assumes the handler is a Page
-            // and throws if it is not.
+            // root, and any configured setting is ignored. This works for any kind of handler, not
+            // only a Page.
             if (HttpContext.Current != null && HttpContext.Current.Handler != null)
             {
                 //Make the path relative to the server host (authority)
-                return new Uri(string.Format("{0}{1}", HttpContext.Current.Request.Url.GetLeftPart(UriPartial.Authority), ((Page)HttpContext.Current.Handler).ResolveUrl(string.Format("~/{0}", defaultPath))));
+                return new Uri(string.Format("{0}{1}", HttpContext.Current.Request.Url.GetLeftPart(UriPartial.Authority), VirtualPathUtility.ToAbsolute(string.Format("~/{0}", defaultPath))));
             }
             else
             {
