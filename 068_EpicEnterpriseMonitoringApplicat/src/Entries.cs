@@ -140,7 +140,7 @@ namespace Epic.EnterpriseMonitoring.ApplicationData
             XmlSerializer doc = new XmlSerializer(typeof(EntryList));
             MemoryStream sw = new MemoryStream();
             doc.Serialize(sw, this);
-            ASCIIEncoding encoding = new ASCIIEncoding();
+            UTF8Encoding encoding = new UTF8Encoding();
             return encoding.GetString(sw.ToArray());
         }
 
@@ -171,8 +171,8 @@ namespace Epic.EnterpriseMonitoring.ApplicationData
 
         public void SetHeader(string type, int appid)
         {
-            // Passes the local clock time.
-            this.SetHeader(type, System.DateTime.Now, appid);
+            // Passes the UTC clock time.
+            this.SetHeader(type, System.DateTime.UtcNow, appid);
         }
     }
 }
