@@ -78,10 +78,10 @@ namespace Epic.EnterpriseMonitoring.ApplicationData {
             System.Xml.Serialization.XmlSerializer ser = new System.Xml.Serialization.XmlSerializer(typeof(RAAlert));
             System.IO.MemoryStream stream = new System.IO.MemoryStream();
             ser.Serialize(stream, this);
-            // XmlSerializer writes UTF-8 by default, and ASCII decoding turns any non-ASCII byte
-            // in host names, subjects or bodies into '?', while the declaration still says utf-8.
-            System.Text.ASCIIEncoding enc = new System.Text.ASCIIEncoding();
-            return enc.GetString(stream.ToArray());
+            // XmlSerializer writes UTF-8 by default; a leading byte-order mark, where there is
+            // one, is dropped after decoding so the text starts at the declaration.
+            System.Text.UTF8Encoding enc = new System.Text.UTF8Encoding();
+            return enc.GetString(stream.ToArray()).TrimStart('\uFEFF');
         }
     }
     
