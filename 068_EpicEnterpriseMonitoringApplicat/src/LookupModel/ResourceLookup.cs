@@ -157,8 +157,8 @@ namespace Epic.EnterpriseMonitoring.ApplicationData.LookupModel
         {
             var potentialHashCodes = GetPotentialHostHashCodes(fqdn, hostName);
             Func<ResourceDS.ResourceRow, bool> shouldAdd = r => CommonUtilities.HostsMatch(r.HostName, r.FullyQualifiedDomainName, hostName, fqdn) &&
-                                                                  (string.IsNullOrWhiteSpace(instance) || r.Instance.Equals(instance, StringComparison.OrdinalIgnoreCase)) &&
-                                                                  (string.IsNullOrWhiteSpace(environment) || r.Environment.Equals(environment, StringComparison.OrdinalIgnoreCase)) &&
+                                                                  (string.IsNullOrWhiteSpace(instance) || string.Equals(r.Instance, instance, StringComparison.OrdinalIgnoreCase)) &&
+                                                                  (string.IsNullOrWhiteSpace(environment) || string.Equals(r.Environment, environment, StringComparison.OrdinalIgnoreCase)) &&
                                                                   (!r.IsAlertingDisabledExpirationNull() || !r.AlertingDisabled);
 
             return GetBestMatchesInternal(potentialHashCodes, _hostHashCodesToIds, shouldAdd);
@@ -254,6 +254,21 @@ namespace Epic.EnterpriseMonitoring.ApplicationData.LookupModel
             // overwrites any cached row with the same ID.
             foreach (var row in rows)
             {
+                var existing = Get(row.ID);
+                if (existing != null)
+                {
+                    HashSet<int> oldIds;
+                    if (_resourceTypeToId.TryGetValue((ResourceTypes)existing.ResourceTypeID, out oldIds))
+                    {
+                        oldIds.Remove(row.ID);
+                    }
+
+                    if (_resourceGroupToId.TryGetValue(existing.ResourceGroup ?? string.Empty, out oldIds))
+                    {
+                        oldIds.Remove(row.ID);
+                    }
+                }
+
                 AddToLookup(row, true);
             }
         }
