@@ -6,8 +6,8 @@ namespace Epic.EnterpriseMonitoring.ApplicationData
     public static class RegistryHelper
     {
         /// <summary>
-        /// Returns null when the key is missing. The opened key is disposed here, but the base key
-        /// isn't.
+        /// Returns null when the key is missing. The opened key is disposed here, and the base key
+        /// is disposed in GetKey.
         /// </summary>
         public static object GetValue(string computerName, RegistryHive hive, RegistryView regView, string keyPath, string valueName)
         {
@@ -48,7 +48,10 @@ namespace Epic.EnterpriseMonitoring.ApplicationData
 
             if (baseKey != null)
             {
-                result = baseKey.OpenSubKey(keyPath, writable);
+                using (baseKey)
+                {
+                    result = baseKey.OpenSubKey(keyPath, writable);
+                }
             }
 
             return result;
