@@ -96,8 +96,8 @@ namespace Epic.EnterpriseMonitoring.ApplicationData
             XmlSerializer doc = new XmlSerializer(typeof(ResourceProperties));
             MemoryStream sw = new MemoryStream();
             doc.Serialize(sw, this);
-            ASCIIEncoding encoding = new ASCIIEncoding();
-            return encoding.GetString(sw.ToArray());
+            sw.Position = 0;
+            return new StreamReader(sw, Encoding.UTF8, true).ReadToEnd();
         }
     }
 }
