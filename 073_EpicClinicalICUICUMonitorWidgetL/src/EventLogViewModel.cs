@@ -321,7 +321,7 @@ namespace Epic.Clinical.ICU.ICUMonitor.WidgetLibrary.ViewModels
                 if (EventType == MonitorEventTypes.LabOrder.ToString())
                 {
                     // The code date text is expected as day,seconds-of-day,type. Without a third
-                    // part, codeStrings[2] throws and the catch sets EventIndex to -1.
+                    // part, the lab order event type is left empty.
                     string[] codeStrings = dateTime.Split(',');
                     double codeStartDay;
                     string codeDateTime = "";
@@ -343,7 +343,7 @@ namespace Epic.Clinical.ICU.ICUMonitor.WidgetLibrary.ViewModels
                     }
 
                     ExtraInfo = string.IsNullOrWhiteSpace(codeDateTime) ? "" : codeDateTime;
-                    LabOrderEventType = codeStrings[2];
+                    LabOrderEventType = codeStrings.Length > 2 ? codeStrings[2] : "";
                     // Set after every property has been built, so it reflects all of them.
                     IsCritical = EventProperties.Any(p => p.IsCritical);
                 }
