@@ -645,11 +645,15 @@ namespace Epic.Clinical.ICU.ICUMonitor.WidgetLibrary.ViewModels
                 this._row = row;
                 this._row.PropertyChanged += _row_PropertyChanged;
 
-                // When loadUnvalidated is true, a copy filtered on an earlier call is kept, so
-                // unvalidated columns stay hidden for this row.
+                // When loadUnvalidated is true, any copy filtered on an earlier call is dropped, so
+                // the new row's own columns are shown.
                 if (!loadUnvalidated)
                 {
                     filterUnvalidatedColumns();
+                }
+                else
+                {
+                    this.FlowsheetCols = null;
                 }
 
                 this.SetLastColumn();
