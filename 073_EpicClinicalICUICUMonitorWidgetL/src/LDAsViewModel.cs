@@ -89,8 +89,8 @@ namespace Epic.Clinical.ICU.ICUMonitor.WidgetLibrary.ViewModels
             }
             LDAs.Clear();
 
-            // LDATypes must be set before updating, or Split throws on null.
-            List<string> lDATypesList = new List<string>(LDATypes.Split(','));
+            // An unset LDATypes is treated as empty, which shows all LDAs.
+            List<string> lDATypesList = new List<string>((LDATypes ?? string.Empty).Split(','));
 
             // Check widget configuration: if the widget is configured to display all LDAs
             // add all categories and leave, if not only show those that match the categories configured on the widget.
