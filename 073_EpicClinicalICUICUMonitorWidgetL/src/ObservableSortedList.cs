@@ -147,7 +147,11 @@ namespace Epic.Clinical.ICU.ICUMonitor.WidgetLibrary.ViewModels
 
         public void CopyTo(Array array, int index)
         {
-            _list.Values.CopyTo(array as TValue[], index);
+            foreach (KeyValuePair<TKey, TValue> entry in _list)
+            {
+                array.SetValue(new DictionaryEntry(entry.Key, entry.Value), index);
+                index++;
+            }
         }
 
         public bool IsSynchronized
@@ -202,9 +206,8 @@ namespace Epic.Clinical.ICU.ICUMonitor.WidgetLibrary.ViewModels
             {
                 return false;
             }
-            // A pair matches only when the first entry holding the value is at the key's position,
-            // so a value also stored under an earlier key gives false.
-            return index == _list.IndexOfValue(item.Value);
+            // A pair matches when the value stored under the key equals the given value.
+            return EqualityComparer<TValue>.Default.Equals(_list.Values[index], item.Value);
         }
 
         public void CopyTo(KeyValuePair<TKey, TValue>[] array, int arrayIndex)
@@ -231,9 +234,8 @@ namespace Epic.Clinical.ICU.ICUMonitor.WidgetLibrary.ViewModels
                 return false;
             }
 
-            // Same position test as Contains; a pair whose value also occurs under an earlier key
-            // is not removed.
-            if (index != _list.IndexOfValue(item.Value))
+            // Same value test as Contains.
+            if (!EqualityComparer<TValue>.Default.Equals(_list.Values[index], item.Value))
             {
                 return false;
             }
