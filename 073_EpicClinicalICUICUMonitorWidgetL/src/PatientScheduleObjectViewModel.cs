@@ -81,9 +81,10 @@ namespace Epic.Clinical.ICU.ICUMonitor.WidgetLibrary.ViewModels
                 throw new ArgumentNullException("events");
             }
             // The incoming list is mutated: currently displayed events are appended to it so the
-            // rebuild sees old and new together. Events held only in the far-future list are not
-            // included here.
+            // rebuild sees old and new together. Events held only in the far-future list are
+            // included here as well.
             events.AddRange(Events);
+            events.AddRange(_farFutureEvents);
             UpdatePastBoundry();
             RebuildEventList(events.ToList());
             SetTimerForNextEvent();
