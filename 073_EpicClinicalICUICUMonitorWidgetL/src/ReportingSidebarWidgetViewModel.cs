@@ -426,9 +426,9 @@ namespace Epic.Clinical.ICU.ICUMonitor.WidgetLibrary.ViewModels
                 this.Rows = new List<SidebarWidgetRow>();
             }
 
-            // The Rows list is reused and emptied rather than replaced, so both the structure pass
-            // and later calls see the same instance.
-            this.Rows.Clear();
+            // A fresh Rows list is filled in the field and announced once built, so the view picks
+            // up the new rows.
+            this._Rows = new List<SidebarWidgetRow>();
             this._ColumnHeaderCells.Clear();
             if (_componentStructure.ShowColumnHeaders)
             {
@@ -617,14 +617,16 @@ namespace Epic.Clinical.ICU.ICUMonitor.WidgetLibrary.ViewModels
 
             // Formatting and thresholds are applied to the rows just built.
             this.ApplyStructure();
+            this.Notify("Rows");
         }
 
         /// <summary>
-        /// Each incoming post is appended to the existing Posts list. Entries from earlier calls
-        /// stay.
+        /// Each incoming post is appended to the Posts list. Entries from earlier calls are
+        /// removed first.
         /// </summary>
         private void AddPostsToViewModel(List<RadarComponentMessageBoardPost> posts)
         {
+            Posts.Clear();
             foreach (RadarComponentMessageBoardPost post in posts)
             {
                 var postViewModel = new SidebarWidgetMessageBoardPost(post.MessageTitle, post.MessageTitleRichText, post.MessageText, post.MessageRichText, post.Author, post.LastEditor, post.CreationTime, post.LastEditTime, post.PostID);
@@ -1072,13 +1074,13 @@ namespace Epic.Clinical.ICU.ICUMonitor.WidgetLibrary.ViewModels
                     double startValue;
                     // A missing or unparseable bound leaves that side open. For example, lower
                     // "10" with an empty upper matches any value of 10 or more.
-                    if (!Double.TryParse(cTH.ThresholdLowerBound, out startValue))
+                    if (!Double.TryParse(cTH.ThresholdLowerBound, System.Globalization.NumberStyles.Any, System.Globalization.CultureInfo.InvariantCulture, out startValue))
                     {
                         startValue = Double.MinValue;
                     }
 
                     double endValue;
-                    if (!Double.TryParse(cTH.ThresholdUpperBound, out endValue))
+                    if (!Double.TryParse(cTH.ThresholdUpperBound, System.Globalization.NumberStyles.Any, System.Globalization.CultureInfo.InvariantCulture, out endValue))
                     {
                         endValue = Double.MaxValue;
                     }
