@@ -59,6 +59,7 @@ namespace Epic.Clinical.ICU.ICUMonitor.WidgetLibrary.ViewModels
                 _resultRows = value;
                 Notify("ResultRows");
                 // Apply new filter and sort values
+                SetSortAndFilter();
                 RefreshSortAndFilter();
             }
         }
@@ -444,9 +445,9 @@ namespace Epic.Clinical.ICU.ICUMonitor.WidgetLibrary.ViewModels
                     rowName = retRow.BaseName;
                 }
 
-                // ResultComponents must be set before data arrives; a null array throws here.
+                // A null ResultComponents array selects no rows.
                 // Names are lowercased, matching the lowercased setter values.
-                List<string> ResultNames = new List<string>(ResultComponents);
+                List<string> ResultNames = new List<string>(ResultComponents ?? new string[0]);
 
                 if (ResultNames.Contains(rowName.ToLower()))
                 {
