@@ -365,8 +365,7 @@ namespace Epic.Clinical.ICU.ICUMonitor.WidgetLibrary.ViewModels
             _flowsheetMappings = new Dictionary<string, FlowsheetRowViewModel>();
             _onlyUpdateFilteredRows = true;
             // The data is loaded before the filter and sorter are installed. UpdateViewModel
-            // builds a List from FlowsheetRowIDs, and that constructor throws
-            // ArgumentNullException if the ids are still null.
+            // builds a List from FlowsheetRowIDs, treating null ids as an empty list.
             this.UpdateViewModel(data);
             this.SetSortAndFilter();
         }
@@ -408,8 +407,8 @@ namespace Epic.Clinical.ICU.ICUMonitor.WidgetLibrary.ViewModels
             // This one instant is passed to every row so that all rows measure their lookback
             // window from the same "now".
             UpdatedInstant = TimeUtilities.NowInTimeZone(this.TimeZone);
-            // new List<string>(null) throws, so FlowsheetRowIDs must be set before any update.
-            var _flowsheetIds = new List<string>(this.FlowsheetRowIDs);
+            // Null FlowsheetRowIDs are treated as an empty list.
+            var _flowsheetIds = new List<string>(this.FlowsheetRowIDs ?? new string[0]);
 
             foreach (FlowsheetRow row in _flowsheetServiceObject.FlowsheetValues)
             {
