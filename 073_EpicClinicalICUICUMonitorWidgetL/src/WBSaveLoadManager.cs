@@ -167,21 +167,43 @@ namespace Epic.Clinical.ICU.ICUMonitor.WidgetLibrary.ViewModels
                 actions.RemoveAt(0);
             }
             
-            var request = ServiceLayer.Instance.BuildCommandRequest(
-                "GetWBFileName", string.Empty) as GetWBFileNameRequest;
-
-            request.PatientID = action.PatientID;
-            request.PatientDAT = action.PatientDAT;
-            request.AnnotationContext = action.Context;
-            request.ForSaveOperation = action.IsSave;
-
-            var response = ServiceLayer.Instance.ExecuteCommand(new ServiceExecutionArgs()
+            GetWBFileNameResponse response = null;
+            try
             {
-                Identifier = "GetWBFileName",
-                RequestObject = request,
-                ScreenIdentifier = action.ScreenIdentifier,
-                MaintainServiceObject = false
-            }) as GetWBFileNameResponse;
+                var request = ServiceLayer.Instance.BuildCommandRequest(
+                    "GetWBFileName", string.Empty) as GetWBFileNameRequest;
+
+                request.PatientID = action.PatientID;
+                request.PatientDAT = action.PatientDAT;
+                request.AnnotationContext = action.Context;
+                request.ForSaveOperation = action.IsSave;
+
+                response = ServiceLayer.Instance.ExecuteCommand(new ServiceExecutionArgs()
+                {
+                    Identifier = "GetWBFileName",
+                    RequestObject = request,
+                    ScreenIdentifier = action.ScreenIdentifier,
+                    MaintainServiceObject = false
+                }) as GetWBFileNameResponse;
+            }
+            catch (Exception ex)
+            {
+                MessageLogging.Log("Error getting whiteboard annotations file name: " + Environment.NewLine +
+                    ServiceLayer.GetExceptionMessages(ex), TraceEventType.Error, false);
+            }
+
+            if (response == null)
+            {
+                if (action.IsSave)
+                {
+                    FinishExecution();
+                }
+                else
+                {
+                    FinishLoad(action, new LoadResult<XmlDocument>() { Success = false });
+                }
+                return;
+            }
 
             if (action.IsSave)
             {
