@@ -99,16 +99,17 @@ public sealed class MonitoredApplication
 	{
 		get
 		{
-			if (_ipc != null)
+			Ipc ipc = _ipc;
+			if (ipc != null)
 			{
 				// Relies on the host having already sent ShutdownSignaled and MasterHealthStamp; a
 				// key that has not arrived reads as null and the unboxing cast throws.
-				if ((bool)_ipc[IpcKeys.ShutdownSignaled])
+				if ((bool)ipc[IpcKeys.ShutdownSignaled])
 					return true;
 				
 				// The tick count is machine-wide, so the host's stamp can be compared here. More
 				// than 60000 ms since the host's last stamp also counts as a shutdown.
-				if (TickHelper.GetInterval((long)_ipc[IpcKeys.MasterLastActive]) > MasterHealthTimeout * 1000)
+				if (TickHelper.GetInterval((long)ipc[IpcKeys.MasterLastActive]) > MasterHealthTimeout * 1000)
 					return true;
 				
 				return false;
@@ -299,18 +300,17 @@ public sealed class MonitoredApplication
 	public void Exit()
 	{
 		Ipc tempIpc = _ipc;
+		// From here on, ShutdownSignaled and FinalShutdown both return true.
+		_ipcDisposed = true;
 		// The field is cleared before disposal, so concurrent property reads take the non-IPC
 		// branches rather than touching a disposed Ipc.
 		_ipc = null;
 		if (tempIpc != null)
 			tempIpc.Dispose();
-
-		// From here on, ShutdownSignaled and FinalShutdown both return true.
-		_ipcDisposed = true;
 	}
 
-	private Ipc _ipc;
-	private bool _ipcDisposed;
+	private volatile Ipc _ipc;
+	private volatile bool _ipcDisposed;
 	/// <summary>
 	/// 30 seconds, the same as the InactivityTimeout default in Configuration.
 	/// </summary>
