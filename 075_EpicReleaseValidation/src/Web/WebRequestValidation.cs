@@ -53,7 +53,7 @@ namespace Epic.Release.Validation.Web
     /// </summary>
     protected internal virtual string ReadResponseBody()
     {
-      using (var reader = ((Response.CharacterSet == null)
+      using (var reader = (string.IsNullOrEmpty(Response.CharacterSet)
         ? new StreamReader(Response.GetResponseStream())
         : new StreamReader(Response.GetResponseStream(), Encoding.GetEncoding(Response.CharacterSet))))
       {
