@@ -267,11 +267,11 @@ namespace Epic.EnterpriseMonitoring.ApplicationLogic
                         IEnumerable<Type> localCodeForRemoteChecksByTypes = null;
                         try
                         {
-                            // If GetTypes fails for any one assembly, the whole in-domain scan
-                            // yields nothing. The DLL directory scan below still runs.
+                            // If GetTypes fails for an assembly, the types of that assembly
+                            // that did load are still scanned. The DLL directory scan below still runs.
                             localCodeForRemoteChecksByTypes =
                                 AppDomain.CurrentDomain.GetAssemblies()
-                                    .SelectMany(asm => asm.GetTypes())
+                                    .SelectMany(asm => GetLoadableTypes(asm))
                                     .Where(type => typeof(IRemoteCheck).IsAssignableFrom(type))
                                     .ToList();
                         }
@@ -298,6 +298,18 @@ namespace Epic.EnterpriseMonitoring.ApplicationLogic
                 return true;
             }
             return false;
+        }
+
+        private static IEnumerable<Type> GetLoadableTypes(System.Reflection.Assembly asm)
+        {
+            try
+            {
+                return asm.GetTypes();
+            }
+            catch (System.Reflection.ReflectionTypeLoadException e)
+            {
+                return e.Types.Where(type => type != null);
+            }
         }
         #endregion Static Members
         public CheckCaller(HIChecksRow checkRow, ResourceRow resource, bool runOnDemand,
