@@ -75,10 +75,10 @@ namespace Epic.EnterpriseMonitoring
             // loading the types of an assembly might fail... so ignore it.
             try
             {
-                // ToList forces evaluation inside the try. A single assembly whose GetTypes throws
-                // leaves types null, so no loaded-assembly check is registered at all.
+                // ToList forces evaluation inside the try. An assembly whose GetTypes throws
+                // still gives the types of it that did load.
                 types = AppDomain.CurrentDomain.GetAssemblies()
-                    .SelectMany(asm => asm.GetTypes())
+                    .SelectMany(asm => GetLoadableTypes(asm))
                     .Where(type => typeof(ICheck).IsAssignableFrom(type))
                     .ToList();
             }
@@ -86,6 +86,18 @@ namespace Epic.EnterpriseMonitoring
             if (types != null)
             {
                 UpdateCheckList(types);
+            }
+        }
+
+        private static IEnumerable<Type> GetLoadableTypes(Assembly asm)
+        {
+            try
+            {
+                return asm.GetTypes();
+            }
+            catch (ReflectionTypeLoadException e)
+            {
+                return e.Types.Where(type => type != null);
             }
         }
 
