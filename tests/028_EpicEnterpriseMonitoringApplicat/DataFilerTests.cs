@@ -133,6 +133,20 @@ namespace Proofs.Tests.EnterpriseMonitoring
         }
 
         [Fact]
+        public void DataFiler_FilesAMissingValueUnderAPatternThresholdWithoutAnError()
+        {
+            MonitoringDatabase.Prepare();
+            string host = NewHost();
+            int resID = DataFiler.InternalRegisterResource(host, "", "", new ResourceProperties { TypeID = ResourceTypes.WindowsHost });
+            Assert.Equal("", AlertDefinitionALC.SaveData(Threshold(60300, resID, "Stop", ConditionOperator.Matches), "proofs", "session", LockAcquisitionMode.Normal));
+            var entries = new EntryList();
+            entries.AddAttribute("ServiceStatus", "cron", "Status", null);
+
+            Assert.Equal(LogDataResultCode.Succeeded, DataFiler.InternalLogData(host, "", "", entries, true));
+            Assert.Equal(0L, MonitoringDatabase.Scalar("SELECT count(*) FROM errors WHERE message LIKE '%' || @h || '%' OR payload LIKE '%' || @h || '%'", "@h", host));
+        }
+
+        [Fact]
         public void ServiceHealth_CountsTheActiveAlertsOfTheServicesResources()
         {
             MonitoringDatabase.Prepare();
