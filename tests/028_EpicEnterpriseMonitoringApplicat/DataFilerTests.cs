@@ -147,6 +147,10 @@ namespace Proofs.Tests.EnterpriseMonitoring
         }
 
         [Fact]
+        public void AlertDefinition_ReadsTheStoredTimestampAgeOperator()
+            => Assert.Equal(ConditionOperator.TimeStampAge, AlertDefinitionALC.ConvertStringToOperatorEnum("t>="));
+
+        [Fact]
         public void ServiceHealth_CountsTheActiveAlertsOfTheServicesResources()
         {
             MonitoringDatabase.Prepare();
