@@ -151,6 +151,15 @@ namespace Proofs.Tests.EnterpriseMonitoring
             => Assert.Equal(ConditionOperator.TimeStampAge, AlertDefinitionALC.ConvertStringToOperatorEnum("t>="));
 
         [Fact]
+        public void ConfigAlc_LoadsWhatItSavedInUtf8()
+        {
+            MonitoringDatabase.Prepare();
+            var config = new ConfigAlc<RegistrationKeySettings>("ProofsUtf8-" + Guid.NewGuid().ToString("N"), Encoding.UTF8);
+            config.SaveSettings(new RegistrationKeySettings { Key = "utf8-key" });
+            Assert.Equal("utf8-key", config.LoadSettings().Key);
+        }
+
+        [Fact]
         public void ServiceHealth_CountsTheActiveAlertsOfTheServicesResources()
         {
             MonitoringDatabase.Prepare();
