@@ -160,6 +160,15 @@ namespace Proofs.Tests.EnterpriseMonitoring
         }
 
         [Fact]
+        public void OracleConnectionString_ReadsTheServerOfTheConnectionStringSetLast()
+        {
+            var oracle = ConnectionStringFactory.Build(2, "Data Source=(DESCRIPTION=(ADDRESS=(PROTOCOL=TCP)(HOST=db1)(PORT=1521))(CONNECT_DATA=(SERVICE_NAME=S1)))");
+            oracle.ConnectionString = "Data Source=(DESCRIPTION=(ADDRESS=(PROTOCOL=TCP)(HOST=db2)(PORT=1522))(CONNECT_DATA=(SERVICE_NAME=S2)))";
+            Assert.Equal("db2:1522", oracle.Server);
+            Assert.Equal("S2", oracle.Database);
+        }
+
+        [Fact]
         public void ServiceHealth_CountsTheActiveAlertsOfTheServicesResources()
         {
             MonitoringDatabase.Prepare();
