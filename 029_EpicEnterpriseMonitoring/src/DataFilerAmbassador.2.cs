@@ -214,7 +214,7 @@ namespace Epic.EnterpriseMonitoring
                 if (HttpsMode)
                 {                   
                     // Get certification nodename not the hostname
-                    nodeName = certificate.Subject.Replace("CN=", string.Empty);
+                    nodeName = certificate.GetNameInfo(X509NameType.SimpleName, false);
 
                     host.Credentials.ServiceCertificate.Certificate = certificate;
                     // The SSL binding for the port has to exist before host.Open, because the
