@@ -634,9 +634,13 @@ namespace Epic.EnterpriseMonitoring
         /// <param name="svcHost">The service host under which to file the check results.</param>
         public void CloseCheckServiceHost(string hostname, string instance, string application, ServiceHost svcHost)
         {
-            // Closing is skipped when the host is already closed. A faulted host still gets Close,
-            // which can throw and stop the disable calls below.
-            if (svcHost != null && svcHost.State != CommunicationState.Closed)
+            // A faulted host is aborted; otherwise closing is skipped when the host is already
+            // closed.
+            if (svcHost != null && svcHost.State == CommunicationState.Faulted)
+            {
+                svcHost.Abort();
+            }
+            else if (svcHost != null && svcHost.State != CommunicationState.Closed)
             {
                 svcHost.Close();
             }
