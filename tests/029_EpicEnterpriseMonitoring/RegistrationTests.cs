@@ -45,5 +45,18 @@ namespace Proofs.Tests.EnterpriseMonitoring
             Assert.True(registration.TryWriteRegistrationFile(url));
             Assert.Equal("second-key", File.ReadAllText(keyFile).Trim());
         }
+
+        [Fact]
+        public void KeyWrittenAgainAfterDeletion_IsStoredAgain()
+        {
+            var helper = new DataFilerRegistrationHelper(new TempProgramData());
+            const string url = "http://127.0.0.1:8080/DataFiler.svc";
+            string keyFile = Path.Combine(helper.GetRegistrationDirectory(url), "registration.key");
+
+            Assert.True(helper.WriteRegistrationKeyIfChanged(url, "first-key"));
+            helper.DeleteRegistrationData(url);
+            Assert.True(helper.WriteRegistrationKeyIfChanged(url, "first-key"));
+            Assert.Equal("first-key", File.ReadAllText(keyFile).Trim());
+        }
     }
 }
