@@ -1,4 +1,7 @@
 using System.IO;
+using System.Reflection;
+using Epic.EnterpriseServices.Deployment;
+using Epic.Release.Deployment.WindowsInstaller;
 using Proofs.Tests.EpicReleaseAdministration;
 using Xunit;
 
@@ -73,6 +76,20 @@ namespace Proofs.Tests.EpicEnterpriseServicesDeployment
             Assert.Matches("bad=.*hash", AdminPwsh.Flat(output).ToLowerInvariant());
             Assert.True(File.Exists(Path.Combine(dir, "stg", "pack.msi")), output + error);
             Assert.Contains("good=An error occurred when attempting to install Stargate: Unable to load shared library 'msi.dll'", AdminPwsh.Flat(output));
+        }
+
+        [Fact]
+        public void MsiPackVersionMarker_RewrittenOverLongerContent_HoldsOnlyThePackageCode()
+        {
+            string dir = ProgramRunner.TempFolder("marker");
+            File.WriteAllText(Path.Combine(dir, "MSIPackVersion-10.2.0.txt"), new string('0', 80));
+            var package = new EpicMsiPackage { PackageCode = System.Guid.NewGuid() };
+            var checker = typeof(InterconnectPackage).Assembly.GetType("Epic.EnterpriseServices.Deployment.InstanceHelpers.InstanceIsAtMsiPackVersionChecker");
+            System.Func<bool, object> run = forceCleanup => checker.GetMethod("Run", BindingFlags.NonPublic | BindingFlags.Instance)
+                .Invoke(System.Activator.CreateInstance(checker, package, dir, new System.Version(10, 2, 0), forceCleanup), null);
+
+            Assert.Equal(true, run(true));
+            Assert.Equal(true, run(false));
         }
 
         [Fact]
