@@ -147,6 +147,7 @@ namespace Epic.Release.Administration.Service
             // Execute:
             // (Get-WmiObject win32_service | Where-Object { $_.name -eq '<service-name>' }).StartMode
             powershell.Commands.Clear();
+            powershell.Streams.Error.Clear();
             // The name is escaped for a single-quoted literal, so a quote inside it cannot end the
             // string. PowerShell -eq compares case-insensitively.
             powershell.AddScript("(Get-WmiObject win32_service | Where-Object { $_.name -eq '" + EscapeSingleQuoted(serviceName) + "' }).StartMode");
@@ -197,6 +198,7 @@ namespace Epic.Release.Administration.Service
             errorMessage = string.Empty;
             
             powershell.Commands.Clear();
+            powershell.Streams.Error.Clear();
             // command is used as a cmdlet name exactly as given, e.g. "Start-Service",
             // "Stop-Service" or "Restart-Service". It must accept -Name.
             powershell.AddCommand(command);
@@ -227,6 +229,7 @@ namespace Epic.Release.Administration.Service
             // Set Startup type.
             errorMessage = string.Empty;
             powershell.Commands.Clear();
+            powershell.Streams.Error.Clear();
 
             if (startupType == ServiceStartupType.AutomaticDelayedStart)
             {
@@ -269,6 +272,7 @@ namespace Epic.Release.Administration.Service
             // $ServicePID = (Get-WmiObject win32_service | Where-Object { $_.name -eq '<service-name>' }).processID
             // $ServicePID
             powershell.Commands.Clear();
+            powershell.Streams.Error.Clear();
             powershell.AddScript("$ServicePID = (Get-WmiObject win32_service | Where-Object { $_.name -eq '" + EscapeSingleQuoted(serviceName) + "' }).processID");
             // The second script outputs the PID stored by the first. The variable stays in the
             // runspace afterwards.
