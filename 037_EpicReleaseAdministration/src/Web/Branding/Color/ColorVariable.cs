@@ -78,7 +78,7 @@ namespace Epic.Release.Administration.Web.Branding.Color
                 EqualityHelper.SafeGetHashCode(StringComparer.OrdinalIgnoreCase, DisplayName),
                 EqualityHelper.SafeGetHashCode(StringComparer.OrdinalIgnoreCase, Name),
                 EqualityHelper.SafeGetHashCode(StringComparer.OrdinalIgnoreCase, Description),
-                EqualityHelper.SafeGetCollectionHashCode(EqualityComparer<ColorDefinition>.Default, Definitions.ToList()),
+                EqualityHelper.SafeGetCollectionHashCode(EqualityComparer<ColorDefinition>.Default, Definitions?.ToList()),
                 EqualityHelper.SafeGetHashCode(StringComparer.OrdinalIgnoreCase, ParentPaletteRelativePath));
         }
 
