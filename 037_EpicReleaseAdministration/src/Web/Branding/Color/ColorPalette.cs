@@ -596,7 +596,7 @@ namespace Epic.Release.Administration.Web.Branding.Color
 			return EqualityHelper.CompositeHashCode(
 				EqualityHelper.SafeGetHashCode(StringComparer.OrdinalIgnoreCase, RelativePath)
 				, Version.GetHashCode()
-				, EqualityHelper.SafeGetCollectionHashCode(System.Collections.Generic.EqualityComparer<ColorGroup>.Default, Groups.ToList())
+				, EqualityHelper.SafeGetCollectionHashCode(System.Collections.Generic.EqualityComparer<ColorGroup>.Default, Groups?.ToList())
 				, EqualityHelper.SafeGetHashCode(StringComparer.OrdinalIgnoreCase, ErrorMessage));
 		}
 
