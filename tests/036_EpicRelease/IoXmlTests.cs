@@ -59,5 +59,44 @@ namespace Proofs.Tests.EpicRelease
             Assert.DoesNotContain("hunter2", writer.ToString());
             Assert.DoesNotContain("Login", writer.ToString());
         }
+
+        public class Account
+        {
+            public string User { get; set; }
+            [SensitiveConfigurationData]
+            public string Password { get; set; }
+        }
+
+        public class ServiceAccount : Account { }
+
+        [SensitiveConfigurationData]
+        public class SharedAccount : Account { }
+
+        public class Accounts
+        {
+            public Account Main { get; set; }
+            public ServiceAccount Service { get; set; }
+        }
+
+        [Fact]
+        public void SensitiveXmlSerializer_IsBuiltForABaseClassAndItsDerivedClass()
+        {
+            var writer = new StringWriter();
+
+            SensitiveConfigurationDataAttribute.GetConfigurationSensitiveXmlSerializer(typeof(Accounts)).Serialize(writer, new Accounts { Service = new ServiceAccount { User = "alice", Password = "hunter2" } });
+
+            Assert.Contains("alice", writer.ToString());
+            Assert.DoesNotContain("hunter2", writer.ToString());
+        }
+
+        [Fact]
+        public void Sanitize_ClearsAMarkedObjectHeldThroughItsUnmarkedBaseType()
+        {
+            var accounts = new Accounts { Main = new SharedAccount { User = "svc", Password = "hunter2" } };
+
+            SensitiveConfigurationDataAttribute.Sanitize(accounts);
+
+            Assert.Null(accounts.Main);
+        }
     }
 }

@@ -34,5 +34,19 @@ namespace Proofs.Tests.EpicRelease
                 Assert.True(await lockHandle.WaitAsync(TimeSpan.Zero, CancellationToken.None));
             }
         }
+
+        [Fact]
+        public async Task WaitHandleWaitAsync_CancelledWaitLeavesTheNextSignalToTheNextWaiter()
+        {
+            using (var handle = new AutoResetEvent(false))
+            {
+                await Assert.ThrowsAnyAsync<OperationCanceledException>(() => handle.WaitAsync(new CancellationTokenSource(50).Token));
+                // Gives the runtime's wait thread time to end the unregistered wait.
+                await Task.Delay(200);
+                handle.Set();
+                await Task.Delay(200);
+                Assert.True(handle.WaitOne(0));
+            }
+        }
     }
 }
