@@ -1,4 +1,7 @@
 using System.IO;
+using System.Linq;
+using System.Threading.Tasks;
+using Epic.Release.Administration.Web.Branding.Color;
 using Xunit;
 
 namespace Proofs.Tests.EpicReleaseAdministration
@@ -65,6 +68,30 @@ namespace Proofs.Tests.EpicReleaseAdministration
             // Windows stop: the print spooler (winspool.drv) is where reading the drivers ends.
             Assert.Contains("An error occurred when getting printer drivers", output);
             Assert.Contains("winspool.drv", output);
+        }
+
+        [Fact]
+        public void ServiceMethod_SucceedsAfterAFailedCallOnTheSamePowerShell()
+        {
+            var (output, error, dir) = AdminPwsh.Run(
+                "$ps = [powershell]::Create(); $h = [Epic.Release.Administration.Service.ServiceHelper]; $m = $null; " +
+                "'first=' + $h::ServiceMethod('Get-Variable', $ps, 'NoSuchProofsVariable', [ref]$m); 'second=' + $h::ServiceMethod('Get-Variable', $ps, 'true', [ref]$m) + ';' + $m");
+
+            Assert.True(error.Length == 0, error);
+            Assert.Contains("first=False", output);
+            Assert.Contains("second=True;", output);
+        }
+
+        [Fact]
+        public void ColorPalette_SortsAVariableThatNamesItsTargetInOtherLetterCase()
+        {
+            ColorVariable Variable(string name, string value) => new ColorVariable { Name = name, Definitions = new[] { new ColorDefinition { ColorValue = value } } };
+            var palette = new ColorPalette { Groups = new[] { new ColorGroup { Variables = new[] { Variable("Link", "base"), Variable("Base", "#ffffff") } } } };
+
+            var sorted = Task.Run(() => palette.GetSortedColorVariables());
+
+            Assert.True(sorted.Wait(10000));
+            Assert.Equal(new[] { "Base", "Link" }, sorted.Result.Select(v => v.Name));
         }
     }
 }
