@@ -127,5 +127,37 @@ namespace Proofs.Tests.OperationalDatabase
             Assert.Equal("WS1", EnvironmentConfiguration.ApplicationConnectionConfiguration.WorkstationId.Id);
             Assert.Equal(new[] { "one", "two" }, EnvironmentConfiguration.Environments.OrderBy(e => e));
         }
+
+        [Fact]
+        public void EcfExportWritesEveryPathAfterOneThatHoldsTheEnvironmentsAlready()
+        {
+            string dir = ProgramRunner.TempFolder("odb-paths");
+            string module = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Epic.Release.Communication.OperationalDatabase.dll");
+            (string output, string error) = Pwsh.Run(
+                "Import-Module '" + module + "'; $d = '" + dir + "'; $env = [pscustomobject]@{Id='ONE';Hostname='127.0.0.1';Port=1;FixedKey='K'}\n" +
+                "Export-ECSMECFConfiguration -EnvironmentConfiguration $env -Path \"$d/a.env.config\" -Confirm:$false\n" +
+                "Export-ECSMECFConfiguration -EnvironmentConfiguration $env -Path \"$d/a.env.config\",\"$d/b.env.config\" -Confirm:$false\n");
+            Assert.True(error == "", error + output);
+            Assert.True(File.Exists(Path.Combine(dir, "b.env.config")));
+        }
+
+        private class AlwaysValid : Epic.Release.Data.ICacheValidationAccessor
+        {
+            public bool IsValid() => true;
+            public void Reset() { }
+        }
+
+        [Fact]
+        public void ConnectionCacheRetriesAnEnvironmentWhoseFirstRetrievalFailed()
+        {
+            int calls = 0;
+            var cache = new Epic.Release.Communication.OperationalDatabase.Caching.MultipleEnvironmentConnectionCache<string>(
+                System.Threading.Timeout.InfiniteTimeSpan, id => ++calls == 1 ? throw new ApplicationException("down") : "env" + id, new AlwaysValid());
+
+            Assert.Throws<ApplicationException>(() => cache.Get(7, false));
+            Assert.Equal("env7", cache.Get(7, false));
+            Assert.Equal("env7", cache.Get(7, false));
+            Assert.Equal(2, calls);
+        }
     }
 }
