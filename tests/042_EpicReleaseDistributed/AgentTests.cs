@@ -8,8 +8,10 @@ using System.Linq;
 using System.Net;
 using System.Net.Sockets;
 using System.Security.Cryptography;
+using System.Threading.Tasks;
 using Epic.Release.ArgumentParsing;
 using Epic.Release.Distributed;
+using Epic.Release.Distributed.Executers;
 using Epic.Release.Distributed.Install;
 using Newtonsoft.Json.Linq;
 using Xunit;
@@ -214,6 +216,21 @@ namespace Proofs.Tests.EpicReleaseDistributed
                 Assert.False(Directory.Exists(programData));
                 Assert.Equal("(no key)", agent.Value("Path"));
             }
+        }
+
+        private sealed class FailingExecuter : ExecuterBase
+        {
+            public override string ActionDescription => "failing";
+
+            protected override Task RunInternalAsync() => throw new InvalidOperationException("run failed");
+        }
+
+        [Fact]
+        public void An_executer_whose_run_fails_releases_the_waiters_for_its_finish()
+        {
+            var executer = new FailingExecuter();
+            Assert.False(executer.RunAsync().Result);
+            Assert.True(executer.WaitForFinishLoggedAsync(TimeSpan.FromSeconds(5)).Wait(10000));
         }
 
         private static int FreePort()
