@@ -233,6 +233,16 @@ namespace Proofs.Tests.EpicReleaseDistributed
             Assert.True(executer.WaitForFinishLoggedAsync(TimeSpan.FromSeconds(5)).Wait(10000));
         }
 
+        [Fact]
+        public void Run_counters_do_not_put_off_an_overdue_check_in()
+        {
+            // The last check-in was two hours ago at a 60-minute interval; the counters are 3 runs of 15 minutes from theirs.
+            Type type = typeof(InstallConstants).Assembly.GetType("Epic.Release.Distributed.RunContext.Settings.CheckInStats");
+            object stats = Newtonsoft.Json.JsonConvert.DeserializeObject("{\"Counters\":{\"Count\":4,\"Current\":1,\"Target\":0}," +
+                "\"LastCheckIn\":\"2026-12-01T08:00:00Z\",\"CheckInIntervalMinutes\":60,\"RunIntervalMinutes\":15}", type);
+            Assert.True((bool)type.GetMethod("GetReadyToCheckIn").Invoke(stats, new object[] { new DateTime(2026, 12, 1, 10, 0, 0, DateTimeKind.Utc) }));
+        }
+
         private static int FreePort()
         {
             var listener = new TcpListener(IPAddress.Loopback, 0);
