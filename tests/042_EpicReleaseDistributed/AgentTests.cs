@@ -8,11 +8,13 @@ using System.Linq;
 using System.Net;
 using System.Net.Sockets;
 using System.Security.Cryptography;
+using System.Threading;
 using System.Threading.Tasks;
 using Epic.Release.ArgumentParsing;
 using Epic.Release.Distributed;
 using Epic.Release.Distributed.Executers;
 using Epic.Release.Distributed.Install;
+using Epic.Release.Distributed.ProcessorQueues;
 using Newtonsoft.Json.Linq;
 using Xunit;
 
@@ -241,6 +243,28 @@ namespace Proofs.Tests.EpicReleaseDistributed
             object stats = Newtonsoft.Json.JsonConvert.DeserializeObject("{\"Counters\":{\"Count\":4,\"Current\":1,\"Target\":0}," +
                 "\"LastCheckIn\":\"2026-12-01T08:00:00Z\",\"CheckInIntervalMinutes\":60,\"RunIntervalMinutes\":15}", type);
             Assert.True((bool)type.GetMethod("GetReadyToCheckIn").Invoke(stats, new object[] { new DateTime(2026, 12, 1, 10, 0, 0, DateTimeKind.Utc) }));
+        }
+
+        private sealed class IdleQueue : ProcessorQueueBase<int>
+        {
+            public IdleQueue() : base(new Epic.Release.Distributed.ProcessorQueues.Queue<int>()) { }
+
+            public override string ActionDescription => "idling";
+
+            protected override void AddInternal(Epic.Release.Distributed.ActionJobs.JobGrouping jobGroup) { }
+
+            protected override Task ProcessItemInternalAsync(int item, CancellationToken token) => Task.CompletedTask;
+        }
+
+        [Fact]
+        public void A_queue_whose_finish_handler_fails_is_left_unlocked()
+        {
+            var queue = new IdleQueue();
+            bool failed = false;
+            queue.FinishLogged += (sender, e) => { if (!failed) { failed = true; throw new InvalidOperationException("handler failed"); } };
+            queue.RunAsync(CancellationToken.None).Wait();
+            Assert.True(failed);
+            Assert.True(queue.LockAsync(CancellationToken.None).Wait(5000));
         }
 
         private static int FreePort()
