@@ -217,11 +217,11 @@ namespace Epic.EnterpriseServices.ManagedDeployment.Configuration
 
                 LdapAuthentication otherConfig = (LdapAuthentication)other;
 
-                // The password also compares ignoring case, so passwords that differ only in
-                // letter case make the two objects equal.
+                // The password compares by ordinal, so passwords that differ only in letter case
+                // make the two objects unequal.
                 if(AuthenticationType != otherConfig.AuthenticationType ||
                     !EqualityHelper.AreStringsEqual(StringComparer.OrdinalIgnoreCase, AdapterUsername, otherConfig.AdapterUsername) ||
-                    !EqualityHelper.AreStringsEqual(StringComparer.OrdinalIgnoreCase, AdapterPassword, otherConfig.AdapterPassword))
+                    !EqualityHelper.AreStringsEqual(StringComparer.Ordinal, AdapterPassword, otherConfig.AdapterPassword))
                 {
                     return false;
                 }
