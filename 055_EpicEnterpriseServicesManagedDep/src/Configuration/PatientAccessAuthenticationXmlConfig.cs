@@ -119,7 +119,7 @@ namespace Epic.EnterpriseServices.ManagedDeployment.Configuration
                 return false;
             }
 
-            if (!EqualityHelper.AreStringsEqual(StringComparer.OrdinalIgnoreCase, this.PasswordForSearch, b.PasswordForSearch, true))
+            if (!EqualityHelper.AreStringsEqual(StringComparer.Ordinal, this.PasswordForSearch, b.PasswordForSearch, true))
             {
                 return false;
             }
