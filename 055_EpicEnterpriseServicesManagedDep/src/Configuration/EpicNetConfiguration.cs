@@ -52,7 +52,7 @@ namespace Epic.EnterpriseServices.ManagedDeployment.Configuration
         /// <returns>A hash code for the current <see cref="System.Object" />.</returns>
         public override int GetHashCode()
         {
-            return EqualityHelper.SafeGetHashCode(this.DeploymentInfoList);
+            return EqualityHelper.SafeGetCollectionHashCode(null, this.DeploymentInfoList);
         }
 
         /// <summary>
@@ -182,8 +182,8 @@ namespace Epic.EnterpriseServices.ManagedDeployment.Configuration
                                                         this.Enabled.GetHashCode(),
                                                         EqualityHelper.SafeGetHashCode(StringComparer.OrdinalIgnoreCase, this.Name),
                                                         EqualityHelper.SafeGetHashCode(StringComparer.OrdinalIgnoreCase, this.DisplayName),
-                                                        EqualityHelper.SafeGetHashCode(this.Environments),
-                                                        EqualityHelper.SafeGetHashCode(this.EnvironmentMaps));
+                                                        EqualityHelper.SafeGetCollectionHashCode(null, this.Environments),
+                                                        EqualityHelper.SafeGetCollectionHashCode(null, this.EnvironmentMaps));
             }
         }
 
