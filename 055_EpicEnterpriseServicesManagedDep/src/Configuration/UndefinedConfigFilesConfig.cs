@@ -84,7 +84,7 @@ namespace Epic.EnterpriseServices.ManagedDeployment.Configuration
         /// <returns>A hash code for the current <see cref="System.Object" />.</returns>
         public override int GetHashCode()
         {
-            return EqualityHelper.SafeGetHashCode(this.Files);
+            return EqualityHelper.SafeGetCollectionHashCode(null, this.Files);
         }
     }
 }
