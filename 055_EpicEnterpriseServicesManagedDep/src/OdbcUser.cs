@@ -71,7 +71,7 @@ namespace Epic.EnterpriseServices.ManagedDeployment
             return EqualityHelper.CompositeHashCode(
                 EqualityHelper.SafeGetHashCode(UserName),
                 EqualityHelper.SafeGetHashCode(Password),
-                EqualityHelper.SafeGetHashCode(Overrides));
+                EqualityHelper.SafeGetCollectionHashCode(null, Overrides));
         }
         #endregion
     }
