@@ -41,7 +41,7 @@ namespace DorroRio.Printing.Deployment.Configuration.EpicPrintService
 		/// </summary>
 		public override int GetHashCode()
 		{
-			return EqualityHelper.CompositeHashCode(EqualityHelper.SafeGetHashCode(PainterOverrides));
+			return EqualityHelper.CompositeHashCode(EqualityHelper.SafeGetCollectionHashCode(null, PainterOverrides));
 		}
 	}
 
