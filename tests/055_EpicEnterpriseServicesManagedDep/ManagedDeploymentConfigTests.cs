@@ -84,5 +84,53 @@ namespace Proofs.Tests.ManagedDeployment
             Assert.Equal(a.GetHashCode(), b.GetHashCode());
             Assert.NotEqual(a, c);
         }
+
+        [Fact]
+        public void FacadeConfig_RoundTripsThePreserveSetting_AndEqualConfigsHashAlike()
+        {
+            var helper = new ConfigurationHelper<FacadeConfig>(null, "Facade.config");
+            FacadeConfig a = helper.Load(Doc("<configuration><epic.enterpriseservices.facade><communications><deployment name=\"PRD\"/></communications>" +
+                "<services enableAllServices=\"false\" preserveEnableAllSetting=\"true\"/></epic.enterpriseservices.facade></configuration>"));
+            FacadeConfig b = helper.Load(helper.ConvertToXml(a));
+
+            Assert.True(b.Services.PreserveEnableAllSetting);
+            Assert.Equal(a, b);
+            Assert.Equal(a.GetHashCode(), b.GetHashCode());
+        }
+
+        [Fact]
+        public void ConfigsBuiltApartWithEqualLists_HashAlike()
+        {
+            EmpConfig Emp() => new EmpConfig { EMPName = "emp", Overrides = new[] { new OdbcUserOverride("u", "p", "Prod") } };
+            ServiceListConfig Services() => new ServiceListConfig { Services = { new NameWithEnabledFlag { Name = "Ping" } } };
+            EpicNetConfiguration Net() => new ConfigurationHelper<EpicNetConfiguration>(null, "net.config").Load(Doc(NetConfig("")));
+
+            Assert.Equal(Emp().GetHashCode(), Emp().GetHashCode());
+            Assert.Equal(Services().GetHashCode(), Services().GetHashCode());
+            Assert.Equal(new StatusPageConfig().GetHashCode(), new StatusPageConfig().GetHashCode());
+            Assert.Equal(Net().GetHashCode(), Net().GetHashCode());
+        }
+
+        [Fact]
+        public void ListenerManager_DeploysACacheListenerWithoutConfigOnTwoEnvironments()
+        {
+            var helper = new ConfigurationHelper<ListenerManagerConfig>(null, "ListenerManager.config");
+            string xml = "<configuration><epic.enterpriseservices.listeners><listeners><listener kind=\"CacheListener\" instances=\"1\"/></listeners></epic.enterpriseservices.listeners></configuration>";
+            EpicNetConfiguration net = new ConfigurationHelper<EpicNetConfiguration>(null, "net.config").Load(Doc(NetConfig("")));
+            net.DeploymentInfoList[0].Environments.Add(new EpicNetConfiguration.Environment { Id = 2, Name = "Scaled" });
+
+            ListenerManagerConfig config = helper.Load(Doc(xml));
+            ((IDeployedExtensibleConfig)config).ComputeDeploymentProperties(helper.Load(Doc(xml)), net);
+
+            Assert.Equal("CacheListener", Assert.Single(config.Listeners).Name);
+        }
+
+        [Fact]
+        public void CopyXmlSection_AddsADirectChildOfTheRoot()
+        {
+            XmlDocument destination = Doc("<configuration />");
+            new XmlFileCopyHelper().CopyXmlSection("appSettings", Doc("<configuration><appSettings mode=\"on\" /></configuration>"), destination);
+            Assert.Equal("<configuration><appSettings mode=\"on\" /></configuration>", destination.OuterXml);
+        }
     }
 }
