@@ -90,5 +90,20 @@ namespace Proofs.Tests.EpicReleaseDeploymentPackage
             Assert.Contains("not signed", Assert.Throws<SignatureValidationException>(
                 () => unsigned.ValidatePackage(new SignatureValidatorFactory(), new SubjectEquator())).Message);
         }
+
+        [Fact]
+        public void WebDeployDecompressor_RelaysTheSyncMessagesToItsObservers()
+        {
+            string dir = ProgramRunner.TempFolder("depkg"), package = Path.Combine(dir, "web.zip");
+            using (var zip = ZipFile.Open(package, ZipArchiveMode.Create))
+            using (var writer = new StreamWriter(zip.CreateEntry("Default.htm").Open()))
+                writer.Write("<html/>");
+            var decompressor = new EpicPackDecompressorFactory(Epic.Release.Diagnostics.MessageType.Information).GetDecompressor(Epic.Release.Administration.PackageCompressionType.WebDeploy);
+            var messages = new System.Collections.Generic.List<string>();
+            ((Epic.Release.Diagnostics.IAutomationObservable)decompressor).VerboseLogged += (o, e) => messages.Add(e.Message);
+
+            Assert.True(decompressor.TryDecompress(package, Path.Combine(dir, "site"), false));
+            Assert.Contains(messages, m => m.StartsWith("Adding file"));
+        }
     }
 }
