@@ -61,6 +61,17 @@ namespace Proofs.Tests.EpicReleaseActivation
         }
 
         [Fact]
+        public void IniFileUpdate_MatchesAKeyWrittenWithSpacesAroundTheEqualsSign()
+        {
+            string ini = Path.Combine(ProgramRunner.TempFolder("ini-spaced"), "app.ini");
+            File.WriteAllLines(ini, new[] { "[Server]", "Port = 80" });
+            var values = new Dictionary<string, IReadOnlyDictionary<string, string>> { ["Server"] = new Dictionary<string, string> { ["Port"] = "8080" } };
+
+            Assert.True(Run<IniFileUpdateActivatorFactory>(new IniFileUpdateActivatorConfiguration(ini, values)).Result);
+            Assert.Equal(new[] { "[Server]", "Port=8080" }, File.ReadAllLines(ini));
+        }
+
+        [Fact]
         public void WriteFileData_CreatesTheFolderAndWritesInTheEncodingNamed_AnUnknownEncodingFails()
         {
             string file = Path.Combine(ProgramRunner.TempFolder("write"), "sub", "data.txt");
