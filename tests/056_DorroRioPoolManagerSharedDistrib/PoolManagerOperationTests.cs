@@ -128,6 +128,14 @@ namespace Proofs.Tests.PoolManager
         }
 
         [Fact]
+        public void CredentialsCopy_KeepsCachingOffWhenHoursToCacheIsStored()
+        {
+            var copy = new CredentialsModel(new CredentialsModel { CacheCredentials = false, HoursToCache = 8 });
+            Assert.False(copy.CacheCredentials);
+            Assert.Equal(8, copy.HoursToCache);
+        }
+
+        [Fact]
         public void SetRegistryConfiguration_Rdsh_WritesTheMethodAsItsNumberAndTokenPassthrough_NoCitrixSettings()
         {
             SetValue(PoolManagerKey, "PassThrough", "TRUE");
