@@ -62,6 +62,17 @@ namespace Proofs.Tests.EpicEnterpriseServicesDeployment
         }
 
         [Fact]
+        public void Registry_ASettingNamingAnotherMachineLeavesTheLocalRegistryAlone()
+        {
+            RegistryKeyLocator locator = RegistryHelper.GetInstanceRegistryKeyLocator("Proofs" + Guid.NewGuid().ToString("N").Substring(0, 8));
+            locator.MachineName = "otherhost";
+
+            // Mono has no remote registry and no such host answers on Windows, so opening it fails.
+            Assert.ThrowsAny<Exception>(() => RegistryHelper.GetRegistryKey(new RegistrySetting(locator, Constants.Registry.RootDirectoryPath)).Dispose());
+            Assert.Null(RegistryKey.OpenBaseKey(RegistryHive.LocalMachine, RegistryView.Registry32).OpenSubKey(locator.KeyPath));
+        }
+
+        [Fact]
         public void CredentialEncryptor_RoundTripsAndReadsLegacyPlainText()
         {
             byte[] protectedBytes = Constants.Registry.ProtectedUserEncryptor.Encrypt("s3cret");
