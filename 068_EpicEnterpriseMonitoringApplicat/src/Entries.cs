@@ -103,7 +103,7 @@ namespace Epic.EnterpriseMonitoring.ApplicationData
             XmlSerializer doc = new XmlSerializer(typeof(Entry));
             MemoryStream sw = new MemoryStream();
             doc.Serialize(sw, this);
-            ASCIIEncoding encoding = new ASCIIEncoding();
+            UTF8Encoding encoding = new UTF8Encoding();
             return encoding.GetString(sw.ToArray());
         }
     }
