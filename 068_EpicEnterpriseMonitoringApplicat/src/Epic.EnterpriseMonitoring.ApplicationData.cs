@@ -112,8 +112,8 @@ namespace Epic.EnterpriseMonitoring.ApplicationData {
             System.Xml.Serialization.XmlSerializer ser = new System.Xml.Serialization.XmlSerializer(typeof(Tag));
             System.IO.MemoryStream stream = new System.IO.MemoryStream();
             ser.Serialize(stream, this);
-            System.Text.ASCIIEncoding enc = new System.Text.ASCIIEncoding();
-            return enc.GetString(stream.ToArray());
+            System.Text.UTF8Encoding enc = new System.Text.UTF8Encoding();
+            return enc.GetString(stream.ToArray()).TrimStart('\uFEFF');
         }
     }
 }
