@@ -64,7 +64,7 @@ namespace Epic.EnterpriseMonitoring.ApplicationData
             XmlSerializer doc = new XmlSerializer(typeof(ManagementActionSet));
             MemoryStream sw = new MemoryStream();
             doc.Serialize(sw, this);
-            ASCIIEncoding enconding = new ASCIIEncoding();
+            UTF8Encoding enconding = new UTF8Encoding();
             return enconding.GetString(sw.ToArray());
         }
 
