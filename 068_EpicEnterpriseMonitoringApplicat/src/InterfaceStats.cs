@@ -15,15 +15,15 @@ namespace Epic.EnterpriseMonitoring.ApplicationData
         public List<AipStat> statList = new List<AipStat>();
 
         /// <summary>
-        /// Decoded as ASCII, so any non-ASCII character in the UTF-8 output becomes '?'. The result
-        /// includes the XML declaration.
+        /// Decoded as UTF-8, the encoding the serializer writes. The result includes the XML
+        /// declaration.
         /// </summary>
         public override string ToString()
         {
             XmlSerializer serializer = new XmlSerializer(typeof(InterfaceStats));
             MemoryStream mStream = new MemoryStream();
             serializer.Serialize(mStream, this);
-            ASCIIEncoding encoding = new ASCIIEncoding();
+            UTF8Encoding encoding = new UTF8Encoding();
             return encoding.GetString(mStream.ToArray());
         }
     }
