@@ -44,8 +44,11 @@ namespace Epic.EnterpriseServices.DeploymentUtilities
 				? RegistryKey.OpenBaseKey(locator.Hive, locator.View)
 				: RegistryKey.OpenRemoteBaseKey(locator.Hive, locator.MachineName, locator.View);
 
-			// The caller owns the returned key and must dispose it. The base key stays undisposed.
-			return baseKey.OpenSubKey(locator.KeyPath, writable);
+			// The caller owns the returned key and must dispose it. The base key is disposed here.
+			using (baseKey)
+			{
+				return baseKey.OpenSubKey(locator.KeyPath, writable);
+			}
 		}
 
 		/// <summary>
