@@ -71,6 +71,24 @@ namespace Proofs.Tests.EnterpriseMonitoring
         }
 
         [Fact]
+        public void NetworkStatus_DoesNotCountARefusedPortAsATcpSuccess()
+        {
+            var filer = new RecordingDataFiler();
+            var listener = new TcpListener(IPAddress.Loopback, 0);
+            listener.Start();
+            int port = ((IPEndPoint)listener.LocalEndpoint).Port;
+            listener.Stop();
+            string dir = AppFolder("NetworkStatus.config", "<NetworkStatus on=\"true\" interval=\"1\" bufferSize=\"32\"><Host name=\"127.0.0.1\" /></NetworkStatus>");
+            var warnings = new List<string>();
+            Assert.True(NetworkStatusDataProvider.Initialize(new NetworkStatusDataProviderInput
+            {
+                DataFilerConnections = Connections(filer), ApplicationPath = dir, PingTimeoutMS = 2000, TCPPort = port,
+            }, warnings, out int interval), string.Join("; ", warnings));
+
+            Assert.NotEqual("TCP v4", Filed(filer, "WDPPing", "127.0.0.1")["Details"]);
+        }
+
+        [Fact]
         public void PerformanceCounters_SchedulesByTheIntervalsConfiguredAndRefusesAMissingConfiguration()
         {
             var filer = new RecordingDataFiler();
