@@ -67,9 +67,9 @@ namespace Epic.Clinical.ICU.ICUMonitor.WidgetLibrary.ViewModels
             HasData = false;
             if (data == null) return;
             Procedures.Clear();
-            // OrderTypes must be set before data arrives; a null value throws here. Matching is
-            // exact and case-sensitive, and spaces after commas stay part of each type.
-            List<String> types = new List<String>(OrderTypes.Split(','));
+            // A null OrderTypes selects no procedures. Matching is exact and case-sensitive, and
+            // spaces after commas stay part of each type.
+            List<String> types = new List<String>(OrderTypes?.Split(',') ?? new String[0]);
             foreach (TickerObject p in data.Procedures)
             {
                 if (types.Contains(p.OrderType))
