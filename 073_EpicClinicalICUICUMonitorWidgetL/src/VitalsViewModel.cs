@@ -59,8 +59,8 @@ namespace Epic.Clinical.ICU.ICUMonitor.WidgetLibrary.ViewModels
 
                 _flowsheetRows = value;
                 this.Notify("FlowsheetRows");
-                // Only refreshes the view; the sorter and filter are set up by SetSortAndFilter,
-                // which the constructors call after this setter.
+                // The new collection's view gets the filter and sorter, then is refreshed.
+                SetSortAndFilter();
                 RefreshSortAndFilter();
             }
         }
