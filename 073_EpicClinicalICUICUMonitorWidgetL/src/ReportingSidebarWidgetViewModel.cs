@@ -621,17 +621,18 @@ namespace Epic.Clinical.ICU.ICUMonitor.WidgetLibrary.ViewModels
         }
 
         /// <summary>
-        /// Each incoming post is appended to the Posts list. Entries from earlier calls are
-        /// removed first.
+        /// The incoming posts fill a fresh Posts list, which replaces the one from earlier calls
+        /// once built, so the view picks up the new posts.
         /// </summary>
         private void AddPostsToViewModel(List<RadarComponentMessageBoardPost> posts)
         {
-            Posts.Clear();
+            var newPosts = new List<SidebarWidgetMessageBoardPost>();
             foreach (RadarComponentMessageBoardPost post in posts)
             {
                 var postViewModel = new SidebarWidgetMessageBoardPost(post.MessageTitle, post.MessageTitleRichText, post.MessageText, post.MessageRichText, post.Author, post.LastEditor, post.CreationTime, post.LastEditTime, post.PostID);
-                Posts.Add(postViewModel);
+                newPosts.Add(postViewModel);
             }
+            Posts = newPosts;
         }
 
         /// <summary>
