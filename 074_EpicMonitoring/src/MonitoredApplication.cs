@@ -169,9 +169,10 @@ public sealed class MonitoredApplication
 	{
 		get
 		{
-			if (_ipc != null)
+			Ipc ipc = _ipc;
+			if (ipc != null)
 			{
-				return (bool)_ipc[IpcKeys.FinalShutdown];
+				return (bool)ipc[IpcKeys.FinalShutdown];
 			}
 			else if (_ipcDisposed)
 			{
