@@ -85,7 +85,11 @@ namespace Epic.EnterpriseServices.DeploymentUtilities
 				? RegistryKey.OpenBaseKey(regSetting.Hive, regSetting.View)
 				: RegistryKey.OpenRemoteBaseKey(regSetting.Hive, regSetting.MachineName, regSetting.View);
 
-			return baseKey.CreateSubKey(regSetting.KeyPath);
+			// The caller owns the returned key and must dispose it. The base key is disposed here.
+			using (baseKey)
+			{
+				return baseKey.CreateSubKey(regSetting.KeyPath);
+			}
 		}
 	}
 
