@@ -65,8 +65,10 @@ namespace Epic.EnterpriseMonitoring.ApplicationLogic
         public static SnoozeInfo GetSnoozeInformation(int resourceID, string mnemonic)
         {
             SnoozeInfo snoozeInfo = null;
-            // Reads here take no lock. Writers hold lockSnoozeInfoDictionary, and Monitor locks
+            // Reads here hold lockSnoozeInfoDictionary, as writers do, and Monitor locks
             // are re-entrant, so calling this from inside that lock is fine.
+            lock (lockSnoozeInfoDictionary)
+            {
             if (HICheckSnoozeInfo.ContainsKey(resourceID) && HICheckSnoozeInfo[resourceID] != null && HICheckSnoozeInfo[resourceID].ContainsKey(mnemonic))
             {
                 snoozeInfo = HICheckSnoozeInfo[resourceID][mnemonic];
@@ -79,6 +81,7 @@ namespace Epic.EnterpriseMonitoring.ApplicationLogic
                     // value.
                     HICheckSnoozeInfo[resourceID][mnemonic] = new SnoozeInfo();
                 }
+            }
             }
             return snoozeInfo;
         }
@@ -264,11 +267,11 @@ namespace Epic.EnterpriseMonitoring.ApplicationLogic
                         IEnumerable<Type> localCodeForRemoteChecksByTypes = null;
                         try
                         {
-                            // If GetTypes fails for any one assembly, the whole in-domain scan
-                            // yields nothing. The DLL directory scan below still runs.
+                            // If GetTypes fails for an assembly, the types of that assembly
+                            // that did load are still scanned. The DLL directory scan below still runs.
                             localCodeForRemoteChecksByTypes =
                                 AppDomain.CurrentDomain.GetAssemblies()
-                                    .SelectMany(asm => asm.GetTypes())
+                                    .SelectMany(asm => GetLoadableTypes(asm))
                                     .Where(type => typeof(IRemoteCheck).IsAssignableFrom(type))
                                     .ToList();
                         }
@@ -295,6 +298,18 @@ namespace Epic.EnterpriseMonitoring.ApplicationLogic
                 return true;
             }
             return false;
+        }
+
+        private static IEnumerable<Type> GetLoadableTypes(System.Reflection.Assembly asm)
+        {
+            try
+            {
+                return asm.GetTypes();
+            }
+            catch (System.Reflection.ReflectionTypeLoadException e)
+            {
+                return e.Types.Where(type => type != null);
+            }
         }
         #endregion Static Members
         public CheckCaller(HIChecksRow checkRow, ResourceRow resource, bool runOnDemand,

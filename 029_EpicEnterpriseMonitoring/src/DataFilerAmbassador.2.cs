@@ -183,7 +183,7 @@ namespace Epic.EnterpriseMonitoring
             string fqdn = GetFullyQualifiedDomainName(hostname);
 
             Uri httpAddress;
-            ServiceHost host;
+            ServiceHost host = null;
             bool HttpsMode = false;
 
             // If anything fails we're going to want to throw an exception whose message tells the user
@@ -214,7 +214,7 @@ namespace Epic.EnterpriseMonitoring
                 if (HttpsMode)
                 {                   
                     // Get certification nodename not the hostname
-                    nodeName = certificate.Subject.Replace("CN=", string.Empty);
+                    nodeName = certificate.GetNameInfo(X509NameType.SimpleName, false);
 
                     host.Credentials.ServiceCertificate.Certificate = certificate;
                     // The SSL binding for the port has to exist before host.Open, because the
@@ -278,8 +278,8 @@ namespace Epic.EnterpriseMonitoring
             catch (Exception ex)
             {
                 // Every failure is wrapped with only the hostname in its message; the cause is in
-                // InnerException. If the failure comes after Open, the host stays open and is not
-                // returned to the caller.
+                // InnerException. Any host already created is aborted, so its listener is released.
+                host?.Abort();
                 throw new Exception("Unable to open service host on '" + hostname + "'", ex);
             }
             return host;
@@ -634,9 +634,13 @@ namespace Epic.EnterpriseMonitoring
         /// <param name="svcHost">The service host under which to file the check results.</param>
         public void CloseCheckServiceHost(string hostname, string instance, string application, ServiceHost svcHost)
         {
-            // Closing is skipped when the host is already closed. A faulted host still gets Close,
-            // which can throw and stop the disable calls below.
-            if (svcHost != null && svcHost.State != CommunicationState.Closed)
+            // A faulted host is aborted; otherwise closing is skipped when the host is already
+            // closed.
+            if (svcHost != null && svcHost.State == CommunicationState.Faulted)
+            {
+                svcHost.Abort();
+            }
+            else if (svcHost != null && svcHost.State != CommunicationState.Closed)
             {
                 svcHost.Close();
             }

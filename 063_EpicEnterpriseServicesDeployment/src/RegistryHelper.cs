@@ -44,8 +44,11 @@ namespace Epic.EnterpriseServices.DeploymentUtilities
 				? RegistryKey.OpenBaseKey(locator.Hive, locator.View)
 				: RegistryKey.OpenRemoteBaseKey(locator.Hive, locator.MachineName, locator.View);
 
-			// The caller owns the returned key and must dispose it. The base key stays undisposed.
-			return baseKey.OpenSubKey(locator.KeyPath, writable);
+			// The caller owns the returned key and must dispose it. The base key is disposed here.
+			using (baseKey)
+			{
+				return baseKey.OpenSubKey(locator.KeyPath, writable);
+			}
 		}
 
 		/// <summary>
@@ -76,9 +79,17 @@ namespace Epic.EnterpriseServices.DeploymentUtilities
 		public static RegistryKey GetRegistryKey(RegistrySetting regSetting)
 		{
 			// CreateSubKey opens the key or creates it if it is missing, so this can write to the
-			// registry even when used only to look a key up. It needs write access, and it ignores
-			// the locator's machine name, so it always works on the local machine.
-			return RegistryKey.OpenBaseKey(regSetting.Hive, regSetting.View).CreateSubKey(regSetting.KeyPath);
+			// registry even when used only to look a key up. It needs write access, and it works on
+			// the machine named by the locator, or on the local machine when no name is given.
+			RegistryKey baseKey = string.IsNullOrWhiteSpace(regSetting.MachineName)
+				? RegistryKey.OpenBaseKey(regSetting.Hive, regSetting.View)
+				: RegistryKey.OpenRemoteBaseKey(regSetting.Hive, regSetting.MachineName, regSetting.View);
+
+			// The caller owns the returned key and must dispose it. The base key is disposed here.
+			using (baseKey)
+			{
+				return baseKey.CreateSubKey(regSetting.KeyPath);
+			}
 		}
 	}
 

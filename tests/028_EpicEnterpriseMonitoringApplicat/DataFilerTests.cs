@@ -133,6 +133,42 @@ namespace Proofs.Tests.EnterpriseMonitoring
         }
 
         [Fact]
+        public void DataFiler_FilesAMissingValueUnderAPatternThresholdWithoutAnError()
+        {
+            MonitoringDatabase.Prepare();
+            string host = NewHost();
+            int resID = DataFiler.InternalRegisterResource(host, "", "", new ResourceProperties { TypeID = ResourceTypes.WindowsHost });
+            Assert.Equal("", AlertDefinitionALC.SaveData(Threshold(60300, resID, "Stop", ConditionOperator.Matches), "proofs", "session", LockAcquisitionMode.Normal));
+            var entries = new EntryList();
+            entries.AddAttribute("ServiceStatus", "cron", "Status", null);
+
+            Assert.Equal(LogDataResultCode.Succeeded, DataFiler.InternalLogData(host, "", "", entries, true));
+            Assert.Equal(0L, MonitoringDatabase.Scalar("SELECT count(*) FROM errors WHERE message LIKE '%' || @h || '%' OR payload LIKE '%' || @h || '%'", "@h", host));
+        }
+
+        [Fact]
+        public void AlertDefinition_ReadsTheStoredTimestampAgeOperator()
+            => Assert.Equal(ConditionOperator.TimeStampAge, AlertDefinitionALC.ConvertStringToOperatorEnum("t>="));
+
+        [Fact]
+        public void ConfigAlc_LoadsWhatItSavedInUtf8()
+        {
+            MonitoringDatabase.Prepare();
+            var config = new ConfigAlc<RegistrationKeySettings>("ProofsUtf8-" + Guid.NewGuid().ToString("N"), Encoding.UTF8);
+            config.SaveSettings(new RegistrationKeySettings { Key = "utf8-key" });
+            Assert.Equal("utf8-key", config.LoadSettings().Key);
+        }
+
+        [Fact]
+        public void OracleConnectionString_ReadsTheServerOfTheConnectionStringSetLast()
+        {
+            var oracle = ConnectionStringFactory.Build(2, "Data Source=(DESCRIPTION=(ADDRESS=(PROTOCOL=TCP)(HOST=db1)(PORT=1521))(CONNECT_DATA=(SERVICE_NAME=S1)))");
+            oracle.ConnectionString = "Data Source=(DESCRIPTION=(ADDRESS=(PROTOCOL=TCP)(HOST=db2)(PORT=1522))(CONNECT_DATA=(SERVICE_NAME=S2)))";
+            Assert.Equal("db2:1522", oracle.Server);
+            Assert.Equal("S2", oracle.Database);
+        }
+
+        [Fact]
         public void ServiceHealth_CountsTheActiveAlertsOfTheServicesResources()
         {
             MonitoringDatabase.Prepare();
