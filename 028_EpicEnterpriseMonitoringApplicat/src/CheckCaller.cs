@@ -271,7 +271,7 @@ namespace Epic.EnterpriseMonitoring.ApplicationLogic
                             // that did load are still scanned. The DLL directory scan below still runs.
                             localCodeForRemoteChecksByTypes =
                                 AppDomain.CurrentDomain.GetAssemblies()
-                                    .SelectMany(asm => GetLoadableTypes(asm))
+                                    .SelectMany(asm => HICheckCommon.GetLoadableTypes(asm))
                                     .Where(type => typeof(IRemoteCheck).IsAssignableFrom(type))
                                     .ToList();
                         }
@@ -298,18 +298,6 @@ namespace Epic.EnterpriseMonitoring.ApplicationLogic
                 return true;
             }
             return false;
-        }
-
-        private static IEnumerable<Type> GetLoadableTypes(System.Reflection.Assembly asm)
-        {
-            try
-            {
-                return asm.GetTypes();
-            }
-            catch (System.Reflection.ReflectionTypeLoadException e)
-            {
-                return e.Types.Where(type => type != null);
-            }
         }
         #endregion Static Members
         public CheckCaller(HIChecksRow checkRow, ResourceRow resource, bool runOnDemand,

@@ -44,7 +44,7 @@ namespace Epic.EnterpriseMonitoring.ApplicationLogic
             {
                 // GetTypes throws if any assembly cannot be enumerated. The types of that assembly
                 // that did load are still scanned.
-                types = AppDomain.CurrentDomain.GetAssemblies().SelectMany(asm => GetLoadableTypes(asm)).Where(type => typeof(ICheck).IsAssignableFrom(type)).ToList();
+                types = AppDomain.CurrentDomain.GetAssemblies().SelectMany(asm => HICheckCommon.GetLoadableTypes(asm)).Where(type => typeof(ICheck).IsAssignableFrom(type)).ToList();
             }
             catch
             {
@@ -52,18 +52,6 @@ namespace Epic.EnterpriseMonitoring.ApplicationLogic
 
             if (types != null)
                 UpdateCheckList(types);
-        }
-
-        private static IEnumerable<Type> GetLoadableTypes(System.Reflection.Assembly asm)
-        {
-            try
-            {
-                return asm.GetTypes();
-            }
-            catch (System.Reflection.ReflectionTypeLoadException e)
-            {
-                return e.Types.Where(type => type != null);
-            }
         }
 
         protected static void PopulateFromPlugins()

@@ -393,24 +393,12 @@ namespace Epic.EnterpriseMonitoring.ApplicationLogic
 
             try
             {
-                types = AppDomain.CurrentDomain.GetAssemblies().SelectMany(asm => GetLoadableTypes(asm)).Where(type => interfaceType.IsAssignableFrom(type)).ToList();
+                types = AppDomain.CurrentDomain.GetAssemblies().SelectMany(asm => HICheckCommon.GetLoadableTypes(asm)).Where(type => interfaceType.IsAssignableFrom(type)).ToList();
             }
             catch
             {
             }
             return types;
-        }
-
-        private static IEnumerable<Type> GetLoadableTypes(System.Reflection.Assembly asm)
-        {
-            try
-            {
-                return asm.GetTypes();
-            }
-            catch (System.Reflection.ReflectionTypeLoadException ex)
-            {
-                return ex.Types.Where(t => t != null);
-            }
         }
 
         public static bool IsDiagnosticData(int attrID)

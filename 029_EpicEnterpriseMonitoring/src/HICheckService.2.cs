@@ -50,7 +50,7 @@ namespace Epic.EnterpriseMonitoring
             {
                 // GetTypes throws on an assembly that cannot be fully loaded; the types of it that
                 // did load are still scanned.
-                types = AppDomain.CurrentDomain.GetAssemblies().SelectMany(asm => GetLoadableTypes(asm)).Where(type => typeof(ICheck).IsAssignableFrom(type)).ToList();
+                types = AppDomain.CurrentDomain.GetAssemblies().SelectMany(asm => HICheckCommon.GetLoadableTypes(asm)).Where(type => typeof(ICheck).IsAssignableFrom(type)).ToList();
             }
             catch
             {
@@ -59,18 +59,6 @@ namespace Epic.EnterpriseMonitoring
             // Types with no SPCheck attribute or no public parameterless constructor are skipped
             // inside UpdateCheckList, so this list may hold more than gets registered.
             if (types != null) UpdateCheckList(types);
-        }
-
-        private static IEnumerable<Type> GetLoadableTypes(Assembly asm)
-        {
-            try
-            {
-                return asm.GetTypes();
-            }
-            catch (ReflectionTypeLoadException e)
-            {
-                return e.Types.Where(type => type != null);
-            }
         }
         /// <summary>
         /// Populates HICheckList with types implementing ICheck and decorated with the SPCheck attribute loaded from dll files located at PathToChecks

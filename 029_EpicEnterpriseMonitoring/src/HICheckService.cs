@@ -78,7 +78,7 @@ namespace Epic.EnterpriseMonitoring
                 // ToList forces evaluation inside the try. An assembly whose GetTypes throws
                 // still gives the types of it that did load.
                 types = AppDomain.CurrentDomain.GetAssemblies()
-                    .SelectMany(asm => GetLoadableTypes(asm))
+                    .SelectMany(asm => HICheckCommon.GetLoadableTypes(asm))
                     .Where(type => typeof(ICheck).IsAssignableFrom(type))
                     .ToList();
             }
@@ -86,18 +86,6 @@ namespace Epic.EnterpriseMonitoring
             if (types != null)
             {
                 UpdateCheckList(types);
-            }
-        }
-
-        private static IEnumerable<Type> GetLoadableTypes(Assembly asm)
-        {
-            try
-            {
-                return asm.GetTypes();
-            }
-            catch (ReflectionTypeLoadException e)
-            {
-                return e.Types.Where(type => type != null);
             }
         }
 

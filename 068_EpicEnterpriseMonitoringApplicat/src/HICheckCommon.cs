@@ -137,6 +137,21 @@ namespace Epic.EnterpriseMonitoring.ApplicationData
         #endregion
 
         /// <summary>
+        /// The types of an assembly; where some of them cannot be loaded, the ones that did load.
+        /// </summary>
+        public static IEnumerable<Type> GetLoadableTypes(Assembly asm)
+        {
+            try
+            {
+                return asm.GetTypes();
+            }
+            catch (ReflectionTypeLoadException e)
+            {
+                return e.Types.Where(type => type != null);
+            }
+        }
+
+        /// <summary>
         /// Scans "*Epic*.dll" in the entry assembly's folder and then in the optional directory. A
         /// DLL found in both is loaded twice. Files that fail to load or reflect are skipped
         /// silently. The result includes targetType itself and any abstract types or interfaces
