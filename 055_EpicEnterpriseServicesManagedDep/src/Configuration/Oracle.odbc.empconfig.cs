@@ -56,23 +56,7 @@ namespace Epic.EnterpriseServices.ManagedDeployment.Configuration
             return Epic.Release.Data.EqualityHelper.CompositeHashCode(
                 Epic.Release.Data.EqualityHelper.SafeGetHashCode(StringComparer.OrdinalIgnoreCase, this.EMPName),
                 Epic.Release.Data.EqualityHelper.SafeGetHashCode(StringComparer.Ordinal, this.EMPPassword),
-                GetOverridesHashCode(this.Overrides));
-        }
-
-        /// <summary>
-        /// Computes a hash code from the contents of the overrides, independent of their order.
-        /// </summary>
-        /// <param name="overrides">Overrides to hash.</param>
-        /// <returns>content based hash code</returns>
-        private static int GetOverridesHashCode(OdbcUserOverride[] overrides)
-        {
-            int hash = 0;
-            if (overrides != null)
-            {
-                foreach (OdbcUserOverride item in overrides)
-                    hash = unchecked(hash + Epic.Release.Data.EqualityHelper.SafeGetHashCode(item));
-            }
-            return hash;
+                Epic.Release.Data.EqualityHelper.SafeGetCollectionHashCode(null, this.Overrides));
         }
     }
 }
