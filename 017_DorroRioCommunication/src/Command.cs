@@ -124,9 +124,9 @@ namespace DorroRio.Communication
 				if (ConnectionChanging != null)
 				{
 					ConnectionChangingEventArgs e = new ConnectionChangingEventArgs(this._connection, value);
-					this.ConnectionChanging((object)this, e);
+					this.ConnectionChanging(this, e);
 					if (e.Disallow)
-						throw new System.InvalidOperationException(string.Format(Resources.Command_UnableToChangeConnection, (object)this.Name));
+						throw new System.InvalidOperationException(string.Format(Resources.Command_UnableToChangeConnection, this.Name));
 				}
 				this._connection = value;
 			}
@@ -160,15 +160,15 @@ namespace DorroRio.Communication
 			{
 				// When ResponseType is set, null is accepted only for reference and nullable types
 				// and any other value must be assignable to it.
-				if (this.ResponseType != (Type)null)
+				if (this.ResponseType != null)
 				{
 					if (value == null)
 					{
 						if (this.ResponseType.IsValueType && Nullable.GetUnderlyingType(this.ResponseType) == null)
-							throw new System.InvalidOperationException(string.Format(Resources.Command_ResponseNotNullable, (object)this.ResponseType));
+							throw new System.InvalidOperationException(string.Format(Resources.Command_ResponseNotNullable, this.ResponseType));
 					}
 					else if (!this.ResponseType.IsAssignableFrom(value.GetType()))
-						throw new System.InvalidOperationException(string.Format(Resources.Command_ResponseTypeMismatch, (object)value.GetType(), (object)this.ResponseType));
+						throw new System.InvalidOperationException(string.Format(Resources.Command_ResponseTypeMismatch, value.GetType(), this.ResponseType));
 				}
 				this._response = value;
 			}
@@ -254,7 +254,7 @@ namespace DorroRio.Communication
 		public IAsyncResult BeginExecute(int lockAcquireTimeout, AsyncCallback callback, object asyncState)
 		{
 			Command.ExecuteDelegate executeDelegate = new Command.ExecuteDelegate(this.Execute);
-			return executeDelegate.BeginInvoke(lockAcquireTimeout, (EventHandler<AsyncExecuteCompletedEventArgs>)null, callback, asyncState);
+			return executeDelegate.BeginInvoke(lockAcquireTimeout, null, callback, asyncState);
 		}
 
 		/// <summary>
@@ -285,7 +285,7 @@ namespace DorroRio.Communication
 		{
 			if (asyncExecuteCompletedHandler == null)
 				throw new ArgumentNullException("asyncExecuteCompletedHandler");
-			new Command.ExecuteDelegate(this.Execute).BeginInvoke(lockAcquireTimeout, asyncExecuteCompletedHandler, (AsyncCallback)null, (object)null);
+			new Command.ExecuteDelegate(this.Execute).BeginInvoke(lockAcquireTimeout, asyncExecuteCompletedHandler, null, null);
 		}
 
 		#endregion Async Pattern Helper Methods
@@ -297,13 +297,13 @@ namespace DorroRio.Communication
 
 		public virtual bool Execute(int lockAcquireTimeout)
 		{
-			return this.Execute(lockAcquireTimeout, (EventHandler<AsyncExecuteCompletedEventArgs>)null);
+			return this.Execute(lockAcquireTimeout, null);
 		}
 
 		private bool Execute(int lockAcquireTimeout, EventHandler<AsyncExecuteCompletedEventArgs> asyncExecuteCompletedHandler)
 		{
 			// Cleared first so a reused command does not keep a previous failure.
-			this.Exception = (Exception)null;
+			this.Exception = null;
 			this.State = CommandState.Executing;
 			bool succeeded = false;
 			try
@@ -328,19 +328,19 @@ namespace DorroRio.Communication
 					throw;
 				else
 				{
-					asyncExecuteCompletedHandler((object)this, new AsyncExecuteCompletedEventArgs(this.Response, ex, true));
+					asyncExecuteCompletedHandler(this, new AsyncExecuteCompletedEventArgs(this.Response, ex, true));
 					return false;
 				}
 			}
 			if (succeeded)
 			{
 				if (asyncExecuteCompletedHandler != null)
-					asyncExecuteCompletedHandler((object)this, new AsyncExecuteCompletedEventArgs(this.Response, (Exception)null, true));
+					asyncExecuteCompletedHandler(this, new AsyncExecuteCompletedEventArgs(this.Response, null, true));
 				return true;
 			}
 			this.State = CommandState.LockAcquireTimedOut;
 			if (asyncExecuteCompletedHandler != null)
-				asyncExecuteCompletedHandler((object)this, new AsyncExecuteCompletedEventArgs(this.Response, (Exception)null, false));
+				asyncExecuteCompletedHandler(this, new AsyncExecuteCompletedEventArgs(this.Response, null, false));
 			return false;
 		}
 
