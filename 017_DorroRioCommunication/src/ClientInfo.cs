@@ -310,10 +310,10 @@ namespace DorroRio.Communication
 		public static ClientInfo Parse(string serializedClientInfo, string propertyNamePrefix, bool requireOptionalProperties, string batchID)
 		{
 			// Blank lines are dropped, so extra newlines do no harm.
-			string[] strArray1 = serializedClientInfo.Split(Separators, StringSplitOptions.RemoveEmptyEntries);
+			string[] lines = serializedClientInfo.Split(Separators, StringSplitOptions.RemoveEmptyEntries);
 
-			List<string> stringList1 = new List<string>();
-			string[] strArray2 = new string[6]
+			List<string> missingProperties = new List<string>();
+			string[] requiredProperties = new string[6]
 			{
 				"ServerHostName",
 				"ServerPort",
@@ -322,7 +322,7 @@ namespace DorroRio.Communication
 				"ConnectionInstant",
 				"EncryptionKey"
 			};
-			string[] strArray3 = new string[9]
+			string[] optionalProperties = new string[9]
 			{
 				"EncodingName",
 				"TimeZone",
@@ -334,133 +334,133 @@ namespace DorroRio.Communication
 				"TlsPreference",
 				"TlsRequireCrl"
 			};
-            foreach (string item in strArray2)
-                stringList1.Add(propertyNamePrefix + item);
+            foreach (string item in requiredProperties)
+                missingProperties.Add(propertyNamePrefix + item);
 			if (requireOptionalProperties)
 			{
-				foreach (string item in strArray3)
-					stringList1.Add(propertyNamePrefix + item);
+				foreach (string item in optionalProperties)
+					missingProperties.Add(propertyNamePrefix + item);
 			}
-			List<string> stringList2 = new List<string>();
+			List<string> invalidProperties = new List<string>();
 			ClientInfo clientInfo = new ClientInfo();
 			// Makes the first Clone on the result return this instance itself.
 			clientInfo._createdByParsingInfo = true;
 
-			foreach (string str1 in strArray1)
+			foreach (string line in lines)
 			{
 				// The key is the text before the first colon. The value is everything after it, so
 				// values may themselves hold colons, e.g. "K: a:b". Lines with no colon are
 				// skipped.
-				int startIndex = str1.IndexOf(':');
+				int startIndex = line.IndexOf(':');
 				if (startIndex >= 0)
 				{
-					string str2 = str1.Remove(startIndex).Trim();
+					string key = line.Remove(startIndex).Trim();
 					// A key counts as present even if its value fails below. It then shows up only
 					// in the invalid list. When a key repeats, the last line wins.
-					stringList1.Remove(str2);
+					missingProperties.Remove(key);
 					try
 					{
-						if (str2 == propertyNamePrefix + "ServerHostName")
-							clientInfo.ServerHostName = str1.Substring(startIndex + 1).Trim();
-						else if (str2 == propertyNamePrefix + "ServerPort")
-							clientInfo.ServerPort = int.Parse(str1.Substring(startIndex + 1).Trim());
-						else if (str2 == propertyNamePrefix + "ClientHostName")
-							clientInfo.ClientHostName = str1.Substring(startIndex + 1).Trim();
-						else if (str2 == propertyNamePrefix + "ScpHostName")
+						if (key == propertyNamePrefix + "ServerHostName")
+							clientInfo.ServerHostName = line.Substring(startIndex + 1).Trim();
+						else if (key == propertyNamePrefix + "ServerPort")
+							clientInfo.ServerPort = int.Parse(line.Substring(startIndex + 1).Trim());
+						else if (key == propertyNamePrefix + "ClientHostName")
+							clientInfo.ClientHostName = line.Substring(startIndex + 1).Trim();
+						else if (key == propertyNamePrefix + "ScpHostName")
 						{
-							clientInfo.ScpHostName = str1.Substring(startIndex + 1).Trim();
+							clientInfo.ScpHostName = line.Substring(startIndex + 1).Trim();
 						}
-						else if (str2 == propertyNamePrefix + "ScpPort")
-							clientInfo.ScpPort = int.Parse(str1.Substring(startIndex + 1).Trim());
-						else if (str2 == propertyNamePrefix + "SharedConnectionSessionId")
+						else if (key == propertyNamePrefix + "ScpPort")
+							clientInfo.ScpPort = int.Parse(line.Substring(startIndex + 1).Trim());
+						else if (key == propertyNamePrefix + "SharedConnectionSessionId")
 						{
-							clientInfo.SharedConnectionSessionId = str1.Substring(startIndex + 1).Trim();
+							clientInfo.SharedConnectionSessionId = line.Substring(startIndex + 1).Trim();
 						}
-						else if (str2 == propertyNamePrefix + "ConnShareOnDB")
+						else if (key == propertyNamePrefix + "ConnShareOnDB")
 						{
-							clientInfo.ConnShareOnDB = bool.Parse(str1.Substring(startIndex + 1).Trim());
+							clientInfo.ConnShareOnDB = bool.Parse(line.Substring(startIndex + 1).Trim());
 						}
-						else if (str2 == propertyNamePrefix + "SharedConnIPList")
+						else if (key == propertyNamePrefix + "SharedConnIPList")
 						{
-							clientInfo.SharedConnIPList = str1.Substring(startIndex + 1).Trim();
+							clientInfo.SharedConnIPList = line.Substring(startIndex + 1).Trim();
 						}
-						else if (str2 == propertyNamePrefix + "WorkstationId")
-							clientInfo.WorkstationId = str1.Substring(startIndex + 1).Trim();
-						else if (str2 == propertyNamePrefix + "EncryptionKey")
+						else if (key == propertyNamePrefix + "WorkstationId")
+							clientInfo.WorkstationId = line.Substring(startIndex + 1).Trim();
+						else if (key == propertyNamePrefix + "EncryptionKey")
 						{
-							clientInfo.EncryptionKey = str1.Substring(startIndex + 1).Trim();
+							clientInfo.EncryptionKey = line.Substring(startIndex + 1).Trim();
 						}
-						else if (str2 == propertyNamePrefix + "EncryptionIV")
+						else if (key == propertyNamePrefix + "EncryptionIV")
 						{
-							clientInfo.EncryptionIV = str1.Substring(startIndex + 1).Trim();
+							clientInfo.EncryptionIV = line.Substring(startIndex + 1).Trim();
 						}
-						else if (str2 == propertyNamePrefix + "SecondaryHandshakeKey")
+						else if (key == propertyNamePrefix + "SecondaryHandshakeKey")
 						{
-							clientInfo.SecondaryHandshakeKey = str1.Substring(startIndex + 1).Trim();
+							clientInfo.SecondaryHandshakeKey = line.Substring(startIndex + 1).Trim();
 						}
-						else if (str2 == propertyNamePrefix + "EncodingName")
+						else if (key == propertyNamePrefix + "EncodingName")
 						{
-							clientInfo.EncodingName = str1.Substring(startIndex + 1).Trim();
+							clientInfo.EncodingName = line.Substring(startIndex + 1).Trim();
 						}
-						else if (str2 == propertyNamePrefix + "TimeZone")
+						else if (key == propertyNamePrefix + "TimeZone")
 						{
-							clientInfo.TimeZone = str1.Substring(startIndex + 1).Trim();
+							clientInfo.TimeZone = line.Substring(startIndex + 1).Trim();
 						}
-						else if (str2 == propertyNamePrefix + "DefaultCommandTimeout")
-							clientInfo.DefaultCommandTimeout = int.Parse(str1.Substring(startIndex + 1).Trim());
-						else if (str2 == propertyNamePrefix + "LoggedInUserId")
+						else if (key == propertyNamePrefix + "DefaultCommandTimeout")
+							clientInfo.DefaultCommandTimeout = int.Parse(line.Substring(startIndex + 1).Trim());
+						else if (key == propertyNamePrefix + "LoggedInUserId")
 						{
 							// Reverses the space-to-dot swap done in ToString.
-							clientInfo.LoggedInUserId = str1.Substring(startIndex + 1).Trim().Replace('.', ' ');
+							clientInfo.LoggedInUserId = line.Substring(startIndex + 1).Trim().Replace('.', ' ');
 						}
-						else if (str2 == propertyNamePrefix + "CurrentBatchId")
+						else if (key == propertyNamePrefix + "CurrentBatchId")
 						{
-							clientInfo.CurrentBatchId = str1.Substring(startIndex + 1).Trim();
+							clientInfo.CurrentBatchId = line.Substring(startIndex + 1).Trim();
 						}
-						else if (str2 == propertyNamePrefix + "ConnectionInstant")
+						else if (key == propertyNamePrefix + "ConnectionInstant")
 						{
-							clientInfo.ConnectionInstant = str1.Substring(startIndex + 1).Trim();
+							clientInfo.ConnectionInstant = line.Substring(startIndex + 1).Trim();
 						}
-						else if (str2 == propertyNamePrefix + "InstrumentationSettings")
-							clientInfo.InstrumentationSettings = (InstrumentationSettings)Enum.Parse(typeof(InstrumentationSettings), str1.Substring(startIndex + 1).Trim());
-						else if (str2 == propertyNamePrefix + "BulkRPCv2")
+						else if (key == propertyNamePrefix + "InstrumentationSettings")
+							clientInfo.InstrumentationSettings = (InstrumentationSettings)Enum.Parse(typeof(InstrumentationSettings), line.Substring(startIndex + 1).Trim());
+						else if (key == propertyNamePrefix + "BulkRPCv2")
 						{
-							clientInfo.BulkRPCv2 = bool.Parse(str1.Substring(startIndex + 1).Trim());
+							clientInfo.BulkRPCv2 = bool.Parse(line.Substring(startIndex + 1).Trim());
 						}
-						else if (str2 == propertyNamePrefix + "StreamSupport")
+						else if (key == propertyNamePrefix + "StreamSupport")
 						{
-							clientInfo.StreamSupport = bool.Parse(str1.Substring(startIndex + 1).Trim());
+							clientInfo.StreamSupport = bool.Parse(line.Substring(startIndex + 1).Trim());
 						}
-						else if (str2 == propertyNamePrefix + "KeepAliveInterval")
-							clientInfo.KeepAliveInterval = int.Parse(str1.Substring(startIndex + 1).Trim());
-						else if (str2 == propertyNamePrefix + "IsBackgroundUser")
+						else if (key == propertyNamePrefix + "KeepAliveInterval")
+							clientInfo.KeepAliveInterval = int.Parse(line.Substring(startIndex + 1).Trim());
+						else if (key == propertyNamePrefix + "IsBackgroundUser")
 						{
-							clientInfo.IsBackgroundUser = bool.Parse(str1.Substring(startIndex + 1).Trim());
+							clientInfo.IsBackgroundUser = bool.Parse(line.Substring(startIndex + 1).Trim());
 						}
-						else if (str2 == propertyNamePrefix + "TlsPreference")
-							clientInfo.TlsPreference = (TlsPreferenceOptions)Enum.Parse(typeof(TlsPreferenceOptions), str1.Substring(startIndex + 1).Trim());
-						else if (str2 == propertyNamePrefix + "TlsRequireCrl")
+						else if (key == propertyNamePrefix + "TlsPreference")
+							clientInfo.TlsPreference = (TlsPreferenceOptions)Enum.Parse(typeof(TlsPreferenceOptions), line.Substring(startIndex + 1).Trim());
+						else if (key == propertyNamePrefix + "TlsRequireCrl")
 						{
-							clientInfo.TlsRequireCrl = bool.Parse(str1.Substring(startIndex + 1).Trim());
+							clientInfo.TlsRequireCrl = bool.Parse(line.Substring(startIndex + 1).Trim());
 						}
-						else if (str2 == propertyNamePrefix + "ServerIdentifierForEki")
-							clientInfo.ServerIdentifierForEki = str1.Substring(startIndex + 1).Trim();
+						else if (key == propertyNamePrefix + "ServerIdentifierForEki")
+							clientInfo.ServerIdentifierForEki = line.Substring(startIndex + 1).Trim();
 					}
 					catch
 					{
 						// Any parse failure (bad number, overflow, unknown enum name, bad bool) is
 						// recorded and the loop goes on, so every bad key is reported together.
-						stringList2.Add(str2);
+						invalidProperties.Add(key);
 					}
 				}
 			}
-            string str3 = "";
-			if (stringList1.Count > 0)
-                str3 = str3 + "The following required properties were missing from serializedClientInfo: " + string.Join(", ", stringList1.ToArray()) + ". ";
-			if (stringList2.Count > 0)
-                str3 = str3 + "The following properties had invalid values in serializedClientInfo: " + string.Join(", ", stringList2.ToArray()) + ". ";
-			if (!string.IsNullOrEmpty(str3))
-				throw new ArgumentException(str3.Remove(str3.Length - 1));
+            string message = "";
+			if (missingProperties.Count > 0)
+                message = message + "The following required properties were missing from serializedClientInfo: " + string.Join(", ", missingProperties.ToArray()) + ". ";
+			if (invalidProperties.Count > 0)
+                message = message + "The following properties had invalid values in serializedClientInfo: " + string.Join(", ", invalidProperties.ToArray()) + ". ";
+			if (!string.IsNullOrEmpty(message))
+				throw new ArgumentException(message.Remove(message.Length - 1));
 			// A non-empty batchID overrides any CurrentBatchId read from the text.
 			if (!string.IsNullOrEmpty(batchID))
 				clientInfo.CurrentBatchId = batchID;

@@ -263,10 +263,10 @@ namespace DorroRio.Communication
 		/// </summary>
 		public bool EndExecute(IAsyncResult asyncResult)
 		{
-			AsyncResult asyncResult1 = asyncResult as AsyncResult;
-			if (asyncResult1 == null)
+			AsyncResult delegateAsyncResult = asyncResult as AsyncResult;
+			if (delegateAsyncResult == null)
 				throw new InvalidOperationException("asyncResult is not of the type " + typeof(AsyncResult).FullName + ".");
-			Command.ExecuteDelegate executeDelegate = asyncResult1.AsyncDelegate as Command.ExecuteDelegate;
+			Command.ExecuteDelegate executeDelegate = delegateAsyncResult.AsyncDelegate as Command.ExecuteDelegate;
 			if (executeDelegate == null)
 				throw new InvalidOperationException("asyncResult does not have the right AsyncDelegate");
 			return executeDelegate.EndInvoke(asyncResult);

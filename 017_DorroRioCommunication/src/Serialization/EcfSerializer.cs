@@ -313,8 +313,8 @@ namespace DorroRio.Communication.Serialization
                         {
                             if (intType.IsGenericType && (intType.GetGenericTypeDefinition() == typeof(System.Collections.Generic.IList<>)))
                             {
-                                var intType2 = intType.GetGenericArguments()[0];
-                                SerializeCollection(propertyValue, intType2, DataStore.List, contextValues);
+                                var elementType = intType.GetGenericArguments()[0];
+                                SerializeCollection(propertyValue, elementType, DataStore.List, contextValues);
                                 break;
                             }
                         }
@@ -329,8 +329,8 @@ namespace DorroRio.Communication.Serialization
                             {
                                 // Values are typed by the second generic argument, and keys are
                                 // checked entry by entry.
-                                var intType2 = intType.GetGenericArguments()[1];
-                                SerializeCollection(propertyValue, intType2, DataStore.Dictionary, contextValues);
+                                var valueType = intType.GetGenericArguments()[1];
+                                SerializeCollection(propertyValue, valueType, DataStore.Dictionary, contextValues);
                                 break;
                             }
                         }
@@ -751,14 +751,14 @@ namespace DorroRio.Communication.Serialization
                 // A generic dictionary type gives its value type through IDictionary<,>. Otherwise
                 // takes the value type of the first generic base class. Example: class Map :
                 // Dictionary<string, Item> gives Item.
-                Type dictionary = propertyType;
+                Type dictionaryType = propertyType;
               
                 while (true)
                 {
-                    dictionary = dictionary.BaseType;
-                    if (dictionary.IsGenericType)
+                    dictionaryType = dictionaryType.BaseType;
+                    if (dictionaryType.IsGenericType)
                     {
-                        elementType = dictionary.GetGenericArguments()[1];
+                        elementType = dictionaryType.GetGenericArguments()[1];
                     }
                     if (elementType != null)
                     {
@@ -766,19 +766,19 @@ namespace DorroRio.Communication.Serialization
                     }
                 }
 
-                IDictionary dictionary1 = null;
-                dictionary1 = (IDictionary)parentObj.GetChildProperty(propertyName);
-                if (dictionary1 == null)
+                IDictionary dictionary = null;
+                dictionary = (IDictionary)parentObj.GetChildProperty(propertyName);
+                if (dictionary == null)
                 {
-                    dictionary1 = (IDictionary) Activator.CreateInstance(typeOfPropertyType);
+                    dictionary = (IDictionary) Activator.CreateInstance(typeOfPropertyType);
                 }
                 else
                 {
-                    dictionary1.Clear();
+                    dictionary.Clear();
                 }
 
                 IComplexSerializer complexSerializer = SerializerRegistry.GetComplexSerializer(elementType);
-                objectToDeserialize = dictionary1;
+                objectToDeserialize = dictionary;
                 DeserializeCollection(serializedValue, ref objectToDeserialize, elementType, DataStore.Dictionary, complexSerializer, parentObj,
                     propertyName);
             }
