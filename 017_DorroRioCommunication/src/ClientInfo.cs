@@ -201,14 +201,9 @@ namespace DorroRio.Communication
 			stringBuilder.AppendLine(propertyNamePrefix + "LocalAddress: " + (this.LocalAddress ?? NetUtility.NoneAddress).ToString());
 			stringBuilder.AppendLine(propertyNamePrefix + "RemoteAddress: " + (this.RemoteAddress ?? NetUtility.NoneAddress).ToString());
 			stringBuilder.AppendLine(propertyNamePrefix + "ClientHostName: " + this.ClientHostName);
-			string str1 = propertyNamePrefix + "ScpHostName: ";
-			string str2 = this.ScpHostName;
-			stringBuilder.AppendLine(str1 + str2);
-			string str3 = propertyNamePrefix + "SharedConnIPList: ";
-			str2 = this.SharedConnIPList;
-			stringBuilder.AppendLine(str3 + str2);
-			str2 = propertyNamePrefix + "ScpPort: " + this.ScpPort.ToString();
-			stringBuilder.AppendLine(str2);
+			stringBuilder.AppendLine(propertyNamePrefix + "ScpHostName: " + this.ScpHostName);
+			stringBuilder.AppendLine(propertyNamePrefix + "SharedConnIPList: " + this.SharedConnIPList);
+			stringBuilder.AppendLine(propertyNamePrefix + "ScpPort: " + this.ScpPort.ToString());
 			stringBuilder.AppendLine(propertyNamePrefix + "SharedConnectionSessionId: " + this.SharedConnectionSessionId);
 			stringBuilder.AppendLine(propertyNamePrefix + "ConnShareOnDB: " + this.ConnShareOnDB.ToString());
 			stringBuilder.AppendLine(propertyNamePrefix + "EncryptionKey: " + (this.EncryptionKey ?? ""));
@@ -231,10 +226,9 @@ namespace DorroRio.Communication
 				stringBuilder.AppendLine(propertyNamePrefix + "DefaultCommandTimeout: " + this.DefaultCommandTimeout.ToString());
 			if (listAll || !string.IsNullOrEmpty(this.LoggedInUserId))
 			{
-				string str4 = this.LoggedInUserId ?? "";
 				// Spaces become dots here and Parse turns dots back into spaces, e.g. "a b" is
 				// written as "a.b".
-				stringBuilder.AppendLine(propertyNamePrefix + "LoggedInUserId: " + str4.Replace(' ', '.'));
+				stringBuilder.AppendLine(propertyNamePrefix + "LoggedInUserId: " + (this.LoggedInUserId ?? "").Replace(' ', '.'));
 				stringBuilder.AppendLine(propertyNamePrefix + "IsBackgroundUser: " + this.IsBackgroundUser.ToString());
 			}
 			if (listAll || !string.IsNullOrEmpty(this.CurrentBatchId))

@@ -991,10 +991,8 @@ namespace DorroRio.Communication.Serialization
 			else
 			{
 				var list = (IList)collection;
-				foreach (var list1Element in list)
+				foreach (object element in list)
 				{
-					object element = list1Element;
-
 					this.SerializeCollectionInternal(element, underlyingType, dataStore, "", valueSerializer, complexElementSerializer, contextValues, isEnum);
 				}
 			}
