@@ -989,7 +989,7 @@ namespace DorroRio.Communication
                 }
                 catch (Exception ex)
                 {
-                    CommandExceptionOccurredEventArgs etea = CreateCommandExceptionOccurredEventArgs(ex, command);
+                    CommandExceptionOccurredEventArgs exceptionEventArgs = CreateCommandExceptionOccurredEventArgs(ex, command);
                     // Once CommunicationEnded has run, a later failure is treated as non-fatal.
                     // The connection returns to Open rather than Broken, and no Closed event is
                     // raised.
@@ -997,11 +997,11 @@ namespace DorroRio.Communication
                     {
                         // We don't want to call the CommunicationEnded event again if the 
                         // ResponseFactory throws an exception.
-                        etea.IsFatal = false;
+                        exceptionEventArgs.IsFatal = false;
                     }
                     // The exception is swallowed only if a CommandExceptionOccurred handler set
                     // Handled. Otherwise the original exception is rethrown with its stack intact.
-                    if (!RaiseCommandExceptionOccurred(etea))
+                    if (!RaiseCommandExceptionOccurred(exceptionEventArgs))
                         throw;
                 }
                 finally
@@ -1256,14 +1256,14 @@ namespace DorroRio.Communication
                 }
                 catch (Exception ex)
                 {
-                    CommandExceptionOccurredEventArgs etea = CreateCommandExceptionOccurredEventArgs(ex, inputString);
+                    CommandExceptionOccurredEventArgs exceptionEventArgs = CreateCommandExceptionOccurredEventArgs(ex, inputString);
                     if (communicationEndTriggered)
                     {
                         // We don't want to call the CommunicationEnded event again if the 
                         // ResponseFactory throws an exception.
-                        etea.IsFatal = false;
+                        exceptionEventArgs.IsFatal = false;
                     }
-                    if (!RaiseCommandExceptionOccurred(etea))
+                    if (!RaiseCommandExceptionOccurred(exceptionEventArgs))
                         throw;
                 }
                 finally
@@ -1437,14 +1437,14 @@ namespace DorroRio.Communication
                 }
                 catch (Exception ex)
                 {
-                    CommandExceptionOccurredEventArgs etea = CreateCommandExceptionOccurredEventArgs(ex, executingCode);
+                    CommandExceptionOccurredEventArgs exceptionEventArgs = CreateCommandExceptionOccurredEventArgs(ex, executingCode);
                     if (communicationEndTriggered)
                     {
                         // We don't want to call the CommunicationEnded event again if the 
                         // ResponseFactory throws an exception.
-                        etea.IsFatal = false;
+                        exceptionEventArgs.IsFatal = false;
                     }
-                    if (!RaiseCommandExceptionOccurred(etea))
+                    if (!RaiseCommandExceptionOccurred(exceptionEventArgs))
                         throw;
                 }
                 finally
@@ -1490,19 +1490,19 @@ namespace DorroRio.Communication
             }
         }
 
-        private bool RaiseCommandExceptionOccurred(CommandExceptionOccurredEventArgs etea)
+        private bool RaiseCommandExceptionOccurred(CommandExceptionOccurredEventArgs exceptionEventArgs)
         {
             // The state is set before handlers run, so they see Broken for fatal errors and Open
             // for recoverable ones.
-            _connection.State = etea.IsFatal ? ConnectionState.Broken : ConnectionState.Open;
+            _connection.State = exceptionEventArgs.IsFatal ? ConnectionState.Broken : ConnectionState.Open;
 
             // Handlers run before Closed is raised. A fatal error raises Closed whether or not a
             // handler marked it handled.
-            bool handled = OnCommandExceptionOccurred(this, etea);
+            bool handled = OnCommandExceptionOccurred(this, exceptionEventArgs);
 
             // And mark this connection as dead
-            if (etea.IsFatal)
-                OnClosed(this, new ConnectionClosedEventArgs(etea.Reason));
+            if (exceptionEventArgs.IsFatal)
+                OnClosed(this, new ConnectionClosedEventArgs(exceptionEventArgs.Reason));
 
             return handled;
         }

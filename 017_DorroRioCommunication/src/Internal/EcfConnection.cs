@@ -5428,53 +5428,53 @@ namespace DorroRio.Communication.Internal
             string sessionId = "";
             string userId = "";
             string processId = "";
-            int metric0 = 0;
-            int metric1 = 0;
-            int metric2 = 0;
-            int metric8 = 0;
-            int metric9 = 0;
-            int metric10 = 0;
-            int metric5 = 0;
-            int processMetric4 = 0;
-            int processMetric5 = 0;
-            int metric6 = 0;
-            int metric7 = 0;
-            double metric3 = 0;
-            int metric4 = 0;
-            int processMetric6 = 0;
-            int previousMetric0 = 0;
-            int previousMetric1 = 0;
-            int previousMetric2 = 0;
+            int grefs = 0;
+            int blockReads = 0;
+            int dbTime = 0;
+            int blockWrites = 0;
+            int journalEntries = 0;
+            int blocksAllocated = 0;
+            int mCommands = 0;
+            int locksGranted = 0;
+            int locksFailed = 0;
+            int networkUpdates = 0;
+            int networkCacheMisses = 0;
+            double lockWait = 0;
+            int dbCpuTime = 0;
+            int memoryDifference = 0;
+            int previousGrefs = 0;
+            int previousBlockReads = 0;
+            int previousDbTime = 0;
             // Fewer than 11 current metrics leaves every metric at 0.
             if (clientServerMetrics.Length >= 11)
             {
-                int.TryParse(clientServerMetrics[0], out metric0);
-                int.TryParse(clientServerMetrics[1], out metric1);
-                int.TryParse(clientServerMetrics[2], out metric2);
-                double.TryParse(clientServerMetrics[3], out metric3);
-                int.TryParse(clientServerMetrics[4], out metric4);
-                int.TryParse(clientServerMetrics[5], out metric5);
-                int.TryParse(clientServerMetrics[6], out metric6);
-                int.TryParse(clientServerMetrics[7], out metric7);
-                int.TryParse(clientServerMetrics[8], out metric8);
-                int.TryParse(clientServerMetrics[9], out metric9);
-                int.TryParse(clientServerMetrics[10], out metric10);
+                int.TryParse(clientServerMetrics[0], out grefs);
+                int.TryParse(clientServerMetrics[1], out blockReads);
+                int.TryParse(clientServerMetrics[2], out dbTime);
+                double.TryParse(clientServerMetrics[3], out lockWait);
+                int.TryParse(clientServerMetrics[4], out dbCpuTime);
+                int.TryParse(clientServerMetrics[5], out mCommands);
+                int.TryParse(clientServerMetrics[6], out networkUpdates);
+                int.TryParse(clientServerMetrics[7], out networkCacheMisses);
+                int.TryParse(clientServerMetrics[8], out blockWrites);
+                int.TryParse(clientServerMetrics[9], out journalEntries);
+                int.TryParse(clientServerMetrics[10], out blocksAllocated);
                 if (values.Length >= 2)
                 {
                     string[] previousValues = values[1].Split('^');
                     if (previousValues.Length >= 3)
                     {
-                        int.TryParse(previousValues[0], out previousMetric0);
-                        int.TryParse(previousValues[1], out previousMetric1);
-                        int.TryParse(previousValues[2], out previousMetric2);
+                        int.TryParse(previousValues[0], out previousGrefs);
+                        int.TryParse(previousValues[1], out previousBlockReads);
+                        int.TryParse(previousValues[2], out previousDbTime);
                     }
                 }
                 else
                 {
                     // Without a previous list, the previous values equal the current ones.
-                    previousMetric0 = metric0;
-                    previousMetric1 = metric1;
-                    previousMetric2 = metric2;
+                    previousGrefs = grefs;
+                    previousBlockReads = blockReads;
+                    previousDbTime = dbTime;
                 }
             }
 
@@ -5485,9 +5485,9 @@ namespace DorroRio.Communication.Internal
                 string[] serverData = perfCommandValue[1].Split('^');
                 if (serverData.Length >= 7)
                 {
-                    int.TryParse(serverData[4], out processMetric4);
-                    int.TryParse(serverData[5], out processMetric5);
-                    int.TryParse(serverData[6], out processMetric6);
+                    int.TryParse(serverData[4], out locksGranted);
+                    int.TryParse(serverData[5], out locksFailed);
+                    int.TryParse(serverData[6], out memoryDifference);
                     sessionId = perfCommandValue[2];
                     requestId = perfCommandValue[3];
                     userId = this.ConnectionWrapper.UserId;
@@ -5500,31 +5500,31 @@ namespace DorroRio.Communication.Internal
                 }
             }
 
-            // The arguments follow the ServerRequest constructor order, not the index order of the
-            // metric names.
+            // The arguments follow the ServerRequest constructor order, not the order of the pieces
+            // they were read from.
             ServerRequest req = new ServerRequest(
                 sessionId,
                 requestId,
                 userId,
                 processId,
-                metric0,
-                metric1,
-                metric8,
-                metric9,
-                metric10,
-                metric5,
-                processMetric4,
-                processMetric5,
-                processMetric6,
-                metric2,
+                grefs,
+                blockReads,
+                blockWrites,
+                journalEntries,
+                blocksAllocated,
+                mCommands,
+                locksGranted,
+                locksFailed,
+                memoryDifference,
+                dbTime,
                 clientEnd2End,
-                previousMetric0,
-                previousMetric1,
-                previousMetric2,
-                metric6,
-                metric7,
-                metric3,
-                metric4);
+                previousGrefs,
+                previousBlockReads,
+                previousDbTime,
+                networkUpdates,
+                networkCacheMisses,
+                lockWait,
+                dbCpuTime);
 
             if (this.ConnectionWrapper.ServerMetricsForLastRequest != null && this.ConnectionWrapper.PiggybackInProgress > 0)
             {
