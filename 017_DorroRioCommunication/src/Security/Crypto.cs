@@ -121,7 +121,7 @@ namespace DorroRio.Communication.Security
         /// </summary>
         private const int HP_HASHSIZE = 4;
 
-        #region Declarions
+        #region Declarations
 
         /// <summary>
         /// To estimate the necessary ANSI to Unicode conversions
