@@ -317,9 +317,9 @@ namespace DorroRio.Communication
         /// <returns>A new long validated from the <see cref="IResult"/>.</returns>
         private static long ResultToLong(Result r)
         {
-            long? nint = ResultToNullableLong(r);
+            long? nlong = ResultToNullableLong(r);
 
-            return nint.GetValueOrDefault();
+            return nlong.GetValueOrDefault();
         }
 
         /// <summary>

@@ -147,10 +147,10 @@ namespace DorroRio.Communication.Serialization
             bool utcRequired = IsUtcRequired(contextValues);
             if (IsDateOnly(contextValues))
             {
-                Int64 intRep = 0;
+                Int64 days = 0;
                 try
                 {
-                    intRep = Convert.ToInt64(serializedValue);
+                    days = Convert.ToInt64(serializedValue);
                 }
                 catch (FormatException formatException)
                 {
@@ -189,11 +189,11 @@ namespace DorroRio.Communication.Serialization
                 {
                     // The date-only result has Utc kind only when UTC is required; otherwise its
                     // kind is Unspecified and no time-zone conversion is done.
-                    value = InitialCacheDateTimeUTC.AddDays(intRep);
+                    value = InitialCacheDateTimeUTC.AddDays(days);
                 }
                 else
                 {
-                    value = InitialCacheDateTime.AddDays(intRep);
+                    value = InitialCacheDateTime.AddDays(days);
                 }
             }
             else
@@ -207,8 +207,8 @@ namespace DorroRio.Communication.Serialization
                 }
 
                 string[] splitString = splitZone[0].Split(',');
-                Double intRep = 0;
-                Int64 intRep2 = 0;
+                Double totalSeconds = 0;
+                Int64 secondsIntoDay = 0;
 
                 try
                 {
@@ -216,16 +216,16 @@ namespace DorroRio.Communication.Serialization
                     {
                         // A missing or empty seconds part counts as zero; a fractional seconds
                         // value falls back to the floor, so "0,5.9" becomes 5 seconds.
-                        intRep2 = splitString.Length > 1 ? Convert.ToInt64(string.IsNullOrEmpty(splitString[1]) ? "0" : splitString[1]) : 0;
+                        secondsIntoDay = splitString.Length > 1 ? Convert.ToInt64(string.IsNullOrEmpty(splitString[1]) ? "0" : splitString[1]) : 0;
                     }
                     catch
                     {
-                        intRep2 = Convert.ToInt64(Math.Floor(Convert.ToDouble(splitString[1])));
+                        secondsIntoDay = Convert.ToInt64(Math.Floor(Convert.ToDouble(splitString[1])));
                     }
 
                     // Total seconds = days * 86400 + seconds; for example "2,30" gives 172,830
                     // seconds after the base date.
-                    intRep = (Convert.ToInt64(string.IsNullOrEmpty(splitString[0]) ? "0" : splitString[0]) * 86400) + intRep2;
+                    totalSeconds = (Convert.ToInt64(string.IsNullOrEmpty(splitString[0]) ? "0" : splitString[0]) * 86400) + secondsIntoDay;
                 }
                 catch (FormatException formatException)
                 {
@@ -260,7 +260,7 @@ namespace DorroRio.Communication.Serialization
 
                 // The base date is UTC here, so the parsed value is always UTC before any
                 // conversion back to local time.
-                DateTime utcTime = InitialCacheDateTimeUTC.AddSeconds(intRep);
+                DateTime utcTime = InitialCacheDateTimeUTC.AddSeconds(totalSeconds);
 
                 // We always store in Utc, but the getter may require that we convert back to local time.
                 if (splitString.Length == 1 || utcRequired)
