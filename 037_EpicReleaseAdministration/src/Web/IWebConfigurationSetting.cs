@@ -1,16 +1,14 @@
 using Epic.Release.Diagnostics;
-using Epic.Release.Xml;
 
 namespace Epic.Release.Administration.Web
 {
     /// <summary>
-    /// One setting that can be checked against and applied to an XML configuration document of type
-    /// T.
+    /// This is a web.config setting that can be checked against a document or written into it.
     /// </summary>
-    public interface IWebConfigurationSetting<T> : IAutomationObservable
-        where T : IXmlConfigurationDocument
+    public interface IWebConfigurationSetting : IAutomationObservable
     {
-        bool CheckConfiguration(T webConfig);
-        void SetConfiguration(T webConfig, string applicationName, bool whatIf);
+        bool CheckConfiguration(IWebConfigurationDocument webConfig);
+
+        void SetConfiguration(IWebConfigurationDocument webConfig, string applicationName, bool whatIf);
     }
 }

@@ -1,132 +1,100 @@
-using Epic.Release.Diagnostics;
 using System;
 using System.Security.AccessControl;
+using Epic.Release.Diagnostics;
 using Epic.Release.IO;
 using Epic.Release.Security;
 
 namespace Epic.Release.Administration.Web
 {
-
     /// <summary>
-    /// Defines Web configuration settings for epic.web.diagnostics.
+    /// Configuration for SaveTracing AlertHandler in web.config
     /// </summary>
-    /// <typeparam name="T">The type of configuration document to use.</typeparam>
     [Serializable]
-    public class WebConfigurationEpicWebDiagnostics<T> : AutomationObservableBase, IWebConfigurationSetting<T>
-         where T : Xml.IXmlConfigurationDocument
+    public class WebConfigurationEpicWebDiagnostics : AutomationObservableBase, IWebConfigurationSetting
     {
-        /// <summary>
-        /// The application pool user name
-        /// </summary>
         private readonly string _appPoolUserName;
-
-        /// <summary>
-        /// The file permission operations
-        /// </summary>
         private readonly FilePermissionOperations _filePermissionOperations;
 
-        #region Constructors
+        internal const string EpicWebDiagnosticsSectionXPath = "configuration/epic.web.diagnostics";
 
         /// <summary>
-        /// Initializes a new instance of the <see cref="WebConfigurationEpicWebDiagnostics" /> class.
+        /// The type string must match the handler's add element exactly, assembly name included, or
+        /// the path property is not found.
         /// </summary>
-        /// <param name="traceXDirectory">Trace XML directory for Epic.Web.Diagnostics.</param>
-        /// <param name="applicationPoolUserName">The setting application.</param>
-        public WebConfigurationEpicWebDiagnostics(string traceXDirectory, string applicationPoolUserName) :
-            this(traceXDirectory, applicationPoolUserName, new FilePermissionOperations())
+        internal const string TraceFilePathElementXPath =
+            "configuration/epic.web.diagnostics/alertHandlers/add[@type=\"DorroRio.Diagnostics.AlertHandlers.Web.SaveTracingAlertHandler, DorroRio.Diagnostics.Web\"]/properties/add[@name=\"path\"]";
+
+        /// <summary>
+        /// initializes tracing configuration
+        /// </summary>
+        /// <param name="traceXDirectory">Log file destination</param>
+        /// <param name="appPoolUserName">The user name of the application pool identity.</param>
+        public WebConfigurationEpicWebDiagnostics(string traceXDirectory, string appPoolUserName)
+            : this(traceXDirectory, appPoolUserName, new FilePermissionOperations())
         {
         }
 
         /// <summary>
-        /// Gets or sets the directory set permission behavior.
+        /// appPoolUserName may be null or empty, in which case the IIS_IUSRS group is used. This
+        /// constructor lets the permission operations be supplied by the caller.
         /// </summary>
-        /// <value>
-        /// The directory set permission behavior.
-        /// </value>
-        public NetworkDirectorySetPermissionBehavior DirectorySetPermissionBehavior { get; set; } = NetworkDirectorySetPermissionBehavior.ErrorOnFailure;
-
-        /// <summary>
-        /// Initializes a new instance of the <see cref="WebConfigurationEpicWebDiagnostics" /> class.
-        /// </summary>
-        /// <param name="traceXDirectory">Trace XML directory for Epic.Web.Diagnostics.</param>
-        /// <param name="applicationPoolUserName">The setting application.</param>
-        /// <param name="filePermissionOperations">The file permission operations.</param>
-        /// <exception cref="ArgumentNullException">
-        /// traceXDirectory
-        /// or
-        /// filePermissionOperations
-        /// </exception>
-        internal WebConfigurationEpicWebDiagnostics(string traceXDirectory, string applicationPoolUserName, FilePermissionOperations filePermissionOperations)
+        internal WebConfigurationEpicWebDiagnostics(
+            string traceXDirectory,
+            string appPoolUserName,
+            FilePermissionOperations filePermissionOperations)
         {
-            // An empty path is rejected too, with ArgumentNullException rather than
-            // ArgumentException.
             if (string.IsNullOrEmpty(traceXDirectory))
             {
                 throw new ArgumentNullException(nameof(traceXDirectory));
             }
 
             TraceXDirectory = traceXDirectory;
-            // May be null or empty. The permission steps then use the IIS_IUSRS group instead of a
-            // specific account.
-            _appPoolUserName = applicationPoolUserName;
+            _appPoolUserName = appPoolUserName;
             _filePermissionOperations = filePermissionOperations ?? throw new ArgumentNullException(nameof(filePermissionOperations));
         }
 
-        /// <summary>
-        /// Gets the Epic.Web.Diagnostics setting trace XML directory.
-        /// </summary>
         internal string TraceXDirectory { get; }
 
-        #endregion
-
-        #region IWebConfigurationSetting<T> Members
+        /// <summary>
+        /// Specifies whether errors setting TraceLog directory permissions should be warnings (true) or errors (false).
+        /// </summary>
+        public bool WarnIfErrorSettingTraceLogDirectoryPermissions { get; set; }
 
         /// <summary>
-        /// The epic.web.diagnostics configuration section
+        /// Determines whether tracing config has been setup
         /// </summary>
-        internal const string EpicWebDiagnosticsSectionXPath = "configuration/epic.web.diagnostics";
-
-        /// <summary>
-        /// The trace file path element xpath
-        /// </summary>
-        internal const string TraceFilePathElementXPath = "configuration/epic.web.diagnostics/alertHandlers/add" +
-            "[@type=\"DorroRio.Diagnostics.AlertHandlers.Web.SaveTracingAlertHandler, DorroRio.Diagnostics.Web\"]" +
-            "/properties/add[@name=\"path\"]";
-
-        /// <summary>
-        /// Determines whether the configuration for 'epic.web.diagnostics' is set correctly.
-        /// </summary>
-        /// <param name="config">The configuration file.</param>
-        /// <returns><see langword="true"/> if the configuration has the correct configuration; otherwise <see langword="false"/>.</returns>
-        public bool CheckConfiguration(T config)
+        /// <returns><c>true</c> if the web config and directory have the expected configuration; otherwise, <c>false</c>.</returns>
+        public bool CheckConfiguration(IWebConfigurationDocument webConfig)
         {
-            // Short-circuits, so directory permissions are checked only when the config value
-            // already matches.
-            return CheckConfigValue(config) && CheckDirectoryPermissions();
+            // This short-circuits, so directory permissions are only checked once the web.config
+            // value already matches.
+            return CheckWebConfigValue(webConfig) && CheckDirectoryPermissions();
         }
 
-        private bool CheckConfigValue(Xml.IXmlConfigurationDocument config)
+        private bool CheckWebConfigValue(IWebConfigurationDocument webConfig)
         {
-            string setting = config.GetElementAttribute(TraceFilePathElementXPath, "value");
-            // Null means the element or attribute is absent. An empty value falls through to the
-            // mismatch branch below.
-            if (setting == null)
+            var value = webConfig.GetElementAttribute(TraceFilePathElementXPath, "value");
+
+            // Null means the element or attribute is absent. An empty value is a mismatch and is
+            // handled below.
+            if (value == null)
             {
-                OnVerbose($"Unable to find setting '{nameof(TraceXDirectory)}' in path '{EpicWebDiagnosticsSectionXPath}' in {config.FileName}");
+                OnVerbose($"Unable to find setting 'TraceXDirectory' in path '{EpicWebDiagnosticsSectionXPath}'");
                 return false;
             }
 
-            // The comparison is ordinal and case-sensitive, so a path differing only in case or a
-            // trailing separator counts as different.
-            if (!setting.Equals(TraceXDirectory))
+            // The comparison is ordinal and case-sensitive, so a path that differs only in case or
+            // a trailing separator counts as different.
+            if (!value.Equals(TraceXDirectory))
             {
-                //Equals is null-safe, no need to guard against TraceXDirectory being null, since we throw in the constructor during null.
-                if (string.IsNullOrEmpty(setting))
+                if (string.IsNullOrEmpty(value))
                 {
-                    // Only changes the log text so that an empty value is visible.
-                    setting = "empty";
+                    // The substitution only affects the log message.
+                    value = "empty";
                 }
-                OnVerbose($"The value of setting '{nameof(TraceXDirectory)}' is '{setting} in {config.FileName}', which is different from the expected value '{TraceXDirectory}'");
+
+                OnVerbose(
+                    $"The value of setting 'TraceXDirectory' is '{value}', which is different from the expected value '{TraceXDirectory}'");
                 return false;
             }
 
@@ -135,158 +103,167 @@ namespace Epic.Release.Administration.Web
 
         private bool CheckDirectoryPermissions()
         {
-            // Skip reports permissions as satisfied without inspecting the folder.
-            if (DirectorySetPermissionBehavior == NetworkDirectorySetPermissionBehavior.Skip)
+            // The subscription relays the permission operations' messages while the check runs.
+            // When WarnIfErrorSettingTraceLogDirectoryPermissions is set, their errors arrive as
+            // warnings.
+            using (SubscribeTo(_filePermissionOperations.ConfigureObservable(
+                new ConfiguredObservableOptions()
+                {
+                    ErrorAsWarning = this.WarnIfErrorSettingTraceLogDirectoryPermissions
+                })))
             {
-                OnDebug("Skipping directory permission check due to context.");
-                return true;
-            }
+                var paths = GetPathsForPermissions();
+                var appPoolIdentity = GetAppPoolIdentity();
+                var desiredPermissions = GetDesiredPermissions();
 
-            // WarningOnFailure turns errors from the permission operations into warnings. The
-            // subscription is disposed in the finally block, so forwarding stops once the check
-            // ends.
-            var whitelist = this.SubscribeTo(_filePermissionOperations.ConfigureObservable(new ConfiguredObservableOptions { ErrorAsWarning = DirectorySetPermissionBehavior == NetworkDirectorySetPermissionBehavior.WarningOnFailure }));
-            try
-            {
-                IPathsForPermissionsChecking paths = GetPathsForPermissions();
-                var principal = GetAppPoolIdentity();
-                IDesiredPermissionsSet desirePermissions = GetDesiredPermissions();
-
-                return _filePermissionOperations.CheckPermissions(paths, principal, desirePermissions);
-            }
-            finally
-            {
-                whitelist?.Dispose();
+                return _filePermissionOperations.CheckPermissions(
+                    paths,
+                    appPoolIdentity,
+                    desiredPermissions);
             }
         }
 
         /// <summary>
-        /// Sets the desired configuration for 'epic.web.diagnostics'.
+        /// Sets the trace log settings.
         /// </summary>
-        /// <param name="config">The configuration file.</param>
-        /// <param name="applicationName">The application name.</param>
-        /// <param name="whatIf">Whether to log operations instead of applying them.</param>
-        public void SetConfiguration(T config, string applicationName, bool whatIf)
+        /// <param name="webConfig">Configuration to modify.</param>
+        /// <param name="applicationName">Application Name</param>
+        /// <param name="whatIf">If <c>true</c>, just report what would happen.</param>
+        public void SetConfiguration(IWebConfigurationDocument webConfig, string applicationName, bool whatIf)
         {
-            // Logged even in whatIf mode; nothing else runs then.
-            OnVerbose($"Setting '{nameof(TraceXDirectory)}' in '{EpicWebDiagnosticsSectionXPath}' to '{TraceXDirectory}'");
-            if (!whatIf)
+            OnVerbose($"Setting 'TraceXDirectory' in '{EpicWebDiagnosticsSectionXPath}' to '{TraceXDirectory}'");
+            // In whatIf mode only the verbose message is written; neither permissions nor the
+            // config are touched.
+            if (whatIf)
             {
-                try
-                {
-                    // Permissions are set first, which also creates the folder, before the config
-                    // points tracing at it. A failure in any of these steps goes to the catch
-                    // below.
-                    SetDirectoryPermissions();
-                    config.EnsureConfigSection(EpicWebDiagnosticsSectionXPath);
-                    config.SetElementAttribute(EpicWebDiagnosticsSectionXPath, "enabled", "true");
-                    config.SetElementAttribute(TraceFilePathElementXPath, "value", TraceXDirectory);
-                    config.Commit();
-                }
-                catch (Exception ex)
-                {
-                    // As a fallback, tracing is switched off and committed instead. Neither this
-                    // path nor a failure of the fallback is rethrown; both end as warnings.
-                    OnWarning(Knowledgebase.GetTraceLogSettingsError(ex, this, TraceXDirectory));
-                    OnDebug(ex);
-                    try
-                    {                       
-                        OnVerbose("Disabling tracing since the tracing setup failed.");
-                        config.SetElementAttribute(EpicWebDiagnosticsSectionXPath, "enabled", "false");
-                        config.Commit();
-                    }
-                    catch(Exception ex2)
-                    {
-                        OnWarning("Tracing could neither be set up as desired nor disabled entirely. Check the Event Viewer for failures related to tracing.");
-                        OnDebug(ex2);
-                    }
-                }
-            }
-        }
-
-        #endregion
-
-        /// <summary>
-        /// Applies the same principal and rights that CheckDirectoryPermissions verifies. Skip
-        /// returns without touching the folder.
-        /// </summary>
-        internal virtual void SetDirectoryPermissions()
-        {
-            // Exit early
-            if (DirectorySetPermissionBehavior == NetworkDirectorySetPermissionBehavior.Skip)
-            {
-                OnDebug("Skipping setting directory permission due to context.");
                 return;
             }
 
-            //Unsubscribe when finished
-            var whitelist = this.SubscribeTo(_filePermissionOperations.ConfigureObservable(new ConfiguredObservableOptions { ErrorAsWarning = DirectorySetPermissionBehavior == NetworkDirectorySetPermissionBehavior.WarningOnFailure }));
             try
-            {          
-                IPathsForPermissions paths = GetPathsForPermissions();
-                var principal = GetAppPoolIdentity();
-                IDesiredPermissionsSet desirePermissions = GetDesiredPermissions();
-
-                _filePermissionOperations.UpdatePermissions(paths, principal, desirePermissions);
-            }
-            finally
             {
-                whitelist?.Dispose();
+                // Permissions are set before anything is written. If they fail, the config edits
+                // are skipped and the catch turns tracing off.
+                SetDirectoryPermissions();
+
+                // The section must exist before its attributes can be set.
+                webConfig.EnsureConfigSection(EpicWebDiagnosticsSectionXPath);
+                webConfig.SetElementAttribute(EpicWebDiagnosticsSectionXPath, "enabled", "true");
+
+                webConfig.SetElementAttribute(TraceFilePathElementXPath, "value", TraceXDirectory);
+
+                webConfig.Commit();
+            }
+            catch (Exception e)
+            {
+                // Failures are reported as warnings, so SetConfiguration does not throw from this
+                // block.
+                OnWarning(Knowledgebase.GetTraceLogSettingsError(e, this, TraceXDirectory));
+                OnDebug(e);
+
+                try
+                {
+                    // Whichever step failed, this tries to leave the section with enabled="false"
+                    // rather than half configured.
+                    OnVerbose("Disabling tracing since the tracing setup failed.");
+                    webConfig.SetElementAttribute(EpicWebDiagnosticsSectionXPath, "enabled", "false");
+                    webConfig.Commit();
+                }
+                catch (Exception inner)
+                {
+                    // Lots of failure points in tracing setup - but if setup fails, tracing (and logging) should not be expected to work properly.
+                    // We really don't care about this exception -- but do want to show the user the original exception.
+                    OnWarning("Tracing could neither be set up as desired nor disabled entirely. Check the Event Viewer for failures related to tracing.");
+                    // The inner exception is only logged at debug level; the original failure was
+                    // already warned about.
+                    OnDebug(inner);
+                }
+            }
+        }
+
+        internal virtual void SetDirectoryPermissions()
+        {
+            using (SubscribeTo(_filePermissionOperations.ConfigureObservable(
+                new ConfiguredObservableOptions()
+                {
+                    ErrorAsWarning = this.WarnIfErrorSettingTraceLogDirectoryPermissions
+                })))
+            {
+                var paths = GetPathsForPermissions();
+                var appPoolIdentity = GetAppPoolIdentity();
+                var desiredPermissions = GetDesiredPermissions();
+
+                _filePermissionOperations.UpdatePermissions(
+                    paths,
+                    appPoolIdentity,
+                    desiredPermissions);
             }
         }
 
         private IPathsForPermissions GetPathsForPermissions()
         {
-            // The folder is created when missing, so a new trace path needs no prior setup.
-            var pathsForPermissions = new PathsForPermissions
+            var paths = new PathsForPermissions();
+            paths.PhysicalPaths = new[]
             {
-                PhysicalPaths = new[] { TraceXDirectory },
-                CreateFolderIfDoesNotExist = true
+                TraceXDirectory
             };
-            return pathsForPermissions;
+            // The trace directory need not exist beforehand; it is created before its permissions
+            // are applied.
+            paths.CreateFolderIfDoesNotExist = true;
+
+            return paths;
         }
 
         private EncapsulatedIdentityReference GetAppPoolIdentity()
         {
             if (string.IsNullOrEmpty(_appPoolUserName))
             {
-                // When no pool user was given, this falls back to the built-in IIS_IUSRS group,
-                // looked up by its well-known SID.
+                // S-1-5-32-568 is the well-known SID of the built-in IIS_IUSRS group.
                 return EncapsulatedIdentityReference.GetForWellKnownSID("S-1-5-32-568", "IIS_IUSRS");
             }
 
-            // Splits the configured name into domain and SAM parts before resolving it to a SID.
-            var account = AccountNameHelper.ToDomainAndSam(_appPoolUserName, out string applicationPoolSamUserName);
-            return DirectoryServiceHelper.DomainAndSamToEncapsulatedSid(_appPoolUserName, account, applicationPoolSamUserName, out var ex);
+            var identityReference = AccountNameHelper.ToDomainAndSam(_appPoolUserName, out string sam);
+
+            var appPoolIdentity = DirectoryServiceHelper.DomainAndSamToEncapsulatedSid(
+                _appPoolUserName,
+                identityReference,
+                sam,
+                out Exception ex);
+
+            return appPoolIdentity;
         }
 
         private IDesiredPermissionsSet GetDesiredPermissions()
         {
-            // The pool identity may read, write, append, execute and remove entries inside the
-            // folder. It is denied deleting the folder, changing its permissions and taking
-            // ownership.
-            return new DesiredPermissionsSet
+            // The identity may read and write trace files but is denied Delete, ChangePermissions
+            // and TakeOwnership, so it cannot alter its own access.
+            var desiredPermissions = new DesiredPermissionsSet()
             {
-                AllowDesiredPermissions = new DesiredPermissions
+                AllowDesiredPermissions = new DesiredPermissions()
                 {
-                    DesiredRights = FileSystemRights.ReadData
-                                  | FileSystemRights.WriteData
-                                  | FileSystemRights.AppendData
-                                  | FileSystemRights.ReadExtendedAttributes
-                                  | FileSystemRights.WriteExtendedAttributes
-                                  | FileSystemRights.ExecuteFile
-                                  | FileSystemRights.DeleteSubdirectoriesAndFiles
-                                  | FileSystemRights.ReadAttributes
-                                  | FileSystemRights.ReadPermissions
-                                  | FileSystemRights.WriteAttributes
+                    // inherit values from System IIS configuration
+                    DesiredRights =
+                        FileSystemRights.ReadData |
+                        FileSystemRights.WriteData |
+                        FileSystemRights.AppendData |
+                        FileSystemRights.ReadExtendedAttributes |
+                        FileSystemRights.WriteExtendedAttributes |
+                        FileSystemRights.ExecuteFile |
+                        FileSystemRights.DeleteSubdirectoriesAndFiles |
+                        FileSystemRights.ReadAttributes |
+                        FileSystemRights.WriteAttributes |
+                        FileSystemRights.ReadPermissions
                 },
-                DenyDesiredPermissions = new DesiredPermissions
+
+                DenyDesiredPermissions = new DesiredPermissions()
                 {
-                    DesiredRights = FileSystemRights.ChangePermissions
-                                  | FileSystemRights.Delete
-                                  | FileSystemRights.TakeOwnership
-                }
-            };
+                    DesiredRights =
+                       FileSystemRights.Delete |
+                       FileSystemRights.ChangePermissions |
+                       FileSystemRights.TakeOwnership
+               }
+           };
+
+            return desiredPermissions;
         }
     }
 }
