@@ -24,7 +24,7 @@ namespace Epic.Release.Security
 
         private X509Certificate2 GetCertificateFromStore(string thumbprint, StoreName storeName, StoreLocation storeLocation)
         {
-            var ioe = new ArgumentException($"Certificate {thumbprint} was not found in {storeName}.");
+            var notFoundException = new ArgumentException($"Certificate {thumbprint} was not found in {storeName}.");
 
             var store = new X509Store(storeName, storeLocation);
             try
@@ -40,7 +40,7 @@ namespace Epic.Release.Security
                     {
                         if (!(candidate.PublicKey.Key is RSACryptoServiceProvider))
                         {
-                            throw ioe;
+                            throw notFoundException;
                         }
 
                         return candidate;
@@ -52,7 +52,7 @@ namespace Epic.Release.Security
                 // The store is closed on every path, including the early return of a match.
                 store.Close();
             }
-            throw ioe;
+            throw notFoundException;
         }
 
         public bool CertificateExists()

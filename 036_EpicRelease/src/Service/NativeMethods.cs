@@ -264,7 +264,7 @@ namespace Epic.Release.Service
 		/// </summary>
 		private struct ServiceDelayedAutoStartInfo
 		{
-			public bool fDealyedAutoStart;
+			public bool fDelayedAutostart;
 		}
 
 		/// <summary>
@@ -482,7 +482,7 @@ namespace Epic.Release.Service
 				}
 
 				ServiceDelayedAutoStartInfo info = (ServiceDelayedAutoStartInfo)Marshal.PtrToStructure(buffer, typeof(ServiceDelayedAutoStartInfo));
-				return info.fDealyedAutoStart;
+				return info.fDelayedAutostart;
 			}
 			finally
 			{
@@ -495,7 +495,7 @@ namespace Epic.Release.Service
 
 		public static bool ChangeDelayedAutoStartInfo(SafeHandle serviceHandle, bool delayedAutoStart)
 		{
-			ServiceDelayedAutoStartInfo info = new ServiceDelayedAutoStartInfo() { fDealyedAutoStart = delayedAutoStart };
+			ServiceDelayedAutoStartInfo info = new ServiceDelayedAutoStartInfo() { fDelayedAutostart = delayedAutoStart };
 
 			// Returns false on failure. The cause is read through Marshal.GetLastWin32Error.
 			return ChangeDelayedAutoStartInfo(serviceHandle, ServiceConfig2InfoLevel.DelayedAutoStart, ref info);

@@ -153,14 +153,14 @@ namespace Epic.Release.Threading
 
 		#region Private Methods
 
-		private static bool IgnoreCancellationAlwaysSucceed(Exception ex, Action<Exception> innerExceptionhandler)
+		private static bool IgnoreCancellationAlwaysSucceed(Exception ex, Action<Exception> innerExceptionHandler)
 		{
 			if (ex is OperationCanceledException)
 			{
 				return true;
 			}
 
-			innerExceptionhandler(ex);
+			innerExceptionHandler(ex);
 
 			return true;
 		}

@@ -21,12 +21,12 @@ namespace Epic.Release.Threading
 
 			var handleTask = WaitAsync(handle, timeout, out var registration);
 			var timeoutToken = Task.Delay(Timeout.InfiniteTimeSpan, subToken);
-			var bob = await Task.WhenAny(handleTask, timeoutToken);
+			var firstCompleted = await Task.WhenAny(handleTask, timeoutToken);
 			if (subToken.IsCancellationRequested) registration?.Unregister(null);
 			subToken.ThrowIfCancellationRequested();
 			// Ends the infinite delay so it does not outlive the wait.
 			subTokenSource.Cancel();
-			await bob;
+			await firstCompleted;
 
 			var result = await handleTask;
 

@@ -134,10 +134,10 @@ namespace Epic.Release.Xml
       {
         // look at all the interfaces this type inherits and try and get a definitive list of properties that could be marked
 
-        IEnumerable<PropertyInfo> svsib = (i.IsDefined(typeof(SensitiveConfigurationDataAttribute))) ? i.GetProperties() : i.GetProperties().Where(p => p.IsDefined(typeof(SensitiveConfigurationDataAttribute)));
+        IEnumerable<PropertyInfo> markedProperties = (i.IsDefined(typeof(SensitiveConfigurationDataAttribute))) ? i.GetProperties() : i.GetProperties().Where(p => p.IsDefined(typeof(SensitiveConfigurationDataAttribute)));
 
         // When the whole interface is marked, every one of its properties counts as marked.
-        foreach (PropertyInfo prop in svsib)
+        foreach (PropertyInfo prop in markedProperties)
         {
           // find the property in type implementing the marked interface property, preferring an
           // explicit implementation and otherwise matching by name.
