@@ -29,8 +29,8 @@ namespace Epic.Release.Administration.Web
             bool addCertificate = false;
 
             OnDebug("About to check HTTPS port and certificate in IIS");
-            var tmpSite = _serverManager.Sites[_websiteName];
-            var binding = IisFunctions.GetHttpsBinding(tmpSite);
+            var site = _serverManager.Sites[_websiteName];
+            var binding = IisFunctions.GetHttpsBinding(site);
             if (binding == null)
             {
                 OnDebug(string.Format("A binding for the {0} protocol was not listed.", Uri.UriSchemeHttps));
@@ -94,10 +94,10 @@ namespace Epic.Release.Administration.Web
                 // unless the port needed changing.
                 if (!createNewBinding)
                 {
-                    tmpSite.Bindings.Remove(binding);
+                    site.Bindings.Remove(binding);
                 }
 
-                binding = tmpSite.Bindings.Add(bindingInformation, cert.GetCertHash(), certStoreName);
+                binding = site.Bindings.Add(bindingInformation, cert.GetCertHash(), certStoreName);
                 // The protocol is set explicitly after Add so the new binding is always https.
                 binding.Protocol = Uri.UriSchemeHttps;
                 _serverManager.CommitChanges();

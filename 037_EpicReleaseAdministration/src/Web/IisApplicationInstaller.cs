@@ -1400,8 +1400,8 @@ namespace Epic.Release.Administration.Web
                     else
                     {
                         applicationPool.ProcessModel.IdentityType = ProcessModelIdentityType.SpecificUser;
-                        applicationPool.ProcessModel.UserName = CredentialHelper.PSCredToPlain(ApplicationPoolCredential, out string ppw);
-                        applicationPool.ProcessModel.Password = ppw;
+                        applicationPool.ProcessModel.UserName = CredentialHelper.PSCredToPlain(ApplicationPoolCredential, out string password);
+                        applicationPool.ProcessModel.Password = password;
                     }
                 }
 

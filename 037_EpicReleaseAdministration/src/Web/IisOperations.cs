@@ -47,12 +47,12 @@ namespace Epic.Release.Administration.Web
             // against a service that is still shutting down.
             wasSvc.WaitForStatus(System.ServiceProcess.ServiceControllerStatus.Stopped, timeout);
 
-            IExtendedServiceController w3svSvc = extendedServiceControllerFactory.GetServiceController("w3svc");
+            IExtendedServiceController w3svcSvc = extendedServiceControllerFactory.GetServiceController("w3svc");
             OnVerbose("Starting W3SVC and WAS services");
             // Only need to start W3SVC because it depends on WAS.
             // Starting W3SVC automatically also starts WAS if it is not running.
-            w3svSvc.Start();
-            w3svSvc.WaitForStatus(System.ServiceProcess.ServiceControllerStatus.Running, timeout);
+            w3svcSvc.Start();
+            w3svcSvc.WaitForStatus(System.ServiceProcess.ServiceControllerStatus.Running, timeout);
             // WAS is waited on after W3SVC because starting W3SVC is what starts WAS.
             wasSvc.WaitForStatus(System.ServiceProcess.ServiceControllerStatus.Running, timeout);
 

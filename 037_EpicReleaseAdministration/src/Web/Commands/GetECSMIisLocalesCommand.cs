@@ -48,10 +48,10 @@ namespace Epic.Release.Administration.Web.Commands
 
                 // Load the locale.xml file. If the user provided a file path to the locale.xml, use that.
                 // Otherwise, determine the location based on the application, version, and source code location (assumes running on Dev AL)
-                var xele = XDocument.Load(!string.IsNullOrEmpty(LocaleXmlFileLocation) ? LocaleXmlFileLocation : BuildPath());
+                var localeDocument = XDocument.Load(!string.IsNullOrEmpty(LocaleXmlFileLocation) ? LocaleXmlFileLocation : BuildPath());
                 // Names are read lazily during the loop. A locale without a name attribute throws
                 // there, after earlier locales were already written.
-                var localeList = xele.Root
+                var localeList = localeDocument.Root
                     .Descendants("locale")
                     .Select(locale => locale.Attribute("name").Value);
 

@@ -206,8 +206,8 @@ namespace Epic.Release.Administration.Web.Branding.Color
                         var colorValueCharCount = colorValueStartIndex - colorNameEndIndex - 1;
 
                         colorName = line.Substring(0, colorNameEndIndex).Trim();
-                        var cvs = line.Substring(colorNameEndIndex + 1, colorValueCharCount);
-                        colorValues = GetColorValues(cvs);
+                        var colorValuesText = line.Substring(colorNameEndIndex + 1, colorValueCharCount);
+                        colorValues = GetColorValues(colorValuesText);
                         continue;
                     }
                 }
