@@ -10,7 +10,7 @@ namespace Epic.EnterpriseServices.ManagedDeployment.Configuration
         /// This compares through Equals, so the result depends on the type's own Equals override;
         /// two nulls count as equal, and null against a non-null value counts as unequal.
         /// </summary>
-        internal static bool IsEqual<ObjTyp>(ObjTyp left, ObjTyp right)
+        internal static bool IsEqual<T>(T left, T right)
         {
             if ((left == null) != (right == null))
             {
@@ -31,7 +31,7 @@ namespace Epic.EnterpriseServices.ManagedDeployment.Configuration
         /// lengths, [a,a,b] and [a,b,b] compare as equal, because each left element only needs some
         /// match on the right.
         /// </summary>
-        internal static bool HasSameElements<ElmType>(ElmType[] left, ElmType[] right)
+        internal static bool HasSameElements<TElement>(TElement[] left, TElement[] right)
         {
             if ((left == null) != (right == null))
             {
@@ -48,12 +48,12 @@ namespace Epic.EnterpriseServices.ManagedDeployment.Configuration
                 return false;
             }
 
-            foreach (ElmType l in left)
+            foreach (TElement l in left)
             {
                 bool found = false;
-                foreach (ElmType r in right)
+                foreach (TElement r in right)
                 {
-                    if (ConfigurationHelper.IsEqual<ElmType>(l, r))
+                    if (ConfigurationHelper.IsEqual<TElement>(l, r))
                     {
                         found = true;
                         break;
@@ -75,13 +75,13 @@ namespace Epic.EnterpriseServices.ManagedDeployment.Configuration
         /// </summary>
         /// <param name="left">left side object to be compared equal with the right</param>
         /// <param name="right">right side object to be compared equal with the left.</param>
-        internal static bool IsEqualXml<ObjType>(ObjType left, ObjType right)
+        internal static bool IsEqualXml<T>(T left, T right)
         {
             // The empty root path and file name are harmless because ConvertToXml never touches
             // the file system. A fresh helper is created on every call, but the serializer is
             // shared per type through the static field.
             var helper = (IXmlConfigurationHelper)Activator.CreateInstance(
-                typeof(ConfigurationHelper<>).MakeGenericType(new Type[] { typeof(ObjType) }),
+                typeof(ConfigurationHelper<>).MakeGenericType(new Type[] { typeof(T) }),
                 new object[] { string.Empty, string.Empty });
 
             XmlDocument leftXml = helper.ConvertToXml(left);

@@ -69,9 +69,9 @@ namespace Epic.EnterpriseServices.ManagedDeployment.Configuration
                 return false;
             }
 
-            var otherCnfg = (LocalUsersConfig)other;
+            var otherConfig = (LocalUsersConfig)other;
 
-            return ConfigurationHelper.IsEqualXml<LocalUsersConfig>(this, otherCnfg);
+            return ConfigurationHelper.IsEqualXml<LocalUsersConfig>(this, otherConfig);
         }
 
         public override int GetHashCode()

@@ -27,9 +27,9 @@ namespace Epic.EnterpriseServices.ManagedDeployment.Configuration
         /// <summary>
         /// Constructor
         /// </summary>
-        public TrimmedStringList(char delimeter)
+        public TrimmedStringList(char delimiter)
         {
-            _delimiter = delimeter;
+            _delimiter = delimiter;
         }
 
         /// <summary>

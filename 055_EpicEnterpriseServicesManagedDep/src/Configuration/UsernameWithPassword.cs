@@ -64,8 +64,8 @@ namespace Epic.EnterpriseServices.ManagedDeployment.Configuration
             {
                 // Always writes the plain password as base64, even when the value read in was
                 // encrypted.
-                var bytepw = Encoding.UTF8.GetBytes(Password);
-                return Convert.ToBase64String(bytepw);
+                var passwordBytes = Encoding.UTF8.GetBytes(Password);
+                return Convert.ToBase64String(passwordBytes);
             }
             set
             {
@@ -81,8 +81,8 @@ namespace Epic.EnterpriseServices.ManagedDeployment.Configuration
                     {
                         // A null value makes FromBase64String throw, so the catch below leaves
                         // Password empty.
-                        var bytepw = Convert.FromBase64String(value);
-                        Password = Encoding.UTF8.GetString(bytepw);
+                        var passwordBytes = Convert.FromBase64String(value);
+                        Password = Encoding.UTF8.GetString(passwordBytes);
                     }
                 }
                 catch (Exception) //illegal bytes to string
