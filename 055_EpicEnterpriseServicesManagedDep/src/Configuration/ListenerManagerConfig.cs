@@ -651,13 +651,13 @@ namespace Epic.EnterpriseServices.ManagedDeployment.Configuration
                 {
                     // The original listener is pinned to environment 1. This does nothing when
                     // ListenerConfig is null, and then no scaled copies are made.
-                    listener.EnvId = 1;
+                    listener.EnvId = EpicNetConfiguration.Environment.PrimaryEnvironmentId;
                     // With no net config or no deployment info, there are no environments and
                     // nothing is copied.
                     var scaledEnvironments = netConfig?.DeploymentInfoList.FirstOrDefault()?.Environments ?? new List<EpicNetConfiguration.Environment>();
                     foreach (var scaledEnv in scaledEnvironments)
                     {
-                        if (scaledEnv.Id != 1 && listener.ListenerConfig != null)
+                        if (scaledEnv.Id != EpicNetConfiguration.Environment.PrimaryEnvironmentId && listener.ListenerConfig != null)
                         {
                             var newListener = new Listener()
                             {
