@@ -463,7 +463,7 @@ namespace Epic.EnterpriseServices.Deployment.InstanceHelpers
         /// </summary>
         private static int DetermineEnvironmentIdForEnvironmentToAdd(EpicNetConfiguration.DeploymentInfo deploymentInfo, OdbcEnvironmentUserCoupler coupler)
         {
-            if (coupler.Id == 1)
+            if (coupler.Id == EpicNetConfiguration.Environment.PrimaryEnvironmentId)
             {
                 return coupler.Id;
             }
@@ -586,11 +586,11 @@ namespace Epic.EnterpriseServices.Deployment.InstanceHelpers
             // Cache listeners with EnvId 1 are the templates. Every other EnvId is treated as a
             // scaled-out copy to be rebuilt.
             var defaultListeners = listenerManagerConfig.Listeners
-                .Where(listener => listener.Kind == "CacheListener" && listener.EnvId == 1)
+                .Where(listener => listener.Kind == "CacheListener" && listener.EnvId == EpicNetConfiguration.Environment.PrimaryEnvironmentId)
                 .ToList();
 
             var existingScaledOutListeners = listenerManagerConfig.Listeners
-                .Where(listener => listener.Kind == "CacheListener" && listener.EnvId != 1)
+                .Where(listener => listener.Kind == "CacheListener" && listener.EnvId != EpicNetConfiguration.Environment.PrimaryEnvironmentId)
                 .ToList();
 
             var updatedScaledOutListeners = new List<ListenerManagerConfig.Listener>();
@@ -641,7 +641,7 @@ namespace Epic.EnterpriseServices.Deployment.InstanceHelpers
 
         private string GetCouplerName(OdbcEnvironmentUserCoupler coupler)
         {
-            if (coupler.Id == 1)
+            if (coupler.Id == EpicNetConfiguration.Environment.PrimaryEnvironmentId)
             {
                 return Default;
             }
@@ -656,13 +656,13 @@ namespace Epic.EnterpriseServices.Deployment.InstanceHelpers
         {
             if (VersionHelper.IsLessThan(VersionHelper.GetMajorVersion(_packageVersion), MajorVersion.Epic2017))
             {
-                if (coupler.Id == 1)
+                if (coupler.Id == EpicNetConfiguration.Environment.PrimaryEnvironmentId)
                 {
                     return Default;
                 }
                 return coupler.GetConnectionString();
             }
-            if (coupler.Id == 1)
+            if (coupler.Id == EpicNetConfiguration.Environment.PrimaryEnvironmentId)
             {
                 return Default;
             }
@@ -677,7 +677,7 @@ namespace Epic.EnterpriseServices.Deployment.InstanceHelpers
         {
             if (VersionHelper.IsLessThan(VersionHelper.GetMajorVersion(_packageVersion), MajorVersion.Epic2017))
             {
-                if (coupler.Id == 1)
+                if (coupler.Id == EpicNetConfiguration.Environment.PrimaryEnvironmentId)
                 {
                     return Default;
                 }
