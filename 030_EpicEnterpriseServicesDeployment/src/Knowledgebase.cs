@@ -93,29 +93,25 @@ namespace Epic.EnterpriseServices.Deployment
         internal static ErrorData GetUnableToEnsureServiceIsRunning(string serviceName, IAutomationObservable target)
         {
             ApplicationException exception = new ApplicationException("Unable to ensure service " + serviceName + " is in a running state");
-            var error = KnowledgebaseProviderBase.CreateErrorData(exception, "25211", "UnableToEnsureServiceIsRunning", ErrorDataType.TransientIssue, target);
-            return error;
+            return KnowledgebaseProviderBase.CreateErrorData(exception, "25211", "UnableToEnsureServiceIsRunning", ErrorDataType.TransientIssue, target);
         }
 
         internal static ErrorData GetUnableToStartAppPool(string appPool, IAutomationObservable target)
         {
             ApplicationException exception = new ApplicationException("Failed to start IIS application pool " + appPool + ".");
-            var error = KnowledgebaseProviderBase.CreateErrorData(exception, "25212", "UnableToStartAppPool", ErrorDataType.TransientIssue, target);
-            return error;
+            return KnowledgebaseProviderBase.CreateErrorData(exception, "25212", "UnableToStartAppPool", ErrorDataType.TransientIssue, target);
         }
 
         internal static ErrorData GetUnableToEnsureServiceIsStopped(string serviceName, IAutomationObservable target)
         {
             ApplicationException exception = new ApplicationException("Unable to ensure service " + serviceName + " is in a stopped state");
-            var error = KnowledgebaseProviderBase.CreateErrorData(exception, "25213", "UnableToEnsureServiceIsStopped", ErrorDataType.TransientIssue, target);
-            return error;
+            return KnowledgebaseProviderBase.CreateErrorData(exception, "25213", "UnableToEnsureServiceIsStopped", ErrorDataType.TransientIssue, target);
         }
 
         internal static ErrorData GetUnableToStopAppPool(string appPool, IAutomationObservable target)
         {
             ApplicationException exception = new ApplicationException("Failed to stop IIS application pool " + appPool + ".");
-            var error = KnowledgebaseProviderBase.CreateErrorData(exception, "25214", "UnableToStopAppPool", ErrorDataType.TransientIssue, target);
-            return error;
+            return KnowledgebaseProviderBase.CreateErrorData(exception, "25214", "UnableToStopAppPool", ErrorDataType.TransientIssue, target);
         }
 
         /// <summary>
@@ -147,29 +143,25 @@ namespace Epic.EnterpriseServices.Deployment
         public static MessageEventArgs<ErrorData> GetInterconnectInstallFailure(Exception innerException, string instanceName, InterconnectPackage target)
         {
             var exception = new ApplicationException("An error occurred when installing or upgrading instance " + instanceName + ": " + innerException.Message, innerException);
-            var error = KnowledgebaseProviderBase.MakeError(exception, "25224", "InterconnectInstallFailure", ErrorDataType.InterconnectInstallFailure, target);
-            return error;
+            return KnowledgebaseProviderBase.MakeError(exception, "25224", "InterconnectInstallFailure", ErrorDataType.InterconnectInstallFailure, target);
         }
 
         public static ErrorData GetUnexpectedInterconnectConfigurationError(Exception innerException, string instanceName, object target)
         {
             var exception = new ApplicationException("An unexpected error occurred when deploying Interconnect configuration to " + instanceName + ": " + innerException.Message, innerException);
-            var error = KnowledgebaseProviderBase.CreateErrorData(exception, "25225", "UnexpectedInterconnectConfigurationError", ErrorDataType.UnclassifiedError, target);
-            return error;
+            return KnowledgebaseProviderBase.CreateErrorData(exception, "25225", "UnexpectedInterconnectConfigurationError", ErrorDataType.UnclassifiedError, target);
         }
 
         internal static ErrorData GetFailedToCreateWebConfigFileError(Exception innerException, object target)
         {
             var exception = new ApplicationException("An error occurred when creating web.config file: " + innerException.Message, innerException);
-            var error = KnowledgebaseProviderBase.CreateErrorData(exception, "25226", "FailedToCreateWebConfigFileError", ErrorDataType.InterconnectInstallFailure, target);
-            return error;
+            return KnowledgebaseProviderBase.CreateErrorData(exception, "25226", "FailedToCreateWebConfigFileError", ErrorDataType.InterconnectInstallFailure, target);
         }
 
         internal static ErrorData GetFailedToSetMachineKeysError(Exception innerException, object target)
         {
             var exception = new ApplicationException("An error occurred when setting up machine keys in web.config: " + innerException.Message, innerException);
-            var error = KnowledgebaseProviderBase.CreateErrorData(exception, "25227", "FailedToSetMachineKeysError", ErrorDataType.InterconnectInstallFailure, target);
-            return error;
+            return KnowledgebaseProviderBase.CreateErrorData(exception, "25227", "FailedToSetMachineKeysError", ErrorDataType.InterconnectInstallFailure, target);
         }
 
         /// <summary>
@@ -212,8 +204,7 @@ namespace Epic.EnterpriseServices.Deployment
         {
             ApplicationException exception = new ApplicationException(
                 "Could not find the staging Stargate version checker at '" + path + "'");
-            var error = KnowledgebaseProviderBase.CreateErrorData(exception, "25234", "StargateCouldNotFindStagingStargateVersionCheckerError", ErrorDataType.FileNotFound, stargatePackage);
-            return error;
+            return KnowledgebaseProviderBase.CreateErrorData(exception, "25234", "StargateCouldNotFindStagingStargateVersionCheckerError", ErrorDataType.FileNotFound, stargatePackage);
         }
 
         internal static ErrorData GetStargateInstallError(Exception innerException, StargatePackage stargatePackage)
@@ -221,24 +212,21 @@ namespace Epic.EnterpriseServices.Deployment
             ApplicationException exception = new ApplicationException(
                 "An error occurred when attempting to install Stargate: " + innerException.Message,
                 innerException);
-            var error = KnowledgebaseProviderBase.CreateErrorData(exception, "25235", "StargateInstallError", ErrorDataType.TransientIssue, stargatePackage);
-            return error;
+            return KnowledgebaseProviderBase.CreateErrorData(exception, "25235", "StargateInstallError", ErrorDataType.TransientIssue, stargatePackage);
         }
 
         internal static ErrorData GetStargateCreateStagingDirectoryError(StargatePackage stargatePackage)
         {
             ApplicationException exception = new ApplicationException(
                 "An error occurred when attempting to create the Stargate directory");
-            var error = KnowledgebaseProviderBase.CreateErrorData(exception, "25236", "StargateCreateStagingDirectoryError", ErrorDataType.UserIsofficeNeeded, stargatePackage);
-            return error;
+            return KnowledgebaseProviderBase.CreateErrorData(exception, "25236", "StargateCreateStagingDirectoryError", ErrorDataType.UserIsofficeNeeded, stargatePackage);
         }
 
         internal static ErrorData GetStargateClearInstanceDirectoryError(string instanceDirectory, StargatePackage stargatePackage)
         {
             ApplicationException exception = new ApplicationException(
                 "An error occurred when attempting to clear the instance directory '" + instanceDirectory + "'");
-            var error = KnowledgebaseProviderBase.CreateErrorData(exception, "25237", "StargateClearInstanceDirectoryError", ErrorDataType.UserIsofficeNeeded, stargatePackage);
-            return error;
+            return KnowledgebaseProviderBase.CreateErrorData(exception, "25237", "StargateClearInstanceDirectoryError", ErrorDataType.UserIsofficeNeeded, stargatePackage);
         }
 
         internal static ErrorData GetStargateCopyInstanceDirectoryError(string instanceDirectory, string errorMessage, StargatePackage stargatePackage)
@@ -248,8 +236,7 @@ namespace Epic.EnterpriseServices.Deployment
             string additionalErrorMessage = string.IsNullOrWhiteSpace(errorMessage) ? "" : ": " + errorMessage;
             ApplicationException exception = new ApplicationException(
                 "An error occurred when attempting to copy to the instance directory '" + instanceDirectory + "'" + additionalErrorMessage);
-            var error = KnowledgebaseProviderBase.CreateErrorData(exception, "25238", "StargateCopyInstanceDirectoryError", ErrorDataType.UserIsofficeNeeded, stargatePackage);
-            return error;
+            return KnowledgebaseProviderBase.CreateErrorData(exception, "25238", "StargateCopyInstanceDirectoryError", ErrorDataType.UserIsofficeNeeded, stargatePackage);
         }
 
         internal static ErrorData GetStargateUninstallError(Exception innerException, StargatePackage stargatePackage)
@@ -257,16 +244,14 @@ namespace Epic.EnterpriseServices.Deployment
             ApplicationException exception = new ApplicationException(
                 "An error occurred when attempting to uninstall Stargate: " + innerException.Message,
                 innerException);
-            var error = KnowledgebaseProviderBase.CreateErrorData(exception, "25239", "StargateUninstallError", ErrorDataType.TransientIssue, stargatePackage);
-            return error;
+            return KnowledgebaseProviderBase.CreateErrorData(exception, "25239", "StargateUninstallError", ErrorDataType.TransientIssue, stargatePackage);
         }
 
         internal static ErrorData GetStargateClearStagingDirectoryError(string stagingDirectory, StargatePackage stargatePackage)
         {
             ApplicationException exception = new ApplicationException(
                 "An error occurred when attempting to clear the staging directory '" + stagingDirectory + "'");
-            var error = KnowledgebaseProviderBase.CreateErrorData(exception, "25240", "StargateClearStagingDirectoryError", ErrorDataType.UserIsofficeNeeded, stargatePackage);
-            return error;
+            return KnowledgebaseProviderBase.CreateErrorData(exception, "25240", "StargateClearStagingDirectoryError", ErrorDataType.UserIsofficeNeeded, stargatePackage);
         }
 
         public static ErrorData GetStargateSetVersionError(string errorDetails, IAutomationObservable observable)
