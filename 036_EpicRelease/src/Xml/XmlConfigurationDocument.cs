@@ -83,8 +83,7 @@ namespace Epic.Release.Xml
 
         private IReadOnlyCollection<XElement> Edit(string elementExpression, Func<XElement, XElement> edit)
         {
-            var results = GetElements(elementExpression).Select(edit).Where(e => e != null).ToList();
-            return results;
+            return GetElements(elementExpression).Select(edit).Where(e => e != null).ToList();
         }
 
         private XElement EditOne(string elementExpression, Func<XElement, XElement> edit)
