@@ -34,8 +34,7 @@ namespace Epic.Release.Administration
             }
 
             var factory = new PackageInfoFactory();
-            var epicPack = factory.GetCoreFromFile(epicPackInfoPath);
-            return epicPack;
+            return factory.GetCoreFromFile(epicPackInfoPath);
         }
 
         public WebApplicationInstallation WebApplication { get; }

@@ -419,8 +419,7 @@ namespace Epic.Release.Administration
                     requiredServerSUUpdates.Add(new Update(spec, majorIUVersion));
                 }
 
-                var installerVersion = new PackageVersion(version, IsInstallingCustomerCut, webSUUpdates, null, RequiredClientSUs, new UpdateCollection(requiredServerSUUpdates), ReleaseAuthorizationDisplayAndXpgIds);
-                return installerVersion;
+                return new PackageVersion(version, IsInstallingCustomerCut, webSUUpdates, null, RequiredClientSUs, new UpdateCollection(requiredServerSUUpdates), ReleaseAuthorizationDisplayAndXpgIds);
             }
         }
 

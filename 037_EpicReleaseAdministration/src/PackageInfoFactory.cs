@@ -60,8 +60,7 @@ namespace Epic.Release.Administration
         public PackageInfo GetFromFile(string fileName)
         {
             var document = new XmlConfigurationDocument(fileName);
-            var packageInfo = new PackageInfo(document);
-            return packageInfo;
+            return new PackageInfo(document);
         }
 
         /// <summary>
@@ -75,8 +74,7 @@ namespace Epic.Release.Administration
         public IPackageInfoCore GetCoreFromFile(string fileName)
         {
             var document = new XmlConfigurationDocument(fileName);
-            var packageInfoCore = new PackageInfoCoreXml(document);
-            return packageInfoCore;
+            return new PackageInfoCoreXml(document);
         }
 
         /// <summary>
@@ -88,8 +86,7 @@ namespace Epic.Release.Administration
         public IPackageInfoCore GetCoreFromStream(StreamReader xmlConfigurationDocumentReader)
         {
             // The StreamReader is not disposed here, so ownership stays with the caller.
-            var packageInfoCore = new PackageInfoCoreXml(new XmlConfigurationDocument(xmlConfigurationDocumentReader));
-            return packageInfoCore;
+            return new PackageInfoCoreXml(new XmlConfigurationDocument(xmlConfigurationDocumentReader));
         }
 
         /// <summary>
@@ -110,8 +107,7 @@ namespace Epic.Release.Administration
             using (var reader = new StringReader(xmlHeader))
             {
                 var document = new XmlConfigurationDocument(reader);
-                var packageInfo = new PackageInfo(document);
-                return packageInfo;
+                return new PackageInfo(document);
             }
         }
     }

@@ -678,8 +678,7 @@ namespace Epic.Release.Administration.Web
 
                 if (File.Exists(webConfPath))
                 {
-                    var webConfigDoc = new WebConfigurationDocument(webConfPath);
-                    return webConfigDoc;
+                    return new WebConfigurationDocument(webConfPath);
                 }
 
                 // The message is suppressed when the content handler promises the file, since its

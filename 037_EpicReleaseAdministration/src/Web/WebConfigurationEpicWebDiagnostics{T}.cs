@@ -238,12 +238,11 @@ namespace Epic.Release.Administration.Web
         private IPathsForPermissions GetPathsForPermissions()
         {
             // The folder is created when missing, so a new trace path needs no prior setup.
-            var pathsForPermissions = new PathsForPermissions
+            return new PathsForPermissions
             {
                 PhysicalPaths = new[] { TraceXDirectory },
                 CreateFolderIfDoesNotExist = true
             };
-            return pathsForPermissions;
         }
 
         private EncapsulatedIdentityReference GetAppPoolIdentity()

@@ -104,8 +104,7 @@ namespace Epic.Release.Administration.Web.Branding.Color
             }
 
             var colorSectionsList = BuildColorSectionsList(ignoreComments);
-            var palette = BuildPalette(colorSectionsList, relativePalettePath);
-            return palette;
+            return BuildPalette(colorSectionsList, relativePalettePath);
         }
 
         /// <summary>
