@@ -119,11 +119,10 @@ namespace Epic.EnterpriseServices.ManagedDeployment.Configuration
                 /// string comparer.
                 /// </summary>
                 public override int GetHashCode() {
-                    int hashCode = EqualityHelper.CompositeHashCode(
+                    return EqualityHelper.CompositeHashCode(
                         UrlType.GetHashCode(),
                         EqualityHelper.SafeGetHashCode(StringComparer.OrdinalIgnoreCase, Address),
                         EndPointType.GetHashCode());
-                    return hashCode;
                 }
             }
             
@@ -176,11 +175,10 @@ namespace Epic.EnterpriseServices.ManagedDeployment.Configuration
             public override int GetHashCode() {
                 Epic.Release.Data.CollectionContentEqualityComparer<DeploymentsXmlConfig.DeploymentEntry.SpecialDeploymentType[], DeploymentsXmlConfig.DeploymentEntry.SpecialDeploymentType> SpecialDeploymentTypesComparer = new Epic.Release.Data.CollectionContentEqualityComparer<DeploymentsXmlConfig.DeploymentEntry.SpecialDeploymentType[], DeploymentsXmlConfig.DeploymentEntry.SpecialDeploymentType>();
                 Epic.Release.Data.CollectionContentEqualityComparer<DeploymentsXmlConfig.DeploymentEntry.EndPoint[], DeploymentsXmlConfig.DeploymentEntry.EndPoint> EndPointsListComparer = new Epic.Release.Data.CollectionContentEqualityComparer<DeploymentsXmlConfig.DeploymentEntry.EndPoint[], DeploymentsXmlConfig.DeploymentEntry.EndPoint>();
-                int hashCode = EqualityHelper.CompositeHashCode(
+                return EqualityHelper.CompositeHashCode(
                     EqualityHelper.SafeGetHashCode(SpecialDeploymentTypesComparer, SpecialDeploymentTypes),
                     EqualityHelper.SafeGetHashCode(EndPointsListComparer, EndPointsList),
                     EqualityHelper.SafeGetHashCode(StringComparer.OrdinalIgnoreCase, ID));
-                return hashCode;
             }
         }
         
@@ -212,9 +210,8 @@ namespace Epic.EnterpriseServices.ManagedDeployment.Configuration
         /// </summary>
         public override int GetHashCode() {
             Epic.Release.Data.CollectionContentEqualityComparer<DeploymentsXmlConfig.DeploymentEntry[], DeploymentsXmlConfig.DeploymentEntry> DeploymentListComparer = new Epic.Release.Data.CollectionContentEqualityComparer<DeploymentsXmlConfig.DeploymentEntry[], DeploymentsXmlConfig.DeploymentEntry>();
-            int hashCode = EqualityHelper.CompositeHashCode(
+            return EqualityHelper.CompositeHashCode(
                     EqualityHelper.SafeGetHashCode(DeploymentListComparer, DeploymentList));
-            return hashCode;
         }
     }
 }

@@ -133,7 +133,7 @@ namespace Epic.EnterpriseServices.ManagedDeployment.Configuration
             /// Must combine the same fields, with the same string comparer, as Equals.
             /// </summary>
             public override int GetHashCode() {
-                int hashCode = EqualityHelper.CompositeHashCode(
+                return EqualityHelper.CompositeHashCode(
                     EqualityHelper.SafeGetHashCode(StringComparer.OrdinalIgnoreCase, Directory),
                     MaxFileSize.GetHashCode(),
                     MinPartitionSize.GetHashCode(),
@@ -141,7 +141,6 @@ namespace Epic.EnterpriseServices.ManagedDeployment.Configuration
                     EqualityHelper.SafeGetHashCode(CleanOldTraceFiles),
                     EqualityHelper.SafeGetHashCode(MaxDirectorySize),
                     EqualityHelper.SafeGetHashCode(StringComparer.OrdinalIgnoreCase, IISLogFolder));
-                return hashCode;
             }
         }
         
@@ -175,11 +174,10 @@ namespace Epic.EnterpriseServices.ManagedDeployment.Configuration
             }
             
             public override int GetHashCode() {
-                int hashCode = EqualityHelper.CompositeHashCode(
+                return EqualityHelper.CompositeHashCode(
                     Enabled.GetHashCode(),
                     TotalDays.GetHashCode(),
                     ApplyToIis.GetHashCode());
-                return hashCode;
             }
         }
         
@@ -213,11 +211,10 @@ namespace Epic.EnterpriseServices.ManagedDeployment.Configuration
             }
             
             public override int GetHashCode() {
-                int hashCode = EqualityHelper.CompositeHashCode(
+                return EqualityHelper.CompositeHashCode(
                     Enabled.GetHashCode(),
                     ApplyToIis.GetHashCode(),
                     TotalMegabytes.GetHashCode());
-                return hashCode;
             }
         }
         
@@ -239,9 +236,8 @@ namespace Epic.EnterpriseServices.ManagedDeployment.Configuration
             }
             
             public override int GetHashCode() {
-                int hashCode = EqualityHelper.CompositeHashCode(
+                return EqualityHelper.CompositeHashCode(
                     MessagesToStore.GetHashCode());
-                return hashCode;
             }
         }
         
@@ -274,11 +270,10 @@ namespace Epic.EnterpriseServices.ManagedDeployment.Configuration
             }
             
             public override int GetHashCode() {
-                int hashCode = EqualityHelper.CompositeHashCode(
+                return EqualityHelper.CompositeHashCode(
                     SleepDuration.GetHashCode(),
                     IsEnabled.GetHashCode(),
                     IncludeUnresolvedErrors.GetHashCode());
-                return hashCode;
             }
         }
         
@@ -337,10 +332,9 @@ namespace Epic.EnterpriseServices.ManagedDeployment.Configuration
             }
             
             public override int GetHashCode() {
-                int hashCode = EqualityHelper.CompositeHashCode(
+                return EqualityHelper.CompositeHashCode(
                     Enabled.GetHashCode(),
                     ExecutionTimeInMilliseconds.GetHashCode());
-                return hashCode;
             }
         }
         
@@ -414,13 +408,12 @@ namespace Epic.EnterpriseServices.ManagedDeployment.Configuration
             }
             
             public override int GetHashCode() {
-                int hashCode = EqualityHelper.CompositeHashCode(
+                return EqualityHelper.CompositeHashCode(
                     EqualityHelper.SafeGetHashCode(StringComparer.OrdinalIgnoreCase, Name),
                     TraceLevel.GetHashCode(),
                     MessagesToStore.GetHashCode(),
                     EqualityHelper.SafeGetHashCode(MessageLoggingByTime),
                     EqualityHelper.SafeGetHashCode(AppliesTo));
-                return hashCode;
             }
         }
         
@@ -459,7 +452,7 @@ namespace Epic.EnterpriseServices.ManagedDeployment.Configuration
         /// </summary>
         public override int GetHashCode() {
             Epic.Release.Data.CollectionContentEqualityComparer<DiagnosticsXmlConfig.CustomTraceConfig[], DiagnosticsXmlConfig.CustomTraceConfig> TraceConfigsComparer = new Epic.Release.Data.CollectionContentEqualityComparer<DiagnosticsXmlConfig.CustomTraceConfig[], DiagnosticsXmlConfig.CustomTraceConfig>();
-            int hashCode = EqualityHelper.CompositeHashCode(
+            return EqualityHelper.CompositeHashCode(
                 EqualityHelper.SafeGetHashCode(TraceFiles),
                 EqualityHelper.SafeGetHashCode(Messages),
                 EqualityHelper.SafeGetHashCode(SystemMonitoring),
@@ -470,7 +463,6 @@ namespace Epic.EnterpriseServices.ManagedDeployment.Configuration
                 PauseSystemIfDiskError.GetHashCode(),
                 EqualityHelper.SafeGetHashCode(MessageLoggingByTime),
                 EqualityHelper.SafeGetHashCode(TraceConfigsComparer, TraceConfigs));
-            return hashCode;
         }
     }
 }

@@ -75,12 +75,11 @@ namespace Epic.EnterpriseServices.ManagedDeployment.Configuration {
             }
 
             public override int GetHashCode() {
-                int hashCode = EqualityHelper.CompositeHashCode(
+                return EqualityHelper.CompositeHashCode(
                     EqualityHelper.SafeGetHashCode(SSL30),
                     EqualityHelper.SafeGetHashCode(TLS10),
                     EqualityHelper.SafeGetHashCode(TLS11),
                     EqualityHelper.SafeGetHashCode(TLS12));
-                return hashCode;
             }
         }
 
@@ -119,9 +118,8 @@ namespace Epic.EnterpriseServices.ManagedDeployment.Configuration {
             }
 
             public override int GetHashCode() {
-                int hashCode = EqualityHelper.CompositeHashCode(
+                return EqualityHelper.CompositeHashCode(
                     Enabled.GetHashCode());
-                return hashCode;
             }
         }
     
@@ -137,9 +135,8 @@ namespace Epic.EnterpriseServices.ManagedDeployment.Configuration {
         }
         
         public override int GetHashCode() {
-            int hashCode = EqualityHelper.CompositeHashCode(
+            return EqualityHelper.CompositeHashCode(
                 EqualityHelper.SafeGetHashCode(SChannel));
-            return hashCode;
         }
 
         /// <summary>
