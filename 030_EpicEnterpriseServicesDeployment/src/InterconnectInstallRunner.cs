@@ -311,7 +311,7 @@ namespace Epic.EnterpriseServices.Deployment
             using (var msi = new InstallPackage(msiPackPath, DatabaseOpenMode.ReadOnly))
             {
                 Guid productCode;
-                if (Guid.TryParse((string)msi.Property["ProductCode"], out productCode))
+                if (Guid.TryParse(msi.Property["ProductCode"], out productCode))
                 {
                     return productCode;
                 }

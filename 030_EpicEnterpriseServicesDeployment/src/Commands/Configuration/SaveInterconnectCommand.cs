@@ -192,7 +192,7 @@ namespace Epic.EnterpriseServices.Deployment.Commands.Configuration
                 // CareEverywhere configurations exist on disk as CareEverywhereConfig
                 var ceConfig = ((ConfigurationHelper<CareEverywhereConfig>) configManager).Load(config);
                 var ceXmlConfig = new CareEverywhereXmlConfig(ceConfig, this.InstanceName);
-                configManager = new ConfigurationHelper<CareEverywhereXmlConfig>(folder, ((InterconnectXmlConfigBase) ceXmlConfig).ConfigFile);
+                configManager = new ConfigurationHelper<CareEverywhereXmlConfig>(folder, ceXmlConfig.ConfigFile);
                 config = configManager.ConvertToXml(ceXmlConfig);
             }
 

@@ -54,7 +54,7 @@ namespace Epic.EnterpriseServices.Deployment.Commands.Configuration
         internal virtual bool ShouldProcess(out bool whatIf)
         {
             return PowerShellHelper.ShouldProcessOrSimulate(
-                (Cmdlet)this,
+                this,
                 processingTarget: "Set registry settings",
                 captionForProcessing: "Set registry settings?",
                 resourceForProcessing: "Registry",
