@@ -153,7 +153,7 @@ namespace Epic.Release.IO
 
 		private static FileSystemSecurity GetSecurity(string path)
 		{
-			return Directory.Exists(path) ? (FileSystemSecurity)new DirectoryInfo(path).GetAccessControl() : new FileInfo(path).GetAccessControl();
+			return Directory.Exists(path) ? new DirectoryInfo(path).GetAccessControl() : new FileInfo(path).GetAccessControl();
 		}
 
 		private static void SetSecurity(string path, FileSystemSecurity security)
