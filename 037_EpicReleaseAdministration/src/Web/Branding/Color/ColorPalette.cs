@@ -444,7 +444,7 @@ namespace Epic.Release.Administration.Web.Branding.Color
 					if (localVariablesToRemove.Contains(colorVar))
 					{
 						var updatedVariables = group.Variables.ToList();
-						updatedVariables.Remove((ColorVariable)colorVar);
+						updatedVariables.Remove(colorVar);
 						group.Variables = updatedVariables.ToArray();
 					}
 				}
