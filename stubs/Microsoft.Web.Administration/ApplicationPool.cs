@@ -128,99 +128,99 @@ namespace Microsoft.Web.Administration
 
     public sealed class ApplicationPoolProcessModel
     {
-        private readonly PoolSetting _s;
+        private readonly PoolSetting _setting;
 
-        internal ApplicationPoolProcessModel(PoolSetting setting) { _s = setting; }
+        internal ApplicationPoolProcessModel(PoolSetting setting) { _setting = setting; }
 
         public ProcessModelIdentityType IdentityType
         {
-            get { return _s.GetEnum("identityType", ProcessModelIdentityType.ApplicationPoolIdentity); }
-            set { _s.SetAttributeValue("identityType", value); }
+            get { return _setting.GetEnum("identityType", ProcessModelIdentityType.ApplicationPoolIdentity); }
+            set { _setting.SetAttributeValue("identityType", value); }
         }
 
         public string UserName
         {
-            get { return _s.GetString("userName", ""); }
-            set { _s.SetAttributeValue("userName", value); }
+            get { return _setting.GetString("userName", ""); }
+            set { _setting.SetAttributeValue("userName", value); }
         }
 
         public string Password
         {
-            get { return _s.GetString("password", ""); }
-            set { _s.SetAttributeValue("password", value); }
+            get { return _setting.GetString("password", ""); }
+            set { _setting.SetAttributeValue("password", value); }
         }
 
         public bool LoadUserProfile
         {
-            get { return _s.GetBool("loadUserProfile", false); }
-            set { _s.SetAttributeValue("loadUserProfile", value); }
+            get { return _setting.GetBool("loadUserProfile", false); }
+            set { _setting.SetAttributeValue("loadUserProfile", value); }
         }
 
         public TimeSpan IdleTimeout
         {
-            get { return _s.GetTimeSpan("idleTimeout", TimeSpan.FromMinutes(20)); }
-            set { _s.SetAttributeValue("idleTimeout", value); }
+            get { return _setting.GetTimeSpan("idleTimeout", TimeSpan.FromMinutes(20)); }
+            set { _setting.SetAttributeValue("idleTimeout", value); }
         }
 
         public long MaxProcesses
         {
-            get { return _s.GetLong("maxProcesses", 1); }
-            set { _s.SetAttributeValue("maxProcesses", value); }
+            get { return _setting.GetLong("maxProcesses", 1); }
+            set { _setting.SetAttributeValue("maxProcesses", value); }
         }
     }
 
     public sealed class ApplicationPoolRecycling
     {
-        private readonly PoolSetting _s;
+        private readonly PoolSetting _setting;
 
-        internal ApplicationPoolRecycling(PoolSetting setting) { _s = setting; }
+        internal ApplicationPoolRecycling(PoolSetting setting) { _setting = setting; }
 
         public bool DisallowOverlappingRotation
         {
-            get { return _s.GetBool("disallowOverlappingRotation", false); }
-            set { _s.SetAttributeValue("disallowOverlappingRotation", value); }
+            get { return _setting.GetBool("disallowOverlappingRotation", false); }
+            set { _setting.SetAttributeValue("disallowOverlappingRotation", value); }
         }
 
         public RecyclingLogEventOnRecycle LogEventOnRecycle
         {
-            get { return _s.GetEnum("logEventOnRecycle", RecyclingLogEventOnRecycle.Time | RecyclingLogEventOnRecycle.Requests | RecyclingLogEventOnRecycle.Schedule | RecyclingLogEventOnRecycle.Memory | RecyclingLogEventOnRecycle.IsapiUnhealthy | RecyclingLogEventOnRecycle.OnDemand | RecyclingLogEventOnRecycle.ConfigChange | RecyclingLogEventOnRecycle.PrivateMemory); }
-            set { _s.SetAttributeValue("logEventOnRecycle", value); }
+            get { return _setting.GetEnum("logEventOnRecycle", RecyclingLogEventOnRecycle.Time | RecyclingLogEventOnRecycle.Requests | RecyclingLogEventOnRecycle.Schedule | RecyclingLogEventOnRecycle.Memory | RecyclingLogEventOnRecycle.IsapiUnhealthy | RecyclingLogEventOnRecycle.OnDemand | RecyclingLogEventOnRecycle.ConfigChange | RecyclingLogEventOnRecycle.PrivateMemory); }
+            set { _setting.SetAttributeValue("logEventOnRecycle", value); }
         }
 
-        public ApplicationPoolPeriodicRestart PeriodicRestart => new ApplicationPoolPeriodicRestart(_s.Sub("periodicRestart"));
+        public ApplicationPoolPeriodicRestart PeriodicRestart => new ApplicationPoolPeriodicRestart(_setting.Sub("periodicRestart"));
     }
 
     public sealed class ApplicationPoolPeriodicRestart
     {
-        private readonly PoolSetting _s;
+        private readonly PoolSetting _setting;
 
-        internal ApplicationPoolPeriodicRestart(PoolSetting setting) { _s = setting; }
+        internal ApplicationPoolPeriodicRestart(PoolSetting setting) { _setting = setting; }
 
         public TimeSpan Time
         {
-            get { return _s.GetTimeSpan("time", TimeSpan.FromHours(29)); }
-            set { _s.SetAttributeValue("time", value); }
+            get { return _setting.GetTimeSpan("time", TimeSpan.FromHours(29)); }
+            set { _setting.SetAttributeValue("time", value); }
         }
 
         public long Requests
         {
-            get { return _s.GetLong("requests", 0); }
-            set { _s.SetAttributeValue("requests", value); }
+            get { return _setting.GetLong("requests", 0); }
+            set { _setting.SetAttributeValue("requests", value); }
         }
 
         public long PrivateMemory
         {
-            get { return _s.GetLong("privateMemory", 0); }
-            set { _s.SetAttributeValue("privateMemory", value); }
+            get { return _setting.GetLong("privateMemory", 0); }
+            set { _setting.SetAttributeValue("privateMemory", value); }
         }
 
         public long Memory
         {
-            get { return _s.GetLong("memory", 0); }
-            set { _s.SetAttributeValue("memory", value); }
+            get { return _setting.GetLong("memory", 0); }
+            set { _setting.SetAttributeValue("memory", value); }
         }
 
-        public ScheduleCollection Schedule => new ScheduleCollection(ConfigurationElement.Child(_s.Element, "schedule"));
+        public ScheduleCollection Schedule => new ScheduleCollection(ConfigurationElement.Child(_setting.Element, "schedule"));
     }
 
     public sealed class ScheduleCollection : ConfigurationElementCollectionBase<Schedule>
@@ -245,33 +245,33 @@ namespace Microsoft.Web.Administration
 
     public sealed class ApplicationPoolFailure
     {
-        private readonly PoolSetting _s;
+        private readonly PoolSetting _setting;
 
-        internal ApplicationPoolFailure(PoolSetting setting) { _s = setting; }
+        internal ApplicationPoolFailure(PoolSetting setting) { _setting = setting; }
 
         public long RapidFailProtectionMaxCrashes
         {
-            get { return _s.GetLong("rapidFailProtectionMaxCrashes", 5); }
-            set { _s.SetAttributeValue("rapidFailProtectionMaxCrashes", value); }
+            get { return _setting.GetLong("rapidFailProtectionMaxCrashes", 5); }
+            set { _setting.SetAttributeValue("rapidFailProtectionMaxCrashes", value); }
         }
 
         public TimeSpan RapidFailProtectionInterval
         {
-            get { return _s.GetTimeSpan("rapidFailProtectionInterval", TimeSpan.FromMinutes(5)); }
-            set { _s.SetAttributeValue("rapidFailProtectionInterval", value); }
+            get { return _setting.GetTimeSpan("rapidFailProtectionInterval", TimeSpan.FromMinutes(5)); }
+            set { _setting.SetAttributeValue("rapidFailProtectionInterval", value); }
         }
     }
 
     public sealed class ApplicationPoolCpu
     {
-        private readonly PoolSetting _s;
+        private readonly PoolSetting _setting;
 
-        internal ApplicationPoolCpu(PoolSetting setting) { _s = setting; }
+        internal ApplicationPoolCpu(PoolSetting setting) { _setting = setting; }
 
         public ProcessorAction Action
         {
-            get { return _s.GetEnum("action", ProcessorAction.NoAction); }
-            set { _s.SetAttributeValue("action", value); }
+            get { return _setting.GetEnum("action", ProcessorAction.NoAction); }
+            set { _setting.SetAttributeValue("action", value); }
         }
     }
 }
