@@ -198,7 +198,7 @@ namespace Epic.Release.Administration
             // returned array, and accountCount receives the number of entries.
             var status = LsaEnumerateAccountRights(policyHandle, sid, out var referencedDomain, out var accountCount);
             var winErrorCode = LsaNtStatusToWinError(status);
-            if (winErrorCode != 0)
+            if (winErrorCode != Service.Win32ErrorCodes.ERROR_SUCCESS)
             {
                 return winErrorCode;
             }
