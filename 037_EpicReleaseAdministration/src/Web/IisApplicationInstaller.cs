@@ -678,8 +678,7 @@ namespace Epic.Release.Administration.Web
 
                 if (File.Exists(webConfPath))
                 {
-                    var webConfigDoc = new WebConfigurationDocument(webConfPath);
-                    return webConfigDoc;
+                    return new WebConfigurationDocument(webConfPath);
                 }
 
                 // The message is suppressed when the content handler promises the file, since its
@@ -1400,8 +1399,8 @@ namespace Epic.Release.Administration.Web
                     else
                     {
                         applicationPool.ProcessModel.IdentityType = ProcessModelIdentityType.SpecificUser;
-                        applicationPool.ProcessModel.UserName = CredentialHelper.PSCredToPlain(ApplicationPoolCredential, out string ppw);
-                        applicationPool.ProcessModel.Password = ppw;
+                        applicationPool.ProcessModel.UserName = CredentialHelper.PSCredToPlain(ApplicationPoolCredential, out string password);
+                        applicationPool.ProcessModel.Password = password;
                     }
                 }
 

@@ -104,8 +104,7 @@ namespace Epic.Release.Administration.Web.Branding.Color
             }
 
             var colorSectionsList = BuildColorSectionsList(ignoreComments);
-            var palette = BuildPalette(colorSectionsList, relativePalettePath);
-            return palette;
+            return BuildPalette(colorSectionsList, relativePalettePath);
         }
 
         /// <summary>
@@ -206,8 +205,8 @@ namespace Epic.Release.Administration.Web.Branding.Color
                         var colorValueCharCount = colorValueStartIndex - colorNameEndIndex - 1;
 
                         colorName = line.Substring(0, colorNameEndIndex).Trim();
-                        var cvs = line.Substring(colorNameEndIndex + 1, colorValueCharCount);
-                        colorValues = GetColorValues(cvs);
+                        var colorValuesText = line.Substring(colorNameEndIndex + 1, colorValueCharCount);
+                        colorValues = GetColorValues(colorValuesText);
                         continue;
                     }
                 }
