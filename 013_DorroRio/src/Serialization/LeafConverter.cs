@@ -327,7 +327,7 @@ namespace DorroRio.Serialization
 		{
 			int size;
 			var rawDecimalBytes = context.ReadBody(LengthOfByteArrayRepresentationOfDecimal, out size);
-			var rawDecimalRepresentation = new int[4];
+			var rawDecimalRepresentation = new int[LengthOfIntArrayRepresentationOfDecimal];
 			Buffer.BlockCopy(rawDecimalBytes, size, rawDecimalRepresentation, 0, LengthOfByteArrayRepresentationOfDecimal);
 			return new decimal(rawDecimalRepresentation);
 		}
