@@ -255,7 +255,7 @@ namespace DorroRio.Serialization
 			// example, "é" has 1 char but is written as length 2 followed by 2 bytes. An empty
 			// string writes only a length of 0.
 			var bytesInString = Encoding.UTF8.GetBytes(value);
-			NumberEncoder.WriteUnsignedVar((System.IO.Stream)context.BodyStream, (long)bytesInString.Length);
+			NumberEncoder.WriteUnsignedVar(context.BodyStream, (long)bytesInString.Length);
 			context.WriteBody(bytesInString);
 		}
 	}
