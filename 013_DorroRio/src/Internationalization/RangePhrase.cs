@@ -39,8 +39,7 @@ namespace DorroRio.Internationalization
             string rangeSeparator = addSpace ? space + CountryInfo.Current.RangeSeparator + space :
                 CountryInfo.Current.RangeSeparator;
 
-            string range = lowerBound + rangeSeparator + upperBound;
-            return range;
+            return lowerBound + rangeSeparator + upperBound;
         }
 
         /// <summary>

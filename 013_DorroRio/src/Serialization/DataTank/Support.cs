@@ -344,8 +344,7 @@ namespace DorroRio.Serialization.DataTank
                                     && possibleMethod.Name[possibleMethod.Name.Length - propertyGetOrSetMethod.Name.Length - 1] == '.')
                                 {
                                     var parentTypeShortName = possibleMethod.Name.Substring(0, possibleMethod.Name.Length - propertyGetOrSetMethod.Name.Length - 1);
-                                    var validResult = parentTypeShortName + "." + property.Name;
-                                    return validResult;
+                                    return parentTypeShortName + "." + property.Name;
                                 }
                             }
                         }
