@@ -32,8 +32,7 @@ namespace DorroRio.Printing.Deployment
             var exePath = path.ToString().Replace("\"", "");
             var rootPath = Path.GetDirectoryName(Path.GetFullPath(exePath));
             OnVerbose("Searching for maintenance mode file in " + rootPath + ".");
-            var filePath = Path.Combine(rootPath, MaintenanceModeFilename);
-            return filePath;
+            return Path.Combine(rootPath, MaintenanceModeFilename);
         }
 
         /// <summary>
