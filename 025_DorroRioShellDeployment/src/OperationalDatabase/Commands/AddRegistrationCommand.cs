@@ -87,9 +87,7 @@ namespace DorroRio.Shell.Deployment.OperationalDatabase.Commands
             // Input must be a package file. Parse it, directing its messages to this CmdLet.
             IPackageParser parser = new PackageParserFactory().CreatePackageParser(this.Path);
             new CmdletObserver(this, parser as IAutomationObservable);
-            IPackageInfoCore config = parser.PackageInfo.Core;
-
-            return config;
+            return parser.PackageInfo.Core;
         }
 
         /// <summary>
