@@ -339,9 +339,8 @@ namespace DorroRio.Internationalization {
                             var shortcutMap = new Dictionary<string, string>();
                             // The map is built from this instance's shortcuts and cached on this
                             // instance.
-                            var currentLocaleInfo = this;
-                            if (currentLocaleInfo._localeShortcutToTimeEnum != null) {
-                                foreach (var shortcut in currentLocaleInfo._localeShortcutToTimeEnum) {
+                            if (_localeShortcutToTimeEnum != null) {
+                                foreach (var shortcut in _localeShortcutToTimeEnum) {
                                     string shortcutToken;
                                     if (!TimeInfo.TryGetNormalizedToken(shortcut.Value, out shortcutToken)) {
                                         // Throwing here leaves _timeShortcutMap null, so the next
@@ -416,9 +415,8 @@ namespace DorroRio.Internationalization {
                         if (_dateShortcutMap == null) {
                             var shortcutMap = new Dictionary<string, string>();
                             // Built from this instance's shortcuts and cached on this instance.
-                            var currentLocaleInfo = this;
-                            if (currentLocaleInfo._localeShortcutToDateEnum != null) {
-                                foreach (var shortcut in currentLocaleInfo._localeShortcutToDateEnum) {
+                            if (_localeShortcutToDateEnum != null) {
+                                foreach (var shortcut in _localeShortcutToDateEnum) {
                                     string shortcutToken;
                                     if (!DateInfo.TryGetNormalizedToken(shortcut.Value, out shortcutToken)) {
                                         // Throwing leaves _dateShortcutMap null, so the next read
