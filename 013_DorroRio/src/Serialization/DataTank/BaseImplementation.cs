@@ -1131,7 +1131,7 @@ namespace DorroRio.Serialization.DataTank
                             {
                                 var originalType = object1.GetType();
                                 // This takes the type of the old item from the snapshot.
-                                var previousCopiedValueType = (object2 as object)!.GetType();
+                                var previousCopiedValueType = object2!.GetType();
                                 if (!ValueComparerUtils.IsTypeSafeToCopyByValue(originalType) ||
                                     !ValueComparerUtils.IsTypeSafeToCopyByValue(previousCopiedValueType))
                                 {
