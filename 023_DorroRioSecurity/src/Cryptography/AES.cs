@@ -192,9 +192,9 @@ namespace DorroRio.Security.Cryptography
 
 				using (var msDecrypt = new MemoryStream())
 				{
-					using (var encryptionStream = new CryptoStream(msDecrypt, decryptor, CryptoStreamMode.Write))
+					using (var decryptionStream = new CryptoStream(msDecrypt, decryptor, CryptoStreamMode.Write))
 					{
-						encryptionStream.Write(cipherText, 0, cipherText.Length);
+						decryptionStream.Write(cipherText, 0, cipherText.Length);
 					}
 					result = msDecrypt.ToArray();
 				}
