@@ -79,9 +79,9 @@ namespace DorroRio.Security.Cryptography
 
 			using (MemoryStream msDecrypt = new MemoryStream())
 			{
-				using (CryptoStream encryptionStream = new CryptoStream(msDecrypt, decryptor, CryptoStreamMode.Write))
+				using (CryptoStream decryptionStream = new CryptoStream(msDecrypt, decryptor, CryptoStreamMode.Write))
 				{
-					encryptionStream.Write(cipherText, 0, cipherText.Length);
+					decryptionStream.Write(cipherText, 0, cipherText.Length);
 				}
 				result = msDecrypt.ToArray();
 			}
