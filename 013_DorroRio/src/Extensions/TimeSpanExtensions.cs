@@ -23,7 +23,7 @@ namespace DorroRio.Extensions
             long ticks = value.Ticks;
             // 10,000,000 ticks make one second. With negative spans the remainder is negative, so
             // the result truncates toward zero, e.g. -1.5 s becomes -1 s.
-            return new TimeSpan(ticks - (ticks % 10000000)); // 10,000,000 on single line so you can count them
+            return new TimeSpan(ticks - (ticks % TimeSpan.TicksPerSecond));
         }
 
         /// <summary>
@@ -35,7 +35,7 @@ namespace DorroRio.Extensions
         {
             long ticks = value.Ticks;
             // 600,000,000 ticks make one minute, e.g. 2 min 30 s becomes 2 min.
-            return new TimeSpan(ticks - (ticks % 600000000)); // By multiplying by minutes, we count how many zeros: seconds, ms, ms (after .)
+            return new TimeSpan(ticks - (ticks % TimeSpan.TicksPerMinute));
         }
     }
 }
