@@ -288,10 +288,10 @@ namespace DorroRio.Serialization
 
             // do not consume the header or anything else of the stream as it is already setup
             // the only important bit is to record the stream origin (if its not at 0)
-            var x = stream.Position;
+            var position = stream.Position;
             ArraySegment<byte> segment;
             _streamOrigin = stream.TryGetBuffer(out segment) ? segment.Offset : 0;
-            stream.Position = x;
+            stream.Position = position;
 
             // Clear resets the header cursor and all queues before the new header is read; the
             // header array itself is kept for reuse.
