@@ -389,10 +389,10 @@ else{
                             byte[] key = new byte[KeyBytes];
                             Array.Copy(bytes, key, KeyBytes);
 
-                            byte[] v = new byte[IVBytes];
-                            Array.Copy(bytes, KeyBytes, v, 0, IVBytes);
+                            byte[] iv = new byte[IVBytes];
+                            Array.Copy(bytes, KeyBytes, iv, 0, IVBytes);
 
-                            return new EncryptionData(key, v);
+                            return new EncryptionData(key, iv);
                         }
                     }
                 }

@@ -301,10 +301,10 @@ namespace DorroRio.Printing.Deployment.Configuration.PdfReactor
                 var expectedPort = 9423;
 
                 // as the PDFReactor major version increases, add to the expected port
-                var s = pdfReactorMajorVersion - 9;
+                var portOffset = pdfReactorMajorVersion - 9;
 
                 // Major 10 gives 9423 + 1 = 9424, and major 12 gives 9423 + 3 = 9426.
-                return (expectedPort + s).ToString();
+                return (expectedPort + portOffset).ToString();
             }
 
             return "";
