@@ -27,7 +27,7 @@ namespace DorroRio.Shell.Deployment
 
         /// <summary>Initializes a deployment package for HyperspaceWeb</summary>
         public HyperspaceWebPackage()
-            : base(127.ToString())
+            : base(ApplicationIdentifiers.HSWeb.ToString())
         {
             _iisPathOperations = new IisPathOperations();
         }
