@@ -41,11 +41,11 @@ namespace DorroRio.Serialization
             _dil.Emit(OpCodes.Starg_S, (byte)2);
 
             // If this is a serialization info that we failed to deserialize then just hydrate the object from the context
-            var hydrateJB = _dil.DefineLabel();
+            var serializationInfoWasNotNull = _dil.DefineLabel();
             LoadArgument(_dil, 2);
             _dil.Emit(OpCodes.Ldnull);
             _dil.Emit(OpCodes.Ceq);
-            _dil.Emit(OpCodes.Brfalse_S, hydrateJB);
+            _dil.Emit(OpCodes.Brfalse_S, serializationInfoWasNotNull);
 
             // hydrate the object from the context here
             LoadArgument(_dil, 3);
@@ -54,7 +54,7 @@ namespace DorroRio.Serialization
             // A null info returns the object already held under the id in argument 1, without any
             // hydration.
             _dil.Emit(OpCodes.Ret);
-            _dil.MarkLabel(hydrateJB);
+            _dil.MarkLabel(serializationInfoWasNotNull);
 
             // if we are deserializing the type we need then just do a normal hydrate
             LoadArgument(_dil, 2);
