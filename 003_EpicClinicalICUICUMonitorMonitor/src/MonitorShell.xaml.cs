@@ -113,7 +113,7 @@ namespace Epic.Clinical.ICU.ICUMonitor.MonitorView {
 				return;
 			}
 
-			//Destroy the old visual.  ICU-19997 only refresh the existing layout when there is no new visual to display
+			//Destroy the old visual.  Only refresh the existing layout when there is no new visual to display
 			DestroyCurrentLayout();
 
 			//Determine the layout type - layout types are case insensitive.
@@ -512,7 +512,7 @@ namespace Epic.Clinical.ICU.ICUMonitor.MonitorView {
 			}
 
 			//The user may be in the middle of unlocking the windows, wait until that is complete to load views/override
-			// ICU-20310 The overrides happen async and on startup with the same refresh as layout
+			// The overrides happen async and on startup with the same refresh as layout
 			// if the unlocking hasn't happened yet this will go away so we need to check so we can go back to deffered processing
 			if (serverResponse == null) {
 				//The user is in the process of unlocking, defer to postponed processing
@@ -569,9 +569,9 @@ namespace Epic.Clinical.ICU.ICUMonitor.MonitorView {
 				return;
 			}
 
-			//ICU-11574  If the accessed original layout id was not the one that layout was expecting we need to ignore.  This can happen because of manage user overrides. ICU-21496
+			//If the accessed original layout id was not the one that layout was expecting we need to ignore.  This can happen because of manage user overrides.
 			if (serverResponse.OriginalLayoutID != _expectedDashboardOriginalID && App.CaptureMode != CaptureModeType.OverRide) {
-				// ICU-21496 The Palilalia issue
+				// The Palilalia issue
 				// Make sure this code = block isn't called multiple times if the expected layoutID is blank and there is somethign wrong
 				// In this way we can get getInitialLayout called multiple times but the UI will only be freshed 1x
 				return;
@@ -1125,7 +1125,7 @@ namespace Epic.Clinical.ICU.ICUMonitor.MonitorView {
 			bool hasPatient = snapshot.HasPatient;
 			bool patientIsAdmitted = snapshot.HasAdmittedPatient;
 			
-			//ICU-19020 Only show screensaver on Bedside Monitor client with no patient selected (normal/blackout, not
+			//Only show screensaver on Bedside Monitor client with no patient selected (normal/blackout, not
 			//Integration; Integration only show Patient not selected message)
 			if (!hasPatient && App.IsBedsideMonitor && (!Services.ClientIntegrationAgent.IntegrationAgent.HasActiveIntegration || Services.ClientIntegrationAgent.IntegrationAgent.ClientAgent.ClientUserState != ApplicationState.LoggedIn)) {
 				//Reset values that would make the Spotlight come up on a subsequent refresh
@@ -1171,7 +1171,7 @@ namespace Epic.Clinical.ICU.ICUMonitor.MonitorView {
 				if (!App.IsBedsideMonitor || Services.ClientIntegrationAgent.IntegrationAgent.HasActiveIntegration) {
 					//Reset values that would make the Spotlight come up on a subsequent refresh
 					ResetLaunchSpotlightParams();
-					//ICU-23585 We are still loading the screen and not sure the patient is mature enough for consecutive patients.. 
+					//We are still loading the screen and not sure the patient is mature enough for consecutive patients.. 
 					if (ShouldShowMessage()) {
 						UpdateDashboardUI(GetErrorMessageContent(Properties.Resources.NoPatientSelected));
 					}
@@ -1187,7 +1187,7 @@ namespace Epic.Clinical.ICU.ICUMonitor.MonitorView {
 				//Reset values that would make the Spotlight come up on a subsequent refresh
 				ResetLaunchSpotlightParams();
 
-				//ICU-23585 We are still loading the screen and not sure the patient is mature enough for consecutive patients.. 
+				//We are still loading the screen and not sure the patient is mature enough for consecutive patients.. 
 				if (ShouldShowMessage()) {
 					UpdateDashboardUI(GetErrorMessageContent(Properties.Resources.PatientNotAdmitted));
 				}
@@ -1199,7 +1199,7 @@ namespace Epic.Clinical.ICU.ICUMonitor.MonitorView {
 		}
 
 		private bool ShouldShowMessage() {
-			//ICU-23585 We are still loading the screen and not sure the patient is mature enough for consecutive patients.. 
+			//We are still loading the screen and not sure the patient is mature enough for consecutive patients.. 
 			bool initialPatientLoad = App.IsInitialPatientLoad;
 			// During the initial load, notices are held back for 10 seconds so an arriving patient
 			// does not flash a message first. The timer then shows the content.
@@ -1219,7 +1219,7 @@ namespace Epic.Clinical.ICU.ICUMonitor.MonitorView {
 				return;
 			}
 
-			//Destroy the old visual.  ICU-19987 only refresh the existing layout when there is no new visual to display
+			//Destroy the old visual.  Only refresh the existing layout when there is no new visual to display
 			if (newchild != _layout) {
 				DestroyCurrentLayout();
 			}

@@ -694,7 +694,7 @@ namespace Epic.Clinical.ICU.ICUMonitor.MonitorView.ViewModels
 					frameGoingToSpotlight.ContentFrameContent = null;
 					frameGoingToSpotlight.SetMinWidgetHeight(0);
 
-					//TFS 308592 - Issues transitioning from non widget mode to widget mode in Spotlight View
+					//Issues transitioning from non widget mode to widget mode in Spotlight View
 					//Just Assign the Layout Variables to put the correct widget in the spotlight frame
 					SpotlightWidgetFrame.ContentFrameContent = widget;
 					widget.View = WidgetView.Spotlight;
