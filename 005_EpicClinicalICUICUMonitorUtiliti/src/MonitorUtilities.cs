@@ -842,7 +842,7 @@ namespace Epic.Clinical.ICU.ICUMonitor.Utilities
 		#region Double Utilities
 
 		/// <summary>
-		/// In DE2410, a test white box test for GetUnitExchangeRate hit a rounding error situation where to=0.612437831147529005 and from=1.6325
+		/// A white box test for GetUnitExchangeRate hit a rounding error situation where to=0.612437831147529005 and from=1.6325
 		/// and there was no alpha to return the values as 0.99999999999999989 and 1.0000000000000009, respectively, causing a -15.6531539011969331 
 		/// unit conversion.  This calculates the "near" values needed, but a more robust way of solving this issue was also added... these methods
 		/// are being kept in case they are needed in the future... a double longer than ~15-16 digits could be fully evaluated, something these
@@ -856,7 +856,7 @@ namespace Epic.Clinical.ICU.ICUMonitor.Utilities
 		}
 
 		/// <summary>
-		/// In DE2410, a test white box test for GetUnitExchangeRate hit a rounding error situation where to=0.612437831147529005 and from=1.6325
+		/// A white box test for GetUnitExchangeRate hit a rounding error situation where to=0.612437831147529005 and from=1.6325
 		/// and there was no alpha to return the values as 0.99999999999999989 and 1.0000000000000009, respectively, causing a -15.6531539011969331 
 		/// unit conversion.  This calculates the "near" values needed, but a more robust way of solving this issue was also added... these methods
 		/// are being kept in case they are needed in the future... a double longer than ~15-16 digits could be fully evaluated, something these
@@ -1273,7 +1273,7 @@ namespace Epic.Clinical.ICU.ICUMonitor.Utilities
 		{
 			// All of the tree walks clamp their depth to MaxRecursiveCalls, which bounds the
 			// recursion depth at 500.
-			if (MaxDepth > MaxRecursiveCalls) MaxDepth = MaxRecursiveCalls; //Hack for DE34375 to prevent climbing the entire visual tree infinitely up to root element in monitor testharness
+			if (MaxDepth > MaxRecursiveCalls) MaxDepth = MaxRecursiveCalls; //Hack to prevent climbing the entire visual tree infinitely up to root element in monitor testharness
 
 			//Recursive caller has reached the bottom of the element tree, and is searching in vain for the upper parent
 			if (MaxDepth <= 0 || CurElement == null) return null;
@@ -1293,8 +1293,8 @@ namespace Epic.Clinical.ICU.ICUMonitor.Utilities
 		/// <returns></returns>
 		public static FrameworkElement FindLogicalAncestor(FrameworkElement CurElement, Type ParentType, int MaxDepth)
 		{
-			//Hack for DE34375 to prevent climbing the entire visual tree infinitely up to root element in monitor testharness
-			if (MaxDepth > MaxRecursiveCalls) MaxDepth = MaxRecursiveCalls; //Hack for DE34375 to prevent climbing the entire visual tree infinitely up to root element in monitor testharness
+			//Hack to prevent climbing the entire visual tree infinitely up to root element in monitor testharness
+			if (MaxDepth > MaxRecursiveCalls) MaxDepth = MaxRecursiveCalls; //Hack to prevent climbing the entire visual tree infinitely up to root element in monitor testharness
 
 			//Recursive caller has reached the bottom of the element tree, and is searching in vain for the upper parent
 			if (MaxDepth <= 0 || CurElement == null) return null;
@@ -1318,8 +1318,8 @@ namespace Epic.Clinical.ICU.ICUMonitor.Utilities
 		/// <returns></returns>
 		public static DependencyObject FindAnyAncestor(FrameworkElement CurElement, Type ParentType, int MaxDepth)
 		{
-			//Hack for DE34375 to prevent climbing the entire visual tree infinitely up to root element in monitor testharness
-			if (MaxDepth > MaxRecursiveCalls) MaxDepth = MaxRecursiveCalls; //Hack for DE34375 to prevent climbing the entire visual tree infinitely up to root element in monitor testharness
+			//Hack to prevent climbing the entire visual tree infinitely up to root element in monitor testharness
+			if (MaxDepth > MaxRecursiveCalls) MaxDepth = MaxRecursiveCalls; //Hack to prevent climbing the entire visual tree infinitely up to root element in monitor testharness
 
 			//Search the visual tree first
 			DependencyObject Parent = FindAncestor(CurElement, ParentType, MaxDepth);
@@ -1343,8 +1343,8 @@ namespace Epic.Clinical.ICU.ICUMonitor.Utilities
 		/// <returns></returns>
 		public static DependencyObject FindVisualTreeRoot(DependencyObject CurElement, int MaxDepth)
 		{
-			//Hack for DE34375 to prevent climbing the entire visual tree infinitely up to root element in monitor testharness
-			if (MaxDepth > MaxRecursiveCalls) MaxDepth = MaxRecursiveCalls; //Hack for DE34375 to prevent climbing the entire visual tree infinitely up to root element in monitor testharness
+			//Hack to prevent climbing the entire visual tree infinitely up to root element in monitor testharness
+			if (MaxDepth > MaxRecursiveCalls) MaxDepth = MaxRecursiveCalls; //Hack to prevent climbing the entire visual tree infinitely up to root element in monitor testharness
 
 			//Recursive caller has reached the bottom of the element tree, and is searching in vain for the upper parent
 			if (MaxDepth <= 0 || CurElement == null) return null;
