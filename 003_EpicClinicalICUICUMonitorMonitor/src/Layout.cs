@@ -481,11 +481,11 @@ namespace Epic.Clinical.ICU.ICUMonitor.MonitorView
                 // not show during the fade.
                 if (showSafe)
                 {
-                    ((ContextManager<LayoutViewContext, MonitorShell>)_contextManager).AddContext(LayoutViewContext.FadingIn);
+                    _contextManager.AddContext(LayoutViewContext.FadingIn);
                 }
                 else
                 {
-                    ((ContextManager<LayoutViewContext, MonitorShell>)_contextManager).RemoveContext(LayoutViewContext.FadingIn);
+                    _contextManager.RemoveContext(LayoutViewContext.FadingIn);
                 }
             }
         }

@@ -658,7 +658,7 @@ namespace Epic.Clinical.ICU.ICUMonitor.MonitorView
         {
             // arrange about monitor at the bottom
             AboutEpicMonitorButton.Arrange(new Rect(0, Math.Max(0, availableSize.Height - AboutEpicMonitorButton.DesiredSize.Height), availableSize.Width, AboutEpicMonitorButton.DesiredSize.Height));
-            ((UIElement)LayoutSidebar).Arrange(new Rect(0, 0, availableSize.Width, Math.Max(0, availableSize.Height - AboutEpicMonitorButton.DesiredSize.Height)));
+            LayoutSidebar.Arrange(new Rect(0, 0, availableSize.Width, Math.Max(0, availableSize.Height - AboutEpicMonitorButton.DesiredSize.Height)));
             return availableSize;
         }
 
@@ -670,7 +670,7 @@ namespace Epic.Clinical.ICU.ICUMonitor.MonitorView
             // The sidebar is measured with only the height left under the button. For example, 600
             // available and button 40 gives 560.
             aSize.Height = Math.Max(0, aSize.Height - AboutEpicMonitorButton.DesiredSize.Height);
-            ((UIElement)LayoutSidebar).Measure(new Size(aSize.Width, aSize.Height));
+            LayoutSidebar.Measure(new Size(aSize.Width, aSize.Height));
             return aSize;
         }
 
