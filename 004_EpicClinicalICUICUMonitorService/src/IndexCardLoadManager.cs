@@ -121,7 +121,7 @@ namespace Epic.Clinical.ICU.ICUMonitor.Services {
             // Cancelled requests call neither handler, but they are still removed from the active
             // list below.
             if(!response.Cancelled) {
-                IndexCardLoadResponseArgs dataResponse = response.Result as IndexCardLoadResponseArgs;
+                IndexCardLoadResponseArgs dataResponse = response.Result;
                 if(dataResponse == null) {
                     if(response.Error != null) {
                         // This throw happens before the removal below, so the request stays active

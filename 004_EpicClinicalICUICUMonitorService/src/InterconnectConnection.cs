@@ -54,7 +54,7 @@ namespace Epic.Clinical.ICU.ICUMonitor.Services
 				if (changedEventHandler == null)
 					return;
 				// Handlers receive a null sender.
-				changedEventHandler((object)null, new PropertyChangedEventArgs("Status"));
+				changedEventHandler(null, new PropertyChangedEventArgs("Status"));
 			}
 		}
 
