@@ -180,11 +180,11 @@ namespace Epic.Clinical.ICU.ICUMonitor.Services.MPDM
             }
 
             //Original services copy
-            Dictionary<string, Dictionary<string, List<string>>> orgCopy1 = _manager._commandLibrary;
+            Dictionary<string, Dictionary<string, List<string>>> managerServices = _manager._commandLibrary;
 
-            foreach (string commandSetKey in orgCopy1.Keys)
+            foreach (string commandSetKey in managerServices.Keys)
             {
-                Dictionary<string, List<string>> commandSetValue = orgCopy1[commandSetKey];
+                Dictionary<string, List<string>> commandSetValue = managerServices[commandSetKey];
                 Dictionary<string, List<string>> newCommandSetKey = new Dictionary<string, List<string>>();
                 foreach (string serviceKey in commandSetValue.Keys)
                 {
@@ -198,11 +198,11 @@ namespace Epic.Clinical.ICU.ICUMonitor.Services.MPDM
             }
 
             //Original storage key copy
-            Dictionary<string, Dictionary<string, StringBuilder>> orgStorageKeyCopy1 = _manager._serviceKeyToStorageKeyLibrary;
+            Dictionary<string, Dictionary<string, StringBuilder>> managerStorageKeys = _manager._serviceKeyToStorageKeyLibrary;
 
-            foreach (string commandSetKey in orgStorageKeyCopy1.Keys)
+            foreach (string commandSetKey in managerStorageKeys.Keys)
             {
-                Dictionary<string, StringBuilder> commandSetValue = orgStorageKeyCopy1[commandSetKey];
+                Dictionary<string, StringBuilder> commandSetValue = managerStorageKeys[commandSetKey];
                 Dictionary<string, StringBuilder> newCommandSetKey = new Dictionary<string, StringBuilder>();
                 foreach (string serviceKey in commandSetValue.Keys)
                 {
