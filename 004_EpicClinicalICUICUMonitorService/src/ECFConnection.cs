@@ -202,20 +202,20 @@ namespace Epic.Clinical.ICU.ICUMonitor.Services
                     {
                         // If the specified location is not a protected location (Program Files), display warning and ignore custom location
                         appConnectionFromCustomLocation = true;
-                        string _message = "Ignoring provided custom location of \"" + customAppConnectionLocation + "\" for AppConnection.config because it is not a protected location (Program Files)";
-                        MessageLogging.Log(_message, TraceEventType.Warning);
-                        HealthCheck.Utilities.Instance.AddDetailToModuleResult(HealthCheck.Modules.EpicWorkstation, _message, HealthCheck.MessageType.Warning, HealthCheck.ErrorCode.EpicWorkstationCustomAppConnectionFileLocationInvalid);
+                        string message = "Ignoring provided custom location of \"" + customAppConnectionLocation + "\" for AppConnection.config because it is not a protected location (Program Files)";
+                        MessageLogging.Log(message, TraceEventType.Warning);
+                        HealthCheck.Utilities.Instance.AddDetailToModuleResult(HealthCheck.Modules.EpicWorkstation, message, HealthCheck.MessageType.Warning, HealthCheck.ErrorCode.EpicWorkstationCustomAppConnectionFileLocationInvalid);
                     }
                 }
 
                 if (!appConnectionFileFound)
                 {
                     // Check the application install location, based on current version
-                    var _appLauncherLocation = GetAppLauncherLocation();
-                    MessageLogging.Log("Searching for AppConnection.config in " + _appLauncherLocation, TraceEventType.Information);
-                    if (HasAppConnectionFile(_appLauncherLocation))
+                    var appLauncherLocation = GetAppLauncherLocation();
+                    MessageLogging.Log("Searching for AppConnection.config in " + appLauncherLocation, TraceEventType.Information);
+                    if (HasAppConnectionFile(appLauncherLocation))
                     {
-                        appConnectionLocationToUse = _appLauncherLocation;
+                        appConnectionLocationToUse = appLauncherLocation;
                         appConnectionFileFound = true;
                     }
                 }
@@ -243,25 +243,25 @@ namespace Epic.Clinical.ICU.ICUMonitor.Services
                         appConnectionFileCheckResult = HealthCheck.ValidationStatus.Valid;
                     }
 
-                    var _message = "Found AppConnection.config in " + appConnectionLocationToUse;
-                    MessageLogging.Log(_message, TraceEventType.Verbose);
-                    HealthCheck.Utilities.Instance.AddDetailToModuleResult(HealthCheck.Modules.EpicWorkstation, _message, HealthCheck.MessageType.Information, HealthCheck.ErrorCode.None);
+                    var message = "Found AppConnection.config in " + appConnectionLocationToUse;
+                    MessageLogging.Log(message, TraceEventType.Verbose);
+                    HealthCheck.Utilities.Instance.AddDetailToModuleResult(HealthCheck.Modules.EpicWorkstation, message, HealthCheck.MessageType.Information, HealthCheck.ErrorCode.None);
                     EnvironmentConfiguration.Load(Path.Combine(appConnectionLocationToUse, EPIC_MONITOR_APP_CONNECTION_FILE_NAME));
                 }
                 else
                 {
                     appConnectionFileCheckResult = HealthCheck.ValidationStatus.Invalid;
-                    var _message = "Could not find AppConnection.config";
-                    MessageLogging.Log(_message, TraceEventType.Error);
-                    HealthCheck.Utilities.Instance.AddDetailToModuleResult(HealthCheck.Modules.EpicWorkstation, _message, HealthCheck.MessageType.Error, HealthCheck.ErrorCode.EpicWorkstationConnectionFileNotFound);
+                    var message = "Could not find AppConnection.config";
+                    MessageLogging.Log(message, TraceEventType.Error);
+                    HealthCheck.Utilities.Instance.AddDetailToModuleResult(HealthCheck.Modules.EpicWorkstation, message, HealthCheck.MessageType.Error, HealthCheck.ErrorCode.EpicWorkstationConnectionFileNotFound);
                 }
             }
             catch (Exception e)
             {
                 appConnectionFileCheckResult = HealthCheck.ValidationStatus.Invalid;
-                var _message = "Error finding or loading AppConnection.config file: " + e.Message;
-                MessageLogging.Log(_message, TraceEventType.Error);
-                HealthCheck.Utilities.Instance.AddDetailToModuleResult(HealthCheck.Modules.EpicWorkstation, _message, HealthCheck.MessageType.Error, HealthCheck.ErrorCode.EpicWorkstationConnectionFileLoadError);
+                var message = "Error finding or loading AppConnection.config file: " + e.Message;
+                MessageLogging.Log(message, TraceEventType.Error);
+                HealthCheck.Utilities.Instance.AddDetailToModuleResult(HealthCheck.Modules.EpicWorkstation, message, HealthCheck.MessageType.Error, HealthCheck.ErrorCode.EpicWorkstationConnectionFileLoadError);
             }
             return appConnectionFileCheckResult;
         }
@@ -304,23 +304,23 @@ namespace Epic.Clinical.ICU.ICUMonitor.Services
         {
             try
             {
-                string _rootInstallLocationFromRegistry = new InstallLocationLookup().GetInstallLocationForVersionlessFromRegistry();
-                if (string.IsNullOrEmpty(_rootInstallLocationFromRegistry))
+                string rootInstallLocationFromRegistry = new InstallLocationLookup().GetInstallLocationForVersionlessFromRegistry();
+                if (string.IsNullOrEmpty(rootInstallLocationFromRegistry))
                 {
-                    var _message = "Unable to find location of Epic Monitor launcher, can't check there for AppConnection.config";
-                    MessageLogging.Log(_message, TraceEventType.Warning);
-                    HealthCheck.Utilities.Instance.AddDetailToModuleResult(HealthCheck.Modules.EpicWorkstation, _message, HealthCheck.MessageType.Warning, HealthCheck.ErrorCode.EpicWorkstationEnvironmentConnectionInfoNotFound);
+                    var message = "Unable to find location of Epic Monitor launcher, can't check there for AppConnection.config";
+                    MessageLogging.Log(message, TraceEventType.Warning);
+                    HealthCheck.Utilities.Instance.AddDetailToModuleResult(HealthCheck.Modules.EpicWorkstation, message, HealthCheck.MessageType.Warning, HealthCheck.ErrorCode.EpicWorkstationEnvironmentConnectionInfoNotFound);
                     // An empty path makes the next existence check fail, so the search falls
                     // through to the base directory.
                     return string.Empty;
                 }
-                return Path.Combine(_rootInstallLocationFromRegistry, EPIC_MONITOR_PRODUCT_SUBDIRECTORY);
+                return Path.Combine(rootInstallLocationFromRegistry, EPIC_MONITOR_PRODUCT_SUBDIRECTORY);
             }
             catch (Exception e)
             {
-                var _message = "Unable to find location of Epic Monitor launcher, can't check there for AppConnection.config: " + e.Message;
-                MessageLogging.Log(_message, TraceEventType.Warning);
-                HealthCheck.Utilities.Instance.AddDetailToModuleResult(HealthCheck.Modules.EpicWorkstation, _message, HealthCheck.MessageType.Warning, HealthCheck.ErrorCode.EpicWorkstationEnvironmentConnectionInfoNotFound);
+                var message = "Unable to find location of Epic Monitor launcher, can't check there for AppConnection.config: " + e.Message;
+                MessageLogging.Log(message, TraceEventType.Warning);
+                HealthCheck.Utilities.Instance.AddDetailToModuleResult(HealthCheck.Modules.EpicWorkstation, message, HealthCheck.MessageType.Warning, HealthCheck.ErrorCode.EpicWorkstationEnvironmentConnectionInfoNotFound);
                 return string.Empty;
             }
         }
@@ -560,15 +560,15 @@ namespace Epic.Clinical.ICU.ICUMonitor.Services
         /// <returns>A string that contains the response for the RPC executed.</returns>
         public static string ExecuteBulkRPC(string command, params string[] arguments)
         {
-            Connection _conn = null;
-            string _result = string.Empty;
+            Connection conn = null;
+            string result = string.Empty;
             
             int i = 0;
-            bool _failed = true;
+            bool failed = true;
             
             // At most 2 tries 500 ms apart; with a retry count of 0 the loop never runs, and the
             // outage handler then runs and "" is returned.
-            while (_failed && i < NumberOfConnectionAttempts(MAXIMUM_CONNECTION_ATTEMPTS, 0))
+            while (failed && i < NumberOfConnectionAttempts(MAXIMUM_CONNECTION_ATTEMPTS, 0))
             {
                 try
                 {
@@ -578,29 +578,29 @@ namespace Epic.Clinical.ICU.ICUMonitor.Services
                     try
                     {
                         // obtain connection
-                        _conn = GetConnection(string.Empty);
+                        conn = GetConnection(string.Empty);
                        
-                        if (_conn == null)
+                        if (conn == null)
                         {
                             // A null connection means GetConnection already handled the outage, so
                             // no retry happens and "" is returned.
                             return string.Empty;
                         }
 
-                        FieldList _bulkRPCParamValues = new FieldList();
+                        FieldList bulkRPCParamValues = new FieldList();
                         foreach (string arg in arguments)
                         {
-                            _bulkRPCParamValues.Add(arg);
+                            bulkRPCParamValues.Add(arg);
                         }
 
                         var callTimer = Stopwatch.StartNew();
 
-                        _conn.BulkRpc(command, out _result, _bulkRPCParamValues);
+                        conn.BulkRpc(command, out result, bulkRPCParamValues);
 
                         callTimer.Stop();
                         MessageLogging.Log(string.Concat(command, " client=", callTimer.Elapsed.ToString("s\\.fff"), "s"), TraceEventType.Verbose, LogEntryType.Tracing, "RPC");
 
-                        _failed = false;
+                        failed = false;
                     }
                     finally
                     {
@@ -610,35 +610,35 @@ namespace Epic.Clinical.ICU.ICUMonitor.Services
                 catch (EcfConnectionException e)
                 {
                     // connection was bad, lets try again.
-                    _failed = true;
+                    failed = true;
                     MessageLogging.Log("ECFConnection: BulkRPC connection interrupted, attempting to reconnect : " + e?.Message, e.StackTrace, TraceEventType.Error);
                 }
                 catch (ServerPauseException)
                 {
                     // A pause ends the retries without throwing, and the caller gets an empty
                     // result.
-                    _failed = false;
+                    failed = false;
                     EnvironmentNotResponding();
                 }
                 catch (Exception e)
                 {
                     // this will only capture EpicFaultExceptions
-                    _failed = false;
+                    failed = false;
                     // Any other failure is wrapped and thrown at once, with no retry.
                     throw new ServiceLayerException(Properties.Resources.ServicesECFExecute, e);
                 }
                 i++;
-                if (_failed)
+                if (failed)
                 {
                     System.Threading.Thread.Sleep(TIME_BETWEEN_CONNECTION_ATTEMPTS);
                 }
             }
             // Reached when every try failed on connection errors; the caller then gets "".
-            if (_failed)
+            if (failed)
             {
                 EnvironmentNotResponding();
             }
-            return _result;
+            return result;
         }
 
         /// <summary>

@@ -28,13 +28,13 @@ namespace Epic.Clinical.ICU.ICUMonitor.Services
         {
             // The snapshot is read once, so the audit uses one consistent patient even if the
             // active patient changes during the call.
-            ActivePatientSnapshot _activePatientSnapShot = ActivePatientManager.Instance.GetSnapshot();
-            List<AuditedPatient> _patientList = new List<AuditedPatient>();
+            ActivePatientSnapshot activePatientSnapShot = ActivePatientManager.Instance.GetSnapshot();
+            List<AuditedPatient> patientList = new List<AuditedPatient>();
             // Always exactly one patient, so Audit never skips for an empty list, even when the
             // snapshot has no patient. The mnemonic list is empty.
-            _patientList.Add(new AuditedPatient(_activePatientSnapShot.ActivePatient));
+            patientList.Add(new AuditedPatient(activePatientSnapShot.ActivePatient));
 
-            AuditTrail.Audit(module, _patientList, new List<AuditEventMnemonic>());
+            AuditTrail.Audit(module, patientList, new List<AuditEventMnemonic>());
         }
     }
 }
