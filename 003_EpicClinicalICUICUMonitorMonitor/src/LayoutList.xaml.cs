@@ -654,7 +654,7 @@ namespace Epic.Clinical.ICU.ICUMonitor.MonitorView
             AboutMonitorPopup.Open();
         }
 
-        private Size CustomSizingPanel_ArrangeMe(Size availableSize, CustomSizingPanel arg2)
+        private Size CustomSizingPanel_ArrangeMe(Size availableSize, CustomSizingPanel panel)
         {
             // arrange about monitor at the bottom
             AboutEpicMonitorButton.Arrange(new Rect(0, Math.Max(0, availableSize.Height - AboutEpicMonitorButton.DesiredSize.Height), availableSize.Width, AboutEpicMonitorButton.DesiredSize.Height));
@@ -662,7 +662,7 @@ namespace Epic.Clinical.ICU.ICUMonitor.MonitorView
             return availableSize;
         }
 
-        private Size CustomSizingPanel_MeasureMe(Size constraint, CustomSizingPanel arg2)
+        private Size CustomSizingPanel_MeasureMe(Size constraint, CustomSizingPanel panel)
         {
             // The size is capped first, so subtracting the button height never works on infinity.
             Size aSize = MonitorUtilities.CapInfiniteSize(constraint);
