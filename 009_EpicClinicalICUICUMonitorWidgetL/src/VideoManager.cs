@@ -122,19 +122,19 @@ public class VideoManager : IFindPatientsWithVideo
             {
                 // AttachToPatient and DetachFromPatient run only on a real change, so the patient
                 // camera list never gets the same entry twice.
-                bool flag = _shouldVideoBeShowing != value;
+                bool valueChanged = _shouldVideoBeShowing != value;
                 _shouldVideoBeShowing = value;
                 if (_shouldVideoBeShowing)
                 {
                     StopCleanupTimers();
-                    if (flag)
+                    if (valueChanged)
                     {
                         AttachToPatient();
                     }
                 }
                 else
                 {
-                    if (flag)
+                    if (valueChanged)
                     {
                         DetachFromPatient();
                     }
@@ -515,11 +515,11 @@ public class VideoManager : IFindPatientsWithVideo
         // the loop stops there because Remove shifts the list under the index.
         for (int i = 0; i < _recentlyDeparentedVideos.Count; i++)
         {
-            String text = _recentlyDeparentedVideos[i];
-            if (_displayList.ContainsKey(text) && _displayList[text].CurrentParentControl == parentControl)
+            String deviceID = _recentlyDeparentedVideos[i];
+            if (_displayList.ContainsKey(deviceID) && _displayList[deviceID].CurrentParentControl == parentControl)
             {
-                _displayList[text].CurrentParentControl.PrivacyOn();
-                _recentlyDeparentedVideos.Remove(text);
+                _displayList[deviceID].CurrentParentControl.PrivacyOn();
+                _recentlyDeparentedVideos.Remove(deviceID);
                 break;
             }
         }
@@ -618,9 +618,9 @@ public class VideoManager : IFindPatientsWithVideo
         {
             return false;
         }
-        for (int num = mvd.PossibleParents.Count - 1; num >= 0; num--)
+        for (int index = mvd.PossibleParents.Count - 1; index >= 0; index--)
         {
-            if (mvd.PossibleParents[num].ConferenceID != conferenceID)
+            if (mvd.PossibleParents[index].ConferenceID != conferenceID)
             {
                 return true;
             }
@@ -653,20 +653,20 @@ public class VideoManager : IFindPatientsWithVideo
         }
         ManagedVideo managedVideo = _displayList[deviceID];
         // Counts down so that entries can be handled while the list is walked by index.
-        for (int num = managedVideo.PossibleParents.Count - 1; num >= 0; num--)
+        for (int index = managedVideo.PossibleParents.Count - 1; index >= 0; index--)
         {
             // Unlike HasParentWithADifferentConference, this compares the panel's own
             // AdditionalData conference, not the one stored on the possible parent.
-            if (managedVideo.PossibleParents[num].Parent.AdditionalData.ConferenceID != conferenceID)
+            if (managedVideo.PossibleParents[index].Parent.AdditionalData.ConferenceID != conferenceID)
             {
-                if (managedVideo.PossibleParents[num].Parent == managedVideo.CurrentParentControl && managedVideo.ShouldVideoBeShowing)
+                if (managedVideo.PossibleParents[index].Parent == managedVideo.CurrentParentControl && managedVideo.ShouldVideoBeShowing)
                 {
-                    managedVideo.PossibleParents[num].Parent.CameraRemovedError();
+                    managedVideo.PossibleParents[index].Parent.CameraRemovedError();
                     DisposeVideoDisplay(deviceID);
                     continue;
                 }
-                VideoHostControlViewModel parent = managedVideo.PossibleParents[num].Parent;
-                managedVideo.PossibleParents[num].Parent.PrivacyOn();
+                VideoHostControlViewModel parent = managedVideo.PossibleParents[index].Parent;
+                managedVideo.PossibleParents[index].Parent.PrivacyOn();
                 parent.RemoteCamera = null;
             }
         }
@@ -710,18 +710,18 @@ public class VideoManager : IFindPatientsWithVideo
         {
             return;
         }
-        for (int num = managedVideo.PossibleParents.Count - 1; num >= 0; num--)
+        for (int index = managedVideo.PossibleParents.Count - 1; index >= 0; index--)
         {
-            if (managedVideo.PossibleParents[num].Parent.AdditionalData.ConferenceID == conferenceID)
+            if (managedVideo.PossibleParents[index].Parent.AdditionalData.ConferenceID == conferenceID)
             {
-                if (managedVideo.PossibleParents[num].Parent == managedVideo.CurrentParentControl && managedVideo.ShouldVideoBeShowing)
+                if (managedVideo.PossibleParents[index].Parent == managedVideo.CurrentParentControl && managedVideo.ShouldVideoBeShowing)
                 {
-                    managedVideo.PossibleParents[num].Parent.CameraRemovedError();
+                    managedVideo.PossibleParents[index].Parent.CameraRemovedError();
                     DisposeVideoDisplay(devID);
                     continue;
                 }
-                VideoHostControlViewModel parent = managedVideo.PossibleParents[num].Parent;
-                managedVideo.PossibleParents[num].Parent.PrivacyOn();
+                VideoHostControlViewModel parent = managedVideo.PossibleParents[index].Parent;
+                managedVideo.PossibleParents[index].Parent.PrivacyOn();
                 parent.ForceViewModelToRefreshCameras();
                 parent.RemoteCamera = null;
             }
@@ -842,10 +842,10 @@ public class VideoManager : IFindPatientsWithVideo
         }
         if (_displayList.ContainsKey(devID) && _displayList[devID].ShouldVideoBeShowing)
         {
-            bool flag = false;
+            bool isRemote = false;
             if (_displayList[devID].VideoDisplay != null && _displayList[devID].VideoDisplay.IsRemote)
             {
-                flag = true;
+                isRemote = true;
             }
             // Only the current parent can start the delayed handoff.
             if (_displayList[devID].CurrentParentControl == parent)
@@ -853,7 +853,7 @@ public class VideoManager : IFindPatientsWithVideo
                 _displayList[devID].DebugInfoText = parent.DebugInfoText;
                 _displayList[devID].Unparent();
                 // Listeners are told only for remote displays.
-                if (flag)
+                if (isRemote)
                 {
                     SendMessageToSubscribers(devID, RemoteVideoStatusMessage.ParentUpdated);
                 }
@@ -1076,7 +1076,7 @@ public class VideoManager : IFindPatientsWithVideo
     /// </summary>
     private void SendMessageToSubscribers(string devID, RemoteVideoStatusMessage messageType)
     {
-        List<Action<RemoteVideoStatusMessage>> list = new List<Action<RemoteVideoStatusMessage>>();
+        List<Action<RemoteVideoStatusMessage>> subscribers = new List<Action<RemoteVideoStatusMessage>>();
         lock (_messageSubscribers)
         {
             if (!_messageSubscribers.ContainsKey(devID))
@@ -1085,12 +1085,12 @@ public class VideoManager : IFindPatientsWithVideo
             }
             foreach (Action<RemoteVideoStatusMessage> item in _messageSubscribers[devID])
             {
-                list.Add(item);
+                subscribers.Add(item);
             }
         }
-        foreach (Action<RemoteVideoStatusMessage> item2 in list)
+        foreach (Action<RemoteVideoStatusMessage> subscriber in subscribers)
         {
-            item2(messageType);
+            subscriber(messageType);
         }
     }
 
@@ -1175,16 +1175,16 @@ public class VideoManager : IFindPatientsWithVideo
     {
         if (_displayList.ContainsKey(devID) && _displayList[devID].CurrentParentControl == parent)
         {
-            bool flag = false;
+            bool isRemote = false;
             ManagedVideo managedVideo = _displayList[devID];
             if (managedVideo != null && managedVideo.VideoDisplay != null && managedVideo.VideoDisplay.IsRemote)
             {
-                flag = true;
+                isRemote = true;
             }
             managedVideo.DebugInfoText = parent.DebugInfoText;
             managedVideo?.VideoDisplay?.StartPrivacyMode();
             managedVideo.Unparent();
-            if (flag)
+            if (isRemote)
             {
                 SendMessageToSubscribers(devID, RemoteVideoStatusMessage.ParentUpdated);
             }
@@ -1225,24 +1225,24 @@ public class VideoManager : IFindPatientsWithVideo
     /// </summary>
     private void Vd_DisplayLoaded(object? sender, RoutedEventArgs e)
     {
-        string text = "";
+        string deviceID = "";
         VideoDisplay videoDisplay = sender as VideoDisplay;
         if (videoDisplay != null)
         {
-            text = videoDisplay.GetDeviceID();
+            deviceID = videoDisplay.GetDeviceID();
         }
-        if (!_displayList.ContainsKey(text))
+        if (!_displayList.ContainsKey(deviceID))
         {
             return;
         }
-        if (!_displayList[text].ShouldVideoBeShowing)
+        if (!_displayList[deviceID].ShouldVideoBeShowing)
         {
-            _displayList[text].NeedsDisplayLoaded = true;
-            _displayList[text].VideoDisplay?.Pause();
+            _displayList[deviceID].NeedsDisplayLoaded = true;
+            _displayList[deviceID].VideoDisplay?.Pause();
         }
-        if (_displayList[text].VideoDisplay != null)
+        if (_displayList[deviceID].VideoDisplay != null)
         {
-            _displayList[text].VideoDisplay.DisplayLoaded -= Vd_DisplayLoaded;
+            _displayList[deviceID].VideoDisplay.DisplayLoaded -= Vd_DisplayLoaded;
         }
     }
 
