@@ -512,7 +512,7 @@ namespace Epic.Clinical.ICU.ICUMonitor.WidgetLibrary.VideoControls.Utils
             // The stop and the resync below run even when the loop ended through cancellation.
             SendSimpleVISCACommand(ALL_STOP_ZOOM);
             ProcessActionsLoopSleep(300);
-            FixQAN_5798959();
+            SyncAbsoluteZoomToCameraPosition();
             LogMessage("Dynamic zoom is fully completed, resuming processing of other commands");
         }
 
@@ -520,7 +520,7 @@ namespace Epic.Clinical.ICU.ICUMonitor.WidgetLibrary.VideoControls.Utils
         /// After a dynamic zoom, the camera's zoom is read back and sent again as an absolute zoom
         /// target, so the absolute-position command agrees with where the camera actually stopped.
         /// </summary>
-        private void FixQAN_5798959()
+        private void SyncAbsoluteZoomToCameraPosition()
         {
             string zoomPosition = string.Empty;
             try
