@@ -1282,7 +1282,7 @@ namespace Epic.Clinical.ICU.ICUMonitor.WidgetLibrary.VideoControls
         {
             // When the pointer leaves the host, continuous zoom and pan stop, so the camera never
             // keeps moving after the mouse is gone.
-            if (!(bool)_videoHost.IsMouseDirectlyOver)
+            if (!_videoHost.IsMouseDirectlyOver)
             {
                 Zoom(0);
                 PanTiltContinous(0, 0);

@@ -587,12 +587,11 @@ namespace Epic.Clinical.ICU.ICUMonitor.WidgetLibrary.VideoControls
 
         private void UpdateConnectionStatusReceived(string message)
         {
-            string temp = message;
             VideoConnectionStatus connStatus = VideoConnectionStatus.NotConnected;
 
             // Payloads that don't parse as a status are ignored, but the member ID is still
             // copied.
-            if (Enum.TryParse(temp, out connStatus))
+            if (Enum.TryParse(message, out connStatus))
             {
                 if (_connectionInfo.UpdateIfNecessary(connStatus, Model.RemoteDevice?.DeviceID))
                 { this.UpdateUI(); }
