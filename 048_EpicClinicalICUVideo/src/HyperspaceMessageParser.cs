@@ -223,7 +223,7 @@ namespace Epic.Clinical.ICU.Video
             {
                 // A non-numeric status falls back to the enum's zero value instead of keeping the
                 // previous status.
-                _dataContext.BTGStatus = (BTGStatus)(0);
+                _dataContext.BTGStatus = BTGStatus.None;
             }
 
             if (int.TryParse(delimited[5], out tempint))
@@ -232,7 +232,7 @@ namespace Epic.Clinical.ICU.Video
             }
             else
             {
-                _dataContext.PatientContext = (PatientContext)(0);
+                _dataContext.PatientContext = PatientContext.InvalidContext;
             }
         }
 
@@ -509,7 +509,7 @@ namespace Epic.Clinical.ICU.Video
         {
             if (string.IsNullOrEmpty(patInfo))
             {
-                _dataContext.PatientContext = (PatientContext)(0);
+                _dataContext.PatientContext = PatientContext.InvalidContext;
                 return;
             }
 
@@ -526,7 +526,7 @@ namespace Epic.Clinical.ICU.Video
             }
             else
             {
-                _dataContext.PatientContext = (PatientContext)(0);
+                _dataContext.PatientContext = PatientContext.InvalidContext;
             }
         }
 

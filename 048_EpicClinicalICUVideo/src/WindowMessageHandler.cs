@@ -101,7 +101,7 @@ namespace Epic.Clinical.ICU.Video
 
             // 0x4a is WM_COPYDATA and action 1 allows it, so a process at a different integrity
             // level can still deliver host messages.
-            ChangeWindowMessageFilterEx(_hWnd, 0x4a, 1, ref filter);
+            ChangeWindowMessageFilterEx(_hWnd, (uint)WindowsMessage.WM_COPYDATA, 1, ref filter);
 
             //Register the delegate for message loop for WIndows Messages, mainly to handle Maximized/Restore/Minimize events and queue for QEMF closing
             HwndSource _source = HwndSource.FromHwnd(_hWnd);
@@ -167,7 +167,7 @@ namespace Epic.Clinical.ICU.Video
             }
             try
             {
-                SendMessage(_MessagehWnd, 0x4a, (IntPtr)messageType, _cdsPtr);
+                SendMessage(_MessagehWnd, (uint)WindowsMessage.WM_COPYDATA, (IntPtr)messageType, _cdsPtr);
             }
             catch
             {
