@@ -17,7 +17,7 @@ namespace Proofs.Tests.ICUVideo
             Assert.Equal("TICKET-1", model.AuthTicketData.Message);
 
             parser.ParseMessage(CommunicationMessage.RequestAuthTicket, "Nobody\u0002TICKET-2");
-            Assert.Equal((FlashVideoDisplay.RoleType)0, model.AuthTicketData.Role);
+            Assert.Equal(FlashVideoDisplay.RoleType.Publisher, model.AuthTicketData.Role);
 
             parser.ParseMessage(CommunicationMessage.CaptureImageAvailability, "1");
             Assert.True(model.IsCaptureImageAllowed);
