@@ -1178,7 +1178,7 @@ namespace Epic.Clinical.ICU.ICUMonitor.WidgetLibrary.VideoControls
                 // afterwards, so the child joins the tree while its panel is not visible.
                 VideoContainerBorder.Visibility = Visibility.Hidden;
                 VideoViewModel.UpdateOverlayWindow(MonitorUtilities.GetMainWindow(this, true));
-                ((Panel)VideoContainerBorder).Children.Add (_remote);
+                VideoContainerBorder.Children.Add (_remote);
                 VideoViewModel.IsShownInView = (true);
                 // The display gets a callback into this control so it can detach itself;
                 // RemoveRemoteVideoFromTree clears the callback again.
@@ -1235,13 +1235,13 @@ namespace Epic.Clinical.ICU.ICUMonitor.WidgetLibrary.VideoControls
             
             // Only child index 0 is ever removed, since the container holds at most the one remote
             // display added by AddRemoteVideoToTree.
-            if (_remote != null && ((Panel)VideoContainerBorder).Children.Count > 0)
+            if (_remote != null && VideoContainerBorder.Children.Count > 0)
             {
                 // Measuring and arranging to zero before removal makes the display lay itself out
                 // as empty before it leaves the container.
                 _remote.Measure(new Size(0,0));
                 _remote.Arrange(new Rect(0, 0, 0, 0));
-                ((Panel)VideoContainerBorder).Children.RemoveAt (0);
+                VideoContainerBorder.Children.RemoveAt (0);
                 VideoViewModel.IsShownInView = (false);
                 _remote.UnParentMe = null;
             }
@@ -1293,12 +1293,12 @@ namespace Epic.Clinical.ICU.ICUMonitor.WidgetLibrary.VideoControls
             // Move Video into Pip and put other guy in video
             VideoDisplay Pip = VideoViewModel?.LocalVideoDisplay;
 
-            ((Panel)VideoContainerBorder).Children.RemoveAt(0);
+            VideoContainerBorder.Children.RemoveAt(0);
             PipBorder.Child = null;
 
             VideoContainerBorder.Visibility = Visibility.Hidden;
 
-            ((Panel)VideoContainerBorder).Children.Add (Pip);
+            VideoContainerBorder.Children.Add (Pip);
 
             VideoContainerBorder.Visibility = Visibility.Visible;
         }
@@ -1325,7 +1325,7 @@ namespace Epic.Clinical.ICU.ICUMonitor.WidgetLibrary.VideoControls
         {
             // This is true only when this control and the remote display are both in a
             // presentation source and visible.
-            if (PresentationSource.FromVisual(this) != null && this.Visibility == Visibility.Visible && VideoContainerBorder.Children.Count > 0 && VideoContainerBorder.Visibility == Visibility.Visible && PresentationSource.FromVisual(((Panel)VideoContainerBorder).Children[0]) != null)
+            if (PresentationSource.FromVisual(this) != null && this.Visibility == Visibility.Visible && VideoContainerBorder.Children.Count > 0 && VideoContainerBorder.Visibility == Visibility.Visible && PresentationSource.FromVisual(VideoContainerBorder.Children[0]) != null)
             {
                 return true;
             }
