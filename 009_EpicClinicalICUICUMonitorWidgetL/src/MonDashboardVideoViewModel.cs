@@ -615,7 +615,7 @@ namespace Epic.Clinical.ICU.ICUMonitor.WidgetLibrary.VideoControls
             }
             if (RemoteCamera != null)
             {
-                if (RemoteCamera.CoercedCameraType == 10.ToString())
+                if (RemoteCamera.CoercedCameraType == ((int)VDCameraTypes.CameraType.WebVideoDisplay).ToString())
                 {
                     return true;
                 }

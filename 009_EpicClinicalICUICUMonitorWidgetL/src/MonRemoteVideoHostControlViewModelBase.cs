@@ -895,7 +895,7 @@ namespace Epic.Clinical.ICU.ICUMonitor.WidgetLibrary.VideoControls
         private bool CameraTypeSupportsPrerecordedSound(string deviceType)
         {
             return deviceType == 991.ToString() ||
-                   deviceType == 1.ToString();
+                   deviceType == CameraTypeEnum.Axis.ToString();
         }
 
         /// <summary>
@@ -1165,7 +1165,7 @@ namespace Epic.Clinical.ICU.ICUMonitor.WidgetLibrary.VideoControls
             // Everything else, including no camera or no model, goes to speakers.
             if (RemoteCamera != null && Model != null)
             {
-                if (RemoteCamera.CoercedCameraType == 1.ToString())
+                if (RemoteCamera.CoercedCameraType == CameraTypeEnum.Axis.ToString())
                 {
                     return Model.PreferredSoundDestination;
                 }

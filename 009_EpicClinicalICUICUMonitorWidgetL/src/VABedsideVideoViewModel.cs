@@ -328,7 +328,7 @@ namespace Epic.Clinical.ICU.ICUMonitor.WidgetLibrary.VideoControls
             _remCameraOk = false;
             this.ShowWaitingMessage(Properties.Resources.ConnectingCamera);
 
-            if (this.RemoteCamera.CoercedCameraType == 1.ToString() && !string.IsNullOrWhiteSpace(this.Model.EnvironmentType) && this.Model.EnvironmentType != "2")
+            if (this.RemoteCamera.CoercedCameraType == CameraTypeEnum.Axis.ToString() && !string.IsNullOrWhiteSpace(this.Model.EnvironmentType) && this.Model.EnvironmentType != "2")
             {
                 this.ShowDeprecationMessageHeader(Properties.Resources.AxisDeprecationWarning);
             }

@@ -70,7 +70,7 @@ namespace Epic.Clinical.ICU.ICUMonitor.WidgetLibrary.VideoControls
 
                 // Camera type 1 gets a deprecation banner, except when the environment type is
                 // empty or "2".
-                if (RemoteCamera.CoercedCameraType == 1.ToString() && !string.IsNullOrWhiteSpace(Model.EnvironmentType) && Model.EnvironmentType != "2")
+                if (RemoteCamera.CoercedCameraType == CameraTypeEnum.Axis.ToString() && !string.IsNullOrWhiteSpace(Model.EnvironmentType) && Model.EnvironmentType != "2")
                 {
                     ShowDeprecationMessageHeader(Resources.AxisDeprecationWarning);
                 }

@@ -1373,7 +1373,7 @@ public class VideoManager : IFindPatientsWithVideo
     {
         // Camera type 10 gets a web display, all other types an external one; DisplayLoaded is
         // hooked here so each display is checked once when it first loads.
-        VideoDisplay videoDisplay = (cam.CoercedCameraType == 10.ToString()) ? new WebVideoDisplay(cam) : ((VideoDisplay)new ExternalVideoDisplay(cam));
+        VideoDisplay videoDisplay = (cam.CoercedCameraType == ((int)VDCameraTypes.CameraType.WebVideoDisplay).ToString()) ? new WebVideoDisplay(cam) : ((VideoDisplay)new ExternalVideoDisplay(cam));
         videoDisplay.DisplayLoaded += Vd_DisplayLoaded;
         return videoDisplay;
     }
