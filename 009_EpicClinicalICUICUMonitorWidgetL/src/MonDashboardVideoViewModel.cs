@@ -587,12 +587,11 @@ namespace Epic.Clinical.ICU.ICUMonitor.WidgetLibrary.VideoControls
 
         private void UpdateConnectionStatusReceived(string message)
         {
-            string temp = message;
             VideoConnectionStatus connStatus = VideoConnectionStatus.NotConnected;
 
             // Payloads that don't parse as a status are ignored, but the member ID is still
             // copied.
-            if (Enum.TryParse(temp, out connStatus))
+            if (Enum.TryParse(message, out connStatus))
             {
                 if (_connectionInfo.UpdateIfNecessary(connStatus, Model.RemoteDevice?.DeviceID))
                 { this.UpdateUI(); }
@@ -616,7 +615,7 @@ namespace Epic.Clinical.ICU.ICUMonitor.WidgetLibrary.VideoControls
             }
             if (RemoteCamera != null)
             {
-                if (RemoteCamera.CoercedCameraType == 10.ToString())
+                if (RemoteCamera.CoercedCameraType == ((int)VDCameraTypes.CameraType.WebVideoDisplay).ToString())
                 {
                     return true;
                 }
