@@ -105,14 +105,14 @@ namespace Epic.EnterpriseMonitoring.ApplicationLogic
         /// </summary>
         public DataPurgingTaskSettings LoadTaskSettings(byte[] minTimeStamp)
         {
-            byte[] tt = null;
-            string val = MyMiscTableDAC.SelectKeyValue(DataPurgingTaskSettingsKey, out tt, minTimeStamp);
+            byte[] version = null;
+            string val = MyMiscTableDAC.SelectKeyValue(DataPurgingTaskSettingsKey, out version, minTimeStamp);
             // Only an unfiltered load creates the empty key row. A null from a filtered load is
             // passed back as null instead of inserting.
             if(val == null && minTimeStamp == null)
             {
                 MyMiscTableDAC.InsertKeyValue(DataPurgingTaskSettingsKey, "");
-                // This overload does not set tt, so LastUpdateAt keeps whatever the first select
+                // This overload does not set version, so LastUpdateAt keeps whatever the first select
                 // put there.
                 val = MyMiscTableDAC.SelectKeyValue(DataPurgingTaskSettingsKey);
             }
@@ -134,7 +134,7 @@ namespace Epic.EnterpriseMonitoring.ApplicationLogic
             {
                 // The timestamp travels with the settings so the save can pass it back to the
                 // upsert.
-                res.LastUpdateAt = tt;
+                res.LastUpdateAt = version;
                 _taskSettings = res;
             }
 

@@ -54,8 +54,8 @@ namespace Epic.EnterpriseMonitoring.ApplicationLogic
         /// </summary>
         public SNMPTrapSettings LoadTrapSettings(byte[] minTimeStamp)
         {
-            byte[] tt = null;
-            string val = MyMiscTableDAC.SelectKeyValue(SNMPTrapSettingsKey, out tt, minTimeStamp, true);
+            byte[] version = null;
+            string val = MyMiscTableDAC.SelectKeyValue(SNMPTrapSettingsKey, out version, minTimeStamp, true);
             if (val == null && minTimeStamp == null)
             {
                 MyMiscTableDAC.InsertKeyValue(SNMPTrapSettingsKey, "");
@@ -76,7 +76,7 @@ namespace Epic.EnterpriseMonitoring.ApplicationLogic
 
             if (res != null)
             {
-                res.LastUpdateAt = tt;
+                res.LastUpdateAt = version;
                 _trapSettings = res;
             }
 

@@ -339,13 +339,13 @@ namespace Epic.EnterpriseMonitoring.ApplicationLogic.ServiceHealth
                     // The service score, as a string, is the value tested against the
                     // destination's alert definitions. The severity row returned picks the default
                     // message.
-                    var alertServerityRow = _myAlertTester(alertDefDS, 90009, resRow.ID, 900,
+                    var alertSeverityRow = _myAlertTester(alertDefDS, 90009, resRow.ID, 900,
                         fileTime, serviceHealthResult.ServiceName, serviceHealthResult.ServiceAlertCounts.ServiceScore.ToStringEx());
 
-                    if (alertServerityRow != null)
+                    if (alertSeverityRow != null)
                     {
                         // Any other severity leaves the default message null.
-                        switch (alertServerityRow.SeverityEnum)
+                        switch (alertSeverityRow.SeverityEnum)
                         {
                             case SeverityLevel.Orange:
                                 nonOverriddenMessage = service.DefaultOrangeMessage;

@@ -309,12 +309,12 @@ namespace Epic.EnterpriseMonitoring.ApplicationLogic.VSphere
 		/// <summary>
 		/// Percentage of host cores provisioned as vCPUs to powered-on VMs, rounded to 2 places.
 		/// </summary>
-		internal static Func<IHostSystem, IMonitoringAttribute, IEnumerable<IAttributeData>> BuildCpuPctProvMetricResult(string vSphereVmMetricName, string vSphreHostMetricName)
+		internal static Func<IHostSystem, IMonitoringAttribute, IEnumerable<IAttributeData>> BuildCpuPctProvMetricResult(string vSphereVmMetricName, string vSphereHostMetricName)
 		{
 			return (hostSystem, monitoringAttribute) =>
 			{
 				var result = new List<IAttributeData>();
-				double ratio = CpuPctProvisioned(hostSystem, vSphereVmMetricName, vSphreHostMetricName);
+				double ratio = CpuPctProvisioned(hostSystem, vSphereVmMetricName, vSphereHostMetricName);
 				result.Add(new AttributeData(monitoringAttribute.LogType, monitoringAttribute.Name, string.Empty, Math.Round(ratio, 2).ToStringEx()));
 				return result;
 			};
@@ -324,12 +324,12 @@ namespace Epic.EnterpriseMonitoring.ApplicationLogic.VSphere
 		/// Reports how far provisioning is from the target percentage, in either direction. With a
 		/// target of 175, 10 vCPUs on 8 cores (125%) gives 50, and 14 vCPUs on 8 cores gives 0.
 		/// </summary>
-		internal static Func<IHostSystem, IMonitoringAttribute, IEnumerable<IAttributeData>> BuildCpuProvOffTarMetricResult(string vSphereVmMetricName, string vSphreHostMetricName, int target)
+		internal static Func<IHostSystem, IMonitoringAttribute, IEnumerable<IAttributeData>> BuildCpuProvOffTarMetricResult(string vSphereVmMetricName, string vSphereHostMetricName, int target)
 		{
 			return (hostSystem, monitoringAttribute) =>
 			{
 				var result = new List<IAttributeData>();
-				double absDistToTarget = Math.Abs(CpuPctProvisioned(hostSystem, vSphereVmMetricName, vSphreHostMetricName) - target);
+				double absDistToTarget = Math.Abs(CpuPctProvisioned(hostSystem, vSphereVmMetricName, vSphereHostMetricName) - target);
 				result.Add(new AttributeData(monitoringAttribute.LogType, monitoringAttribute.Name, string.Empty, Math.Round(absDistToTarget, 2).ToStringEx()));
 				return result;
 			};
@@ -339,7 +339,7 @@ namespace Epic.EnterpriseMonitoring.ApplicationLogic.VSphere
 		/// Only powered-on VMs count. Missing VM or host values count as 0, and non-integer text
 		/// makes int.Parse throw. For example, 24 vCPUs on 16 cores gives 150.
 		/// </summary>
-		internal static double CpuPctProvisioned(IHostSystem hostSystem, string vSphereVmMetricName, string vSphreHostMetricName)
+		internal static double CpuPctProvisioned(IHostSystem hostSystem, string vSphereVmMetricName, string vSphereHostMetricName)
 		{
 			double numVCpus = 0;
 			foreach (IVirtualMachine vm in hostSystem.VirtualMachines)
@@ -350,7 +350,7 @@ namespace Epic.EnterpriseMonitoring.ApplicationLogic.VSphere
 				}
 			}
 
-			double numCpus = int.Parse(HostMetric(hostSystem, vSphreHostMetricName) ?? "0");
+			double numCpus = int.Parse(HostMetric(hostSystem, vSphereHostMetricName) ?? "0");
 			double result = 0;
 			// A host with no core count reports 0 instead of dividing by zero.
 			if (numCpus > 0)
