@@ -332,14 +332,14 @@ namespace Epic.EnterpriseMonitoring.ApplicationLogic.ServiceHealth
 
             if (!resRow.AlertingDisabled)
             {
-                var alertDefDS = _myAlertDAC.SelectAlertDefinitions(90009, destResID);
+                var alertDefDS = _myAlertDAC.SelectAlertDefinitions(ServiceHealthAttributes.SummaryScoreAttrID, destResID);
 
                 if (alertDefDS.AlertAttribute.Count > 0 && alertDefDS.AnyTimeSlotEnabled())
                 {
                     // The service score, as a string, is the value tested against the
                     // destination's alert definitions. The severity row returned picks the default
                     // message.
-                    var alertSeverityRow = _myAlertTester(alertDefDS, 90009, resRow.ID, 900,
+                    var alertSeverityRow = _myAlertTester(alertDefDS, ServiceHealthAttributes.SummaryScoreAttrID, resRow.ID, ServiceHealthLogTypes.SummaryLogTypeID,
                         fileTime, serviceHealthResult.ServiceName, serviceHealthResult.ServiceAlertCounts.ServiceScore.ToStringEx());
 
                     if (alertSeverityRow != null)

@@ -29,8 +29,8 @@ namespace Epic.EnterpriseMonitoring.ApplicationLogic.ServiceHealth
                 var envResourceIds = envResources.Select(r => r.ID).ToArray();
                 if (envResourceIds.Length > 0)
                 {
-                    var messageIssueCodes = new[] { 90009 };
-                    var allPossibleIssueCodes = new[] { 90009, 90015 }; //90015 = ServiceHealthSeverityChangeTime
+                    var messageIssueCodes = new[] { ServiceHealthAttributes.SummaryScoreAttrID };
+                    var allPossibleIssueCodes = new[] { ServiceHealthAttributes.SummaryScoreAttrID, 90015 }; //90015 = ServiceHealthSeverityChangeTime
                     var allSeverities = alertDAC.GetSeverityCodes();
                     alertDAC.GetCurrentAlertSeverities(envResourceIds, messageIssueCodes);
                     var latestMessageRecords = logDataDAC.GetLatestValues(envResourceIds, allPossibleIssueCodes);
@@ -45,7 +45,7 @@ namespace Epic.EnterpriseMonitoring.ApplicationLogic.ServiceHealth
                                 var lv = latestMessageRecords.FirstOrDefault(row =>
                                     row.Context == setting.DisplayName
                                     && row.ResID == envRes.ID
-                                    && row.AttrID == 90009
+                                    && row.AttrID == ServiceHealthAttributes.SummaryScoreAttrID
                                 );
 
                                 if (lv != null)
