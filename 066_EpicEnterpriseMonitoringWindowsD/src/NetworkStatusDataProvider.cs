@@ -275,7 +275,7 @@ namespace Epic.EnterpriseMonitoring.WindowsDataProvider.Monitoring
             // For each host, the methods run in order: TCP v6, TCP v4, ICMP v6, ICMP v4. The first
             // success records a result and moves on with continue. This gives each host exactly
             // one record, either a success or the final "Fail".
-            foreach (Tuple<string, string, string> t_1t2 in hostref)
+            foreach (Tuple<string, string, string> hostAddresses in hostref)
             {
                 NetworkPerformance np;
                 // create buffer
@@ -284,7 +284,7 @@ namespace Epic.EnterpriseMonitoring.WindowsDataProvider.Monitoring
                 try
                 {
                     // attempt tcp ping using IPv6 address
-                    if (t_1t2.Item2 != "")
+                    if (hostAddresses.Item2 != "")
                     {
                         // Backoff for one method works in three states. A retry count of 0 means
                         // the method is attempted. A count from 1 up to PingRetryTimes means the
@@ -293,23 +293,23 @@ namespace Epic.EnterpriseMonitoring.WindowsDataProvider.Monitoring
                         // again. With PingFailTimes=2 and PingRetryTimes=20, two failed cycles in
                         // a row set the count to 1. Cycles then raise it to 21, one more cycle
                         // resets it to 0, and the cycle after that pings.
-                        if (retryCounts[t_1t2.Item1 + "_1"] > s_input.PingRetryTimes)
+                        if (retryCounts[hostAddresses.Item1 + "_1"] > s_input.PingRetryTimes)
                         {
-                            retryCounts[t_1t2.Item1 + "_1"] = 0;
-                            TraceWDP("WDP Network Monitor", DateTime.Now, TimeSpan.Zero, "Retry ping " + t_1t2 + "again using TCP v6.");
+                            retryCounts[hostAddresses.Item1 + "_1"] = 0;
+                            TraceWDP("WDP Network Monitor", DateTime.Now, TimeSpan.Zero, "Retry ping " + hostAddresses + "again using TCP v6.");
                         }
-                        else if (retryCounts[t_1t2.Item1 + "_1"] > 0)
+                        else if (retryCounts[hostAddresses.Item1 + "_1"] > 0)
                         {
-                            retryCounts[t_1t2.Item1 + "_1"]++;
+                            retryCounts[hostAddresses.Item1 + "_1"]++;
                             // Shows how many skips remain before the reset. Right after the
                             // increment to 2 with PingRetryTimes=20, this gives 20-2+1=19.
-                            TraceWDP("WDP Network Monitor", DateTime.Now, TimeSpan.Zero, t_1t2 + "TCP v6 ping failed before, skip this time. Retry after " + (s_input.PingRetryTimes - retryCounts[t_1t2.Item1 + "_1"] + 1).ToString() + " times");
+                            TraceWDP("WDP Network Monitor", DateTime.Now, TimeSpan.Zero, hostAddresses + "TCP v6 ping failed before, skip this time. Retry after " + (s_input.PingRetryTimes - retryCounts[hostAddresses.Item1 + "_1"] + 1).ToString() + " times");
                         }
                         else
                         {
                             var sw = new System.Diagnostics.Stopwatch();
                             Socket tempsock = new Socket(AddressFamily.InterNetworkV6, SocketType.Stream, ProtocolType.Tcp);
-                            IPAddress hpa = IPAddress.Parse(t_1t2.Item2);
+                            IPAddress hpa = IPAddress.Parse(hostAddresses.Item2);
                             // measure time
                             sw.Start();
                             // A true result means the connect finished within PingTimeoutMS. The
@@ -327,51 +327,51 @@ namespace Epic.EnterpriseMonitoring.WindowsDataProvider.Monitoring
                             if (rslt)
                             {
                                 long roundtriptime = (long)sw.Elapsed.TotalMilliseconds;
-                                np = new NetworkPerformance(s_localhost, t_1t2.Item1, "Success", roundtriptime, "TCP v6");
+                                np = new NetworkPerformance(s_localhost, hostAddresses.Item1, "Success", roundtriptime, "TCP v6");
                                 networkPerformance.Add(np);
                                 //clean
                                 tempsock.Close();
                                 // Success clears the consecutive-failure count, so only unbroken
                                 // failures lead to backoff.
-                                failCounts[t_1t2.Item1 + "_1"] = 0;
-                                TraceWDP("WDP Network Monitor", DateTime.Now, TimeSpan.Zero, t_1t2 + "TCP v6 ping success.");
+                                failCounts[hostAddresses.Item1 + "_1"] = 0;
+                                TraceWDP("WDP Network Monitor", DateTime.Now, TimeSpan.Zero, hostAddresses + "TCP v6 ping success.");
                                 continue;
                             }
                             else
                             {
-                                failCounts[t_1t2.Item1 + "_1"]++;
-                                TraceWDP("WDP Network Monitor", DateTime.Now, TimeSpan.Zero, t_1t2 + "TCP v6 ping fail " + failCounts[t_1t2.Item1 + "_1"] + " times.");
+                                failCounts[hostAddresses.Item1 + "_1"]++;
+                                TraceWDP("WDP Network Monitor", DateTime.Now, TimeSpan.Zero, hostAddresses + "TCP v6 ping fail " + failCounts[hostAddresses.Item1 + "_1"] + " times.");
                                 // The test is for equality, so the count must land exactly on
                                 // PingFailTimes. Both counters are reset here, which starts the
                                 // skip period.
-                                if (failCounts[t_1t2.Item1 + "_1"] == s_input.PingFailTimes)
+                                if (failCounts[hostAddresses.Item1 + "_1"] == s_input.PingFailTimes)
                                 {
-                                    failCounts[t_1t2.Item1 + "_1"] = 0;
-                                    retryCounts[t_1t2.Item1 + "_1"] = 1;
+                                    failCounts[hostAddresses.Item1 + "_1"] = 0;
+                                    retryCounts[hostAddresses.Item1 + "_1"] = 1;
                                 }
                                 tempsock.Close();
                             }
                         }
                     }
                     // attempt tcp ping with IPv4 address
-                    if (t_1t2.Item3 != "")
+                    if (hostAddresses.Item3 != "")
                     {
                         // This is the same backoff as the TCP v6 step, using the "_2" counters.
-                        if (retryCounts[t_1t2.Item1 + "_2"] > s_input.PingRetryTimes)
+                        if (retryCounts[hostAddresses.Item1 + "_2"] > s_input.PingRetryTimes)
                         {
-                            retryCounts[t_1t2.Item1 + "_2"] = 0;
-                            TraceWDP("WDP Network Monitor", DateTime.Now, TimeSpan.Zero, "Retry ping " + t_1t2 + "again using TCP v4.");
+                            retryCounts[hostAddresses.Item1 + "_2"] = 0;
+                            TraceWDP("WDP Network Monitor", DateTime.Now, TimeSpan.Zero, "Retry ping " + hostAddresses + "again using TCP v4.");
                         }
-                        else if (retryCounts[t_1t2.Item1 + "_2"] > 0)
+                        else if (retryCounts[hostAddresses.Item1 + "_2"] > 0)
                         {
-                            retryCounts[t_1t2.Item1 + "_2"]++;
-                            TraceWDP("WDP Network Monitor", DateTime.Now, TimeSpan.Zero, t_1t2 + "TCP v4 ping failed before, skip this time. Retry after " + (s_input.PingRetryTimes - retryCounts[t_1t2.Item1 + "_2"] + 1).ToString() + " times");
+                            retryCounts[hostAddresses.Item1 + "_2"]++;
+                            TraceWDP("WDP Network Monitor", DateTime.Now, TimeSpan.Zero, hostAddresses + "TCP v4 ping failed before, skip this time. Retry after " + (s_input.PingRetryTimes - retryCounts[hostAddresses.Item1 + "_2"] + 1).ToString() + " times");
                         }
                         else
                         {
                             var sw = new System.Diagnostics.Stopwatch();
                             Socket tempsock = new Socket(AddressFamily.InterNetwork, SocketType.Stream, ProtocolType.Tcp);
-                            IPAddress hpa = IPAddress.Parse(t_1t2.Item3);
+                            IPAddress hpa = IPAddress.Parse(hostAddresses.Item3);
                             // measure time
                             sw.Start();
                             var ar = tempsock.BeginConnect(hpa, s_input.TCPPort, null, null);
@@ -386,22 +386,22 @@ namespace Epic.EnterpriseMonitoring.WindowsDataProvider.Monitoring
                             if (rslt)
                             {
                                 long roundtriptime = (long)sw.Elapsed.TotalMilliseconds;
-                                np = new NetworkPerformance(s_localhost, t_1t2.Item1, "Success", roundtriptime, "TCP v4");
+                                np = new NetworkPerformance(s_localhost, hostAddresses.Item1, "Success", roundtriptime, "TCP v4");
                                 networkPerformance.Add(np);
                                 //clean
                                 tempsock.Close();
-                                failCounts[t_1t2.Item1 + "_2"] = 0;
-                                TraceWDP("WDP Network Monitor", DateTime.Now, TimeSpan.Zero, t_1t2 + "TCP v4 ping success.");
+                                failCounts[hostAddresses.Item1 + "_2"] = 0;
+                                TraceWDP("WDP Network Monitor", DateTime.Now, TimeSpan.Zero, hostAddresses + "TCP v4 ping success.");
                                 continue;
                             }
                             else
                             {
-                                failCounts[t_1t2.Item1 + "_2"]++;
-                                TraceWDP("WDP Network Monitor", DateTime.Now, TimeSpan.Zero, t_1t2 + "TCP v4 ping fail " + failCounts[t_1t2.Item1 + "_2"] + " times.");
-                                if (failCounts[t_1t2.Item1 + "_2"] == s_input.PingFailTimes)
+                                failCounts[hostAddresses.Item1 + "_2"]++;
+                                TraceWDP("WDP Network Monitor", DateTime.Now, TimeSpan.Zero, hostAddresses + "TCP v4 ping fail " + failCounts[hostAddresses.Item1 + "_2"] + " times.");
+                                if (failCounts[hostAddresses.Item1 + "_2"] == s_input.PingFailTimes)
                                 {
-                                    failCounts[t_1t2.Item1 + "_2"] = 0;
-                                    retryCounts[t_1t2.Item1 + "_2"] = 1;
+                                    failCounts[hostAddresses.Item1 + "_2"] = 0;
+                                    retryCounts[hostAddresses.Item1 + "_2"] = 1;
                                 }
                                 tempsock.Close();
                             }
@@ -414,87 +414,87 @@ namespace Epic.EnterpriseMonitoring.WindowsDataProvider.Monitoring
                     Ping pingSender = new Ping();
 
                     // attempt icmp ping using ipv6 address
-                    if (t_1t2.Item2 != "")
+                    if (hostAddresses.Item2 != "")
                     {
                         // This is the same backoff as the TCP steps, using the "_3" counters.
-                        if (retryCounts[t_1t2.Item1 + "_3"] > s_input.PingRetryTimes)
+                        if (retryCounts[hostAddresses.Item1 + "_3"] > s_input.PingRetryTimes)
                         {
-                            retryCounts[t_1t2.Item1 + "_3"] = 0;
-                            TraceWDP("WDP Network Monitor", DateTime.Now, TimeSpan.Zero, "Retry ping " + t_1t2 + "again using ICMP v6.");
+                            retryCounts[hostAddresses.Item1 + "_3"] = 0;
+                            TraceWDP("WDP Network Monitor", DateTime.Now, TimeSpan.Zero, "Retry ping " + hostAddresses + "again using ICMP v6.");
                         }
-                        else if (retryCounts[t_1t2.Item1 + "_3"] > 0)
+                        else if (retryCounts[hostAddresses.Item1 + "_3"] > 0)
                         {
-                            retryCounts[t_1t2.Item1 + "_3"]++;
-                            TraceWDP("WDP Network Monitor", DateTime.Now, TimeSpan.Zero, t_1t2 + "ICMP v6 ping failed before, skip this time. Retry after " + (s_input.PingRetryTimes - retryCounts[t_1t2.Item1 + "_3"] + 1).ToString() + " times");
+                            retryCounts[hostAddresses.Item1 + "_3"]++;
+                            TraceWDP("WDP Network Monitor", DateTime.Now, TimeSpan.Zero, hostAddresses + "ICMP v6 ping failed before, skip this time. Retry after " + (s_input.PingRetryTimes - retryCounts[hostAddresses.Item1 + "_3"] + 1).ToString() + " times");
                         }
                         else
                         {
                             // Sends an ICMP echo with a payload of buffersize zero bytes and waits
                             // up to PingTimeoutMS.
-                            PingReply reply = pingSender.Send(t_1t2.Item2, s_input.PingTimeoutMS, buffer);
+                            PingReply reply = pingSender.Send(hostAddresses.Item2, s_input.PingTimeoutMS, buffer);
                             if (reply.Status == IPStatus.Success)
                             {
                                 // The reported time is the RoundtripTime from the ping reply, not
                                 // a stopwatch measurement.
-                                np = new NetworkPerformance(s_localhost, t_1t2.Item1, "Success", reply.RoundtripTime, "ICMP v6 with buffer size " + buffersize+ " Bytes");
+                                np = new NetworkPerformance(s_localhost, hostAddresses.Item1, "Success", reply.RoundtripTime, "ICMP v6 with buffer size " + buffersize+ " Bytes");
                                 networkPerformance.Add(np);
-                                failCounts[t_1t2.Item1 + "_3"] = 0;
-                                TraceWDP("WDP Network Monitor", DateTime.Now, TimeSpan.Zero, t_1t2 + "ICMP v6 ping success.");
+                                failCounts[hostAddresses.Item1 + "_3"] = 0;
+                                TraceWDP("WDP Network Monitor", DateTime.Now, TimeSpan.Zero, hostAddresses + "ICMP v6 ping success.");
                                 continue;
                             }
                             else
                             {
-                                failCounts[t_1t2.Item1 + "_3"]++;
-                                TraceWDP("WDP Network Monitor", DateTime.Now, TimeSpan.Zero, t_1t2 + "ICMP v6 ping fail " + failCounts[t_1t2.Item1 + "_3"] + " times.");
-                                if (failCounts[t_1t2.Item1 + "_3"] == s_input.PingFailTimes)
+                                failCounts[hostAddresses.Item1 + "_3"]++;
+                                TraceWDP("WDP Network Monitor", DateTime.Now, TimeSpan.Zero, hostAddresses + "ICMP v6 ping fail " + failCounts[hostAddresses.Item1 + "_3"] + " times.");
+                                if (failCounts[hostAddresses.Item1 + "_3"] == s_input.PingFailTimes)
                                 {
-                                    failCounts[t_1t2.Item1 + "_3"] = 0;
-                                    retryCounts[t_1t2.Item1 + "_3"] = 1;
+                                    failCounts[hostAddresses.Item1 + "_3"] = 0;
+                                    retryCounts[hostAddresses.Item1 + "_3"] = 1;
                                 }
                             }
                         }
 
                     }
                     // attempt icmp ping using ipv4 address
-                    if (t_1t2.Item3 != "")
+                    if (hostAddresses.Item3 != "")
                     {
                         // This is the same backoff again, using the "_4" counters.
-                        if (retryCounts[t_1t2.Item1 + "_4"] > s_input.PingRetryTimes)
+                        if (retryCounts[hostAddresses.Item1 + "_4"] > s_input.PingRetryTimes)
                         {
-                            retryCounts[t_1t2.Item1 + "_4"] = 0;
-                            TraceWDP("WDP Network Monitor", DateTime.Now, TimeSpan.Zero, "Retry ping " + t_1t2 + "again using ICMP v4.");
+                            retryCounts[hostAddresses.Item1 + "_4"] = 0;
+                            TraceWDP("WDP Network Monitor", DateTime.Now, TimeSpan.Zero, "Retry ping " + hostAddresses + "again using ICMP v4.");
                         }
-                        else if (retryCounts[t_1t2.Item1 + "_4"] > 0)
+                        else if (retryCounts[hostAddresses.Item1 + "_4"] > 0)
                         {
-                            retryCounts[t_1t2.Item1 + "_4"]++;
-                            TraceWDP("WDP Network Monitor", DateTime.Now, TimeSpan.Zero, t_1t2 + "ICMP v4 ping failed before, skip this time. Retry after " + (s_input.PingRetryTimes - retryCounts[t_1t2.Item1 + "_4"] + 1).ToString() + " times");
+                            retryCounts[hostAddresses.Item1 + "_4"]++;
+                            TraceWDP("WDP Network Monitor", DateTime.Now, TimeSpan.Zero, hostAddresses + "ICMP v4 ping failed before, skip this time. Retry after " + (s_input.PingRetryTimes - retryCounts[hostAddresses.Item1 + "_4"] + 1).ToString() + " times");
                         }
                         else
                         {
-                            PingReply reply = pingSender.Send(t_1t2.Item3, s_input.PingTimeoutMS, buffer);
+                            PingReply reply = pingSender.Send(hostAddresses.Item3, s_input.PingTimeoutMS, buffer);
                             if (reply.Status == IPStatus.Success)
                             {
-                                np = new NetworkPerformance(s_localhost, t_1t2.Item1, "Success", reply.RoundtripTime, "ICMP v4 with buffer size " + buffersize+ " Bytes");
+                                np = new NetworkPerformance(s_localhost, hostAddresses.Item1, "Success", reply.RoundtripTime, "ICMP v4 with buffer size " + buffersize+ " Bytes");
                                 networkPerformance.Add(np);
-                                failCounts[t_1t2.Item1 + "_4"] = 0;
-                                TraceWDP("WDP Network Monitor", DateTime.Now, TimeSpan.Zero, t_1t2 + "ICMP v4 ping success.");
+                                failCounts[hostAddresses.Item1 + "_4"] = 0;
+                                TraceWDP("WDP Network Monitor", DateTime.Now, TimeSpan.Zero, hostAddresses + "ICMP v4 ping success.");
                                 continue;
                             }
                             else
                             {
-                                failCounts[t_1t2.Item1 + "_4"]++;
-                                TraceWDP("WDP Network Monitor", DateTime.Now, TimeSpan.Zero, t_1t2 + "ICMP v4 ping fail " + failCounts[t_1t2.Item1 + "_4"] + " times.");
-                                if (failCounts[t_1t2.Item1 + "_4"] == s_input.PingFailTimes)
+                                failCounts[hostAddresses.Item1 + "_4"]++;
+                                TraceWDP("WDP Network Monitor", DateTime.Now, TimeSpan.Zero, hostAddresses + "ICMP v4 ping fail " + failCounts[hostAddresses.Item1 + "_4"] + " times.");
+                                if (failCounts[hostAddresses.Item1 + "_4"] == s_input.PingFailTimes)
                                 {
-                                    failCounts[t_1t2.Item1 + "_4"] = 0;
-                                    retryCounts[t_1t2.Item1 + "_4"] = 1;
+                                    failCounts[hostAddresses.Item1 + "_4"] = 0;
+                                    retryCounts[hostAddresses.Item1 + "_4"] = 1;
                                 }
                             }
                         }
                     }
 
                     // at this point all attempts to ping have been exhausted with no replies, this device is considered down
-                    np = new NetworkPerformance(s_localhost, t_1t2.Item1, "Fail", -1, "Timeout");
+                    np = new NetworkPerformance(s_localhost, hostAddresses.Item1, "Fail", -1, "Timeout");
                     // This point is also reached when every method was skipped during backoff. The
                     // host is then reported as "Fail"/"Timeout" even though no packet was sent in
                     // this cycle.
@@ -513,9 +513,9 @@ namespace Epic.EnterpriseMonitoring.WindowsDataProvider.Monitoring
                         // inner stack trace as well.
                         inEx += ex.InnerException.ToString();
                     }
-                    np = new NetworkPerformance(s_localhost, t_1t2.Item1, "Fail", -1, "Connection Error: " + inEx);
+                    np = new NetworkPerformance(s_localhost, hostAddresses.Item1, "Fail", -1, "Connection Error: " + inEx);
                     networkPerformance.Add(np);
-                    TraceWDP("WDP Network Monitor", DateTime.Now, TimeSpan.Zero, t_1t2 + " exception caught and logged to SP: " + inEx);
+                    TraceWDP("WDP Network Monitor", DateTime.Now, TimeSpan.Zero, hostAddresses + " exception caught and logged to SP: " + inEx);
                     warnings.Add(string.Format("Connection Error: {0}", inEx));
                 }
             }

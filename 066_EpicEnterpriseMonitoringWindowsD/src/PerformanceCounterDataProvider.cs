@@ -368,11 +368,11 @@ namespace Epic.EnterpriseMonitoring.WindowsDataProvider.Monitoring
                 if (pci.LogTypeName == "Memory" && pci.AttributeName == "Available Mbytes")
                 {
                     var computerInfo = new ComputerInfo();
-                    UInt64 totalPhysMemeBytes = computerInfo.TotalPhysicalMemory;
+                    UInt64 totalPhysMemBytes = computerInfo.TotalPhysicalMemory;
                     // Bytes are converted to MB through float, so very large totals lose low-order
                     // digits. The result is formatted with no decimals.
-                    double totalPhysMemMB = (float)totalPhysMemeBytes/1024/1024;
-                    double percentAvl = (double)computerInfo.AvailablePhysicalMemory/(double)totalPhysMemeBytes*100;
+                    double totalPhysMemMB = (float)totalPhysMemBytes/1024/1024;
+                    double percentAvl = (double)computerInfo.AvailablePhysicalMemory/(double)totalPhysMemBytes*100;
 
                     entriesByInstance[cxtname].AddAttribute(pci.LogTypeName,
                                     instancename,
@@ -1805,8 +1805,8 @@ namespace Epic.EnterpriseMonitoring.WindowsDataProvider.Monitoring
             var now = DateTime.Now;
             var maxWorkerThreadCount = 0;
             var availWorkerThreadCount = 0;
-            ThreadPool.GetMaxThreads(out maxWorkerThreadCount, out var Temp0);
-            ThreadPool.GetAvailableThreads(out availWorkerThreadCount, out Temp0);
+            ThreadPool.GetMaxThreads(out maxWorkerThreadCount, out var completionPortThreads);
+            ThreadPool.GetAvailableThreads(out availWorkerThreadCount, out completionPortThreads);
 
             var sb = new System.Text.StringBuilder();
             sb.Append("\t" + now.Ticks);
