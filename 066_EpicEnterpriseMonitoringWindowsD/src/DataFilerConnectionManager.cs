@@ -82,10 +82,10 @@ namespace Epic.EnterpriseMonitoring.WindowsDataProvider.Monitoring
                 0, 
                 startTime, 
                 stopwatch.Elapsed,
-                (string)null, 
-                (string)null,
-                (string)null, 
-                (string)null,
+                null, 
+                null,
+                null, 
+                null,
                 $"Host not registered for server: {dataFiler.DataFilerUrl}");
         
             return false;
