@@ -341,13 +341,13 @@ namespace Epic.EnterpriseMonitoring.ApplicationData
         {
             using (StreamWriter writer = new StreamWriter(recordFileName))
             {
-                StringBuilder builder2 = new StringBuilder();
+                StringBuilder lineBuilder = new StringBuilder();
 
                 foreach (DataRow row in recordTable.Rows)
                 {
-                    builder2.Clear();
+                    lineBuilder.Clear();
                     int colNum = 0;
-                    foreach (object obj2 in row.ItemArray)
+                    foreach (object cellValue in row.ItemArray)
                     {
                         // colNum still advances for skipped columns, so the IDs in both sets
                         // always refer to the source table's column positions.
@@ -359,7 +359,7 @@ namespace Epic.EnterpriseMonitoring.ApplicationData
 
                         // DBNull and empty strings both become empty text, so replaceNullColIDs
                         // also marks empty strings as NULL.
-                        string str = obj2.ToString();
+                        string str = cellValue.ToString();
                         if (string.IsNullOrEmpty(str) && 
                             replaceNullColIDs != null && replaceNullColIDs.Contains(colNum))
                         {
@@ -367,12 +367,12 @@ namespace Epic.EnterpriseMonitoring.ApplicationData
                         }
 
                         // Binary values are written as a placeholder and cannot be imported back.
-                        if (obj2 is byte[])
+                        if (cellValue is byte[])
                         {
                             str = "<Binary data>";
                         }
 
-                        if (obj2 is DateTime)
+                        if (cellValue is DateTime)
                         {
                             DateTime time;
                             // The date is formatted through a round-trip to text and back in the
@@ -392,15 +392,15 @@ namespace Epic.EnterpriseMonitoring.ApplicationData
                         // leaving a stray "\r".
                         str = str.Replace(Environment.NewLine, "<NEWLINE>");
                         str = str.Replace("\n", "<NEWLINE>");
-                        builder2.Append(str);
-                        builder2.Append(delimiter);
+                        lineBuilder.Append(str);
+                        lineBuilder.Append(delimiter);
                         ++colNum;
                     }
 
                     //remove last extra delimiter
-                    builder2.Length--;
+                    lineBuilder.Length--;
 
-                    writer.WriteLine(builder2);
+                    writer.WriteLine(lineBuilder);
                 }
             }
         }

@@ -109,14 +109,14 @@ namespace Epic.EnterpriseMonitoring.ApplicationData.LookupModel
             resources = new ResourceDS.ResourceDataTable(true);
             foreach (string resourceGroup in resourceGroups)
             {
-                string resouceGroupToSearch = resourceGroup;
+                string resourceGroupToSearch = resourceGroup;
                 if (resourceGroup != null && resourceGroup.Equals("[Ungrouped]", StringComparison.OrdinalIgnoreCase))
                 {
-                    resouceGroupToSearch = string.Empty;
+                    resourceGroupToSearch = string.Empty;
                 }
 
                 HashSet<int> idsForResourceGroup;
-                if (_resourceGroupToId.TryGetValue(resouceGroupToSearch ?? string.Empty, out idsForResourceGroup))
+                if (_resourceGroupToId.TryGetValue(resourceGroupToSearch ?? string.Empty, out idsForResourceGroup))
                 {
                     foreach (var idForResourceGroup in idsForResourceGroup)
                     {
