@@ -230,23 +230,23 @@ namespace Epic.Monitoring {
 			// Fields are cleared before any handle is closed, so Send and Receive calls already in
 			// progress see null or _disposed and return.
 			_disposed = true;
-			Semaphore xx = _emptySemaphore;
-			Semaphore yy = _fullSemaphore;
+			Semaphore emptySemaphore = _emptySemaphore;
+			Semaphore fullSemaphore = _fullSemaphore;
 			_emptySemaphore = null;
 			_fullSemaphore = null;
 
             if (_map != null)
                 _map.Dispose();
 
-            if (xx != null) { // clear up anyone waiting on the queue first
+            if (emptySemaphore != null) { // clear up anyone waiting on the queue first
 				// Adding one count can wake a Receive blocked on this semaphore. That call then
 				// finds the field null and returns null instead of waiting on a closed handle.
-				WaitHandle.SignalAndWait(xx, xx, 0, false);
-				xx.Close();
+				WaitHandle.SignalAndWait(emptySemaphore, emptySemaphore, 0, false);
+				emptySemaphore.Close();
 			}
 
-			if (yy != null)
-				yy.Close();
+			if (fullSemaphore != null)
+				fullSemaphore.Close();
 
 			if (_lock != null)
                 _lock.Close();
