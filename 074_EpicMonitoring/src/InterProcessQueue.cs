@@ -41,7 +41,7 @@ namespace Epic.Monitoring {
 					try {
 						// Queue is 24 bytes (header, length, maxEntrySize, count, enqueuepos, dequeuepos) +
 						//	    length x maxEntrySize (headers are 4 bytes each)
-						_map		= new MemoryMap(name + "-queue", 24 + length * maxEntrySize, isMasterProcess);
+						_map		= new MemoryMap(name + "-queue", MemoryMapQueue.HeaderSize + length * maxEntrySize, isMasterProcess);
 						// With the values Ipc passes (256 entries of 512 bytes) the map is 24 +
 						// 256 * 512 = 131096 bytes.
 						_queue	= new MemoryMapQueue(_map, length, maxEntrySize, offset: 0);
