@@ -111,8 +111,7 @@ namespace Epic.EnterpriseMonitoring.ApplicationLogic
         public static AlertDefinitionDS GetDataForDisplay(int attributeID, int resourceID)
         {
             // No lock and no explicit transaction are used here, unlike GetDataForEditing.
-            AlertDefinitionDS definitions = AlertDAC.GetInstance().SelectAlertDefinitions(attributeID, resourceID);
-            return definitions;
+            return AlertDAC.GetInstance().SelectAlertDefinitions(attributeID, resourceID);
         }
 
         /// <summary>

@@ -147,8 +147,7 @@ namespace Epic.EnterpriseMonitoring.ApplicationLogic.Behaviors
 
     public byte[] GetFromCallContext()
     {
-      byte[] headerValue = System.Runtime.Remoting.Messaging.CallContext.LogicalGetData("Epic.SystemPulse.OutgoingHmac") as byte[];
-      return headerValue;
+      return System.Runtime.Remoting.Messaging.CallContext.LogicalGetData("Epic.SystemPulse.OutgoingHmac") as byte[];
     }
 
     public void SetClientIdInCallContext(int clientId)
