@@ -86,8 +86,7 @@ namespace Epic.EnterpriseMonitoring
             // HMAC-SHA256 always returns 32 bytes, whatever the secret length.
             using (var hmac = new HMACSHA256(secret))
             {
-                var hash = hmac.ComputeHash(Encoding.UTF8.GetBytes(concatenatedInput));
-                return hash;
+                return hmac.ComputeHash(Encoding.UTF8.GetBytes(concatenatedInput));
             }
         }
 
