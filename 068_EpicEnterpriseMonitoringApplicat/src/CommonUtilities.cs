@@ -173,8 +173,7 @@ namespace Epic.EnterpriseMonitoring.ApplicationData
         /// <remarks>Assumes ints are deliniated by the specified char</remarks>
         public static int[] StringToIntArray(string input, char separator)
         {
-            int[] arr = Array.ConvertAll(input.Split(separator), s => int.Parse(s));
-            return arr;
+            return Array.ConvertAll(input.Split(separator), s => int.Parse(s));
         }
 
         /// <summary>Checks to see whether two arrays have matching values. Matches only for primitive types.</summary>
