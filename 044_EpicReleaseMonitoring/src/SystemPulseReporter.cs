@@ -145,8 +145,7 @@ namespace Epic.Release.Monitoring
                 }
             }
 
-            IEnableMonitoringAlertingParameters enableParameters = new EnableMonitoringAlertingParameters(hostname, monitoringUrlsToEnableAlerting);
-            return enableParameters;
+            return new EnableMonitoringAlertingParameters(hostname, monitoringUrlsToEnableAlerting);
         }
 
         /// <summary>
