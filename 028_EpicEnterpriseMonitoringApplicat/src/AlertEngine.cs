@@ -436,7 +436,7 @@ namespace Epic.EnterpriseMonitoring.ApplicationLogic
 			#endregion
 
 			// At this point, we are not adding any data to alertDS.CurrentAlert,
-			// so we can sort it safely without breaking the scenario outlined in #539700
+			// so we can sort it safely.
 
 			#region Update current alert log
 			var sortedColumnNameOrder = new StringBuilder(); // must be in this particular sort order to make use of PartialKey.

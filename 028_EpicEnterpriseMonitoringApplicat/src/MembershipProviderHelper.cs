@@ -23,7 +23,7 @@ namespace Epic.EnterpriseMonitoring.ApplicationLogic
         /// <returns>The name (or "type") of the membership provider for the given user</returns>
         public static string GetProviderNameForUser(string username)
         {
-            //Always use AspNetSqlMembershipProvider if that is the Default provider [164207]
+            //Always use AspNetSqlMembershipProvider if that is the Default provider
             if (Membership.Provider is SqlMembershipProvider)
             {
                 return Membership.Provider.Name;
@@ -34,7 +34,7 @@ namespace Epic.EnterpriseMonitoring.ApplicationLogic
 
             if (userProfile != null && !string.IsNullOrEmpty(userProfile.MembershipProvider))
             {
-                //This behavior was changed and any cached attempts to use anything but AspNetSqlMembershipProvider will be voided [164207]
+                //This behavior was changed and any cached attempts to use anything but AspNetSqlMembershipProvider will be voided
                 if (userProfile.MembershipProvider == "AspNetSqlMembershipProvider")
                 {
                     return userProfile.MembershipProvider;
@@ -101,7 +101,7 @@ namespace Epic.EnterpriseMonitoring.ApplicationLogic
         /// <returns>The membership provider for the given user</returns>
         public static MembershipProvider GetProviderForUser(string username)
         {
-            //Always use AspNetSqlMembershipProvider if that is the Default provider [164207]
+            //Always use AspNetSqlMembershipProvider if that is the Default provider
             if (Membership.Provider is SqlMembershipProvider)
             {
                 return Membership.Provider;
