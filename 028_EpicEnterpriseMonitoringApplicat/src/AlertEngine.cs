@@ -1222,7 +1222,7 @@ namespace Epic.EnterpriseMonitoring.ApplicationLogic
 			// These lists are shared across all alert users of the severity, so each address gets
 			// at most one e-mail and one page per call.
 			var emailedList = new List<string>();
-			var pageredList = new List<string>();
+			var pagedList = new List<string>();
 
 			//iterate through all the alert users in the alert and generate a message from them
 			foreach (var alertUserRec in severityDefinition.GetAlertUserRows())
@@ -1240,7 +1240,7 @@ namespace Epic.EnterpriseMonitoring.ApplicationLogic
 					continue;
 				}
 				// The recipient lookup adds the addresses it returns to the shared lists.
-				var recipientsList = FindRecipients(alertUserRec, emailedList, pageredList);
+				var recipientsList = FindRecipients(alertUserRec, emailedList, pagedList);
 
 				foreach (var recipient in recipientsList)
 				{

@@ -356,7 +356,7 @@ namespace Epic.EnterpriseMonitoring.ApplicationLogic
                     // The second result table lists resources to flag with a CacheFailover entry.
                     // Those entries are always filed with alert checking on and an empty
                     // environment.
-                    foreach (DataRow resoureRow in nonLogResults.Tables[1].Rows)
+                    foreach (DataRow resourceRow in nonLogResults.Tables[1].Rows)
                     {
                         var attrValue = new AttributeValue();
                         attrValue.Name = "CacheFailover";
@@ -370,7 +370,7 @@ namespace Epic.EnterpriseMonitoring.ApplicationLogic
                         entry.Contexts.Add(context);
                         var resUpdate = new EntryList();
                         resUpdate.Entries.Add(entry);
-                        FileLogDataInternal(resoureRow["FullyQualifiedDomainName"].ToString(), resoureRow["HostName"].ToString(), resoureRow["CacheInstance"].ToString(), string.Empty, resUpdate, true, new Dictionary<string, object>(), 0);
+                        FileLogDataInternal(resourceRow["FullyQualifiedDomainName"].ToString(), resourceRow["HostName"].ToString(), resourceRow["CacheInstance"].ToString(), string.Empty, resUpdate, true, new Dictionary<string, object>(), 0);
                     }
                 }
                 // 0 means the check ran. 2 is returned after any exception, which is logged rather

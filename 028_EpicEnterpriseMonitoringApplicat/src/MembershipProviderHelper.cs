@@ -8,7 +8,7 @@ namespace Epic.EnterpriseMonitoring.ApplicationLogic
 {
     public static class MembershipProviderHelper
     {
-        const string MembershipShipSectionName = @"system.web/membership";
+        const string MembershipSectionName = @"system.web/membership";
         const string ProviderType = @"System.Web.Security.ActiveDirectoryMembershipProvider";
 
         const string ConnectionUsername = @"connectionUsername";
@@ -123,10 +123,10 @@ namespace Epic.EnterpriseMonitoring.ApplicationLogic
             // returned.
             memConnStr = new MembershipConnectionString();
 
-            var membershipShipSection = WebConfigurationManager.GetSection(MembershipShipSectionName) as MembershipSection;
-            if (membershipShipSection != null && membershipShipSection.Providers.Count > 0)
+            var membershipSection = WebConfigurationManager.GetSection(MembershipSectionName) as MembershipSection;
+            if (membershipSection != null && membershipSection.Providers.Count > 0)
             {
-                ProviderSettings providerSettings = membershipShipSection.Providers[memProvName];
+                ProviderSettings providerSettings = membershipSection.Providers[memProvName];
 
 
                 // Only Active Directory provider types qualify. Matching by prefix lets

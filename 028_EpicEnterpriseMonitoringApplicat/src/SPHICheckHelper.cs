@@ -294,7 +294,7 @@ namespace Epic.EnterpriseMonitoring.ApplicationLogic
         /// <param name="resID">Resource ID for the completing check</param>
         public static bool VerifyIfExecutionCanBeSkipped(HIChecksRow checkRow, int resID)
         {
-            var skipCheckByleLatestRow = false;
+            var skipCheckByLatestRow = false;
             // A value of 4 never skips. With 2, any log type with fresh data is enough. With 1,
             // every log type must be fresh. For any other value, the last log type decides.
             if (checkRow.SkipVerification != 4)
@@ -310,19 +310,19 @@ namespace Epic.EnterpriseMonitoring.ApplicationLogic
                         // 0.
                         if (latestRow != null && latestRow.Any(lvRow => lvRow.IsStale == 0))
                         {
-                            skipCheckByleLatestRow = true;
+                            skipCheckByLatestRow = true;
                             if (checkRow.SkipVerification == 2)
                                 break;
                         }
                         else
-                            skipCheckByleLatestRow = false;
+                            skipCheckByLatestRow = false;
 
-                        if (!skipCheckByleLatestRow && checkRow.SkipVerification == 1)
+                        if (!skipCheckByLatestRow && checkRow.SkipVerification == 1)
                             break;
                     }
                 }
             }
-            return skipCheckByleLatestRow;
+            return skipCheckByLatestRow;
         }
 
         /// <summary>
