@@ -209,10 +209,10 @@ namespace Epic.EnterpriseMonitoring
 
                 // Only the presence of a certificate is tested here. A non-null certificate
                 // switches the URL to HTTPS and the host to certificate credentials.
-                var isCertifcateValid = certificate != null;
-                var url = HICheckCommon.BuildHICheckServiceUrl(hostname, instance, application, port, isCertifcateValid);
+                var isCertificateValid = certificate != null;
+                var url = HICheckCommon.BuildHICheckServiceUrl(hostname, instance, application, port, isCertificateValid);
 
-                if (isCertifcateValid)
+                if (isCertificateValid)
                 {
                     // The network name is the common name from the certificate subject, e.g.
                     // "CN=srv01" gives "srv01".
@@ -242,7 +242,7 @@ namespace Epic.EnterpriseMonitoring
                 var serviceNetFullyQualifiedName = GetFullyQualifiedDomainName(hostingHostname);
 
                 // Check to see if the server is available to the Check
-                roundTripErrorMessage = SyncDataFilerProxy.HIChkServiceHostConnectivityDetails(serviceNetFullyQualifiedName, hostingHostname, instance, application, port, isCertifcateValid);
+                roundTripErrorMessage = SyncDataFilerProxy.HIChkServiceHostConnectivityDetails(serviceNetFullyQualifiedName, hostingHostname, instance, application, port, isCertificateValid);
 
                 // The server-level resource is always registered as HIEnterpriseIntegration first.
                 // The same wrapper is then reused with its TypeID changed for the instance
@@ -269,7 +269,7 @@ namespace Epic.EnterpriseMonitoring
 
                 // The network name is reported only for HTTPS hosts. The HTTPS flag is written
                 // either way, so a host that moves back to HTTP is cleared.
-                if (isCertifcateValid)
+                if (isCertificateValid)
                 {
                     SyncDataFilerProxy.UpdateHostNetworkName(fqdn, hostname, instance, string.Empty, hostingHostname);
                     SyncDataFilerProxy.UpdateHostHttps(fqdn, hostname, instance, string.Empty, true);
