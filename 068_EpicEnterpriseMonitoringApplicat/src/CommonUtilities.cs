@@ -126,26 +126,26 @@ namespace Epic.EnterpriseMonitoring.ApplicationData
             }
 
             List<DataTable> tableCollection = new List<DataTable>();
-            DataTable temTable = originalTable.Clone();
+            DataTable tempTable = originalTable.Clone();
             int tempBatchSize = 0;
 
             for (int idx = 0; idx < originalTable.Rows.Count; idx++)
             {
                 // This NewRow result is discarded. ImportRow is what adds the row.
-                temTable.NewRow();
-                temTable.ImportRow(originalTable.Rows[idx]);
+                tempTable.NewRow();
+                tempTable.ImportRow(originalTable.Rows[idx]);
                 // The last row always flushes the partial batch, so 10 rows with batchSize 4 give
                 // batches of 4, 4 and 2.
                 if ((idx + 1) == originalTable.Rows.Count) //last record
                 {
                     // Copy is taken before Clear, so each batch in the list keeps its own rows.
-                    tableCollection.Add(temTable.Copy());
-                    temTable.Rows.Clear();
+                    tableCollection.Add(tempTable.Copy());
+                    tempTable.Rows.Clear();
                 }
                 else if ((tempBatchSize += 1) == batchSize)
                 {
-                    tableCollection.Add(temTable.Copy());
-                    temTable.Rows.Clear();
+                    tableCollection.Add(tempTable.Copy());
+                    tempTable.Rows.Clear();
                     tempBatchSize = 0;
                 }
             }//for
