@@ -218,30 +218,30 @@ namespace Epic.EnterpriseMonitoring.WindowsDataProvider.Monitoring
             //process and set instance name
             var instancename = "";
 
-            string cxtname;
+            string contextName;
             if (string.IsNullOrEmpty(pci.PerformanceCounter.InstanceName))
             {
                 if (discriminated_type != ResourceTypes.DiscDrive)
                 {
-                    cxtname = pci.PerformanceCounter.CategoryName;
+                    contextName = pci.PerformanceCounter.CategoryName;
                 }
                 else
                 {
                     // DiscDrive Resource Entries don't use a context, so for this special case, use an empty string context
-                    cxtname = "";
+                    contextName = "";
                 }
             }
             else
             {
                 if (discriminated_type != ResourceTypes.DiscDrive)
                 {
-                    cxtname = pci.PerformanceCounter.InstanceName;
+                    contextName = pci.PerformanceCounter.InstanceName;
                 }
                 else
                 {
                     // DiscDrive Resource Entries do not use a LocationName
-                    // Use an empty string for LocationName and use the empty cxtname from the previous IF block
-                    cxtname = "";
+                    // Use an empty string for LocationName and use the empty contextName from the previous IF block
+                    contextName = "";
                     // DiscDrive totals are sent with an empty instance name, so the total stands
                     // for the whole drive resource.
                     if (TotalInstanceNames.Any(name => name.Equals(pci.PerformanceCounter.InstanceName, StringComparison.InvariantCultureIgnoreCase)))
@@ -307,9 +307,9 @@ namespace Epic.EnterpriseMonitoring.WindowsDataProvider.Monitoring
 
             // Entries need to be grouped to get the context name correct for processes
             // However, the context name changes for these instances after the ID is appended and updated
-            if (!entriesByInstance.ContainsKey(cxtname))
+            if (!entriesByInstance.ContainsKey(contextName))
             {
-                entriesByInstance[cxtname] = new EntryList();
+                entriesByInstance[contextName] = new EntryList();
             }
 
             // attribute needs to be parsed from the metric type or the counter name
@@ -321,7 +321,7 @@ namespace Epic.EnterpriseMonitoring.WindowsDataProvider.Monitoring
 
                 if(no_value)
                 {
-                    entriesByInstance[cxtname].AddAttribute(pci.LogTypeName, instancename, "% Processor Time Scaled", null);
+                    entriesByInstance[contextName].AddAttribute(pci.LogTypeName, instancename, "% Processor Time Scaled", null);
                 }
                 else
                 {
@@ -332,7 +332,7 @@ namespace Epic.EnterpriseMonitoring.WindowsDataProvider.Monitoring
                         // processors gives 25. A count of 0 leaves the value unscaled.
                         scaled = Math.Round(value / processorCount, pci.Precision);
                     }
-                    entriesByInstance[cxtname].AddAttribute(pci.LogTypeName, instancename, "% Processor Time Scaled", scaled.ToStringEx(ValueLocation.Datapoint));
+                    entriesByInstance[contextName].AddAttribute(pci.LogTypeName, instancename, "% Processor Time Scaled", scaled.ToStringEx(ValueLocation.Datapoint));
                 }
             }
 
@@ -347,7 +347,7 @@ namespace Epic.EnterpriseMonitoring.WindowsDataProvider.Monitoring
                     if (TryGetProcessById((int)value, out process))
                     {
                         var processAgeHours = DateTime.Now.Subtract(process.StartTime).TotalHours;
-                        entriesByInstance[cxtname].AddAttribute(
+                        entriesByInstance[contextName].AddAttribute(
                             pci.LogTypeName,
                             instancename,
                             ProcessAgeHoursAttr,
@@ -360,7 +360,7 @@ namespace Epic.EnterpriseMonitoring.WindowsDataProvider.Monitoring
                 {
                     if (processorCount > 0)
                     {
-                        entriesByInstance[cxtname].AddAttribute(pci.LogTypeName, instancename,"Processor Count", processorCount.ToStringEx(ValueLocation.Datapoint));
+                        entriesByInstance[contextName].AddAttribute(pci.LogTypeName, instancename,"Processor Count", processorCount.ToStringEx(ValueLocation.Datapoint));
                     }
                 }
 
@@ -374,19 +374,19 @@ namespace Epic.EnterpriseMonitoring.WindowsDataProvider.Monitoring
                     double totalPhysMemMB = (float)totalPhysMemBytes/1024/1024;
                     double percentAvl = (double)computerInfo.AvailablePhysicalMemory/(double)totalPhysMemBytes*100;
 
-                    entriesByInstance[cxtname].AddAttribute(pci.LogTypeName,
+                    entriesByInstance[contextName].AddAttribute(pci.LogTypeName,
                                     instancename,
                                     "TotalMemoryMB",
                                     totalPhysMemMB.ToStringEx(ValueLocation.Datapoint, NumericFormatN0));
 
-                    entriesByInstance[cxtname].AddAttribute(pci.LogTypeName,
+                    entriesByInstance[contextName].AddAttribute(pci.LogTypeName,
                                     instancename,
                                     "PercentAvailable",
                                     percentAvl.ToStringEx(ValueLocation.Datapoint, NumericFormatF2));
                 }
             }
 
-            entriesByInstance[cxtname].AddAttribute(pci.LogTypeName, instancename, pci.AttributeName,
+            entriesByInstance[contextName].AddAttribute(pci.LogTypeName, instancename, pci.AttributeName,
                 no_value ? null : value.ToStringEx(ValueLocation.Datapoint));
 
             return true;
