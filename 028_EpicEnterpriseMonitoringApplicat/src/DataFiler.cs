@@ -1384,7 +1384,7 @@ namespace Epic.EnterpriseMonitoring.ApplicationLogic
                     // disabled. The entry must also carry at least TableInsertContextMin contexts.
                     // No context plugins and no alert evaluation run on this path.
                     if (logType.TableValueInsert && !logType.StoreLatestValues && 
-                        (LogStoreType)logType.StoreTypeEnum == LogStoreType.AnyName && logType.AlertingDisabled &&
+                        logType.StoreTypeEnum == LogStoreType.AnyName && logType.AlertingDisabled &&
                         entry.Contexts.Count >= DataAccessBase.TableInsertContextMin)
                     {
                         var startT = Environment.TickCount;
