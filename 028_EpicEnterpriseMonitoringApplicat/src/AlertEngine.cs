@@ -1541,10 +1541,10 @@ namespace Epic.EnterpriseMonitoring.ApplicationLogic
 						: alertUserRec.Username + " [" + cAddresses[i] + "]", attrName, svrColor, subject + "\r\n" + body, errString));
 
 					// Send Notification up to MainHeaderAlert
-					var errString2 = $"The most recent attempt to send an alert notification email from {Environment.MachineName} failed. Verify the SMTP settings in the System Pulse Configuration Editor are correct. Error: {errString}";
+					var headerAlertMessage = $"The most recent attempt to send an alert notification email from {Environment.MachineName} failed. Verify the SMTP settings in the System Pulse Configuration Editor are correct. Error: {errString}";
 					// After a failed send, the warning shown in the header is replaced with this
 					// one.
-					MyMiscDac.UpsertKeyValue("MainHeaderAlert", errString2, null);
+					MyMiscDac.UpsertKeyValue("MainHeaderAlert", headerAlertMessage, null);
 				}
 			}
 		}

@@ -2240,12 +2240,12 @@ namespace Epic.EnterpriseMonitoring.ApplicationLogic
         {
             int index = -1; //-1 for no contexts hit
             // The first free slot is taken, so slots are reused from the lowest index.
-            for (int contextItter = 0; contextItter < _msgContexts.Length; contextItter++)
+            for (int contextIndex = 0; contextIndex < _msgContexts.Length; contextIndex++)
             {
-                if (!_msgContexts[contextItter])
+                if (!_msgContexts[contextIndex])
                 {
-                    _msgContexts[contextItter] = true;
-                    index = contextItter;
+                    _msgContexts[contextIndex] = true;
+                    index = contextIndex;
                     break;
                 }
             }
