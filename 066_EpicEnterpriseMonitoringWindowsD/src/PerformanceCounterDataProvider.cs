@@ -1261,7 +1261,7 @@ namespace Epic.EnterpriseMonitoring.WindowsDataProvider.Monitoring
 
                 var t1 = DateTime.Now;
                 sw1.Start();
-                var error1 = "";
+                var instanceError = "";
                 try
                 {
                     foreach (var connection in DataFilerManager.Connections)
@@ -1271,18 +1271,18 @@ namespace Epic.EnterpriseMonitoring.WindowsDataProvider.Monitoring
                         // traced, not added to error.
                         if (connection.Value.WriteEntryList(hostname, instance, DateTime.UtcNow, values[instance], metricType.Priority) != 0)
                         {
-                            error1 = "Failed to send data for instance " + instance;
-                            error += error1 + "\n";
+                            instanceError = "Failed to send data for instance " + instance;
+                            error += instanceError + "\n";
                         }
                     }
                 }
                 catch (Exception e)
                 {
-                    error1 = "Exception in WriteEntryList: " + e.Message;
+                    instanceError = "Exception in WriteEntryList: " + e.Message;
                 }
                 sw1.Stop();
                 TraceWdp("WriteEntryList", closureNumber, t1, sw1.Elapsed, hostname, null, null,
-                            instance, error1);
+                            instance, instanceError);
                 sw1.Reset();
             }
 
