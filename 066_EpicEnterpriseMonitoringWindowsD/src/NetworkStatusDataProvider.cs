@@ -309,13 +309,13 @@ namespace Epic.EnterpriseMonitoring.WindowsDataProvider.Monitoring
                         {
                             var sw = new System.Diagnostics.Stopwatch();
                             Socket tempsock = new Socket(AddressFamily.InterNetworkV6, SocketType.Stream, ProtocolType.Tcp);
-                            IPAddress hpa = IPAddress.Parse(hostAddresses.Item2);
+                            IPAddress pingAddress = IPAddress.Parse(hostAddresses.Item2);
                             // measure time
                             sw.Start();
                             // A true result means the connect finished within PingTimeoutMS. The
                             // elapsed time is cut down to whole milliseconds and reported as the
                             // round-trip time.
-                            var ar = tempsock.BeginConnect(hpa, s_input.TCPPort, null, null);
+                            var ar = tempsock.BeginConnect(pingAddress, s_input.TCPPort, null, null);
                             var rslt = ar.AsyncWaitHandle.WaitOne(s_input.PingTimeoutMS, true);
                             if (rslt)
                             {
@@ -371,10 +371,10 @@ namespace Epic.EnterpriseMonitoring.WindowsDataProvider.Monitoring
                         {
                             var sw = new System.Diagnostics.Stopwatch();
                             Socket tempsock = new Socket(AddressFamily.InterNetwork, SocketType.Stream, ProtocolType.Tcp);
-                            IPAddress hpa = IPAddress.Parse(hostAddresses.Item3);
+                            IPAddress pingAddress = IPAddress.Parse(hostAddresses.Item3);
                             // measure time
                             sw.Start();
-                            var ar = tempsock.BeginConnect(hpa, s_input.TCPPort, null, null);
+                            var ar = tempsock.BeginConnect(pingAddress, s_input.TCPPort, null, null);
                             var rslt = ar.AsyncWaitHandle.WaitOne(s_input.PingTimeoutMS, true);
                             if (rslt)
                             {

@@ -456,14 +456,14 @@ namespace Epic.EnterpriseMonitoring.WindowsDataProvider.Monitoring
 
         private static void RunHostThreadsToInitializeMetrics(int maximumAvailableWorkerThreads)
         {               
-            ThreadPool.GetMinThreads(out var minwt, out _);
+            ThreadPool.GetMinThreads(out var minWorkerThreads, out _);
             // The pool maximum is changed only when the requested count is above the current
             // minimum worker count, because SetMaxThreads cannot set a maximum below the minimum.
             // The current I/O completion maximum is read first so it is kept.
-            if (maximumAvailableWorkerThreads > minwt)
+            if (maximumAvailableWorkerThreads > minWorkerThreads)
             {
-                ThreadPool.GetMaxThreads(out _, out var maxiocp);
-                ThreadPool.SetMaxThreads(maximumAvailableWorkerThreads, maxiocp);
+                ThreadPool.GetMaxThreads(out _, out var maxCompletionPortThreads);
+                ThreadPool.SetMaxThreads(maximumAvailableWorkerThreads, maxCompletionPortThreads);
                 TraceWdp("Set ThreadPool maximum threads to: " + maximumAvailableWorkerThreads, s_hostThreadList.Count, DateTime.Now, TimeSpan.Zero);
             }
 
