@@ -787,7 +787,7 @@ namespace Epic.EnterpriseMonitoring
             }
             catch (TimeoutException)
             {
-                return -504;
+                return -(int)HttpStatusCode.GatewayTimeout;
             }
             catch (FaultException ex)
             {
@@ -1233,7 +1233,7 @@ namespace Epic.EnterpriseMonitoring
             }
             catch (TimeoutException)
             {
-                return -504;
+                return -(int)HttpStatusCode.GatewayTimeout;
             }
             catch (FaultException ex)
             {
@@ -1260,7 +1260,7 @@ namespace Epic.EnterpriseMonitoring
             }
             catch (TimeoutException)
             {
-                return -504;
+                return -(int)HttpStatusCode.GatewayTimeout;
             }
         }
 
