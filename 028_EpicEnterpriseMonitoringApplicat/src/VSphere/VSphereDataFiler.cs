@@ -36,8 +36,8 @@ namespace Epic.EnterpriseMonitoring.ApplicationLogic.VSphere
  
 				foreach (IHostSystem hostSystem in hostSystems)
 				{
-					IReadOnlyList<IAttributeData> retrivedMetrics = BuildMetricResults(hostSystem, monitoredAttributes);
-					StoreMetrics(hostSystem.Name, retrivedMetrics);
+					IReadOnlyList<IAttributeData> retrievedMetrics = BuildMetricResults(hostSystem, monitoredAttributes);
+					StoreMetrics(hostSystem.Name, retrievedMetrics);
 				}
 			}
 			catch (Exception ex)
@@ -79,12 +79,12 @@ namespace Epic.EnterpriseMonitoring.ApplicationLogic.VSphere
 			return _dataFilerAmbassadorFactory.CreateAmbassador(wcfDataServiceUri);
 		}
  
-		private IEnumerable<EntryList> BuildEntryLists(IEnumerable<IAttributeData> retrivedMetrics)
+		private IEnumerable<EntryList> BuildEntryLists(IEnumerable<IAttributeData> retrievedMetrics)
 		{
 			// Metrics are grouped by log type. For example, five metrics across two log types give
 			// two entry lists and two writes.
 			var entryLists = new Dictionary<LogTypes.Id, EntryList>();
-			foreach (IAttributeData retrievedMetric in retrivedMetrics)
+			foreach (IAttributeData retrievedMetric in retrievedMetrics)
 			{
 				LogTypes.Id logTypeId = retrievedMetric.LogTypeId;
  
