@@ -1694,12 +1694,12 @@ namespace Epic.EnterpriseMonitoring.WindowsDataProvider.Monitoring
             return context.Name;
         }
 
-        private static bool GetAppPoolNameFromPid(string hostname, string pid, PerfCounterInstOp perfInsMethod, out string appPoolName)
+        private static bool GetAppPoolNameFromPid(string hostname, string pid, PerfCounterInstOp perfInstMethod, out string appPoolName)
         {
             int temp;
             if (int.TryParse(pid, out temp))
             {
-                var instances = perfInsMethod(W3SvcW3WP, hostname);
+                var instances = perfInstMethod(W3SvcW3WP, hostname);
                 foreach (var wpInst in instances)
                 {
                     // W3SVC_W3WP instances start with "pid_". The app pool is the text after the
