@@ -436,7 +436,7 @@ namespace Epic.EnterpriseMonitoring.ApplicationLogic
 			#endregion
 
 			// At this point, we are not adding any data to alertDS.CurrentAlert,
-			// so we can sort it safely without breaking the scenario outlined in #539700
+			// so we can sort it safely.
 
 			#region Update current alert log
 			var sortedColumnNameOrder = new StringBuilder(); // must be in this particular sort order to make use of PartialKey.
@@ -1222,7 +1222,7 @@ namespace Epic.EnterpriseMonitoring.ApplicationLogic
 			// These lists are shared across all alert users of the severity, so each address gets
 			// at most one e-mail and one page per call.
 			var emailedList = new List<string>();
-			var pageredList = new List<string>();
+			var pagedList = new List<string>();
 
 			//iterate through all the alert users in the alert and generate a message from them
 			foreach (var alertUserRec in severityDefinition.GetAlertUserRows())
@@ -1240,7 +1240,7 @@ namespace Epic.EnterpriseMonitoring.ApplicationLogic
 					continue;
 				}
 				// The recipient lookup adds the addresses it returns to the shared lists.
-				var recipientsList = FindRecipients(alertUserRec, emailedList, pageredList);
+				var recipientsList = FindRecipients(alertUserRec, emailedList, pagedList);
 
 				foreach (var recipient in recipientsList)
 				{
@@ -1541,10 +1541,10 @@ namespace Epic.EnterpriseMonitoring.ApplicationLogic
 						: alertUserRec.Username + " [" + cAddresses[i] + "]", attrName, svrColor, subject + "\r\n" + body, errString));
 
 					// Send Notification up to MainHeaderAlert
-					var errString2 = $"The most recent attempt to send an alert notification email from {Environment.MachineName} failed. Verify the SMTP settings in the System Pulse Configuration Editor are correct. Error: {errString}";
+					var headerAlertMessage = $"The most recent attempt to send an alert notification email from {Environment.MachineName} failed. Verify the SMTP settings in the System Pulse Configuration Editor are correct. Error: {errString}";
 					// After a failed send, the warning shown in the header is replaced with this
 					// one.
-					MyMiscDac.UpsertKeyValue("MainHeaderAlert", errString2, null);
+					MyMiscDac.UpsertKeyValue("MainHeaderAlert", headerAlertMessage, null);
 				}
 			}
 		}

@@ -356,7 +356,7 @@ namespace Epic.EnterpriseMonitoring.ApplicationLogic
                     // The second result table lists resources to flag with a CacheFailover entry.
                     // Those entries are always filed with alert checking on and an empty
                     // environment.
-                    foreach (DataRow resoureRow in nonLogResults.Tables[1].Rows)
+                    foreach (DataRow resourceRow in nonLogResults.Tables[1].Rows)
                     {
                         var attrValue = new AttributeValue();
                         attrValue.Name = "CacheFailover";
@@ -370,7 +370,7 @@ namespace Epic.EnterpriseMonitoring.ApplicationLogic
                         entry.Contexts.Add(context);
                         var resUpdate = new EntryList();
                         resUpdate.Entries.Add(entry);
-                        FileLogDataInternal(resoureRow["FullyQualifiedDomainName"].ToString(), resoureRow["HostName"].ToString(), resoureRow["CacheInstance"].ToString(), string.Empty, resUpdate, true, new Dictionary<string, object>(), 0);
+                        FileLogDataInternal(resourceRow["FullyQualifiedDomainName"].ToString(), resourceRow["HostName"].ToString(), resourceRow["CacheInstance"].ToString(), string.Empty, resUpdate, true, new Dictionary<string, object>(), 0);
                     }
                 }
                 // 0 means the check ran. 2 is returned after any exception, which is logged rather
@@ -1384,7 +1384,7 @@ namespace Epic.EnterpriseMonitoring.ApplicationLogic
                     // disabled. The entry must also carry at least TableInsertContextMin contexts.
                     // No context plugins and no alert evaluation run on this path.
                     if (logType.TableValueInsert && !logType.StoreLatestValues && 
-                        (LogStoreType)logType.StoreTypeEnum == LogStoreType.AnyName && logType.AlertingDisabled &&
+                        logType.StoreTypeEnum == LogStoreType.AnyName && logType.AlertingDisabled &&
                         entry.Contexts.Count >= DataAccessBase.TableInsertContextMin)
                     {
                         var startT = Environment.TickCount;
@@ -2240,12 +2240,12 @@ namespace Epic.EnterpriseMonitoring.ApplicationLogic
         {
             int index = -1; //-1 for no contexts hit
             // The first free slot is taken, so slots are reused from the lowest index.
-            for (int contextItter = 0; contextItter < _msgContexts.Length; contextItter++)
+            for (int contextIndex = 0; contextIndex < _msgContexts.Length; contextIndex++)
             {
-                if (!_msgContexts[contextItter])
+                if (!_msgContexts[contextIndex])
                 {
-                    _msgContexts[contextItter] = true;
-                    index = contextItter;
+                    _msgContexts[contextIndex] = true;
+                    index = contextIndex;
                     break;
                 }
             }

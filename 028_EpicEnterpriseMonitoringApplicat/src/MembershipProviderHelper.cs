@@ -8,7 +8,7 @@ namespace Epic.EnterpriseMonitoring.ApplicationLogic
 {
     public static class MembershipProviderHelper
     {
-        const string MembershipShipSectionName = @"system.web/membership";
+        const string MembershipSectionName = @"system.web/membership";
         const string ProviderType = @"System.Web.Security.ActiveDirectoryMembershipProvider";
 
         const string ConnectionUsername = @"connectionUsername";
@@ -23,7 +23,7 @@ namespace Epic.EnterpriseMonitoring.ApplicationLogic
         /// <returns>The name (or "type") of the membership provider for the given user</returns>
         public static string GetProviderNameForUser(string username)
         {
-            //Always use AspNetSqlMembershipProvider if that is the Default provider [164207]
+            //Always use AspNetSqlMembershipProvider if that is the Default provider
             if (Membership.Provider is SqlMembershipProvider)
             {
                 return Membership.Provider.Name;
@@ -34,7 +34,7 @@ namespace Epic.EnterpriseMonitoring.ApplicationLogic
 
             if (userProfile != null && !string.IsNullOrEmpty(userProfile.MembershipProvider))
             {
-                //This behavior was changed and any cached attempts to use anything but AspNetSqlMembershipProvider will be voided [164207]
+                //This behavior was changed and any cached attempts to use anything but AspNetSqlMembershipProvider will be voided
                 if (userProfile.MembershipProvider == "AspNetSqlMembershipProvider")
                 {
                     return userProfile.MembershipProvider;
@@ -101,7 +101,7 @@ namespace Epic.EnterpriseMonitoring.ApplicationLogic
         /// <returns>The membership provider for the given user</returns>
         public static MembershipProvider GetProviderForUser(string username)
         {
-            //Always use AspNetSqlMembershipProvider if that is the Default provider [164207]
+            //Always use AspNetSqlMembershipProvider if that is the Default provider
             if (Membership.Provider is SqlMembershipProvider)
             {
                 return Membership.Provider;
@@ -123,10 +123,10 @@ namespace Epic.EnterpriseMonitoring.ApplicationLogic
             // returned.
             memConnStr = new MembershipConnectionString();
 
-            var membershipShipSection = WebConfigurationManager.GetSection(MembershipShipSectionName) as MembershipSection;
-            if (membershipShipSection != null && membershipShipSection.Providers.Count > 0)
+            var membershipSection = WebConfigurationManager.GetSection(MembershipSectionName) as MembershipSection;
+            if (membershipSection != null && membershipSection.Providers.Count > 0)
             {
-                ProviderSettings providerSettings = membershipShipSection.Providers[memProvName];
+                ProviderSettings providerSettings = membershipSection.Providers[memProvName];
 
 
                 // Only Active Directory provider types qualify. Matching by prefix lets

@@ -218,30 +218,30 @@ namespace Epic.EnterpriseMonitoring.WindowsDataProvider.Monitoring
             //process and set instance name
             var instancename = "";
 
-            string cxtname;
+            string contextName;
             if (string.IsNullOrEmpty(pci.PerformanceCounter.InstanceName))
             {
                 if (discriminated_type != ResourceTypes.DiscDrive)
                 {
-                    cxtname = pci.PerformanceCounter.CategoryName;
+                    contextName = pci.PerformanceCounter.CategoryName;
                 }
                 else
                 {
                     // DiscDrive Resource Entries don't use a context, so for this special case, use an empty string context
-                    cxtname = "";
+                    contextName = "";
                 }
             }
             else
             {
                 if (discriminated_type != ResourceTypes.DiscDrive)
                 {
-                    cxtname = pci.PerformanceCounter.InstanceName;
+                    contextName = pci.PerformanceCounter.InstanceName;
                 }
                 else
                 {
                     // DiscDrive Resource Entries do not use a LocationName
-                    // Use an empty string for LocationName and use the empty cxtname from the previous IF block
-                    cxtname = "";
+                    // Use an empty string for LocationName and use the empty contextName from the previous IF block
+                    contextName = "";
                     // DiscDrive totals are sent with an empty instance name, so the total stands
                     // for the whole drive resource.
                     if (TotalInstanceNames.Any(name => name.Equals(pci.PerformanceCounter.InstanceName, StringComparison.InvariantCultureIgnoreCase)))
@@ -307,9 +307,9 @@ namespace Epic.EnterpriseMonitoring.WindowsDataProvider.Monitoring
 
             // Entries need to be grouped to get the context name correct for processes
             // However, the context name changes for these instances after the ID is appended and updated
-            if (!entriesByInstance.ContainsKey(cxtname))
+            if (!entriesByInstance.ContainsKey(contextName))
             {
-                entriesByInstance[cxtname] = new EntryList();
+                entriesByInstance[contextName] = new EntryList();
             }
 
             // attribute needs to be parsed from the metric type or the counter name
@@ -321,7 +321,7 @@ namespace Epic.EnterpriseMonitoring.WindowsDataProvider.Monitoring
 
                 if(no_value)
                 {
-                    entriesByInstance[cxtname].AddAttribute(pci.LogTypeName, instancename, "% Processor Time Scaled", null);
+                    entriesByInstance[contextName].AddAttribute(pci.LogTypeName, instancename, "% Processor Time Scaled", null);
                 }
                 else
                 {
@@ -332,7 +332,7 @@ namespace Epic.EnterpriseMonitoring.WindowsDataProvider.Monitoring
                         // processors gives 25. A count of 0 leaves the value unscaled.
                         scaled = Math.Round(value / processorCount, pci.Precision);
                     }
-                    entriesByInstance[cxtname].AddAttribute(pci.LogTypeName, instancename, "% Processor Time Scaled", scaled.ToStringEx(ValueLocation.Datapoint));
+                    entriesByInstance[contextName].AddAttribute(pci.LogTypeName, instancename, "% Processor Time Scaled", scaled.ToStringEx(ValueLocation.Datapoint));
                 }
             }
 
@@ -347,7 +347,7 @@ namespace Epic.EnterpriseMonitoring.WindowsDataProvider.Monitoring
                     if (TryGetProcessById((int)value, out process))
                     {
                         var processAgeHours = DateTime.Now.Subtract(process.StartTime).TotalHours;
-                        entriesByInstance[cxtname].AddAttribute(
+                        entriesByInstance[contextName].AddAttribute(
                             pci.LogTypeName,
                             instancename,
                             ProcessAgeHoursAttr,
@@ -360,7 +360,7 @@ namespace Epic.EnterpriseMonitoring.WindowsDataProvider.Monitoring
                 {
                     if (processorCount > 0)
                     {
-                        entriesByInstance[cxtname].AddAttribute(pci.LogTypeName, instancename,"Processor Count", processorCount.ToStringEx(ValueLocation.Datapoint));
+                        entriesByInstance[contextName].AddAttribute(pci.LogTypeName, instancename,"Processor Count", processorCount.ToStringEx(ValueLocation.Datapoint));
                     }
                 }
 
@@ -368,25 +368,25 @@ namespace Epic.EnterpriseMonitoring.WindowsDataProvider.Monitoring
                 if (pci.LogTypeName == "Memory" && pci.AttributeName == "Available Mbytes")
                 {
                     var computerInfo = new ComputerInfo();
-                    UInt64 totalPhysMemeBytes = computerInfo.TotalPhysicalMemory;
+                    UInt64 totalPhysMemBytes = computerInfo.TotalPhysicalMemory;
                     // Bytes are converted to MB through float, so very large totals lose low-order
                     // digits. The result is formatted with no decimals.
-                    double totalPhysMemMB = (float)totalPhysMemeBytes/1024/1024;
-                    double percentAvl = (double)computerInfo.AvailablePhysicalMemory/(double)totalPhysMemeBytes*100;
+                    double totalPhysMemMB = (float)totalPhysMemBytes/1024/1024;
+                    double percentAvl = (double)computerInfo.AvailablePhysicalMemory/(double)totalPhysMemBytes*100;
 
-                    entriesByInstance[cxtname].AddAttribute(pci.LogTypeName,
+                    entriesByInstance[contextName].AddAttribute(pci.LogTypeName,
                                     instancename,
                                     "TotalMemoryMB",
                                     totalPhysMemMB.ToStringEx(ValueLocation.Datapoint, NumericFormatN0));
 
-                    entriesByInstance[cxtname].AddAttribute(pci.LogTypeName,
+                    entriesByInstance[contextName].AddAttribute(pci.LogTypeName,
                                     instancename,
                                     "PercentAvailable",
                                     percentAvl.ToStringEx(ValueLocation.Datapoint, NumericFormatF2));
                 }
             }
 
-            entriesByInstance[cxtname].AddAttribute(pci.LogTypeName, instancename, pci.AttributeName,
+            entriesByInstance[contextName].AddAttribute(pci.LogTypeName, instancename, pci.AttributeName,
                 no_value ? null : value.ToStringEx(ValueLocation.Datapoint));
 
             return true;
@@ -456,14 +456,14 @@ namespace Epic.EnterpriseMonitoring.WindowsDataProvider.Monitoring
 
         private static void RunHostThreadsToInitializeMetrics(int maximumAvailableWorkerThreads)
         {               
-            ThreadPool.GetMinThreads(out var minwt, out _);
+            ThreadPool.GetMinThreads(out var minWorkerThreads, out _);
             // The pool maximum is changed only when the requested count is above the current
             // minimum worker count, because SetMaxThreads cannot set a maximum below the minimum.
             // The current I/O completion maximum is read first so it is kept.
-            if (maximumAvailableWorkerThreads > minwt)
+            if (maximumAvailableWorkerThreads > minWorkerThreads)
             {
-                ThreadPool.GetMaxThreads(out _, out var maxiocp);
-                ThreadPool.SetMaxThreads(maximumAvailableWorkerThreads, maxiocp);
+                ThreadPool.GetMaxThreads(out _, out var maxCompletionPortThreads);
+                ThreadPool.SetMaxThreads(maximumAvailableWorkerThreads, maxCompletionPortThreads);
                 TraceWdp("Set ThreadPool maximum threads to: " + maximumAvailableWorkerThreads, s_hostThreadList.Count, DateTime.Now, TimeSpan.Zero);
             }
 
@@ -1261,7 +1261,7 @@ namespace Epic.EnterpriseMonitoring.WindowsDataProvider.Monitoring
 
                 var t1 = DateTime.Now;
                 sw1.Start();
-                var error1 = "";
+                var instanceError = "";
                 try
                 {
                     foreach (var connection in DataFilerManager.Connections)
@@ -1271,18 +1271,18 @@ namespace Epic.EnterpriseMonitoring.WindowsDataProvider.Monitoring
                         // traced, not added to error.
                         if (connection.Value.WriteEntryList(hostname, instance, DateTime.UtcNow, values[instance], metricType.Priority) != 0)
                         {
-                            error1 = "Failed to send data for instance " + instance;
-                            error += error1 + "\n";
+                            instanceError = "Failed to send data for instance " + instance;
+                            error += instanceError + "\n";
                         }
                     }
                 }
                 catch (Exception e)
                 {
-                    error1 = "Exception in WriteEntryList: " + e.Message;
+                    instanceError = "Exception in WriteEntryList: " + e.Message;
                 }
                 sw1.Stop();
                 TraceWdp("WriteEntryList", closureNumber, t1, sw1.Elapsed, hostname, null, null,
-                            instance, error1);
+                            instance, instanceError);
                 sw1.Reset();
             }
 
@@ -1694,12 +1694,12 @@ namespace Epic.EnterpriseMonitoring.WindowsDataProvider.Monitoring
             return context.Name;
         }
 
-        private static bool GetAppPoolNameFromPid(string hostname, string pid, PerfCounterInstOp perfInsMethod, out string appPoolName)
+        private static bool GetAppPoolNameFromPid(string hostname, string pid, PerfCounterInstOp perfInstMethod, out string appPoolName)
         {
             int temp;
             if (int.TryParse(pid, out temp))
             {
-                var instances = perfInsMethod(W3SvcW3WP, hostname);
+                var instances = perfInstMethod(W3SvcW3WP, hostname);
                 foreach (var wpInst in instances)
                 {
                     // W3SVC_W3WP instances start with "pid_". The app pool is the text after the
@@ -1805,8 +1805,8 @@ namespace Epic.EnterpriseMonitoring.WindowsDataProvider.Monitoring
             var now = DateTime.Now;
             var maxWorkerThreadCount = 0;
             var availWorkerThreadCount = 0;
-            ThreadPool.GetMaxThreads(out maxWorkerThreadCount, out var Temp0);
-            ThreadPool.GetAvailableThreads(out availWorkerThreadCount, out Temp0);
+            ThreadPool.GetMaxThreads(out maxWorkerThreadCount, out var completionPortThreads);
+            ThreadPool.GetAvailableThreads(out availWorkerThreadCount, out completionPortThreads);
 
             var sb = new System.Text.StringBuilder();
             sb.Append("\t" + now.Ticks);

@@ -126,26 +126,26 @@ namespace Epic.EnterpriseMonitoring.ApplicationData
             }
 
             List<DataTable> tableCollection = new List<DataTable>();
-            DataTable temTable = originalTable.Clone();
+            DataTable tempTable = originalTable.Clone();
             int tempBatchSize = 0;
 
             for (int idx = 0; idx < originalTable.Rows.Count; idx++)
             {
                 // This NewRow result is discarded. ImportRow is what adds the row.
-                temTable.NewRow();
-                temTable.ImportRow(originalTable.Rows[idx]);
+                tempTable.NewRow();
+                tempTable.ImportRow(originalTable.Rows[idx]);
                 // The last row always flushes the partial batch, so 10 rows with batchSize 4 give
                 // batches of 4, 4 and 2.
                 if ((idx + 1) == originalTable.Rows.Count) //last record
                 {
                     // Copy is taken before Clear, so each batch in the list keeps its own rows.
-                    tableCollection.Add(temTable.Copy());
-                    temTable.Rows.Clear();
+                    tableCollection.Add(tempTable.Copy());
+                    tempTable.Rows.Clear();
                 }
                 else if ((tempBatchSize += 1) == batchSize)
                 {
-                    tableCollection.Add(temTable.Copy());
-                    temTable.Rows.Clear();
+                    tableCollection.Add(tempTable.Copy());
+                    tempTable.Rows.Clear();
                     tempBatchSize = 0;
                 }
             }//for
@@ -173,8 +173,7 @@ namespace Epic.EnterpriseMonitoring.ApplicationData
         /// <remarks>Assumes ints are deliniated by the specified char</remarks>
         public static int[] StringToIntArray(string input, char separator)
         {
-            int[] arr = Array.ConvertAll(input.Split(separator), s => int.Parse(s));
-            return arr;
+            return Array.ConvertAll(input.Split(separator), s => int.Parse(s));
         }
 
         /// <summary>Checks to see whether two arrays have matching values. Matches only for primitive types.</summary>
@@ -341,13 +340,13 @@ namespace Epic.EnterpriseMonitoring.ApplicationData
         {
             using (StreamWriter writer = new StreamWriter(recordFileName))
             {
-                StringBuilder builder2 = new StringBuilder();
+                StringBuilder lineBuilder = new StringBuilder();
 
                 foreach (DataRow row in recordTable.Rows)
                 {
-                    builder2.Clear();
+                    lineBuilder.Clear();
                     int colNum = 0;
-                    foreach (object obj2 in row.ItemArray)
+                    foreach (object cellValue in row.ItemArray)
                     {
                         // colNum still advances for skipped columns, so the IDs in both sets
                         // always refer to the source table's column positions.
@@ -359,7 +358,7 @@ namespace Epic.EnterpriseMonitoring.ApplicationData
 
                         // DBNull and empty strings both become empty text, so replaceNullColIDs
                         // also marks empty strings as NULL.
-                        string str = obj2.ToString();
+                        string str = cellValue.ToString();
                         if (string.IsNullOrEmpty(str) && 
                             replaceNullColIDs != null && replaceNullColIDs.Contains(colNum))
                         {
@@ -367,12 +366,12 @@ namespace Epic.EnterpriseMonitoring.ApplicationData
                         }
 
                         // Binary values are written as a placeholder and cannot be imported back.
-                        if (obj2 is byte[])
+                        if (cellValue is byte[])
                         {
                             str = "<Binary data>";
                         }
 
-                        if (obj2 is DateTime)
+                        if (cellValue is DateTime)
                         {
                             DateTime time;
                             // The date is formatted through a round-trip to text and back in the
@@ -392,15 +391,15 @@ namespace Epic.EnterpriseMonitoring.ApplicationData
                         // leaving a stray "\r".
                         str = str.Replace(Environment.NewLine, "<NEWLINE>");
                         str = str.Replace("\n", "<NEWLINE>");
-                        builder2.Append(str);
-                        builder2.Append(delimiter);
+                        lineBuilder.Append(str);
+                        lineBuilder.Append(delimiter);
                         ++colNum;
                     }
 
                     //remove last extra delimiter
-                    builder2.Length--;
+                    lineBuilder.Length--;
 
-                    writer.WriteLine(builder2);
+                    writer.WriteLine(lineBuilder);
                 }
             }
         }
