@@ -740,7 +740,7 @@ namespace DorroRio.TimeZone
             // never leaves this method, callers cannot add, remove or reorder entries. The
             // threshold and offset objects inside are the same instances built above; only the
             // list is read-only.
-            return new ReadOnlyCollection<ITimeZoneThreshold>((IList<ITimeZoneThreshold>)listToReturn);
+            return new ReadOnlyCollection<ITimeZoneThreshold>(listToReturn);
         }
     }
 }

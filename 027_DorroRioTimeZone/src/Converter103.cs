@@ -2651,7 +2651,7 @@ namespace DorroRio.TimeZone
                         {
                             // The constructor receives this instance through its
                             // ITimeZoneThresholdInfoProvider interface.
-                            _infoObj = new TimeZoneThresholdInfo((ITimeZoneThresholdInfoProvider)this);
+                            _infoObj = new TimeZoneThresholdInfo(this);
                         }
                     }
                 }

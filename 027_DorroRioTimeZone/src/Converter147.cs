@@ -1779,13 +1779,13 @@ namespace DorroRio.TimeZone
             // Offsets are in seconds. 4920 s matches the 49200000000-tick LMT shift in the
             // converters.
             List<ITimeZoneOffset> offsets = new List<ITimeZoneOffset>();
-            offsets.Add((ITimeZoneOffset)new TimeZoneOffset(4920, "LMT"));
+            offsets.Add(new TimeZoneOffset(4920, "LMT"));
             ITimeZoneThreshold threshold = new TimeZoneThreshold(1356993480, offsets);
             thresholds.Add(threshold);
 
             // Each entry gets a new list, so no two thresholds are handed the same list instance.
             offsets = new List<ITimeZoneOffset>();
-            offsets.Add((ITimeZoneOffset)new TimeZoneOffset(3600, "CET"));
+            offsets.Add(new TimeZoneOffset(3600, "CET"));
             // 3165084000 + 58064688000 = 61229772000 s, which is 612297720000000000 ticks, the
             // first change to CEST. So CET holds up to that instant. From this entry on, the
             // values exceed int.MaxValue (2,147,483,647).
@@ -1793,611 +1793,611 @@ namespace DorroRio.TimeZone
             thresholds.Add(threshold);
 
             offsets = new List<ITimeZoneOffset>();
-            offsets.Add((ITimeZoneOffset)new TimeZoneOffset(7200, "CEST"));
+            offsets.Add(new TimeZoneOffset(7200, "CEST"));
             // CEST holds until 3213651600 s, which is 612783396000000000 ticks, the change back.
             threshold = new TimeZoneThreshold(3213651600, offsets);
             thresholds.Add(threshold);
 
             offsets = new List<ITimeZoneOffset>();
-            offsets.Add((ITimeZoneOffset)new TimeZoneOffset(3600, "CET"));
+            offsets.Add(new TimeZoneOffset(3600, "CET"));
             threshold = new TimeZoneThreshold(3226352400, offsets);
             thresholds.Add(threshold);
 
             offsets = new List<ITimeZoneOffset>();
-            offsets.Add((ITimeZoneOffset)new TimeZoneOffset(7200, "CEST"));
+            offsets.Add(new TimeZoneOffset(7200, "CEST"));
             threshold = new TimeZoneThreshold(3242682000, offsets);
             thresholds.Add(threshold);
 
             offsets = new List<ITimeZoneOffset>();
-            offsets.Add((ITimeZoneOffset)new TimeZoneOffset(3600, "CET"));
+            offsets.Add(new TimeZoneOffset(3600, "CET"));
             threshold = new TimeZoneThreshold(3258406800, offsets);
             thresholds.Add(threshold);
 
             offsets = new List<ITimeZoneOffset>();
-            offsets.Add((ITimeZoneOffset)new TimeZoneOffset(7200, "CEST"));
+            offsets.Add(new TimeZoneOffset(7200, "CEST"));
             threshold = new TimeZoneThreshold(3274131600, offsets);
             thresholds.Add(threshold);
 
             offsets = new List<ITimeZoneOffset>();
-            offsets.Add((ITimeZoneOffset)new TimeZoneOffset(3600, "CET"));
+            offsets.Add(new TimeZoneOffset(3600, "CET"));
             // This CET entry is followed by another CET entry. 3281986800 s is 613466748000000000
             // ticks, a boundary where the offset does not change.
             threshold = new TimeZoneThreshold(3281986800, offsets);
             thresholds.Add(threshold);
 
             offsets = new List<ITimeZoneOffset>();
-            offsets.Add((ITimeZoneOffset)new TimeZoneOffset(3600, "CET"));
+            offsets.Add(new TimeZoneOffset(3600, "CET"));
             // CET continues until 3292966800 s, which is 613576548000000000 ticks, the next change
             // to CEST.
             threshold = new TimeZoneThreshold(3292966800, offsets);
             thresholds.Add(threshold);
 
             offsets = new List<ITimeZoneOffset>();
-            offsets.Add((ITimeZoneOffset)new TimeZoneOffset(7200, "CEST"));
+            offsets.Add(new TimeZoneOffset(7200, "CEST"));
             // CEST holds until 3304285200 s, which is 613689732000000000 ticks. The single CET
             // entry that follows covers everything up to 4478108400.
             threshold = new TimeZoneThreshold(3304285200, offsets);
             thresholds.Add(threshold);
 
             offsets = new List<ITimeZoneOffset>();
-            offsets.Add((ITimeZoneOffset)new TimeZoneOffset(3600, "CET"));
+            offsets.Add(new TimeZoneOffset(3600, "CET"));
             // 4478108400 s is 625427964000000000 ticks, another boundary with no change in offset.
             threshold = new TimeZoneThreshold(4478108400, offsets);
             thresholds.Add(threshold);
 
             offsets = new List<ITimeZoneOffset>();
-            offsets.Add((ITimeZoneOffset)new TimeZoneOffset(3600, "CET"));
+            offsets.Add(new TimeZoneOffset(3600, "CET"));
             // 4488483600 s is 625531716000000000 ticks, where CEST starts.
             threshold = new TimeZoneThreshold(4488483600, offsets);
             thresholds.Add(threshold);
 
             offsets = new List<ITimeZoneOffset>();
-            offsets.Add((ITimeZoneOffset)new TimeZoneOffset(7200, "CEST"));
+            offsets.Add(new TimeZoneOffset(7200, "CEST"));
             threshold = new TimeZoneThreshold(4504208400, offsets);
             thresholds.Add(threshold);
 
             offsets = new List<ITimeZoneOffset>();
-            offsets.Add((ITimeZoneOffset)new TimeZoneOffset(3600, "CET"));
+            offsets.Add(new TimeZoneOffset(3600, "CET"));
             threshold = new TimeZoneThreshold(4519933200, offsets);
             thresholds.Add(threshold);
 
             offsets = new List<ITimeZoneOffset>();
-            offsets.Add((ITimeZoneOffset)new TimeZoneOffset(7200, "CEST"));
+            offsets.Add(new TimeZoneOffset(7200, "CEST"));
             threshold = new TimeZoneThreshold(4536262800, offsets);
             thresholds.Add(threshold);
 
             offsets = new List<ITimeZoneOffset>();
-            offsets.Add((ITimeZoneOffset)new TimeZoneOffset(3600, "CET"));
+            offsets.Add(new TimeZoneOffset(3600, "CET"));
             threshold = new TimeZoneThreshold(4551987600, offsets);
             thresholds.Add(threshold);
 
             offsets = new List<ITimeZoneOffset>();
-            offsets.Add((ITimeZoneOffset)new TimeZoneOffset(7200, "CEST"));
+            offsets.Add(new TimeZoneOffset(7200, "CEST"));
             threshold = new TimeZoneThreshold(4567712400, offsets);
             thresholds.Add(threshold);
 
             offsets = new List<ITimeZoneOffset>();
-            offsets.Add((ITimeZoneOffset)new TimeZoneOffset(3600, "CET"));
+            offsets.Add(new TimeZoneOffset(3600, "CET"));
             threshold = new TimeZoneThreshold(4583437200, offsets);
             thresholds.Add(threshold);
 
             offsets = new List<ITimeZoneOffset>();
-            offsets.Add((ITimeZoneOffset)new TimeZoneOffset(7200, "CEST"));
+            offsets.Add(new TimeZoneOffset(7200, "CEST"));
             threshold = new TimeZoneThreshold(4599162000, offsets);
             thresholds.Add(threshold);
 
             offsets = new List<ITimeZoneOffset>();
-            offsets.Add((ITimeZoneOffset)new TimeZoneOffset(3600, "CET"));
+            offsets.Add(new TimeZoneOffset(3600, "CET"));
             threshold = new TimeZoneThreshold(4614886800, offsets);
             thresholds.Add(threshold);
 
             offsets = new List<ITimeZoneOffset>();
-            offsets.Add((ITimeZoneOffset)new TimeZoneOffset(7200, "CEST"));
+            offsets.Add(new TimeZoneOffset(7200, "CEST"));
             threshold = new TimeZoneThreshold(4630611600, offsets);
             thresholds.Add(threshold);
 
             offsets = new List<ITimeZoneOffset>();
-            offsets.Add((ITimeZoneOffset)new TimeZoneOffset(3600, "CET"));
+            offsets.Add(new TimeZoneOffset(3600, "CET"));
             threshold = new TimeZoneThreshold(4646336400, offsets);
             thresholds.Add(threshold);
 
             offsets = new List<ITimeZoneOffset>();
-            offsets.Add((ITimeZoneOffset)new TimeZoneOffset(7200, "CEST"));
+            offsets.Add(new TimeZoneOffset(7200, "CEST"));
             threshold = new TimeZoneThreshold(4662061200, offsets);
             thresholds.Add(threshold);
 
             offsets = new List<ITimeZoneOffset>();
-            offsets.Add((ITimeZoneOffset)new TimeZoneOffset(3600, "CET"));
+            offsets.Add(new TimeZoneOffset(3600, "CET"));
             threshold = new TimeZoneThreshold(4677786000, offsets);
             thresholds.Add(threshold);
 
             offsets = new List<ITimeZoneOffset>();
-            offsets.Add((ITimeZoneOffset)new TimeZoneOffset(7200, "CEST"));
+            offsets.Add(new TimeZoneOffset(7200, "CEST"));
             threshold = new TimeZoneThreshold(4693510800, offsets);
             thresholds.Add(threshold);
 
             offsets = new List<ITimeZoneOffset>();
-            offsets.Add((ITimeZoneOffset)new TimeZoneOffset(3600, "CET"));
+            offsets.Add(new TimeZoneOffset(3600, "CET"));
             threshold = new TimeZoneThreshold(4709235600, offsets);
             thresholds.Add(threshold);
 
             offsets = new List<ITimeZoneOffset>();
-            offsets.Add((ITimeZoneOffset)new TimeZoneOffset(7200, "CEST"));
+            offsets.Add(new TimeZoneOffset(7200, "CEST"));
             threshold = new TimeZoneThreshold(4725565200, offsets);
             thresholds.Add(threshold);
 
             offsets = new List<ITimeZoneOffset>();
-            offsets.Add((ITimeZoneOffset)new TimeZoneOffset(3600, "CET"));
+            offsets.Add(new TimeZoneOffset(3600, "CET"));
             threshold = new TimeZoneThreshold(4741290000, offsets);
             thresholds.Add(threshold);
 
             offsets = new List<ITimeZoneOffset>();
-            offsets.Add((ITimeZoneOffset)new TimeZoneOffset(7200, "CEST"));
+            offsets.Add(new TimeZoneOffset(7200, "CEST"));
             threshold = new TimeZoneThreshold(4757014800, offsets);
             thresholds.Add(threshold);
 
             offsets = new List<ITimeZoneOffset>();
-            offsets.Add((ITimeZoneOffset)new TimeZoneOffset(3600, "CET"));
+            offsets.Add(new TimeZoneOffset(3600, "CET"));
             threshold = new TimeZoneThreshold(4772739600, offsets);
             thresholds.Add(threshold);
 
             offsets = new List<ITimeZoneOffset>();
-            offsets.Add((ITimeZoneOffset)new TimeZoneOffset(7200, "CEST"));
+            offsets.Add(new TimeZoneOffset(7200, "CEST"));
             threshold = new TimeZoneThreshold(4788464400, offsets);
             thresholds.Add(threshold);
 
             offsets = new List<ITimeZoneOffset>();
-            offsets.Add((ITimeZoneOffset)new TimeZoneOffset(3600, "CET"));
+            offsets.Add(new TimeZoneOffset(3600, "CET"));
             threshold = new TimeZoneThreshold(4804189200, offsets);
             thresholds.Add(threshold);
 
             offsets = new List<ITimeZoneOffset>();
-            offsets.Add((ITimeZoneOffset)new TimeZoneOffset(7200, "CEST"));
+            offsets.Add(new TimeZoneOffset(7200, "CEST"));
             threshold = new TimeZoneThreshold(4819914000, offsets);
             thresholds.Add(threshold);
 
             offsets = new List<ITimeZoneOffset>();
-            offsets.Add((ITimeZoneOffset)new TimeZoneOffset(3600, "CET"));
+            offsets.Add(new TimeZoneOffset(3600, "CET"));
             threshold = new TimeZoneThreshold(4835638800, offsets);
             thresholds.Add(threshold);
 
             offsets = new List<ITimeZoneOffset>();
-            offsets.Add((ITimeZoneOffset)new TimeZoneOffset(7200, "CEST"));
+            offsets.Add(new TimeZoneOffset(7200, "CEST"));
             threshold = new TimeZoneThreshold(4851363600, offsets);
             thresholds.Add(threshold);
 
             offsets = new List<ITimeZoneOffset>();
-            offsets.Add((ITimeZoneOffset)new TimeZoneOffset(3600, "CET"));
+            offsets.Add(new TimeZoneOffset(3600, "CET"));
             threshold = new TimeZoneThreshold(4867088400, offsets);
             thresholds.Add(threshold);
 
             offsets = new List<ITimeZoneOffset>();
-            offsets.Add((ITimeZoneOffset)new TimeZoneOffset(7200, "CEST"));
+            offsets.Add(new TimeZoneOffset(7200, "CEST"));
             threshold = new TimeZoneThreshold(4882813200, offsets);
             thresholds.Add(threshold);
 
             offsets = new List<ITimeZoneOffset>();
-            offsets.Add((ITimeZoneOffset)new TimeZoneOffset(3600, "CET"));
+            offsets.Add(new TimeZoneOffset(3600, "CET"));
             threshold = new TimeZoneThreshold(4899142800, offsets);
             thresholds.Add(threshold);
 
             offsets = new List<ITimeZoneOffset>();
-            offsets.Add((ITimeZoneOffset)new TimeZoneOffset(7200, "CEST"));
+            offsets.Add(new TimeZoneOffset(7200, "CEST"));
             threshold = new TimeZoneThreshold(4917286800, offsets);
             thresholds.Add(threshold);
 
             offsets = new List<ITimeZoneOffset>();
-            offsets.Add((ITimeZoneOffset)new TimeZoneOffset(3600, "CET"));
+            offsets.Add(new TimeZoneOffset(3600, "CET"));
             threshold = new TimeZoneThreshold(4930592400, offsets);
             thresholds.Add(threshold);
 
             offsets = new List<ITimeZoneOffset>();
-            offsets.Add((ITimeZoneOffset)new TimeZoneOffset(7200, "CEST"));
+            offsets.Add(new TimeZoneOffset(7200, "CEST"));
             threshold = new TimeZoneThreshold(4948736400, offsets);
             thresholds.Add(threshold);
 
             offsets = new List<ITimeZoneOffset>();
-            offsets.Add((ITimeZoneOffset)new TimeZoneOffset(3600, "CET"));
+            offsets.Add(new TimeZoneOffset(3600, "CET"));
             threshold = new TimeZoneThreshold(4962042000, offsets);
             thresholds.Add(threshold);
 
             offsets = new List<ITimeZoneOffset>();
-            offsets.Add((ITimeZoneOffset)new TimeZoneOffset(7200, "CEST"));
+            offsets.Add(new TimeZoneOffset(7200, "CEST"));
             threshold = new TimeZoneThreshold(4980186000, offsets);
             thresholds.Add(threshold);
 
             offsets = new List<ITimeZoneOffset>();
-            offsets.Add((ITimeZoneOffset)new TimeZoneOffset(3600, "CET"));
+            offsets.Add(new TimeZoneOffset(3600, "CET"));
             threshold = new TimeZoneThreshold(4993491600, offsets);
             thresholds.Add(threshold);
 
             offsets = new List<ITimeZoneOffset>();
-            offsets.Add((ITimeZoneOffset)new TimeZoneOffset(7200, "CEST"));
+            offsets.Add(new TimeZoneOffset(7200, "CEST"));
             threshold = new TimeZoneThreshold(5012240400, offsets);
             thresholds.Add(threshold);
 
             offsets = new List<ITimeZoneOffset>();
-            offsets.Add((ITimeZoneOffset)new TimeZoneOffset(3600, "CET"));
+            offsets.Add(new TimeZoneOffset(3600, "CET"));
             threshold = new TimeZoneThreshold(5024941200, offsets);
             thresholds.Add(threshold);
 
             offsets = new List<ITimeZoneOffset>();
-            offsets.Add((ITimeZoneOffset)new TimeZoneOffset(7200, "CEST"));
+            offsets.Add(new TimeZoneOffset(7200, "CEST"));
             threshold = new TimeZoneThreshold(5043690000, offsets);
             thresholds.Add(threshold);
 
             offsets = new List<ITimeZoneOffset>();
-            offsets.Add((ITimeZoneOffset)new TimeZoneOffset(3600, "CET"));
+            offsets.Add(new TimeZoneOffset(3600, "CET"));
             threshold = new TimeZoneThreshold(5056390800, offsets);
             thresholds.Add(threshold);
 
             offsets = new List<ITimeZoneOffset>();
-            offsets.Add((ITimeZoneOffset)new TimeZoneOffset(7200, "CEST"));
+            offsets.Add(new TimeZoneOffset(7200, "CEST"));
             threshold = new TimeZoneThreshold(5075139600, offsets);
             thresholds.Add(threshold);
 
             offsets = new List<ITimeZoneOffset>();
-            offsets.Add((ITimeZoneOffset)new TimeZoneOffset(3600, "CET"));
+            offsets.Add(new TimeZoneOffset(3600, "CET"));
             threshold = new TimeZoneThreshold(5088445200, offsets);
             thresholds.Add(threshold);
 
             offsets = new List<ITimeZoneOffset>();
-            offsets.Add((ITimeZoneOffset)new TimeZoneOffset(7200, "CEST"));
+            offsets.Add(new TimeZoneOffset(7200, "CEST"));
             threshold = new TimeZoneThreshold(5106589200, offsets);
             thresholds.Add(threshold);
 
             offsets = new List<ITimeZoneOffset>();
-            offsets.Add((ITimeZoneOffset)new TimeZoneOffset(3600, "CET"));
+            offsets.Add(new TimeZoneOffset(3600, "CET"));
             threshold = new TimeZoneThreshold(5119894800, offsets);
             thresholds.Add(threshold);
 
             offsets = new List<ITimeZoneOffset>();
-            offsets.Add((ITimeZoneOffset)new TimeZoneOffset(7200, "CEST"));
+            offsets.Add(new TimeZoneOffset(7200, "CEST"));
             threshold = new TimeZoneThreshold(5138038800, offsets);
             thresholds.Add(threshold);
 
             offsets = new List<ITimeZoneOffset>();
-            offsets.Add((ITimeZoneOffset)new TimeZoneOffset(3600, "CET"));
+            offsets.Add(new TimeZoneOffset(3600, "CET"));
             threshold = new TimeZoneThreshold(5151344400, offsets);
             thresholds.Add(threshold);
 
             offsets = new List<ITimeZoneOffset>();
-            offsets.Add((ITimeZoneOffset)new TimeZoneOffset(7200, "CEST"));
+            offsets.Add(new TimeZoneOffset(7200, "CEST"));
             threshold = new TimeZoneThreshold(5170093200, offsets);
             thresholds.Add(threshold);
 
             offsets = new List<ITimeZoneOffset>();
-            offsets.Add((ITimeZoneOffset)new TimeZoneOffset(3600, "CET"));
+            offsets.Add(new TimeZoneOffset(3600, "CET"));
             threshold = new TimeZoneThreshold(5182794000, offsets);
             thresholds.Add(threshold);
 
             offsets = new List<ITimeZoneOffset>();
-            offsets.Add((ITimeZoneOffset)new TimeZoneOffset(7200, "CEST"));
+            offsets.Add(new TimeZoneOffset(7200, "CEST"));
             threshold = new TimeZoneThreshold(5201542800, offsets);
             thresholds.Add(threshold);
 
             offsets = new List<ITimeZoneOffset>();
-            offsets.Add((ITimeZoneOffset)new TimeZoneOffset(3600, "CET"));
+            offsets.Add(new TimeZoneOffset(3600, "CET"));
             threshold = new TimeZoneThreshold(5214243600, offsets);
             thresholds.Add(threshold);
 
             offsets = new List<ITimeZoneOffset>();
-            offsets.Add((ITimeZoneOffset)new TimeZoneOffset(7200, "CEST"));
+            offsets.Add(new TimeZoneOffset(7200, "CEST"));
             threshold = new TimeZoneThreshold(5232992400, offsets);
             thresholds.Add(threshold);
 
             offsets = new List<ITimeZoneOffset>();
-            offsets.Add((ITimeZoneOffset)new TimeZoneOffset(3600, "CET"));
+            offsets.Add(new TimeZoneOffset(3600, "CET"));
             threshold = new TimeZoneThreshold(5245693200, offsets);
             thresholds.Add(threshold);
 
             offsets = new List<ITimeZoneOffset>();
-            offsets.Add((ITimeZoneOffset)new TimeZoneOffset(7200, "CEST"));
+            offsets.Add(new TimeZoneOffset(7200, "CEST"));
             threshold = new TimeZoneThreshold(5264442000, offsets);
             thresholds.Add(threshold);
 
             offsets = new List<ITimeZoneOffset>();
-            offsets.Add((ITimeZoneOffset)new TimeZoneOffset(3600, "CET"));
+            offsets.Add(new TimeZoneOffset(3600, "CET"));
             threshold = new TimeZoneThreshold(5277747600, offsets);
             thresholds.Add(threshold);
 
             offsets = new List<ITimeZoneOffset>();
-            offsets.Add((ITimeZoneOffset)new TimeZoneOffset(7200, "CEST"));
+            offsets.Add(new TimeZoneOffset(7200, "CEST"));
             threshold = new TimeZoneThreshold(5295891600, offsets);
             thresholds.Add(threshold);
 
             offsets = new List<ITimeZoneOffset>();
-            offsets.Add((ITimeZoneOffset)new TimeZoneOffset(3600, "CET"));
+            offsets.Add(new TimeZoneOffset(3600, "CET"));
             threshold = new TimeZoneThreshold(5309197200, offsets);
             thresholds.Add(threshold);
 
             offsets = new List<ITimeZoneOffset>();
-            offsets.Add((ITimeZoneOffset)new TimeZoneOffset(7200, "CEST"));
+            offsets.Add(new TimeZoneOffset(7200, "CEST"));
             threshold = new TimeZoneThreshold(5327341200, offsets);
             thresholds.Add(threshold);
 
             offsets = new List<ITimeZoneOffset>();
-            offsets.Add((ITimeZoneOffset)new TimeZoneOffset(3600, "CET"));
+            offsets.Add(new TimeZoneOffset(3600, "CET"));
             threshold = new TimeZoneThreshold(5340646800, offsets);
             thresholds.Add(threshold);
 
             offsets = new List<ITimeZoneOffset>();
-            offsets.Add((ITimeZoneOffset)new TimeZoneOffset(7200, "CEST"));
+            offsets.Add(new TimeZoneOffset(7200, "CEST"));
             threshold = new TimeZoneThreshold(5359395600, offsets);
             thresholds.Add(threshold);
 
             offsets = new List<ITimeZoneOffset>();
-            offsets.Add((ITimeZoneOffset)new TimeZoneOffset(3600, "CET"));
+            offsets.Add(new TimeZoneOffset(3600, "CET"));
             threshold = new TimeZoneThreshold(5372096400, offsets);
             thresholds.Add(threshold);
 
             offsets = new List<ITimeZoneOffset>();
-            offsets.Add((ITimeZoneOffset)new TimeZoneOffset(7200, "CEST"));
+            offsets.Add(new TimeZoneOffset(7200, "CEST"));
             threshold = new TimeZoneThreshold(5390845200, offsets);
             thresholds.Add(threshold);
 
             offsets = new List<ITimeZoneOffset>();
-            offsets.Add((ITimeZoneOffset)new TimeZoneOffset(3600, "CET"));
+            offsets.Add(new TimeZoneOffset(3600, "CET"));
             threshold = new TimeZoneThreshold(5403546000, offsets);
             thresholds.Add(threshold);
 
             offsets = new List<ITimeZoneOffset>();
-            offsets.Add((ITimeZoneOffset)new TimeZoneOffset(7200, "CEST"));
+            offsets.Add(new TimeZoneOffset(7200, "CEST"));
             threshold = new TimeZoneThreshold(5422294800, offsets);
             thresholds.Add(threshold);
 
             offsets = new List<ITimeZoneOffset>();
-            offsets.Add((ITimeZoneOffset)new TimeZoneOffset(3600, "CET"));
+            offsets.Add(new TimeZoneOffset(3600, "CET"));
             threshold = new TimeZoneThreshold(5435600400, offsets);
             thresholds.Add(threshold);
 
             offsets = new List<ITimeZoneOffset>();
-            offsets.Add((ITimeZoneOffset)new TimeZoneOffset(7200, "CEST"));
+            offsets.Add(new TimeZoneOffset(7200, "CEST"));
             threshold = new TimeZoneThreshold(5453744400, offsets);
             thresholds.Add(threshold);
 
             offsets = new List<ITimeZoneOffset>();
-            offsets.Add((ITimeZoneOffset)new TimeZoneOffset(3600, "CET"));
+            offsets.Add(new TimeZoneOffset(3600, "CET"));
             threshold = new TimeZoneThreshold(5467050000, offsets);
             thresholds.Add(threshold);
 
             offsets = new List<ITimeZoneOffset>();
-            offsets.Add((ITimeZoneOffset)new TimeZoneOffset(7200, "CEST"));
+            offsets.Add(new TimeZoneOffset(7200, "CEST"));
             threshold = new TimeZoneThreshold(5485194000, offsets);
             thresholds.Add(threshold);
 
             offsets = new List<ITimeZoneOffset>();
-            offsets.Add((ITimeZoneOffset)new TimeZoneOffset(3600, "CET"));
+            offsets.Add(new TimeZoneOffset(3600, "CET"));
             threshold = new TimeZoneThreshold(5498499600, offsets);
             thresholds.Add(threshold);
 
             offsets = new List<ITimeZoneOffset>();
-            offsets.Add((ITimeZoneOffset)new TimeZoneOffset(7200, "CEST"));
+            offsets.Add(new TimeZoneOffset(7200, "CEST"));
             threshold = new TimeZoneThreshold(5516643600, offsets);
             thresholds.Add(threshold);
 
             offsets = new List<ITimeZoneOffset>();
-            offsets.Add((ITimeZoneOffset)new TimeZoneOffset(3600, "CET"));
+            offsets.Add(new TimeZoneOffset(3600, "CET"));
             threshold = new TimeZoneThreshold(5529949200, offsets);
             thresholds.Add(threshold);
 
             offsets = new List<ITimeZoneOffset>();
-            offsets.Add((ITimeZoneOffset)new TimeZoneOffset(7200, "CEST"));
+            offsets.Add(new TimeZoneOffset(7200, "CEST"));
             threshold = new TimeZoneThreshold(5548698000, offsets);
             thresholds.Add(threshold);
 
             offsets = new List<ITimeZoneOffset>();
-            offsets.Add((ITimeZoneOffset)new TimeZoneOffset(3600, "CET"));
+            offsets.Add(new TimeZoneOffset(3600, "CET"));
             threshold = new TimeZoneThreshold(5561398800, offsets);
             thresholds.Add(threshold);
 
             offsets = new List<ITimeZoneOffset>();
-            offsets.Add((ITimeZoneOffset)new TimeZoneOffset(7200, "CEST"));
+            offsets.Add(new TimeZoneOffset(7200, "CEST"));
             threshold = new TimeZoneThreshold(5580147600, offsets);
             thresholds.Add(threshold);
 
             offsets = new List<ITimeZoneOffset>();
-            offsets.Add((ITimeZoneOffset)new TimeZoneOffset(3600, "CET"));
+            offsets.Add(new TimeZoneOffset(3600, "CET"));
             threshold = new TimeZoneThreshold(5592848400, offsets);
             thresholds.Add(threshold);
 
             offsets = new List<ITimeZoneOffset>();
-            offsets.Add((ITimeZoneOffset)new TimeZoneOffset(7200, "CEST"));
+            offsets.Add(new TimeZoneOffset(7200, "CEST"));
             threshold = new TimeZoneThreshold(5611597200, offsets);
             thresholds.Add(threshold);
 
             offsets = new List<ITimeZoneOffset>();
-            offsets.Add((ITimeZoneOffset)new TimeZoneOffset(3600, "CET"));
+            offsets.Add(new TimeZoneOffset(3600, "CET"));
             threshold = new TimeZoneThreshold(5624902800, offsets);
             thresholds.Add(threshold);
 
             offsets = new List<ITimeZoneOffset>();
-            offsets.Add((ITimeZoneOffset)new TimeZoneOffset(7200, "CEST"));
+            offsets.Add(new TimeZoneOffset(7200, "CEST"));
             threshold = new TimeZoneThreshold(5643046800, offsets);
             thresholds.Add(threshold);
 
             offsets = new List<ITimeZoneOffset>();
-            offsets.Add((ITimeZoneOffset)new TimeZoneOffset(3600, "CET"));
+            offsets.Add(new TimeZoneOffset(3600, "CET"));
             threshold = new TimeZoneThreshold(5656352400, offsets);
             thresholds.Add(threshold);
 
             offsets = new List<ITimeZoneOffset>();
-            offsets.Add((ITimeZoneOffset)new TimeZoneOffset(7200, "CEST"));
+            offsets.Add(new TimeZoneOffset(7200, "CEST"));
             threshold = new TimeZoneThreshold(5674496400, offsets);
             thresholds.Add(threshold);
 
             offsets = new List<ITimeZoneOffset>();
-            offsets.Add((ITimeZoneOffset)new TimeZoneOffset(3600, "CET"));
+            offsets.Add(new TimeZoneOffset(3600, "CET"));
             threshold = new TimeZoneThreshold(5687802000, offsets);
             thresholds.Add(threshold);
 
             offsets = new List<ITimeZoneOffset>();
-            offsets.Add((ITimeZoneOffset)new TimeZoneOffset(7200, "CEST"));
+            offsets.Add(new TimeZoneOffset(7200, "CEST"));
             threshold = new TimeZoneThreshold(5706550800, offsets);
             thresholds.Add(threshold);
 
             offsets = new List<ITimeZoneOffset>();
-            offsets.Add((ITimeZoneOffset)new TimeZoneOffset(3600, "CET"));
+            offsets.Add(new TimeZoneOffset(3600, "CET"));
             threshold = new TimeZoneThreshold(5719251600, offsets);
             thresholds.Add(threshold);
 
             offsets = new List<ITimeZoneOffset>();
-            offsets.Add((ITimeZoneOffset)new TimeZoneOffset(7200, "CEST"));
+            offsets.Add(new TimeZoneOffset(7200, "CEST"));
             threshold = new TimeZoneThreshold(5738000400, offsets);
             thresholds.Add(threshold);
 
             offsets = new List<ITimeZoneOffset>();
-            offsets.Add((ITimeZoneOffset)new TimeZoneOffset(3600, "CET"));
+            offsets.Add(new TimeZoneOffset(3600, "CET"));
             threshold = new TimeZoneThreshold(5750701200, offsets);
             thresholds.Add(threshold);
 
             offsets = new List<ITimeZoneOffset>();
-            offsets.Add((ITimeZoneOffset)new TimeZoneOffset(7200, "CEST"));
+            offsets.Add(new TimeZoneOffset(7200, "CEST"));
             threshold = new TimeZoneThreshold(5769450000, offsets);
             thresholds.Add(threshold);
 
             offsets = new List<ITimeZoneOffset>();
-            offsets.Add((ITimeZoneOffset)new TimeZoneOffset(3600, "CET"));
+            offsets.Add(new TimeZoneOffset(3600, "CET"));
             threshold = new TimeZoneThreshold(5782755600, offsets);
             thresholds.Add(threshold);
 
             offsets = new List<ITimeZoneOffset>();
-            offsets.Add((ITimeZoneOffset)new TimeZoneOffset(7200, "CEST"));
+            offsets.Add(new TimeZoneOffset(7200, "CEST"));
             threshold = new TimeZoneThreshold(5800899600, offsets);
             thresholds.Add(threshold);
 
             offsets = new List<ITimeZoneOffset>();
-            offsets.Add((ITimeZoneOffset)new TimeZoneOffset(3600, "CET"));
+            offsets.Add(new TimeZoneOffset(3600, "CET"));
             threshold = new TimeZoneThreshold(5814205200, offsets);
             thresholds.Add(threshold);
 
             offsets = new List<ITimeZoneOffset>();
-            offsets.Add((ITimeZoneOffset)new TimeZoneOffset(7200, "CEST"));
+            offsets.Add(new TimeZoneOffset(7200, "CEST"));
             threshold = new TimeZoneThreshold(5832349200, offsets);
             thresholds.Add(threshold);
 
             offsets = new List<ITimeZoneOffset>();
-            offsets.Add((ITimeZoneOffset)new TimeZoneOffset(3600, "CET"));
+            offsets.Add(new TimeZoneOffset(3600, "CET"));
             threshold = new TimeZoneThreshold(5845654800, offsets);
             thresholds.Add(threshold);
 
             offsets = new List<ITimeZoneOffset>();
-            offsets.Add((ITimeZoneOffset)new TimeZoneOffset(7200, "CEST"));
+            offsets.Add(new TimeZoneOffset(7200, "CEST"));
             threshold = new TimeZoneThreshold(5863798800, offsets);
             thresholds.Add(threshold);
 
             offsets = new List<ITimeZoneOffset>();
-            offsets.Add((ITimeZoneOffset)new TimeZoneOffset(3600, "CET"));
+            offsets.Add(new TimeZoneOffset(3600, "CET"));
             threshold = new TimeZoneThreshold(5877104400, offsets);
             thresholds.Add(threshold);
 
             offsets = new List<ITimeZoneOffset>();
-            offsets.Add((ITimeZoneOffset)new TimeZoneOffset(7200, "CEST"));
+            offsets.Add(new TimeZoneOffset(7200, "CEST"));
             threshold = new TimeZoneThreshold(5895853200, offsets);
             thresholds.Add(threshold);
 
             offsets = new List<ITimeZoneOffset>();
-            offsets.Add((ITimeZoneOffset)new TimeZoneOffset(3600, "CET"));
+            offsets.Add(new TimeZoneOffset(3600, "CET"));
             threshold = new TimeZoneThreshold(5908554000, offsets);
             thresholds.Add(threshold);
 
             offsets = new List<ITimeZoneOffset>();
-            offsets.Add((ITimeZoneOffset)new TimeZoneOffset(7200, "CEST"));
+            offsets.Add(new TimeZoneOffset(7200, "CEST"));
             threshold = new TimeZoneThreshold(5927302800, offsets);
             thresholds.Add(threshold);
 
             offsets = new List<ITimeZoneOffset>();
-            offsets.Add((ITimeZoneOffset)new TimeZoneOffset(3600, "CET"));
+            offsets.Add(new TimeZoneOffset(3600, "CET"));
             threshold = new TimeZoneThreshold(5940003600, offsets);
             thresholds.Add(threshold);
 
             offsets = new List<ITimeZoneOffset>();
-            offsets.Add((ITimeZoneOffset)new TimeZoneOffset(7200, "CEST"));
+            offsets.Add(new TimeZoneOffset(7200, "CEST"));
             threshold = new TimeZoneThreshold(5958752400, offsets);
             thresholds.Add(threshold);
 
             offsets = new List<ITimeZoneOffset>();
-            offsets.Add((ITimeZoneOffset)new TimeZoneOffset(3600, "CET"));
+            offsets.Add(new TimeZoneOffset(3600, "CET"));
             threshold = new TimeZoneThreshold(5972058000, offsets);
             thresholds.Add(threshold);
 
             offsets = new List<ITimeZoneOffset>();
-            offsets.Add((ITimeZoneOffset)new TimeZoneOffset(7200, "CEST"));
+            offsets.Add(new TimeZoneOffset(7200, "CEST"));
             threshold = new TimeZoneThreshold(5990202000, offsets);
             thresholds.Add(threshold);
 
             offsets = new List<ITimeZoneOffset>();
-            offsets.Add((ITimeZoneOffset)new TimeZoneOffset(3600, "CET"));
+            offsets.Add(new TimeZoneOffset(3600, "CET"));
             threshold = new TimeZoneThreshold(6003507600, offsets);
             thresholds.Add(threshold);
 
             offsets = new List<ITimeZoneOffset>();
-            offsets.Add((ITimeZoneOffset)new TimeZoneOffset(7200, "CEST"));
+            offsets.Add(new TimeZoneOffset(7200, "CEST"));
             threshold = new TimeZoneThreshold(6021651600, offsets);
             thresholds.Add(threshold);
 
             offsets = new List<ITimeZoneOffset>();
-            offsets.Add((ITimeZoneOffset)new TimeZoneOffset(3600, "CET"));
+            offsets.Add(new TimeZoneOffset(3600, "CET"));
             threshold = new TimeZoneThreshold(6034957200, offsets);
             thresholds.Add(threshold);
 
             offsets = new List<ITimeZoneOffset>();
-            offsets.Add((ITimeZoneOffset)new TimeZoneOffset(7200, "CEST"));
+            offsets.Add(new TimeZoneOffset(7200, "CEST"));
             threshold = new TimeZoneThreshold(6053706000, offsets);
             thresholds.Add(threshold);
 
             offsets = new List<ITimeZoneOffset>();
-            offsets.Add((ITimeZoneOffset)new TimeZoneOffset(3600, "CET"));
+            offsets.Add(new TimeZoneOffset(3600, "CET"));
             threshold = new TimeZoneThreshold(6066406800, offsets);
             thresholds.Add(threshold);
 
             offsets = new List<ITimeZoneOffset>();
-            offsets.Add((ITimeZoneOffset)new TimeZoneOffset(7200, "CEST"));
+            offsets.Add(new TimeZoneOffset(7200, "CEST"));
             threshold = new TimeZoneThreshold(6085155600, offsets);
             thresholds.Add(threshold);
 
             offsets = new List<ITimeZoneOffset>();
-            offsets.Add((ITimeZoneOffset)new TimeZoneOffset(3600, "CET"));
+            offsets.Add(new TimeZoneOffset(3600, "CET"));
             threshold = new TimeZoneThreshold(6097856400, offsets);
             thresholds.Add(threshold);
 
             offsets = new List<ITimeZoneOffset>();
-            offsets.Add((ITimeZoneOffset)new TimeZoneOffset(7200, "CEST"));
+            offsets.Add(new TimeZoneOffset(7200, "CEST"));
             threshold = new TimeZoneThreshold(6116605200, offsets);
             thresholds.Add(threshold);
 
             offsets = new List<ITimeZoneOffset>();
-            offsets.Add((ITimeZoneOffset)new TimeZoneOffset(3600, "CET"));
+            offsets.Add(new TimeZoneOffset(3600, "CET"));
             threshold = new TimeZoneThreshold(6129306000, offsets);
             thresholds.Add(threshold);
 
             offsets = new List<ITimeZoneOffset>();
-            offsets.Add((ITimeZoneOffset)new TimeZoneOffset(7200, "CEST"));
+            offsets.Add(new TimeZoneOffset(7200, "CEST"));
             threshold = new TimeZoneThreshold(6148054800, offsets);
             thresholds.Add(threshold);
 
             offsets = new List<ITimeZoneOffset>();
-            offsets.Add((ITimeZoneOffset)new TimeZoneOffset(3600, "CET"));
+            offsets.Add(new TimeZoneOffset(3600, "CET"));
             threshold = new TimeZoneThreshold(6161360400, offsets);
             thresholds.Add(threshold);
 
             offsets = new List<ITimeZoneOffset>();
-            offsets.Add((ITimeZoneOffset)new TimeZoneOffset(7200, "CEST"));
+            offsets.Add(new TimeZoneOffset(7200, "CEST"));
             threshold = new TimeZoneThreshold(6179504400, offsets);
             thresholds.Add(threshold);
 
             offsets = new List<ITimeZoneOffset>();
-            offsets.Add((ITimeZoneOffset)new TimeZoneOffset(3600, "CET"));
+            offsets.Add(new TimeZoneOffset(3600, "CET"));
             threshold = new TimeZoneThreshold(6192810000, offsets);
             thresholds.Add(threshold);
 
             offsets = new List<ITimeZoneOffset>();
-            offsets.Add((ITimeZoneOffset)new TimeZoneOffset(7200, "CEST"));
+            offsets.Add(new TimeZoneOffset(7200, "CEST"));
             threshold = new TimeZoneThreshold(6210954000, offsets);
             thresholds.Add(threshold);
 
             offsets = new List<ITimeZoneOffset>();
-            offsets.Add((ITimeZoneOffset)new TimeZoneOffset(3600, "CET"));
+            offsets.Add(new TimeZoneOffset(3600, "CET"));
             // This is the last entry: CET from 6210954000 to 6216822000 s. The list ends here,
             // while UtcToLocal keeps returning CET past it without a bound.
             threshold = new TimeZoneThreshold(6216822000, offsets);
@@ -2436,984 +2436,984 @@ namespace DorroRio.TimeZone
             List<ITimeZoneThreshold> thresholds = new List<ITimeZoneThreshold>();
 
             List<ITimeZoneOffset> offsets = new List<ITimeZoneOffset>();
-            offsets.Add((ITimeZoneOffset)new TimeZoneOffset(4920, "LMT"));
+            offsets.Add(new TimeZoneOffset(4920, "LMT"));
             // 1356993480 + 3600 shifts by CET rather than LMT, matching 594216850800000000 in
             // LocalToUtc. The 22 repeated minutes get no two-offset entry and count as CET.
             ITimeZoneThreshold threshold = new TimeZoneThreshold(1356997080, offsets);
             thresholds.Add(threshold);
 
             offsets = new List<ITimeZoneOffset>();
-            offsets.Add((ITimeZoneOffset)new TimeZoneOffset(3600, "CET"));
+            offsets.Add(new TimeZoneOffset(3600, "CET"));
             // 3165084000 + 7200 marks a forward change. The skipped local seconds from 3165087600
             // up to 3165091200 fall under this CET entry.
             threshold = new TimeZoneThreshold(3165091200, offsets);
             thresholds.Add(threshold);
 
             offsets = new List<ITimeZoneOffset>();
-            offsets.Add((ITimeZoneOffset)new TimeZoneOffset(7200, "CEST"));
+            offsets.Add(new TimeZoneOffset(7200, "CEST"));
             // 3213651600 + 3600 starts the repeated hour, so CEST alone applies only before this
             // value.
             threshold = new TimeZoneThreshold(3213655200, offsets);
             thresholds.Add(threshold);
 
             offsets = new List<ITimeZoneOffset>();
-            offsets.Add((ITimeZoneOffset)new TimeZoneOffset(7200, "CEST"));
+            offsets.Add(new TimeZoneOffset(7200, "CEST"));
             // CEST is listed first. LocalToUtc also resolves this hour to CEST.
-            offsets.Add((ITimeZoneOffset)new TimeZoneOffset(3600, "CET"));
+            offsets.Add(new TimeZoneOffset(3600, "CET"));
             // 3213651600 + 7200 ends the repeated hour. Local times from 3213655200 up to here
             // have two valid offsets.
             threshold = new TimeZoneThreshold(3213658800, offsets);
             thresholds.Add(threshold);
 
             offsets = new List<ITimeZoneOffset>();
-            offsets.Add((ITimeZoneOffset)new TimeZoneOffset(3600, "CET"));
+            offsets.Add(new TimeZoneOffset(3600, "CET"));
             // 3226352400 + 7200 marks a forward change, so the skipped hour counts as CET.
             threshold = new TimeZoneThreshold(3226359600, offsets);
             thresholds.Add(threshold);
 
             offsets = new List<ITimeZoneOffset>();
-            offsets.Add((ITimeZoneOffset)new TimeZoneOffset(7200, "CEST"));
+            offsets.Add(new TimeZoneOffset(7200, "CEST"));
             threshold = new TimeZoneThreshold(3242685600, offsets);
             thresholds.Add(threshold);
 
             offsets = new List<ITimeZoneOffset>();
-            offsets.Add((ITimeZoneOffset)new TimeZoneOffset(7200, "CEST"));
-            offsets.Add((ITimeZoneOffset)new TimeZoneOffset(3600, "CET"));
+            offsets.Add(new TimeZoneOffset(7200, "CEST"));
+            offsets.Add(new TimeZoneOffset(3600, "CET"));
             threshold = new TimeZoneThreshold(3242689200, offsets);
             thresholds.Add(threshold);
 
             offsets = new List<ITimeZoneOffset>();
-            offsets.Add((ITimeZoneOffset)new TimeZoneOffset(3600, "CET"));
+            offsets.Add(new TimeZoneOffset(3600, "CET"));
             threshold = new TimeZoneThreshold(3258414000, offsets);
             thresholds.Add(threshold);
 
             offsets = new List<ITimeZoneOffset>();
-            offsets.Add((ITimeZoneOffset)new TimeZoneOffset(7200, "CEST"));
+            offsets.Add(new TimeZoneOffset(7200, "CEST"));
             threshold = new TimeZoneThreshold(3274135200, offsets);
             thresholds.Add(threshold);
 
             offsets = new List<ITimeZoneOffset>();
-            offsets.Add((ITimeZoneOffset)new TimeZoneOffset(7200, "CEST"));
-            offsets.Add((ITimeZoneOffset)new TimeZoneOffset(3600, "CET"));
+            offsets.Add(new TimeZoneOffset(7200, "CEST"));
+            offsets.Add(new TimeZoneOffset(3600, "CET"));
             threshold = new TimeZoneThreshold(3274138800, offsets);
             thresholds.Add(threshold);
 
             offsets = new List<ITimeZoneOffset>();
-            offsets.Add((ITimeZoneOffset)new TimeZoneOffset(3600, "CET"));
+            offsets.Add(new TimeZoneOffset(3600, "CET"));
             // 3281986800 + 3600 is a boundary with no offset change. It has one entry, and no
             // local time is skipped or repeated.
             threshold = new TimeZoneThreshold(3281990400, offsets);
             thresholds.Add(threshold);
 
             offsets = new List<ITimeZoneOffset>();
-            offsets.Add((ITimeZoneOffset)new TimeZoneOffset(3600, "CET"));
+            offsets.Add(new TimeZoneOffset(3600, "CET"));
             // 3292966800 + 7200 marks a forward change, so the skipped hour before it counts as
             // CET.
             threshold = new TimeZoneThreshold(3292974000, offsets);
             thresholds.Add(threshold);
 
             offsets = new List<ITimeZoneOffset>();
-            offsets.Add((ITimeZoneOffset)new TimeZoneOffset(7200, "CEST"));
+            offsets.Add(new TimeZoneOffset(7200, "CEST"));
             threshold = new TimeZoneThreshold(3304288800, offsets);
             thresholds.Add(threshold);
 
             offsets = new List<ITimeZoneOffset>();
-            offsets.Add((ITimeZoneOffset)new TimeZoneOffset(7200, "CEST"));
-            offsets.Add((ITimeZoneOffset)new TimeZoneOffset(3600, "CET"));
+            offsets.Add(new TimeZoneOffset(7200, "CEST"));
+            offsets.Add(new TimeZoneOffset(3600, "CET"));
             // 3304285200 + 7200 ends the repeated hour. The CET entry that follows runs up to
             // 4478112000.
             threshold = new TimeZoneThreshold(3304292400, offsets);
             thresholds.Add(threshold);
 
             offsets = new List<ITimeZoneOffset>();
-            offsets.Add((ITimeZoneOffset)new TimeZoneOffset(3600, "CET"));
+            offsets.Add(new TimeZoneOffset(3600, "CET"));
             // 4478108400 + 3600 marks the second boundary where CET continues.
             threshold = new TimeZoneThreshold(4478112000, offsets);
             thresholds.Add(threshold);
 
             offsets = new List<ITimeZoneOffset>();
-            offsets.Add((ITimeZoneOffset)new TimeZoneOffset(3600, "CET"));
+            offsets.Add(new TimeZoneOffset(3600, "CET"));
             // 4488483600 + 7200 marks a forward change, so the skipped hour counts as CET.
             threshold = new TimeZoneThreshold(4488490800, offsets);
             thresholds.Add(threshold);
 
             offsets = new List<ITimeZoneOffset>();
-            offsets.Add((ITimeZoneOffset)new TimeZoneOffset(7200, "CEST"));
+            offsets.Add(new TimeZoneOffset(7200, "CEST"));
             threshold = new TimeZoneThreshold(4504212000, offsets);
             thresholds.Add(threshold);
 
             offsets = new List<ITimeZoneOffset>();
-            offsets.Add((ITimeZoneOffset)new TimeZoneOffset(7200, "CEST"));
-            offsets.Add((ITimeZoneOffset)new TimeZoneOffset(3600, "CET"));
+            offsets.Add(new TimeZoneOffset(7200, "CEST"));
+            offsets.Add(new TimeZoneOffset(3600, "CET"));
             threshold = new TimeZoneThreshold(4504215600, offsets);
             thresholds.Add(threshold);
 
             offsets = new List<ITimeZoneOffset>();
-            offsets.Add((ITimeZoneOffset)new TimeZoneOffset(3600, "CET"));
+            offsets.Add(new TimeZoneOffset(3600, "CET"));
             threshold = new TimeZoneThreshold(4519940400, offsets);
             thresholds.Add(threshold);
 
             offsets = new List<ITimeZoneOffset>();
-            offsets.Add((ITimeZoneOffset)new TimeZoneOffset(7200, "CEST"));
+            offsets.Add(new TimeZoneOffset(7200, "CEST"));
             threshold = new TimeZoneThreshold(4536266400, offsets);
             thresholds.Add(threshold);
 
             offsets = new List<ITimeZoneOffset>();
-            offsets.Add((ITimeZoneOffset)new TimeZoneOffset(7200, "CEST"));
-            offsets.Add((ITimeZoneOffset)new TimeZoneOffset(3600, "CET"));
+            offsets.Add(new TimeZoneOffset(7200, "CEST"));
+            offsets.Add(new TimeZoneOffset(3600, "CET"));
             threshold = new TimeZoneThreshold(4536270000, offsets);
             thresholds.Add(threshold);
 
             offsets = new List<ITimeZoneOffset>();
-            offsets.Add((ITimeZoneOffset)new TimeZoneOffset(3600, "CET"));
+            offsets.Add(new TimeZoneOffset(3600, "CET"));
             threshold = new TimeZoneThreshold(4551994800, offsets);
             thresholds.Add(threshold);
 
             offsets = new List<ITimeZoneOffset>();
-            offsets.Add((ITimeZoneOffset)new TimeZoneOffset(7200, "CEST"));
+            offsets.Add(new TimeZoneOffset(7200, "CEST"));
             threshold = new TimeZoneThreshold(4567716000, offsets);
             thresholds.Add(threshold);
 
             offsets = new List<ITimeZoneOffset>();
-            offsets.Add((ITimeZoneOffset)new TimeZoneOffset(7200, "CEST"));
-            offsets.Add((ITimeZoneOffset)new TimeZoneOffset(3600, "CET"));
+            offsets.Add(new TimeZoneOffset(7200, "CEST"));
+            offsets.Add(new TimeZoneOffset(3600, "CET"));
             threshold = new TimeZoneThreshold(4567719600, offsets);
             thresholds.Add(threshold);
 
             offsets = new List<ITimeZoneOffset>();
-            offsets.Add((ITimeZoneOffset)new TimeZoneOffset(3600, "CET"));
+            offsets.Add(new TimeZoneOffset(3600, "CET"));
             threshold = new TimeZoneThreshold(4583444400, offsets);
             thresholds.Add(threshold);
 
             offsets = new List<ITimeZoneOffset>();
-            offsets.Add((ITimeZoneOffset)new TimeZoneOffset(7200, "CEST"));
+            offsets.Add(new TimeZoneOffset(7200, "CEST"));
             threshold = new TimeZoneThreshold(4599165600, offsets);
             thresholds.Add(threshold);
 
             offsets = new List<ITimeZoneOffset>();
-            offsets.Add((ITimeZoneOffset)new TimeZoneOffset(7200, "CEST"));
-            offsets.Add((ITimeZoneOffset)new TimeZoneOffset(3600, "CET"));
+            offsets.Add(new TimeZoneOffset(7200, "CEST"));
+            offsets.Add(new TimeZoneOffset(3600, "CET"));
             threshold = new TimeZoneThreshold(4599169200, offsets);
             thresholds.Add(threshold);
 
             offsets = new List<ITimeZoneOffset>();
-            offsets.Add((ITimeZoneOffset)new TimeZoneOffset(3600, "CET"));
+            offsets.Add(new TimeZoneOffset(3600, "CET"));
             threshold = new TimeZoneThreshold(4614894000, offsets);
             thresholds.Add(threshold);
 
             offsets = new List<ITimeZoneOffset>();
-            offsets.Add((ITimeZoneOffset)new TimeZoneOffset(7200, "CEST"));
+            offsets.Add(new TimeZoneOffset(7200, "CEST"));
             threshold = new TimeZoneThreshold(4630615200, offsets);
             thresholds.Add(threshold);
 
             offsets = new List<ITimeZoneOffset>();
-            offsets.Add((ITimeZoneOffset)new TimeZoneOffset(7200, "CEST"));
-            offsets.Add((ITimeZoneOffset)new TimeZoneOffset(3600, "CET"));
+            offsets.Add(new TimeZoneOffset(7200, "CEST"));
+            offsets.Add(new TimeZoneOffset(3600, "CET"));
             threshold = new TimeZoneThreshold(4630618800, offsets);
             thresholds.Add(threshold);
 
             offsets = new List<ITimeZoneOffset>();
-            offsets.Add((ITimeZoneOffset)new TimeZoneOffset(3600, "CET"));
+            offsets.Add(new TimeZoneOffset(3600, "CET"));
             threshold = new TimeZoneThreshold(4646343600, offsets);
             thresholds.Add(threshold);
 
             offsets = new List<ITimeZoneOffset>();
-            offsets.Add((ITimeZoneOffset)new TimeZoneOffset(7200, "CEST"));
+            offsets.Add(new TimeZoneOffset(7200, "CEST"));
             threshold = new TimeZoneThreshold(4662064800, offsets);
             thresholds.Add(threshold);
 
             offsets = new List<ITimeZoneOffset>();
-            offsets.Add((ITimeZoneOffset)new TimeZoneOffset(7200, "CEST"));
-            offsets.Add((ITimeZoneOffset)new TimeZoneOffset(3600, "CET"));
+            offsets.Add(new TimeZoneOffset(7200, "CEST"));
+            offsets.Add(new TimeZoneOffset(3600, "CET"));
             threshold = new TimeZoneThreshold(4662068400, offsets);
             thresholds.Add(threshold);
 
             offsets = new List<ITimeZoneOffset>();
-            offsets.Add((ITimeZoneOffset)new TimeZoneOffset(3600, "CET"));
+            offsets.Add(new TimeZoneOffset(3600, "CET"));
             threshold = new TimeZoneThreshold(4677793200, offsets);
             thresholds.Add(threshold);
 
             offsets = new List<ITimeZoneOffset>();
-            offsets.Add((ITimeZoneOffset)new TimeZoneOffset(7200, "CEST"));
+            offsets.Add(new TimeZoneOffset(7200, "CEST"));
             threshold = new TimeZoneThreshold(4693514400, offsets);
             thresholds.Add(threshold);
 
             offsets = new List<ITimeZoneOffset>();
-            offsets.Add((ITimeZoneOffset)new TimeZoneOffset(7200, "CEST"));
-            offsets.Add((ITimeZoneOffset)new TimeZoneOffset(3600, "CET"));
+            offsets.Add(new TimeZoneOffset(7200, "CEST"));
+            offsets.Add(new TimeZoneOffset(3600, "CET"));
             threshold = new TimeZoneThreshold(4693518000, offsets);
             thresholds.Add(threshold);
 
             offsets = new List<ITimeZoneOffset>();
-            offsets.Add((ITimeZoneOffset)new TimeZoneOffset(3600, "CET"));
+            offsets.Add(new TimeZoneOffset(3600, "CET"));
             threshold = new TimeZoneThreshold(4709242800, offsets);
             thresholds.Add(threshold);
 
             offsets = new List<ITimeZoneOffset>();
-            offsets.Add((ITimeZoneOffset)new TimeZoneOffset(7200, "CEST"));
+            offsets.Add(new TimeZoneOffset(7200, "CEST"));
             threshold = new TimeZoneThreshold(4725568800, offsets);
             thresholds.Add(threshold);
 
             offsets = new List<ITimeZoneOffset>();
-            offsets.Add((ITimeZoneOffset)new TimeZoneOffset(7200, "CEST"));
-            offsets.Add((ITimeZoneOffset)new TimeZoneOffset(3600, "CET"));
+            offsets.Add(new TimeZoneOffset(7200, "CEST"));
+            offsets.Add(new TimeZoneOffset(3600, "CET"));
             threshold = new TimeZoneThreshold(4725572400, offsets);
             thresholds.Add(threshold);
 
             offsets = new List<ITimeZoneOffset>();
-            offsets.Add((ITimeZoneOffset)new TimeZoneOffset(3600, "CET"));
+            offsets.Add(new TimeZoneOffset(3600, "CET"));
             threshold = new TimeZoneThreshold(4741297200, offsets);
             thresholds.Add(threshold);
 
             offsets = new List<ITimeZoneOffset>();
-            offsets.Add((ITimeZoneOffset)new TimeZoneOffset(7200, "CEST"));
+            offsets.Add(new TimeZoneOffset(7200, "CEST"));
             threshold = new TimeZoneThreshold(4757018400, offsets);
             thresholds.Add(threshold);
 
             offsets = new List<ITimeZoneOffset>();
-            offsets.Add((ITimeZoneOffset)new TimeZoneOffset(7200, "CEST"));
-            offsets.Add((ITimeZoneOffset)new TimeZoneOffset(3600, "CET"));
+            offsets.Add(new TimeZoneOffset(7200, "CEST"));
+            offsets.Add(new TimeZoneOffset(3600, "CET"));
             threshold = new TimeZoneThreshold(4757022000, offsets);
             thresholds.Add(threshold);
 
             offsets = new List<ITimeZoneOffset>();
-            offsets.Add((ITimeZoneOffset)new TimeZoneOffset(3600, "CET"));
+            offsets.Add(new TimeZoneOffset(3600, "CET"));
             threshold = new TimeZoneThreshold(4772746800, offsets);
             thresholds.Add(threshold);
 
             offsets = new List<ITimeZoneOffset>();
-            offsets.Add((ITimeZoneOffset)new TimeZoneOffset(7200, "CEST"));
+            offsets.Add(new TimeZoneOffset(7200, "CEST"));
             threshold = new TimeZoneThreshold(4788468000, offsets);
             thresholds.Add(threshold);
 
             offsets = new List<ITimeZoneOffset>();
-            offsets.Add((ITimeZoneOffset)new TimeZoneOffset(7200, "CEST"));
-            offsets.Add((ITimeZoneOffset)new TimeZoneOffset(3600, "CET"));
+            offsets.Add(new TimeZoneOffset(7200, "CEST"));
+            offsets.Add(new TimeZoneOffset(3600, "CET"));
             threshold = new TimeZoneThreshold(4788471600, offsets);
             thresholds.Add(threshold);
 
             offsets = new List<ITimeZoneOffset>();
-            offsets.Add((ITimeZoneOffset)new TimeZoneOffset(3600, "CET"));
+            offsets.Add(new TimeZoneOffset(3600, "CET"));
             threshold = new TimeZoneThreshold(4804196400, offsets);
             thresholds.Add(threshold);
 
             offsets = new List<ITimeZoneOffset>();
-            offsets.Add((ITimeZoneOffset)new TimeZoneOffset(7200, "CEST"));
+            offsets.Add(new TimeZoneOffset(7200, "CEST"));
             threshold = new TimeZoneThreshold(4819917600, offsets);
             thresholds.Add(threshold);
 
             offsets = new List<ITimeZoneOffset>();
-            offsets.Add((ITimeZoneOffset)new TimeZoneOffset(7200, "CEST"));
-            offsets.Add((ITimeZoneOffset)new TimeZoneOffset(3600, "CET"));
+            offsets.Add(new TimeZoneOffset(7200, "CEST"));
+            offsets.Add(new TimeZoneOffset(3600, "CET"));
             threshold = new TimeZoneThreshold(4819921200, offsets);
             thresholds.Add(threshold);
 
             offsets = new List<ITimeZoneOffset>();
-            offsets.Add((ITimeZoneOffset)new TimeZoneOffset(3600, "CET"));
+            offsets.Add(new TimeZoneOffset(3600, "CET"));
             threshold = new TimeZoneThreshold(4835646000, offsets);
             thresholds.Add(threshold);
 
             offsets = new List<ITimeZoneOffset>();
-            offsets.Add((ITimeZoneOffset)new TimeZoneOffset(7200, "CEST"));
+            offsets.Add(new TimeZoneOffset(7200, "CEST"));
             threshold = new TimeZoneThreshold(4851367200, offsets);
             thresholds.Add(threshold);
 
             offsets = new List<ITimeZoneOffset>();
-            offsets.Add((ITimeZoneOffset)new TimeZoneOffset(7200, "CEST"));
-            offsets.Add((ITimeZoneOffset)new TimeZoneOffset(3600, "CET"));
+            offsets.Add(new TimeZoneOffset(7200, "CEST"));
+            offsets.Add(new TimeZoneOffset(3600, "CET"));
             threshold = new TimeZoneThreshold(4851370800, offsets);
             thresholds.Add(threshold);
 
             offsets = new List<ITimeZoneOffset>();
-            offsets.Add((ITimeZoneOffset)new TimeZoneOffset(3600, "CET"));
+            offsets.Add(new TimeZoneOffset(3600, "CET"));
             threshold = new TimeZoneThreshold(4867095600, offsets);
             thresholds.Add(threshold);
 
             offsets = new List<ITimeZoneOffset>();
-            offsets.Add((ITimeZoneOffset)new TimeZoneOffset(7200, "CEST"));
+            offsets.Add(new TimeZoneOffset(7200, "CEST"));
             threshold = new TimeZoneThreshold(4882816800, offsets);
             thresholds.Add(threshold);
 
             offsets = new List<ITimeZoneOffset>();
-            offsets.Add((ITimeZoneOffset)new TimeZoneOffset(7200, "CEST"));
-            offsets.Add((ITimeZoneOffset)new TimeZoneOffset(3600, "CET"));
+            offsets.Add(new TimeZoneOffset(7200, "CEST"));
+            offsets.Add(new TimeZoneOffset(3600, "CET"));
             threshold = new TimeZoneThreshold(4882820400, offsets);
             thresholds.Add(threshold);
 
             offsets = new List<ITimeZoneOffset>();
-            offsets.Add((ITimeZoneOffset)new TimeZoneOffset(3600, "CET"));
+            offsets.Add(new TimeZoneOffset(3600, "CET"));
             threshold = new TimeZoneThreshold(4899150000, offsets);
             thresholds.Add(threshold);
 
             offsets = new List<ITimeZoneOffset>();
-            offsets.Add((ITimeZoneOffset)new TimeZoneOffset(7200, "CEST"));
+            offsets.Add(new TimeZoneOffset(7200, "CEST"));
             threshold = new TimeZoneThreshold(4917290400, offsets);
             thresholds.Add(threshold);
 
             offsets = new List<ITimeZoneOffset>();
-            offsets.Add((ITimeZoneOffset)new TimeZoneOffset(7200, "CEST"));
-            offsets.Add((ITimeZoneOffset)new TimeZoneOffset(3600, "CET"));
+            offsets.Add(new TimeZoneOffset(7200, "CEST"));
+            offsets.Add(new TimeZoneOffset(3600, "CET"));
             threshold = new TimeZoneThreshold(4917294000, offsets);
             thresholds.Add(threshold);
 
             offsets = new List<ITimeZoneOffset>();
-            offsets.Add((ITimeZoneOffset)new TimeZoneOffset(3600, "CET"));
+            offsets.Add(new TimeZoneOffset(3600, "CET"));
             threshold = new TimeZoneThreshold(4930599600, offsets);
             thresholds.Add(threshold);
 
             offsets = new List<ITimeZoneOffset>();
-            offsets.Add((ITimeZoneOffset)new TimeZoneOffset(7200, "CEST"));
+            offsets.Add(new TimeZoneOffset(7200, "CEST"));
             threshold = new TimeZoneThreshold(4948740000, offsets);
             thresholds.Add(threshold);
 
             offsets = new List<ITimeZoneOffset>();
-            offsets.Add((ITimeZoneOffset)new TimeZoneOffset(7200, "CEST"));
-            offsets.Add((ITimeZoneOffset)new TimeZoneOffset(3600, "CET"));
+            offsets.Add(new TimeZoneOffset(7200, "CEST"));
+            offsets.Add(new TimeZoneOffset(3600, "CET"));
             threshold = new TimeZoneThreshold(4948743600, offsets);
             thresholds.Add(threshold);
 
             offsets = new List<ITimeZoneOffset>();
-            offsets.Add((ITimeZoneOffset)new TimeZoneOffset(3600, "CET"));
+            offsets.Add(new TimeZoneOffset(3600, "CET"));
             threshold = new TimeZoneThreshold(4962049200, offsets);
             thresholds.Add(threshold);
 
             offsets = new List<ITimeZoneOffset>();
-            offsets.Add((ITimeZoneOffset)new TimeZoneOffset(7200, "CEST"));
+            offsets.Add(new TimeZoneOffset(7200, "CEST"));
             threshold = new TimeZoneThreshold(4980189600, offsets);
             thresholds.Add(threshold);
 
             offsets = new List<ITimeZoneOffset>();
-            offsets.Add((ITimeZoneOffset)new TimeZoneOffset(7200, "CEST"));
-            offsets.Add((ITimeZoneOffset)new TimeZoneOffset(3600, "CET"));
+            offsets.Add(new TimeZoneOffset(7200, "CEST"));
+            offsets.Add(new TimeZoneOffset(3600, "CET"));
             threshold = new TimeZoneThreshold(4980193200, offsets);
             thresholds.Add(threshold);
 
             offsets = new List<ITimeZoneOffset>();
-            offsets.Add((ITimeZoneOffset)new TimeZoneOffset(3600, "CET"));
+            offsets.Add(new TimeZoneOffset(3600, "CET"));
             threshold = new TimeZoneThreshold(4993498800, offsets);
             thresholds.Add(threshold);
 
             offsets = new List<ITimeZoneOffset>();
-            offsets.Add((ITimeZoneOffset)new TimeZoneOffset(7200, "CEST"));
+            offsets.Add(new TimeZoneOffset(7200, "CEST"));
             threshold = new TimeZoneThreshold(5012244000, offsets);
             thresholds.Add(threshold);
 
             offsets = new List<ITimeZoneOffset>();
-            offsets.Add((ITimeZoneOffset)new TimeZoneOffset(7200, "CEST"));
-            offsets.Add((ITimeZoneOffset)new TimeZoneOffset(3600, "CET"));
+            offsets.Add(new TimeZoneOffset(7200, "CEST"));
+            offsets.Add(new TimeZoneOffset(3600, "CET"));
             threshold = new TimeZoneThreshold(5012247600, offsets);
             thresholds.Add(threshold);
 
             offsets = new List<ITimeZoneOffset>();
-            offsets.Add((ITimeZoneOffset)new TimeZoneOffset(3600, "CET"));
+            offsets.Add(new TimeZoneOffset(3600, "CET"));
             threshold = new TimeZoneThreshold(5024948400, offsets);
             thresholds.Add(threshold);
 
             offsets = new List<ITimeZoneOffset>();
-            offsets.Add((ITimeZoneOffset)new TimeZoneOffset(7200, "CEST"));
+            offsets.Add(new TimeZoneOffset(7200, "CEST"));
             threshold = new TimeZoneThreshold(5043693600, offsets);
             thresholds.Add(threshold);
 
             offsets = new List<ITimeZoneOffset>();
-            offsets.Add((ITimeZoneOffset)new TimeZoneOffset(7200, "CEST"));
-            offsets.Add((ITimeZoneOffset)new TimeZoneOffset(3600, "CET"));
+            offsets.Add(new TimeZoneOffset(7200, "CEST"));
+            offsets.Add(new TimeZoneOffset(3600, "CET"));
             threshold = new TimeZoneThreshold(5043697200, offsets);
             thresholds.Add(threshold);
 
             offsets = new List<ITimeZoneOffset>();
-            offsets.Add((ITimeZoneOffset)new TimeZoneOffset(3600, "CET"));
+            offsets.Add(new TimeZoneOffset(3600, "CET"));
             threshold = new TimeZoneThreshold(5056398000, offsets);
             thresholds.Add(threshold);
 
             offsets = new List<ITimeZoneOffset>();
-            offsets.Add((ITimeZoneOffset)new TimeZoneOffset(7200, "CEST"));
+            offsets.Add(new TimeZoneOffset(7200, "CEST"));
             threshold = new TimeZoneThreshold(5075143200, offsets);
             thresholds.Add(threshold);
 
             offsets = new List<ITimeZoneOffset>();
-            offsets.Add((ITimeZoneOffset)new TimeZoneOffset(7200, "CEST"));
-            offsets.Add((ITimeZoneOffset)new TimeZoneOffset(3600, "CET"));
+            offsets.Add(new TimeZoneOffset(7200, "CEST"));
+            offsets.Add(new TimeZoneOffset(3600, "CET"));
             threshold = new TimeZoneThreshold(5075146800, offsets);
             thresholds.Add(threshold);
 
             offsets = new List<ITimeZoneOffset>();
-            offsets.Add((ITimeZoneOffset)new TimeZoneOffset(3600, "CET"));
+            offsets.Add(new TimeZoneOffset(3600, "CET"));
             threshold = new TimeZoneThreshold(5088452400, offsets);
             thresholds.Add(threshold);
 
             offsets = new List<ITimeZoneOffset>();
-            offsets.Add((ITimeZoneOffset)new TimeZoneOffset(7200, "CEST"));
+            offsets.Add(new TimeZoneOffset(7200, "CEST"));
             threshold = new TimeZoneThreshold(5106592800, offsets);
             thresholds.Add(threshold);
 
             offsets = new List<ITimeZoneOffset>();
-            offsets.Add((ITimeZoneOffset)new TimeZoneOffset(7200, "CEST"));
-            offsets.Add((ITimeZoneOffset)new TimeZoneOffset(3600, "CET"));
+            offsets.Add(new TimeZoneOffset(7200, "CEST"));
+            offsets.Add(new TimeZoneOffset(3600, "CET"));
             threshold = new TimeZoneThreshold(5106596400, offsets);
             thresholds.Add(threshold);
 
             offsets = new List<ITimeZoneOffset>();
-            offsets.Add((ITimeZoneOffset)new TimeZoneOffset(3600, "CET"));
+            offsets.Add(new TimeZoneOffset(3600, "CET"));
             threshold = new TimeZoneThreshold(5119902000, offsets);
             thresholds.Add(threshold);
 
             offsets = new List<ITimeZoneOffset>();
-            offsets.Add((ITimeZoneOffset)new TimeZoneOffset(7200, "CEST"));
+            offsets.Add(new TimeZoneOffset(7200, "CEST"));
             threshold = new TimeZoneThreshold(5138042400, offsets);
             thresholds.Add(threshold);
 
             offsets = new List<ITimeZoneOffset>();
-            offsets.Add((ITimeZoneOffset)new TimeZoneOffset(7200, "CEST"));
-            offsets.Add((ITimeZoneOffset)new TimeZoneOffset(3600, "CET"));
+            offsets.Add(new TimeZoneOffset(7200, "CEST"));
+            offsets.Add(new TimeZoneOffset(3600, "CET"));
             threshold = new TimeZoneThreshold(5138046000, offsets);
             thresholds.Add(threshold);
 
             offsets = new List<ITimeZoneOffset>();
-            offsets.Add((ITimeZoneOffset)new TimeZoneOffset(3600, "CET"));
+            offsets.Add(new TimeZoneOffset(3600, "CET"));
             threshold = new TimeZoneThreshold(5151351600, offsets);
             thresholds.Add(threshold);
 
             offsets = new List<ITimeZoneOffset>();
-            offsets.Add((ITimeZoneOffset)new TimeZoneOffset(7200, "CEST"));
+            offsets.Add(new TimeZoneOffset(7200, "CEST"));
             threshold = new TimeZoneThreshold(5170096800, offsets);
             thresholds.Add(threshold);
 
             offsets = new List<ITimeZoneOffset>();
-            offsets.Add((ITimeZoneOffset)new TimeZoneOffset(7200, "CEST"));
-            offsets.Add((ITimeZoneOffset)new TimeZoneOffset(3600, "CET"));
+            offsets.Add(new TimeZoneOffset(7200, "CEST"));
+            offsets.Add(new TimeZoneOffset(3600, "CET"));
             threshold = new TimeZoneThreshold(5170100400, offsets);
             thresholds.Add(threshold);
 
             offsets = new List<ITimeZoneOffset>();
-            offsets.Add((ITimeZoneOffset)new TimeZoneOffset(3600, "CET"));
+            offsets.Add(new TimeZoneOffset(3600, "CET"));
             threshold = new TimeZoneThreshold(5182801200, offsets);
             thresholds.Add(threshold);
 
             offsets = new List<ITimeZoneOffset>();
-            offsets.Add((ITimeZoneOffset)new TimeZoneOffset(7200, "CEST"));
+            offsets.Add(new TimeZoneOffset(7200, "CEST"));
             threshold = new TimeZoneThreshold(5201546400, offsets);
             thresholds.Add(threshold);
 
             offsets = new List<ITimeZoneOffset>();
-            offsets.Add((ITimeZoneOffset)new TimeZoneOffset(7200, "CEST"));
-            offsets.Add((ITimeZoneOffset)new TimeZoneOffset(3600, "CET"));
+            offsets.Add(new TimeZoneOffset(7200, "CEST"));
+            offsets.Add(new TimeZoneOffset(3600, "CET"));
             threshold = new TimeZoneThreshold(5201550000, offsets);
             thresholds.Add(threshold);
 
             offsets = new List<ITimeZoneOffset>();
-            offsets.Add((ITimeZoneOffset)new TimeZoneOffset(3600, "CET"));
+            offsets.Add(new TimeZoneOffset(3600, "CET"));
             threshold = new TimeZoneThreshold(5214250800, offsets);
             thresholds.Add(threshold);
 
             offsets = new List<ITimeZoneOffset>();
-            offsets.Add((ITimeZoneOffset)new TimeZoneOffset(7200, "CEST"));
+            offsets.Add(new TimeZoneOffset(7200, "CEST"));
             threshold = new TimeZoneThreshold(5232996000, offsets);
             thresholds.Add(threshold);
 
             offsets = new List<ITimeZoneOffset>();
-            offsets.Add((ITimeZoneOffset)new TimeZoneOffset(7200, "CEST"));
-            offsets.Add((ITimeZoneOffset)new TimeZoneOffset(3600, "CET"));
+            offsets.Add(new TimeZoneOffset(7200, "CEST"));
+            offsets.Add(new TimeZoneOffset(3600, "CET"));
             threshold = new TimeZoneThreshold(5232999600, offsets);
             thresholds.Add(threshold);
 
             offsets = new List<ITimeZoneOffset>();
-            offsets.Add((ITimeZoneOffset)new TimeZoneOffset(3600, "CET"));
+            offsets.Add(new TimeZoneOffset(3600, "CET"));
             threshold = new TimeZoneThreshold(5245700400, offsets);
             thresholds.Add(threshold);
 
             offsets = new List<ITimeZoneOffset>();
-            offsets.Add((ITimeZoneOffset)new TimeZoneOffset(7200, "CEST"));
+            offsets.Add(new TimeZoneOffset(7200, "CEST"));
             threshold = new TimeZoneThreshold(5264445600, offsets);
             thresholds.Add(threshold);
 
             offsets = new List<ITimeZoneOffset>();
-            offsets.Add((ITimeZoneOffset)new TimeZoneOffset(7200, "CEST"));
-            offsets.Add((ITimeZoneOffset)new TimeZoneOffset(3600, "CET"));
+            offsets.Add(new TimeZoneOffset(7200, "CEST"));
+            offsets.Add(new TimeZoneOffset(3600, "CET"));
             threshold = new TimeZoneThreshold(5264449200, offsets);
             thresholds.Add(threshold);
 
             offsets = new List<ITimeZoneOffset>();
-            offsets.Add((ITimeZoneOffset)new TimeZoneOffset(3600, "CET"));
+            offsets.Add(new TimeZoneOffset(3600, "CET"));
             threshold = new TimeZoneThreshold(5277754800, offsets);
             thresholds.Add(threshold);
 
             offsets = new List<ITimeZoneOffset>();
-            offsets.Add((ITimeZoneOffset)new TimeZoneOffset(7200, "CEST"));
+            offsets.Add(new TimeZoneOffset(7200, "CEST"));
             threshold = new TimeZoneThreshold(5295895200, offsets);
             thresholds.Add(threshold);
 
             offsets = new List<ITimeZoneOffset>();
-            offsets.Add((ITimeZoneOffset)new TimeZoneOffset(7200, "CEST"));
-            offsets.Add((ITimeZoneOffset)new TimeZoneOffset(3600, "CET"));
+            offsets.Add(new TimeZoneOffset(7200, "CEST"));
+            offsets.Add(new TimeZoneOffset(3600, "CET"));
             threshold = new TimeZoneThreshold(5295898800, offsets);
             thresholds.Add(threshold);
 
             offsets = new List<ITimeZoneOffset>();
-            offsets.Add((ITimeZoneOffset)new TimeZoneOffset(3600, "CET"));
+            offsets.Add(new TimeZoneOffset(3600, "CET"));
             threshold = new TimeZoneThreshold(5309204400, offsets);
             thresholds.Add(threshold);
 
             offsets = new List<ITimeZoneOffset>();
-            offsets.Add((ITimeZoneOffset)new TimeZoneOffset(7200, "CEST"));
+            offsets.Add(new TimeZoneOffset(7200, "CEST"));
             threshold = new TimeZoneThreshold(5327344800, offsets);
             thresholds.Add(threshold);
 
             offsets = new List<ITimeZoneOffset>();
-            offsets.Add((ITimeZoneOffset)new TimeZoneOffset(7200, "CEST"));
-            offsets.Add((ITimeZoneOffset)new TimeZoneOffset(3600, "CET"));
+            offsets.Add(new TimeZoneOffset(7200, "CEST"));
+            offsets.Add(new TimeZoneOffset(3600, "CET"));
             threshold = new TimeZoneThreshold(5327348400, offsets);
             thresholds.Add(threshold);
 
             offsets = new List<ITimeZoneOffset>();
-            offsets.Add((ITimeZoneOffset)new TimeZoneOffset(3600, "CET"));
+            offsets.Add(new TimeZoneOffset(3600, "CET"));
             threshold = new TimeZoneThreshold(5340654000, offsets);
             thresholds.Add(threshold);
 
             offsets = new List<ITimeZoneOffset>();
-            offsets.Add((ITimeZoneOffset)new TimeZoneOffset(7200, "CEST"));
+            offsets.Add(new TimeZoneOffset(7200, "CEST"));
             threshold = new TimeZoneThreshold(5359399200, offsets);
             thresholds.Add(threshold);
 
             offsets = new List<ITimeZoneOffset>();
-            offsets.Add((ITimeZoneOffset)new TimeZoneOffset(7200, "CEST"));
-            offsets.Add((ITimeZoneOffset)new TimeZoneOffset(3600, "CET"));
+            offsets.Add(new TimeZoneOffset(7200, "CEST"));
+            offsets.Add(new TimeZoneOffset(3600, "CET"));
             threshold = new TimeZoneThreshold(5359402800, offsets);
             thresholds.Add(threshold);
 
             offsets = new List<ITimeZoneOffset>();
-            offsets.Add((ITimeZoneOffset)new TimeZoneOffset(3600, "CET"));
+            offsets.Add(new TimeZoneOffset(3600, "CET"));
             threshold = new TimeZoneThreshold(5372103600, offsets);
             thresholds.Add(threshold);
 
             offsets = new List<ITimeZoneOffset>();
-            offsets.Add((ITimeZoneOffset)new TimeZoneOffset(7200, "CEST"));
+            offsets.Add(new TimeZoneOffset(7200, "CEST"));
             threshold = new TimeZoneThreshold(5390848800, offsets);
             thresholds.Add(threshold);
 
             offsets = new List<ITimeZoneOffset>();
-            offsets.Add((ITimeZoneOffset)new TimeZoneOffset(7200, "CEST"));
-            offsets.Add((ITimeZoneOffset)new TimeZoneOffset(3600, "CET"));
+            offsets.Add(new TimeZoneOffset(7200, "CEST"));
+            offsets.Add(new TimeZoneOffset(3600, "CET"));
             threshold = new TimeZoneThreshold(5390852400, offsets);
             thresholds.Add(threshold);
 
             offsets = new List<ITimeZoneOffset>();
-            offsets.Add((ITimeZoneOffset)new TimeZoneOffset(3600, "CET"));
+            offsets.Add(new TimeZoneOffset(3600, "CET"));
             threshold = new TimeZoneThreshold(5403553200, offsets);
             thresholds.Add(threshold);
 
             offsets = new List<ITimeZoneOffset>();
-            offsets.Add((ITimeZoneOffset)new TimeZoneOffset(7200, "CEST"));
+            offsets.Add(new TimeZoneOffset(7200, "CEST"));
             threshold = new TimeZoneThreshold(5422298400, offsets);
             thresholds.Add(threshold);
 
             offsets = new List<ITimeZoneOffset>();
-            offsets.Add((ITimeZoneOffset)new TimeZoneOffset(7200, "CEST"));
-            offsets.Add((ITimeZoneOffset)new TimeZoneOffset(3600, "CET"));
+            offsets.Add(new TimeZoneOffset(7200, "CEST"));
+            offsets.Add(new TimeZoneOffset(3600, "CET"));
             threshold = new TimeZoneThreshold(5422302000, offsets);
             thresholds.Add(threshold);
 
             offsets = new List<ITimeZoneOffset>();
-            offsets.Add((ITimeZoneOffset)new TimeZoneOffset(3600, "CET"));
+            offsets.Add(new TimeZoneOffset(3600, "CET"));
             threshold = new TimeZoneThreshold(5435607600, offsets);
             thresholds.Add(threshold);
 
             offsets = new List<ITimeZoneOffset>();
-            offsets.Add((ITimeZoneOffset)new TimeZoneOffset(7200, "CEST"));
+            offsets.Add(new TimeZoneOffset(7200, "CEST"));
             threshold = new TimeZoneThreshold(5453748000, offsets);
             thresholds.Add(threshold);
 
             offsets = new List<ITimeZoneOffset>();
-            offsets.Add((ITimeZoneOffset)new TimeZoneOffset(7200, "CEST"));
-            offsets.Add((ITimeZoneOffset)new TimeZoneOffset(3600, "CET"));
+            offsets.Add(new TimeZoneOffset(7200, "CEST"));
+            offsets.Add(new TimeZoneOffset(3600, "CET"));
             threshold = new TimeZoneThreshold(5453751600, offsets);
             thresholds.Add(threshold);
 
             offsets = new List<ITimeZoneOffset>();
-            offsets.Add((ITimeZoneOffset)new TimeZoneOffset(3600, "CET"));
+            offsets.Add(new TimeZoneOffset(3600, "CET"));
             threshold = new TimeZoneThreshold(5467057200, offsets);
             thresholds.Add(threshold);
 
             offsets = new List<ITimeZoneOffset>();
-            offsets.Add((ITimeZoneOffset)new TimeZoneOffset(7200, "CEST"));
+            offsets.Add(new TimeZoneOffset(7200, "CEST"));
             threshold = new TimeZoneThreshold(5485197600, offsets);
             thresholds.Add(threshold);
 
             offsets = new List<ITimeZoneOffset>();
-            offsets.Add((ITimeZoneOffset)new TimeZoneOffset(7200, "CEST"));
-            offsets.Add((ITimeZoneOffset)new TimeZoneOffset(3600, "CET"));
+            offsets.Add(new TimeZoneOffset(7200, "CEST"));
+            offsets.Add(new TimeZoneOffset(3600, "CET"));
             threshold = new TimeZoneThreshold(5485201200, offsets);
             thresholds.Add(threshold);
 
             offsets = new List<ITimeZoneOffset>();
-            offsets.Add((ITimeZoneOffset)new TimeZoneOffset(3600, "CET"));
+            offsets.Add(new TimeZoneOffset(3600, "CET"));
             threshold = new TimeZoneThreshold(5498506800, offsets);
             thresholds.Add(threshold);
 
             offsets = new List<ITimeZoneOffset>();
-            offsets.Add((ITimeZoneOffset)new TimeZoneOffset(7200, "CEST"));
+            offsets.Add(new TimeZoneOffset(7200, "CEST"));
             threshold = new TimeZoneThreshold(5516647200, offsets);
             thresholds.Add(threshold);
 
             offsets = new List<ITimeZoneOffset>();
-            offsets.Add((ITimeZoneOffset)new TimeZoneOffset(7200, "CEST"));
-            offsets.Add((ITimeZoneOffset)new TimeZoneOffset(3600, "CET"));
+            offsets.Add(new TimeZoneOffset(7200, "CEST"));
+            offsets.Add(new TimeZoneOffset(3600, "CET"));
             threshold = new TimeZoneThreshold(5516650800, offsets);
             thresholds.Add(threshold);
 
             offsets = new List<ITimeZoneOffset>();
-            offsets.Add((ITimeZoneOffset)new TimeZoneOffset(3600, "CET"));
+            offsets.Add(new TimeZoneOffset(3600, "CET"));
             threshold = new TimeZoneThreshold(5529956400, offsets);
             thresholds.Add(threshold);
 
             offsets = new List<ITimeZoneOffset>();
-            offsets.Add((ITimeZoneOffset)new TimeZoneOffset(7200, "CEST"));
+            offsets.Add(new TimeZoneOffset(7200, "CEST"));
             threshold = new TimeZoneThreshold(5548701600, offsets);
             thresholds.Add(threshold);
 
             offsets = new List<ITimeZoneOffset>();
-            offsets.Add((ITimeZoneOffset)new TimeZoneOffset(7200, "CEST"));
-            offsets.Add((ITimeZoneOffset)new TimeZoneOffset(3600, "CET"));
+            offsets.Add(new TimeZoneOffset(7200, "CEST"));
+            offsets.Add(new TimeZoneOffset(3600, "CET"));
             threshold = new TimeZoneThreshold(5548705200, offsets);
             thresholds.Add(threshold);
 
             offsets = new List<ITimeZoneOffset>();
-            offsets.Add((ITimeZoneOffset)new TimeZoneOffset(3600, "CET"));
+            offsets.Add(new TimeZoneOffset(3600, "CET"));
             threshold = new TimeZoneThreshold(5561406000, offsets);
             thresholds.Add(threshold);
 
             offsets = new List<ITimeZoneOffset>();
-            offsets.Add((ITimeZoneOffset)new TimeZoneOffset(7200, "CEST"));
+            offsets.Add(new TimeZoneOffset(7200, "CEST"));
             threshold = new TimeZoneThreshold(5580151200, offsets);
             thresholds.Add(threshold);
 
             offsets = new List<ITimeZoneOffset>();
-            offsets.Add((ITimeZoneOffset)new TimeZoneOffset(7200, "CEST"));
-            offsets.Add((ITimeZoneOffset)new TimeZoneOffset(3600, "CET"));
+            offsets.Add(new TimeZoneOffset(7200, "CEST"));
+            offsets.Add(new TimeZoneOffset(3600, "CET"));
             threshold = new TimeZoneThreshold(5580154800, offsets);
             thresholds.Add(threshold);
 
             offsets = new List<ITimeZoneOffset>();
-            offsets.Add((ITimeZoneOffset)new TimeZoneOffset(3600, "CET"));
+            offsets.Add(new TimeZoneOffset(3600, "CET"));
             threshold = new TimeZoneThreshold(5592855600, offsets);
             thresholds.Add(threshold);
 
             offsets = new List<ITimeZoneOffset>();
-            offsets.Add((ITimeZoneOffset)new TimeZoneOffset(7200, "CEST"));
+            offsets.Add(new TimeZoneOffset(7200, "CEST"));
             threshold = new TimeZoneThreshold(5611600800, offsets);
             thresholds.Add(threshold);
 
             offsets = new List<ITimeZoneOffset>();
-            offsets.Add((ITimeZoneOffset)new TimeZoneOffset(7200, "CEST"));
-            offsets.Add((ITimeZoneOffset)new TimeZoneOffset(3600, "CET"));
+            offsets.Add(new TimeZoneOffset(7200, "CEST"));
+            offsets.Add(new TimeZoneOffset(3600, "CET"));
             threshold = new TimeZoneThreshold(5611604400, offsets);
             thresholds.Add(threshold);
 
             offsets = new List<ITimeZoneOffset>();
-            offsets.Add((ITimeZoneOffset)new TimeZoneOffset(3600, "CET"));
+            offsets.Add(new TimeZoneOffset(3600, "CET"));
             threshold = new TimeZoneThreshold(5624910000, offsets);
             thresholds.Add(threshold);
 
             offsets = new List<ITimeZoneOffset>();
-            offsets.Add((ITimeZoneOffset)new TimeZoneOffset(7200, "CEST"));
+            offsets.Add(new TimeZoneOffset(7200, "CEST"));
             threshold = new TimeZoneThreshold(5643050400, offsets);
             thresholds.Add(threshold);
 
             offsets = new List<ITimeZoneOffset>();
-            offsets.Add((ITimeZoneOffset)new TimeZoneOffset(7200, "CEST"));
-            offsets.Add((ITimeZoneOffset)new TimeZoneOffset(3600, "CET"));
+            offsets.Add(new TimeZoneOffset(7200, "CEST"));
+            offsets.Add(new TimeZoneOffset(3600, "CET"));
             threshold = new TimeZoneThreshold(5643054000, offsets);
             thresholds.Add(threshold);
 
             offsets = new List<ITimeZoneOffset>();
-            offsets.Add((ITimeZoneOffset)new TimeZoneOffset(3600, "CET"));
+            offsets.Add(new TimeZoneOffset(3600, "CET"));
             threshold = new TimeZoneThreshold(5656359600, offsets);
             thresholds.Add(threshold);
 
             offsets = new List<ITimeZoneOffset>();
-            offsets.Add((ITimeZoneOffset)new TimeZoneOffset(7200, "CEST"));
+            offsets.Add(new TimeZoneOffset(7200, "CEST"));
             threshold = new TimeZoneThreshold(5674500000, offsets);
             thresholds.Add(threshold);
 
             offsets = new List<ITimeZoneOffset>();
-            offsets.Add((ITimeZoneOffset)new TimeZoneOffset(7200, "CEST"));
-            offsets.Add((ITimeZoneOffset)new TimeZoneOffset(3600, "CET"));
+            offsets.Add(new TimeZoneOffset(7200, "CEST"));
+            offsets.Add(new TimeZoneOffset(3600, "CET"));
             threshold = new TimeZoneThreshold(5674503600, offsets);
             thresholds.Add(threshold);
 
             offsets = new List<ITimeZoneOffset>();
-            offsets.Add((ITimeZoneOffset)new TimeZoneOffset(3600, "CET"));
+            offsets.Add(new TimeZoneOffset(3600, "CET"));
             threshold = new TimeZoneThreshold(5687809200, offsets);
             thresholds.Add(threshold);
 
             offsets = new List<ITimeZoneOffset>();
-            offsets.Add((ITimeZoneOffset)new TimeZoneOffset(7200, "CEST"));
+            offsets.Add(new TimeZoneOffset(7200, "CEST"));
             threshold = new TimeZoneThreshold(5706554400, offsets);
             thresholds.Add(threshold);
 
             offsets = new List<ITimeZoneOffset>();
-            offsets.Add((ITimeZoneOffset)new TimeZoneOffset(7200, "CEST"));
-            offsets.Add((ITimeZoneOffset)new TimeZoneOffset(3600, "CET"));
+            offsets.Add(new TimeZoneOffset(7200, "CEST"));
+            offsets.Add(new TimeZoneOffset(3600, "CET"));
             threshold = new TimeZoneThreshold(5706558000, offsets);
             thresholds.Add(threshold);
 
             offsets = new List<ITimeZoneOffset>();
-            offsets.Add((ITimeZoneOffset)new TimeZoneOffset(3600, "CET"));
+            offsets.Add(new TimeZoneOffset(3600, "CET"));
             threshold = new TimeZoneThreshold(5719258800, offsets);
             thresholds.Add(threshold);
 
             offsets = new List<ITimeZoneOffset>();
-            offsets.Add((ITimeZoneOffset)new TimeZoneOffset(7200, "CEST"));
+            offsets.Add(new TimeZoneOffset(7200, "CEST"));
             threshold = new TimeZoneThreshold(5738004000, offsets);
             thresholds.Add(threshold);
 
             offsets = new List<ITimeZoneOffset>();
-            offsets.Add((ITimeZoneOffset)new TimeZoneOffset(7200, "CEST"));
-            offsets.Add((ITimeZoneOffset)new TimeZoneOffset(3600, "CET"));
+            offsets.Add(new TimeZoneOffset(7200, "CEST"));
+            offsets.Add(new TimeZoneOffset(3600, "CET"));
             threshold = new TimeZoneThreshold(5738007600, offsets);
             thresholds.Add(threshold);
 
             offsets = new List<ITimeZoneOffset>();
-            offsets.Add((ITimeZoneOffset)new TimeZoneOffset(3600, "CET"));
+            offsets.Add(new TimeZoneOffset(3600, "CET"));
             threshold = new TimeZoneThreshold(5750708400, offsets);
             thresholds.Add(threshold);
 
             offsets = new List<ITimeZoneOffset>();
-            offsets.Add((ITimeZoneOffset)new TimeZoneOffset(7200, "CEST"));
+            offsets.Add(new TimeZoneOffset(7200, "CEST"));
             threshold = new TimeZoneThreshold(5769453600, offsets);
             thresholds.Add(threshold);
 
             offsets = new List<ITimeZoneOffset>();
-            offsets.Add((ITimeZoneOffset)new TimeZoneOffset(7200, "CEST"));
-            offsets.Add((ITimeZoneOffset)new TimeZoneOffset(3600, "CET"));
+            offsets.Add(new TimeZoneOffset(7200, "CEST"));
+            offsets.Add(new TimeZoneOffset(3600, "CET"));
             threshold = new TimeZoneThreshold(5769457200, offsets);
             thresholds.Add(threshold);
 
             offsets = new List<ITimeZoneOffset>();
-            offsets.Add((ITimeZoneOffset)new TimeZoneOffset(3600, "CET"));
+            offsets.Add(new TimeZoneOffset(3600, "CET"));
             threshold = new TimeZoneThreshold(5782762800, offsets);
             thresholds.Add(threshold);
 
             offsets = new List<ITimeZoneOffset>();
-            offsets.Add((ITimeZoneOffset)new TimeZoneOffset(7200, "CEST"));
+            offsets.Add(new TimeZoneOffset(7200, "CEST"));
             threshold = new TimeZoneThreshold(5800903200, offsets);
             thresholds.Add(threshold);
 
             offsets = new List<ITimeZoneOffset>();
-            offsets.Add((ITimeZoneOffset)new TimeZoneOffset(7200, "CEST"));
-            offsets.Add((ITimeZoneOffset)new TimeZoneOffset(3600, "CET"));
+            offsets.Add(new TimeZoneOffset(7200, "CEST"));
+            offsets.Add(new TimeZoneOffset(3600, "CET"));
             threshold = new TimeZoneThreshold(5800906800, offsets);
             thresholds.Add(threshold);
 
             offsets = new List<ITimeZoneOffset>();
-            offsets.Add((ITimeZoneOffset)new TimeZoneOffset(3600, "CET"));
+            offsets.Add(new TimeZoneOffset(3600, "CET"));
             threshold = new TimeZoneThreshold(5814212400, offsets);
             thresholds.Add(threshold);
 
             offsets = new List<ITimeZoneOffset>();
-            offsets.Add((ITimeZoneOffset)new TimeZoneOffset(7200, "CEST"));
+            offsets.Add(new TimeZoneOffset(7200, "CEST"));
             threshold = new TimeZoneThreshold(5832352800, offsets);
             thresholds.Add(threshold);
 
             offsets = new List<ITimeZoneOffset>();
-            offsets.Add((ITimeZoneOffset)new TimeZoneOffset(7200, "CEST"));
-            offsets.Add((ITimeZoneOffset)new TimeZoneOffset(3600, "CET"));
+            offsets.Add(new TimeZoneOffset(7200, "CEST"));
+            offsets.Add(new TimeZoneOffset(3600, "CET"));
             threshold = new TimeZoneThreshold(5832356400, offsets);
             thresholds.Add(threshold);
 
             offsets = new List<ITimeZoneOffset>();
-            offsets.Add((ITimeZoneOffset)new TimeZoneOffset(3600, "CET"));
+            offsets.Add(new TimeZoneOffset(3600, "CET"));
             threshold = new TimeZoneThreshold(5845662000, offsets);
             thresholds.Add(threshold);
 
             offsets = new List<ITimeZoneOffset>();
-            offsets.Add((ITimeZoneOffset)new TimeZoneOffset(7200, "CEST"));
+            offsets.Add(new TimeZoneOffset(7200, "CEST"));
             threshold = new TimeZoneThreshold(5863802400, offsets);
             thresholds.Add(threshold);
 
             offsets = new List<ITimeZoneOffset>();
-            offsets.Add((ITimeZoneOffset)new TimeZoneOffset(7200, "CEST"));
-            offsets.Add((ITimeZoneOffset)new TimeZoneOffset(3600, "CET"));
+            offsets.Add(new TimeZoneOffset(7200, "CEST"));
+            offsets.Add(new TimeZoneOffset(3600, "CET"));
             threshold = new TimeZoneThreshold(5863806000, offsets);
             thresholds.Add(threshold);
 
             offsets = new List<ITimeZoneOffset>();
-            offsets.Add((ITimeZoneOffset)new TimeZoneOffset(3600, "CET"));
+            offsets.Add(new TimeZoneOffset(3600, "CET"));
             threshold = new TimeZoneThreshold(5877111600, offsets);
             thresholds.Add(threshold);
 
             offsets = new List<ITimeZoneOffset>();
-            offsets.Add((ITimeZoneOffset)new TimeZoneOffset(7200, "CEST"));
+            offsets.Add(new TimeZoneOffset(7200, "CEST"));
             threshold = new TimeZoneThreshold(5895856800, offsets);
             thresholds.Add(threshold);
 
             offsets = new List<ITimeZoneOffset>();
-            offsets.Add((ITimeZoneOffset)new TimeZoneOffset(7200, "CEST"));
-            offsets.Add((ITimeZoneOffset)new TimeZoneOffset(3600, "CET"));
+            offsets.Add(new TimeZoneOffset(7200, "CEST"));
+            offsets.Add(new TimeZoneOffset(3600, "CET"));
             threshold = new TimeZoneThreshold(5895860400, offsets);
             thresholds.Add(threshold);
 
             offsets = new List<ITimeZoneOffset>();
-            offsets.Add((ITimeZoneOffset)new TimeZoneOffset(3600, "CET"));
+            offsets.Add(new TimeZoneOffset(3600, "CET"));
             threshold = new TimeZoneThreshold(5908561200, offsets);
             thresholds.Add(threshold);
 
             offsets = new List<ITimeZoneOffset>();
-            offsets.Add((ITimeZoneOffset)new TimeZoneOffset(7200, "CEST"));
+            offsets.Add(new TimeZoneOffset(7200, "CEST"));
             threshold = new TimeZoneThreshold(5927306400, offsets);
             thresholds.Add(threshold);
 
             offsets = new List<ITimeZoneOffset>();
-            offsets.Add((ITimeZoneOffset)new TimeZoneOffset(7200, "CEST"));
-            offsets.Add((ITimeZoneOffset)new TimeZoneOffset(3600, "CET"));
+            offsets.Add(new TimeZoneOffset(7200, "CEST"));
+            offsets.Add(new TimeZoneOffset(3600, "CET"));
             threshold = new TimeZoneThreshold(5927310000, offsets);
             thresholds.Add(threshold);
 
             offsets = new List<ITimeZoneOffset>();
-            offsets.Add((ITimeZoneOffset)new TimeZoneOffset(3600, "CET"));
+            offsets.Add(new TimeZoneOffset(3600, "CET"));
             threshold = new TimeZoneThreshold(5940010800, offsets);
             thresholds.Add(threshold);
 
             offsets = new List<ITimeZoneOffset>();
-            offsets.Add((ITimeZoneOffset)new TimeZoneOffset(7200, "CEST"));
+            offsets.Add(new TimeZoneOffset(7200, "CEST"));
             threshold = new TimeZoneThreshold(5958756000, offsets);
             thresholds.Add(threshold);
 
             offsets = new List<ITimeZoneOffset>();
-            offsets.Add((ITimeZoneOffset)new TimeZoneOffset(7200, "CEST"));
-            offsets.Add((ITimeZoneOffset)new TimeZoneOffset(3600, "CET"));
+            offsets.Add(new TimeZoneOffset(7200, "CEST"));
+            offsets.Add(new TimeZoneOffset(3600, "CET"));
             threshold = new TimeZoneThreshold(5958759600, offsets);
             thresholds.Add(threshold);
 
             offsets = new List<ITimeZoneOffset>();
-            offsets.Add((ITimeZoneOffset)new TimeZoneOffset(3600, "CET"));
+            offsets.Add(new TimeZoneOffset(3600, "CET"));
             threshold = new TimeZoneThreshold(5972065200, offsets);
             thresholds.Add(threshold);
 
             offsets = new List<ITimeZoneOffset>();
-            offsets.Add((ITimeZoneOffset)new TimeZoneOffset(7200, "CEST"));
+            offsets.Add(new TimeZoneOffset(7200, "CEST"));
             threshold = new TimeZoneThreshold(5990205600, offsets);
             thresholds.Add(threshold);
 
             offsets = new List<ITimeZoneOffset>();
-            offsets.Add((ITimeZoneOffset)new TimeZoneOffset(7200, "CEST"));
-            offsets.Add((ITimeZoneOffset)new TimeZoneOffset(3600, "CET"));
+            offsets.Add(new TimeZoneOffset(7200, "CEST"));
+            offsets.Add(new TimeZoneOffset(3600, "CET"));
             threshold = new TimeZoneThreshold(5990209200, offsets);
             thresholds.Add(threshold);
 
             offsets = new List<ITimeZoneOffset>();
-            offsets.Add((ITimeZoneOffset)new TimeZoneOffset(3600, "CET"));
+            offsets.Add(new TimeZoneOffset(3600, "CET"));
             threshold = new TimeZoneThreshold(6003514800, offsets);
             thresholds.Add(threshold);
 
             offsets = new List<ITimeZoneOffset>();
-            offsets.Add((ITimeZoneOffset)new TimeZoneOffset(7200, "CEST"));
+            offsets.Add(new TimeZoneOffset(7200, "CEST"));
             threshold = new TimeZoneThreshold(6021655200, offsets);
             thresholds.Add(threshold);
 
             offsets = new List<ITimeZoneOffset>();
-            offsets.Add((ITimeZoneOffset)new TimeZoneOffset(7200, "CEST"));
-            offsets.Add((ITimeZoneOffset)new TimeZoneOffset(3600, "CET"));
+            offsets.Add(new TimeZoneOffset(7200, "CEST"));
+            offsets.Add(new TimeZoneOffset(3600, "CET"));
             threshold = new TimeZoneThreshold(6021658800, offsets);
             thresholds.Add(threshold);
 
             offsets = new List<ITimeZoneOffset>();
-            offsets.Add((ITimeZoneOffset)new TimeZoneOffset(3600, "CET"));
+            offsets.Add(new TimeZoneOffset(3600, "CET"));
             threshold = new TimeZoneThreshold(6034964400, offsets);
             thresholds.Add(threshold);
 
             offsets = new List<ITimeZoneOffset>();
-            offsets.Add((ITimeZoneOffset)new TimeZoneOffset(7200, "CEST"));
+            offsets.Add(new TimeZoneOffset(7200, "CEST"));
             threshold = new TimeZoneThreshold(6053709600, offsets);
             thresholds.Add(threshold);
 
             offsets = new List<ITimeZoneOffset>();
-            offsets.Add((ITimeZoneOffset)new TimeZoneOffset(7200, "CEST"));
-            offsets.Add((ITimeZoneOffset)new TimeZoneOffset(3600, "CET"));
+            offsets.Add(new TimeZoneOffset(7200, "CEST"));
+            offsets.Add(new TimeZoneOffset(3600, "CET"));
             threshold = new TimeZoneThreshold(6053713200, offsets);
             thresholds.Add(threshold);
 
             offsets = new List<ITimeZoneOffset>();
-            offsets.Add((ITimeZoneOffset)new TimeZoneOffset(3600, "CET"));
+            offsets.Add(new TimeZoneOffset(3600, "CET"));
             threshold = new TimeZoneThreshold(6066414000, offsets);
             thresholds.Add(threshold);
 
             offsets = new List<ITimeZoneOffset>();
-            offsets.Add((ITimeZoneOffset)new TimeZoneOffset(7200, "CEST"));
+            offsets.Add(new TimeZoneOffset(7200, "CEST"));
             threshold = new TimeZoneThreshold(6085159200, offsets);
             thresholds.Add(threshold);
 
             offsets = new List<ITimeZoneOffset>();
-            offsets.Add((ITimeZoneOffset)new TimeZoneOffset(7200, "CEST"));
-            offsets.Add((ITimeZoneOffset)new TimeZoneOffset(3600, "CET"));
+            offsets.Add(new TimeZoneOffset(7200, "CEST"));
+            offsets.Add(new TimeZoneOffset(3600, "CET"));
             threshold = new TimeZoneThreshold(6085162800, offsets);
             thresholds.Add(threshold);
 
             offsets = new List<ITimeZoneOffset>();
-            offsets.Add((ITimeZoneOffset)new TimeZoneOffset(3600, "CET"));
+            offsets.Add(new TimeZoneOffset(3600, "CET"));
             threshold = new TimeZoneThreshold(6097863600, offsets);
             thresholds.Add(threshold);
 
             offsets = new List<ITimeZoneOffset>();
-            offsets.Add((ITimeZoneOffset)new TimeZoneOffset(7200, "CEST"));
+            offsets.Add(new TimeZoneOffset(7200, "CEST"));
             threshold = new TimeZoneThreshold(6116608800, offsets);
             thresholds.Add(threshold);
 
             offsets = new List<ITimeZoneOffset>();
-            offsets.Add((ITimeZoneOffset)new TimeZoneOffset(7200, "CEST"));
-            offsets.Add((ITimeZoneOffset)new TimeZoneOffset(3600, "CET"));
+            offsets.Add(new TimeZoneOffset(7200, "CEST"));
+            offsets.Add(new TimeZoneOffset(3600, "CET"));
             threshold = new TimeZoneThreshold(6116612400, offsets);
             thresholds.Add(threshold);
 
             offsets = new List<ITimeZoneOffset>();
-            offsets.Add((ITimeZoneOffset)new TimeZoneOffset(3600, "CET"));
+            offsets.Add(new TimeZoneOffset(3600, "CET"));
             threshold = new TimeZoneThreshold(6129313200, offsets);
             thresholds.Add(threshold);
 
             offsets = new List<ITimeZoneOffset>();
-            offsets.Add((ITimeZoneOffset)new TimeZoneOffset(7200, "CEST"));
+            offsets.Add(new TimeZoneOffset(7200, "CEST"));
             threshold = new TimeZoneThreshold(6148058400, offsets);
             thresholds.Add(threshold);
 
             offsets = new List<ITimeZoneOffset>();
-            offsets.Add((ITimeZoneOffset)new TimeZoneOffset(7200, "CEST"));
-            offsets.Add((ITimeZoneOffset)new TimeZoneOffset(3600, "CET"));
+            offsets.Add(new TimeZoneOffset(7200, "CEST"));
+            offsets.Add(new TimeZoneOffset(3600, "CET"));
             threshold = new TimeZoneThreshold(6148062000, offsets);
             thresholds.Add(threshold);
 
             offsets = new List<ITimeZoneOffset>();
-            offsets.Add((ITimeZoneOffset)new TimeZoneOffset(3600, "CET"));
+            offsets.Add(new TimeZoneOffset(3600, "CET"));
             threshold = new TimeZoneThreshold(6161367600, offsets);
             thresholds.Add(threshold);
 
             offsets = new List<ITimeZoneOffset>();
-            offsets.Add((ITimeZoneOffset)new TimeZoneOffset(7200, "CEST"));
+            offsets.Add(new TimeZoneOffset(7200, "CEST"));
             threshold = new TimeZoneThreshold(6179508000, offsets);
             thresholds.Add(threshold);
 
             offsets = new List<ITimeZoneOffset>();
-            offsets.Add((ITimeZoneOffset)new TimeZoneOffset(7200, "CEST"));
-            offsets.Add((ITimeZoneOffset)new TimeZoneOffset(3600, "CET"));
+            offsets.Add(new TimeZoneOffset(7200, "CEST"));
+            offsets.Add(new TimeZoneOffset(3600, "CET"));
             threshold = new TimeZoneThreshold(6179511600, offsets);
             thresholds.Add(threshold);
 
             offsets = new List<ITimeZoneOffset>();
-            offsets.Add((ITimeZoneOffset)new TimeZoneOffset(3600, "CET"));
+            offsets.Add(new TimeZoneOffset(3600, "CET"));
             threshold = new TimeZoneThreshold(6192817200, offsets);
             thresholds.Add(threshold);
 
             offsets = new List<ITimeZoneOffset>();
-            offsets.Add((ITimeZoneOffset)new TimeZoneOffset(7200, "CEST"));
+            offsets.Add(new TimeZoneOffset(7200, "CEST"));
             threshold = new TimeZoneThreshold(6210957600, offsets);
             thresholds.Add(threshold);
 
             offsets = new List<ITimeZoneOffset>();
-            offsets.Add((ITimeZoneOffset)new TimeZoneOffset(7200, "CEST"));
-            offsets.Add((ITimeZoneOffset)new TimeZoneOffset(3600, "CET"));
+            offsets.Add(new TimeZoneOffset(7200, "CEST"));
+            offsets.Add(new TimeZoneOffset(3600, "CET"));
             threshold = new TimeZoneThreshold(6210961200, offsets);
             thresholds.Add(threshold);
 
             offsets = new List<ITimeZoneOffset>();
-            offsets.Add((ITimeZoneOffset)new TimeZoneOffset(3600, "CET"));
+            offsets.Add(new TimeZoneOffset(3600, "CET"));
             // 6216822000 + 3600 is the last entry. The list ends one hour later in local seconds
             // than the UTC list.
             threshold = new TimeZoneThreshold(6216825600, offsets);

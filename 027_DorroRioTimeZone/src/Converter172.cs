@@ -2169,7 +2169,7 @@ namespace DorroRio.TimeZone
 			// A new offsets list for every entry. Clearing and reusing one would change earlier
 			// entries if TimeZoneThreshold keeps the list it is given.
 			offsets = new List<ITimeZoneOffset>();
-			offsets.Add((ITimeZoneOffset)new TimeZoneOffset(6076, "LMT"));
+			offsets.Add(new TimeZoneOffset(6076, "LMT"));
 			// Numbers in these lists are whole seconds, not ticks. They count from a point
 			// 58,064,688,000 s (672,045 days) after DateTime tick zero. Here 1230761924 +
 			// 58064688000 = 59295449924 s, and times TicksPerSecond that is 592954499240000000.
@@ -2179,620 +2179,620 @@ namespace DorroRio.TimeZone
 			thresholds.Add(threshold);
 
 			offsets = new List<ITimeZoneOffset>();
-			offsets.Add((ITimeZoneOffset)new TimeZoneOffset(5040, "WMT"));
+			offsets.Add(new TimeZoneOffset(5040, "WMT"));
 			threshold = new TimeZoneThreshold(2398372560, offsets);
 			thresholds.Add(threshold);
 
 			offsets = new List<ITimeZoneOffset>();
-			offsets.Add((ITimeZoneOffset)new TimeZoneOffset(5736, "KMT"));
+			offsets.Add(new TimeZoneOffset(5736, "KMT"));
 			threshold = new TimeZoneThreshold(2485808664, offsets);
 			thresholds.Add(threshold);
 
 			offsets = new List<ITimeZoneOffset>();
-			offsets.Add((ITimeZoneOffset)new TimeZoneOffset(3600, "CET"));
+			offsets.Add(new TimeZoneOffset(3600, "CET"));
 			// 2509657200 s = 605743452000000000 ticks, where 3600 s rises to 7200 s.
 			threshold = new TimeZoneThreshold(2509657200, offsets);
 			thresholds.Add(threshold);
 
 			offsets = new List<ITimeZoneOffset>();
-			offsets.Add((ITimeZoneOffset)new TimeZoneOffset(7200, "EET-2"));
+			offsets.Add(new TimeZoneOffset(7200, "EET-2"));
 			threshold = new TimeZoneThreshold(2517343200, offsets);
 			thresholds.Add(threshold);
 
 			offsets = new List<ITimeZoneOffset>();
-			offsets.Add((ITimeZoneOffset)new TimeZoneOffset(3600, "CET"));
+			offsets.Add(new TimeZoneOffset(3600, "CET"));
 			threshold = new TimeZoneThreshold(3142710000, offsets);
 			thresholds.Add(threshold);
 
 			offsets = new List<ITimeZoneOffset>();
-			offsets.Add((ITimeZoneOffset)new TimeZoneOffset(10800, "MSK-3"));
+			offsets.Add(new TimeZoneOffset(10800, "MSK-3"));
 			threshold = new TimeZoneThreshold(3170782800, offsets);
 			thresholds.Add(threshold);
 
 			offsets = new List<ITimeZoneOffset>();
-			offsets.Add((ITimeZoneOffset)new TimeZoneOffset(7200, "CEST"));
+			offsets.Add(new TimeZoneOffset(7200, "CEST"));
 			threshold = new TimeZoneThreshold(3213651600, offsets);
 			thresholds.Add(threshold);
 
 			offsets = new List<ITimeZoneOffset>();
-			offsets.Add((ITimeZoneOffset)new TimeZoneOffset(3600, "CET"));
+			offsets.Add(new TimeZoneOffset(3600, "CET"));
 			threshold = new TimeZoneThreshold(3226352400, offsets);
 			thresholds.Add(threshold);
 
 			offsets = new List<ITimeZoneOffset>();
-			offsets.Add((ITimeZoneOffset)new TimeZoneOffset(7200, "CEST"));
+			offsets.Add(new TimeZoneOffset(7200, "CEST"));
 			threshold = new TimeZoneThreshold(3242682000, offsets);
 			thresholds.Add(threshold);
 
 			offsets = new List<ITimeZoneOffset>();
-			offsets.Add((ITimeZoneOffset)new TimeZoneOffset(3600, "CET"));
+			offsets.Add(new TimeZoneOffset(3600, "CET"));
 			threshold = new TimeZoneThreshold(3258406800, offsets);
 			thresholds.Add(threshold);
 
 			offsets = new List<ITimeZoneOffset>();
-			offsets.Add((ITimeZoneOffset)new TimeZoneOffset(7200, "CEST"));
+			offsets.Add(new TimeZoneOffset(7200, "CEST"));
 			threshold = new TimeZoneThreshold(3268764000, offsets);
 			thresholds.Add(threshold);
 
 			offsets = new List<ITimeZoneOffset>();
-			offsets.Add((ITimeZoneOffset)new TimeZoneOffset(10800, "MSK-3"));
+			offsets.Add(new TimeZoneOffset(10800, "MSK-3"));
 			threshold = new TimeZoneThreshold(4425829200, offsets);
 			thresholds.Add(threshold);
 
 			offsets = new List<ITimeZoneOffset>();
-			offsets.Add((ITimeZoneOffset)new TimeZoneOffset(14400, "MSD-4"));
+			offsets.Add(new TimeZoneOffset(14400, "MSD-4"));
 			threshold = new TimeZoneThreshold(4441636800, offsets);
 			thresholds.Add(threshold);
 
 			offsets = new List<ITimeZoneOffset>();
-			offsets.Add((ITimeZoneOffset)new TimeZoneOffset(10800, "MSK-3"));
+			offsets.Add(new TimeZoneOffset(10800, "MSK-3"));
 			threshold = new TimeZoneThreshold(4457365200, offsets);
 			thresholds.Add(threshold);
 
 			offsets = new List<ITimeZoneOffset>();
-			offsets.Add((ITimeZoneOffset)new TimeZoneOffset(14400, "MSD-4"));
+			offsets.Add(new TimeZoneOffset(14400, "MSD-4"));
 			threshold = new TimeZoneThreshold(4473172800, offsets);
 			thresholds.Add(threshold);
 
 			offsets = new List<ITimeZoneOffset>();
-			offsets.Add((ITimeZoneOffset)new TimeZoneOffset(10800, "MSK-3"));
+			offsets.Add(new TimeZoneOffset(10800, "MSK-3"));
 			threshold = new TimeZoneThreshold(4488901200, offsets);
 			thresholds.Add(threshold);
 
 			offsets = new List<ITimeZoneOffset>();
-			offsets.Add((ITimeZoneOffset)new TimeZoneOffset(14400, "MSD-4"));
+			offsets.Add(new TimeZoneOffset(14400, "MSD-4"));
 			threshold = new TimeZoneThreshold(4504708800, offsets);
 			thresholds.Add(threshold);
 
 			offsets = new List<ITimeZoneOffset>();
-			offsets.Add((ITimeZoneOffset)new TimeZoneOffset(10800, "MSK-3"));
+			offsets.Add(new TimeZoneOffset(10800, "MSK-3"));
 			threshold = new TimeZoneThreshold(4520523600, offsets);
 			thresholds.Add(threshold);
 
 			offsets = new List<ITimeZoneOffset>();
-			offsets.Add((ITimeZoneOffset)new TimeZoneOffset(14400, "MSD-4"));
+			offsets.Add(new TimeZoneOffset(14400, "MSD-4"));
 			threshold = new TimeZoneThreshold(4536255600, offsets);
 			thresholds.Add(threshold);
 
 			offsets = new List<ITimeZoneOffset>();
-			offsets.Add((ITimeZoneOffset)new TimeZoneOffset(10800, "MSK-3"));
+			offsets.Add(new TimeZoneOffset(10800, "MSK-3"));
 			threshold = new TimeZoneThreshold(4551980400, offsets);
 			thresholds.Add(threshold);
 
 			offsets = new List<ITimeZoneOffset>();
-			offsets.Add((ITimeZoneOffset)new TimeZoneOffset(14400, "MSD-4"));
+			offsets.Add(new TimeZoneOffset(14400, "MSD-4"));
 			threshold = new TimeZoneThreshold(4567705200, offsets);
 			thresholds.Add(threshold);
 
 			offsets = new List<ITimeZoneOffset>();
-			offsets.Add((ITimeZoneOffset)new TimeZoneOffset(10800, "MSK-3"));
+			offsets.Add(new TimeZoneOffset(10800, "MSK-3"));
 			threshold = new TimeZoneThreshold(4583430000, offsets);
 			thresholds.Add(threshold);
 
 			offsets = new List<ITimeZoneOffset>();
-			offsets.Add((ITimeZoneOffset)new TimeZoneOffset(14400, "MSD-4"));
+			offsets.Add(new TimeZoneOffset(14400, "MSD-4"));
 			threshold = new TimeZoneThreshold(4599154800, offsets);
 			thresholds.Add(threshold);
 
 			offsets = new List<ITimeZoneOffset>();
-			offsets.Add((ITimeZoneOffset)new TimeZoneOffset(10800, "MSK-3"));
+			offsets.Add(new TimeZoneOffset(10800, "MSK-3"));
 			threshold = new TimeZoneThreshold(4614879600, offsets);
 			thresholds.Add(threshold);
 
 			offsets = new List<ITimeZoneOffset>();
-			offsets.Add((ITimeZoneOffset)new TimeZoneOffset(14400, "MSD-4"));
+			offsets.Add(new TimeZoneOffset(14400, "MSD-4"));
 			threshold = new TimeZoneThreshold(4630604400, offsets);
 			thresholds.Add(threshold);
 
 			offsets = new List<ITimeZoneOffset>();
-			offsets.Add((ITimeZoneOffset)new TimeZoneOffset(10800, "MSK-3"));
+			offsets.Add(new TimeZoneOffset(10800, "MSK-3"));
 			threshold = new TimeZoneThreshold(4646329200, offsets);
 			thresholds.Add(threshold);
 
 			offsets = new List<ITimeZoneOffset>();
-			offsets.Add((ITimeZoneOffset)new TimeZoneOffset(14400, "MSD-4"));
+			offsets.Add(new TimeZoneOffset(14400, "MSD-4"));
 			threshold = new TimeZoneThreshold(4662054000, offsets);
 			thresholds.Add(threshold);
 
 			offsets = new List<ITimeZoneOffset>();
-			offsets.Add((ITimeZoneOffset)new TimeZoneOffset(10800, "MSK-3"));
+			offsets.Add(new TimeZoneOffset(10800, "MSK-3"));
 			threshold = new TimeZoneThreshold(4677778800, offsets);
 			thresholds.Add(threshold);
 
 			offsets = new List<ITimeZoneOffset>();
-			offsets.Add((ITimeZoneOffset)new TimeZoneOffset(14400, "MSD-4"));
+			offsets.Add(new TimeZoneOffset(14400, "MSD-4"));
 			threshold = new TimeZoneThreshold(4693503600, offsets);
 			thresholds.Add(threshold);
 
 			offsets = new List<ITimeZoneOffset>();
-			offsets.Add((ITimeZoneOffset)new TimeZoneOffset(10800, "MSK-3"));
+			offsets.Add(new TimeZoneOffset(10800, "MSK-3"));
 			threshold = new TimeZoneThreshold(4709228400, offsets);
 			thresholds.Add(threshold);
 
 			offsets = new List<ITimeZoneOffset>();
-			offsets.Add((ITimeZoneOffset)new TimeZoneOffset(14400, "MSD-4"));
+			offsets.Add(new TimeZoneOffset(14400, "MSD-4"));
 			threshold = new TimeZoneThreshold(4725558000, offsets);
 			thresholds.Add(threshold);
 
 			offsets = new List<ITimeZoneOffset>();
-			offsets.Add((ITimeZoneOffset)new TimeZoneOffset(10800, "MSK-3"));
+			offsets.Add(new TimeZoneOffset(10800, "MSK-3"));
 			// The 10800 s MSK-3 span ends at 4741282800 s = 628059708000000000 ticks. The
 			// following EEST-3 span also uses 10800 s, so only the name changes here.
 			threshold = new TimeZoneThreshold(4741282800, offsets);
 			thresholds.Add(threshold);
 
 			offsets = new List<ITimeZoneOffset>();
-			offsets.Add((ITimeZoneOffset)new TimeZoneOffset(10800, "EEST-3"));
+			offsets.Add(new TimeZoneOffset(10800, "EEST-3"));
 			// Ends at 4757011200 s = 628216992000000000 ticks, where 10800 s drops to 7200 s.
 			threshold = new TimeZoneThreshold(4757011200, offsets);
 			thresholds.Add(threshold);
 
 			offsets = new List<ITimeZoneOffset>();
-			offsets.Add((ITimeZoneOffset)new TimeZoneOffset(7200, "EET-2"));
+			offsets.Add(new TimeZoneOffset(7200, "EET-2"));
 			threshold = new TimeZoneThreshold(4772736000, offsets);
 			thresholds.Add(threshold);
 
 			offsets = new List<ITimeZoneOffset>();
-			offsets.Add((ITimeZoneOffset)new TimeZoneOffset(10800, "EEST-3"));
+			offsets.Add(new TimeZoneOffset(10800, "EEST-3"));
 			threshold = new TimeZoneThreshold(4788460800, offsets);
 			thresholds.Add(threshold);
 
 			offsets = new List<ITimeZoneOffset>();
-			offsets.Add((ITimeZoneOffset)new TimeZoneOffset(7200, "EET-2"));
+			offsets.Add(new TimeZoneOffset(7200, "EET-2"));
 			threshold = new TimeZoneThreshold(4804185600, offsets);
 			thresholds.Add(threshold);
 
 			offsets = new List<ITimeZoneOffset>();
-			offsets.Add((ITimeZoneOffset)new TimeZoneOffset(10800, "EEST-3"));
+			offsets.Add(new TimeZoneOffset(10800, "EEST-3"));
 			threshold = new TimeZoneThreshold(4819910400, offsets);
 			thresholds.Add(threshold);
 
 			offsets = new List<ITimeZoneOffset>();
-			offsets.Add((ITimeZoneOffset)new TimeZoneOffset(7200, "EET-2"));
+			offsets.Add(new TimeZoneOffset(7200, "EET-2"));
 			threshold = new TimeZoneThreshold(4835635200, offsets);
 			thresholds.Add(threshold);
 
 			offsets = new List<ITimeZoneOffset>();
-			offsets.Add((ITimeZoneOffset)new TimeZoneOffset(10800, "EEST-3"));
+			offsets.Add(new TimeZoneOffset(10800, "EEST-3"));
 			threshold = new TimeZoneThreshold(4851360000, offsets);
 			thresholds.Add(threshold);
 
 			offsets = new List<ITimeZoneOffset>();
-			offsets.Add((ITimeZoneOffset)new TimeZoneOffset(7200, "EET-2"));
+			offsets.Add(new TimeZoneOffset(7200, "EET-2"));
 			threshold = new TimeZoneThreshold(4867084800, offsets);
 			thresholds.Add(threshold);
 
 			offsets = new List<ITimeZoneOffset>();
-			offsets.Add((ITimeZoneOffset)new TimeZoneOffset(10800, "EEST-3"));
+			offsets.Add(new TimeZoneOffset(10800, "EEST-3"));
 			threshold = new TimeZoneThreshold(4882809600, offsets);
 			thresholds.Add(threshold);
 
 			offsets = new List<ITimeZoneOffset>();
-			offsets.Add((ITimeZoneOffset)new TimeZoneOffset(7200, "EET-2"));
+			offsets.Add(new TimeZoneOffset(7200, "EET-2"));
 			threshold = new TimeZoneThreshold(4899139200, offsets);
 			thresholds.Add(threshold);
 
 			offsets = new List<ITimeZoneOffset>();
-			offsets.Add((ITimeZoneOffset)new TimeZoneOffset(10800, "EEST-3"));
+			offsets.Add(new TimeZoneOffset(10800, "EEST-3"));
 			threshold = new TimeZoneThreshold(4917283200, offsets);
 			thresholds.Add(threshold);
 
 			offsets = new List<ITimeZoneOffset>();
-			offsets.Add((ITimeZoneOffset)new TimeZoneOffset(7200, "EET-2"));
+			offsets.Add(new TimeZoneOffset(7200, "EET-2"));
 			threshold = new TimeZoneThreshold(4930588800, offsets);
 			thresholds.Add(threshold);
 
 			offsets = new List<ITimeZoneOffset>();
-			offsets.Add((ITimeZoneOffset)new TimeZoneOffset(10800, "EEST-3"));
+			offsets.Add(new TimeZoneOffset(10800, "EEST-3"));
 			threshold = new TimeZoneThreshold(4948732800, offsets);
 			thresholds.Add(threshold);
 
 			offsets = new List<ITimeZoneOffset>();
-			offsets.Add((ITimeZoneOffset)new TimeZoneOffset(7200, "EET-2"));
+			offsets.Add(new TimeZoneOffset(7200, "EET-2"));
 			// Two EET-2 entries in a row. 4954514400 and 4962042000 match UtcToLocal's
 			// 630192024000000000 and 630267300000000000, where 7200 s holds on both sides.
 			threshold = new TimeZoneThreshold(4954514400, offsets);
 			thresholds.Add(threshold);
 
 			offsets = new List<ITimeZoneOffset>();
-			offsets.Add((ITimeZoneOffset)new TimeZoneOffset(7200, "EET-2"));
+			offsets.Add(new TimeZoneOffset(7200, "EET-2"));
 			threshold = new TimeZoneThreshold(4962042000, offsets);
 			thresholds.Add(threshold);
 
 			offsets = new List<ITimeZoneOffset>();
-			offsets.Add((ITimeZoneOffset)new TimeZoneOffset(7200, "CEST"));
+			offsets.Add(new TimeZoneOffset(7200, "CEST"));
 			threshold = new TimeZoneThreshold(4980186000, offsets);
 			thresholds.Add(threshold);
 
 			offsets = new List<ITimeZoneOffset>();
-			offsets.Add((ITimeZoneOffset)new TimeZoneOffset(3600, "CET"));
+			offsets.Add(new TimeZoneOffset(3600, "CET"));
 			threshold = new TimeZoneThreshold(4993491600, offsets);
 			thresholds.Add(threshold);
 
 			offsets = new List<ITimeZoneOffset>();
-			offsets.Add((ITimeZoneOffset)new TimeZoneOffset(7200, "CEST"));
+			offsets.Add(new TimeZoneOffset(7200, "CEST"));
 			threshold = new TimeZoneThreshold(5012240400, offsets);
 			thresholds.Add(threshold);
 
 			offsets = new List<ITimeZoneOffset>();
-			offsets.Add((ITimeZoneOffset)new TimeZoneOffset(7200, "EET-2"));
+			offsets.Add(new TimeZoneOffset(7200, "EET-2"));
 			// 5112280800 matches 631769688000000000, with 7200 s on both sides. The next entry,
 			// 5119894800, is the rise to 10800 s.
 			threshold = new TimeZoneThreshold(5112280800, offsets);
 			thresholds.Add(threshold);
 
 			offsets = new List<ITimeZoneOffset>();
-			offsets.Add((ITimeZoneOffset)new TimeZoneOffset(7200, "EET-2"));
+			offsets.Add(new TimeZoneOffset(7200, "EET-2"));
 			threshold = new TimeZoneThreshold(5119894800, offsets);
 			thresholds.Add(threshold);
 
 			offsets = new List<ITimeZoneOffset>();
-			offsets.Add((ITimeZoneOffset)new TimeZoneOffset(10800, "EEST-3"));
+			offsets.Add(new TimeZoneOffset(10800, "EEST-3"));
 			threshold = new TimeZoneThreshold(5138038800, offsets);
 			thresholds.Add(threshold);
 
 			offsets = new List<ITimeZoneOffset>();
-			offsets.Add((ITimeZoneOffset)new TimeZoneOffset(7200, "EET-2"));
+			offsets.Add(new TimeZoneOffset(7200, "EET-2"));
 			threshold = new TimeZoneThreshold(5151344400, offsets);
 			thresholds.Add(threshold);
 
 			offsets = new List<ITimeZoneOffset>();
-			offsets.Add((ITimeZoneOffset)new TimeZoneOffset(10800, "EEST-3"));
+			offsets.Add(new TimeZoneOffset(10800, "EEST-3"));
 			threshold = new TimeZoneThreshold(5170093200, offsets);
 			thresholds.Add(threshold);
 
 			offsets = new List<ITimeZoneOffset>();
-			offsets.Add((ITimeZoneOffset)new TimeZoneOffset(7200, "EET-2"));
+			offsets.Add(new TimeZoneOffset(7200, "EET-2"));
 			threshold = new TimeZoneThreshold(5182794000, offsets);
 			thresholds.Add(threshold);
 
 			offsets = new List<ITimeZoneOffset>();
-			offsets.Add((ITimeZoneOffset)new TimeZoneOffset(10800, "EEST-3"));
+			offsets.Add(new TimeZoneOffset(10800, "EEST-3"));
 			threshold = new TimeZoneThreshold(5201542800, offsets);
 			thresholds.Add(threshold);
 
 			offsets = new List<ITimeZoneOffset>();
-			offsets.Add((ITimeZoneOffset)new TimeZoneOffset(7200, "EET-2"));
+			offsets.Add(new TimeZoneOffset(7200, "EET-2"));
 			threshold = new TimeZoneThreshold(5214243600, offsets);
 			thresholds.Add(threshold);
 
 			offsets = new List<ITimeZoneOffset>();
-			offsets.Add((ITimeZoneOffset)new TimeZoneOffset(10800, "EEST-3"));
+			offsets.Add(new TimeZoneOffset(10800, "EEST-3"));
 			threshold = new TimeZoneThreshold(5232992400, offsets);
 			thresholds.Add(threshold);
 
 			offsets = new List<ITimeZoneOffset>();
-			offsets.Add((ITimeZoneOffset)new TimeZoneOffset(7200, "EET-2"));
+			offsets.Add(new TimeZoneOffset(7200, "EET-2"));
 			threshold = new TimeZoneThreshold(5245693200, offsets);
 			thresholds.Add(threshold);
 
 			offsets = new List<ITimeZoneOffset>();
-			offsets.Add((ITimeZoneOffset)new TimeZoneOffset(10800, "EEST-3"));
+			offsets.Add(new TimeZoneOffset(10800, "EEST-3"));
 			threshold = new TimeZoneThreshold(5264442000, offsets);
 			thresholds.Add(threshold);
 
 			offsets = new List<ITimeZoneOffset>();
-			offsets.Add((ITimeZoneOffset)new TimeZoneOffset(7200, "EET-2"));
+			offsets.Add(new TimeZoneOffset(7200, "EET-2"));
 			threshold = new TimeZoneThreshold(5277747600, offsets);
 			thresholds.Add(threshold);
 
 			offsets = new List<ITimeZoneOffset>();
-			offsets.Add((ITimeZoneOffset)new TimeZoneOffset(10800, "EEST-3"));
+			offsets.Add(new TimeZoneOffset(10800, "EEST-3"));
 			threshold = new TimeZoneThreshold(5295891600, offsets);
 			thresholds.Add(threshold);
 
 			offsets = new List<ITimeZoneOffset>();
-			offsets.Add((ITimeZoneOffset)new TimeZoneOffset(7200, "EET-2"));
+			offsets.Add(new TimeZoneOffset(7200, "EET-2"));
 			threshold = new TimeZoneThreshold(5309197200, offsets);
 			thresholds.Add(threshold);
 
 			offsets = new List<ITimeZoneOffset>();
-			offsets.Add((ITimeZoneOffset)new TimeZoneOffset(10800, "EEST-3"));
+			offsets.Add(new TimeZoneOffset(10800, "EEST-3"));
 			threshold = new TimeZoneThreshold(5327341200, offsets);
 			thresholds.Add(threshold);
 
 			offsets = new List<ITimeZoneOffset>();
-			offsets.Add((ITimeZoneOffset)new TimeZoneOffset(7200, "EET-2"));
+			offsets.Add(new TimeZoneOffset(7200, "EET-2"));
 			threshold = new TimeZoneThreshold(5340646800, offsets);
 			thresholds.Add(threshold);
 
 			offsets = new List<ITimeZoneOffset>();
-			offsets.Add((ITimeZoneOffset)new TimeZoneOffset(10800, "EEST-3"));
+			offsets.Add(new TimeZoneOffset(10800, "EEST-3"));
 			threshold = new TimeZoneThreshold(5359395600, offsets);
 			thresholds.Add(threshold);
 
 			offsets = new List<ITimeZoneOffset>();
-			offsets.Add((ITimeZoneOffset)new TimeZoneOffset(7200, "EET-2"));
+			offsets.Add(new TimeZoneOffset(7200, "EET-2"));
 			threshold = new TimeZoneThreshold(5372096400, offsets);
 			thresholds.Add(threshold);
 
 			offsets = new List<ITimeZoneOffset>();
-			offsets.Add((ITimeZoneOffset)new TimeZoneOffset(10800, "EEST-3"));
+			offsets.Add(new TimeZoneOffset(10800, "EEST-3"));
 			threshold = new TimeZoneThreshold(5390845200, offsets);
 			thresholds.Add(threshold);
 
 			offsets = new List<ITimeZoneOffset>();
-			offsets.Add((ITimeZoneOffset)new TimeZoneOffset(7200, "EET-2"));
+			offsets.Add(new TimeZoneOffset(7200, "EET-2"));
 			threshold = new TimeZoneThreshold(5403546000, offsets);
 			thresholds.Add(threshold);
 
 			offsets = new List<ITimeZoneOffset>();
-			offsets.Add((ITimeZoneOffset)new TimeZoneOffset(10800, "EEST-3"));
+			offsets.Add(new TimeZoneOffset(10800, "EEST-3"));
 			threshold = new TimeZoneThreshold(5422294800, offsets);
 			thresholds.Add(threshold);
 
 			offsets = new List<ITimeZoneOffset>();
-			offsets.Add((ITimeZoneOffset)new TimeZoneOffset(7200, "EET-2"));
+			offsets.Add(new TimeZoneOffset(7200, "EET-2"));
 			threshold = new TimeZoneThreshold(5435600400, offsets);
 			thresholds.Add(threshold);
 
 			offsets = new List<ITimeZoneOffset>();
-			offsets.Add((ITimeZoneOffset)new TimeZoneOffset(10800, "EEST-3"));
+			offsets.Add(new TimeZoneOffset(10800, "EEST-3"));
 			threshold = new TimeZoneThreshold(5453744400, offsets);
 			thresholds.Add(threshold);
 
 			offsets = new List<ITimeZoneOffset>();
-			offsets.Add((ITimeZoneOffset)new TimeZoneOffset(7200, "EET-2"));
+			offsets.Add(new TimeZoneOffset(7200, "EET-2"));
 			threshold = new TimeZoneThreshold(5467050000, offsets);
 			thresholds.Add(threshold);
 
 			offsets = new List<ITimeZoneOffset>();
-			offsets.Add((ITimeZoneOffset)new TimeZoneOffset(10800, "EEST-3"));
+			offsets.Add(new TimeZoneOffset(10800, "EEST-3"));
 			threshold = new TimeZoneThreshold(5485194000, offsets);
 			thresholds.Add(threshold);
 
 			offsets = new List<ITimeZoneOffset>();
-			offsets.Add((ITimeZoneOffset)new TimeZoneOffset(7200, "EET-2"));
+			offsets.Add(new TimeZoneOffset(7200, "EET-2"));
 			threshold = new TimeZoneThreshold(5498499600, offsets);
 			thresholds.Add(threshold);
 
 			offsets = new List<ITimeZoneOffset>();
-			offsets.Add((ITimeZoneOffset)new TimeZoneOffset(10800, "EEST-3"));
+			offsets.Add(new TimeZoneOffset(10800, "EEST-3"));
 			threshold = new TimeZoneThreshold(5516643600, offsets);
 			thresholds.Add(threshold);
 
 			offsets = new List<ITimeZoneOffset>();
-			offsets.Add((ITimeZoneOffset)new TimeZoneOffset(7200, "EET-2"));
+			offsets.Add(new TimeZoneOffset(7200, "EET-2"));
 			threshold = new TimeZoneThreshold(5529949200, offsets);
 			thresholds.Add(threshold);
 
 			offsets = new List<ITimeZoneOffset>();
-			offsets.Add((ITimeZoneOffset)new TimeZoneOffset(10800, "EEST-3"));
+			offsets.Add(new TimeZoneOffset(10800, "EEST-3"));
 			threshold = new TimeZoneThreshold(5548698000, offsets);
 			thresholds.Add(threshold);
 
 			offsets = new List<ITimeZoneOffset>();
-			offsets.Add((ITimeZoneOffset)new TimeZoneOffset(7200, "EET-2"));
+			offsets.Add(new TimeZoneOffset(7200, "EET-2"));
 			threshold = new TimeZoneThreshold(5561398800, offsets);
 			thresholds.Add(threshold);
 
 			offsets = new List<ITimeZoneOffset>();
-			offsets.Add((ITimeZoneOffset)new TimeZoneOffset(10800, "EEST-3"));
+			offsets.Add(new TimeZoneOffset(10800, "EEST-3"));
 			threshold = new TimeZoneThreshold(5580147600, offsets);
 			thresholds.Add(threshold);
 
 			offsets = new List<ITimeZoneOffset>();
-			offsets.Add((ITimeZoneOffset)new TimeZoneOffset(7200, "EET-2"));
+			offsets.Add(new TimeZoneOffset(7200, "EET-2"));
 			threshold = new TimeZoneThreshold(5592848400, offsets);
 			thresholds.Add(threshold);
 
 			offsets = new List<ITimeZoneOffset>();
-			offsets.Add((ITimeZoneOffset)new TimeZoneOffset(10800, "EEST-3"));
+			offsets.Add(new TimeZoneOffset(10800, "EEST-3"));
 			threshold = new TimeZoneThreshold(5611597200, offsets);
 			thresholds.Add(threshold);
 
 			offsets = new List<ITimeZoneOffset>();
-			offsets.Add((ITimeZoneOffset)new TimeZoneOffset(7200, "EET-2"));
+			offsets.Add(new TimeZoneOffset(7200, "EET-2"));
 			threshold = new TimeZoneThreshold(5624902800, offsets);
 			thresholds.Add(threshold);
 
 			offsets = new List<ITimeZoneOffset>();
-			offsets.Add((ITimeZoneOffset)new TimeZoneOffset(10800, "EEST-3"));
+			offsets.Add(new TimeZoneOffset(10800, "EEST-3"));
 			threshold = new TimeZoneThreshold(5643046800, offsets);
 			thresholds.Add(threshold);
 
 			offsets = new List<ITimeZoneOffset>();
-			offsets.Add((ITimeZoneOffset)new TimeZoneOffset(7200, "EET-2"));
+			offsets.Add(new TimeZoneOffset(7200, "EET-2"));
 			threshold = new TimeZoneThreshold(5656352400, offsets);
 			thresholds.Add(threshold);
 
 			offsets = new List<ITimeZoneOffset>();
-			offsets.Add((ITimeZoneOffset)new TimeZoneOffset(10800, "EEST-3"));
+			offsets.Add(new TimeZoneOffset(10800, "EEST-3"));
 			threshold = new TimeZoneThreshold(5674496400, offsets);
 			thresholds.Add(threshold);
 
 			offsets = new List<ITimeZoneOffset>();
-			offsets.Add((ITimeZoneOffset)new TimeZoneOffset(7200, "EET-2"));
+			offsets.Add(new TimeZoneOffset(7200, "EET-2"));
 			threshold = new TimeZoneThreshold(5687802000, offsets);
 			thresholds.Add(threshold);
 
 			offsets = new List<ITimeZoneOffset>();
-			offsets.Add((ITimeZoneOffset)new TimeZoneOffset(10800, "EEST-3"));
+			offsets.Add(new TimeZoneOffset(10800, "EEST-3"));
 			threshold = new TimeZoneThreshold(5706550800, offsets);
 			thresholds.Add(threshold);
 
 			offsets = new List<ITimeZoneOffset>();
-			offsets.Add((ITimeZoneOffset)new TimeZoneOffset(7200, "EET-2"));
+			offsets.Add(new TimeZoneOffset(7200, "EET-2"));
 			threshold = new TimeZoneThreshold(5719251600, offsets);
 			thresholds.Add(threshold);
 
 			offsets = new List<ITimeZoneOffset>();
-			offsets.Add((ITimeZoneOffset)new TimeZoneOffset(10800, "EEST-3"));
+			offsets.Add(new TimeZoneOffset(10800, "EEST-3"));
 			threshold = new TimeZoneThreshold(5738000400, offsets);
 			thresholds.Add(threshold);
 
 			offsets = new List<ITimeZoneOffset>();
-			offsets.Add((ITimeZoneOffset)new TimeZoneOffset(7200, "EET-2"));
+			offsets.Add(new TimeZoneOffset(7200, "EET-2"));
 			threshold = new TimeZoneThreshold(5750701200, offsets);
 			thresholds.Add(threshold);
 
 			offsets = new List<ITimeZoneOffset>();
-			offsets.Add((ITimeZoneOffset)new TimeZoneOffset(10800, "EEST-3"));
+			offsets.Add(new TimeZoneOffset(10800, "EEST-3"));
 			threshold = new TimeZoneThreshold(5769450000, offsets);
 			thresholds.Add(threshold);
 
 			offsets = new List<ITimeZoneOffset>();
-			offsets.Add((ITimeZoneOffset)new TimeZoneOffset(7200, "EET-2"));
+			offsets.Add(new TimeZoneOffset(7200, "EET-2"));
 			threshold = new TimeZoneThreshold(5782755600, offsets);
 			thresholds.Add(threshold);
 
 			offsets = new List<ITimeZoneOffset>();
-			offsets.Add((ITimeZoneOffset)new TimeZoneOffset(10800, "EEST-3"));
+			offsets.Add(new TimeZoneOffset(10800, "EEST-3"));
 			threshold = new TimeZoneThreshold(5800899600, offsets);
 			thresholds.Add(threshold);
 
 			offsets = new List<ITimeZoneOffset>();
-			offsets.Add((ITimeZoneOffset)new TimeZoneOffset(7200, "EET-2"));
+			offsets.Add(new TimeZoneOffset(7200, "EET-2"));
 			threshold = new TimeZoneThreshold(5814205200, offsets);
 			thresholds.Add(threshold);
 
 			offsets = new List<ITimeZoneOffset>();
-			offsets.Add((ITimeZoneOffset)new TimeZoneOffset(10800, "EEST-3"));
+			offsets.Add(new TimeZoneOffset(10800, "EEST-3"));
 			threshold = new TimeZoneThreshold(5832349200, offsets);
 			thresholds.Add(threshold);
 
 			offsets = new List<ITimeZoneOffset>();
-			offsets.Add((ITimeZoneOffset)new TimeZoneOffset(7200, "EET-2"));
+			offsets.Add(new TimeZoneOffset(7200, "EET-2"));
 			threshold = new TimeZoneThreshold(5845654800, offsets);
 			thresholds.Add(threshold);
 
 			offsets = new List<ITimeZoneOffset>();
-			offsets.Add((ITimeZoneOffset)new TimeZoneOffset(10800, "EEST-3"));
+			offsets.Add(new TimeZoneOffset(10800, "EEST-3"));
 			threshold = new TimeZoneThreshold(5863798800, offsets);
 			thresholds.Add(threshold);
 
 			offsets = new List<ITimeZoneOffset>();
-			offsets.Add((ITimeZoneOffset)new TimeZoneOffset(7200, "EET-2"));
+			offsets.Add(new TimeZoneOffset(7200, "EET-2"));
 			threshold = new TimeZoneThreshold(5877104400, offsets);
 			thresholds.Add(threshold);
 
 			offsets = new List<ITimeZoneOffset>();
-			offsets.Add((ITimeZoneOffset)new TimeZoneOffset(10800, "EEST-3"));
+			offsets.Add(new TimeZoneOffset(10800, "EEST-3"));
 			threshold = new TimeZoneThreshold(5895853200, offsets);
 			thresholds.Add(threshold);
 
 			offsets = new List<ITimeZoneOffset>();
-			offsets.Add((ITimeZoneOffset)new TimeZoneOffset(7200, "EET-2"));
+			offsets.Add(new TimeZoneOffset(7200, "EET-2"));
 			threshold = new TimeZoneThreshold(5908554000, offsets);
 			thresholds.Add(threshold);
 
 			offsets = new List<ITimeZoneOffset>();
-			offsets.Add((ITimeZoneOffset)new TimeZoneOffset(10800, "EEST-3"));
+			offsets.Add(new TimeZoneOffset(10800, "EEST-3"));
 			threshold = new TimeZoneThreshold(5927302800, offsets);
 			thresholds.Add(threshold);
 
 			offsets = new List<ITimeZoneOffset>();
-			offsets.Add((ITimeZoneOffset)new TimeZoneOffset(7200, "EET-2"));
+			offsets.Add(new TimeZoneOffset(7200, "EET-2"));
 			threshold = new TimeZoneThreshold(5940003600, offsets);
 			thresholds.Add(threshold);
 
 			offsets = new List<ITimeZoneOffset>();
-			offsets.Add((ITimeZoneOffset)new TimeZoneOffset(10800, "EEST-3"));
+			offsets.Add(new TimeZoneOffset(10800, "EEST-3"));
 			threshold = new TimeZoneThreshold(5958752400, offsets);
 			thresholds.Add(threshold);
 
 			offsets = new List<ITimeZoneOffset>();
-			offsets.Add((ITimeZoneOffset)new TimeZoneOffset(7200, "EET-2"));
+			offsets.Add(new TimeZoneOffset(7200, "EET-2"));
 			threshold = new TimeZoneThreshold(5972058000, offsets);
 			thresholds.Add(threshold);
 
 			offsets = new List<ITimeZoneOffset>();
-			offsets.Add((ITimeZoneOffset)new TimeZoneOffset(10800, "EEST-3"));
+			offsets.Add(new TimeZoneOffset(10800, "EEST-3"));
 			threshold = new TimeZoneThreshold(5990202000, offsets);
 			thresholds.Add(threshold);
 
 			offsets = new List<ITimeZoneOffset>();
-			offsets.Add((ITimeZoneOffset)new TimeZoneOffset(7200, "EET-2"));
+			offsets.Add(new TimeZoneOffset(7200, "EET-2"));
 			threshold = new TimeZoneThreshold(6003507600, offsets);
 			thresholds.Add(threshold);
 
 			offsets = new List<ITimeZoneOffset>();
-			offsets.Add((ITimeZoneOffset)new TimeZoneOffset(10800, "EEST-3"));
+			offsets.Add(new TimeZoneOffset(10800, "EEST-3"));
 			threshold = new TimeZoneThreshold(6021651600, offsets);
 			thresholds.Add(threshold);
 
 			offsets = new List<ITimeZoneOffset>();
-			offsets.Add((ITimeZoneOffset)new TimeZoneOffset(7200, "EET-2"));
+			offsets.Add(new TimeZoneOffset(7200, "EET-2"));
 			threshold = new TimeZoneThreshold(6034957200, offsets);
 			thresholds.Add(threshold);
 
 			offsets = new List<ITimeZoneOffset>();
-			offsets.Add((ITimeZoneOffset)new TimeZoneOffset(10800, "EEST-3"));
+			offsets.Add(new TimeZoneOffset(10800, "EEST-3"));
 			threshold = new TimeZoneThreshold(6053706000, offsets);
 			thresholds.Add(threshold);
 
 			offsets = new List<ITimeZoneOffset>();
-			offsets.Add((ITimeZoneOffset)new TimeZoneOffset(7200, "EET-2"));
+			offsets.Add(new TimeZoneOffset(7200, "EET-2"));
 			threshold = new TimeZoneThreshold(6066406800, offsets);
 			thresholds.Add(threshold);
 
 			offsets = new List<ITimeZoneOffset>();
-			offsets.Add((ITimeZoneOffset)new TimeZoneOffset(10800, "EEST-3"));
+			offsets.Add(new TimeZoneOffset(10800, "EEST-3"));
 			threshold = new TimeZoneThreshold(6085155600, offsets);
 			thresholds.Add(threshold);
 
 			offsets = new List<ITimeZoneOffset>();
-			offsets.Add((ITimeZoneOffset)new TimeZoneOffset(7200, "EET-2"));
+			offsets.Add(new TimeZoneOffset(7200, "EET-2"));
 			threshold = new TimeZoneThreshold(6097856400, offsets);
 			thresholds.Add(threshold);
 
 			offsets = new List<ITimeZoneOffset>();
-			offsets.Add((ITimeZoneOffset)new TimeZoneOffset(10800, "EEST-3"));
+			offsets.Add(new TimeZoneOffset(10800, "EEST-3"));
 			threshold = new TimeZoneThreshold(6116605200, offsets);
 			thresholds.Add(threshold);
 
 			offsets = new List<ITimeZoneOffset>();
-			offsets.Add((ITimeZoneOffset)new TimeZoneOffset(7200, "EET-2"));
+			offsets.Add(new TimeZoneOffset(7200, "EET-2"));
 			threshold = new TimeZoneThreshold(6129306000, offsets);
 			thresholds.Add(threshold);
 
 			offsets = new List<ITimeZoneOffset>();
-			offsets.Add((ITimeZoneOffset)new TimeZoneOffset(10800, "EEST-3"));
+			offsets.Add(new TimeZoneOffset(10800, "EEST-3"));
 			threshold = new TimeZoneThreshold(6148054800, offsets);
 			thresholds.Add(threshold);
 
 			offsets = new List<ITimeZoneOffset>();
-			offsets.Add((ITimeZoneOffset)new TimeZoneOffset(7200, "EET-2"));
+			offsets.Add(new TimeZoneOffset(7200, "EET-2"));
 			threshold = new TimeZoneThreshold(6161360400, offsets);
 			thresholds.Add(threshold);
 
 			offsets = new List<ITimeZoneOffset>();
-			offsets.Add((ITimeZoneOffset)new TimeZoneOffset(10800, "EEST-3"));
+			offsets.Add(new TimeZoneOffset(10800, "EEST-3"));
 			threshold = new TimeZoneThreshold(6179504400, offsets);
 			thresholds.Add(threshold);
 
 			offsets = new List<ITimeZoneOffset>();
-			offsets.Add((ITimeZoneOffset)new TimeZoneOffset(7200, "EET-2"));
+			offsets.Add(new TimeZoneOffset(7200, "EET-2"));
 			threshold = new TimeZoneThreshold(6192810000, offsets);
 			thresholds.Add(threshold);
 
 			offsets = new List<ITimeZoneOffset>();
-			offsets.Add((ITimeZoneOffset)new TimeZoneOffset(10800, "EEST-3"));
+			offsets.Add(new TimeZoneOffset(10800, "EEST-3"));
 			threshold = new TimeZoneThreshold(6210954000, offsets);
 			thresholds.Add(threshold);
 
 			offsets = new List<ITimeZoneOffset>();
-			offsets.Add((ITimeZoneOffset)new TimeZoneOffset(7200, "EET-2"));
+			offsets.Add(new TimeZoneOffset(7200, "EET-2"));
 			// Last entry. 6216818400 s is 642815064000000000 ticks, the value GetNextDSTChange
 			// returns from its final branch.
 			threshold = new TimeZoneThreshold(6216818400, offsets);
@@ -2841,27 +2841,27 @@ namespace DorroRio.TimeZone
 			ITimeZoneThreshold threshold;
 
 			offsets = new List<ITimeZoneOffset>();
-			offsets.Add((ITimeZoneOffset)new TimeZoneOffset(6076, "LMT"));
+			offsets.Add(new TimeZoneOffset(6076, "LMT"));
 			// 1230761924 + 5040 = 1230766964: the first change read with the offset that follows
 			// it. In ticks it equals LocalToUtc's first bound, 592954549640000000.
 			threshold = new TimeZoneThreshold(1230766964, offsets);
 			thresholds.Add(threshold);
 
 			offsets = new List<ITimeZoneOffset>();
-			offsets.Add((ITimeZoneOffset)new TimeZoneOffset(5040, "WMT"));
+			offsets.Add(new TimeZoneOffset(5040, "WMT"));
 			// 2398372560 + 5736. The 696 s skipped when 5040 s rises to 5736 s lie below this
 			// number and belong to WMT.
 			threshold = new TimeZoneThreshold(2398378296, offsets);
 			thresholds.Add(threshold);
 
 			offsets = new List<ITimeZoneOffset>();
-			offsets.Add((ITimeZoneOffset)new TimeZoneOffset(5736, "KMT"));
+			offsets.Add(new TimeZoneOffset(5736, "KMT"));
 			threshold = new TimeZoneThreshold(2485812264, offsets);
 			thresholds.Add(threshold);
 
 			offsets = new List<ITimeZoneOffset>();
-			offsets.Add((ITimeZoneOffset)new TimeZoneOffset(5736, "KMT"));
-			offsets.Add((ITimeZoneOffset)new TimeZoneOffset(3600, "CET"));
+			offsets.Add(new TimeZoneOffset(5736, "KMT"));
+			offsets.Add(new TimeZoneOffset(3600, "CET"));
 			// First entry with two offsets. KMT's 5736 s and CET's 3600 s both fit the readings
 			// from 2485812264 up to 2485814400: the 2136 s read twice when 5736 s drops to 3600 s.
 			// KMT comes first, the same offset LocalToUtc subtracts for those readings
@@ -2870,959 +2870,959 @@ namespace DorroRio.TimeZone
 			thresholds.Add(threshold);
 
 			offsets = new List<ITimeZoneOffset>();
-			offsets.Add((ITimeZoneOffset)new TimeZoneOffset(3600, "CET"));
+			offsets.Add(new TimeZoneOffset(3600, "CET"));
 			threshold = new TimeZoneThreshold(2509664400, offsets);
 			thresholds.Add(threshold);
 
 			offsets = new List<ITimeZoneOffset>();
-			offsets.Add((ITimeZoneOffset)new TimeZoneOffset(7200, "EET-2"));
+			offsets.Add(new TimeZoneOffset(7200, "EET-2"));
 			threshold = new TimeZoneThreshold(2517346800, offsets);
 			thresholds.Add(threshold);
 
 			offsets = new List<ITimeZoneOffset>();
-			offsets.Add((ITimeZoneOffset)new TimeZoneOffset(7200, "EET-2"));
-			offsets.Add((ITimeZoneOffset)new TimeZoneOffset(3600, "CET"));
+			offsets.Add(new TimeZoneOffset(7200, "EET-2"));
+			offsets.Add(new TimeZoneOffset(3600, "CET"));
 			// 2517343200 + 3600 up to + 7200: the hour read twice when 7200 s drops to 3600 s.
 			threshold = new TimeZoneThreshold(2517350400, offsets);
 			thresholds.Add(threshold);
 
 			offsets = new List<ITimeZoneOffset>();
-			offsets.Add((ITimeZoneOffset)new TimeZoneOffset(3600, "CET"));
+			offsets.Add(new TimeZoneOffset(3600, "CET"));
 			// 3142710000 + 10800. The rise from 3600 s to 10800 s skips 7200 s of readings, all
 			// inside the CET entry.
 			threshold = new TimeZoneThreshold(3142720800, offsets);
 			thresholds.Add(threshold);
 
 			offsets = new List<ITimeZoneOffset>();
-			offsets.Add((ITimeZoneOffset)new TimeZoneOffset(10800, "MSK-3"));
+			offsets.Add(new TimeZoneOffset(10800, "MSK-3"));
 			threshold = new TimeZoneThreshold(3170790000, offsets);
 			thresholds.Add(threshold);
 
 			offsets = new List<ITimeZoneOffset>();
-			offsets.Add((ITimeZoneOffset)new TimeZoneOffset(10800, "MSK-3"));
-			offsets.Add((ITimeZoneOffset)new TimeZoneOffset(7200, "CEST"));
+			offsets.Add(new TimeZoneOffset(10800, "MSK-3"));
+			offsets.Add(new TimeZoneOffset(7200, "CEST"));
 			// 3170782800 + 7200 up to + 10800: the hour read twice when 10800 s drops to 7200 s.
 			threshold = new TimeZoneThreshold(3170793600, offsets);
 			thresholds.Add(threshold);
 
 			offsets = new List<ITimeZoneOffset>();
-			offsets.Add((ITimeZoneOffset)new TimeZoneOffset(7200, "CEST"));
+			offsets.Add(new TimeZoneOffset(7200, "CEST"));
 			threshold = new TimeZoneThreshold(3213655200, offsets);
 			thresholds.Add(threshold);
 
 			offsets = new List<ITimeZoneOffset>();
-			offsets.Add((ITimeZoneOffset)new TimeZoneOffset(7200, "CEST"));
-			offsets.Add((ITimeZoneOffset)new TimeZoneOffset(3600, "CET"));
+			offsets.Add(new TimeZoneOffset(7200, "CEST"));
+			offsets.Add(new TimeZoneOffset(3600, "CET"));
 			threshold = new TimeZoneThreshold(3213658800, offsets);
 			thresholds.Add(threshold);
 
 			offsets = new List<ITimeZoneOffset>();
-			offsets.Add((ITimeZoneOffset)new TimeZoneOffset(3600, "CET"));
+			offsets.Add(new TimeZoneOffset(3600, "CET"));
 			threshold = new TimeZoneThreshold(3226359600, offsets);
 			thresholds.Add(threshold);
 
 			offsets = new List<ITimeZoneOffset>();
-			offsets.Add((ITimeZoneOffset)new TimeZoneOffset(7200, "CEST"));
+			offsets.Add(new TimeZoneOffset(7200, "CEST"));
 			threshold = new TimeZoneThreshold(3242685600, offsets);
 			thresholds.Add(threshold);
 
 			offsets = new List<ITimeZoneOffset>();
-			offsets.Add((ITimeZoneOffset)new TimeZoneOffset(7200, "CEST"));
-			offsets.Add((ITimeZoneOffset)new TimeZoneOffset(3600, "CET"));
+			offsets.Add(new TimeZoneOffset(7200, "CEST"));
+			offsets.Add(new TimeZoneOffset(3600, "CET"));
 			threshold = new TimeZoneThreshold(3242689200, offsets);
 			thresholds.Add(threshold);
 
 			offsets = new List<ITimeZoneOffset>();
-			offsets.Add((ITimeZoneOffset)new TimeZoneOffset(3600, "CET"));
+			offsets.Add(new TimeZoneOffset(3600, "CET"));
 			threshold = new TimeZoneThreshold(3258414000, offsets);
 			thresholds.Add(threshold);
 
 			offsets = new List<ITimeZoneOffset>();
-			offsets.Add((ITimeZoneOffset)new TimeZoneOffset(7200, "CEST"));
+			offsets.Add(new TimeZoneOffset(7200, "CEST"));
 			threshold = new TimeZoneThreshold(3268774800, offsets);
 			thresholds.Add(threshold);
 
 			offsets = new List<ITimeZoneOffset>();
-			offsets.Add((ITimeZoneOffset)new TimeZoneOffset(10800, "MSK-3"));
+			offsets.Add(new TimeZoneOffset(10800, "MSK-3"));
 			threshold = new TimeZoneThreshold(4425843600, offsets);
 			thresholds.Add(threshold);
 
 			offsets = new List<ITimeZoneOffset>();
-			offsets.Add((ITimeZoneOffset)new TimeZoneOffset(14400, "MSD-4"));
+			offsets.Add(new TimeZoneOffset(14400, "MSD-4"));
 			threshold = new TimeZoneThreshold(4441647600, offsets);
 			thresholds.Add(threshold);
 
 			offsets = new List<ITimeZoneOffset>();
-			offsets.Add((ITimeZoneOffset)new TimeZoneOffset(14400, "MSD-4"));
-			offsets.Add((ITimeZoneOffset)new TimeZoneOffset(10800, "MSK-3"));
+			offsets.Add(new TimeZoneOffset(14400, "MSD-4"));
+			offsets.Add(new TimeZoneOffset(10800, "MSK-3"));
 			threshold = new TimeZoneThreshold(4441651200, offsets);
 			thresholds.Add(threshold);
 
 			offsets = new List<ITimeZoneOffset>();
-			offsets.Add((ITimeZoneOffset)new TimeZoneOffset(10800, "MSK-3"));
+			offsets.Add(new TimeZoneOffset(10800, "MSK-3"));
 			threshold = new TimeZoneThreshold(4457379600, offsets);
 			thresholds.Add(threshold);
 
 			offsets = new List<ITimeZoneOffset>();
-			offsets.Add((ITimeZoneOffset)new TimeZoneOffset(14400, "MSD-4"));
+			offsets.Add(new TimeZoneOffset(14400, "MSD-4"));
 			threshold = new TimeZoneThreshold(4473183600, offsets);
 			thresholds.Add(threshold);
 
 			offsets = new List<ITimeZoneOffset>();
-			offsets.Add((ITimeZoneOffset)new TimeZoneOffset(14400, "MSD-4"));
-			offsets.Add((ITimeZoneOffset)new TimeZoneOffset(10800, "MSK-3"));
+			offsets.Add(new TimeZoneOffset(14400, "MSD-4"));
+			offsets.Add(new TimeZoneOffset(10800, "MSK-3"));
 			threshold = new TimeZoneThreshold(4473187200, offsets);
 			thresholds.Add(threshold);
 
 			offsets = new List<ITimeZoneOffset>();
-			offsets.Add((ITimeZoneOffset)new TimeZoneOffset(10800, "MSK-3"));
+			offsets.Add(new TimeZoneOffset(10800, "MSK-3"));
 			threshold = new TimeZoneThreshold(4488915600, offsets);
 			thresholds.Add(threshold);
 
 			offsets = new List<ITimeZoneOffset>();
-			offsets.Add((ITimeZoneOffset)new TimeZoneOffset(14400, "MSD-4"));
+			offsets.Add(new TimeZoneOffset(14400, "MSD-4"));
 			threshold = new TimeZoneThreshold(4504719600, offsets);
 			thresholds.Add(threshold);
 
 			offsets = new List<ITimeZoneOffset>();
-			offsets.Add((ITimeZoneOffset)new TimeZoneOffset(14400, "MSD-4"));
-			offsets.Add((ITimeZoneOffset)new TimeZoneOffset(10800, "MSK-3"));
+			offsets.Add(new TimeZoneOffset(14400, "MSD-4"));
+			offsets.Add(new TimeZoneOffset(10800, "MSK-3"));
 			threshold = new TimeZoneThreshold(4504723200, offsets);
 			thresholds.Add(threshold);
 
 			offsets = new List<ITimeZoneOffset>();
-			offsets.Add((ITimeZoneOffset)new TimeZoneOffset(10800, "MSK-3"));
+			offsets.Add(new TimeZoneOffset(10800, "MSK-3"));
 			threshold = new TimeZoneThreshold(4520538000, offsets);
 			thresholds.Add(threshold);
 
 			offsets = new List<ITimeZoneOffset>();
-			offsets.Add((ITimeZoneOffset)new TimeZoneOffset(14400, "MSD-4"));
+			offsets.Add(new TimeZoneOffset(14400, "MSD-4"));
 			threshold = new TimeZoneThreshold(4536266400, offsets);
 			thresholds.Add(threshold);
 
 			offsets = new List<ITimeZoneOffset>();
-			offsets.Add((ITimeZoneOffset)new TimeZoneOffset(14400, "MSD-4"));
-			offsets.Add((ITimeZoneOffset)new TimeZoneOffset(10800, "MSK-3"));
+			offsets.Add(new TimeZoneOffset(14400, "MSD-4"));
+			offsets.Add(new TimeZoneOffset(10800, "MSK-3"));
 			threshold = new TimeZoneThreshold(4536270000, offsets);
 			thresholds.Add(threshold);
 
 			offsets = new List<ITimeZoneOffset>();
-			offsets.Add((ITimeZoneOffset)new TimeZoneOffset(10800, "MSK-3"));
+			offsets.Add(new TimeZoneOffset(10800, "MSK-3"));
 			threshold = new TimeZoneThreshold(4551994800, offsets);
 			thresholds.Add(threshold);
 
 			offsets = new List<ITimeZoneOffset>();
-			offsets.Add((ITimeZoneOffset)new TimeZoneOffset(14400, "MSD-4"));
+			offsets.Add(new TimeZoneOffset(14400, "MSD-4"));
 			threshold = new TimeZoneThreshold(4567716000, offsets);
 			thresholds.Add(threshold);
 
 			offsets = new List<ITimeZoneOffset>();
-			offsets.Add((ITimeZoneOffset)new TimeZoneOffset(14400, "MSD-4"));
-			offsets.Add((ITimeZoneOffset)new TimeZoneOffset(10800, "MSK-3"));
+			offsets.Add(new TimeZoneOffset(14400, "MSD-4"));
+			offsets.Add(new TimeZoneOffset(10800, "MSK-3"));
 			threshold = new TimeZoneThreshold(4567719600, offsets);
 			thresholds.Add(threshold);
 
 			offsets = new List<ITimeZoneOffset>();
-			offsets.Add((ITimeZoneOffset)new TimeZoneOffset(10800, "MSK-3"));
+			offsets.Add(new TimeZoneOffset(10800, "MSK-3"));
 			threshold = new TimeZoneThreshold(4583444400, offsets);
 			thresholds.Add(threshold);
 
 			offsets = new List<ITimeZoneOffset>();
-			offsets.Add((ITimeZoneOffset)new TimeZoneOffset(14400, "MSD-4"));
+			offsets.Add(new TimeZoneOffset(14400, "MSD-4"));
 			threshold = new TimeZoneThreshold(4599165600, offsets);
 			thresholds.Add(threshold);
 
 			offsets = new List<ITimeZoneOffset>();
-			offsets.Add((ITimeZoneOffset)new TimeZoneOffset(14400, "MSD-4"));
-			offsets.Add((ITimeZoneOffset)new TimeZoneOffset(10800, "MSK-3"));
+			offsets.Add(new TimeZoneOffset(14400, "MSD-4"));
+			offsets.Add(new TimeZoneOffset(10800, "MSK-3"));
 			threshold = new TimeZoneThreshold(4599169200, offsets);
 			thresholds.Add(threshold);
 
 			offsets = new List<ITimeZoneOffset>();
-			offsets.Add((ITimeZoneOffset)new TimeZoneOffset(10800, "MSK-3"));
+			offsets.Add(new TimeZoneOffset(10800, "MSK-3"));
 			threshold = new TimeZoneThreshold(4614894000, offsets);
 			thresholds.Add(threshold);
 
 			offsets = new List<ITimeZoneOffset>();
-			offsets.Add((ITimeZoneOffset)new TimeZoneOffset(14400, "MSD-4"));
+			offsets.Add(new TimeZoneOffset(14400, "MSD-4"));
 			threshold = new TimeZoneThreshold(4630615200, offsets);
 			thresholds.Add(threshold);
 
 			offsets = new List<ITimeZoneOffset>();
-			offsets.Add((ITimeZoneOffset)new TimeZoneOffset(14400, "MSD-4"));
-			offsets.Add((ITimeZoneOffset)new TimeZoneOffset(10800, "MSK-3"));
+			offsets.Add(new TimeZoneOffset(14400, "MSD-4"));
+			offsets.Add(new TimeZoneOffset(10800, "MSK-3"));
 			threshold = new TimeZoneThreshold(4630618800, offsets);
 			thresholds.Add(threshold);
 
 			offsets = new List<ITimeZoneOffset>();
-			offsets.Add((ITimeZoneOffset)new TimeZoneOffset(10800, "MSK-3"));
+			offsets.Add(new TimeZoneOffset(10800, "MSK-3"));
 			threshold = new TimeZoneThreshold(4646343600, offsets);
 			thresholds.Add(threshold);
 
 			offsets = new List<ITimeZoneOffset>();
-			offsets.Add((ITimeZoneOffset)new TimeZoneOffset(14400, "MSD-4"));
+			offsets.Add(new TimeZoneOffset(14400, "MSD-4"));
 			threshold = new TimeZoneThreshold(4662064800, offsets);
 			thresholds.Add(threshold);
 
 			offsets = new List<ITimeZoneOffset>();
-			offsets.Add((ITimeZoneOffset)new TimeZoneOffset(14400, "MSD-4"));
-			offsets.Add((ITimeZoneOffset)new TimeZoneOffset(10800, "MSK-3"));
+			offsets.Add(new TimeZoneOffset(14400, "MSD-4"));
+			offsets.Add(new TimeZoneOffset(10800, "MSK-3"));
 			threshold = new TimeZoneThreshold(4662068400, offsets);
 			thresholds.Add(threshold);
 
 			offsets = new List<ITimeZoneOffset>();
-			offsets.Add((ITimeZoneOffset)new TimeZoneOffset(10800, "MSK-3"));
+			offsets.Add(new TimeZoneOffset(10800, "MSK-3"));
 			threshold = new TimeZoneThreshold(4677793200, offsets);
 			thresholds.Add(threshold);
 
 			offsets = new List<ITimeZoneOffset>();
-			offsets.Add((ITimeZoneOffset)new TimeZoneOffset(14400, "MSD-4"));
+			offsets.Add(new TimeZoneOffset(14400, "MSD-4"));
 			threshold = new TimeZoneThreshold(4693514400, offsets);
 			thresholds.Add(threshold);
 
 			offsets = new List<ITimeZoneOffset>();
-			offsets.Add((ITimeZoneOffset)new TimeZoneOffset(14400, "MSD-4"));
-			offsets.Add((ITimeZoneOffset)new TimeZoneOffset(10800, "MSK-3"));
+			offsets.Add(new TimeZoneOffset(14400, "MSD-4"));
+			offsets.Add(new TimeZoneOffset(10800, "MSK-3"));
 			threshold = new TimeZoneThreshold(4693518000, offsets);
 			thresholds.Add(threshold);
 
 			offsets = new List<ITimeZoneOffset>();
-			offsets.Add((ITimeZoneOffset)new TimeZoneOffset(10800, "MSK-3"));
+			offsets.Add(new TimeZoneOffset(10800, "MSK-3"));
 			threshold = new TimeZoneThreshold(4709242800, offsets);
 			thresholds.Add(threshold);
 
 			offsets = new List<ITimeZoneOffset>();
-			offsets.Add((ITimeZoneOffset)new TimeZoneOffset(14400, "MSD-4"));
+			offsets.Add(new TimeZoneOffset(14400, "MSD-4"));
 			threshold = new TimeZoneThreshold(4725568800, offsets);
 			thresholds.Add(threshold);
 
 			offsets = new List<ITimeZoneOffset>();
-			offsets.Add((ITimeZoneOffset)new TimeZoneOffset(14400, "MSD-4"));
-			offsets.Add((ITimeZoneOffset)new TimeZoneOffset(10800, "MSK-3"));
+			offsets.Add(new TimeZoneOffset(14400, "MSD-4"));
+			offsets.Add(new TimeZoneOffset(10800, "MSK-3"));
 			threshold = new TimeZoneThreshold(4725572400, offsets);
 			thresholds.Add(threshold);
 
 			offsets = new List<ITimeZoneOffset>();
 			// 4741282800 + 10800. The change at 4741282800 keeps 10800 s, so readings move by the
 			// same amount on both sides.
-			offsets.Add((ITimeZoneOffset)new TimeZoneOffset(10800, "MSK-3"));
+			offsets.Add(new TimeZoneOffset(10800, "MSK-3"));
 			threshold = new TimeZoneThreshold(4741293600, offsets);
 			thresholds.Add(threshold);
 
 			offsets = new List<ITimeZoneOffset>();
-			offsets.Add((ITimeZoneOffset)new TimeZoneOffset(10800, "EEST-3"));
+			offsets.Add(new TimeZoneOffset(10800, "EEST-3"));
 			// 4757011200 + 7200. 10800 s drops to 7200 s here, so this one-offset entry ends where
 			// the repeated hour begins.
 			threshold = new TimeZoneThreshold(4757018400, offsets);
 			thresholds.Add(threshold);
 
 			offsets = new List<ITimeZoneOffset>();
-			offsets.Add((ITimeZoneOffset)new TimeZoneOffset(10800, "EEST-3"));
-			offsets.Add((ITimeZoneOffset)new TimeZoneOffset(7200, "EET-2"));
+			offsets.Add(new TimeZoneOffset(10800, "EEST-3"));
+			offsets.Add(new TimeZoneOffset(7200, "EET-2"));
 			// 4757011200 + 10800: end of the repeated hour, with EEST-3 listed first.
 			threshold = new TimeZoneThreshold(4757022000, offsets);
 			thresholds.Add(threshold);
 
 			offsets = new List<ITimeZoneOffset>();
-			offsets.Add((ITimeZoneOffset)new TimeZoneOffset(7200, "EET-2"));
+			offsets.Add(new TimeZoneOffset(7200, "EET-2"));
 			threshold = new TimeZoneThreshold(4772746800, offsets);
 			thresholds.Add(threshold);
 
 			offsets = new List<ITimeZoneOffset>();
-			offsets.Add((ITimeZoneOffset)new TimeZoneOffset(10800, "EEST-3"));
+			offsets.Add(new TimeZoneOffset(10800, "EEST-3"));
 			threshold = new TimeZoneThreshold(4788468000, offsets);
 			thresholds.Add(threshold);
 
 			offsets = new List<ITimeZoneOffset>();
-			offsets.Add((ITimeZoneOffset)new TimeZoneOffset(10800, "EEST-3"));
-			offsets.Add((ITimeZoneOffset)new TimeZoneOffset(7200, "EET-2"));
+			offsets.Add(new TimeZoneOffset(10800, "EEST-3"));
+			offsets.Add(new TimeZoneOffset(7200, "EET-2"));
 			threshold = new TimeZoneThreshold(4788471600, offsets);
 			thresholds.Add(threshold);
 
 			offsets = new List<ITimeZoneOffset>();
-			offsets.Add((ITimeZoneOffset)new TimeZoneOffset(7200, "EET-2"));
+			offsets.Add(new TimeZoneOffset(7200, "EET-2"));
 			threshold = new TimeZoneThreshold(4804196400, offsets);
 			thresholds.Add(threshold);
 
 			offsets = new List<ITimeZoneOffset>();
-			offsets.Add((ITimeZoneOffset)new TimeZoneOffset(10800, "EEST-3"));
+			offsets.Add(new TimeZoneOffset(10800, "EEST-3"));
 			threshold = new TimeZoneThreshold(4819917600, offsets);
 			thresholds.Add(threshold);
 
 			offsets = new List<ITimeZoneOffset>();
-			offsets.Add((ITimeZoneOffset)new TimeZoneOffset(10800, "EEST-3"));
-			offsets.Add((ITimeZoneOffset)new TimeZoneOffset(7200, "EET-2"));
+			offsets.Add(new TimeZoneOffset(10800, "EEST-3"));
+			offsets.Add(new TimeZoneOffset(7200, "EET-2"));
 			threshold = new TimeZoneThreshold(4819921200, offsets);
 			thresholds.Add(threshold);
 
 			offsets = new List<ITimeZoneOffset>();
-			offsets.Add((ITimeZoneOffset)new TimeZoneOffset(7200, "EET-2"));
+			offsets.Add(new TimeZoneOffset(7200, "EET-2"));
 			threshold = new TimeZoneThreshold(4835646000, offsets);
 			thresholds.Add(threshold);
 
 			offsets = new List<ITimeZoneOffset>();
-			offsets.Add((ITimeZoneOffset)new TimeZoneOffset(10800, "EEST-3"));
+			offsets.Add(new TimeZoneOffset(10800, "EEST-3"));
 			threshold = new TimeZoneThreshold(4851367200, offsets);
 			thresholds.Add(threshold);
 
 			offsets = new List<ITimeZoneOffset>();
-			offsets.Add((ITimeZoneOffset)new TimeZoneOffset(10800, "EEST-3"));
-			offsets.Add((ITimeZoneOffset)new TimeZoneOffset(7200, "EET-2"));
+			offsets.Add(new TimeZoneOffset(10800, "EEST-3"));
+			offsets.Add(new TimeZoneOffset(7200, "EET-2"));
 			threshold = new TimeZoneThreshold(4851370800, offsets);
 			thresholds.Add(threshold);
 
 			offsets = new List<ITimeZoneOffset>();
-			offsets.Add((ITimeZoneOffset)new TimeZoneOffset(7200, "EET-2"));
+			offsets.Add(new TimeZoneOffset(7200, "EET-2"));
 			threshold = new TimeZoneThreshold(4867095600, offsets);
 			thresholds.Add(threshold);
 
 			offsets = new List<ITimeZoneOffset>();
-			offsets.Add((ITimeZoneOffset)new TimeZoneOffset(10800, "EEST-3"));
+			offsets.Add(new TimeZoneOffset(10800, "EEST-3"));
 			threshold = new TimeZoneThreshold(4882816800, offsets);
 			thresholds.Add(threshold);
 
 			offsets = new List<ITimeZoneOffset>();
-			offsets.Add((ITimeZoneOffset)new TimeZoneOffset(10800, "EEST-3"));
-			offsets.Add((ITimeZoneOffset)new TimeZoneOffset(7200, "EET-2"));
+			offsets.Add(new TimeZoneOffset(10800, "EEST-3"));
+			offsets.Add(new TimeZoneOffset(7200, "EET-2"));
 			threshold = new TimeZoneThreshold(4882820400, offsets);
 			thresholds.Add(threshold);
 
 			offsets = new List<ITimeZoneOffset>();
-			offsets.Add((ITimeZoneOffset)new TimeZoneOffset(7200, "EET-2"));
+			offsets.Add(new TimeZoneOffset(7200, "EET-2"));
 			threshold = new TimeZoneThreshold(4899150000, offsets);
 			thresholds.Add(threshold);
 
 			offsets = new List<ITimeZoneOffset>();
-			offsets.Add((ITimeZoneOffset)new TimeZoneOffset(10800, "EEST-3"));
+			offsets.Add(new TimeZoneOffset(10800, "EEST-3"));
 			threshold = new TimeZoneThreshold(4917290400, offsets);
 			thresholds.Add(threshold);
 
 			offsets = new List<ITimeZoneOffset>();
-			offsets.Add((ITimeZoneOffset)new TimeZoneOffset(10800, "EEST-3"));
-			offsets.Add((ITimeZoneOffset)new TimeZoneOffset(7200, "EET-2"));
+			offsets.Add(new TimeZoneOffset(10800, "EEST-3"));
+			offsets.Add(new TimeZoneOffset(7200, "EET-2"));
 			threshold = new TimeZoneThreshold(4917294000, offsets);
 			thresholds.Add(threshold);
 
 			offsets = new List<ITimeZoneOffset>();
-			offsets.Add((ITimeZoneOffset)new TimeZoneOffset(7200, "EET-2"));
+			offsets.Add(new TimeZoneOffset(7200, "EET-2"));
 			threshold = new TimeZoneThreshold(4930599600, offsets);
 			thresholds.Add(threshold);
 
 			offsets = new List<ITimeZoneOffset>();
-			offsets.Add((ITimeZoneOffset)new TimeZoneOffset(10800, "EEST-3"));
+			offsets.Add(new TimeZoneOffset(10800, "EEST-3"));
 			threshold = new TimeZoneThreshold(4948740000, offsets);
 			thresholds.Add(threshold);
 
 			offsets = new List<ITimeZoneOffset>();
-			offsets.Add((ITimeZoneOffset)new TimeZoneOffset(10800, "EEST-3"));
-			offsets.Add((ITimeZoneOffset)new TimeZoneOffset(7200, "EET-2"));
+			offsets.Add(new TimeZoneOffset(10800, "EEST-3"));
+			offsets.Add(new TimeZoneOffset(7200, "EET-2"));
 			threshold = new TimeZoneThreshold(4948743600, offsets);
 			thresholds.Add(threshold);
 
 			offsets = new List<ITimeZoneOffset>();
-			offsets.Add((ITimeZoneOffset)new TimeZoneOffset(7200, "EET-2"));
+			offsets.Add(new TimeZoneOffset(7200, "EET-2"));
 			// Two EET-2 entries in a row, at 4954514400 + 7200 and 4962042000 + 7200. Neither name
 			// nor offset changes at these points.
 			threshold = new TimeZoneThreshold(4954521600, offsets);
 			thresholds.Add(threshold);
 
 			offsets = new List<ITimeZoneOffset>();
-			offsets.Add((ITimeZoneOffset)new TimeZoneOffset(7200, "EET-2"));
+			offsets.Add(new TimeZoneOffset(7200, "EET-2"));
 			threshold = new TimeZoneThreshold(4962049200, offsets);
 			thresholds.Add(threshold);
 
 			offsets = new List<ITimeZoneOffset>();
-			offsets.Add((ITimeZoneOffset)new TimeZoneOffset(7200, "CEST"));
+			offsets.Add(new TimeZoneOffset(7200, "CEST"));
 			// 4980186000 + 3600: start of the hour read twice after CEST's 7200 s drops to 3600 s.
 			threshold = new TimeZoneThreshold(4980189600, offsets);
 			thresholds.Add(threshold);
 
 			offsets = new List<ITimeZoneOffset>();
-			offsets.Add((ITimeZoneOffset)new TimeZoneOffset(7200, "CEST"));
-			offsets.Add((ITimeZoneOffset)new TimeZoneOffset(3600, "CET"));
+			offsets.Add(new TimeZoneOffset(7200, "CEST"));
+			offsets.Add(new TimeZoneOffset(3600, "CET"));
 			// 4980186000 + 7200: end of that repeated hour.
 			threshold = new TimeZoneThreshold(4980193200, offsets);
 			thresholds.Add(threshold);
 
 			offsets = new List<ITimeZoneOffset>();
-			offsets.Add((ITimeZoneOffset)new TimeZoneOffset(3600, "CET"));
+			offsets.Add(new TimeZoneOffset(3600, "CET"));
 			threshold = new TimeZoneThreshold(4993498800, offsets);
 			thresholds.Add(threshold);
 
 			offsets = new List<ITimeZoneOffset>();
-			offsets.Add((ITimeZoneOffset)new TimeZoneOffset(7200, "CEST"));
+			offsets.Add(new TimeZoneOffset(7200, "CEST"));
 			threshold = new TimeZoneThreshold(5012247600, offsets);
 			thresholds.Add(threshold);
 
 			offsets = new List<ITimeZoneOffset>();
-			offsets.Add((ITimeZoneOffset)new TimeZoneOffset(7200, "EET-2"));
+			offsets.Add(new TimeZoneOffset(7200, "EET-2"));
 			threshold = new TimeZoneThreshold(5112288000, offsets);
 			thresholds.Add(threshold);
 
 			offsets = new List<ITimeZoneOffset>();
-			offsets.Add((ITimeZoneOffset)new TimeZoneOffset(7200, "EET-2"));
+			offsets.Add(new TimeZoneOffset(7200, "EET-2"));
 			// 5119894800 + 10800. The rise from 7200 s to 10800 s skips one hour of readings, and
 			// they count under EET-2.
 			threshold = new TimeZoneThreshold(5119905600, offsets);
 			thresholds.Add(threshold);
 
 			offsets = new List<ITimeZoneOffset>();
-			offsets.Add((ITimeZoneOffset)new TimeZoneOffset(10800, "EEST-3"));
+			offsets.Add(new TimeZoneOffset(10800, "EEST-3"));
 			threshold = new TimeZoneThreshold(5138046000, offsets);
 			thresholds.Add(threshold);
 
 			offsets = new List<ITimeZoneOffset>();
-			offsets.Add((ITimeZoneOffset)new TimeZoneOffset(10800, "EEST-3"));
-			offsets.Add((ITimeZoneOffset)new TimeZoneOffset(7200, "EET-2"));
+			offsets.Add(new TimeZoneOffset(10800, "EEST-3"));
+			offsets.Add(new TimeZoneOffset(7200, "EET-2"));
 			threshold = new TimeZoneThreshold(5138049600, offsets);
 			thresholds.Add(threshold);
 
 			offsets = new List<ITimeZoneOffset>();
-			offsets.Add((ITimeZoneOffset)new TimeZoneOffset(7200, "EET-2"));
+			offsets.Add(new TimeZoneOffset(7200, "EET-2"));
 			threshold = new TimeZoneThreshold(5151355200, offsets);
 			thresholds.Add(threshold);
 
 			offsets = new List<ITimeZoneOffset>();
-			offsets.Add((ITimeZoneOffset)new TimeZoneOffset(10800, "EEST-3"));
+			offsets.Add(new TimeZoneOffset(10800, "EEST-3"));
 			threshold = new TimeZoneThreshold(5170100400, offsets);
 			thresholds.Add(threshold);
 
 			offsets = new List<ITimeZoneOffset>();
-			offsets.Add((ITimeZoneOffset)new TimeZoneOffset(10800, "EEST-3"));
-			offsets.Add((ITimeZoneOffset)new TimeZoneOffset(7200, "EET-2"));
+			offsets.Add(new TimeZoneOffset(10800, "EEST-3"));
+			offsets.Add(new TimeZoneOffset(7200, "EET-2"));
 			threshold = new TimeZoneThreshold(5170104000, offsets);
 			thresholds.Add(threshold);
 
 			offsets = new List<ITimeZoneOffset>();
-			offsets.Add((ITimeZoneOffset)new TimeZoneOffset(7200, "EET-2"));
+			offsets.Add(new TimeZoneOffset(7200, "EET-2"));
 			threshold = new TimeZoneThreshold(5182804800, offsets);
 			thresholds.Add(threshold);
 
 			offsets = new List<ITimeZoneOffset>();
-			offsets.Add((ITimeZoneOffset)new TimeZoneOffset(10800, "EEST-3"));
+			offsets.Add(new TimeZoneOffset(10800, "EEST-3"));
 			threshold = new TimeZoneThreshold(5201550000, offsets);
 			thresholds.Add(threshold);
 
 			offsets = new List<ITimeZoneOffset>();
-			offsets.Add((ITimeZoneOffset)new TimeZoneOffset(10800, "EEST-3"));
-			offsets.Add((ITimeZoneOffset)new TimeZoneOffset(7200, "EET-2"));
+			offsets.Add(new TimeZoneOffset(10800, "EEST-3"));
+			offsets.Add(new TimeZoneOffset(7200, "EET-2"));
 			threshold = new TimeZoneThreshold(5201553600, offsets);
 			thresholds.Add(threshold);
 
 			offsets = new List<ITimeZoneOffset>();
-			offsets.Add((ITimeZoneOffset)new TimeZoneOffset(7200, "EET-2"));
+			offsets.Add(new TimeZoneOffset(7200, "EET-2"));
 			threshold = new TimeZoneThreshold(5214254400, offsets);
 			thresholds.Add(threshold);
 
 			offsets = new List<ITimeZoneOffset>();
-			offsets.Add((ITimeZoneOffset)new TimeZoneOffset(10800, "EEST-3"));
+			offsets.Add(new TimeZoneOffset(10800, "EEST-3"));
 			threshold = new TimeZoneThreshold(5232999600, offsets);
 			thresholds.Add(threshold);
 
 			offsets = new List<ITimeZoneOffset>();
-			offsets.Add((ITimeZoneOffset)new TimeZoneOffset(10800, "EEST-3"));
-			offsets.Add((ITimeZoneOffset)new TimeZoneOffset(7200, "EET-2"));
+			offsets.Add(new TimeZoneOffset(10800, "EEST-3"));
+			offsets.Add(new TimeZoneOffset(7200, "EET-2"));
 			threshold = new TimeZoneThreshold(5233003200, offsets);
 			thresholds.Add(threshold);
 
 			offsets = new List<ITimeZoneOffset>();
-			offsets.Add((ITimeZoneOffset)new TimeZoneOffset(7200, "EET-2"));
+			offsets.Add(new TimeZoneOffset(7200, "EET-2"));
 			threshold = new TimeZoneThreshold(5245704000, offsets);
 			thresholds.Add(threshold);
 
 			offsets = new List<ITimeZoneOffset>();
-			offsets.Add((ITimeZoneOffset)new TimeZoneOffset(10800, "EEST-3"));
+			offsets.Add(new TimeZoneOffset(10800, "EEST-3"));
 			threshold = new TimeZoneThreshold(5264449200, offsets);
 			thresholds.Add(threshold);
 
 			offsets = new List<ITimeZoneOffset>();
-			offsets.Add((ITimeZoneOffset)new TimeZoneOffset(10800, "EEST-3"));
-			offsets.Add((ITimeZoneOffset)new TimeZoneOffset(7200, "EET-2"));
+			offsets.Add(new TimeZoneOffset(10800, "EEST-3"));
+			offsets.Add(new TimeZoneOffset(7200, "EET-2"));
 			threshold = new TimeZoneThreshold(5264452800, offsets);
 			thresholds.Add(threshold);
 
 			offsets = new List<ITimeZoneOffset>();
-			offsets.Add((ITimeZoneOffset)new TimeZoneOffset(7200, "EET-2"));
+			offsets.Add(new TimeZoneOffset(7200, "EET-2"));
 			threshold = new TimeZoneThreshold(5277758400, offsets);
 			thresholds.Add(threshold);
 
 			offsets = new List<ITimeZoneOffset>();
-			offsets.Add((ITimeZoneOffset)new TimeZoneOffset(10800, "EEST-3"));
+			offsets.Add(new TimeZoneOffset(10800, "EEST-3"));
 			threshold = new TimeZoneThreshold(5295898800, offsets);
 			thresholds.Add(threshold);
 
 			offsets = new List<ITimeZoneOffset>();
-			offsets.Add((ITimeZoneOffset)new TimeZoneOffset(10800, "EEST-3"));
-			offsets.Add((ITimeZoneOffset)new TimeZoneOffset(7200, "EET-2"));
+			offsets.Add(new TimeZoneOffset(10800, "EEST-3"));
+			offsets.Add(new TimeZoneOffset(7200, "EET-2"));
 			threshold = new TimeZoneThreshold(5295902400, offsets);
 			thresholds.Add(threshold);
 
 			offsets = new List<ITimeZoneOffset>();
-			offsets.Add((ITimeZoneOffset)new TimeZoneOffset(7200, "EET-2"));
+			offsets.Add(new TimeZoneOffset(7200, "EET-2"));
 			threshold = new TimeZoneThreshold(5309208000, offsets);
 			thresholds.Add(threshold);
 
 			offsets = new List<ITimeZoneOffset>();
-			offsets.Add((ITimeZoneOffset)new TimeZoneOffset(10800, "EEST-3"));
+			offsets.Add(new TimeZoneOffset(10800, "EEST-3"));
 			threshold = new TimeZoneThreshold(5327348400, offsets);
 			thresholds.Add(threshold);
 
 			offsets = new List<ITimeZoneOffset>();
-			offsets.Add((ITimeZoneOffset)new TimeZoneOffset(10800, "EEST-3"));
-			offsets.Add((ITimeZoneOffset)new TimeZoneOffset(7200, "EET-2"));
+			offsets.Add(new TimeZoneOffset(10800, "EEST-3"));
+			offsets.Add(new TimeZoneOffset(7200, "EET-2"));
 			threshold = new TimeZoneThreshold(5327352000, offsets);
 			thresholds.Add(threshold);
 
 			offsets = new List<ITimeZoneOffset>();
-			offsets.Add((ITimeZoneOffset)new TimeZoneOffset(7200, "EET-2"));
+			offsets.Add(new TimeZoneOffset(7200, "EET-2"));
 			threshold = new TimeZoneThreshold(5340657600, offsets);
 			thresholds.Add(threshold);
 
 			offsets = new List<ITimeZoneOffset>();
-			offsets.Add((ITimeZoneOffset)new TimeZoneOffset(10800, "EEST-3"));
+			offsets.Add(new TimeZoneOffset(10800, "EEST-3"));
 			threshold = new TimeZoneThreshold(5359402800, offsets);
 			thresholds.Add(threshold);
 
 			offsets = new List<ITimeZoneOffset>();
-			offsets.Add((ITimeZoneOffset)new TimeZoneOffset(10800, "EEST-3"));
-			offsets.Add((ITimeZoneOffset)new TimeZoneOffset(7200, "EET-2"));
+			offsets.Add(new TimeZoneOffset(10800, "EEST-3"));
+			offsets.Add(new TimeZoneOffset(7200, "EET-2"));
 			threshold = new TimeZoneThreshold(5359406400, offsets);
 			thresholds.Add(threshold);
 
 			offsets = new List<ITimeZoneOffset>();
-			offsets.Add((ITimeZoneOffset)new TimeZoneOffset(7200, "EET-2"));
+			offsets.Add(new TimeZoneOffset(7200, "EET-2"));
 			threshold = new TimeZoneThreshold(5372107200, offsets);
 			thresholds.Add(threshold);
 
 			offsets = new List<ITimeZoneOffset>();
-			offsets.Add((ITimeZoneOffset)new TimeZoneOffset(10800, "EEST-3"));
+			offsets.Add(new TimeZoneOffset(10800, "EEST-3"));
 			threshold = new TimeZoneThreshold(5390852400, offsets);
 			thresholds.Add(threshold);
 
 			offsets = new List<ITimeZoneOffset>();
-			offsets.Add((ITimeZoneOffset)new TimeZoneOffset(10800, "EEST-3"));
-			offsets.Add((ITimeZoneOffset)new TimeZoneOffset(7200, "EET-2"));
+			offsets.Add(new TimeZoneOffset(10800, "EEST-3"));
+			offsets.Add(new TimeZoneOffset(7200, "EET-2"));
 			threshold = new TimeZoneThreshold(5390856000, offsets);
 			thresholds.Add(threshold);
 
 			offsets = new List<ITimeZoneOffset>();
-			offsets.Add((ITimeZoneOffset)new TimeZoneOffset(7200, "EET-2"));
+			offsets.Add(new TimeZoneOffset(7200, "EET-2"));
 			threshold = new TimeZoneThreshold(5403556800, offsets);
 			thresholds.Add(threshold);
 
 			offsets = new List<ITimeZoneOffset>();
-			offsets.Add((ITimeZoneOffset)new TimeZoneOffset(10800, "EEST-3"));
+			offsets.Add(new TimeZoneOffset(10800, "EEST-3"));
 			threshold = new TimeZoneThreshold(5422302000, offsets);
 			thresholds.Add(threshold);
 
 			offsets = new List<ITimeZoneOffset>();
-			offsets.Add((ITimeZoneOffset)new TimeZoneOffset(10800, "EEST-3"));
-			offsets.Add((ITimeZoneOffset)new TimeZoneOffset(7200, "EET-2"));
+			offsets.Add(new TimeZoneOffset(10800, "EEST-3"));
+			offsets.Add(new TimeZoneOffset(7200, "EET-2"));
 			threshold = new TimeZoneThreshold(5422305600, offsets);
 			thresholds.Add(threshold);
 
 			offsets = new List<ITimeZoneOffset>();
-			offsets.Add((ITimeZoneOffset)new TimeZoneOffset(7200, "EET-2"));
+			offsets.Add(new TimeZoneOffset(7200, "EET-2"));
 			threshold = new TimeZoneThreshold(5435611200, offsets);
 			thresholds.Add(threshold);
 
 			offsets = new List<ITimeZoneOffset>();
-			offsets.Add((ITimeZoneOffset)new TimeZoneOffset(10800, "EEST-3"));
+			offsets.Add(new TimeZoneOffset(10800, "EEST-3"));
 			threshold = new TimeZoneThreshold(5453751600, offsets);
 			thresholds.Add(threshold);
 
 			offsets = new List<ITimeZoneOffset>();
-			offsets.Add((ITimeZoneOffset)new TimeZoneOffset(10800, "EEST-3"));
-			offsets.Add((ITimeZoneOffset)new TimeZoneOffset(7200, "EET-2"));
+			offsets.Add(new TimeZoneOffset(10800, "EEST-3"));
+			offsets.Add(new TimeZoneOffset(7200, "EET-2"));
 			threshold = new TimeZoneThreshold(5453755200, offsets);
 			thresholds.Add(threshold);
 
 			offsets = new List<ITimeZoneOffset>();
-			offsets.Add((ITimeZoneOffset)new TimeZoneOffset(7200, "EET-2"));
+			offsets.Add(new TimeZoneOffset(7200, "EET-2"));
 			threshold = new TimeZoneThreshold(5467060800, offsets);
 			thresholds.Add(threshold);
 
 			offsets = new List<ITimeZoneOffset>();
-			offsets.Add((ITimeZoneOffset)new TimeZoneOffset(10800, "EEST-3"));
+			offsets.Add(new TimeZoneOffset(10800, "EEST-3"));
 			threshold = new TimeZoneThreshold(5485201200, offsets);
 			thresholds.Add(threshold);
 
 			offsets = new List<ITimeZoneOffset>();
-			offsets.Add((ITimeZoneOffset)new TimeZoneOffset(10800, "EEST-3"));
-			offsets.Add((ITimeZoneOffset)new TimeZoneOffset(7200, "EET-2"));
+			offsets.Add(new TimeZoneOffset(10800, "EEST-3"));
+			offsets.Add(new TimeZoneOffset(7200, "EET-2"));
 			threshold = new TimeZoneThreshold(5485204800, offsets);
 			thresholds.Add(threshold);
 
 			offsets = new List<ITimeZoneOffset>();
-			offsets.Add((ITimeZoneOffset)new TimeZoneOffset(7200, "EET-2"));
+			offsets.Add(new TimeZoneOffset(7200, "EET-2"));
 			threshold = new TimeZoneThreshold(5498510400, offsets);
 			thresholds.Add(threshold);
 
 			offsets = new List<ITimeZoneOffset>();
-			offsets.Add((ITimeZoneOffset)new TimeZoneOffset(10800, "EEST-3"));
+			offsets.Add(new TimeZoneOffset(10800, "EEST-3"));
 			threshold = new TimeZoneThreshold(5516650800, offsets);
 			thresholds.Add(threshold);
 
 			offsets = new List<ITimeZoneOffset>();
-			offsets.Add((ITimeZoneOffset)new TimeZoneOffset(10800, "EEST-3"));
-			offsets.Add((ITimeZoneOffset)new TimeZoneOffset(7200, "EET-2"));
+			offsets.Add(new TimeZoneOffset(10800, "EEST-3"));
+			offsets.Add(new TimeZoneOffset(7200, "EET-2"));
 			threshold = new TimeZoneThreshold(5516654400, offsets);
 			thresholds.Add(threshold);
 
 			offsets = new List<ITimeZoneOffset>();
-			offsets.Add((ITimeZoneOffset)new TimeZoneOffset(7200, "EET-2"));
+			offsets.Add(new TimeZoneOffset(7200, "EET-2"));
 			threshold = new TimeZoneThreshold(5529960000, offsets);
 			thresholds.Add(threshold);
 
 			offsets = new List<ITimeZoneOffset>();
-			offsets.Add((ITimeZoneOffset)new TimeZoneOffset(10800, "EEST-3"));
+			offsets.Add(new TimeZoneOffset(10800, "EEST-3"));
 			threshold = new TimeZoneThreshold(5548705200, offsets);
 			thresholds.Add(threshold);
 
 			offsets = new List<ITimeZoneOffset>();
-			offsets.Add((ITimeZoneOffset)new TimeZoneOffset(10800, "EEST-3"));
-			offsets.Add((ITimeZoneOffset)new TimeZoneOffset(7200, "EET-2"));
+			offsets.Add(new TimeZoneOffset(10800, "EEST-3"));
+			offsets.Add(new TimeZoneOffset(7200, "EET-2"));
 			threshold = new TimeZoneThreshold(5548708800, offsets);
 			thresholds.Add(threshold);
 
 			offsets = new List<ITimeZoneOffset>();
-			offsets.Add((ITimeZoneOffset)new TimeZoneOffset(7200, "EET-2"));
+			offsets.Add(new TimeZoneOffset(7200, "EET-2"));
 			threshold = new TimeZoneThreshold(5561409600, offsets);
 			thresholds.Add(threshold);
 
 			offsets = new List<ITimeZoneOffset>();
-			offsets.Add((ITimeZoneOffset)new TimeZoneOffset(10800, "EEST-3"));
+			offsets.Add(new TimeZoneOffset(10800, "EEST-3"));
 			threshold = new TimeZoneThreshold(5580154800, offsets);
 			thresholds.Add(threshold);
 
 			offsets = new List<ITimeZoneOffset>();
-			offsets.Add((ITimeZoneOffset)new TimeZoneOffset(10800, "EEST-3"));
-			offsets.Add((ITimeZoneOffset)new TimeZoneOffset(7200, "EET-2"));
+			offsets.Add(new TimeZoneOffset(10800, "EEST-3"));
+			offsets.Add(new TimeZoneOffset(7200, "EET-2"));
 			threshold = new TimeZoneThreshold(5580158400, offsets);
 			thresholds.Add(threshold);
 
 			offsets = new List<ITimeZoneOffset>();
-			offsets.Add((ITimeZoneOffset)new TimeZoneOffset(7200, "EET-2"));
+			offsets.Add(new TimeZoneOffset(7200, "EET-2"));
 			threshold = new TimeZoneThreshold(5592859200, offsets);
 			thresholds.Add(threshold);
 
 			offsets = new List<ITimeZoneOffset>();
-			offsets.Add((ITimeZoneOffset)new TimeZoneOffset(10800, "EEST-3"));
+			offsets.Add(new TimeZoneOffset(10800, "EEST-3"));
 			threshold = new TimeZoneThreshold(5611604400, offsets);
 			thresholds.Add(threshold);
 
 			offsets = new List<ITimeZoneOffset>();
-			offsets.Add((ITimeZoneOffset)new TimeZoneOffset(10800, "EEST-3"));
-			offsets.Add((ITimeZoneOffset)new TimeZoneOffset(7200, "EET-2"));
+			offsets.Add(new TimeZoneOffset(10800, "EEST-3"));
+			offsets.Add(new TimeZoneOffset(7200, "EET-2"));
 			threshold = new TimeZoneThreshold(5611608000, offsets);
 			thresholds.Add(threshold);
 
 			offsets = new List<ITimeZoneOffset>();
-			offsets.Add((ITimeZoneOffset)new TimeZoneOffset(7200, "EET-2"));
+			offsets.Add(new TimeZoneOffset(7200, "EET-2"));
 			threshold = new TimeZoneThreshold(5624913600, offsets);
 			thresholds.Add(threshold);
 
 			offsets = new List<ITimeZoneOffset>();
-			offsets.Add((ITimeZoneOffset)new TimeZoneOffset(10800, "EEST-3"));
+			offsets.Add(new TimeZoneOffset(10800, "EEST-3"));
 			threshold = new TimeZoneThreshold(5643054000, offsets);
 			thresholds.Add(threshold);
 
 			offsets = new List<ITimeZoneOffset>();
-			offsets.Add((ITimeZoneOffset)new TimeZoneOffset(10800, "EEST-3"));
-			offsets.Add((ITimeZoneOffset)new TimeZoneOffset(7200, "EET-2"));
+			offsets.Add(new TimeZoneOffset(10800, "EEST-3"));
+			offsets.Add(new TimeZoneOffset(7200, "EET-2"));
 			threshold = new TimeZoneThreshold(5643057600, offsets);
 			thresholds.Add(threshold);
 
 			offsets = new List<ITimeZoneOffset>();
-			offsets.Add((ITimeZoneOffset)new TimeZoneOffset(7200, "EET-2"));
+			offsets.Add(new TimeZoneOffset(7200, "EET-2"));
 			threshold = new TimeZoneThreshold(5656363200, offsets);
 			thresholds.Add(threshold);
 
 			offsets = new List<ITimeZoneOffset>();
-			offsets.Add((ITimeZoneOffset)new TimeZoneOffset(10800, "EEST-3"));
+			offsets.Add(new TimeZoneOffset(10800, "EEST-3"));
 			threshold = new TimeZoneThreshold(5674503600, offsets);
 			thresholds.Add(threshold);
 
 			offsets = new List<ITimeZoneOffset>();
-			offsets.Add((ITimeZoneOffset)new TimeZoneOffset(10800, "EEST-3"));
-			offsets.Add((ITimeZoneOffset)new TimeZoneOffset(7200, "EET-2"));
+			offsets.Add(new TimeZoneOffset(10800, "EEST-3"));
+			offsets.Add(new TimeZoneOffset(7200, "EET-2"));
 			threshold = new TimeZoneThreshold(5674507200, offsets);
 			thresholds.Add(threshold);
 
 			offsets = new List<ITimeZoneOffset>();
-			offsets.Add((ITimeZoneOffset)new TimeZoneOffset(7200, "EET-2"));
+			offsets.Add(new TimeZoneOffset(7200, "EET-2"));
 			threshold = new TimeZoneThreshold(5687812800, offsets);
 			thresholds.Add(threshold);
 
 			offsets = new List<ITimeZoneOffset>();
-			offsets.Add((ITimeZoneOffset)new TimeZoneOffset(10800, "EEST-3"));
+			offsets.Add(new TimeZoneOffset(10800, "EEST-3"));
 			threshold = new TimeZoneThreshold(5706558000, offsets);
 			thresholds.Add(threshold);
 
 			offsets = new List<ITimeZoneOffset>();
-			offsets.Add((ITimeZoneOffset)new TimeZoneOffset(10800, "EEST-3"));
-			offsets.Add((ITimeZoneOffset)new TimeZoneOffset(7200, "EET-2"));
+			offsets.Add(new TimeZoneOffset(10800, "EEST-3"));
+			offsets.Add(new TimeZoneOffset(7200, "EET-2"));
 			threshold = new TimeZoneThreshold(5706561600, offsets);
 			thresholds.Add(threshold);
 
 			offsets = new List<ITimeZoneOffset>();
-			offsets.Add((ITimeZoneOffset)new TimeZoneOffset(7200, "EET-2"));
+			offsets.Add(new TimeZoneOffset(7200, "EET-2"));
 			threshold = new TimeZoneThreshold(5719262400, offsets);
 			thresholds.Add(threshold);
 
 			offsets = new List<ITimeZoneOffset>();
-			offsets.Add((ITimeZoneOffset)new TimeZoneOffset(10800, "EEST-3"));
+			offsets.Add(new TimeZoneOffset(10800, "EEST-3"));
 			threshold = new TimeZoneThreshold(5738007600, offsets);
 			thresholds.Add(threshold);
 
 			offsets = new List<ITimeZoneOffset>();
-			offsets.Add((ITimeZoneOffset)new TimeZoneOffset(10800, "EEST-3"));
-			offsets.Add((ITimeZoneOffset)new TimeZoneOffset(7200, "EET-2"));
+			offsets.Add(new TimeZoneOffset(10800, "EEST-3"));
+			offsets.Add(new TimeZoneOffset(7200, "EET-2"));
 			threshold = new TimeZoneThreshold(5738011200, offsets);
 			thresholds.Add(threshold);
 
 			offsets = new List<ITimeZoneOffset>();
-			offsets.Add((ITimeZoneOffset)new TimeZoneOffset(7200, "EET-2"));
+			offsets.Add(new TimeZoneOffset(7200, "EET-2"));
 			threshold = new TimeZoneThreshold(5750712000, offsets);
 			thresholds.Add(threshold);
 
 			offsets = new List<ITimeZoneOffset>();
-			offsets.Add((ITimeZoneOffset)new TimeZoneOffset(10800, "EEST-3"));
+			offsets.Add(new TimeZoneOffset(10800, "EEST-3"));
 			threshold = new TimeZoneThreshold(5769457200, offsets);
 			thresholds.Add(threshold);
 
 			offsets = new List<ITimeZoneOffset>();
-			offsets.Add((ITimeZoneOffset)new TimeZoneOffset(10800, "EEST-3"));
-			offsets.Add((ITimeZoneOffset)new TimeZoneOffset(7200, "EET-2"));
+			offsets.Add(new TimeZoneOffset(10800, "EEST-3"));
+			offsets.Add(new TimeZoneOffset(7200, "EET-2"));
 			threshold = new TimeZoneThreshold(5769460800, offsets);
 			thresholds.Add(threshold);
 
 			offsets = new List<ITimeZoneOffset>();
-			offsets.Add((ITimeZoneOffset)new TimeZoneOffset(7200, "EET-2"));
+			offsets.Add(new TimeZoneOffset(7200, "EET-2"));
 			threshold = new TimeZoneThreshold(5782766400, offsets);
 			thresholds.Add(threshold);
 
 			offsets = new List<ITimeZoneOffset>();
-			offsets.Add((ITimeZoneOffset)new TimeZoneOffset(10800, "EEST-3"));
+			offsets.Add(new TimeZoneOffset(10800, "EEST-3"));
 			threshold = new TimeZoneThreshold(5800906800, offsets);
 			thresholds.Add(threshold);
 
 			offsets = new List<ITimeZoneOffset>();
-			offsets.Add((ITimeZoneOffset)new TimeZoneOffset(10800, "EEST-3"));
-			offsets.Add((ITimeZoneOffset)new TimeZoneOffset(7200, "EET-2"));
+			offsets.Add(new TimeZoneOffset(10800, "EEST-3"));
+			offsets.Add(new TimeZoneOffset(7200, "EET-2"));
 			threshold = new TimeZoneThreshold(5800910400, offsets);
 			thresholds.Add(threshold);
 
 			offsets = new List<ITimeZoneOffset>();
-			offsets.Add((ITimeZoneOffset)new TimeZoneOffset(7200, "EET-2"));
+			offsets.Add(new TimeZoneOffset(7200, "EET-2"));
 			threshold = new TimeZoneThreshold(5814216000, offsets);
 			thresholds.Add(threshold);
 
 			offsets = new List<ITimeZoneOffset>();
-			offsets.Add((ITimeZoneOffset)new TimeZoneOffset(10800, "EEST-3"));
+			offsets.Add(new TimeZoneOffset(10800, "EEST-3"));
 			threshold = new TimeZoneThreshold(5832356400, offsets);
 			thresholds.Add(threshold);
 
 			offsets = new List<ITimeZoneOffset>();
-			offsets.Add((ITimeZoneOffset)new TimeZoneOffset(10800, "EEST-3"));
-			offsets.Add((ITimeZoneOffset)new TimeZoneOffset(7200, "EET-2"));
+			offsets.Add(new TimeZoneOffset(10800, "EEST-3"));
+			offsets.Add(new TimeZoneOffset(7200, "EET-2"));
 			threshold = new TimeZoneThreshold(5832360000, offsets);
 			thresholds.Add(threshold);
 
 			offsets = new List<ITimeZoneOffset>();
-			offsets.Add((ITimeZoneOffset)new TimeZoneOffset(7200, "EET-2"));
+			offsets.Add(new TimeZoneOffset(7200, "EET-2"));
 			threshold = new TimeZoneThreshold(5845665600, offsets);
 			thresholds.Add(threshold);
 
 			offsets = new List<ITimeZoneOffset>();
-			offsets.Add((ITimeZoneOffset)new TimeZoneOffset(10800, "EEST-3"));
+			offsets.Add(new TimeZoneOffset(10800, "EEST-3"));
 			threshold = new TimeZoneThreshold(5863806000, offsets);
 			thresholds.Add(threshold);
 
 			offsets = new List<ITimeZoneOffset>();
-			offsets.Add((ITimeZoneOffset)new TimeZoneOffset(10800, "EEST-3"));
-			offsets.Add((ITimeZoneOffset)new TimeZoneOffset(7200, "EET-2"));
+			offsets.Add(new TimeZoneOffset(10800, "EEST-3"));
+			offsets.Add(new TimeZoneOffset(7200, "EET-2"));
 			threshold = new TimeZoneThreshold(5863809600, offsets);
 			thresholds.Add(threshold);
 
 			offsets = new List<ITimeZoneOffset>();
-			offsets.Add((ITimeZoneOffset)new TimeZoneOffset(7200, "EET-2"));
+			offsets.Add(new TimeZoneOffset(7200, "EET-2"));
 			threshold = new TimeZoneThreshold(5877115200, offsets);
 			thresholds.Add(threshold);
 
 			offsets = new List<ITimeZoneOffset>();
-			offsets.Add((ITimeZoneOffset)new TimeZoneOffset(10800, "EEST-3"));
+			offsets.Add(new TimeZoneOffset(10800, "EEST-3"));
 			threshold = new TimeZoneThreshold(5895860400, offsets);
 			thresholds.Add(threshold);
 
 			offsets = new List<ITimeZoneOffset>();
-			offsets.Add((ITimeZoneOffset)new TimeZoneOffset(10800, "EEST-3"));
-			offsets.Add((ITimeZoneOffset)new TimeZoneOffset(7200, "EET-2"));
+			offsets.Add(new TimeZoneOffset(10800, "EEST-3"));
+			offsets.Add(new TimeZoneOffset(7200, "EET-2"));
 			threshold = new TimeZoneThreshold(5895864000, offsets);
 			thresholds.Add(threshold);
 
 			offsets = new List<ITimeZoneOffset>();
-			offsets.Add((ITimeZoneOffset)new TimeZoneOffset(7200, "EET-2"));
+			offsets.Add(new TimeZoneOffset(7200, "EET-2"));
 			threshold = new TimeZoneThreshold(5908564800, offsets);
 			thresholds.Add(threshold);
 
 			offsets = new List<ITimeZoneOffset>();
-			offsets.Add((ITimeZoneOffset)new TimeZoneOffset(10800, "EEST-3"));
+			offsets.Add(new TimeZoneOffset(10800, "EEST-3"));
 			threshold = new TimeZoneThreshold(5927310000, offsets);
 			thresholds.Add(threshold);
 
 			offsets = new List<ITimeZoneOffset>();
-			offsets.Add((ITimeZoneOffset)new TimeZoneOffset(10800, "EEST-3"));
-			offsets.Add((ITimeZoneOffset)new TimeZoneOffset(7200, "EET-2"));
+			offsets.Add(new TimeZoneOffset(10800, "EEST-3"));
+			offsets.Add(new TimeZoneOffset(7200, "EET-2"));
 			threshold = new TimeZoneThreshold(5927313600, offsets);
 			thresholds.Add(threshold);
 
 			offsets = new List<ITimeZoneOffset>();
-			offsets.Add((ITimeZoneOffset)new TimeZoneOffset(7200, "EET-2"));
+			offsets.Add(new TimeZoneOffset(7200, "EET-2"));
 			threshold = new TimeZoneThreshold(5940014400, offsets);
 			thresholds.Add(threshold);
 
 			offsets = new List<ITimeZoneOffset>();
-			offsets.Add((ITimeZoneOffset)new TimeZoneOffset(10800, "EEST-3"));
+			offsets.Add(new TimeZoneOffset(10800, "EEST-3"));
 			threshold = new TimeZoneThreshold(5958759600, offsets);
 			thresholds.Add(threshold);
 
 			offsets = new List<ITimeZoneOffset>();
-			offsets.Add((ITimeZoneOffset)new TimeZoneOffset(10800, "EEST-3"));
-			offsets.Add((ITimeZoneOffset)new TimeZoneOffset(7200, "EET-2"));
+			offsets.Add(new TimeZoneOffset(10800, "EEST-3"));
+			offsets.Add(new TimeZoneOffset(7200, "EET-2"));
 			threshold = new TimeZoneThreshold(5958763200, offsets);
 			thresholds.Add(threshold);
 
 			offsets = new List<ITimeZoneOffset>();
-			offsets.Add((ITimeZoneOffset)new TimeZoneOffset(7200, "EET-2"));
+			offsets.Add(new TimeZoneOffset(7200, "EET-2"));
 			threshold = new TimeZoneThreshold(5972068800, offsets);
 			thresholds.Add(threshold);
 
 			offsets = new List<ITimeZoneOffset>();
-			offsets.Add((ITimeZoneOffset)new TimeZoneOffset(10800, "EEST-3"));
+			offsets.Add(new TimeZoneOffset(10800, "EEST-3"));
 			threshold = new TimeZoneThreshold(5990209200, offsets);
 			thresholds.Add(threshold);
 
 			offsets = new List<ITimeZoneOffset>();
-			offsets.Add((ITimeZoneOffset)new TimeZoneOffset(10800, "EEST-3"));
-			offsets.Add((ITimeZoneOffset)new TimeZoneOffset(7200, "EET-2"));
+			offsets.Add(new TimeZoneOffset(10800, "EEST-3"));
+			offsets.Add(new TimeZoneOffset(7200, "EET-2"));
 			threshold = new TimeZoneThreshold(5990212800, offsets);
 			thresholds.Add(threshold);
 
 			offsets = new List<ITimeZoneOffset>();
-			offsets.Add((ITimeZoneOffset)new TimeZoneOffset(7200, "EET-2"));
+			offsets.Add(new TimeZoneOffset(7200, "EET-2"));
 			threshold = new TimeZoneThreshold(6003518400, offsets);
 			thresholds.Add(threshold);
 
 			offsets = new List<ITimeZoneOffset>();
-			offsets.Add((ITimeZoneOffset)new TimeZoneOffset(10800, "EEST-3"));
+			offsets.Add(new TimeZoneOffset(10800, "EEST-3"));
 			threshold = new TimeZoneThreshold(6021658800, offsets);
 			thresholds.Add(threshold);
 
 			offsets = new List<ITimeZoneOffset>();
-			offsets.Add((ITimeZoneOffset)new TimeZoneOffset(10800, "EEST-3"));
-			offsets.Add((ITimeZoneOffset)new TimeZoneOffset(7200, "EET-2"));
+			offsets.Add(new TimeZoneOffset(10800, "EEST-3"));
+			offsets.Add(new TimeZoneOffset(7200, "EET-2"));
 			threshold = new TimeZoneThreshold(6021662400, offsets);
 			thresholds.Add(threshold);
 
 			offsets = new List<ITimeZoneOffset>();
-			offsets.Add((ITimeZoneOffset)new TimeZoneOffset(7200, "EET-2"));
+			offsets.Add(new TimeZoneOffset(7200, "EET-2"));
 			threshold = new TimeZoneThreshold(6034968000, offsets);
 			thresholds.Add(threshold);
 
 			offsets = new List<ITimeZoneOffset>();
-			offsets.Add((ITimeZoneOffset)new TimeZoneOffset(10800, "EEST-3"));
+			offsets.Add(new TimeZoneOffset(10800, "EEST-3"));
 			threshold = new TimeZoneThreshold(6053713200, offsets);
 			thresholds.Add(threshold);
 
 			offsets = new List<ITimeZoneOffset>();
-			offsets.Add((ITimeZoneOffset)new TimeZoneOffset(10800, "EEST-3"));
-			offsets.Add((ITimeZoneOffset)new TimeZoneOffset(7200, "EET-2"));
+			offsets.Add(new TimeZoneOffset(10800, "EEST-3"));
+			offsets.Add(new TimeZoneOffset(7200, "EET-2"));
 			threshold = new TimeZoneThreshold(6053716800, offsets);
 			thresholds.Add(threshold);
 
 			offsets = new List<ITimeZoneOffset>();
-			offsets.Add((ITimeZoneOffset)new TimeZoneOffset(7200, "EET-2"));
+			offsets.Add(new TimeZoneOffset(7200, "EET-2"));
 			threshold = new TimeZoneThreshold(6066417600, offsets);
 			thresholds.Add(threshold);
 
 			offsets = new List<ITimeZoneOffset>();
-			offsets.Add((ITimeZoneOffset)new TimeZoneOffset(10800, "EEST-3"));
+			offsets.Add(new TimeZoneOffset(10800, "EEST-3"));
 			threshold = new TimeZoneThreshold(6085162800, offsets);
 			thresholds.Add(threshold);
 
 			offsets = new List<ITimeZoneOffset>();
-			offsets.Add((ITimeZoneOffset)new TimeZoneOffset(10800, "EEST-3"));
-			offsets.Add((ITimeZoneOffset)new TimeZoneOffset(7200, "EET-2"));
+			offsets.Add(new TimeZoneOffset(10800, "EEST-3"));
+			offsets.Add(new TimeZoneOffset(7200, "EET-2"));
 			threshold = new TimeZoneThreshold(6085166400, offsets);
 			thresholds.Add(threshold);
 
 			offsets = new List<ITimeZoneOffset>();
-			offsets.Add((ITimeZoneOffset)new TimeZoneOffset(7200, "EET-2"));
+			offsets.Add(new TimeZoneOffset(7200, "EET-2"));
 			threshold = new TimeZoneThreshold(6097867200, offsets);
 			thresholds.Add(threshold);
 
 			offsets = new List<ITimeZoneOffset>();
-			offsets.Add((ITimeZoneOffset)new TimeZoneOffset(10800, "EEST-3"));
+			offsets.Add(new TimeZoneOffset(10800, "EEST-3"));
 			threshold = new TimeZoneThreshold(6116612400, offsets);
 			thresholds.Add(threshold);
 
 			offsets = new List<ITimeZoneOffset>();
-			offsets.Add((ITimeZoneOffset)new TimeZoneOffset(10800, "EEST-3"));
-			offsets.Add((ITimeZoneOffset)new TimeZoneOffset(7200, "EET-2"));
+			offsets.Add(new TimeZoneOffset(10800, "EEST-3"));
+			offsets.Add(new TimeZoneOffset(7200, "EET-2"));
 			threshold = new TimeZoneThreshold(6116616000, offsets);
 			thresholds.Add(threshold);
 
 			offsets = new List<ITimeZoneOffset>();
-			offsets.Add((ITimeZoneOffset)new TimeZoneOffset(7200, "EET-2"));
+			offsets.Add(new TimeZoneOffset(7200, "EET-2"));
 			threshold = new TimeZoneThreshold(6129316800, offsets);
 			thresholds.Add(threshold);
 
 			offsets = new List<ITimeZoneOffset>();
-			offsets.Add((ITimeZoneOffset)new TimeZoneOffset(10800, "EEST-3"));
+			offsets.Add(new TimeZoneOffset(10800, "EEST-3"));
 			threshold = new TimeZoneThreshold(6148062000, offsets);
 			thresholds.Add(threshold);
 
 			offsets = new List<ITimeZoneOffset>();
-			offsets.Add((ITimeZoneOffset)new TimeZoneOffset(10800, "EEST-3"));
-			offsets.Add((ITimeZoneOffset)new TimeZoneOffset(7200, "EET-2"));
+			offsets.Add(new TimeZoneOffset(10800, "EEST-3"));
+			offsets.Add(new TimeZoneOffset(7200, "EET-2"));
 			threshold = new TimeZoneThreshold(6148065600, offsets);
 			thresholds.Add(threshold);
 
 			offsets = new List<ITimeZoneOffset>();
-			offsets.Add((ITimeZoneOffset)new TimeZoneOffset(7200, "EET-2"));
+			offsets.Add(new TimeZoneOffset(7200, "EET-2"));
 			threshold = new TimeZoneThreshold(6161371200, offsets);
 			thresholds.Add(threshold);
 
 			offsets = new List<ITimeZoneOffset>();
-			offsets.Add((ITimeZoneOffset)new TimeZoneOffset(10800, "EEST-3"));
+			offsets.Add(new TimeZoneOffset(10800, "EEST-3"));
 			threshold = new TimeZoneThreshold(6179511600, offsets);
 			thresholds.Add(threshold);
 
 			offsets = new List<ITimeZoneOffset>();
-			offsets.Add((ITimeZoneOffset)new TimeZoneOffset(10800, "EEST-3"));
-			offsets.Add((ITimeZoneOffset)new TimeZoneOffset(7200, "EET-2"));
+			offsets.Add(new TimeZoneOffset(10800, "EEST-3"));
+			offsets.Add(new TimeZoneOffset(7200, "EET-2"));
 			threshold = new TimeZoneThreshold(6179515200, offsets);
 			thresholds.Add(threshold);
 
 			offsets = new List<ITimeZoneOffset>();
-			offsets.Add((ITimeZoneOffset)new TimeZoneOffset(7200, "EET-2"));
+			offsets.Add(new TimeZoneOffset(7200, "EET-2"));
 			threshold = new TimeZoneThreshold(6192820800, offsets);
 			thresholds.Add(threshold);
 
 			offsets = new List<ITimeZoneOffset>();
-			offsets.Add((ITimeZoneOffset)new TimeZoneOffset(10800, "EEST-3"));
+			offsets.Add(new TimeZoneOffset(10800, "EEST-3"));
 			threshold = new TimeZoneThreshold(6210961200, offsets);
 			thresholds.Add(threshold);
 
 			offsets = new List<ITimeZoneOffset>();
-			offsets.Add((ITimeZoneOffset)new TimeZoneOffset(10800, "EEST-3"));
-			offsets.Add((ITimeZoneOffset)new TimeZoneOffset(7200, "EET-2"));
+			offsets.Add(new TimeZoneOffset(10800, "EEST-3"));
+			offsets.Add(new TimeZoneOffset(7200, "EET-2"));
 			threshold = new TimeZoneThreshold(6210964800, offsets);
 			thresholds.Add(threshold);
 
 			offsets = new List<ITimeZoneOffset>();
-			offsets.Add((ITimeZoneOffset)new TimeZoneOffset(7200, "EET-2"));
+			offsets.Add(new TimeZoneOffset(7200, "EET-2"));
 			// Last entry: 6216818400 + 7200. LocalToUtc subtracts 7200 s from every reading at or
 			// above 642756528000000000.
 			threshold = new TimeZoneThreshold(6216825600, offsets);

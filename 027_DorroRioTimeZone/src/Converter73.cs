@@ -975,291 +975,291 @@ namespace DorroRio.TimeZone
 			// each other's list.
 			var offsetSet = new List<ITimeZoneOffset>();
             // -21168 s is -5 h 52 min 48 s, the offset before the first threshold.
-            offsetSet.Add((ITimeZoneOffset)new TimeZoneOffset(offsetSeconds: -21168, abbreviation: "LMT"));
+            offsetSet.Add(new TimeZoneOffset(offsetSeconds: -21168, abbreviation: "LMT"));
 			ITimeZoneThreshold threshold = new TimeZoneThreshold(utcThreshold: 2248408368, offsets: offsetSet);
 			thresholdSet.Add(threshold);
 
 			offsetSet = new List<ITimeZoneOffset>();
-			offsetSet.Add((ITimeZoneOffset)new TimeZoneOffset(offsetSeconds: -21600, abbreviation: "CST"));
+			offsetSet.Add(new TimeZoneOffset(offsetSeconds: -21600, abbreviation: "CST"));
 			threshold = new TimeZoneThreshold(utcThreshold: 2429935200, offsets: offsetSet);
 			thresholdSet.Add(threshold);
 
 			offsetSet = new List<ITimeZoneOffset>();
-			offsetSet.Add((ITimeZoneOffset)new TimeZoneOffset(offsetSeconds: -21600, abbreviation: "CST"));
+			offsetSet.Add(new TimeZoneOffset(offsetSeconds: -21600, abbreviation: "CST"));
 			threshold = new TimeZoneThreshold(utcThreshold: 2453954400, offsets: offsetSet);
 			thresholdSet.Add(threshold);
 
 			offsetSet = new List<ITimeZoneOffset>();
 			// -19800 s is 5 h 30 min behind UTC. These entries alternate with -21600 s CST
 			// entries.
-			offsetSet.Add((ITimeZoneOffset)new TimeZoneOffset(offsetSeconds: -19800, abbreviation: "CHDT5H"));
+			offsetSet.Add(new TimeZoneOffset(offsetSeconds: -19800, abbreviation: "CHDT5H"));
 			threshold = new TimeZoneThreshold(utcThreshold: 2464839000, offsets: offsetSet);
 			thresholdSet.Add(threshold);
 
 			offsetSet = new List<ITimeZoneOffset>();
-			offsetSet.Add((ITimeZoneOffset)new TimeZoneOffset(offsetSeconds: -21600, abbreviation: "CST"));
+			offsetSet.Add(new TimeZoneOffset(offsetSeconds: -21600, abbreviation: "CST"));
 			threshold = new TimeZoneThreshold(utcThreshold: 2485404000, offsets: offsetSet);
 			thresholdSet.Add(threshold);
 
 			offsetSet = new List<ITimeZoneOffset>();
-			offsetSet.Add((ITimeZoneOffset)new TimeZoneOffset(offsetSeconds: -19800, abbreviation: "CHDT5H"));
+			offsetSet.Add(new TimeZoneOffset(offsetSeconds: -19800, abbreviation: "CHDT5H"));
 			threshold = new TimeZoneThreshold(utcThreshold: 2496893400, offsets: offsetSet);
 			thresholdSet.Add(threshold);
 
 			offsetSet = new List<ITimeZoneOffset>();
-			offsetSet.Add((ITimeZoneOffset)new TimeZoneOffset(offsetSeconds: -21600, abbreviation: "CST"));
+			offsetSet.Add(new TimeZoneOffset(offsetSeconds: -21600, abbreviation: "CST"));
 			threshold = new TimeZoneThreshold(utcThreshold: 2516853600, offsets: offsetSet);
 			thresholdSet.Add(threshold);
 
 			offsetSet = new List<ITimeZoneOffset>();
-			offsetSet.Add((ITimeZoneOffset)new TimeZoneOffset(offsetSeconds: -19800, abbreviation: "CHDT5H"));
+			offsetSet.Add(new TimeZoneOffset(offsetSeconds: -19800, abbreviation: "CHDT5H"));
 			threshold = new TimeZoneThreshold(utcThreshold: 2528343000, offsets: offsetSet);
 			thresholdSet.Add(threshold);
 
 			offsetSet = new List<ITimeZoneOffset>();
-			offsetSet.Add((ITimeZoneOffset)new TimeZoneOffset(offsetSeconds: -21600, abbreviation: "CST"));
+			offsetSet.Add(new TimeZoneOffset(offsetSeconds: -21600, abbreviation: "CST"));
 			threshold = new TimeZoneThreshold(utcThreshold: 2548303200, offsets: offsetSet);
 			thresholdSet.Add(threshold);
 
 			offsetSet = new List<ITimeZoneOffset>();
-			offsetSet.Add((ITimeZoneOffset)new TimeZoneOffset(offsetSeconds: -19800, abbreviation: "CHDT5H"));
+			offsetSet.Add(new TimeZoneOffset(offsetSeconds: -19800, abbreviation: "CHDT5H"));
 			threshold = new TimeZoneThreshold(utcThreshold: 2559792600, offsets: offsetSet);
 			thresholdSet.Add(threshold);
 
 			offsetSet = new List<ITimeZoneOffset>();
-			offsetSet.Add((ITimeZoneOffset)new TimeZoneOffset(offsetSeconds: -21600, abbreviation: "CST"));
+			offsetSet.Add(new TimeZoneOffset(offsetSeconds: -21600, abbreviation: "CST"));
 			threshold = new TimeZoneThreshold(utcThreshold: 2580357600, offsets: offsetSet);
 			thresholdSet.Add(threshold);
 
 			offsetSet = new List<ITimeZoneOffset>();
-			offsetSet.Add((ITimeZoneOffset)new TimeZoneOffset(offsetSeconds: -19800, abbreviation: "CHDT5H"));
+			offsetSet.Add(new TimeZoneOffset(offsetSeconds: -19800, abbreviation: "CHDT5H"));
 			threshold = new TimeZoneThreshold(utcThreshold: 2591242200, offsets: offsetSet);
 			thresholdSet.Add(threshold);
 
 			offsetSet = new List<ITimeZoneOffset>();
-			offsetSet.Add((ITimeZoneOffset)new TimeZoneOffset(offsetSeconds: -21600, abbreviation: "CST"));
+			offsetSet.Add(new TimeZoneOffset(offsetSeconds: -21600, abbreviation: "CST"));
 			threshold = new TimeZoneThreshold(utcThreshold: 2611807200, offsets: offsetSet);
 			thresholdSet.Add(threshold);
 
 			offsetSet = new List<ITimeZoneOffset>();
-			offsetSet.Add((ITimeZoneOffset)new TimeZoneOffset(offsetSeconds: -19800, abbreviation: "CHDT5H"));
+			offsetSet.Add(new TimeZoneOffset(offsetSeconds: -19800, abbreviation: "CHDT5H"));
 			threshold = new TimeZoneThreshold(utcThreshold: 2622691800, offsets: offsetSet);
 			thresholdSet.Add(threshold);
 
 			offsetSet = new List<ITimeZoneOffset>();
-			offsetSet.Add((ITimeZoneOffset)new TimeZoneOffset(offsetSeconds: -21600, abbreviation: "CST"));
+			offsetSet.Add(new TimeZoneOffset(offsetSeconds: -21600, abbreviation: "CST"));
 			threshold = new TimeZoneThreshold(utcThreshold: 2643256800, offsets: offsetSet);
 			thresholdSet.Add(threshold);
 
 			offsetSet = new List<ITimeZoneOffset>();
-			offsetSet.Add((ITimeZoneOffset)new TimeZoneOffset(offsetSeconds: -19800, abbreviation: "CHDT5H"));
+			offsetSet.Add(new TimeZoneOffset(offsetSeconds: -19800, abbreviation: "CHDT5H"));
 			threshold = new TimeZoneThreshold(utcThreshold: 2654746200, offsets: offsetSet);
 			thresholdSet.Add(threshold);
 
 			offsetSet = new List<ITimeZoneOffset>();
-			offsetSet.Add((ITimeZoneOffset)new TimeZoneOffset(offsetSeconds: -21600, abbreviation: "CST"));
+			offsetSet.Add(new TimeZoneOffset(offsetSeconds: -21600, abbreviation: "CST"));
 			threshold = new TimeZoneThreshold(utcThreshold: 2674706400, offsets: offsetSet);
 			thresholdSet.Add(threshold);
 
 			offsetSet = new List<ITimeZoneOffset>();
-			offsetSet.Add((ITimeZoneOffset)new TimeZoneOffset(offsetSeconds: -19800, abbreviation: "CHDT5H"));
+			offsetSet.Add(new TimeZoneOffset(offsetSeconds: -19800, abbreviation: "CHDT5H"));
 			threshold = new TimeZoneThreshold(utcThreshold: 2686195800, offsets: offsetSet);
 			thresholdSet.Add(threshold);
 
 			offsetSet = new List<ITimeZoneOffset>();
-			offsetSet.Add((ITimeZoneOffset)new TimeZoneOffset(offsetSeconds: -21600, abbreviation: "CST"));
+			offsetSet.Add(new TimeZoneOffset(offsetSeconds: -21600, abbreviation: "CST"));
 			threshold = new TimeZoneThreshold(utcThreshold: 2706156000, offsets: offsetSet);
 			thresholdSet.Add(threshold);
 
 			offsetSet = new List<ITimeZoneOffset>();
-			offsetSet.Add((ITimeZoneOffset)new TimeZoneOffset(offsetSeconds: -19800, abbreviation: "CHDT5H"));
+			offsetSet.Add(new TimeZoneOffset(offsetSeconds: -19800, abbreviation: "CHDT5H"));
 			threshold = new TimeZoneThreshold(utcThreshold: 2717645400, offsets: offsetSet);
 			thresholdSet.Add(threshold);
 
 			offsetSet = new List<ITimeZoneOffset>();
-			offsetSet.Add((ITimeZoneOffset)new TimeZoneOffset(offsetSeconds: -21600, abbreviation: "CST"));
+			offsetSet.Add(new TimeZoneOffset(offsetSeconds: -21600, abbreviation: "CST"));
 			threshold = new TimeZoneThreshold(utcThreshold: 2737605600, offsets: offsetSet);
 			thresholdSet.Add(threshold);
 
 			offsetSet = new List<ITimeZoneOffset>();
-			offsetSet.Add((ITimeZoneOffset)new TimeZoneOffset(offsetSeconds: -19800, abbreviation: "CHDT5H"));
+			offsetSet.Add(new TimeZoneOffset(offsetSeconds: -19800, abbreviation: "CHDT5H"));
 			threshold = new TimeZoneThreshold(utcThreshold: 2749095000, offsets: offsetSet);
 			thresholdSet.Add(threshold);
 
 			offsetSet = new List<ITimeZoneOffset>();
-			offsetSet.Add((ITimeZoneOffset)new TimeZoneOffset(offsetSeconds: -21600, abbreviation: "CST"));
+			offsetSet.Add(new TimeZoneOffset(offsetSeconds: -21600, abbreviation: "CST"));
 			threshold = new TimeZoneThreshold(utcThreshold: 2769660000, offsets: offsetSet);
 			thresholdSet.Add(threshold);
 
 			offsetSet = new List<ITimeZoneOffset>();
-			offsetSet.Add((ITimeZoneOffset)new TimeZoneOffset(offsetSeconds: -19800, abbreviation: "CHDT5H"));
+			offsetSet.Add(new TimeZoneOffset(offsetSeconds: -19800, abbreviation: "CHDT5H"));
 			threshold = new TimeZoneThreshold(utcThreshold: 2780544600, offsets: offsetSet);
 			thresholdSet.Add(threshold);
 
 			offsetSet = new List<ITimeZoneOffset>();
-			offsetSet.Add((ITimeZoneOffset)new TimeZoneOffset(offsetSeconds: -21600, abbreviation: "CST"));
+			offsetSet.Add(new TimeZoneOffset(offsetSeconds: -21600, abbreviation: "CST"));
 			threshold = new TimeZoneThreshold(utcThreshold: 2801109600, offsets: offsetSet);
 			thresholdSet.Add(threshold);
 
 			offsetSet = new List<ITimeZoneOffset>();
-			offsetSet.Add((ITimeZoneOffset)new TimeZoneOffset(offsetSeconds: -19800, abbreviation: "CHDT5H"));
+			offsetSet.Add(new TimeZoneOffset(offsetSeconds: -19800, abbreviation: "CHDT5H"));
 			threshold = new TimeZoneThreshold(utcThreshold: 2811994200, offsets: offsetSet);
 			thresholdSet.Add(threshold);
 
 			offsetSet = new List<ITimeZoneOffset>();
-			offsetSet.Add((ITimeZoneOffset)new TimeZoneOffset(offsetSeconds: -21600, abbreviation: "CST"));
+			offsetSet.Add(new TimeZoneOffset(offsetSeconds: -21600, abbreviation: "CST"));
 			threshold = new TimeZoneThreshold(utcThreshold: 2832559200, offsets: offsetSet);
 			thresholdSet.Add(threshold);
 
 			offsetSet = new List<ITimeZoneOffset>();
-			offsetSet.Add((ITimeZoneOffset)new TimeZoneOffset(offsetSeconds: -19800, abbreviation: "CHDT5H"));
+			offsetSet.Add(new TimeZoneOffset(offsetSeconds: -19800, abbreviation: "CHDT5H"));
 			threshold = new TimeZoneThreshold(utcThreshold: 2844048600, offsets: offsetSet);
 			thresholdSet.Add(threshold);
 
 			offsetSet = new List<ITimeZoneOffset>();
-			offsetSet.Add((ITimeZoneOffset)new TimeZoneOffset(offsetSeconds: -21600, abbreviation: "CST"));
+			offsetSet.Add(new TimeZoneOffset(offsetSeconds: -21600, abbreviation: "CST"));
 			threshold = new TimeZoneThreshold(utcThreshold: 2864008800, offsets: offsetSet);
 			thresholdSet.Add(threshold);
 
 			offsetSet = new List<ITimeZoneOffset>();
-			offsetSet.Add((ITimeZoneOffset)new TimeZoneOffset(offsetSeconds: -19800, abbreviation: "CHDT5H"));
+			offsetSet.Add(new TimeZoneOffset(offsetSeconds: -19800, abbreviation: "CHDT5H"));
 			threshold = new TimeZoneThreshold(utcThreshold: 2875498200, offsets: offsetSet);
 			thresholdSet.Add(threshold);
 
 			offsetSet = new List<ITimeZoneOffset>();
-			offsetSet.Add((ITimeZoneOffset)new TimeZoneOffset(offsetSeconds: -21600, abbreviation: "CST"));
+			offsetSet.Add(new TimeZoneOffset(offsetSeconds: -21600, abbreviation: "CST"));
 			threshold = new TimeZoneThreshold(utcThreshold: 2895458400, offsets: offsetSet);
 			thresholdSet.Add(threshold);
 
 			offsetSet = new List<ITimeZoneOffset>();
-			offsetSet.Add((ITimeZoneOffset)new TimeZoneOffset(offsetSeconds: -19800, abbreviation: "CHDT5H"));
+			offsetSet.Add(new TimeZoneOffset(offsetSeconds: -19800, abbreviation: "CHDT5H"));
 			threshold = new TimeZoneThreshold(utcThreshold: 2906947800, offsets: offsetSet);
 			thresholdSet.Add(threshold);
 
 			offsetSet = new List<ITimeZoneOffset>();
-			offsetSet.Add((ITimeZoneOffset)new TimeZoneOffset(offsetSeconds: -21600, abbreviation: "CST"));
+			offsetSet.Add(new TimeZoneOffset(offsetSeconds: -21600, abbreviation: "CST"));
 			threshold = new TimeZoneThreshold(utcThreshold: 2927512800, offsets: offsetSet);
 			thresholdSet.Add(threshold);
 
 			offsetSet = new List<ITimeZoneOffset>();
-			offsetSet.Add((ITimeZoneOffset)new TimeZoneOffset(offsetSeconds: -19800, abbreviation: "CHDT5H"));
+			offsetSet.Add(new TimeZoneOffset(offsetSeconds: -19800, abbreviation: "CHDT5H"));
 			threshold = new TimeZoneThreshold(utcThreshold: 2938397400, offsets: offsetSet);
 			thresholdSet.Add(threshold);
 
 			offsetSet = new List<ITimeZoneOffset>();
-			offsetSet.Add((ITimeZoneOffset)new TimeZoneOffset(offsetSeconds: -21600, abbreviation: "CST"));
+			offsetSet.Add(new TimeZoneOffset(offsetSeconds: -21600, abbreviation: "CST"));
 			threshold = new TimeZoneThreshold(utcThreshold: 2958962400, offsets: offsetSet);
 			thresholdSet.Add(threshold);
 
 			offsetSet = new List<ITimeZoneOffset>();
-			offsetSet.Add((ITimeZoneOffset)new TimeZoneOffset(offsetSeconds: -19800, abbreviation: "CHDT5H"));
+			offsetSet.Add(new TimeZoneOffset(offsetSeconds: -19800, abbreviation: "CHDT5H"));
 			threshold = new TimeZoneThreshold(utcThreshold: 2969847000, offsets: offsetSet);
 			thresholdSet.Add(threshold);
 
 			offsetSet = new List<ITimeZoneOffset>();
-			offsetSet.Add((ITimeZoneOffset)new TimeZoneOffset(offsetSeconds: -21600, abbreviation: "CST"));
+			offsetSet.Add(new TimeZoneOffset(offsetSeconds: -21600, abbreviation: "CST"));
 			threshold = new TimeZoneThreshold(utcThreshold: 2990412000, offsets: offsetSet);
 			thresholdSet.Add(threshold);
 
 			offsetSet = new List<ITimeZoneOffset>();
-			offsetSet.Add((ITimeZoneOffset)new TimeZoneOffset(offsetSeconds: -19800, abbreviation: "CHDT5H"));
+			offsetSet.Add(new TimeZoneOffset(offsetSeconds: -19800, abbreviation: "CHDT5H"));
 			threshold = new TimeZoneThreshold(utcThreshold: 3001296600, offsets: offsetSet);
 			thresholdSet.Add(threshold);
 
 			offsetSet = new List<ITimeZoneOffset>();
-			offsetSet.Add((ITimeZoneOffset)new TimeZoneOffset(offsetSeconds: -21600, abbreviation: "CST"));
+			offsetSet.Add(new TimeZoneOffset(offsetSeconds: -21600, abbreviation: "CST"));
 			threshold = new TimeZoneThreshold(utcThreshold: 3021861600, offsets: offsetSet);
 			thresholdSet.Add(threshold);
 
 			offsetSet = new List<ITimeZoneOffset>();
-			offsetSet.Add((ITimeZoneOffset)new TimeZoneOffset(offsetSeconds: -19800, abbreviation: "CHDT5H"));
+			offsetSet.Add(new TimeZoneOffset(offsetSeconds: -19800, abbreviation: "CHDT5H"));
 			threshold = new TimeZoneThreshold(utcThreshold: 3033351000, offsets: offsetSet);
 			thresholdSet.Add(threshold);
 
 			offsetSet = new List<ITimeZoneOffset>();
-			offsetSet.Add((ITimeZoneOffset)new TimeZoneOffset(offsetSeconds: -21600, abbreviation: "CST"));
+			offsetSet.Add(new TimeZoneOffset(offsetSeconds: -21600, abbreviation: "CST"));
 			threshold = new TimeZoneThreshold(utcThreshold: 3053311200, offsets: offsetSet);
 			thresholdSet.Add(threshold);
 
 			offsetSet = new List<ITimeZoneOffset>();
-			offsetSet.Add((ITimeZoneOffset)new TimeZoneOffset(offsetSeconds: -19800, abbreviation: "CHDT5H"));
+			offsetSet.Add(new TimeZoneOffset(offsetSeconds: -19800, abbreviation: "CHDT5H"));
 			threshold = new TimeZoneThreshold(utcThreshold: 3064800600, offsets: offsetSet);
 			thresholdSet.Add(threshold);
 
 			offsetSet = new List<ITimeZoneOffset>();
-			offsetSet.Add((ITimeZoneOffset)new TimeZoneOffset(offsetSeconds: -21600, abbreviation: "CST"));
+			offsetSet.Add(new TimeZoneOffset(offsetSeconds: -21600, abbreviation: "CST"));
 			threshold = new TimeZoneThreshold(utcThreshold: 3084760800, offsets: offsetSet);
 			thresholdSet.Add(threshold);
 
 			offsetSet = new List<ITimeZoneOffset>();
-			offsetSet.Add((ITimeZoneOffset)new TimeZoneOffset(offsetSeconds: -19800, abbreviation: "CHDT5H"));
+			offsetSet.Add(new TimeZoneOffset(offsetSeconds: -19800, abbreviation: "CHDT5H"));
 			threshold = new TimeZoneThreshold(utcThreshold: 3096250200, offsets: offsetSet);
 			thresholdSet.Add(threshold);
 
 			offsetSet = new List<ITimeZoneOffset>();
-			offsetSet.Add((ITimeZoneOffset)new TimeZoneOffset(offsetSeconds: -21600, abbreviation: "CST"));
+			offsetSet.Add(new TimeZoneOffset(offsetSeconds: -21600, abbreviation: "CST"));
 			threshold = new TimeZoneThreshold(utcThreshold: 3116815200, offsets: offsetSet);
 			thresholdSet.Add(threshold);
 
 			offsetSet = new List<ITimeZoneOffset>();
-			offsetSet.Add((ITimeZoneOffset)new TimeZoneOffset(offsetSeconds: -19800, abbreviation: "CHDT5H"));
+			offsetSet.Add(new TimeZoneOffset(offsetSeconds: -19800, abbreviation: "CHDT5H"));
 			threshold = new TimeZoneThreshold(utcThreshold: 3127699800, offsets: offsetSet);
 			thresholdSet.Add(threshold);
 
 			offsetSet = new List<ITimeZoneOffset>();
-			offsetSet.Add((ITimeZoneOffset)new TimeZoneOffset(offsetSeconds: -21600, abbreviation: "CST"));
+			offsetSet.Add(new TimeZoneOffset(offsetSeconds: -21600, abbreviation: "CST"));
 			threshold = new TimeZoneThreshold(utcThreshold: 3148264800, offsets: offsetSet);
 			thresholdSet.Add(threshold);
 
 			offsetSet = new List<ITimeZoneOffset>();
-			offsetSet.Add((ITimeZoneOffset)new TimeZoneOffset(offsetSeconds: -19800, abbreviation: "CHDT5H"));
+			offsetSet.Add(new TimeZoneOffset(offsetSeconds: -19800, abbreviation: "CHDT5H"));
 			threshold = new TimeZoneThreshold(utcThreshold: 3159149400, offsets: offsetSet);
 			thresholdSet.Add(threshold);
 
 			offsetSet = new List<ITimeZoneOffset>();
-			offsetSet.Add((ITimeZoneOffset)new TimeZoneOffset(offsetSeconds: -21600, abbreviation: "CST"));
+			offsetSet.Add(new TimeZoneOffset(offsetSeconds: -21600, abbreviation: "CST"));
 			threshold = new TimeZoneThreshold(utcThreshold: 3179714400, offsets: offsetSet);
 			thresholdSet.Add(threshold);
 
 			offsetSet = new List<ITimeZoneOffset>();
-			offsetSet.Add((ITimeZoneOffset)new TimeZoneOffset(offsetSeconds: -19800, abbreviation: "CHDT5H"));
+			offsetSet.Add(new TimeZoneOffset(offsetSeconds: -19800, abbreviation: "CHDT5H"));
 			threshold = new TimeZoneThreshold(utcThreshold: 3191203800, offsets: offsetSet);
 			thresholdSet.Add(threshold);
 
 			offsetSet = new List<ITimeZoneOffset>();
-			offsetSet.Add((ITimeZoneOffset)new TimeZoneOffset(offsetSeconds: -21600, abbreviation: "CST"));
+			offsetSet.Add(new TimeZoneOffset(offsetSeconds: -21600, abbreviation: "CST"));
 			threshold = new TimeZoneThreshold(utcThreshold: 3211164000, offsets: offsetSet);
 			thresholdSet.Add(threshold);
 
 			offsetSet = new List<ITimeZoneOffset>();
-			offsetSet.Add((ITimeZoneOffset)new TimeZoneOffset(offsetSeconds: -19800, abbreviation: "CHDT5H"));
+			offsetSet.Add(new TimeZoneOffset(offsetSeconds: -19800, abbreviation: "CHDT5H"));
 			threshold = new TimeZoneThreshold(utcThreshold: 3222653400, offsets: offsetSet);
 			thresholdSet.Add(threshold);
 
 			offsetSet = new List<ITimeZoneOffset>();
-			offsetSet.Add((ITimeZoneOffset)new TimeZoneOffset(offsetSeconds: -21600, abbreviation: "CST"));
+			offsetSet.Add(new TimeZoneOffset(offsetSeconds: -21600, abbreviation: "CST"));
 			// The gap here is much longer than between the alternating entries before it. From
 			// this point only whole-hour offsets follow: -18000 s (CDT) and -21600 s (CST).
 			threshold = new TimeZoneThreshold(utcThreshold: 4194828000, offsets: offsetSet);
 			thresholdSet.Add(threshold);
 
 			offsetSet = new List<ITimeZoneOffset>();
-			offsetSet.Add((ITimeZoneOffset)new TimeZoneOffset(offsetSeconds: -18000, abbreviation: "CDT"));
+			offsetSet.Add(new TimeZoneOffset(offsetSeconds: -18000, abbreviation: "CDT"));
 			threshold = new TimeZoneThreshold(utcThreshold: 4200526800, offsets: offsetSet);
 			thresholdSet.Add(threshold);
 
 			offsetSet = new List<ITimeZoneOffset>();
-			offsetSet.Add((ITimeZoneOffset)new TimeZoneOffset(offsetSeconds: -21600, abbreviation: "CST"));
+			offsetSet.Add(new TimeZoneOffset(offsetSeconds: -21600, abbreviation: "CST"));
 			threshold = new TimeZoneThreshold(utcThreshold: 4479948000, offsets: offsetSet);
 			thresholdSet.Add(threshold);
 
 			offsetSet = new List<ITimeZoneOffset>();
-			offsetSet.Add((ITimeZoneOffset)new TimeZoneOffset(offsetSeconds: -18000, abbreviation: "CDT"));
+			offsetSet.Add(new TimeZoneOffset(offsetSeconds: -18000, abbreviation: "CDT"));
 			threshold = new TimeZoneThreshold(utcThreshold: 4484782800, offsets: offsetSet);
 			thresholdSet.Add(threshold);
 
 			offsetSet = new List<ITimeZoneOffset>();
-			offsetSet.Add((ITimeZoneOffset)new TimeZoneOffset(offsetSeconds: -21600, abbreviation: "CST"));
+			offsetSet.Add(new TimeZoneOffset(offsetSeconds: -21600, abbreviation: "CST"));
 			// This last threshold keeps CST. It is not a change of offset.
 			threshold = new TimeZoneThreshold(utcThreshold: 6216847200, offsets: offsetSet);
 			thresholdSet.Add(threshold);
@@ -1301,7 +1301,7 @@ namespace DorroRio.TimeZone
 			var localThresholdSet = new List<ITimeZoneThreshold>();
 
 			var localOffsetSet = new List<ITimeZoneOffset>();
-            localOffsetSet.Add((ITimeZoneOffset)new TimeZoneOffset(offsetSeconds: -21168, abbreviation: "LMT"));
+            localOffsetSet.Add(new TimeZoneOffset(offsetSeconds: -21168, abbreviation: "LMT"));
 			// This is the UTC threshold 2248408368 minus 21600 s. It is placed using the following
 			// CST offset rather than the LMT one, which matches the local boundary in LocalToUtc.
 			ITimeZoneThreshold localThreshold = new TimeZoneThreshold(utcThreshold: 2248386768, offsets: localOffsetSet);
@@ -1309,20 +1309,20 @@ namespace DorroRio.TimeZone
 
 			// . Local Fallback - applicable Standard Offset is already covered in interval
 			localOffsetSet = new List<ITimeZoneOffset>();
-			localOffsetSet.Add((ITimeZoneOffset)new TimeZoneOffset(offsetSeconds: -21600, abbreviation: "CST"));
+			localOffsetSet.Add(new TimeZoneOffset(offsetSeconds: -21600, abbreviation: "CST"));
 			// The local start is the UTC threshold 2429935200 minus 21600 s, which gives
 			// 2429913600.
 			localThreshold = new TimeZoneThreshold(utcThreshold: 2429913600, offsets: localOffsetSet);
 			localThresholdSet.Add(localThreshold);
 
 			localOffsetSet = new List<ITimeZoneOffset>();
-			localOffsetSet.Add((ITimeZoneOffset)new TimeZoneOffset(offsetSeconds: -21600, abbreviation: "CST"));
+			localOffsetSet.Add(new TimeZoneOffset(offsetSeconds: -21600, abbreviation: "CST"));
 			localThreshold = new TimeZoneThreshold(utcThreshold: 2453934600, offsets: localOffsetSet);
 			localThresholdSet.Add(localThreshold);
 
 			// . Spring Forward
 			localOffsetSet = new List<ITimeZoneOffset>();
-			localOffsetSet.Add((ITimeZoneOffset)new TimeZoneOffset(offsetSeconds: -19800, abbreviation: "CHDT5H"));
+			localOffsetSet.Add(new TimeZoneOffset(offsetSeconds: -19800, abbreviation: "CHDT5H"));
 			// This is a spring-forward to -19800 s. The local start is 2464839000 minus 21600 s
 			// (2464817400). Local times in the skipped span before it have no entry of their own
 			// and stay under the previous CST entry.
@@ -1331,8 +1331,8 @@ namespace DorroRio.TimeZone
 
 			// . Local Fall Back - applicable Standard Offset is not already covered in interval
 			localOffsetSet = new List<ITimeZoneOffset>();
-			localOffsetSet.Add((ITimeZoneOffset)new TimeZoneOffset(offsetSeconds: -19800, abbreviation: "CHDT5H"));
-			localOffsetSet.Add((ITimeZoneOffset)new TimeZoneOffset(offsetSeconds: -21600, abbreviation: "CST"));
+			localOffsetSet.Add(new TimeZoneOffset(offsetSeconds: -19800, abbreviation: "CHDT5H"));
+			localOffsetSet.Add(new TimeZoneOffset(offsetSeconds: -21600, abbreviation: "CST"));
 			// The fall-back overlap begins here, at 2464839000 minus 19800 s (2464819200). It runs
 			// for 1800 s to 2485384200? No: it runs only until the next entry. The offset order is
 			// daylight then standard, matching the daylight-first choice in LocalToUtc.
@@ -1340,400 +1340,400 @@ namespace DorroRio.TimeZone
 			localThresholdSet.Add(localThreshold);
 
 			localOffsetSet = new List<ITimeZoneOffset>();
-			localOffsetSet.Add((ITimeZoneOffset)new TimeZoneOffset(offsetSeconds: -21600, abbreviation: "CST"));
+			localOffsetSet.Add(new TimeZoneOffset(offsetSeconds: -21600, abbreviation: "CST"));
 			// The local start of standard time is the next UTC threshold 2485404000 minus 19800 s,
 			// i.e. 2485384200, which is where the overlap ends.
 			localThreshold = new TimeZoneThreshold(utcThreshold: 2485384200, offsets: localOffsetSet);
 			localThresholdSet.Add(localThreshold);
 
 			localOffsetSet = new List<ITimeZoneOffset>();
-			localOffsetSet.Add((ITimeZoneOffset)new TimeZoneOffset(offsetSeconds: -19800, abbreviation: "CHDT5H"));
+			localOffsetSet.Add(new TimeZoneOffset(offsetSeconds: -19800, abbreviation: "CHDT5H"));
 			localThreshold = new TimeZoneThreshold(utcThreshold: 2496871800, offsets: localOffsetSet);
 			localThresholdSet.Add(localThreshold);
 
 			localOffsetSet = new List<ITimeZoneOffset>();
-			localOffsetSet.Add((ITimeZoneOffset)new TimeZoneOffset(offsetSeconds: -19800, abbreviation: "CHDT5H"));
-			localOffsetSet.Add((ITimeZoneOffset)new TimeZoneOffset(offsetSeconds: -21600, abbreviation: "CST"));
+			localOffsetSet.Add(new TimeZoneOffset(offsetSeconds: -19800, abbreviation: "CHDT5H"));
+			localOffsetSet.Add(new TimeZoneOffset(offsetSeconds: -21600, abbreviation: "CST"));
 			localThreshold = new TimeZoneThreshold(utcThreshold: 2496873600, offsets: localOffsetSet);
 			localThresholdSet.Add(localThreshold);
 
 			localOffsetSet = new List<ITimeZoneOffset>();
-			localOffsetSet.Add((ITimeZoneOffset)new TimeZoneOffset(offsetSeconds: -21600, abbreviation: "CST"));
+			localOffsetSet.Add(new TimeZoneOffset(offsetSeconds: -21600, abbreviation: "CST"));
 			localThreshold = new TimeZoneThreshold(utcThreshold: 2516833800, offsets: localOffsetSet);
 			localThresholdSet.Add(localThreshold);
 
 			localOffsetSet = new List<ITimeZoneOffset>();
-			localOffsetSet.Add((ITimeZoneOffset)new TimeZoneOffset(offsetSeconds: -19800, abbreviation: "CHDT5H"));
+			localOffsetSet.Add(new TimeZoneOffset(offsetSeconds: -19800, abbreviation: "CHDT5H"));
 			localThreshold = new TimeZoneThreshold(utcThreshold: 2528321400, offsets: localOffsetSet);
 			localThresholdSet.Add(localThreshold);
 
 			localOffsetSet = new List<ITimeZoneOffset>();
-			localOffsetSet.Add((ITimeZoneOffset)new TimeZoneOffset(offsetSeconds: -19800, abbreviation: "CHDT5H"));
-			localOffsetSet.Add((ITimeZoneOffset)new TimeZoneOffset(offsetSeconds: -21600, abbreviation: "CST"));
+			localOffsetSet.Add(new TimeZoneOffset(offsetSeconds: -19800, abbreviation: "CHDT5H"));
+			localOffsetSet.Add(new TimeZoneOffset(offsetSeconds: -21600, abbreviation: "CST"));
 			localThreshold = new TimeZoneThreshold(utcThreshold: 2528323200, offsets: localOffsetSet);
 			localThresholdSet.Add(localThreshold);
 
 			localOffsetSet = new List<ITimeZoneOffset>();
-			localOffsetSet.Add((ITimeZoneOffset)new TimeZoneOffset(offsetSeconds: -21600, abbreviation: "CST"));
+			localOffsetSet.Add(new TimeZoneOffset(offsetSeconds: -21600, abbreviation: "CST"));
 			localThreshold = new TimeZoneThreshold(utcThreshold: 2548283400, offsets: localOffsetSet);
 			localThresholdSet.Add(localThreshold);
 
 			localOffsetSet = new List<ITimeZoneOffset>();
-			localOffsetSet.Add((ITimeZoneOffset)new TimeZoneOffset(offsetSeconds: -19800, abbreviation: "CHDT5H"));
+			localOffsetSet.Add(new TimeZoneOffset(offsetSeconds: -19800, abbreviation: "CHDT5H"));
 			localThreshold = new TimeZoneThreshold(utcThreshold: 2559771000, offsets: localOffsetSet);
 			localThresholdSet.Add(localThreshold);
 
 			localOffsetSet = new List<ITimeZoneOffset>();
-			localOffsetSet.Add((ITimeZoneOffset)new TimeZoneOffset(offsetSeconds: -19800, abbreviation: "CHDT5H"));
-			localOffsetSet.Add((ITimeZoneOffset)new TimeZoneOffset(offsetSeconds: -21600, abbreviation: "CST"));
+			localOffsetSet.Add(new TimeZoneOffset(offsetSeconds: -19800, abbreviation: "CHDT5H"));
+			localOffsetSet.Add(new TimeZoneOffset(offsetSeconds: -21600, abbreviation: "CST"));
 			localThreshold = new TimeZoneThreshold(utcThreshold: 2559772800, offsets: localOffsetSet);
 			localThresholdSet.Add(localThreshold);
 
 			localOffsetSet = new List<ITimeZoneOffset>();
-			localOffsetSet.Add((ITimeZoneOffset)new TimeZoneOffset(offsetSeconds: -21600, abbreviation: "CST"));
+			localOffsetSet.Add(new TimeZoneOffset(offsetSeconds: -21600, abbreviation: "CST"));
 			localThreshold = new TimeZoneThreshold(utcThreshold: 2580337800, offsets: localOffsetSet);
 			localThresholdSet.Add(localThreshold);
 
 			localOffsetSet = new List<ITimeZoneOffset>();
-			localOffsetSet.Add((ITimeZoneOffset)new TimeZoneOffset(offsetSeconds: -19800, abbreviation: "CHDT5H"));
+			localOffsetSet.Add(new TimeZoneOffset(offsetSeconds: -19800, abbreviation: "CHDT5H"));
 			localThreshold = new TimeZoneThreshold(utcThreshold: 2591220600, offsets: localOffsetSet);
 			localThresholdSet.Add(localThreshold);
 
 			localOffsetSet = new List<ITimeZoneOffset>();
-			localOffsetSet.Add((ITimeZoneOffset)new TimeZoneOffset(offsetSeconds: -19800, abbreviation: "CHDT5H"));
-			localOffsetSet.Add((ITimeZoneOffset)new TimeZoneOffset(offsetSeconds: -21600, abbreviation: "CST"));
+			localOffsetSet.Add(new TimeZoneOffset(offsetSeconds: -19800, abbreviation: "CHDT5H"));
+			localOffsetSet.Add(new TimeZoneOffset(offsetSeconds: -21600, abbreviation: "CST"));
 			localThreshold = new TimeZoneThreshold(utcThreshold: 2591222400, offsets: localOffsetSet);
 			localThresholdSet.Add(localThreshold);
 
 			localOffsetSet = new List<ITimeZoneOffset>();
-			localOffsetSet.Add((ITimeZoneOffset)new TimeZoneOffset(offsetSeconds: -21600, abbreviation: "CST"));
+			localOffsetSet.Add(new TimeZoneOffset(offsetSeconds: -21600, abbreviation: "CST"));
 			localThreshold = new TimeZoneThreshold(utcThreshold: 2611787400, offsets: localOffsetSet);
 			localThresholdSet.Add(localThreshold);
 
 			localOffsetSet = new List<ITimeZoneOffset>();
-			localOffsetSet.Add((ITimeZoneOffset)new TimeZoneOffset(offsetSeconds: -19800, abbreviation: "CHDT5H"));
+			localOffsetSet.Add(new TimeZoneOffset(offsetSeconds: -19800, abbreviation: "CHDT5H"));
 			localThreshold = new TimeZoneThreshold(utcThreshold: 2622670200, offsets: localOffsetSet);
 			localThresholdSet.Add(localThreshold);
 
 			localOffsetSet = new List<ITimeZoneOffset>();
-			localOffsetSet.Add((ITimeZoneOffset)new TimeZoneOffset(offsetSeconds: -19800, abbreviation: "CHDT5H"));
-			localOffsetSet.Add((ITimeZoneOffset)new TimeZoneOffset(offsetSeconds: -21600, abbreviation: "CST"));
+			localOffsetSet.Add(new TimeZoneOffset(offsetSeconds: -19800, abbreviation: "CHDT5H"));
+			localOffsetSet.Add(new TimeZoneOffset(offsetSeconds: -21600, abbreviation: "CST"));
 			localThreshold = new TimeZoneThreshold(utcThreshold: 2622672000, offsets: localOffsetSet);
 			localThresholdSet.Add(localThreshold);
 
 			localOffsetSet = new List<ITimeZoneOffset>();
-			localOffsetSet.Add((ITimeZoneOffset)new TimeZoneOffset(offsetSeconds: -21600, abbreviation: "CST"));
+			localOffsetSet.Add(new TimeZoneOffset(offsetSeconds: -21600, abbreviation: "CST"));
 			localThreshold = new TimeZoneThreshold(utcThreshold: 2643237000, offsets: localOffsetSet);
 			localThresholdSet.Add(localThreshold);
 
 			localOffsetSet = new List<ITimeZoneOffset>();
-			localOffsetSet.Add((ITimeZoneOffset)new TimeZoneOffset(offsetSeconds: -19800, abbreviation: "CHDT5H"));
+			localOffsetSet.Add(new TimeZoneOffset(offsetSeconds: -19800, abbreviation: "CHDT5H"));
 			localThreshold = new TimeZoneThreshold(utcThreshold: 2654724600, offsets: localOffsetSet);
 			localThresholdSet.Add(localThreshold);
 
 			localOffsetSet = new List<ITimeZoneOffset>();
-			localOffsetSet.Add((ITimeZoneOffset)new TimeZoneOffset(offsetSeconds: -19800, abbreviation: "CHDT5H"));
-			localOffsetSet.Add((ITimeZoneOffset)new TimeZoneOffset(offsetSeconds: -21600, abbreviation: "CST"));
+			localOffsetSet.Add(new TimeZoneOffset(offsetSeconds: -19800, abbreviation: "CHDT5H"));
+			localOffsetSet.Add(new TimeZoneOffset(offsetSeconds: -21600, abbreviation: "CST"));
 			localThreshold = new TimeZoneThreshold(utcThreshold: 2654726400, offsets: localOffsetSet);
 			localThresholdSet.Add(localThreshold);
 
 			localOffsetSet = new List<ITimeZoneOffset>();
-			localOffsetSet.Add((ITimeZoneOffset)new TimeZoneOffset(offsetSeconds: -21600, abbreviation: "CST"));
+			localOffsetSet.Add(new TimeZoneOffset(offsetSeconds: -21600, abbreviation: "CST"));
 			localThreshold = new TimeZoneThreshold(utcThreshold: 2674686600, offsets: localOffsetSet);
 			localThresholdSet.Add(localThreshold);
 
 			localOffsetSet = new List<ITimeZoneOffset>();
-			localOffsetSet.Add((ITimeZoneOffset)new TimeZoneOffset(offsetSeconds: -19800, abbreviation: "CHDT5H"));
+			localOffsetSet.Add(new TimeZoneOffset(offsetSeconds: -19800, abbreviation: "CHDT5H"));
 			localThreshold = new TimeZoneThreshold(utcThreshold: 2686174200, offsets: localOffsetSet);
 			localThresholdSet.Add(localThreshold);
 
 			localOffsetSet = new List<ITimeZoneOffset>();
-			localOffsetSet.Add((ITimeZoneOffset)new TimeZoneOffset(offsetSeconds: -19800, abbreviation: "CHDT5H"));
-			localOffsetSet.Add((ITimeZoneOffset)new TimeZoneOffset(offsetSeconds: -21600, abbreviation: "CST"));
+			localOffsetSet.Add(new TimeZoneOffset(offsetSeconds: -19800, abbreviation: "CHDT5H"));
+			localOffsetSet.Add(new TimeZoneOffset(offsetSeconds: -21600, abbreviation: "CST"));
 			localThreshold = new TimeZoneThreshold(utcThreshold: 2686176000, offsets: localOffsetSet);
 			localThresholdSet.Add(localThreshold);
 
 			localOffsetSet = new List<ITimeZoneOffset>();
-			localOffsetSet.Add((ITimeZoneOffset)new TimeZoneOffset(offsetSeconds: -21600, abbreviation: "CST"));
+			localOffsetSet.Add(new TimeZoneOffset(offsetSeconds: -21600, abbreviation: "CST"));
 			localThreshold = new TimeZoneThreshold(utcThreshold: 2706136200, offsets: localOffsetSet);
 			localThresholdSet.Add(localThreshold);
 
 			localOffsetSet = new List<ITimeZoneOffset>();
-			localOffsetSet.Add((ITimeZoneOffset)new TimeZoneOffset(offsetSeconds: -19800, abbreviation: "CHDT5H"));
+			localOffsetSet.Add(new TimeZoneOffset(offsetSeconds: -19800, abbreviation: "CHDT5H"));
 			localThreshold = new TimeZoneThreshold(utcThreshold: 2717623800, offsets: localOffsetSet);
 			localThresholdSet.Add(localThreshold);
 
 			localOffsetSet = new List<ITimeZoneOffset>();
-			localOffsetSet.Add((ITimeZoneOffset)new TimeZoneOffset(offsetSeconds: -19800, abbreviation: "CHDT5H"));
-			localOffsetSet.Add((ITimeZoneOffset)new TimeZoneOffset(offsetSeconds: -21600, abbreviation: "CST"));
+			localOffsetSet.Add(new TimeZoneOffset(offsetSeconds: -19800, abbreviation: "CHDT5H"));
+			localOffsetSet.Add(new TimeZoneOffset(offsetSeconds: -21600, abbreviation: "CST"));
 			localThreshold = new TimeZoneThreshold(utcThreshold: 2717625600, offsets: localOffsetSet);
 			localThresholdSet.Add(localThreshold);
 
 			localOffsetSet = new List<ITimeZoneOffset>();
-			localOffsetSet.Add((ITimeZoneOffset)new TimeZoneOffset(offsetSeconds: -21600, abbreviation: "CST"));
+			localOffsetSet.Add(new TimeZoneOffset(offsetSeconds: -21600, abbreviation: "CST"));
 			localThreshold = new TimeZoneThreshold(utcThreshold: 2737585800, offsets: localOffsetSet);
 			localThresholdSet.Add(localThreshold);
 
 			localOffsetSet = new List<ITimeZoneOffset>();
-			localOffsetSet.Add((ITimeZoneOffset)new TimeZoneOffset(offsetSeconds: -19800, abbreviation: "CHDT5H"));
+			localOffsetSet.Add(new TimeZoneOffset(offsetSeconds: -19800, abbreviation: "CHDT5H"));
 			localThreshold = new TimeZoneThreshold(utcThreshold: 2749073400, offsets: localOffsetSet);
 			localThresholdSet.Add(localThreshold);
 
 			localOffsetSet = new List<ITimeZoneOffset>();
-			localOffsetSet.Add((ITimeZoneOffset)new TimeZoneOffset(offsetSeconds: -19800, abbreviation: "CHDT5H"));
-			localOffsetSet.Add((ITimeZoneOffset)new TimeZoneOffset(offsetSeconds: -21600, abbreviation: "CST"));
+			localOffsetSet.Add(new TimeZoneOffset(offsetSeconds: -19800, abbreviation: "CHDT5H"));
+			localOffsetSet.Add(new TimeZoneOffset(offsetSeconds: -21600, abbreviation: "CST"));
 			localThreshold = new TimeZoneThreshold(utcThreshold: 2749075200, offsets: localOffsetSet);
 			localThresholdSet.Add(localThreshold);
 
 			localOffsetSet = new List<ITimeZoneOffset>();
-			localOffsetSet.Add((ITimeZoneOffset)new TimeZoneOffset(offsetSeconds: -21600, abbreviation: "CST"));
+			localOffsetSet.Add(new TimeZoneOffset(offsetSeconds: -21600, abbreviation: "CST"));
 			localThreshold = new TimeZoneThreshold(utcThreshold: 2769640200, offsets: localOffsetSet);
 			localThresholdSet.Add(localThreshold);
 
 			localOffsetSet = new List<ITimeZoneOffset>();
-			localOffsetSet.Add((ITimeZoneOffset)new TimeZoneOffset(offsetSeconds: -19800, abbreviation: "CHDT5H"));
+			localOffsetSet.Add(new TimeZoneOffset(offsetSeconds: -19800, abbreviation: "CHDT5H"));
 			localThreshold = new TimeZoneThreshold(utcThreshold: 2780523000, offsets: localOffsetSet);
 			localThresholdSet.Add(localThreshold);
 
 			localOffsetSet = new List<ITimeZoneOffset>();
-			localOffsetSet.Add((ITimeZoneOffset)new TimeZoneOffset(offsetSeconds: -19800, abbreviation: "CHDT5H"));
-			localOffsetSet.Add((ITimeZoneOffset)new TimeZoneOffset(offsetSeconds: -21600, abbreviation: "CST"));
+			localOffsetSet.Add(new TimeZoneOffset(offsetSeconds: -19800, abbreviation: "CHDT5H"));
+			localOffsetSet.Add(new TimeZoneOffset(offsetSeconds: -21600, abbreviation: "CST"));
 			localThreshold = new TimeZoneThreshold(utcThreshold: 2780524800, offsets: localOffsetSet);
 			localThresholdSet.Add(localThreshold);
 
 			localOffsetSet = new List<ITimeZoneOffset>();
-			localOffsetSet.Add((ITimeZoneOffset)new TimeZoneOffset(offsetSeconds: -21600, abbreviation: "CST"));
+			localOffsetSet.Add(new TimeZoneOffset(offsetSeconds: -21600, abbreviation: "CST"));
 			localThreshold = new TimeZoneThreshold(utcThreshold: 2801089800, offsets: localOffsetSet);
 			localThresholdSet.Add(localThreshold);
 
 			localOffsetSet = new List<ITimeZoneOffset>();
-			localOffsetSet.Add((ITimeZoneOffset)new TimeZoneOffset(offsetSeconds: -19800, abbreviation: "CHDT5H"));
+			localOffsetSet.Add(new TimeZoneOffset(offsetSeconds: -19800, abbreviation: "CHDT5H"));
 			localThreshold = new TimeZoneThreshold(utcThreshold: 2811972600, offsets: localOffsetSet);
 			localThresholdSet.Add(localThreshold);
 
 			localOffsetSet = new List<ITimeZoneOffset>();
-			localOffsetSet.Add((ITimeZoneOffset)new TimeZoneOffset(offsetSeconds: -19800, abbreviation: "CHDT5H"));
-			localOffsetSet.Add((ITimeZoneOffset)new TimeZoneOffset(offsetSeconds: -21600, abbreviation: "CST"));
+			localOffsetSet.Add(new TimeZoneOffset(offsetSeconds: -19800, abbreviation: "CHDT5H"));
+			localOffsetSet.Add(new TimeZoneOffset(offsetSeconds: -21600, abbreviation: "CST"));
 			localThreshold = new TimeZoneThreshold(utcThreshold: 2811974400, offsets: localOffsetSet);
 			localThresholdSet.Add(localThreshold);
 
 			localOffsetSet = new List<ITimeZoneOffset>();
-			localOffsetSet.Add((ITimeZoneOffset)new TimeZoneOffset(offsetSeconds: -21600, abbreviation: "CST"));
+			localOffsetSet.Add(new TimeZoneOffset(offsetSeconds: -21600, abbreviation: "CST"));
 			localThreshold = new TimeZoneThreshold(utcThreshold: 2832539400, offsets: localOffsetSet);
 			localThresholdSet.Add(localThreshold);
 
 			localOffsetSet = new List<ITimeZoneOffset>();
-			localOffsetSet.Add((ITimeZoneOffset)new TimeZoneOffset(offsetSeconds: -19800, abbreviation: "CHDT5H"));
+			localOffsetSet.Add(new TimeZoneOffset(offsetSeconds: -19800, abbreviation: "CHDT5H"));
 			localThreshold = new TimeZoneThreshold(utcThreshold: 2844027000, offsets: localOffsetSet);
 			localThresholdSet.Add(localThreshold);
 
 			localOffsetSet = new List<ITimeZoneOffset>();
-			localOffsetSet.Add((ITimeZoneOffset)new TimeZoneOffset(offsetSeconds: -19800, abbreviation: "CHDT5H"));
-			localOffsetSet.Add((ITimeZoneOffset)new TimeZoneOffset(offsetSeconds: -21600, abbreviation: "CST"));
+			localOffsetSet.Add(new TimeZoneOffset(offsetSeconds: -19800, abbreviation: "CHDT5H"));
+			localOffsetSet.Add(new TimeZoneOffset(offsetSeconds: -21600, abbreviation: "CST"));
 			localThreshold = new TimeZoneThreshold(utcThreshold: 2844028800, offsets: localOffsetSet);
 			localThresholdSet.Add(localThreshold);
 
 			localOffsetSet = new List<ITimeZoneOffset>();
-			localOffsetSet.Add((ITimeZoneOffset)new TimeZoneOffset(offsetSeconds: -21600, abbreviation: "CST"));
+			localOffsetSet.Add(new TimeZoneOffset(offsetSeconds: -21600, abbreviation: "CST"));
 			localThreshold = new TimeZoneThreshold(utcThreshold: 2863989000, offsets: localOffsetSet);
 			localThresholdSet.Add(localThreshold);
 
 			localOffsetSet = new List<ITimeZoneOffset>();
-			localOffsetSet.Add((ITimeZoneOffset)new TimeZoneOffset(offsetSeconds: -19800, abbreviation: "CHDT5H"));
+			localOffsetSet.Add(new TimeZoneOffset(offsetSeconds: -19800, abbreviation: "CHDT5H"));
 			localThreshold = new TimeZoneThreshold(utcThreshold: 2875476600, offsets: localOffsetSet);
 			localThresholdSet.Add(localThreshold);
 
 			localOffsetSet = new List<ITimeZoneOffset>();
-			localOffsetSet.Add((ITimeZoneOffset)new TimeZoneOffset(offsetSeconds: -19800, abbreviation: "CHDT5H"));
-			localOffsetSet.Add((ITimeZoneOffset)new TimeZoneOffset(offsetSeconds: -21600, abbreviation: "CST"));
+			localOffsetSet.Add(new TimeZoneOffset(offsetSeconds: -19800, abbreviation: "CHDT5H"));
+			localOffsetSet.Add(new TimeZoneOffset(offsetSeconds: -21600, abbreviation: "CST"));
 			localThreshold = new TimeZoneThreshold(utcThreshold: 2875478400, offsets: localOffsetSet);
 			localThresholdSet.Add(localThreshold);
 
 			localOffsetSet = new List<ITimeZoneOffset>();
-			localOffsetSet.Add((ITimeZoneOffset)new TimeZoneOffset(offsetSeconds: -21600, abbreviation: "CST"));
+			localOffsetSet.Add(new TimeZoneOffset(offsetSeconds: -21600, abbreviation: "CST"));
 			localThreshold = new TimeZoneThreshold(utcThreshold: 2895438600, offsets: localOffsetSet);
 			localThresholdSet.Add(localThreshold);
 
 			localOffsetSet = new List<ITimeZoneOffset>();
-			localOffsetSet.Add((ITimeZoneOffset)new TimeZoneOffset(offsetSeconds: -19800, abbreviation: "CHDT5H"));
+			localOffsetSet.Add(new TimeZoneOffset(offsetSeconds: -19800, abbreviation: "CHDT5H"));
 			localThreshold = new TimeZoneThreshold(utcThreshold: 2906926200, offsets: localOffsetSet);
 			localThresholdSet.Add(localThreshold);
 
 			localOffsetSet = new List<ITimeZoneOffset>();
-			localOffsetSet.Add((ITimeZoneOffset)new TimeZoneOffset(offsetSeconds: -19800, abbreviation: "CHDT5H"));
-			localOffsetSet.Add((ITimeZoneOffset)new TimeZoneOffset(offsetSeconds: -21600, abbreviation: "CST"));
+			localOffsetSet.Add(new TimeZoneOffset(offsetSeconds: -19800, abbreviation: "CHDT5H"));
+			localOffsetSet.Add(new TimeZoneOffset(offsetSeconds: -21600, abbreviation: "CST"));
 			localThreshold = new TimeZoneThreshold(utcThreshold: 2906928000, offsets: localOffsetSet);
 			localThresholdSet.Add(localThreshold);
 
 			localOffsetSet = new List<ITimeZoneOffset>();
-			localOffsetSet.Add((ITimeZoneOffset)new TimeZoneOffset(offsetSeconds: -21600, abbreviation: "CST"));
+			localOffsetSet.Add(new TimeZoneOffset(offsetSeconds: -21600, abbreviation: "CST"));
 			localThreshold = new TimeZoneThreshold(utcThreshold: 2927493000, offsets: localOffsetSet);
 			localThresholdSet.Add(localThreshold);
 
 			localOffsetSet = new List<ITimeZoneOffset>();
-			localOffsetSet.Add((ITimeZoneOffset)new TimeZoneOffset(offsetSeconds: -19800, abbreviation: "CHDT5H"));
+			localOffsetSet.Add(new TimeZoneOffset(offsetSeconds: -19800, abbreviation: "CHDT5H"));
 			localThreshold = new TimeZoneThreshold(utcThreshold: 2938375800, offsets: localOffsetSet);
 			localThresholdSet.Add(localThreshold);
 
 			localOffsetSet = new List<ITimeZoneOffset>();
-			localOffsetSet.Add((ITimeZoneOffset)new TimeZoneOffset(offsetSeconds: -19800, abbreviation: "CHDT5H"));
-			localOffsetSet.Add((ITimeZoneOffset)new TimeZoneOffset(offsetSeconds: -21600, abbreviation: "CST"));
+			localOffsetSet.Add(new TimeZoneOffset(offsetSeconds: -19800, abbreviation: "CHDT5H"));
+			localOffsetSet.Add(new TimeZoneOffset(offsetSeconds: -21600, abbreviation: "CST"));
 			localThreshold = new TimeZoneThreshold(utcThreshold: 2938377600, offsets: localOffsetSet);
 			localThresholdSet.Add(localThreshold);
 
 			localOffsetSet = new List<ITimeZoneOffset>();
-			localOffsetSet.Add((ITimeZoneOffset)new TimeZoneOffset(offsetSeconds: -21600, abbreviation: "CST"));
+			localOffsetSet.Add(new TimeZoneOffset(offsetSeconds: -21600, abbreviation: "CST"));
 			localThreshold = new TimeZoneThreshold(utcThreshold: 2958942600, offsets: localOffsetSet);
 			localThresholdSet.Add(localThreshold);
 
 			localOffsetSet = new List<ITimeZoneOffset>();
-			localOffsetSet.Add((ITimeZoneOffset)new TimeZoneOffset(offsetSeconds: -19800, abbreviation: "CHDT5H"));
+			localOffsetSet.Add(new TimeZoneOffset(offsetSeconds: -19800, abbreviation: "CHDT5H"));
 			localThreshold = new TimeZoneThreshold(utcThreshold: 2969825400, offsets: localOffsetSet);
 			localThresholdSet.Add(localThreshold);
 
 			localOffsetSet = new List<ITimeZoneOffset>();
-			localOffsetSet.Add((ITimeZoneOffset)new TimeZoneOffset(offsetSeconds: -19800, abbreviation: "CHDT5H"));
-			localOffsetSet.Add((ITimeZoneOffset)new TimeZoneOffset(offsetSeconds: -21600, abbreviation: "CST"));
+			localOffsetSet.Add(new TimeZoneOffset(offsetSeconds: -19800, abbreviation: "CHDT5H"));
+			localOffsetSet.Add(new TimeZoneOffset(offsetSeconds: -21600, abbreviation: "CST"));
 			localThreshold = new TimeZoneThreshold(utcThreshold: 2969827200, offsets: localOffsetSet);
 			localThresholdSet.Add(localThreshold);
 
 			localOffsetSet = new List<ITimeZoneOffset>();
-			localOffsetSet.Add((ITimeZoneOffset)new TimeZoneOffset(offsetSeconds: -21600, abbreviation: "CST"));
+			localOffsetSet.Add(new TimeZoneOffset(offsetSeconds: -21600, abbreviation: "CST"));
 			localThreshold = new TimeZoneThreshold(utcThreshold: 2990392200, offsets: localOffsetSet);
 			localThresholdSet.Add(localThreshold);
 
 			localOffsetSet = new List<ITimeZoneOffset>();
-			localOffsetSet.Add((ITimeZoneOffset)new TimeZoneOffset(offsetSeconds: -19800, abbreviation: "CHDT5H"));
+			localOffsetSet.Add(new TimeZoneOffset(offsetSeconds: -19800, abbreviation: "CHDT5H"));
 			localThreshold = new TimeZoneThreshold(utcThreshold: 3001275000, offsets: localOffsetSet);
 			localThresholdSet.Add(localThreshold);
 
 			localOffsetSet = new List<ITimeZoneOffset>();
-			localOffsetSet.Add((ITimeZoneOffset)new TimeZoneOffset(offsetSeconds: -19800, abbreviation: "CHDT5H"));
-			localOffsetSet.Add((ITimeZoneOffset)new TimeZoneOffset(offsetSeconds: -21600, abbreviation: "CST"));
+			localOffsetSet.Add(new TimeZoneOffset(offsetSeconds: -19800, abbreviation: "CHDT5H"));
+			localOffsetSet.Add(new TimeZoneOffset(offsetSeconds: -21600, abbreviation: "CST"));
 			localThreshold = new TimeZoneThreshold(utcThreshold: 3001276800, offsets: localOffsetSet);
 			localThresholdSet.Add(localThreshold);
 
 			localOffsetSet = new List<ITimeZoneOffset>();
-			localOffsetSet.Add((ITimeZoneOffset)new TimeZoneOffset(offsetSeconds: -21600, abbreviation: "CST"));
+			localOffsetSet.Add(new TimeZoneOffset(offsetSeconds: -21600, abbreviation: "CST"));
 			localThreshold = new TimeZoneThreshold(utcThreshold: 3021841800, offsets: localOffsetSet);
 			localThresholdSet.Add(localThreshold);
 
 			localOffsetSet = new List<ITimeZoneOffset>();
-			localOffsetSet.Add((ITimeZoneOffset)new TimeZoneOffset(offsetSeconds: -19800, abbreviation: "CHDT5H"));
+			localOffsetSet.Add(new TimeZoneOffset(offsetSeconds: -19800, abbreviation: "CHDT5H"));
 			localThreshold = new TimeZoneThreshold(utcThreshold: 3033329400, offsets: localOffsetSet);
 			localThresholdSet.Add(localThreshold);
 
 			localOffsetSet = new List<ITimeZoneOffset>();
-			localOffsetSet.Add((ITimeZoneOffset)new TimeZoneOffset(offsetSeconds: -19800, abbreviation: "CHDT5H"));
-			localOffsetSet.Add((ITimeZoneOffset)new TimeZoneOffset(offsetSeconds: -21600, abbreviation: "CST"));
+			localOffsetSet.Add(new TimeZoneOffset(offsetSeconds: -19800, abbreviation: "CHDT5H"));
+			localOffsetSet.Add(new TimeZoneOffset(offsetSeconds: -21600, abbreviation: "CST"));
 			localThreshold = new TimeZoneThreshold(utcThreshold: 3033331200, offsets: localOffsetSet);
 			localThresholdSet.Add(localThreshold);
 
 			localOffsetSet = new List<ITimeZoneOffset>();
-			localOffsetSet.Add((ITimeZoneOffset)new TimeZoneOffset(offsetSeconds: -21600, abbreviation: "CST"));
+			localOffsetSet.Add(new TimeZoneOffset(offsetSeconds: -21600, abbreviation: "CST"));
 			localThreshold = new TimeZoneThreshold(utcThreshold: 3053291400, offsets: localOffsetSet);
 			localThresholdSet.Add(localThreshold);
 
 			localOffsetSet = new List<ITimeZoneOffset>();
-			localOffsetSet.Add((ITimeZoneOffset)new TimeZoneOffset(offsetSeconds: -19800, abbreviation: "CHDT5H"));
+			localOffsetSet.Add(new TimeZoneOffset(offsetSeconds: -19800, abbreviation: "CHDT5H"));
 			localThreshold = new TimeZoneThreshold(utcThreshold: 3064779000, offsets: localOffsetSet);
 			localThresholdSet.Add(localThreshold);
 
 			localOffsetSet = new List<ITimeZoneOffset>();
-			localOffsetSet.Add((ITimeZoneOffset)new TimeZoneOffset(offsetSeconds: -19800, abbreviation: "CHDT5H"));
-			localOffsetSet.Add((ITimeZoneOffset)new TimeZoneOffset(offsetSeconds: -21600, abbreviation: "CST"));
+			localOffsetSet.Add(new TimeZoneOffset(offsetSeconds: -19800, abbreviation: "CHDT5H"));
+			localOffsetSet.Add(new TimeZoneOffset(offsetSeconds: -21600, abbreviation: "CST"));
 			localThreshold = new TimeZoneThreshold(utcThreshold: 3064780800, offsets: localOffsetSet);
 			localThresholdSet.Add(localThreshold);
 
 			localOffsetSet = new List<ITimeZoneOffset>();
-			localOffsetSet.Add((ITimeZoneOffset)new TimeZoneOffset(offsetSeconds: -21600, abbreviation: "CST"));
+			localOffsetSet.Add(new TimeZoneOffset(offsetSeconds: -21600, abbreviation: "CST"));
 			localThreshold = new TimeZoneThreshold(utcThreshold: 3084741000, offsets: localOffsetSet);
 			localThresholdSet.Add(localThreshold);
 
 			localOffsetSet = new List<ITimeZoneOffset>();
-			localOffsetSet.Add((ITimeZoneOffset)new TimeZoneOffset(offsetSeconds: -19800, abbreviation: "CHDT5H"));
+			localOffsetSet.Add(new TimeZoneOffset(offsetSeconds: -19800, abbreviation: "CHDT5H"));
 			localThreshold = new TimeZoneThreshold(utcThreshold: 3096228600, offsets: localOffsetSet);
 			localThresholdSet.Add(localThreshold);
 
 			localOffsetSet = new List<ITimeZoneOffset>();
-			localOffsetSet.Add((ITimeZoneOffset)new TimeZoneOffset(offsetSeconds: -19800, abbreviation: "CHDT5H"));
-			localOffsetSet.Add((ITimeZoneOffset)new TimeZoneOffset(offsetSeconds: -21600, abbreviation: "CST"));
+			localOffsetSet.Add(new TimeZoneOffset(offsetSeconds: -19800, abbreviation: "CHDT5H"));
+			localOffsetSet.Add(new TimeZoneOffset(offsetSeconds: -21600, abbreviation: "CST"));
 			localThreshold = new TimeZoneThreshold(utcThreshold: 3096230400, offsets: localOffsetSet);
 			localThresholdSet.Add(localThreshold);
 
 			localOffsetSet = new List<ITimeZoneOffset>();
-			localOffsetSet.Add((ITimeZoneOffset)new TimeZoneOffset(offsetSeconds: -21600, abbreviation: "CST"));
+			localOffsetSet.Add(new TimeZoneOffset(offsetSeconds: -21600, abbreviation: "CST"));
 			localThreshold = new TimeZoneThreshold(utcThreshold: 3116795400, offsets: localOffsetSet);
 			localThresholdSet.Add(localThreshold);
 
 			localOffsetSet = new List<ITimeZoneOffset>();
-			localOffsetSet.Add((ITimeZoneOffset)new TimeZoneOffset(offsetSeconds: -19800, abbreviation: "CHDT5H"));
+			localOffsetSet.Add(new TimeZoneOffset(offsetSeconds: -19800, abbreviation: "CHDT5H"));
 			localThreshold = new TimeZoneThreshold(utcThreshold: 3127678200, offsets: localOffsetSet);
 			localThresholdSet.Add(localThreshold);
 
 			localOffsetSet = new List<ITimeZoneOffset>();
-			localOffsetSet.Add((ITimeZoneOffset)new TimeZoneOffset(offsetSeconds: -19800, abbreviation: "CHDT5H"));
-			localOffsetSet.Add((ITimeZoneOffset)new TimeZoneOffset(offsetSeconds: -21600, abbreviation: "CST"));
+			localOffsetSet.Add(new TimeZoneOffset(offsetSeconds: -19800, abbreviation: "CHDT5H"));
+			localOffsetSet.Add(new TimeZoneOffset(offsetSeconds: -21600, abbreviation: "CST"));
 			localThreshold = new TimeZoneThreshold(utcThreshold: 3127680000, offsets: localOffsetSet);
 			localThresholdSet.Add(localThreshold);
 
 			localOffsetSet = new List<ITimeZoneOffset>();
-			localOffsetSet.Add((ITimeZoneOffset)new TimeZoneOffset(offsetSeconds: -21600, abbreviation: "CST"));
+			localOffsetSet.Add(new TimeZoneOffset(offsetSeconds: -21600, abbreviation: "CST"));
 			localThreshold = new TimeZoneThreshold(utcThreshold: 3148245000, offsets: localOffsetSet);
 			localThresholdSet.Add(localThreshold);
 
 			localOffsetSet = new List<ITimeZoneOffset>();
-			localOffsetSet.Add((ITimeZoneOffset)new TimeZoneOffset(offsetSeconds: -19800, abbreviation: "CHDT5H"));
+			localOffsetSet.Add(new TimeZoneOffset(offsetSeconds: -19800, abbreviation: "CHDT5H"));
 			localThreshold = new TimeZoneThreshold(utcThreshold: 3159127800, offsets: localOffsetSet);
 			localThresholdSet.Add(localThreshold);
 
 			localOffsetSet = new List<ITimeZoneOffset>();
-			localOffsetSet.Add((ITimeZoneOffset)new TimeZoneOffset(offsetSeconds: -19800, abbreviation: "CHDT5H"));
-			localOffsetSet.Add((ITimeZoneOffset)new TimeZoneOffset(offsetSeconds: -21600, abbreviation: "CST"));
+			localOffsetSet.Add(new TimeZoneOffset(offsetSeconds: -19800, abbreviation: "CHDT5H"));
+			localOffsetSet.Add(new TimeZoneOffset(offsetSeconds: -21600, abbreviation: "CST"));
 			localThreshold = new TimeZoneThreshold(utcThreshold: 3159129600, offsets: localOffsetSet);
 			localThresholdSet.Add(localThreshold);
 
 			localOffsetSet = new List<ITimeZoneOffset>();
-			localOffsetSet.Add((ITimeZoneOffset)new TimeZoneOffset(offsetSeconds: -21600, abbreviation: "CST"));
+			localOffsetSet.Add(new TimeZoneOffset(offsetSeconds: -21600, abbreviation: "CST"));
 			localThreshold = new TimeZoneThreshold(utcThreshold: 3179694600, offsets: localOffsetSet);
 			localThresholdSet.Add(localThreshold);
 
 			localOffsetSet = new List<ITimeZoneOffset>();
-			localOffsetSet.Add((ITimeZoneOffset)new TimeZoneOffset(offsetSeconds: -19800, abbreviation: "CHDT5H"));
+			localOffsetSet.Add(new TimeZoneOffset(offsetSeconds: -19800, abbreviation: "CHDT5H"));
 			localThreshold = new TimeZoneThreshold(utcThreshold: 3191182200, offsets: localOffsetSet);
 			localThresholdSet.Add(localThreshold);
 
 			localOffsetSet = new List<ITimeZoneOffset>();
-			localOffsetSet.Add((ITimeZoneOffset)new TimeZoneOffset(offsetSeconds: -19800, abbreviation: "CHDT5H"));
-			localOffsetSet.Add((ITimeZoneOffset)new TimeZoneOffset(offsetSeconds: -21600, abbreviation: "CST"));
+			localOffsetSet.Add(new TimeZoneOffset(offsetSeconds: -19800, abbreviation: "CHDT5H"));
+			localOffsetSet.Add(new TimeZoneOffset(offsetSeconds: -21600, abbreviation: "CST"));
 			localThreshold = new TimeZoneThreshold(utcThreshold: 3191184000, offsets: localOffsetSet);
 			localThresholdSet.Add(localThreshold);
 
 			localOffsetSet = new List<ITimeZoneOffset>();
-			localOffsetSet.Add((ITimeZoneOffset)new TimeZoneOffset(offsetSeconds: -21600, abbreviation: "CST"));
+			localOffsetSet.Add(new TimeZoneOffset(offsetSeconds: -21600, abbreviation: "CST"));
 			localThreshold = new TimeZoneThreshold(utcThreshold: 3211144200, offsets: localOffsetSet);
 			localThresholdSet.Add(localThreshold);
 
 			localOffsetSet = new List<ITimeZoneOffset>();
-			localOffsetSet.Add((ITimeZoneOffset)new TimeZoneOffset(offsetSeconds: -19800, abbreviation: "CHDT5H"));
+			localOffsetSet.Add(new TimeZoneOffset(offsetSeconds: -19800, abbreviation: "CHDT5H"));
 			localThreshold = new TimeZoneThreshold(utcThreshold: 3222631800, offsets: localOffsetSet);
 			localThresholdSet.Add(localThreshold);
 
 			localOffsetSet = new List<ITimeZoneOffset>();
-			localOffsetSet.Add((ITimeZoneOffset)new TimeZoneOffset(offsetSeconds: -19800, abbreviation: "CHDT5H"));
-			localOffsetSet.Add((ITimeZoneOffset)new TimeZoneOffset(offsetSeconds: -21600, abbreviation: "CST"));
+			localOffsetSet.Add(new TimeZoneOffset(offsetSeconds: -19800, abbreviation: "CHDT5H"));
+			localOffsetSet.Add(new TimeZoneOffset(offsetSeconds: -21600, abbreviation: "CST"));
 			localThreshold = new TimeZoneThreshold(utcThreshold: 3222633600, offsets: localOffsetSet);
 			localThresholdSet.Add(localThreshold);
 
 			localOffsetSet = new List<ITimeZoneOffset>();
-			localOffsetSet.Add((ITimeZoneOffset)new TimeZoneOffset(offsetSeconds: -21600, abbreviation: "CST"));
+			localOffsetSet.Add(new TimeZoneOffset(offsetSeconds: -21600, abbreviation: "CST"));
 			// This is the CST entry before the full-hour daylight span. Its local start is
 			// 4194828000 minus 18000 s.
 			localThreshold = new TimeZoneThreshold(utcThreshold: 4194810000, offsets: localOffsetSet);
 			localThresholdSet.Add(localThreshold);
 
 			localOffsetSet = new List<ITimeZoneOffset>();
-			localOffsetSet.Add((ITimeZoneOffset)new TimeZoneOffset(offsetSeconds: -18000, abbreviation: "CDT"));
+			localOffsetSet.Add(new TimeZoneOffset(offsetSeconds: -18000, abbreviation: "CDT"));
 			// The full-hour daylight span starts at 4200526800 minus 21600 s, which gives
 			// 4200505200.
 			localThreshold = new TimeZoneThreshold(utcThreshold: 4200505200, offsets: localOffsetSet);
@@ -1741,33 +1741,33 @@ namespace DorroRio.TimeZone
 
 			// . Local Fall Back - applicable Standard Offset is not already covered in interval
 			localOffsetSet = new List<ITimeZoneOffset>();
-			localOffsetSet.Add((ITimeZoneOffset)new TimeZoneOffset(offsetSeconds: -18000, abbreviation: "CDT"));
-			localOffsetSet.Add((ITimeZoneOffset)new TimeZoneOffset(offsetSeconds: -21600, abbreviation: "CST"));
+			localOffsetSet.Add(new TimeZoneOffset(offsetSeconds: -18000, abbreviation: "CDT"));
+			localOffsetSet.Add(new TimeZoneOffset(offsetSeconds: -21600, abbreviation: "CST"));
 			// The overlap after the full-hour span lasts 3600 s, from 4200508800 to the next
 			// entry. Both the -18000 s and -21600 s readings are valid in it.
 			localThreshold = new TimeZoneThreshold(utcThreshold: 4200508800, offsets: localOffsetSet);
 			localThresholdSet.Add(localThreshold);
 
 			localOffsetSet = new List<ITimeZoneOffset>();
-			localOffsetSet.Add((ITimeZoneOffset)new TimeZoneOffset(offsetSeconds: -21600, abbreviation: "CST"));
+			localOffsetSet.Add(new TimeZoneOffset(offsetSeconds: -21600, abbreviation: "CST"));
 			localThreshold = new TimeZoneThreshold(utcThreshold: 4479930000, offsets: localOffsetSet);
 			localThresholdSet.Add(localThreshold);
 
 			localOffsetSet = new List<ITimeZoneOffset>();
-			localOffsetSet.Add((ITimeZoneOffset)new TimeZoneOffset(offsetSeconds: -18000, abbreviation: "CDT"));
+			localOffsetSet.Add(new TimeZoneOffset(offsetSeconds: -18000, abbreviation: "CDT"));
 			localThreshold = new TimeZoneThreshold(utcThreshold: 4484761200, offsets: localOffsetSet);
 			localThresholdSet.Add(localThreshold);
 
 			localOffsetSet = new List<ITimeZoneOffset>();
-			localOffsetSet.Add((ITimeZoneOffset)new TimeZoneOffset(offsetSeconds: -18000, abbreviation: "CDT"));
-			localOffsetSet.Add((ITimeZoneOffset)new TimeZoneOffset(offsetSeconds: -21600, abbreviation: "CST"));
+			localOffsetSet.Add(new TimeZoneOffset(offsetSeconds: -18000, abbreviation: "CDT"));
+			localOffsetSet.Add(new TimeZoneOffset(offsetSeconds: -21600, abbreviation: "CST"));
 			// This full-hour overlap also starts at the UTC threshold minus 18000 s: 4484782800
 			// minus 18000 gives 4484764800.
 			localThreshold = new TimeZoneThreshold(utcThreshold: 4484764800, offsets: localOffsetSet);
 			localThresholdSet.Add(localThreshold);
 
 			localOffsetSet = new List<ITimeZoneOffset>();
-			localOffsetSet.Add((ITimeZoneOffset)new TimeZoneOffset(offsetSeconds: -21600, abbreviation: "CST"));
+			localOffsetSet.Add(new TimeZoneOffset(offsetSeconds: -21600, abbreviation: "CST"));
 			// This is the final CST entry. It keeps the same offset, so no gap or overlap comes
 			// before it.
 			localThreshold = new TimeZoneThreshold(utcThreshold: 6216825600, offsets: localOffsetSet);
