@@ -103,13 +103,13 @@ namespace Epic.Clinical.ICU.ICUMonitor.Logging
         {
             StringBuilder log = new StringBuilder();
 
-            if ((detail & 128) > 0)
+            if ((detail & (int)MessageLoggingDetail.Utc) > 0)
             {
                 log.Append(this.TimeStamp.ToUniversalTime().Ticks);
             }
             else
             {
-                if ((detail & 16) > 0)
+                if ((detail & (int)MessageLoggingDetail.Date) > 0)
                 {
                     log.Append(this.TimeStamp.ToShortDateString());
                     log.Append(" ");
@@ -137,7 +137,7 @@ namespace Epic.Clinical.ICU.ICUMonitor.Logging
                 log.Append(this.Message.Replace("\n", " ").Replace("|", "^"));
 
 
-            if ((detail & 1) > 0)
+            if ((detail & (int)MessageLoggingDetail.Details) > 0)
             {
                 log.Append('|');
 
@@ -146,14 +146,14 @@ namespace Epic.Clinical.ICU.ICUMonitor.Logging
                     log.Append(this.Details.Replace("\n", " ").Replace("|", "^"));
                 }
             }
-            if ((detail & 4) > 0)
+            if ((detail & (int)MessageLoggingDetail.Thread) > 0)
             {
                 log.Append('|');
                 if (this.ManagedThreadName != null)
                     log.Append(this.ManagedThreadName);
             }
 
-            if ((detail & 8) > 0)
+            if ((detail & (int)MessageLoggingDetail.Workstation) > 0)
             {
                 log.Append('|');
                 if (System.Environment.MachineName != null)
@@ -162,7 +162,7 @@ namespace Epic.Clinical.ICU.ICUMonitor.Logging
 
             // Properties are written as key=value joined by '^', e.g. "a=1^b=" for a null b; keys
             // and values are not escaped.
-            if ((detail & 2) > 0)
+            if ((detail & (int)MessageLoggingDetail.Properties) > 0)
             {
                 log.Append('|');
                 if (this.ExtendedProperties != null)

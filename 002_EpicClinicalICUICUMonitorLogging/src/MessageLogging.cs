@@ -239,7 +239,7 @@ namespace Epic.Clinical.ICU.ICUMonitor.Logging
             // Bit 32 rewrites the written line as "<time>|<severity>|<message>", dropping type,
             // subtype and the optional fields; this relies on the first '|' in log_out ending the
             // timestamp.
-            if(Detail.HasValue && (Detail.Value & 32) > 0 && log_out.Contains("|")) {
+            if(Detail.HasValue && (Detail.Value & (int)MessageLoggingDetail.Messageonly) > 0 && log_out.Contains("|")) {
                 // Throws if Message is null, since Replace is called on it directly.
                 report = log_out.Substring(0, log_out.IndexOf("|") + 1) + log.Severity.ToString() + "|" + log.Message.Replace("\n", " ").Replace("|", "^");
             }
@@ -247,7 +247,7 @@ namespace Epic.Clinical.ICU.ICUMonitor.Logging
             string consoleReport = report;
             // Bit 64 makes the filter test the full entry while the shorter report is what gets
             // written.
-            if (Detail.HasValue && (Detail.Value & 64) > 0)
+            if (Detail.HasValue && (Detail.Value & (int)MessageLoggingDetail.Fullfilter) > 0)
             {
                 consoleReport = log_out;
             }
