@@ -204,7 +204,7 @@ namespace DorroRio.Communication.Interop
                         SetError(Resources.EcfCommServer_ConnectionFailed, Resources.EcfCommServer_NoHostName, ConnectionErrorCode.MissingParams);
                         return false;
                     }
-                    if (port < 1 || port > 65535)
+                    if (port < 1 || port > System.Net.IPEndPoint.MaxPort)
                     {
                         SetError(Resources.EcfCommServer_ConnectionFailed, Resources.EcfCommServer_InvalidPort, ConnectionErrorCode.MissingParams);
                         return false;
