@@ -180,8 +180,7 @@ namespace Epic.EnterpriseServices.Distributed
         {
             const string generalConfigFileName = "General.config";
             var generalConfigHelper = new ConfigurationHelper<GeneralConfig>(instanceDirectory, generalConfigFileName);
-            var generalConfig = generalConfigHelper.Load();
-            return generalConfig;
+            return generalConfigHelper.Load();
         }
 
         private IDirectoryInfo GetBcaIncomingDirectoryInfo(string instanceDirectory)
@@ -230,8 +229,7 @@ namespace Epic.EnterpriseServices.Distributed
         {
             const string bcaServerConfigFileName = "BCAServer.config";
             var bcaServerConfigHelper = new ConfigurationHelper<BCAServerConfig>(instanceDirectory, bcaServerConfigFileName);
-            var bcaServerConfig = bcaServerConfigHelper.Load();
-            return bcaServerConfig;
+            return bcaServerConfigHelper.Load();
         }
 
         private bool IsDirectoryEmpty(IDirectoryInfo bcaIncomingDirectoryInfo)

@@ -41,8 +41,7 @@ namespace Epic.EnterpriseServices.Distributed
             // Services are stopped and started as installed; their registered binary path is left
             // unchanged.
             const bool shouldUpdateBinaryPath = false;
-            var serviceOperatorFactory = new ServiceOperatorFactory(serviceConfiguration, shouldUpdateBinaryPath);
-            return serviceOperatorFactory;
+            return new ServiceOperatorFactory(serviceConfiguration, shouldUpdateBinaryPath);
         }
     }
 }
