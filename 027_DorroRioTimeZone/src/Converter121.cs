@@ -26,11 +26,11 @@ namespace DorroRio.TimeZone
 			long utcLong = utc.Ticks;
 			// The bands must stay in ascending order because the first bound the input is below
 			// wins. The result is Unspecified because it is wall-clock time, not UTC.
-			if (utcLong < 596110585920000000L) return new DateTime(utcLong + (+14400000L + 2208000L) * 10000L, DateTimeKind.Unspecified);
-			if (utcLong < 613466640000000000L) return new DateTime(utcLong + (+14400000L + 0L) * 10000L, DateTimeKind.Unspecified);
+			if (utcLong < 596110585920000000L) return new DateTime(utcLong + (+14400000L + 2208000L) * TimeSpan.TicksPerMillisecond, DateTimeKind.Unspecified);
+			if (utcLong < 613466640000000000L) return new DateTime(utcLong + (+14400000L + 0L) * TimeSpan.TicksPerMillisecond, DateTimeKind.Unspecified);
 			// Every input from the last bound onwards gets 4 h 30 min (16200 s). Large inputs near
 			// DateTime.MaxValue can push past the tick range and throw.
-			return new DateTime(utcLong + (+14400000L + 1800000L) * 10000L, DateTimeKind.Unspecified);
+			return new DateTime(utcLong + (+14400000L + 1800000L) * TimeSpan.TicksPerMillisecond, DateTimeKind.Unspecified);
 			#endregion DST Calculations
 		}
 
@@ -47,9 +47,9 @@ namespace DorroRio.TimeZone
 			long localLong = local.Ticks;
 			// Local times skipped by a forward change still fall in the earlier band, so they are
 			// converted with the offset from before the change.
-			if (localLong < 596110729920000000L) return new DateTime(Math.Max(localLong - (+14400000L + 2208000L) * 10000L, 0L), DateTimeKind.Utc);
-			if (localLong < 613466802000000000L) return new DateTime(localLong - (+14400000L + 0L) * 10000L, DateTimeKind.Utc);
-			return new DateTime(localLong - (+14400000L + 1800000L) * 10000L, DateTimeKind.Utc);
+			if (localLong < 596110729920000000L) return new DateTime(Math.Max(localLong - (+14400000L + 2208000L) * TimeSpan.TicksPerMillisecond, 0L), DateTimeKind.Utc);
+			if (localLong < 613466802000000000L) return new DateTime(localLong - (+14400000L + 0L) * TimeSpan.TicksPerMillisecond, DateTimeKind.Utc);
+			return new DateTime(localLong - (+14400000L + 1800000L) * TimeSpan.TicksPerMillisecond, DateTimeKind.Utc);
 			#endregion DST Calculations
 		}
 

@@ -27,25 +27,25 @@ namespace DorroRio.TimeZone
 			{
 				// The offset here is 18000000 - 1908000 ms, which is 16092 s, matching the LMT
 				// entry. The first change goes to 19800 s.
-				if (utcLong < 601474303080000000L) return new DateTime(utcLong + (+18000000L - 1908000L) * 10000L, DateTimeKind.Unspecified);
-				if (utcLong < 612729594000000000L) return new DateTime(utcLong + (+18000000L + 1800000L) * 10000L, DateTimeKind.Unspecified);
-				if (utcLong < 613714518000000000L) return new DateTime(utcLong + (+18000000L + 5400000L) * 10000L, DateTimeKind.Unspecified);
-				if (utcLong < 615594618000000000L) return new DateTime(utcLong + (+18000000L + 1800000L) * 10000L, DateTimeKind.Unspecified);
+				if (utcLong < 601474303080000000L) return new DateTime(utcLong + (+18000000L - 1908000L) * TimeSpan.TicksPerMillisecond, DateTimeKind.Unspecified);
+				if (utcLong < 612729594000000000L) return new DateTime(utcLong + (+18000000L + 1800000L) * TimeSpan.TicksPerMillisecond, DateTimeKind.Unspecified);
+				if (utcLong < 613714518000000000L) return new DateTime(utcLong + (+18000000L + 5400000L) * TimeSpan.TicksPerMillisecond, DateTimeKind.Unspecified);
+				if (utcLong < 615594618000000000L) return new DateTime(utcLong + (+18000000L + 1800000L) * TimeSpan.TicksPerMillisecond, DateTimeKind.Unspecified);
 				// This band and the next one use the same 5 h offset, so GetNextDSTChange lists no
 				// change at 621743724000000000.
-				if (utcLong < 621743724000000000L) return new DateTime(utcLong + (+18000000L + 0L) * 10000L, DateTimeKind.Unspecified);
-				if (utcLong < 631537164600000000L) return new DateTime(utcLong + (+18000000L + 0L) * 10000L, DateTimeKind.Unspecified);
-				if (utcLong < 631694376600000000L) return new DateTime(utcLong + (+18000000L + 3600000L) * 10000L, DateTimeKind.Unspecified);
-				if (utcLong < 633478572000000000L) return new DateTime(utcLong + (+18000000L + 0L) * 10000L, DateTimeKind.Unspecified);
-				if (utcLong < 633610728000000000L) return new DateTime(utcLong + (+18000000L + 3600000L) * 10000L, DateTimeKind.Unspecified);
+				if (utcLong < 621743724000000000L) return new DateTime(utcLong + (+18000000L + 0L) * TimeSpan.TicksPerMillisecond, DateTimeKind.Unspecified);
+				if (utcLong < 631537164600000000L) return new DateTime(utcLong + (+18000000L + 0L) * TimeSpan.TicksPerMillisecond, DateTimeKind.Unspecified);
+				if (utcLong < 631694376600000000L) return new DateTime(utcLong + (+18000000L + 3600000L) * TimeSpan.TicksPerMillisecond, DateTimeKind.Unspecified);
+				if (utcLong < 633478572000000000L) return new DateTime(utcLong + (+18000000L + 0L) * TimeSpan.TicksPerMillisecond, DateTimeKind.Unspecified);
+				if (utcLong < 633610728000000000L) return new DateTime(utcLong + (+18000000L + 3600000L) * TimeSpan.TicksPerMillisecond, DateTimeKind.Unspecified);
 				// This return covers inputs from 633610728000000000 up to the outer bound
 				// 633753324000000000, at 5 h.
-				return new DateTime(utcLong + (+18000000L + 0L) * 10000L, DateTimeKind.Unspecified);
+				return new DateTime(utcLong + (+18000000L + 0L) * TimeSpan.TicksPerMillisecond, DateTimeKind.Unspecified);
 			}
 			// From the outer bound until the next bound, the offset is 6 h (18000000 + 3600000
 			// ms). After that it is 5 h for good.
-			if (utcLong < 633926088000000000L) return new DateTime(utcLong + (+18000000L + 3600000L) * 10000L, DateTimeKind.Unspecified);
-			return new DateTime(utcLong + (+18000000L + 0L) * 10000L, DateTimeKind.Unspecified);
+			if (utcLong < 633926088000000000L) return new DateTime(utcLong + (+18000000L + 3600000L) * TimeSpan.TicksPerMillisecond, DateTimeKind.Unspecified);
+			return new DateTime(utcLong + (+18000000L + 0L) * TimeSpan.TicksPerMillisecond, DateTimeKind.Unspecified);
 			#endregion DST Calculations
 		}
 
@@ -64,38 +64,38 @@ namespace DorroRio.TimeZone
 				// The local bound is the UTC change plus 19800 s, the offset after the change. For
 				// example, 601474501080000000 - 601474303080000000 is 198000000000 ticks. Local
 				// times skipped by the change are converted with the LMT offset from before it.
-				if (localLong < 601474501080000000L) return new DateTime(Math.Max(localLong - (+18000000L - 1908000L) * 10000L, 0L), DateTimeKind.Utc);
-				if (localLong < 612729828000000000L) return new DateTime(localLong - (+18000000L + 1800000L) * 10000L, DateTimeKind.Utc);
+				if (localLong < 601474501080000000L) return new DateTime(Math.Max(localLong - (+18000000L - 1908000L) * TimeSpan.TicksPerMillisecond, 0L), DateTimeKind.Utc);
+				if (localLong < 612729828000000000L) return new DateTime(localLong - (+18000000L + 1800000L) * TimeSpan.TicksPerMillisecond, DateTimeKind.Utc);
 				// When the offset drops, one span of local times happens twice. The first of this
 				// pair ends where the later offset starts.
-				if (localLong < 613714716000000000L) return new DateTime(localLong - (+18000000L + 5400000L) * 10000L, DateTimeKind.Utc);
+				if (localLong < 613714716000000000L) return new DateTime(localLong - (+18000000L + 5400000L) * TimeSpan.TicksPerMillisecond, DateTimeKind.Utc);
 				// This one-hour span (36000000000 ticks) is repeated local time. It keeps the
 				// earlier, larger offset, so an ambiguous time is always read as the first
 				// occurrence.
-				if (localLong < 613714752000000000L) return new DateTime(localLong - (+18000000L + 5400000L) * 10000L, DateTimeKind.Utc);
-				if (localLong < 615594798000000000L) return new DateTime(localLong - (+18000000L + 1800000L) * 10000L, DateTimeKind.Utc);
+				if (localLong < 613714752000000000L) return new DateTime(localLong - (+18000000L + 5400000L) * TimeSpan.TicksPerMillisecond, DateTimeKind.Utc);
+				if (localLong < 615594798000000000L) return new DateTime(localLong - (+18000000L + 1800000L) * TimeSpan.TicksPerMillisecond, DateTimeKind.Utc);
 				// This is a repeated local hour when 6 h drops to 5 h 30 min. It is resolved with
 				// the earlier offset, like the pair above.
-				if (localLong < 615594816000000000L) return new DateTime(localLong - (+18000000L + 1800000L) * 10000L, DateTimeKind.Utc);
-				if (localLong < 621743904000000000L) return new DateTime(localLong - (+18000000L + 0L) * 10000L, DateTimeKind.Utc);
-				if (localLong < 631537380600000000L) return new DateTime(localLong - (+18000000L + 0L) * 10000L, DateTimeKind.Utc);
+				if (localLong < 615594816000000000L) return new DateTime(localLong - (+18000000L + 1800000L) * TimeSpan.TicksPerMillisecond, DateTimeKind.Utc);
+				if (localLong < 621743904000000000L) return new DateTime(localLong - (+18000000L + 0L) * TimeSpan.TicksPerMillisecond, DateTimeKind.Utc);
+				if (localLong < 631537380600000000L) return new DateTime(localLong - (+18000000L + 0L) * TimeSpan.TicksPerMillisecond, DateTimeKind.Utc);
 				// This covers the 6 h band up to the outer split. It has no overlap pair because
 				// the bound that ends it is in the second group.
-				return new DateTime(localLong - (+18000000L + 3600000L) * 10000L, DateTimeKind.Utc);
+				return new DateTime(localLong - (+18000000L + 3600000L) * TimeSpan.TicksPerMillisecond, DateTimeKind.Utc);
 			}
-			if (localLong < 633478788000000000L) return new DateTime(localLong - (+18000000L + 0L) * 10000L, DateTimeKind.Utc);
+			if (localLong < 633478788000000000L) return new DateTime(localLong - (+18000000L + 0L) * TimeSpan.TicksPerMillisecond, DateTimeKind.Utc);
 			// This and the next bound form the same pair pattern: the 6 h band, then the repeated
 			// hour that still uses 6 h.
-			if (localLong < 633610908000000000L) return new DateTime(localLong - (+18000000L + 3600000L) * 10000L, DateTimeKind.Utc);
-			if (localLong < 633610944000000000L) return new DateTime(localLong - (+18000000L + 3600000L) * 10000L, DateTimeKind.Utc);
+			if (localLong < 633610908000000000L) return new DateTime(localLong - (+18000000L + 3600000L) * TimeSpan.TicksPerMillisecond, DateTimeKind.Utc);
+			if (localLong < 633610944000000000L) return new DateTime(localLong - (+18000000L + 3600000L) * TimeSpan.TicksPerMillisecond, DateTimeKind.Utc);
 			// This bound is the UTC change at 633753324000000000 plus 5 h, the offset in force
 			// after it.
-			if (localLong < 633753540000000000L) return new DateTime(localLong - (+18000000L + 0L) * 10000L, DateTimeKind.Utc);
+			if (localLong < 633753540000000000L) return new DateTime(localLong - (+18000000L + 0L) * TimeSpan.TicksPerMillisecond, DateTimeKind.Utc);
 			// The last repeated hour is again read with the 6 h offset before the final return to
 			// 5 h.
-			if (localLong < 633926268000000000L) return new DateTime(localLong - (+18000000L + 3600000L) * 10000L, DateTimeKind.Utc);
-			if (localLong < 633926304000000000L) return new DateTime(localLong - (+18000000L + 3600000L) * 10000L, DateTimeKind.Utc);
-			return new DateTime(localLong - (+18000000L + 0L) * 10000L, DateTimeKind.Utc);
+			if (localLong < 633926268000000000L) return new DateTime(localLong - (+18000000L + 3600000L) * TimeSpan.TicksPerMillisecond, DateTimeKind.Utc);
+			if (localLong < 633926304000000000L) return new DateTime(localLong - (+18000000L + 3600000L) * TimeSpan.TicksPerMillisecond, DateTimeKind.Utc);
+			return new DateTime(localLong - (+18000000L + 0L) * TimeSpan.TicksPerMillisecond, DateTimeKind.Utc);
 			#endregion DST Calculations
 		}
 

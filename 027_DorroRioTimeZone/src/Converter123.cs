@@ -23,11 +23,11 @@ namespace DorroRio.TimeZone
 			// The starting offset is 18000000 + 2476000 ms, which is 20476 s, matching the LMT
 			// entry. The three bands must stay in ascending order.
 			long utcLong = utc.Ticks;
-			if (utcLong < 605576531240000000L) return new DateTime(utcLong + (+18000000L + 2476000L) * 10000L, DateTimeKind.Unspecified);
-			if (utcLong < 626404986000000000L) return new DateTime(utcLong + (+18000000L + 1800000L) * 10000L, DateTimeKind.Unspecified);
+			if (utcLong < 605576531240000000L) return new DateTime(utcLong + (+18000000L + 2476000L) * TimeSpan.TicksPerMillisecond, DateTimeKind.Unspecified);
+			if (utcLong < 626404986000000000L) return new DateTime(utcLong + (+18000000L + 1800000L) * TimeSpan.TicksPerMillisecond, DateTimeKind.Unspecified);
 			// Every input from the last bound onwards gets 5 h 45 min, which is 20700 s, the
 			// NPT-5T offset.
-			return new DateTime(utcLong + (+18000000L + 2700000L) * 10000L, DateTimeKind.Unspecified);
+			return new DateTime(utcLong + (+18000000L + 2700000L) * TimeSpan.TicksPerMillisecond, DateTimeKind.Unspecified);
 			#endregion DST Calculations
 		}
 
@@ -43,11 +43,11 @@ namespace DorroRio.TimeZone
 			long localLong = local.Ticks;
 			// Going from 20476 s to 19800 s repeats 676 s of local time. Those times fall in this
 			// first band and use the earlier LMT offset.
-			if (localLong < 605576729240000000L) return new DateTime(Math.Max(localLong - (+18000000L + 2476000L) * 10000L, 0L), DateTimeKind.Utc);
+			if (localLong < 605576729240000000L) return new DateTime(Math.Max(localLong - (+18000000L + 2476000L) * TimeSpan.TicksPerMillisecond, 0L), DateTimeKind.Utc);
 			// Going from 19800 s to 20700 s skips 900 s of local time. Those skipped times are
 			// still converted here, with the earlier 19800 s offset.
-			if (localLong < 626405193000000000L) return new DateTime(localLong - (+18000000L + 1800000L) * 10000L, DateTimeKind.Utc);
-			return new DateTime(localLong - (+18000000L + 2700000L) * 10000L, DateTimeKind.Utc);
+			if (localLong < 626405193000000000L) return new DateTime(localLong - (+18000000L + 1800000L) * TimeSpan.TicksPerMillisecond, DateTimeKind.Utc);
+			return new DateTime(localLong - (+18000000L + 2700000L) * TimeSpan.TicksPerMillisecond, DateTimeKind.Utc);
 			#endregion DST Calculations
 		}
 

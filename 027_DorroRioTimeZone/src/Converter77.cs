@@ -37,41 +37,41 @@ namespace DorroRio.TimeZone
             if (ticks < 628313112000000000L)
             {
                 if (ticks < 596110953730000000L)
-                    return new DateTime(Math.Max(ticks + (-20173L * 10000000L), 0L), DateTimeKind.Unspecified);
+                    return new DateTime(Math.Max(ticks + (-20173L * TimeSpan.TicksPerSecond), 0L), DateTimeKind.Unspecified);
 
                 if (ticks < 605905257730000000L)
-                    return new DateTime(ticks + (-20173L * 10000000L), DateTimeKind.Unspecified);
+                    return new DateTime(ticks + (-20173L * TimeSpan.TicksPerSecond), DateTimeKind.Unspecified);
 
                 if (ticks < 624196152000000000L)
-                    return new DateTime(ticks + (-21600L * 10000000L), DateTimeKind.Unspecified);
+                    return new DateTime(ticks + (-21600L * TimeSpan.TicksPerSecond), DateTimeKind.Unspecified);
 
                 if (ticks < 624243672000000000L)
-                    return new DateTime(ticks + (-21600L * 10000000L), DateTimeKind.Unspecified);
+                    return new DateTime(ticks + (-21600L * TimeSpan.TicksPerSecond), DateTimeKind.Unspecified);
 
                 if (ticks < 624328308000000000L)
-                    return new DateTime(ticks + (-18000L * 10000000L), DateTimeKind.Unspecified);
+                    return new DateTime(ticks + (-18000L * TimeSpan.TicksPerSecond), DateTimeKind.Unspecified);
 
                 if (ticks < 624558168000000000L)
-                    return new DateTime(ticks + (-21600L * 10000000L), DateTimeKind.Unspecified);
+                    return new DateTime(ticks + (-21600L * TimeSpan.TicksPerSecond), DateTimeKind.Unspecified);
 
                 if (ticks < 624642804000000000L)
-                    return new DateTime(ticks + (-18000L * 10000000L), DateTimeKind.Unspecified);
+                    return new DateTime(ticks + (-18000L * TimeSpan.TicksPerSecond), DateTimeKind.Unspecified);
 
                 if (ticks < 627998616000000000L)
-                    return new DateTime(ticks + (-21600L * 10000000L), DateTimeKind.Unspecified);
+                    return new DateTime(ticks + (-21600L * TimeSpan.TicksPerSecond), DateTimeKind.Unspecified);
 
                 if (ticks < 628139412000000000L)
-                    return new DateTime(ticks + (-18000L * 10000000L), DateTimeKind.Unspecified);
+                    return new DateTime(ticks + (-18000L * TimeSpan.TicksPerSecond), DateTimeKind.Unspecified);
 
                 // Falls through to -6 hours for ticks between the last DST end and the outer cut
                 // at 628313112000000000.
-                return new DateTime(ticks + (-21600L * 10000000L), DateTimeKind.Unspecified);
+                return new DateTime(ticks + (-21600L * TimeSpan.TicksPerSecond), DateTimeKind.Unspecified);
             }
 
             if (ticks < 628362324000000000L)
-                return new DateTime(ticks + (-18000L * 10000000L), DateTimeKind.Unspecified);
+                return new DateTime(ticks + (-18000L * TimeSpan.TicksPerSecond), DateTimeKind.Unspecified);
 
-            return new DateTime(ticks + (-21600L * 10000000L), DateTimeKind.Unspecified);
+            return new DateTime(ticks + (-21600L * TimeSpan.TicksPerSecond), DateTimeKind.Unspecified);
         }
         /// <summary>
         /// Cuts are local ticks, each UTC cut shifted by the offset in force, so they do not line
@@ -83,58 +83,58 @@ namespace DorroRio.TimeZone
             if (ticks < 624642624000000000L)
             {
                 if (ticks < 596110752000000000L)
-                    return new DateTime(ticks - (-20173L * 10000000L), DateTimeKind.Utc);
+                    return new DateTime(ticks - (-20173L * TimeSpan.TicksPerSecond), DateTimeKind.Utc);
 
                 // These two close cuts bracket a local gap where the clock jumps from the -20173
                 // offset to -21600; times inside the gap still map with -20173.
                 if (ticks < 605905041730000000L)
-                    return new DateTime(ticks - (-20173L * 10000000L), DateTimeKind.Utc);
+                    return new DateTime(ticks - (-20173L * TimeSpan.TicksPerSecond), DateTimeKind.Utc);
 
                 if (ticks < 605905056000000000L)
-                    return new DateTime(ticks - (-20173L * 10000000L), DateTimeKind.Utc);
+                    return new DateTime(ticks - (-20173L * TimeSpan.TicksPerSecond), DateTimeKind.Utc);
 
                 if (ticks < 624195936000000000L)
-                    return new DateTime(ticks - (-21600L * 10000000L), DateTimeKind.Utc);
+                    return new DateTime(ticks - (-21600L * TimeSpan.TicksPerSecond), DateTimeKind.Utc);
 
                 if (ticks < 624243492000000000L)
-                    return new DateTime(ticks - (-21600L * 10000000L), DateTimeKind.Utc);
+                    return new DateTime(ticks - (-21600L * TimeSpan.TicksPerSecond), DateTimeKind.Utc);
 
                 // Each pair such as 624328092000000000 and 624328128000000000 spans one hour of
                 // repeated local time when DST ends; inside it the earlier -5 hour reading is
                 // used, so ambiguous times resolve to daylight time.
                 if (ticks < 624328092000000000L)
-                    return new DateTime(ticks - (-18000L * 10000000L), DateTimeKind.Utc);
+                    return new DateTime(ticks - (-18000L * TimeSpan.TicksPerSecond), DateTimeKind.Utc);
 
                 if (ticks < 624328128000000000L)
-                    return new DateTime(ticks - (-18000L * 10000000L), DateTimeKind.Utc);
+                    return new DateTime(ticks - (-18000L * TimeSpan.TicksPerSecond), DateTimeKind.Utc);
 
                 if (ticks < 624557988000000000L)
-                    return new DateTime(ticks - (-21600L * 10000000L), DateTimeKind.Utc);
+                    return new DateTime(ticks - (-21600L * TimeSpan.TicksPerSecond), DateTimeKind.Utc);
 
                 // Local ticks from 624557988000000000 up to the outer cut are read as daylight
                 // time (-5 hours).
-                return new DateTime(ticks - (-18000L * 10000000L), DateTimeKind.Utc);
+                return new DateTime(ticks - (-18000L * TimeSpan.TicksPerSecond), DateTimeKind.Utc);
             }
 
             if (ticks < 627998436000000000L)
-                return new DateTime(ticks - (-21600L * 10000000L), DateTimeKind.Utc);
+                return new DateTime(ticks - (-21600L * TimeSpan.TicksPerSecond), DateTimeKind.Utc);
 
             if (ticks < 628139196000000000L)
-                return new DateTime(ticks - (-18000L * 10000000L), DateTimeKind.Utc);
+                return new DateTime(ticks - (-18000L * TimeSpan.TicksPerSecond), DateTimeKind.Utc);
 
             if (ticks < 628139232000000000L)
-                return new DateTime(ticks - (-18000L * 10000000L), DateTimeKind.Utc);
+                return new DateTime(ticks - (-18000L * TimeSpan.TicksPerSecond), DateTimeKind.Utc);
 
             if (ticks < 628312932000000000L)
-                return new DateTime(ticks - (-21600L * 10000000L), DateTimeKind.Utc);
+                return new DateTime(ticks - (-21600L * TimeSpan.TicksPerSecond), DateTimeKind.Utc);
 
             if (ticks < 628362108000000000L)
-                return new DateTime(ticks - (-18000L * 10000000L), DateTimeKind.Utc);
+                return new DateTime(ticks - (-18000L * TimeSpan.TicksPerSecond), DateTimeKind.Utc);
 
             if (ticks < 628362144000000000L)
-                return new DateTime(ticks - (-18000L * 10000000L), DateTimeKind.Utc);
+                return new DateTime(ticks - (-18000L * TimeSpan.TicksPerSecond), DateTimeKind.Utc);
 
-            return new DateTime(ticks - (-21600L * 10000000L), DateTimeKind.Utc);
+            return new DateTime(ticks - (-21600L * TimeSpan.TicksPerSecond), DateTimeKind.Utc);
         }
         /// <summary>
         /// Input that is not marked Utc, including Unspecified, is treated as local time of this

@@ -31,26 +31,26 @@ namespace DorroRio.TimeZone
         {
             long ticks = utc.Ticks;
             if (ticks < 605893174080000000L)
-                return new DateTime(Math.Max(ticks + (-21408L * 10000000L), 0L), DateTimeKind.Unspecified);
+                return new DateTime(Math.Max(ticks + (-21408L * TimeSpan.TicksPerSecond), 0L), DateTimeKind.Unspecified);
 
             // Both this and the next cut apply -6 hours, so the split changes nothing in the
             // result here.
             if (ticks < 626720760000000000L)
-                return new DateTime(ticks + (-21600L * 10000000L), DateTimeKind.Unspecified);
+                return new DateTime(ticks + (-21600L * TimeSpan.TicksPerSecond), DateTimeKind.Unspecified);
 
             if (ticks < 626826168000000000L)
-                return new DateTime(ticks + (-21600L * 10000000L), DateTimeKind.Unspecified);
+                return new DateTime(ticks + (-21600L * TimeSpan.TicksPerSecond), DateTimeKind.Unspecified);
 
             if (ticks < 626953140000000000L)
-                return new DateTime(ticks + (-18000L * 10000000L), DateTimeKind.Unspecified);
+                return new DateTime(ticks + (-18000L * TimeSpan.TicksPerSecond), DateTimeKind.Unspecified);
 
             if (ticks < 627140664000000000L)
-                return new DateTime(ticks + (-21600L * 10000000L), DateTimeKind.Unspecified);
+                return new DateTime(ticks + (-21600L * TimeSpan.TicksPerSecond), DateTimeKind.Unspecified);
 
             if (ticks < 627267636000000000L)
-                return new DateTime(ticks + (-18000L * 10000000L), DateTimeKind.Unspecified);
+                return new DateTime(ticks + (-18000L * TimeSpan.TicksPerSecond), DateTimeKind.Unspecified);
 
-            return new DateTime(ticks + (-21600L * 10000000L), DateTimeKind.Unspecified);
+            return new DateTime(ticks + (-21600L * TimeSpan.TicksPerSecond), DateTimeKind.Unspecified);
         }
         /// <summary>
         /// Cuts are local ticks, each UTC cut moved by the offset in force before it.
@@ -59,32 +59,32 @@ namespace DorroRio.TimeZone
         {
             long ticks = local.Ticks;
             if (ticks < 605892958080000000L)
-                return new DateTime(ticks - (-21408L * 10000000L), DateTimeKind.Utc);
+                return new DateTime(ticks - (-21408L * TimeSpan.TicksPerSecond), DateTimeKind.Utc);
 
             if (ticks < 626720544000000000L)
-                return new DateTime(ticks - (-21600L * 10000000L), DateTimeKind.Utc);
+                return new DateTime(ticks - (-21600L * TimeSpan.TicksPerSecond), DateTimeKind.Utc);
 
             if (ticks < 626825988000000000L)
-                return new DateTime(ticks - (-21600L * 10000000L), DateTimeKind.Utc);
+                return new DateTime(ticks - (-21600L * TimeSpan.TicksPerSecond), DateTimeKind.Utc);
 
             // The next two cuts mark the hour repeated when daylight time ends; in it the -5 hour
             // reading is chosen, so the returned UTC is the earlier instant.
             if (ticks < 626952924000000000L)
-                return new DateTime(ticks - (-18000L * 10000000L), DateTimeKind.Utc);
+                return new DateTime(ticks - (-18000L * TimeSpan.TicksPerSecond), DateTimeKind.Utc);
 
             if (ticks < 626952960000000000L)
-                return new DateTime(ticks - (-18000L * 10000000L), DateTimeKind.Utc);
+                return new DateTime(ticks - (-18000L * TimeSpan.TicksPerSecond), DateTimeKind.Utc);
 
             if (ticks < 627140484000000000L)
-                return new DateTime(ticks - (-21600L * 10000000L), DateTimeKind.Utc);
+                return new DateTime(ticks - (-21600L * TimeSpan.TicksPerSecond), DateTimeKind.Utc);
 
             if (ticks < 627267420000000000L)
-                return new DateTime(ticks - (-18000L * 10000000L), DateTimeKind.Utc);
+                return new DateTime(ticks - (-18000L * TimeSpan.TicksPerSecond), DateTimeKind.Utc);
 
             if (ticks < 627267456000000000L)
-                return new DateTime(ticks - (-18000L * 10000000L), DateTimeKind.Utc);
+                return new DateTime(ticks - (-18000L * TimeSpan.TicksPerSecond), DateTimeKind.Utc);
 
-            return new DateTime(ticks - (-21600L * 10000000L), DateTimeKind.Utc);
+            return new DateTime(ticks - (-21600L * TimeSpan.TicksPerSecond), DateTimeKind.Utc);
         }
         /// <summary>
         /// Input not marked Utc is first read as local time of this zone. Returns the first change
