@@ -11,86 +11,86 @@ namespace DorroRio.TimeZone {
     /// LMT entry's offset. The result is Unspecified because it is a wall-clock value.
     /// </summary>
     System.DateTime ITimeConverter.UtcToLocal(System.DateTime utc) {
-      long num = utc.Ticks;
-      if (num < 596110535000000000L) {
-        return new System.DateTime(num + 217000000000L, System.DateTimeKind.Unspecified);
+      long ticks = utc.Ticks;
+      if (ticks < 596110535000000000L) {
+        return new System.DateTime(ticks + 217000000000L, System.DateTimeKind.Unspecified);
       }
-      if (num < 612440140000000000L) {
-        return new System.DateTime(num + 212000000000L, System.DateTimeKind.Unspecified);
+      if (ticks < 612440140000000000L) {
+        return new System.DateTime(ticks + 212000000000L, System.DateTimeKind.Unspecified);
       }
-      if (num < 612635382000000000L) {
-        return new System.DateTime(num + 234000000000L, System.DateTimeKind.Unspecified);
+      if (ticks < 612635382000000000L) {
+        return new System.DateTime(ticks + 234000000000L, System.DateTimeKind.Unspecified);
       }
-      if (num < 612729594000000000L) {
-        return new System.DateTime(num + 198000000000L, System.DateTimeKind.Unspecified);
+      if (ticks < 612729594000000000L) {
+        return new System.DateTime(ticks + 198000000000L, System.DateTimeKind.Unspecified);
       }
-      if (num < 615594582000000000L) {
-        return new System.DateTime(num + 234000000000L, System.DateTimeKind.Unspecified);
+      if (ticks < 615594582000000000L) {
+        return new System.DateTime(ticks + 234000000000L, System.DateTimeKind.Unspecified);
       }
       // The next three branches all add 216000000000. They stay separate so each bound lines up
       // with a threshold entry, where the abbreviation changes but the offset does not.
-      if (num < 621743688000000000L) {
-        return new System.DateTime(num + 216000000000L, System.DateTimeKind.Unspecified);
+      if (ticks < 621743688000000000L) {
+        return new System.DateTime(ticks + 216000000000L, System.DateTimeKind.Unspecified);
       }
-      if (num < 633663432000000000L) {
-        return new System.DateTime(num + 216000000000L, System.DateTimeKind.Unspecified);
+      if (ticks < 633663432000000000L) {
+        return new System.DateTime(ticks + 216000000000L, System.DateTimeKind.Unspecified);
       }
-      if (num < 633810276000000000L) {
-        return new System.DateTime(num + 216000000000L, System.DateTimeKind.Unspecified);
+      if (ticks < 633810276000000000L) {
+        return new System.DateTime(ticks + 216000000000L, System.DateTimeKind.Unspecified);
       }
-      if (num < 633978756000000000L) {
-        return new System.DateTime(num + 252000000000L, System.DateTimeKind.Unspecified);
+      if (ticks < 633978756000000000L) {
+        return new System.DateTime(ticks + 252000000000L, System.DateTimeKind.Unspecified);
       }
-      return new System.DateTime(num + 216000000000L, System.DateTimeKind.Unspecified);
+      return new System.DateTime(ticks + 216000000000L, System.DateTimeKind.Unspecified);
     }
     /// <summary>
     /// Local bounds are the UTC change instant plus the offset taking effect. For example,
     /// 596110535000000000 + 212000000000 = 596110747000000000.
     /// </summary>
     System.DateTime ITimeConverter.LocalToUtc(System.DateTime local) {
-      long num = local.Ticks;
+      long ticks = local.Ticks;
       // This outer split keeps the later BDST periods apart from the long earlier run of bounds.
-      if (num < 633810528000000000L) {
-        if (num < 596110747000000000L) {
-          return new System.DateTime(System.Math.Max(num - 217000000000L, 0L), System.DateTimeKind.Utc);
+      if (ticks < 633810528000000000L) {
+        if (ticks < 596110747000000000L) {
+          return new System.DateTime(System.Math.Max(ticks - 217000000000L, 0L), System.DateTimeKind.Utc);
         }
-        if (num < 612440374000000000L) {
-          return new System.DateTime(num - 212000000000L, System.DateTimeKind.Utc);
+        if (ticks < 612440374000000000L) {
+          return new System.DateTime(ticks - 212000000000L, System.DateTimeKind.Utc);
         }
         // When the clock moves back from 23400 s to 19800 s, local times from 612635580000000000
         // up to 612635616000000000 occur twice. This branch and the next both subtract
         // 234000000000, so an ambiguous hour resolves to the earlier, pre-change offset.
-        if (num < 612635580000000000L) {
-          return new System.DateTime(num - 234000000000L, System.DateTimeKind.Utc);
+        if (ticks < 612635580000000000L) {
+          return new System.DateTime(ticks - 234000000000L, System.DateTimeKind.Utc);
         }
-        if (num < 612635616000000000L) {
-          return new System.DateTime(num - 234000000000L, System.DateTimeKind.Utc);
+        if (ticks < 612635616000000000L) {
+          return new System.DateTime(ticks - 234000000000L, System.DateTimeKind.Utc);
         }
-        if (num < 612729828000000000L) {
-          return new System.DateTime(num - 198000000000L, System.DateTimeKind.Utc);
+        if (ticks < 612729828000000000L) {
+          return new System.DateTime(ticks - 198000000000L, System.DateTimeKind.Utc);
         }
-        if (num < 615594798000000000L) {
-          return new System.DateTime(num - 234000000000L, System.DateTimeKind.Utc);
+        if (ticks < 615594798000000000L) {
+          return new System.DateTime(ticks - 234000000000L, System.DateTimeKind.Utc);
         }
         // This is the second half of an ambiguous hour after the move from 23400 s to 21600 s. It
         // keeps the earlier 234000000000 offset.
-        if (num < 615594816000000000L) {
-          return new System.DateTime(num - 234000000000L, System.DateTimeKind.Utc);
+        if (ticks < 615594816000000000L) {
+          return new System.DateTime(ticks - 234000000000L, System.DateTimeKind.Utc);
         }
-        if (num < 621743904000000000L) {
-          return new System.DateTime(num - 216000000000L, System.DateTimeKind.Utc);
+        if (ticks < 621743904000000000L) {
+          return new System.DateTime(ticks - 216000000000L, System.DateTimeKind.Utc);
         }
-        return new System.DateTime(num - 216000000000L, System.DateTimeKind.Utc);
+        return new System.DateTime(ticks - 216000000000L, System.DateTimeKind.Utc);
       }
       // Local times from 633978972000000000 up to 633979008000000000 repeat when BDST (25200 s)
       // ends. Both branches keep the BDST offset, so ambiguous input maps to the earlier instant.
-      if (num < 633978972000000000L) {
-        return new System.DateTime(num - 252000000000L, System.DateTimeKind.Utc);
+      if (ticks < 633978972000000000L) {
+        return new System.DateTime(ticks - 252000000000L, System.DateTimeKind.Utc);
       }
-      if (num < 633979008000000000L) {
-        return new System.DateTime(num - 252000000000L, System.DateTimeKind.Utc);
+      if (ticks < 633979008000000000L) {
+        return new System.DateTime(ticks - 252000000000L, System.DateTimeKind.Utc);
       }
-      return new System.DateTime(num - 216000000000L, System.DateTimeKind.Utc);
+      return new System.DateTime(ticks - 216000000000L, System.DateTimeKind.Utc);
     }
     /// <summary>
     /// Any non-UTC kind, including Unspecified, is treated as local wall time and converted first.
@@ -102,26 +102,26 @@ namespace DorroRio.TimeZone {
       if (current.Kind != System.DateTimeKind.Utc) {
         current = ((ITimeConverter)this).LocalToUtc(current);
       }
-      long num = current.Ticks;
-      if (num < 596110535000000000L) {
+      long ticks = current.Ticks;
+      if (ticks < 596110535000000000L) {
         return new System.DateTime(596110535000000000L, System.DateTimeKind.Utc);
       }
-      if (num < 612440140000000000L) {
+      if (ticks < 612440140000000000L) {
         return new System.DateTime(612440140000000000L, System.DateTimeKind.Utc);
       }
-      if (num < 612635382000000000L) {
+      if (ticks < 612635382000000000L) {
         return new System.DateTime(612635382000000000L, System.DateTimeKind.Utc);
       }
-      if (num < 612729594000000000L) {
+      if (ticks < 612729594000000000L) {
         return new System.DateTime(612729594000000000L, System.DateTimeKind.Utc);
       }
-      if (num < 615594582000000000L) {
+      if (ticks < 615594582000000000L) {
         return new System.DateTime(615594582000000000L, System.DateTimeKind.Utc);
       }
-      if (num < 633810276000000000L) {
+      if (ticks < 633810276000000000L) {
         return new System.DateTime(633810276000000000L, System.DateTimeKind.Utc);
       }
-      if (num < 633978756000000000L) {
+      if (ticks < 633978756000000000L) {
         return new System.DateTime(633978756000000000L, System.DateTimeKind.Utc);
       }
       // Past the last listed change, this always returns this fixed instant, whatever the input.

@@ -5,51 +5,51 @@ namespace DorroRio.TimeZone {
   /// </summary>
   internal sealed class Converter115 : ITimeConverter, ITimeZoneThresholdInfoProvider {
     System.DateTime ITimeConverter.UtcToLocal(System.DateTime utc) {
-      long num = utc.Ticks;
+      long ticks = utc.Ticks;
       // 301400000000 ticks is 30140 s, the LMT offset in the first threshold entry.
-      if (num < 603051826600000000L) {
-        return new System.DateTime(num + 301400000000L, System.DateTimeKind.Unspecified);
+      if (ticks < 603051826600000000L) {
+        return new System.DateTime(ticks + 301400000000L, System.DateTimeKind.Unspecified);
       }
-      if (num < 612564444000000000L) {
-        return new System.DateTime(num + 288000000000L, System.DateTimeKind.Unspecified);
+      if (ticks < 612564444000000000L) {
+        return new System.DateTime(ticks + 288000000000L, System.DateTimeKind.Unspecified);
       }
       // The next two branches both add 324000000000, because JST-9 and TLT-9 share one offset but
       // end at different bounds.
-      if (num < 613695420000000000L) {
-        return new System.DateTime(num + 324000000000L, System.DateTimeKind.Unspecified);
+      if (ticks < 613695420000000000L) {
+        return new System.DateTime(ticks + 324000000000L, System.DateTimeKind.Unspecified);
       }
-      if (num < 623354940000000000L) {
-        return new System.DateTime(num + 324000000000L, System.DateTimeKind.Unspecified);
+      if (ticks < 623354940000000000L) {
+        return new System.DateTime(ticks + 324000000000L, System.DateTimeKind.Unspecified);
       }
-      if (num < 631047168000000000L) {
-        return new System.DateTime(num + 288000000000L, System.DateTimeKind.Unspecified);
+      if (ticks < 631047168000000000L) {
+        return new System.DateTime(ticks + 288000000000L, System.DateTimeKind.Unspecified);
       }
-      return new System.DateTime(num + 324000000000L, System.DateTimeKind.Unspecified);
+      return new System.DateTime(ticks + 324000000000L, System.DateTimeKind.Unspecified);
     }
     System.DateTime ITimeConverter.LocalToUtc(System.DateTime local) {
-      long num = local.Ticks;
-      if (num < 603052114600000000L) {
-        return new System.DateTime(System.Math.Max(num - 301400000000L, 0L), System.DateTimeKind.Utc);
+      long ticks = local.Ticks;
+      if (ticks < 603052114600000000L) {
+        return new System.DateTime(System.Math.Max(ticks - 301400000000L, 0L), System.DateTimeKind.Utc);
       }
-      if (num < 612564768000000000L) {
-        return new System.DateTime(num - 288000000000L, System.DateTimeKind.Utc);
+      if (ticks < 612564768000000000L) {
+        return new System.DateTime(ticks - 288000000000L, System.DateTimeKind.Utc);
       }
-      if (num < 613695744000000000L) {
-        return new System.DateTime(num - 324000000000L, System.DateTimeKind.Utc);
+      if (ticks < 613695744000000000L) {
+        return new System.DateTime(ticks - 324000000000L, System.DateTimeKind.Utc);
       }
       // The move back from 32400 s to 28800 s makes local times from 623355228000000000 up to
       // 623355264000000000 repeat. Both branches keep 324000000000, so ambiguous input maps to the
       // earlier instant.
-      if (num < 623355228000000000L) {
-        return new System.DateTime(num - 324000000000L, System.DateTimeKind.Utc);
+      if (ticks < 623355228000000000L) {
+        return new System.DateTime(ticks - 324000000000L, System.DateTimeKind.Utc);
       }
-      if (num < 623355264000000000L) {
-        return new System.DateTime(num - 324000000000L, System.DateTimeKind.Utc);
+      if (ticks < 623355264000000000L) {
+        return new System.DateTime(ticks - 324000000000L, System.DateTimeKind.Utc);
       }
-      if (num < 631047492000000000L) {
-        return new System.DateTime(num - 288000000000L, System.DateTimeKind.Utc);
+      if (ticks < 631047492000000000L) {
+        return new System.DateTime(ticks - 288000000000L, System.DateTimeKind.Utc);
       }
-      return new System.DateTime(num - 324000000000L, System.DateTimeKind.Utc);
+      return new System.DateTime(ticks - 324000000000L, System.DateTimeKind.Utc);
     }
     /// <summary>
     /// The bound 613695420000000000 is left out because the offset is the same on both sides of it.
@@ -59,17 +59,17 @@ namespace DorroRio.TimeZone {
       if (current.Kind != System.DateTimeKind.Utc) {
         current = ((ITimeConverter)this).LocalToUtc(current);
       }
-      long num = current.Ticks;
-      if (num < 603051826600000000L) {
+      long ticks = current.Ticks;
+      if (ticks < 603051826600000000L) {
         return new System.DateTime(603051826600000000L, System.DateTimeKind.Utc);
       }
-      if (num < 612564444000000000L) {
+      if (ticks < 612564444000000000L) {
         return new System.DateTime(612564444000000000L, System.DateTimeKind.Utc);
       }
-      if (num < 623354940000000000L) {
+      if (ticks < 623354940000000000L) {
         return new System.DateTime(623354940000000000L, System.DateTimeKind.Utc);
       }
-      if (num < 631047168000000000L) {
+      if (ticks < 631047168000000000L) {
         return new System.DateTime(631047168000000000L, System.DateTimeKind.Utc);
       }
       // After the last change, this always returns this fixed instant.

@@ -34,760 +34,760 @@ namespace DorroRio.TimeZone
 		{
 			// One tick is 100 ns, so every offset below is seconds times 10,000,000. For example,
 			// 36000000000 is 3600 s, or +1:00.
-			long v = utc.Ticks;
+			long ticks = utc.Ticks;
 			// The comparisons form a hand-balanced search tree. Each outer bound equals the first
 			// bound of the group that follows it, so the tree gives the same answer as a linear
 			// scan of one sorted list. Bounds must stay strictly ascending in source order. When
 			// adding or moving a change point, update the outer bound that splits the groups as
 			// well, or instants near that split fall into the wrong group.
-			if (v < 629952804000000000)
+			if (ticks < 629952804000000000)
 			{
-				// Every test is "v < bound", so an instant exactly at a change point already gets
+				// Every test is "ticks < bound", so an instant exactly at a change point already gets
 				// the new offset. The change takes effect at the bound, not one tick after it.
-				if (v < 605658876280000000)
+				if (ticks < 605658876280000000)
 				{
 					// Everything before the first change point, down to DateTime.MinValue, gets
 					// the same base offset. No lower limit is rejected.
-					if (v < 604314420280000000)
+					if (ticks < 604314420280000000)
 					{
 						// 11720000000 ticks is 1172 s, which is +0:19:32. It is not a whole number
 						// of minutes, so local results in this range carry odd seconds.
-						return new DateTime(v + 11720000000L, DateTimeKind.Unspecified);
+						return new DateTime(ticks + 11720000000L, DateTimeKind.Unspecified);
 					}
-					if (v < 604418964280000000)
+					if (ticks < 604418964280000000)
 					{
-						return new DateTime(v + 11720000000L, DateTimeKind.Unspecified);
+						return new DateTime(ticks + 11720000000L, DateTimeKind.Unspecified);
 					}
-					if (v < 604551120280000000)
+					if (ticks < 604551120280000000)
 					{
 						// 47720000000 ticks is 4772 s, which is +1:19:32, exactly one hour above
 						// the base offset. The table alternates between these two values in this
 						// range.
-						return new DateTime(v + 47720000000L, DateTimeKind.Unspecified);
+						return new DateTime(ticks + 47720000000L, DateTimeKind.Unspecified);
 					}
-					if (v < 604721436280000000)
+					if (ticks < 604721436280000000)
 					{
-						return new DateTime(v + 11720000000L, DateTimeKind.Unspecified);
+						return new DateTime(ticks + 11720000000L, DateTimeKind.Unspecified);
 					}
-					if (v < 604854492280000000)
+					if (ticks < 604854492280000000)
 					{
-						return new DateTime(v + 47720000000L, DateTimeKind.Unspecified);
+						return new DateTime(ticks + 47720000000L, DateTimeKind.Unspecified);
 					}
-					if (v < 605023836280000000)
+					if (ticks < 605023836280000000)
 					{
-						return new DateTime(v + 11720000000L, DateTimeKind.Unspecified);
+						return new DateTime(ticks + 11720000000L, DateTimeKind.Unspecified);
 					}
-					if (v < 605181084280000000)
+					if (ticks < 605181084280000000)
 					{
-						return new DateTime(v + 47720000000L, DateTimeKind.Unspecified);
+						return new DateTime(ticks + 47720000000L, DateTimeKind.Unspecified);
 					}
-					if (v < 605344380280000000)
+					if (ticks < 605344380280000000)
 					{
-						return new DateTime(v + 11720000000L, DateTimeKind.Unspecified);
+						return new DateTime(ticks + 11720000000L, DateTimeKind.Unspecified);
 					}
-					if (v < 605495580280000000)
+					if (ticks < 605495580280000000)
 					{
-						return new DateTime(v + 47720000000L, DateTimeKind.Unspecified);
+						return new DateTime(ticks + 47720000000L, DateTimeKind.Unspecified);
 					}
-					return new DateTime(v + 11720000000L, DateTimeKind.Unspecified);
+					return new DateTime(ticks + 11720000000L, DateTimeKind.Unspecified);
 				}
-				if (v < 607289244280000000)
+				if (ticks < 607289244280000000)
 				{
-					if (v < 605810076280000000)
+					if (ticks < 605810076280000000)
 					{
-						return new DateTime(v + 47720000000L, DateTimeKind.Unspecified);
+						return new DateTime(ticks + 47720000000L, DateTimeKind.Unspecified);
 					}
-					if (v < 605973372280000000)
+					if (ticks < 605973372280000000)
 					{
-						return new DateTime(v + 11720000000L, DateTimeKind.Unspecified);
+						return new DateTime(ticks + 11720000000L, DateTimeKind.Unspecified);
 					}
-					if (v < 606124572280000000)
+					if (ticks < 606124572280000000)
 					{
-						return new DateTime(v + 47720000000L, DateTimeKind.Unspecified);
+						return new DateTime(ticks + 47720000000L, DateTimeKind.Unspecified);
 					}
-					if (v < 606280956280000000)
+					if (ticks < 606280956280000000)
 					{
-						return new DateTime(v + 11720000000L, DateTimeKind.Unspecified);
+						return new DateTime(ticks + 11720000000L, DateTimeKind.Unspecified);
 					}
-					if (v < 606450300280000000)
+					if (ticks < 606450300280000000)
 					{
-						return new DateTime(v + 47720000000L, DateTimeKind.Unspecified);
+						return new DateTime(ticks + 47720000000L, DateTimeKind.Unspecified);
 					}
-					if (v < 606654204280000000)
+					if (ticks < 606654204280000000)
 					{
-						return new DateTime(v + 11720000000L, DateTimeKind.Unspecified);
+						return new DateTime(ticks + 11720000000L, DateTimeKind.Unspecified);
 					}
-					if (v < 606764796280000000)
+					if (ticks < 606764796280000000)
 					{
-						return new DateTime(v + 47720000000L, DateTimeKind.Unspecified);
+						return new DateTime(ticks + 47720000000L, DateTimeKind.Unspecified);
 					}
-					if (v < 606915996280000000)
+					if (ticks < 606915996280000000)
 					{
-						return new DateTime(v + 11720000000L, DateTimeKind.Unspecified);
+						return new DateTime(ticks + 11720000000L, DateTimeKind.Unspecified);
 					}
-					if (v < 607079292280000000)
+					if (ticks < 607079292280000000)
 					{
-						return new DateTime(v + 47720000000L, DateTimeKind.Unspecified);
+						return new DateTime(ticks + 47720000000L, DateTimeKind.Unspecified);
 					}
-					return new DateTime(v + 11720000000L, DateTimeKind.Unspecified);
+					return new DateTime(ticks + 11720000000L, DateTimeKind.Unspecified);
 				}
-				if (v < 608848764280000000)
+				if (ticks < 608848764280000000)
 				{
-					if (v < 607393788280000000)
+					if (ticks < 607393788280000000)
 					{
-						return new DateTime(v + 47720000000L, DateTimeKind.Unspecified);
+						return new DateTime(ticks + 47720000000L, DateTimeKind.Unspecified);
 					}
-					if (v < 607586460280000000)
+					if (ticks < 607586460280000000)
 					{
-						return new DateTime(v + 11720000000L, DateTimeKind.Unspecified);
+						return new DateTime(ticks + 11720000000L, DateTimeKind.Unspecified);
 					}
-					if (v < 607708284280000000)
+					if (ticks < 607708284280000000)
 					{
-						return new DateTime(v + 47720000000L, DateTimeKind.Unspecified);
+						return new DateTime(ticks + 47720000000L, DateTimeKind.Unspecified);
 					}
-					if (v < 607901820280000000)
+					if (ticks < 607901820280000000)
 					{
-						return new DateTime(v + 11720000000L, DateTimeKind.Unspecified);
+						return new DateTime(ticks + 11720000000L, DateTimeKind.Unspecified);
 					}
-					if (v < 608022780280000000)
+					if (ticks < 608022780280000000)
 					{
-						return new DateTime(v + 47720000000L, DateTimeKind.Unspecified);
+						return new DateTime(ticks + 47720000000L, DateTimeKind.Unspecified);
 					}
-					if (v < 608218044280000000)
+					if (ticks < 608218044280000000)
 					{
-						return new DateTime(v + 11720000000L, DateTimeKind.Unspecified);
+						return new DateTime(ticks + 11720000000L, DateTimeKind.Unspecified);
 					}
-					if (v < 608343324280000000)
+					if (ticks < 608343324280000000)
 					{
-						return new DateTime(v + 47720000000L, DateTimeKind.Unspecified);
+						return new DateTime(ticks + 47720000000L, DateTimeKind.Unspecified);
 					}
-					if (v < 608533404280000000)
+					if (ticks < 608533404280000000)
 					{
-						return new DateTime(v + 11720000000L, DateTimeKind.Unspecified);
+						return new DateTime(ticks + 11720000000L, DateTimeKind.Unspecified);
 					}
-					if (v < 608657820280000000)
+					if (ticks < 608657820280000000)
 					{
-						return new DateTime(v + 47720000000L, DateTimeKind.Unspecified);
+						return new DateTime(ticks + 47720000000L, DateTimeKind.Unspecified);
 					}
-					return new DateTime(v + 11720000000L, DateTimeKind.Unspecified);
+					return new DateTime(ticks + 11720000000L, DateTimeKind.Unspecified);
 				}
-				if (v < 610426428280000000)
+				if (ticks < 610426428280000000)
 				{
-					if (v < 608972316280000000)
+					if (ticks < 608972316280000000)
 					{
-						return new DateTime(v + 47720000000L, DateTimeKind.Unspecified);
+						return new DateTime(ticks + 47720000000L, DateTimeKind.Unspecified);
 					}
-					if (v < 609164124280000000)
+					if (ticks < 609164124280000000)
 					{
-						return new DateTime(v + 11720000000L, DateTimeKind.Unspecified);
+						return new DateTime(ticks + 11720000000L, DateTimeKind.Unspecified);
 					}
-					if (v < 609286812280000000)
+					if (ticks < 609286812280000000)
 					{
-						return new DateTime(v + 47720000000L, DateTimeKind.Unspecified);
+						return new DateTime(ticks + 47720000000L, DateTimeKind.Unspecified);
 					}
-					if (v < 609486396280000000)
+					if (ticks < 609486396280000000)
 					{
-						return new DateTime(v + 11720000000L, DateTimeKind.Unspecified);
+						return new DateTime(ticks + 11720000000L, DateTimeKind.Unspecified);
 					}
-					if (v < 609601308280000000)
+					if (ticks < 609601308280000000)
 					{
-						return new DateTime(v + 47720000000L, DateTimeKind.Unspecified);
+						return new DateTime(ticks + 47720000000L, DateTimeKind.Unspecified);
 					}
-					if (v < 609795708280000000)
+					if (ticks < 609795708280000000)
 					{
-						return new DateTime(v + 11720000000L, DateTimeKind.Unspecified);
+						return new DateTime(ticks + 11720000000L, DateTimeKind.Unspecified);
 					}
-					if (v < 609921852280000000)
+					if (ticks < 609921852280000000)
 					{
-						return new DateTime(v + 47720000000L, DateTimeKind.Unspecified);
+						return new DateTime(ticks + 47720000000L, DateTimeKind.Unspecified);
 					}
-					if (v < 610111068280000000)
+					if (ticks < 610111068280000000)
 					{
-						return new DateTime(v + 11720000000L, DateTimeKind.Unspecified);
+						return new DateTime(ticks + 11720000000L, DateTimeKind.Unspecified);
 					}
-					if (v < 610236348280000000)
+					if (ticks < 610236348280000000)
 					{
-						return new DateTime(v + 47720000000L, DateTimeKind.Unspecified);
+						return new DateTime(ticks + 47720000000L, DateTimeKind.Unspecified);
 					}
-					return new DateTime(v + 11720000000L, DateTimeKind.Unspecified);
+					return new DateTime(ticks + 11720000000L, DateTimeKind.Unspecified);
 				}
-				if (v < 611814876000000000)
+				if (ticks < 611814876000000000)
 				{
-					if (v < 610550844280000000)
+					if (ticks < 610550844280000000)
 					{
-						return new DateTime(v + 47720000000L, DateTimeKind.Unspecified);
+						return new DateTime(ticks + 47720000000L, DateTimeKind.Unspecified);
 					}
-					if (v < 610742652280000000)
+					if (ticks < 610742652280000000)
 					{
-						return new DateTime(v + 11720000000L, DateTimeKind.Unspecified);
+						return new DateTime(ticks + 11720000000L, DateTimeKind.Unspecified);
 					}
-					if (v < 610865340280000000)
+					if (ticks < 610865340280000000)
 					{
-						return new DateTime(v + 47720000000L, DateTimeKind.Unspecified);
+						return new DateTime(ticks + 47720000000L, DateTimeKind.Unspecified);
 					}
-					if (v < 611064060280000000)
+					if (ticks < 611064060280000000)
 					{
-						return new DateTime(v + 11720000000L, DateTimeKind.Unspecified);
+						return new DateTime(ticks + 11720000000L, DateTimeKind.Unspecified);
 					}
 					// This is the last change point using the 19:32 base. It is not on a whole
 					// second boundary like the later ones; it ends in 280000000 ticks, as the
 					// earlier bounds do.
-					if (v < 611098512280000000)
+					if (ticks < 611098512280000000)
 					{
-						return new DateTime(v + 47720000000L, DateTimeKind.Unspecified);
+						return new DateTime(ticks + 47720000000L, DateTimeKind.Unspecified);
 					}
-					if (v < 611179836000000000)
+					if (ticks < 611179836000000000)
 					{
 						// 48000000000 ticks is 4800 s, which is +1:20:00. From here the base
 						// becomes 12000000000 ticks, or +0:20:00, and whole-minute results begin.
-						return new DateTime(v + 48000000000L, DateTimeKind.Unspecified);
+						return new DateTime(ticks + 48000000000L, DateTimeKind.Unspecified);
 					}
-					if (v < 611373372000000000)
+					if (ticks < 611373372000000000)
 					{
-						return new DateTime(v + 12000000000L, DateTimeKind.Unspecified);
+						return new DateTime(ticks + 12000000000L, DateTimeKind.Unspecified);
 					}
-					if (v < 611494332000000000)
+					if (ticks < 611494332000000000)
 					{
-						return new DateTime(v + 48000000000L, DateTimeKind.Unspecified);
+						return new DateTime(ticks + 48000000000L, DateTimeKind.Unspecified);
 					}
-					if (v < 611688732000000000)
+					if (ticks < 611688732000000000)
 					{
-						return new DateTime(v + 12000000000L, DateTimeKind.Unspecified);
+						return new DateTime(ticks + 12000000000L, DateTimeKind.Unspecified);
 					}
-					return new DateTime(v + 48000000000L, DateTimeKind.Unspecified);
+					return new DateTime(ticks + 48000000000L, DateTimeKind.Unspecified);
 				}
-				if (v < 623644740000000000)
+				if (ticks < 623644740000000000)
 				{
 					// This is the final +0:20 interval. After it the offsets switch to whole
 					// hours.
-					if (v < 612005748000000000)
+					if (ticks < 612005748000000000)
 					{
-						return new DateTime(v + 12000000000L, DateTimeKind.Unspecified);
+						return new DateTime(ticks + 12000000000L, DateTimeKind.Unspecified);
 					}
-					if (v < 612783396000000000)
+					if (ticks < 612783396000000000)
 					{
 						// 72000000000 ticks is 7200 s, which is +2:00. This range has a long +2:00
 						// stretch before the regular alternation with +1:00 (36000000000) starts.
-						return new DateTime(v + 72000000000L, DateTimeKind.Unspecified);
+						return new DateTime(ticks + 72000000000L, DateTimeKind.Unspecified);
 					}
-					if (v < 612910404000000000)
+					if (ticks < 612910404000000000)
 					{
-						return new DateTime(v + 36000000000L, DateTimeKind.Unspecified);
+						return new DateTime(ticks + 36000000000L, DateTimeKind.Unspecified);
 					}
-					if (v < 613073700000000000)
+					if (ticks < 613073700000000000)
 					{
-						return new DateTime(v + 72000000000L, DateTimeKind.Unspecified);
+						return new DateTime(ticks + 72000000000L, DateTimeKind.Unspecified);
 					}
-					if (v < 613230948000000000)
+					if (ticks < 613230948000000000)
 					{
-						return new DateTime(v + 36000000000L, DateTimeKind.Unspecified);
+						return new DateTime(ticks + 36000000000L, DateTimeKind.Unspecified);
 					}
-					if (v < 613388196000000000)
+					if (ticks < 613388196000000000)
 					{
-						return new DateTime(v + 72000000000L, DateTimeKind.Unspecified);
+						return new DateTime(ticks + 72000000000L, DateTimeKind.Unspecified);
 					}
-					if (v < 613545444000000000)
+					if (ticks < 613545444000000000)
 					{
-						return new DateTime(v + 36000000000L, DateTimeKind.Unspecified);
+						return new DateTime(ticks + 36000000000L, DateTimeKind.Unspecified);
 					}
-					if (v < 613689732000000000)
+					if (ticks < 613689732000000000)
 					{
-						return new DateTime(v + 72000000000L, DateTimeKind.Unspecified);
+						return new DateTime(ticks + 72000000000L, DateTimeKind.Unspecified);
 					}
-					return new DateTime(v + 36000000000L, DateTimeKind.Unspecified);
+					return new DateTime(ticks + 36000000000L, DateTimeKind.Unspecified);
 				}
-				if (v < 625217220000000000)
+				if (ticks < 625217220000000000)
 				{
-					if (v < 623795940000000000)
+					if (ticks < 623795940000000000)
 					{
-						return new DateTime(v + 72000000000L, DateTimeKind.Unspecified);
+						return new DateTime(ticks + 72000000000L, DateTimeKind.Unspecified);
 					}
-					if (v < 623959236000000000)
+					if (ticks < 623959236000000000)
 					{
-						return new DateTime(v + 36000000000L, DateTimeKind.Unspecified);
+						return new DateTime(ticks + 36000000000L, DateTimeKind.Unspecified);
 					}
-					if (v < 624116484000000000)
+					if (ticks < 624116484000000000)
 					{
-						return new DateTime(v + 72000000000L, DateTimeKind.Unspecified);
+						return new DateTime(ticks + 72000000000L, DateTimeKind.Unspecified);
 					}
-					if (v < 624273732000000000)
+					if (ticks < 624273732000000000)
 					{
-						return new DateTime(v + 36000000000L, DateTimeKind.Unspecified);
+						return new DateTime(ticks + 36000000000L, DateTimeKind.Unspecified);
 					}
-					if (v < 624430980000000000)
+					if (ticks < 624430980000000000)
 					{
-						return new DateTime(v + 72000000000L, DateTimeKind.Unspecified);
+						return new DateTime(ticks + 72000000000L, DateTimeKind.Unspecified);
 					}
-					if (v < 624594276000000000)
+					if (ticks < 624594276000000000)
 					{
-						return new DateTime(v + 36000000000L, DateTimeKind.Unspecified);
+						return new DateTime(ticks + 36000000000L, DateTimeKind.Unspecified);
 					}
-					if (v < 624745476000000000)
+					if (ticks < 624745476000000000)
 					{
-						return new DateTime(v + 72000000000L, DateTimeKind.Unspecified);
+						return new DateTime(ticks + 72000000000L, DateTimeKind.Unspecified);
 					}
-					if (v < 624902724000000000)
+					if (ticks < 624902724000000000)
 					{
-						return new DateTime(v + 36000000000L, DateTimeKind.Unspecified);
+						return new DateTime(ticks + 36000000000L, DateTimeKind.Unspecified);
 					}
-					if (v < 625059972000000000)
+					if (ticks < 625059972000000000)
 					{
-						return new DateTime(v + 72000000000L, DateTimeKind.Unspecified);
+						return new DateTime(ticks + 72000000000L, DateTimeKind.Unspecified);
 					}
-					return new DateTime(v + 36000000000L, DateTimeKind.Unspecified);
+					return new DateTime(ticks + 36000000000L, DateTimeKind.Unspecified);
 				}
-				if (v < 626795748000000000)
+				if (ticks < 626795748000000000)
 				{
-					if (v < 625374468000000000)
+					if (ticks < 625374468000000000)
 					{
-						return new DateTime(v + 72000000000L, DateTimeKind.Unspecified);
+						return new DateTime(ticks + 72000000000L, DateTimeKind.Unspecified);
 					}
-					if (v < 625531716000000000)
+					if (ticks < 625531716000000000)
 					{
-						return new DateTime(v + 36000000000L, DateTimeKind.Unspecified);
+						return new DateTime(ticks + 36000000000L, DateTimeKind.Unspecified);
 					}
-					if (v < 625688964000000000)
+					if (ticks < 625688964000000000)
 					{
-						return new DateTime(v + 72000000000L, DateTimeKind.Unspecified);
+						return new DateTime(ticks + 72000000000L, DateTimeKind.Unspecified);
 					}
-					if (v < 625846212000000000)
+					if (ticks < 625846212000000000)
 					{
-						return new DateTime(v + 36000000000L, DateTimeKind.Unspecified);
+						return new DateTime(ticks + 36000000000L, DateTimeKind.Unspecified);
 					}
-					if (v < 626009508000000000)
+					if (ticks < 626009508000000000)
 					{
-						return new DateTime(v + 72000000000L, DateTimeKind.Unspecified);
+						return new DateTime(ticks + 72000000000L, DateTimeKind.Unspecified);
 					}
-					if (v < 626166756000000000)
+					if (ticks < 626166756000000000)
 					{
-						return new DateTime(v + 36000000000L, DateTimeKind.Unspecified);
+						return new DateTime(ticks + 36000000000L, DateTimeKind.Unspecified);
 					}
-					if (v < 626324004000000000)
+					if (ticks < 626324004000000000)
 					{
-						return new DateTime(v + 72000000000L, DateTimeKind.Unspecified);
+						return new DateTime(ticks + 72000000000L, DateTimeKind.Unspecified);
 					}
-					if (v < 626481252000000000)
+					if (ticks < 626481252000000000)
 					{
-						return new DateTime(v + 36000000000L, DateTimeKind.Unspecified);
+						return new DateTime(ticks + 36000000000L, DateTimeKind.Unspecified);
 					}
-					if (v < 626638500000000000)
+					if (ticks < 626638500000000000)
 					{
-						return new DateTime(v + 72000000000L, DateTimeKind.Unspecified);
+						return new DateTime(ticks + 72000000000L, DateTimeKind.Unspecified);
 					}
-					return new DateTime(v + 36000000000L, DateTimeKind.Unspecified);
+					return new DateTime(ticks + 36000000000L, DateTimeKind.Unspecified);
 				}
-				if (v < 628374276000000000)
+				if (ticks < 628374276000000000)
 				{
-					if (v < 626952996000000000)
+					if (ticks < 626952996000000000)
 					{
-						return new DateTime(v + 72000000000L, DateTimeKind.Unspecified);
+						return new DateTime(ticks + 72000000000L, DateTimeKind.Unspecified);
 					}
-					if (v < 627110244000000000)
+					if (ticks < 627110244000000000)
 					{
-						return new DateTime(v + 36000000000L, DateTimeKind.Unspecified);
+						return new DateTime(ticks + 36000000000L, DateTimeKind.Unspecified);
 					}
-					if (v < 627267492000000000)
+					if (ticks < 627267492000000000)
 					{
-						return new DateTime(v + 72000000000L, DateTimeKind.Unspecified);
+						return new DateTime(ticks + 72000000000L, DateTimeKind.Unspecified);
 					}
-					if (v < 627424740000000000)
+					if (ticks < 627424740000000000)
 					{
-						return new DateTime(v + 36000000000L, DateTimeKind.Unspecified);
+						return new DateTime(ticks + 36000000000L, DateTimeKind.Unspecified);
 					}
-					if (v < 627581988000000000)
+					if (ticks < 627581988000000000)
 					{
-						return new DateTime(v + 72000000000L, DateTimeKind.Unspecified);
+						return new DateTime(ticks + 72000000000L, DateTimeKind.Unspecified);
 					}
-					if (v < 627739236000000000)
+					if (ticks < 627739236000000000)
 					{
-						return new DateTime(v + 36000000000L, DateTimeKind.Unspecified);
+						return new DateTime(ticks + 36000000000L, DateTimeKind.Unspecified);
 					}
-					if (v < 627902532000000000)
+					if (ticks < 627902532000000000)
 					{
-						return new DateTime(v + 72000000000L, DateTimeKind.Unspecified);
+						return new DateTime(ticks + 72000000000L, DateTimeKind.Unspecified);
 					}
-					if (v < 628059780000000000)
+					if (ticks < 628059780000000000)
 					{
-						return new DateTime(v + 36000000000L, DateTimeKind.Unspecified);
+						return new DateTime(ticks + 36000000000L, DateTimeKind.Unspecified);
 					}
-					if (v < 628217028000000000)
+					if (ticks < 628217028000000000)
 					{
-						return new DateTime(v + 72000000000L, DateTimeKind.Unspecified);
+						return new DateTime(ticks + 72000000000L, DateTimeKind.Unspecified);
 					}
-					return new DateTime(v + 36000000000L, DateTimeKind.Unspecified);
+					return new DateTime(ticks + 36000000000L, DateTimeKind.Unspecified);
 				}
 				// This group has no inner nesting, so its tests run one after another. The order
 				// still has to stay ascending, because the first true test wins.
-				if (v < 628531524000000000)
+				if (ticks < 628531524000000000)
 				{
-					return new DateTime(v + 72000000000L, DateTimeKind.Unspecified);
+					return new DateTime(ticks + 72000000000L, DateTimeKind.Unspecified);
 				}
-				if (v < 628688772000000000)
+				if (ticks < 628688772000000000)
 				{
-					return new DateTime(v + 36000000000L, DateTimeKind.Unspecified);
+					return new DateTime(ticks + 36000000000L, DateTimeKind.Unspecified);
 				}
-				if (v < 628846020000000000)
+				if (ticks < 628846020000000000)
 				{
-					return new DateTime(v + 72000000000L, DateTimeKind.Unspecified);
+					return new DateTime(ticks + 72000000000L, DateTimeKind.Unspecified);
 				}
-				if (v < 629003268000000000)
+				if (ticks < 629003268000000000)
 				{
-					return new DateTime(v + 36000000000L, DateTimeKind.Unspecified);
+					return new DateTime(ticks + 36000000000L, DateTimeKind.Unspecified);
 				}
-				if (v < 629160516000000000)
+				if (ticks < 629160516000000000)
 				{
-					return new DateTime(v + 72000000000L, DateTimeKind.Unspecified);
+					return new DateTime(ticks + 72000000000L, DateTimeKind.Unspecified);
 				}
-				if (v < 629317764000000000)
+				if (ticks < 629317764000000000)
 				{
-					return new DateTime(v + 36000000000L, DateTimeKind.Unspecified);
+					return new DateTime(ticks + 36000000000L, DateTimeKind.Unspecified);
 				}
-				if (v < 629475012000000000)
+				if (ticks < 629475012000000000)
 				{
-					return new DateTime(v + 72000000000L, DateTimeKind.Unspecified);
+					return new DateTime(ticks + 72000000000L, DateTimeKind.Unspecified);
 				}
-				if (v < 629638308000000000)
+				if (ticks < 629638308000000000)
 				{
-					return new DateTime(v + 36000000000L, DateTimeKind.Unspecified);
+					return new DateTime(ticks + 36000000000L, DateTimeKind.Unspecified);
 				}
-				if (v < 629819748000000000)
+				if (ticks < 629819748000000000)
 				{
-					return new DateTime(v + 72000000000L, DateTimeKind.Unspecified);
+					return new DateTime(ticks + 72000000000L, DateTimeKind.Unspecified);
 				}
-				return new DateTime(v + 36000000000L, DateTimeKind.Unspecified);
+				return new DateTime(ticks + 36000000000L, DateTimeKind.Unspecified);
 			}
 			// From here each outer group holds ten change points. Each is a +2:00 start followed
 			// by a +1:00 start, so every inner chain ends on +1:00.
-			if (v < 631531332000000000)
+			if (ticks < 631531332000000000)
 			{
-				if (v < 630134244000000000)
+				if (ticks < 630134244000000000)
 				{
-					return new DateTime(v + 72000000000L, DateTimeKind.Unspecified);
+					return new DateTime(ticks + 72000000000L, DateTimeKind.Unspecified);
 				}
-				if (v < 630267300000000000)
+				if (ticks < 630267300000000000)
 				{
-					return new DateTime(v + 36000000000L, DateTimeKind.Unspecified);
+					return new DateTime(ticks + 36000000000L, DateTimeKind.Unspecified);
 				}
-				if (v < 630448740000000000)
+				if (ticks < 630448740000000000)
 				{
-					return new DateTime(v + 72000000000L, DateTimeKind.Unspecified);
+					return new DateTime(ticks + 72000000000L, DateTimeKind.Unspecified);
 				}
-				if (v < 630581796000000000)
+				if (ticks < 630581796000000000)
 				{
-					return new DateTime(v + 36000000000L, DateTimeKind.Unspecified);
+					return new DateTime(ticks + 36000000000L, DateTimeKind.Unspecified);
 				}
-				if (v < 630769284000000000)
+				if (ticks < 630769284000000000)
 				{
-					return new DateTime(v + 72000000000L, DateTimeKind.Unspecified);
+					return new DateTime(ticks + 72000000000L, DateTimeKind.Unspecified);
 				}
-				if (v < 630896292000000000)
+				if (ticks < 630896292000000000)
 				{
-					return new DateTime(v + 36000000000L, DateTimeKind.Unspecified);
+					return new DateTime(ticks + 36000000000L, DateTimeKind.Unspecified);
 				}
-				if (v < 631083780000000000)
+				if (ticks < 631083780000000000)
 				{
-					return new DateTime(v + 72000000000L, DateTimeKind.Unspecified);
+					return new DateTime(ticks + 72000000000L, DateTimeKind.Unspecified);
 				}
-				if (v < 631210788000000000)
+				if (ticks < 631210788000000000)
 				{
-					return new DateTime(v + 36000000000L, DateTimeKind.Unspecified);
+					return new DateTime(ticks + 36000000000L, DateTimeKind.Unspecified);
 				}
-				if (v < 631398276000000000)
+				if (ticks < 631398276000000000)
 				{
-					return new DateTime(v + 72000000000L, DateTimeKind.Unspecified);
+					return new DateTime(ticks + 72000000000L, DateTimeKind.Unspecified);
 				}
-				return new DateTime(v + 36000000000L, DateTimeKind.Unspecified);
+				return new DateTime(ticks + 36000000000L, DateTimeKind.Unspecified);
 			}
-			if (v < 633103812000000000)
+			if (ticks < 633103812000000000)
 			{
-				if (v < 631712772000000000)
+				if (ticks < 631712772000000000)
 				{
-					return new DateTime(v + 72000000000L, DateTimeKind.Unspecified);
+					return new DateTime(ticks + 72000000000L, DateTimeKind.Unspecified);
 				}
-				if (v < 631845828000000000)
+				if (ticks < 631845828000000000)
 				{
-					return new DateTime(v + 36000000000L, DateTimeKind.Unspecified);
+					return new DateTime(ticks + 36000000000L, DateTimeKind.Unspecified);
 				}
-				if (v < 632027268000000000)
+				if (ticks < 632027268000000000)
 				{
-					return new DateTime(v + 72000000000L, DateTimeKind.Unspecified);
+					return new DateTime(ticks + 72000000000L, DateTimeKind.Unspecified);
 				}
-				if (v < 632160324000000000)
+				if (ticks < 632160324000000000)
 				{
-					return new DateTime(v + 36000000000L, DateTimeKind.Unspecified);
+					return new DateTime(ticks + 36000000000L, DateTimeKind.Unspecified);
 				}
-				if (v < 632347812000000000)
+				if (ticks < 632347812000000000)
 				{
-					return new DateTime(v + 72000000000L, DateTimeKind.Unspecified);
+					return new DateTime(ticks + 72000000000L, DateTimeKind.Unspecified);
 				}
-				if (v < 632474820000000000)
+				if (ticks < 632474820000000000)
 				{
-					return new DateTime(v + 36000000000L, DateTimeKind.Unspecified);
+					return new DateTime(ticks + 36000000000L, DateTimeKind.Unspecified);
 				}
-				if (v < 632662308000000000)
+				if (ticks < 632662308000000000)
 				{
-					return new DateTime(v + 72000000000L, DateTimeKind.Unspecified);
+					return new DateTime(ticks + 72000000000L, DateTimeKind.Unspecified);
 				}
-				if (v < 632789316000000000)
+				if (ticks < 632789316000000000)
 				{
-					return new DateTime(v + 36000000000L, DateTimeKind.Unspecified);
+					return new DateTime(ticks + 36000000000L, DateTimeKind.Unspecified);
 				}
-				if (v < 632976804000000000)
+				if (ticks < 632976804000000000)
 				{
-					return new DateTime(v + 72000000000L, DateTimeKind.Unspecified);
+					return new DateTime(ticks + 72000000000L, DateTimeKind.Unspecified);
 				}
-				return new DateTime(v + 36000000000L, DateTimeKind.Unspecified);
+				return new DateTime(ticks + 36000000000L, DateTimeKind.Unspecified);
 			}
-			if (v < 634682340000000000)
+			if (ticks < 634682340000000000)
 			{
-				if (v < 633291300000000000)
+				if (ticks < 633291300000000000)
 				{
-					return new DateTime(v + 72000000000L, DateTimeKind.Unspecified);
+					return new DateTime(ticks + 72000000000L, DateTimeKind.Unspecified);
 				}
-				if (v < 633424356000000000)
+				if (ticks < 633424356000000000)
 				{
-					return new DateTime(v + 36000000000L, DateTimeKind.Unspecified);
+					return new DateTime(ticks + 36000000000L, DateTimeKind.Unspecified);
 				}
-				if (v < 633605796000000000)
+				if (ticks < 633605796000000000)
 				{
-					return new DateTime(v + 72000000000L, DateTimeKind.Unspecified);
+					return new DateTime(ticks + 72000000000L, DateTimeKind.Unspecified);
 				}
-				if (v < 633738852000000000)
+				if (ticks < 633738852000000000)
 				{
-					return new DateTime(v + 36000000000L, DateTimeKind.Unspecified);
+					return new DateTime(ticks + 36000000000L, DateTimeKind.Unspecified);
 				}
-				if (v < 633920292000000000)
+				if (ticks < 633920292000000000)
 				{
-					return new DateTime(v + 72000000000L, DateTimeKind.Unspecified);
+					return new DateTime(ticks + 72000000000L, DateTimeKind.Unspecified);
 				}
-				if (v < 634053348000000000)
+				if (ticks < 634053348000000000)
 				{
-					return new DateTime(v + 36000000000L, DateTimeKind.Unspecified);
+					return new DateTime(ticks + 36000000000L, DateTimeKind.Unspecified);
 				}
-				if (v < 634240836000000000)
+				if (ticks < 634240836000000000)
 				{
-					return new DateTime(v + 72000000000L, DateTimeKind.Unspecified);
+					return new DateTime(ticks + 72000000000L, DateTimeKind.Unspecified);
 				}
-				if (v < 634367844000000000)
+				if (ticks < 634367844000000000)
 				{
-					return new DateTime(v + 36000000000L, DateTimeKind.Unspecified);
+					return new DateTime(ticks + 36000000000L, DateTimeKind.Unspecified);
 				}
-				if (v < 634555332000000000)
+				if (ticks < 634555332000000000)
 				{
-					return new DateTime(v + 72000000000L, DateTimeKind.Unspecified);
+					return new DateTime(ticks + 72000000000L, DateTimeKind.Unspecified);
 				}
-				return new DateTime(v + 36000000000L, DateTimeKind.Unspecified);
+				return new DateTime(ticks + 36000000000L, DateTimeKind.Unspecified);
 			}
-			if (v < 636260868000000000)
+			if (ticks < 636260868000000000)
 			{
-				if (v < 634869828000000000)
+				if (ticks < 634869828000000000)
 				{
-					return new DateTime(v + 72000000000L, DateTimeKind.Unspecified);
+					return new DateTime(ticks + 72000000000L, DateTimeKind.Unspecified);
 				}
-				if (v < 635002884000000000)
+				if (ticks < 635002884000000000)
 				{
-					return new DateTime(v + 36000000000L, DateTimeKind.Unspecified);
+					return new DateTime(ticks + 36000000000L, DateTimeKind.Unspecified);
 				}
-				if (v < 635184324000000000)
+				if (ticks < 635184324000000000)
 				{
-					return new DateTime(v + 72000000000L, DateTimeKind.Unspecified);
+					return new DateTime(ticks + 72000000000L, DateTimeKind.Unspecified);
 				}
-				if (v < 635317380000000000)
+				if (ticks < 635317380000000000)
 				{
-					return new DateTime(v + 36000000000L, DateTimeKind.Unspecified);
+					return new DateTime(ticks + 36000000000L, DateTimeKind.Unspecified);
 				}
-				if (v < 635498820000000000)
+				if (ticks < 635498820000000000)
 				{
-					return new DateTime(v + 72000000000L, DateTimeKind.Unspecified);
+					return new DateTime(ticks + 72000000000L, DateTimeKind.Unspecified);
 				}
-				if (v < 635631876000000000)
+				if (ticks < 635631876000000000)
 				{
-					return new DateTime(v + 36000000000L, DateTimeKind.Unspecified);
+					return new DateTime(ticks + 36000000000L, DateTimeKind.Unspecified);
 				}
-				if (v < 635813316000000000)
+				if (ticks < 635813316000000000)
 				{
-					return new DateTime(v + 72000000000L, DateTimeKind.Unspecified);
+					return new DateTime(ticks + 72000000000L, DateTimeKind.Unspecified);
 				}
-				if (v < 635946372000000000)
+				if (ticks < 635946372000000000)
 				{
-					return new DateTime(v + 36000000000L, DateTimeKind.Unspecified);
+					return new DateTime(ticks + 36000000000L, DateTimeKind.Unspecified);
 				}
-				if (v < 636133860000000000)
+				if (ticks < 636133860000000000)
 				{
-					return new DateTime(v + 72000000000L, DateTimeKind.Unspecified);
+					return new DateTime(ticks + 72000000000L, DateTimeKind.Unspecified);
 				}
-				return new DateTime(v + 36000000000L, DateTimeKind.Unspecified);
+				return new DateTime(ticks + 36000000000L, DateTimeKind.Unspecified);
 			}
-			if (v < 637839396000000000)
+			if (ticks < 637839396000000000)
 			{
-				if (v < 636448356000000000)
+				if (ticks < 636448356000000000)
 				{
-					return new DateTime(v + 72000000000L, DateTimeKind.Unspecified);
+					return new DateTime(ticks + 72000000000L, DateTimeKind.Unspecified);
 				}
-				if (v < 636575364000000000)
+				if (ticks < 636575364000000000)
 				{
-					return new DateTime(v + 36000000000L, DateTimeKind.Unspecified);
+					return new DateTime(ticks + 36000000000L, DateTimeKind.Unspecified);
 				}
-				if (v < 636762852000000000)
+				if (ticks < 636762852000000000)
 				{
-					return new DateTime(v + 72000000000L, DateTimeKind.Unspecified);
+					return new DateTime(ticks + 72000000000L, DateTimeKind.Unspecified);
 				}
-				if (v < 636895908000000000)
+				if (ticks < 636895908000000000)
 				{
-					return new DateTime(v + 36000000000L, DateTimeKind.Unspecified);
+					return new DateTime(ticks + 36000000000L, DateTimeKind.Unspecified);
 				}
-				if (v < 637077348000000000)
+				if (ticks < 637077348000000000)
 				{
-					return new DateTime(v + 72000000000L, DateTimeKind.Unspecified);
+					return new DateTime(ticks + 72000000000L, DateTimeKind.Unspecified);
 				}
-				if (v < 637210404000000000)
+				if (ticks < 637210404000000000)
 				{
-					return new DateTime(v + 36000000000L, DateTimeKind.Unspecified);
+					return new DateTime(ticks + 36000000000L, DateTimeKind.Unspecified);
 				}
-				if (v < 637391844000000000)
+				if (ticks < 637391844000000000)
 				{
-					return new DateTime(v + 72000000000L, DateTimeKind.Unspecified);
+					return new DateTime(ticks + 72000000000L, DateTimeKind.Unspecified);
 				}
-				if (v < 637524900000000000)
+				if (ticks < 637524900000000000)
 				{
-					return new DateTime(v + 36000000000L, DateTimeKind.Unspecified);
+					return new DateTime(ticks + 36000000000L, DateTimeKind.Unspecified);
 				}
-				if (v < 637712388000000000)
+				if (ticks < 637712388000000000)
 				{
-					return new DateTime(v + 72000000000L, DateTimeKind.Unspecified);
+					return new DateTime(ticks + 72000000000L, DateTimeKind.Unspecified);
 				}
-				return new DateTime(v + 36000000000L, DateTimeKind.Unspecified);
+				return new DateTime(ticks + 36000000000L, DateTimeKind.Unspecified);
 			}
-			if (v < 639417924000000000)
+			if (ticks < 639417924000000000)
 			{
-				if (v < 638026884000000000)
+				if (ticks < 638026884000000000)
 				{
-					return new DateTime(v + 72000000000L, DateTimeKind.Unspecified);
+					return new DateTime(ticks + 72000000000L, DateTimeKind.Unspecified);
 				}
-				if (v < 638153892000000000)
+				if (ticks < 638153892000000000)
 				{
-					return new DateTime(v + 36000000000L, DateTimeKind.Unspecified);
+					return new DateTime(ticks + 36000000000L, DateTimeKind.Unspecified);
 				}
-				if (v < 638341380000000000)
+				if (ticks < 638341380000000000)
 				{
-					return new DateTime(v + 72000000000L, DateTimeKind.Unspecified);
+					return new DateTime(ticks + 72000000000L, DateTimeKind.Unspecified);
 				}
-				if (v < 638474436000000000)
+				if (ticks < 638474436000000000)
 				{
-					return new DateTime(v + 36000000000L, DateTimeKind.Unspecified);
+					return new DateTime(ticks + 36000000000L, DateTimeKind.Unspecified);
 				}
-				if (v < 638655876000000000)
+				if (ticks < 638655876000000000)
 				{
-					return new DateTime(v + 72000000000L, DateTimeKind.Unspecified);
+					return new DateTime(ticks + 72000000000L, DateTimeKind.Unspecified);
 				}
-				if (v < 638788932000000000)
+				if (ticks < 638788932000000000)
 				{
-					return new DateTime(v + 36000000000L, DateTimeKind.Unspecified);
+					return new DateTime(ticks + 36000000000L, DateTimeKind.Unspecified);
 				}
-				if (v < 638970372000000000)
+				if (ticks < 638970372000000000)
 				{
-					return new DateTime(v + 72000000000L, DateTimeKind.Unspecified);
+					return new DateTime(ticks + 72000000000L, DateTimeKind.Unspecified);
 				}
-				if (v < 639103428000000000)
+				if (ticks < 639103428000000000)
 				{
-					return new DateTime(v + 36000000000L, DateTimeKind.Unspecified);
+					return new DateTime(ticks + 36000000000L, DateTimeKind.Unspecified);
 				}
-				if (v < 639284868000000000)
+				if (ticks < 639284868000000000)
 				{
-					return new DateTime(v + 72000000000L, DateTimeKind.Unspecified);
+					return new DateTime(ticks + 72000000000L, DateTimeKind.Unspecified);
 				}
-				return new DateTime(v + 36000000000L, DateTimeKind.Unspecified);
+				return new DateTime(ticks + 36000000000L, DateTimeKind.Unspecified);
 			}
-			if (v < 640996452000000000)
+			if (ticks < 640996452000000000)
 			{
-				if (v < 639605412000000000)
+				if (ticks < 639605412000000000)
 				{
-					return new DateTime(v + 72000000000L, DateTimeKind.Unspecified);
+					return new DateTime(ticks + 72000000000L, DateTimeKind.Unspecified);
 				}
-				if (v < 639732420000000000)
+				if (ticks < 639732420000000000)
 				{
-					return new DateTime(v + 36000000000L, DateTimeKind.Unspecified);
+					return new DateTime(ticks + 36000000000L, DateTimeKind.Unspecified);
 				}
-				if (v < 639919908000000000)
+				if (ticks < 639919908000000000)
 				{
-					return new DateTime(v + 72000000000L, DateTimeKind.Unspecified);
+					return new DateTime(ticks + 72000000000L, DateTimeKind.Unspecified);
 				}
-				if (v < 640046916000000000)
+				if (ticks < 640046916000000000)
 				{
-					return new DateTime(v + 36000000000L, DateTimeKind.Unspecified);
+					return new DateTime(ticks + 36000000000L, DateTimeKind.Unspecified);
 				}
-				if (v < 640234404000000000)
+				if (ticks < 640234404000000000)
 				{
-					return new DateTime(v + 72000000000L, DateTimeKind.Unspecified);
+					return new DateTime(ticks + 72000000000L, DateTimeKind.Unspecified);
 				}
-				if (v < 640367460000000000)
+				if (ticks < 640367460000000000)
 				{
-					return new DateTime(v + 36000000000L, DateTimeKind.Unspecified);
+					return new DateTime(ticks + 36000000000L, DateTimeKind.Unspecified);
 				}
-				if (v < 640548900000000000)
+				if (ticks < 640548900000000000)
 				{
-					return new DateTime(v + 72000000000L, DateTimeKind.Unspecified);
+					return new DateTime(ticks + 72000000000L, DateTimeKind.Unspecified);
 				}
-				if (v < 640681956000000000)
+				if (ticks < 640681956000000000)
 				{
-					return new DateTime(v + 36000000000L, DateTimeKind.Unspecified);
+					return new DateTime(ticks + 36000000000L, DateTimeKind.Unspecified);
 				}
-				if (v < 640863396000000000)
+				if (ticks < 640863396000000000)
 				{
-					return new DateTime(v + 72000000000L, DateTimeKind.Unspecified);
+					return new DateTime(ticks + 72000000000L, DateTimeKind.Unspecified);
 				}
-				return new DateTime(v + 36000000000L, DateTimeKind.Unspecified);
+				return new DateTime(ticks + 36000000000L, DateTimeKind.Unspecified);
 			}
-			if (v < 642574980000000000)
+			if (ticks < 642574980000000000)
 			{
-				if (v < 641183940000000000)
+				if (ticks < 641183940000000000)
 				{
-					return new DateTime(v + 72000000000L, DateTimeKind.Unspecified);
+					return new DateTime(ticks + 72000000000L, DateTimeKind.Unspecified);
 				}
-				if (v < 641310948000000000)
+				if (ticks < 641310948000000000)
 				{
-					return new DateTime(v + 36000000000L, DateTimeKind.Unspecified);
+					return new DateTime(ticks + 36000000000L, DateTimeKind.Unspecified);
 				}
-				if (v < 641498436000000000)
+				if (ticks < 641498436000000000)
 				{
-					return new DateTime(v + 72000000000L, DateTimeKind.Unspecified);
+					return new DateTime(ticks + 72000000000L, DateTimeKind.Unspecified);
 				}
-				if (v < 641625444000000000)
+				if (ticks < 641625444000000000)
 				{
-					return new DateTime(v + 36000000000L, DateTimeKind.Unspecified);
+					return new DateTime(ticks + 36000000000L, DateTimeKind.Unspecified);
 				}
-				if (v < 641812932000000000)
+				if (ticks < 641812932000000000)
 				{
-					return new DateTime(v + 72000000000L, DateTimeKind.Unspecified);
+					return new DateTime(ticks + 72000000000L, DateTimeKind.Unspecified);
 				}
-				if (v < 641939940000000000)
+				if (ticks < 641939940000000000)
 				{
-					return new DateTime(v + 36000000000L, DateTimeKind.Unspecified);
+					return new DateTime(ticks + 36000000000L, DateTimeKind.Unspecified);
 				}
-				if (v < 642127428000000000)
+				if (ticks < 642127428000000000)
 				{
-					return new DateTime(v + 72000000000L, DateTimeKind.Unspecified);
+					return new DateTime(ticks + 72000000000L, DateTimeKind.Unspecified);
 				}
-				if (v < 642260484000000000)
+				if (ticks < 642260484000000000)
 				{
-					return new DateTime(v + 36000000000L, DateTimeKind.Unspecified);
+					return new DateTime(ticks + 36000000000L, DateTimeKind.Unspecified);
 				}
-				if (v < 642441924000000000)
+				if (ticks < 642441924000000000)
 				{
-					return new DateTime(v + 72000000000L, DateTimeKind.Unspecified);
+					return new DateTime(ticks + 72000000000L, DateTimeKind.Unspecified);
 				}
-				return new DateTime(v + 36000000000L, DateTimeKind.Unspecified);
+				return new DateTime(ticks + 36000000000L, DateTimeKind.Unspecified);
 			}
 			// This is the last change point in the table. Nothing after it is derived by rule, so
 			// every later instant gets the plain +1:00 below.
-			if (v < 642756420000000000)
+			if (ticks < 642756420000000000)
 			{
-				return new DateTime(v + 72000000000L, DateTimeKind.Unspecified);
+				return new DateTime(ticks + 72000000000L, DateTimeKind.Unspecified);
 			}
 			// Values near DateTime.MaxValue can overflow when the offset is added. The DateTime
 			// constructor then throws ArgumentOutOfRangeException. The same holds on every branch,
 			// with at most a +2:00 margin.
-			return new DateTime(v + 36000000000L, DateTimeKind.Unspecified);
+			return new DateTime(ticks + 36000000000L, DateTimeKind.Unspecified);
 		}
 	}
 }

@@ -16,998 +16,998 @@ namespace DorroRio.TimeZone {
         
         /// <inheritdoc />
         System.DateTime ITimeConverter.LocalToUtc(System.DateTime local) {
-            long num = local.Ticks;
-            if ((num < 616544424000000000)) {
-                if ((num < 605181132000000000)) {
-                    if ((num < 593139455790000000)) {
-                        return new System.DateTime((num +  15000000000), System.DateTimeKind.Utc);
+            long ticks = local.Ticks;
+            if ((ticks < 616544424000000000)) {
+                if ((ticks < 605181132000000000)) {
+                    if ((ticks < 593139455790000000)) {
+                        return new System.DateTime((ticks +  15000000000), System.DateTimeKind.Utc);
                     }
-                    if ((num < 604436364000000000)) {
-                        return new System.DateTime((num +  15210000000), System.DateTimeKind.Utc);
+                    if ((ticks < 604436364000000000)) {
+                        return new System.DateTime((ticks +  15210000000), System.DateTimeKind.Utc);
                     }
-                    if ((num < 604551255210000000)) {
-                        return new System.DateTime((num - 20790000000), System.DateTimeKind.Utc);
+                    if ((ticks < 604551255210000000)) {
+                        return new System.DateTime((ticks - 20790000000), System.DateTimeKind.Utc);
                     }
-                    if ((num < 604551276000000000)) {
-                        return new System.DateTime((num - 20790000000), System.DateTimeKind.Utc);
+                    if ((ticks < 604551276000000000)) {
+                        return new System.DateTime((ticks - 20790000000), System.DateTimeKind.Utc);
                     }
-                    if ((num < 604714572000000000)) {
-                        return new System.DateTime(num, System.DateTimeKind.Utc);
+                    if ((ticks < 604714572000000000)) {
+                        return new System.DateTime(ticks, System.DateTimeKind.Utc);
                     }
-                    if ((num < 604854504000000000)) {
-                        return new System.DateTime((num - 36000000000), System.DateTimeKind.Utc);
+                    if ((ticks < 604854504000000000)) {
+                        return new System.DateTime((ticks - 36000000000), System.DateTimeKind.Utc);
                     }
-                    if ((num < 604854540000000000)) {
-                        return new System.DateTime((num - 36000000000), System.DateTimeKind.Utc);
+                    if ((ticks < 604854540000000000)) {
+                        return new System.DateTime((ticks - 36000000000), System.DateTimeKind.Utc);
                     }
-                    if ((num < 605016972000000000)) {
-                        return new System.DateTime(num, System.DateTimeKind.Utc);
+                    if ((ticks < 605016972000000000)) {
+                        return new System.DateTime(ticks, System.DateTimeKind.Utc);
                     }
-                    return new System.DateTime((num - 36000000000), System.DateTimeKind.Utc);
+                    return new System.DateTime((ticks - 36000000000), System.DateTimeKind.Utc);
                 }
-                if ((num < 606185856000000000)) {
-                    if ((num < 605337516000000000)) {
-                        return new System.DateTime(num, System.DateTimeKind.Utc);
+                if ((ticks < 606185856000000000)) {
+                    if ((ticks < 605337516000000000)) {
+                        return new System.DateTime(ticks, System.DateTimeKind.Utc);
                     }
-                    if ((num < 605495592000000000)) {
-                        return new System.DateTime((num - 36000000000), System.DateTimeKind.Utc);
+                    if ((ticks < 605495592000000000)) {
+                        return new System.DateTime((ticks - 36000000000), System.DateTimeKind.Utc);
                     }
-                    if ((num < 605495628000000000)) {
-                        return new System.DateTime((num - 36000000000), System.DateTimeKind.Utc);
+                    if ((ticks < 605495628000000000)) {
+                        return new System.DateTime((ticks - 36000000000), System.DateTimeKind.Utc);
                     }
-                    if ((num < 605652012000000000)) {
-                        return new System.DateTime(num, System.DateTimeKind.Utc);
+                    if ((ticks < 605652012000000000)) {
+                        return new System.DateTime(ticks, System.DateTimeKind.Utc);
                     }
-                    if ((num < 605834280000000000)) {
-                        return new System.DateTime((num - 36000000000), System.DateTimeKind.Utc);
+                    if ((ticks < 605834280000000000)) {
+                        return new System.DateTime((ticks - 36000000000), System.DateTimeKind.Utc);
                     }
-                    if ((num < 605834316000000000)) {
-                        return new System.DateTime((num - 36000000000), System.DateTimeKind.Utc);
+                    if ((ticks < 605834316000000000)) {
+                        return new System.DateTime((ticks - 36000000000), System.DateTimeKind.Utc);
                     }
-                    if ((num < 605972556000000000)) {
-                        return new System.DateTime(num, System.DateTimeKind.Utc);
+                    if ((ticks < 605972556000000000)) {
+                        return new System.DateTime(ticks, System.DateTimeKind.Utc);
                     }
-                    if ((num < 606130632000000000)) {
-                        return new System.DateTime((num - 36000000000), System.DateTimeKind.Utc);
+                    if ((ticks < 606130632000000000)) {
+                        return new System.DateTime((ticks - 36000000000), System.DateTimeKind.Utc);
                     }
-                    if ((num < 606130668000000000)) {
-                        return new System.DateTime((num - 36000000000), System.DateTimeKind.Utc);
+                    if ((ticks < 606130668000000000)) {
+                        return new System.DateTime((ticks - 36000000000), System.DateTimeKind.Utc);
                     }
-                    return new System.DateTime(num, System.DateTimeKind.Utc);
+                    return new System.DateTime(ticks, System.DateTimeKind.Utc);
                 }
-                if ((num < 607248684000000000)) {
-                    if ((num < 606281004000000000)) {
-                        return new System.DateTime(num, System.DateTimeKind.Utc);
+                if ((ticks < 607248684000000000)) {
+                    if ((ticks < 606281004000000000)) {
+                        return new System.DateTime(ticks, System.DateTimeKind.Utc);
                     }
-                    if ((num < 606450312000000000)) {
-                        return new System.DateTime((num - 36000000000), System.DateTimeKind.Utc);
+                    if ((ticks < 606450312000000000)) {
+                        return new System.DateTime((ticks - 36000000000), System.DateTimeKind.Utc);
                     }
-                    if ((num < 606450348000000000)) {
-                        return new System.DateTime((num - 36000000000), System.DateTimeKind.Utc);
+                    if ((ticks < 606450348000000000)) {
+                        return new System.DateTime((ticks - 36000000000), System.DateTimeKind.Utc);
                     }
-                    if ((num < 606619692000000000)) {
-                        return new System.DateTime(num, System.DateTimeKind.Utc);
+                    if ((ticks < 606619692000000000)) {
+                        return new System.DateTime(ticks, System.DateTimeKind.Utc);
                     }
-                    if ((num < 606746664000000000)) {
-                        return new System.DateTime((num - 36000000000), System.DateTimeKind.Utc);
+                    if ((ticks < 606746664000000000)) {
+                        return new System.DateTime((ticks - 36000000000), System.DateTimeKind.Utc);
                     }
-                    if ((num < 606746700000000000)) {
-                        return new System.DateTime((num - 36000000000), System.DateTimeKind.Utc);
+                    if ((ticks < 606746700000000000)) {
+                        return new System.DateTime((ticks - 36000000000), System.DateTimeKind.Utc);
                     }
-                    if ((num < 606928140000000000)) {
-                        return new System.DateTime(num, System.DateTimeKind.Utc);
+                    if ((ticks < 606928140000000000)) {
+                        return new System.DateTime(ticks, System.DateTimeKind.Utc);
                     }
-                    if ((num < 607067208000000000)) {
-                        return new System.DateTime((num - 36000000000), System.DateTimeKind.Utc);
+                    if ((ticks < 607067208000000000)) {
+                        return new System.DateTime((ticks - 36000000000), System.DateTimeKind.Utc);
                     }
-                    if ((num < 607067244000000000)) {
-                        return new System.DateTime((num - 36000000000), System.DateTimeKind.Utc);
+                    if ((ticks < 607067244000000000)) {
+                        return new System.DateTime((ticks - 36000000000), System.DateTimeKind.Utc);
                     }
-                    return new System.DateTime(num, System.DateTimeKind.Utc);
+                    return new System.DateTime(ticks, System.DateTimeKind.Utc);
                 }
-                if ((num < 608343336000000000)) {
-                    if ((num < 607393800000000000)) {
-                        return new System.DateTime((num - 36000000000), System.DateTimeKind.Utc);
+                if ((ticks < 608343336000000000)) {
+                    if ((ticks < 607393800000000000)) {
+                        return new System.DateTime((ticks - 36000000000), System.DateTimeKind.Utc);
                     }
-                    if ((num < 607393836000000000)) {
-                        return new System.DateTime((num - 36000000000), System.DateTimeKind.Utc);
+                    if ((ticks < 607393836000000000)) {
+                        return new System.DateTime((ticks - 36000000000), System.DateTimeKind.Utc);
                     }
-                    if ((num < 607563180000000000)) {
-                        return new System.DateTime(num, System.DateTimeKind.Utc);
+                    if ((ticks < 607563180000000000)) {
+                        return new System.DateTime(ticks, System.DateTimeKind.Utc);
                     }
-                    if ((num < 607708296000000000)) {
-                        return new System.DateTime((num - 36000000000), System.DateTimeKind.Utc);
+                    if ((ticks < 607708296000000000)) {
+                        return new System.DateTime((ticks - 36000000000), System.DateTimeKind.Utc);
                     }
-                    if ((num < 607708332000000000)) {
-                        return new System.DateTime((num - 36000000000), System.DateTimeKind.Utc);
+                    if ((ticks < 607708332000000000)) {
+                        return new System.DateTime((ticks - 36000000000), System.DateTimeKind.Utc);
                     }
-                    if ((num < 607871628000000000)) {
-                        return new System.DateTime(num, System.DateTimeKind.Utc);
+                    if ((ticks < 607871628000000000)) {
+                        return new System.DateTime(ticks, System.DateTimeKind.Utc);
                     }
-                    if ((num < 608022792000000000)) {
-                        return new System.DateTime((num - 36000000000), System.DateTimeKind.Utc);
+                    if ((ticks < 608022792000000000)) {
+                        return new System.DateTime((ticks - 36000000000), System.DateTimeKind.Utc);
                     }
-                    if ((num < 608022828000000000)) {
-                        return new System.DateTime((num - 36000000000), System.DateTimeKind.Utc);
+                    if ((ticks < 608022828000000000)) {
+                        return new System.DateTime((ticks - 36000000000), System.DateTimeKind.Utc);
                     }
-                    if ((num < 608198220000000000)) {
-                        return new System.DateTime(num, System.DateTimeKind.Utc);
+                    if ((ticks < 608198220000000000)) {
+                        return new System.DateTime(ticks, System.DateTimeKind.Utc);
                     }
-                    return new System.DateTime((num - 36000000000), System.DateTimeKind.Utc);
+                    return new System.DateTime((ticks - 36000000000), System.DateTimeKind.Utc);
                 }
-                if ((num < 609286860000000000)) {
-                    if ((num < 608343372000000000)) {
-                        return new System.DateTime((num - 36000000000), System.DateTimeKind.Utc);
+                if ((ticks < 609286860000000000)) {
+                    if ((ticks < 608343372000000000)) {
+                        return new System.DateTime((ticks - 36000000000), System.DateTimeKind.Utc);
                     }
-                    if ((num < 608512716000000000)) {
-                        return new System.DateTime(num, System.DateTimeKind.Utc);
+                    if ((ticks < 608512716000000000)) {
+                        return new System.DateTime(ticks, System.DateTimeKind.Utc);
                     }
-                    if ((num < 608657832000000000)) {
-                        return new System.DateTime((num - 36000000000), System.DateTimeKind.Utc);
+                    if ((ticks < 608657832000000000)) {
+                        return new System.DateTime((ticks - 36000000000), System.DateTimeKind.Utc);
                     }
-                    if ((num < 608657868000000000)) {
-                        return new System.DateTime((num - 36000000000), System.DateTimeKind.Utc);
+                    if ((ticks < 608657868000000000)) {
+                        return new System.DateTime((ticks - 36000000000), System.DateTimeKind.Utc);
                     }
-                    if ((num < 608821164000000000)) {
-                        return new System.DateTime(num, System.DateTimeKind.Utc);
+                    if ((ticks < 608821164000000000)) {
+                        return new System.DateTime(ticks, System.DateTimeKind.Utc);
                     }
-                    if ((num < 608972328000000000)) {
-                        return new System.DateTime((num - 36000000000), System.DateTimeKind.Utc);
+                    if ((ticks < 608972328000000000)) {
+                        return new System.DateTime((ticks - 36000000000), System.DateTimeKind.Utc);
                     }
-                    if ((num < 608972364000000000)) {
-                        return new System.DateTime((num - 36000000000), System.DateTimeKind.Utc);
+                    if ((ticks < 608972364000000000)) {
+                        return new System.DateTime((ticks - 36000000000), System.DateTimeKind.Utc);
                     }
-                    if ((num < 609141708000000000)) {
-                        return new System.DateTime(num, System.DateTimeKind.Utc);
+                    if ((ticks < 609141708000000000)) {
+                        return new System.DateTime(ticks, System.DateTimeKind.Utc);
                     }
-                    return new System.DateTime((num - 36000000000), System.DateTimeKind.Utc);
+                    return new System.DateTime((ticks - 36000000000), System.DateTimeKind.Utc);
                 }
-                if ((num < 610399692000000000)) {
-                    if ((num < 609456204000000000)) {
-                        return new System.DateTime(num, System.DateTimeKind.Utc);
+                if ((ticks < 610399692000000000)) {
+                    if ((ticks < 609456204000000000)) {
+                        return new System.DateTime(ticks, System.DateTimeKind.Utc);
                     }
-                    if ((num < 609601320000000000)) {
-                        return new System.DateTime((num - 36000000000), System.DateTimeKind.Utc);
+                    if ((ticks < 609601320000000000)) {
+                        return new System.DateTime((ticks - 36000000000), System.DateTimeKind.Utc);
                     }
-                    if ((num < 609601356000000000)) {
-                        return new System.DateTime((num - 36000000000), System.DateTimeKind.Utc);
+                    if ((ticks < 609601356000000000)) {
+                        return new System.DateTime((ticks - 36000000000), System.DateTimeKind.Utc);
                     }
-                    if ((num < 609764652000000000)) {
-                        return new System.DateTime(num, System.DateTimeKind.Utc);
+                    if ((ticks < 609764652000000000)) {
+                        return new System.DateTime(ticks, System.DateTimeKind.Utc);
                     }
-                    if ((num < 609921864000000000)) {
-                        return new System.DateTime((num - 36000000000), System.DateTimeKind.Utc);
+                    if ((ticks < 609921864000000000)) {
+                        return new System.DateTime((ticks - 36000000000), System.DateTimeKind.Utc);
                     }
-                    if ((num < 609921900000000000)) {
-                        return new System.DateTime((num - 36000000000), System.DateTimeKind.Utc);
+                    if ((ticks < 609921900000000000)) {
+                        return new System.DateTime((ticks - 36000000000), System.DateTimeKind.Utc);
                     }
-                    if ((num < 610091244000000000)) {
-                        return new System.DateTime(num, System.DateTimeKind.Utc);
+                    if ((ticks < 610091244000000000)) {
+                        return new System.DateTime(ticks, System.DateTimeKind.Utc);
                     }
-                    if ((num < 610236360000000000)) {
-                        return new System.DateTime((num - 36000000000), System.DateTimeKind.Utc);
+                    if ((ticks < 610236360000000000)) {
+                        return new System.DateTime((ticks - 36000000000), System.DateTimeKind.Utc);
                     }
-                    if ((num < 610236396000000000)) {
-                        return new System.DateTime((num - 36000000000), System.DateTimeKind.Utc);
+                    if ((ticks < 610236396000000000)) {
+                        return new System.DateTime((ticks - 36000000000), System.DateTimeKind.Utc);
                     }
-                    return new System.DateTime(num, System.DateTimeKind.Utc);
+                    return new System.DateTime(ticks, System.DateTimeKind.Utc);
                 }
-                if ((num < 611494344000000000)) {
-                    if ((num < 610550856000000000)) {
-                        return new System.DateTime((num - 36000000000), System.DateTimeKind.Utc);
+                if ((ticks < 611494344000000000)) {
+                    if ((ticks < 610550856000000000)) {
+                        return new System.DateTime((ticks - 36000000000), System.DateTimeKind.Utc);
                     }
-                    if ((num < 610550892000000000)) {
-                        return new System.DateTime((num - 36000000000), System.DateTimeKind.Utc);
+                    if ((ticks < 610550892000000000)) {
+                        return new System.DateTime((ticks - 36000000000), System.DateTimeKind.Utc);
                     }
-                    if ((num < 610720236000000000)) {
-                        return new System.DateTime(num, System.DateTimeKind.Utc);
+                    if ((ticks < 610720236000000000)) {
+                        return new System.DateTime(ticks, System.DateTimeKind.Utc);
                     }
-                    if ((num < 610865352000000000)) {
-                        return new System.DateTime((num - 36000000000), System.DateTimeKind.Utc);
+                    if ((ticks < 610865352000000000)) {
+                        return new System.DateTime((ticks - 36000000000), System.DateTimeKind.Utc);
                     }
-                    if ((num < 610865388000000000)) {
-                        return new System.DateTime((num - 36000000000), System.DateTimeKind.Utc);
+                    if ((ticks < 610865388000000000)) {
+                        return new System.DateTime((ticks - 36000000000), System.DateTimeKind.Utc);
                     }
-                    if ((num < 611034732000000000)) {
-                        return new System.DateTime(num, System.DateTimeKind.Utc);
+                    if ((ticks < 611034732000000000)) {
+                        return new System.DateTime(ticks, System.DateTimeKind.Utc);
                     }
-                    if ((num < 611179848000000000)) {
-                        return new System.DateTime((num - 36000000000), System.DateTimeKind.Utc);
+                    if ((ticks < 611179848000000000)) {
+                        return new System.DateTime((ticks - 36000000000), System.DateTimeKind.Utc);
                     }
-                    if ((num < 611179884000000000)) {
-                        return new System.DateTime((num - 36000000000), System.DateTimeKind.Utc);
+                    if ((ticks < 611179884000000000)) {
+                        return new System.DateTime((ticks - 36000000000), System.DateTimeKind.Utc);
                     }
-                    if ((num < 611343180000000000)) {
-                        return new System.DateTime(num, System.DateTimeKind.Utc);
+                    if ((ticks < 611343180000000000)) {
+                        return new System.DateTime(ticks, System.DateTimeKind.Utc);
                     }
-                    return new System.DateTime((num - 36000000000), System.DateTimeKind.Utc);
+                    return new System.DateTime((ticks - 36000000000), System.DateTimeKind.Utc);
                 }
-                if ((num < 614361096000000000)) {
-                    if ((num < 611494380000000000)) {
-                        return new System.DateTime((num - 36000000000), System.DateTimeKind.Utc);
+                if ((ticks < 614361096000000000)) {
+                    if ((ticks < 611494380000000000)) {
+                        return new System.DateTime((ticks - 36000000000), System.DateTimeKind.Utc);
                     }
-                    if ((num < 611663724000000000)) {
-                        return new System.DateTime(num, System.DateTimeKind.Utc);
+                    if ((ticks < 611663724000000000)) {
+                        return new System.DateTime(ticks, System.DateTimeKind.Utc);
                     }
-                    if ((num < 611851176000000000)) {
-                        return new System.DateTime((num - 36000000000), System.DateTimeKind.Utc);
+                    if ((ticks < 611851176000000000)) {
+                        return new System.DateTime((ticks - 36000000000), System.DateTimeKind.Utc);
                     }
-                    if ((num < 611851212000000000)) {
-                        return new System.DateTime((num - 36000000000), System.DateTimeKind.Utc);
+                    if ((ticks < 611851212000000000)) {
+                        return new System.DateTime((ticks - 36000000000), System.DateTimeKind.Utc);
                     }
-                    if ((num < 611935884000000000)) {
-                        return new System.DateTime(num, System.DateTimeKind.Utc);
+                    if ((ticks < 611935884000000000)) {
+                        return new System.DateTime(ticks, System.DateTimeKind.Utc);
                     }
-                    if ((num < 614022372000000000)) {
-                        return new System.DateTime((num - 36000000000), System.DateTimeKind.Utc);
+                    if ((ticks < 614022372000000000)) {
+                        return new System.DateTime((ticks - 36000000000), System.DateTimeKind.Utc);
                     }
-                    if ((num < 614022408000000000)) {
-                        return new System.DateTime((num - 36000000000), System.DateTimeKind.Utc);
+                    if ((ticks < 614022408000000000)) {
+                        return new System.DateTime((ticks - 36000000000), System.DateTimeKind.Utc);
                     }
-                    if ((num < 614161548000000000)) {
-                        return new System.DateTime(num, System.DateTimeKind.Utc);
+                    if ((ticks < 614161548000000000)) {
+                        return new System.DateTime(ticks, System.DateTimeKind.Utc);
                     }
-                    return new System.DateTime((num - 36000000000), System.DateTimeKind.Utc);
+                    return new System.DateTime((ticks - 36000000000), System.DateTimeKind.Utc);
                 }
-                if ((num < 615449772000000000)) {
-                    if ((num < 614506284000000000)) {
-                        return new System.DateTime(num, System.DateTimeKind.Utc);
+                if ((ticks < 615449772000000000)) {
+                    if ((ticks < 614506284000000000)) {
+                        return new System.DateTime(ticks, System.DateTimeKind.Utc);
                     }
-                    if ((num < 614675592000000000)) {
-                        return new System.DateTime((num - 36000000000), System.DateTimeKind.Utc);
+                    if ((ticks < 614675592000000000)) {
+                        return new System.DateTime((ticks - 36000000000), System.DateTimeKind.Utc);
                     }
-                    if ((num < 614675628000000000)) {
-                        return new System.DateTime((num - 36000000000), System.DateTimeKind.Utc);
+                    if ((ticks < 614675628000000000)) {
+                        return new System.DateTime((ticks - 36000000000), System.DateTimeKind.Utc);
                     }
-                    if ((num < 614808684000000000)) {
-                        return new System.DateTime(num, System.DateTimeKind.Utc);
+                    if ((ticks < 614808684000000000)) {
+                        return new System.DateTime(ticks, System.DateTimeKind.Utc);
                     }
-                    if ((num < 614990088000000000)) {
-                        return new System.DateTime((num - 36000000000), System.DateTimeKind.Utc);
+                    if ((ticks < 614990088000000000)) {
+                        return new System.DateTime((ticks - 36000000000), System.DateTimeKind.Utc);
                     }
-                    if ((num < 614990124000000000)) {
-                        return new System.DateTime((num - 36000000000), System.DateTimeKind.Utc);
+                    if ((ticks < 614990124000000000)) {
+                        return new System.DateTime((ticks - 36000000000), System.DateTimeKind.Utc);
                     }
-                    if ((num < 615135276000000000)) {
-                        return new System.DateTime(num, System.DateTimeKind.Utc);
+                    if ((ticks < 615135276000000000)) {
+                        return new System.DateTime(ticks, System.DateTimeKind.Utc);
                     }
-                    if ((num < 615298536000000000)) {
-                        return new System.DateTime((num - 36000000000), System.DateTimeKind.Utc);
+                    if ((ticks < 615298536000000000)) {
+                        return new System.DateTime((ticks - 36000000000), System.DateTimeKind.Utc);
                     }
-                    if ((num < 615298572000000000)) {
-                        return new System.DateTime((num - 36000000000), System.DateTimeKind.Utc);
+                    if ((ticks < 615298572000000000)) {
+                        return new System.DateTime((ticks - 36000000000), System.DateTimeKind.Utc);
                     }
-                    return new System.DateTime(num, System.DateTimeKind.Utc);
+                    return new System.DateTime(ticks, System.DateTimeKind.Utc);
                 }
-                if ((num < 615613032000000000)) {
-                    return new System.DateTime((num - 36000000000), System.DateTimeKind.Utc);
+                if ((ticks < 615613032000000000)) {
+                    return new System.DateTime((ticks - 36000000000), System.DateTimeKind.Utc);
                 }
-                if ((num < 615613068000000000)) {
-                    return new System.DateTime((num - 36000000000), System.DateTimeKind.Utc);
+                if ((ticks < 615613068000000000)) {
+                    return new System.DateTime((ticks - 36000000000), System.DateTimeKind.Utc);
                 }
-                if ((num < 615770316000000000)) {
-                    return new System.DateTime(num, System.DateTimeKind.Utc);
+                if ((ticks < 615770316000000000)) {
+                    return new System.DateTime(ticks, System.DateTimeKind.Utc);
                 }
-                if ((num < 615933576000000000)) {
-                    return new System.DateTime((num - 36000000000), System.DateTimeKind.Utc);
+                if ((ticks < 615933576000000000)) {
+                    return new System.DateTime((ticks - 36000000000), System.DateTimeKind.Utc);
                 }
-                if ((num < 615933612000000000)) {
-                    return new System.DateTime((num - 36000000000), System.DateTimeKind.Utc);
+                if ((ticks < 615933612000000000)) {
+                    return new System.DateTime((ticks - 36000000000), System.DateTimeKind.Utc);
                 }
-                if ((num < 616084812000000000)) {
-                    return new System.DateTime(num, System.DateTimeKind.Utc);
+                if ((ticks < 616084812000000000)) {
+                    return new System.DateTime(ticks, System.DateTimeKind.Utc);
                 }
-                if ((num < 616229928000000000)) {
-                    return new System.DateTime((num - 36000000000), System.DateTimeKind.Utc);
+                if ((ticks < 616229928000000000)) {
+                    return new System.DateTime((ticks - 36000000000), System.DateTimeKind.Utc);
                 }
-                if ((num < 616229964000000000)) {
-                    return new System.DateTime((num - 36000000000), System.DateTimeKind.Utc);
+                if ((ticks < 616229964000000000)) {
+                    return new System.DateTime((ticks - 36000000000), System.DateTimeKind.Utc);
                 }
-                if ((num < 616393260000000000)) {
-                    return new System.DateTime(num, System.DateTimeKind.Utc);
+                if ((ticks < 616393260000000000)) {
+                    return new System.DateTime(ticks, System.DateTimeKind.Utc);
                 }
-                return new System.DateTime((num - 36000000000), System.DateTimeKind.Utc);
+                return new System.DateTime((ticks - 36000000000), System.DateTimeKind.Utc);
             }
-            if ((num < 627926724000000000)) {
-                if ((num < 617493996000000000)) {
-                    if ((num < 616544460000000000)) {
-                        return new System.DateTime((num - 36000000000), System.DateTimeKind.Utc);
+            if ((ticks < 627926724000000000)) {
+                if ((ticks < 617493996000000000)) {
+                    if ((ticks < 616544460000000000)) {
+                        return new System.DateTime((ticks - 36000000000), System.DateTimeKind.Utc);
                     }
-                    if ((num < 616713804000000000)) {
-                        return new System.DateTime(num, System.DateTimeKind.Utc);
+                    if ((ticks < 616713804000000000)) {
+                        return new System.DateTime(ticks, System.DateTimeKind.Utc);
                     }
-                    if ((num < 616858920000000000)) {
-                        return new System.DateTime((num - 36000000000), System.DateTimeKind.Utc);
+                    if ((ticks < 616858920000000000)) {
+                        return new System.DateTime((ticks - 36000000000), System.DateTimeKind.Utc);
                     }
-                    if ((num < 616858956000000000)) {
-                        return new System.DateTime((num - 36000000000), System.DateTimeKind.Utc);
+                    if ((ticks < 616858956000000000)) {
+                        return new System.DateTime((ticks - 36000000000), System.DateTimeKind.Utc);
                     }
-                    if ((num < 617034348000000000)) {
-                        return new System.DateTime(num, System.DateTimeKind.Utc);
+                    if ((ticks < 617034348000000000)) {
+                        return new System.DateTime(ticks, System.DateTimeKind.Utc);
                     }
-                    if ((num < 617179464000000000)) {
-                        return new System.DateTime((num - 36000000000), System.DateTimeKind.Utc);
+                    if ((ticks < 617179464000000000)) {
+                        return new System.DateTime((ticks - 36000000000), System.DateTimeKind.Utc);
                     }
-                    if ((num < 617179500000000000)) {
-                        return new System.DateTime((num - 36000000000), System.DateTimeKind.Utc);
+                    if ((ticks < 617179500000000000)) {
+                        return new System.DateTime((ticks - 36000000000), System.DateTimeKind.Utc);
                     }
-                    if ((num < 617342796000000000)) {
-                        return new System.DateTime(num, System.DateTimeKind.Utc);
+                    if ((ticks < 617342796000000000)) {
+                        return new System.DateTime(ticks, System.DateTimeKind.Utc);
                     }
-                    return new System.DateTime((num - 36000000000), System.DateTimeKind.Utc);
+                    return new System.DateTime((ticks - 36000000000), System.DateTimeKind.Utc);
                 }
-                if ((num < 618588684000000000)) {
-                    if ((num < 617663340000000000)) {
-                        return new System.DateTime(num, System.DateTimeKind.Utc);
+                if ((ticks < 618588684000000000)) {
+                    if ((ticks < 617663340000000000)) {
+                        return new System.DateTime(ticks, System.DateTimeKind.Utc);
                     }
-                    if ((num < 617808456000000000)) {
-                        return new System.DateTime((num - 36000000000), System.DateTimeKind.Utc);
+                    if ((ticks < 617808456000000000)) {
+                        return new System.DateTime((ticks - 36000000000), System.DateTimeKind.Utc);
                     }
-                    if ((num < 617808492000000000)) {
-                        return new System.DateTime((num - 36000000000), System.DateTimeKind.Utc);
+                    if ((ticks < 617808492000000000)) {
+                        return new System.DateTime((ticks - 36000000000), System.DateTimeKind.Utc);
                     }
-                    if ((num < 617977836000000000)) {
-                        return new System.DateTime(num, System.DateTimeKind.Utc);
+                    if ((ticks < 617977836000000000)) {
+                        return new System.DateTime(ticks, System.DateTimeKind.Utc);
                     }
-                    if ((num < 618122952000000000)) {
-                        return new System.DateTime((num - 36000000000), System.DateTimeKind.Utc);
+                    if ((ticks < 618122952000000000)) {
+                        return new System.DateTime((ticks - 36000000000), System.DateTimeKind.Utc);
                     }
-                    if ((num < 618122988000000000)) {
-                        return new System.DateTime((num - 36000000000), System.DateTimeKind.Utc);
+                    if ((ticks < 618122988000000000)) {
+                        return new System.DateTime((ticks - 36000000000), System.DateTimeKind.Utc);
                     }
-                    if ((num < 618286284000000000)) {
-                        return new System.DateTime(num, System.DateTimeKind.Utc);
+                    if ((ticks < 618286284000000000)) {
+                        return new System.DateTime(ticks, System.DateTimeKind.Utc);
                     }
-                    if ((num < 618437448000000000)) {
-                        return new System.DateTime((num - 36000000000), System.DateTimeKind.Utc);
+                    if ((ticks < 618437448000000000)) {
+                        return new System.DateTime((ticks - 36000000000), System.DateTimeKind.Utc);
                     }
-                    if ((num < 618437484000000000)) {
-                        return new System.DateTime((num - 36000000000), System.DateTimeKind.Utc);
+                    if ((ticks < 618437484000000000)) {
+                        return new System.DateTime((ticks - 36000000000), System.DateTimeKind.Utc);
                     }
-                    return new System.DateTime(num, System.DateTimeKind.Utc);
+                    return new System.DateTime(ticks, System.DateTimeKind.Utc);
                 }
-                if ((num < 619719624000000000)) {
-                    if ((num < 618776136000000000)) {
-                        return new System.DateTime((num - 36000000000), System.DateTimeKind.Utc);
+                if ((ticks < 619719624000000000)) {
+                    if ((ticks < 618776136000000000)) {
+                        return new System.DateTime((ticks - 36000000000), System.DateTimeKind.Utc);
                     }
-                    if ((num < 618776172000000000)) {
-                        return new System.DateTime((num - 36000000000), System.DateTimeKind.Utc);
+                    if ((ticks < 618776172000000000)) {
+                        return new System.DateTime((ticks - 36000000000), System.DateTimeKind.Utc);
                     }
-                    if ((num < 618903180000000000)) {
-                        return new System.DateTime(num, System.DateTimeKind.Utc);
+                    if ((ticks < 618903180000000000)) {
+                        return new System.DateTime(ticks, System.DateTimeKind.Utc);
                     }
-                    if ((num < 619090632000000000)) {
-                        return new System.DateTime((num - 36000000000), System.DateTimeKind.Utc);
+                    if ((ticks < 619090632000000000)) {
+                        return new System.DateTime((ticks - 36000000000), System.DateTimeKind.Utc);
                     }
-                    if ((num < 619090668000000000)) {
-                        return new System.DateTime((num - 36000000000), System.DateTimeKind.Utc);
+                    if ((ticks < 619090668000000000)) {
+                        return new System.DateTime((ticks - 36000000000), System.DateTimeKind.Utc);
                     }
-                    if ((num < 619223724000000000)) {
-                        return new System.DateTime(num, System.DateTimeKind.Utc);
+                    if ((ticks < 619223724000000000)) {
+                        return new System.DateTime(ticks, System.DateTimeKind.Utc);
                     }
-                    if ((num < 619405128000000000)) {
-                        return new System.DateTime((num - 36000000000), System.DateTimeKind.Utc);
+                    if ((ticks < 619405128000000000)) {
+                        return new System.DateTime((ticks - 36000000000), System.DateTimeKind.Utc);
                     }
-                    if ((num < 619405164000000000)) {
-                        return new System.DateTime((num - 36000000000), System.DateTimeKind.Utc);
+                    if ((ticks < 619405164000000000)) {
+                        return new System.DateTime((ticks - 36000000000), System.DateTimeKind.Utc);
                     }
-                    if ((num < 619532172000000000)) {
-                        return new System.DateTime(num, System.DateTimeKind.Utc);
+                    if ((ticks < 619532172000000000)) {
+                        return new System.DateTime(ticks, System.DateTimeKind.Utc);
                     }
-                    return new System.DateTime((num - 36000000000), System.DateTimeKind.Utc);
+                    return new System.DateTime((ticks - 36000000000), System.DateTimeKind.Utc);
                 }
-                if ((num < 620669196000000000)) {
-                    if ((num < 619719660000000000)) {
-                        return new System.DateTime((num - 36000000000), System.DateTimeKind.Utc);
+                if ((ticks < 620669196000000000)) {
+                    if ((ticks < 619719660000000000)) {
+                        return new System.DateTime((ticks - 36000000000), System.DateTimeKind.Utc);
                     }
-                    if ((num < 619846668000000000)) {
-                        return new System.DateTime(num, System.DateTimeKind.Utc);
+                    if ((ticks < 619846668000000000)) {
+                        return new System.DateTime(ticks, System.DateTimeKind.Utc);
                     }
-                    if ((num < 620034120000000000)) {
-                        return new System.DateTime((num - 36000000000), System.DateTimeKind.Utc);
+                    if ((ticks < 620034120000000000)) {
+                        return new System.DateTime((ticks - 36000000000), System.DateTimeKind.Utc);
                     }
-                    if ((num < 620034156000000000)) {
-                        return new System.DateTime((num - 36000000000), System.DateTimeKind.Utc);
+                    if ((ticks < 620034156000000000)) {
+                        return new System.DateTime((ticks - 36000000000), System.DateTimeKind.Utc);
                     }
-                    if ((num < 620161164000000000)) {
-                        return new System.DateTime(num, System.DateTimeKind.Utc);
+                    if ((ticks < 620161164000000000)) {
+                        return new System.DateTime(ticks, System.DateTimeKind.Utc);
                     }
-                    if ((num < 620348616000000000)) {
-                        return new System.DateTime((num - 36000000000), System.DateTimeKind.Utc);
+                    if ((ticks < 620348616000000000)) {
+                        return new System.DateTime((ticks - 36000000000), System.DateTimeKind.Utc);
                     }
-                    if ((num < 620348652000000000)) {
-                        return new System.DateTime((num - 36000000000), System.DateTimeKind.Utc);
+                    if ((ticks < 620348652000000000)) {
+                        return new System.DateTime((ticks - 36000000000), System.DateTimeKind.Utc);
                     }
-                    if ((num < 620475660000000000)) {
-                        return new System.DateTime(num, System.DateTimeKind.Utc);
+                    if ((ticks < 620475660000000000)) {
+                        return new System.DateTime(ticks, System.DateTimeKind.Utc);
                     }
-                    return new System.DateTime((num - 36000000000), System.DateTimeKind.Utc);
+                    return new System.DateTime((ticks - 36000000000), System.DateTimeKind.Utc);
                 }
-                if ((num < 622562220000000000)) {
-                    if ((num < 620765964000000000)) {
-                        return new System.DateTime(num, System.DateTimeKind.Utc);
+                if ((ticks < 622562220000000000)) {
+                    if ((ticks < 620765964000000000)) {
+                        return new System.DateTime(ticks, System.DateTimeKind.Utc);
                     }
-                    if ((num < 620983584000000000)) {
-                        return new System.DateTime((num - 36000000000), System.DateTimeKind.Utc);
+                    if ((ticks < 620983584000000000)) {
+                        return new System.DateTime((ticks - 36000000000), System.DateTimeKind.Utc);
                     }
-                    if ((num < 621933192000000000)) {
-                        return new System.DateTime((num - 36000000000), System.DateTimeKind.Utc);
+                    if ((ticks < 621933192000000000)) {
+                        return new System.DateTime((ticks - 36000000000), System.DateTimeKind.Utc);
                     }
-                    if ((num < 621933228000000000)) {
-                        return new System.DateTime((num - 36000000000), System.DateTimeKind.Utc);
+                    if ((ticks < 621933228000000000)) {
+                        return new System.DateTime((ticks - 36000000000), System.DateTimeKind.Utc);
                     }
-                    if ((num < 622054188000000000)) {
-                        return new System.DateTime(num, System.DateTimeKind.Utc);
+                    if ((ticks < 622054188000000000)) {
+                        return new System.DateTime(ticks, System.DateTimeKind.Utc);
                     }
-                    if ((num < 622247688000000000)) {
-                        return new System.DateTime((num - 36000000000), System.DateTimeKind.Utc);
+                    if ((ticks < 622247688000000000)) {
+                        return new System.DateTime((ticks - 36000000000), System.DateTimeKind.Utc);
                     }
-                    if ((num < 622247724000000000)) {
-                        return new System.DateTime((num - 36000000000), System.DateTimeKind.Utc);
+                    if ((ticks < 622247724000000000)) {
+                        return new System.DateTime((ticks - 36000000000), System.DateTimeKind.Utc);
                     }
-                    if ((num < 622368684000000000)) {
-                        return new System.DateTime(num, System.DateTimeKind.Utc);
+                    if ((ticks < 622368684000000000)) {
+                        return new System.DateTime(ticks, System.DateTimeKind.Utc);
                     }
-                    return new System.DateTime((num - 36000000000), System.DateTimeKind.Utc);
+                    return new System.DateTime((ticks - 36000000000), System.DateTimeKind.Utc);
                 }
-                if ((num < 623632716000000000)) {
-                    if ((num < 622683180000000000)) {
-                        return new System.DateTime(num, System.DateTimeKind.Utc);
+                if ((ticks < 623632716000000000)) {
+                    if ((ticks < 622683180000000000)) {
+                        return new System.DateTime(ticks, System.DateTimeKind.Utc);
                     }
-                    if ((num < 622876680000000000)) {
-                        return new System.DateTime((num - 36000000000), System.DateTimeKind.Utc);
+                    if ((ticks < 622876680000000000)) {
+                        return new System.DateTime((ticks - 36000000000), System.DateTimeKind.Utc);
                     }
-                    if ((num < 622876716000000000)) {
-                        return new System.DateTime((num - 36000000000), System.DateTimeKind.Utc);
+                    if ((ticks < 622876716000000000)) {
+                        return new System.DateTime((ticks - 36000000000), System.DateTimeKind.Utc);
                     }
-                    if ((num < 622997676000000000)) {
-                        return new System.DateTime(num, System.DateTimeKind.Utc);
+                    if ((ticks < 622997676000000000)) {
+                        return new System.DateTime(ticks, System.DateTimeKind.Utc);
                     }
-                    if ((num < 623191176000000000)) {
-                        return new System.DateTime((num - 36000000000), System.DateTimeKind.Utc);
+                    if ((ticks < 623191176000000000)) {
+                        return new System.DateTime((ticks - 36000000000), System.DateTimeKind.Utc);
                     }
-                    if ((num < 623191212000000000)) {
-                        return new System.DateTime((num - 36000000000), System.DateTimeKind.Utc);
+                    if ((ticks < 623191212000000000)) {
+                        return new System.DateTime((ticks - 36000000000), System.DateTimeKind.Utc);
                     }
-                    if ((num < 623318220000000000)) {
-                        return new System.DateTime(num, System.DateTimeKind.Utc);
+                    if ((ticks < 623318220000000000)) {
+                        return new System.DateTime(ticks, System.DateTimeKind.Utc);
                     }
-                    if ((num < 623505672000000000)) {
-                        return new System.DateTime((num - 36000000000), System.DateTimeKind.Utc);
+                    if ((ticks < 623505672000000000)) {
+                        return new System.DateTime((ticks - 36000000000), System.DateTimeKind.Utc);
                     }
-                    if ((num < 623505708000000000)) {
-                        return new System.DateTime((num - 36000000000), System.DateTimeKind.Utc);
+                    if ((ticks < 623505708000000000)) {
+                        return new System.DateTime((ticks - 36000000000), System.DateTimeKind.Utc);
                     }
-                    return new System.DateTime(num, System.DateTimeKind.Utc);
+                    return new System.DateTime(ticks, System.DateTimeKind.Utc);
                 }
-                if ((num < 624769704000000000)) {
-                    if ((num < 623820168000000000)) {
-                        return new System.DateTime((num - 36000000000), System.DateTimeKind.Utc);
+                if ((ticks < 624769704000000000)) {
+                    if ((ticks < 623820168000000000)) {
+                        return new System.DateTime((ticks - 36000000000), System.DateTimeKind.Utc);
                     }
-                    if ((num < 623820204000000000)) {
-                        return new System.DateTime((num - 36000000000), System.DateTimeKind.Utc);
+                    if ((ticks < 623820204000000000)) {
+                        return new System.DateTime((ticks - 36000000000), System.DateTimeKind.Utc);
                     }
-                    if ((num < 623947212000000000)) {
-                        return new System.DateTime(num, System.DateTimeKind.Utc);
+                    if ((ticks < 623947212000000000)) {
+                        return new System.DateTime(ticks, System.DateTimeKind.Utc);
                     }
-                    if ((num < 624140712000000000)) {
-                        return new System.DateTime((num - 36000000000), System.DateTimeKind.Utc);
+                    if ((ticks < 624140712000000000)) {
+                        return new System.DateTime((ticks - 36000000000), System.DateTimeKind.Utc);
                     }
-                    if ((num < 624140748000000000)) {
-                        return new System.DateTime((num - 36000000000), System.DateTimeKind.Utc);
+                    if ((ticks < 624140748000000000)) {
+                        return new System.DateTime((ticks - 36000000000), System.DateTimeKind.Utc);
                     }
-                    if ((num < 624261708000000000)) {
-                        return new System.DateTime(num, System.DateTimeKind.Utc);
+                    if ((ticks < 624261708000000000)) {
+                        return new System.DateTime(ticks, System.DateTimeKind.Utc);
                     }
-                    if ((num < 624455208000000000)) {
-                        return new System.DateTime((num - 36000000000), System.DateTimeKind.Utc);
+                    if ((ticks < 624455208000000000)) {
+                        return new System.DateTime((ticks - 36000000000), System.DateTimeKind.Utc);
                     }
-                    if ((num < 624455244000000000)) {
-                        return new System.DateTime((num - 36000000000), System.DateTimeKind.Utc);
+                    if ((ticks < 624455244000000000)) {
+                        return new System.DateTime((ticks - 36000000000), System.DateTimeKind.Utc);
                     }
-                    if ((num < 624576204000000000)) {
-                        return new System.DateTime(num, System.DateTimeKind.Utc);
+                    if ((ticks < 624576204000000000)) {
+                        return new System.DateTime(ticks, System.DateTimeKind.Utc);
                     }
-                    return new System.DateTime((num - 36000000000), System.DateTimeKind.Utc);
+                    return new System.DateTime((ticks - 36000000000), System.DateTimeKind.Utc);
                 }
-                if ((num < 625713192000000000)) {
-                    if ((num < 624769740000000000)) {
-                        return new System.DateTime((num - 36000000000), System.DateTimeKind.Utc);
+                if ((ticks < 625713192000000000)) {
+                    if ((ticks < 624769740000000000)) {
+                        return new System.DateTime((ticks - 36000000000), System.DateTimeKind.Utc);
                     }
-                    if ((num < 624902760000000000)) {
-                        return new System.DateTime(num, System.DateTimeKind.Utc);
+                    if ((ticks < 624902760000000000)) {
+                        return new System.DateTime(ticks, System.DateTimeKind.Utc);
                     }
-                    if ((num < 625084164000000000)) {
-                        return new System.DateTime((num - 36000000000), System.DateTimeKind.Utc);
+                    if ((ticks < 625084164000000000)) {
+                        return new System.DateTime((ticks - 36000000000), System.DateTimeKind.Utc);
                     }
-                    if ((num < 625084200000000000)) {
-                        return new System.DateTime((num - 36000000000), System.DateTimeKind.Utc);
+                    if ((ticks < 625084200000000000)) {
+                        return new System.DateTime((ticks - 36000000000), System.DateTimeKind.Utc);
                     }
-                    if ((num < 625217256000000000)) {
-                        return new System.DateTime(num, System.DateTimeKind.Utc);
+                    if ((ticks < 625217256000000000)) {
+                        return new System.DateTime(ticks, System.DateTimeKind.Utc);
                     }
-                    if ((num < 625398660000000000)) {
-                        return new System.DateTime((num - 36000000000), System.DateTimeKind.Utc);
+                    if ((ticks < 625398660000000000)) {
+                        return new System.DateTime((ticks - 36000000000), System.DateTimeKind.Utc);
                     }
-                    if ((num < 625398696000000000)) {
-                        return new System.DateTime((num - 36000000000), System.DateTimeKind.Utc);
+                    if ((ticks < 625398696000000000)) {
+                        return new System.DateTime((ticks - 36000000000), System.DateTimeKind.Utc);
                     }
-                    if ((num < 625531752000000000)) {
-                        return new System.DateTime(num, System.DateTimeKind.Utc);
+                    if ((ticks < 625531752000000000)) {
+                        return new System.DateTime(ticks, System.DateTimeKind.Utc);
                     }
-                    return new System.DateTime((num - 36000000000), System.DateTimeKind.Utc);
+                    return new System.DateTime((ticks - 36000000000), System.DateTimeKind.Utc);
                 }
-                if ((num < 626795784000000000)) {
-                    if ((num < 625846248000000000)) {
-                        return new System.DateTime(num, System.DateTimeKind.Utc);
+                if ((ticks < 626795784000000000)) {
+                    if ((ticks < 625846248000000000)) {
+                        return new System.DateTime(ticks, System.DateTimeKind.Utc);
                     }
-                    if ((num < 626033700000000000)) {
-                        return new System.DateTime((num - 36000000000), System.DateTimeKind.Utc);
+                    if ((ticks < 626033700000000000)) {
+                        return new System.DateTime((ticks - 36000000000), System.DateTimeKind.Utc);
                     }
-                    if ((num < 626033736000000000)) {
-                        return new System.DateTime((num - 36000000000), System.DateTimeKind.Utc);
+                    if ((ticks < 626033736000000000)) {
+                        return new System.DateTime((ticks - 36000000000), System.DateTimeKind.Utc);
                     }
-                    if ((num < 626166792000000000)) {
-                        return new System.DateTime(num, System.DateTimeKind.Utc);
+                    if ((ticks < 626166792000000000)) {
+                        return new System.DateTime(ticks, System.DateTimeKind.Utc);
                     }
-                    if ((num < 626348196000000000)) {
-                        return new System.DateTime((num - 36000000000), System.DateTimeKind.Utc);
+                    if ((ticks < 626348196000000000)) {
+                        return new System.DateTime((ticks - 36000000000), System.DateTimeKind.Utc);
                     }
-                    if ((num < 626348232000000000)) {
-                        return new System.DateTime((num - 36000000000), System.DateTimeKind.Utc);
+                    if ((ticks < 626348232000000000)) {
+                        return new System.DateTime((ticks - 36000000000), System.DateTimeKind.Utc);
                     }
-                    if ((num < 626481288000000000)) {
-                        return new System.DateTime(num, System.DateTimeKind.Utc);
+                    if ((ticks < 626481288000000000)) {
+                        return new System.DateTime(ticks, System.DateTimeKind.Utc);
                     }
-                    if ((num < 626662692000000000)) {
-                        return new System.DateTime((num - 36000000000), System.DateTimeKind.Utc);
+                    if ((ticks < 626662692000000000)) {
+                        return new System.DateTime((ticks - 36000000000), System.DateTimeKind.Utc);
                     }
-                    if ((num < 626662728000000000)) {
-                        return new System.DateTime((num - 36000000000), System.DateTimeKind.Utc);
+                    if ((ticks < 626662728000000000)) {
+                        return new System.DateTime((ticks - 36000000000), System.DateTimeKind.Utc);
                     }
-                    return new System.DateTime(num, System.DateTimeKind.Utc);
+                    return new System.DateTime(ticks, System.DateTimeKind.Utc);
                 }
-                if ((num < 626977188000000000)) {
-                    return new System.DateTime((num - 36000000000), System.DateTimeKind.Utc);
+                if ((ticks < 626977188000000000)) {
+                    return new System.DateTime((ticks - 36000000000), System.DateTimeKind.Utc);
                 }
-                if ((num < 626977224000000000)) {
-                    return new System.DateTime((num - 36000000000), System.DateTimeKind.Utc);
+                if ((ticks < 626977224000000000)) {
+                    return new System.DateTime((ticks - 36000000000), System.DateTimeKind.Utc);
                 }
-                if ((num < 627110280000000000)) {
-                    return new System.DateTime(num, System.DateTimeKind.Utc);
+                if ((ticks < 627110280000000000)) {
+                    return new System.DateTime(ticks, System.DateTimeKind.Utc);
                 }
-                if ((num < 627291684000000000)) {
-                    return new System.DateTime((num - 36000000000), System.DateTimeKind.Utc);
+                if ((ticks < 627291684000000000)) {
+                    return new System.DateTime((ticks - 36000000000), System.DateTimeKind.Utc);
                 }
-                if ((num < 627291720000000000)) {
-                    return new System.DateTime((num - 36000000000), System.DateTimeKind.Utc);
+                if ((ticks < 627291720000000000)) {
+                    return new System.DateTime((ticks - 36000000000), System.DateTimeKind.Utc);
                 }
-                if ((num < 627424776000000000)) {
-                    return new System.DateTime(num, System.DateTimeKind.Utc);
+                if ((ticks < 627424776000000000)) {
+                    return new System.DateTime(ticks, System.DateTimeKind.Utc);
                 }
-                if ((num < 627612228000000000)) {
-                    return new System.DateTime((num - 36000000000), System.DateTimeKind.Utc);
+                if ((ticks < 627612228000000000)) {
+                    return new System.DateTime((ticks - 36000000000), System.DateTimeKind.Utc);
                 }
-                if ((num < 627612264000000000)) {
-                    return new System.DateTime((num - 36000000000), System.DateTimeKind.Utc);
+                if ((ticks < 627612264000000000)) {
+                    return new System.DateTime((ticks - 36000000000), System.DateTimeKind.Utc);
                 }
-                if ((num < 627739272000000000)) {
-                    return new System.DateTime(num, System.DateTimeKind.Utc);
+                if ((ticks < 627739272000000000)) {
+                    return new System.DateTime(ticks, System.DateTimeKind.Utc);
                 }
-                return new System.DateTime((num - 36000000000), System.DateTimeKind.Utc);
+                return new System.DateTime((ticks - 36000000000), System.DateTimeKind.Utc);
             }
-            if ((num < 638341380000000000)) {
-                if ((num < 628870248000000000)) {
-                    if ((num < 627926760000000000)) {
-                        return new System.DateTime((num - 36000000000), System.DateTimeKind.Utc);
+            if ((ticks < 638341380000000000)) {
+                if ((ticks < 628870248000000000)) {
+                    if ((ticks < 627926760000000000)) {
+                        return new System.DateTime((ticks - 36000000000), System.DateTimeKind.Utc);
                     }
-                    if ((num < 628059816000000000)) {
-                        return new System.DateTime(num, System.DateTimeKind.Utc);
+                    if ((ticks < 628059816000000000)) {
+                        return new System.DateTime(ticks, System.DateTimeKind.Utc);
                     }
-                    if ((num < 628241220000000000)) {
-                        return new System.DateTime((num - 36000000000), System.DateTimeKind.Utc);
+                    if ((ticks < 628241220000000000)) {
+                        return new System.DateTime((ticks - 36000000000), System.DateTimeKind.Utc);
                     }
-                    if ((num < 628241256000000000)) {
-                        return new System.DateTime((num - 36000000000), System.DateTimeKind.Utc);
+                    if ((ticks < 628241256000000000)) {
+                        return new System.DateTime((ticks - 36000000000), System.DateTimeKind.Utc);
                     }
-                    if ((num < 628374312000000000)) {
-                        return new System.DateTime(num, System.DateTimeKind.Utc);
+                    if ((ticks < 628374312000000000)) {
+                        return new System.DateTime(ticks, System.DateTimeKind.Utc);
                     }
-                    if ((num < 628555716000000000)) {
-                        return new System.DateTime((num - 36000000000), System.DateTimeKind.Utc);
+                    if ((ticks < 628555716000000000)) {
+                        return new System.DateTime((ticks - 36000000000), System.DateTimeKind.Utc);
                     }
-                    if ((num < 628555752000000000)) {
-                        return new System.DateTime((num - 36000000000), System.DateTimeKind.Utc);
+                    if ((ticks < 628555752000000000)) {
+                        return new System.DateTime((ticks - 36000000000), System.DateTimeKind.Utc);
                     }
-                    if ((num < 628688808000000000)) {
-                        return new System.DateTime(num, System.DateTimeKind.Utc);
+                    if ((ticks < 628688808000000000)) {
+                        return new System.DateTime(ticks, System.DateTimeKind.Utc);
                     }
-                    return new System.DateTime((num - 36000000000), System.DateTimeKind.Utc);
+                    return new System.DateTime((ticks - 36000000000), System.DateTimeKind.Utc);
                 }
-                if ((num < 629819784000000000)) {
-                    if ((num < 629003304000000000)) {
-                        return new System.DateTime(num, System.DateTimeKind.Utc);
+                if ((ticks < 629819784000000000)) {
+                    if ((ticks < 629003304000000000)) {
+                        return new System.DateTime(ticks, System.DateTimeKind.Utc);
                     }
-                    if ((num < 629184708000000000)) {
-                        return new System.DateTime((num - 36000000000), System.DateTimeKind.Utc);
+                    if ((ticks < 629184708000000000)) {
+                        return new System.DateTime((ticks - 36000000000), System.DateTimeKind.Utc);
                     }
-                    if ((num < 629184744000000000)) {
-                        return new System.DateTime((num - 36000000000), System.DateTimeKind.Utc);
+                    if ((ticks < 629184744000000000)) {
+                        return new System.DateTime((ticks - 36000000000), System.DateTimeKind.Utc);
                     }
-                    if ((num < 629317800000000000)) {
-                        return new System.DateTime(num, System.DateTimeKind.Utc);
+                    if ((ticks < 629317800000000000)) {
+                        return new System.DateTime(ticks, System.DateTimeKind.Utc);
                     }
-                    if ((num < 629499204000000000)) {
-                        return new System.DateTime((num - 36000000000), System.DateTimeKind.Utc);
+                    if ((ticks < 629499204000000000)) {
+                        return new System.DateTime((ticks - 36000000000), System.DateTimeKind.Utc);
                     }
-                    if ((num < 629499240000000000)) {
-                        return new System.DateTime((num - 36000000000), System.DateTimeKind.Utc);
+                    if ((ticks < 629499240000000000)) {
+                        return new System.DateTime((ticks - 36000000000), System.DateTimeKind.Utc);
                     }
-                    if ((num < 629560512000000000)) {
-                        return new System.DateTime(num, System.DateTimeKind.Utc);
+                    if ((ticks < 629560512000000000)) {
+                        return new System.DateTime(ticks, System.DateTimeKind.Utc);
                     }
-                    if ((num < 629638344000000000)) {
-                        return new System.DateTime(num, System.DateTimeKind.Utc);
+                    if ((ticks < 629638344000000000)) {
+                        return new System.DateTime(ticks, System.DateTimeKind.Utc);
                     }
-                    return new System.DateTime((num - 36000000000), System.DateTimeKind.Utc);
+                    return new System.DateTime((ticks - 36000000000), System.DateTimeKind.Utc);
                 }
-                if ((num < 630896328000000000)) {
-                    if ((num < 629952840000000000)) {
-                        return new System.DateTime(num, System.DateTimeKind.Utc);
+                if ((ticks < 630896328000000000)) {
+                    if ((ticks < 629952840000000000)) {
+                        return new System.DateTime(ticks, System.DateTimeKind.Utc);
                     }
-                    if ((num < 630134244000000000)) {
-                        return new System.DateTime((num - 36000000000), System.DateTimeKind.Utc);
+                    if ((ticks < 630134244000000000)) {
+                        return new System.DateTime((ticks - 36000000000), System.DateTimeKind.Utc);
                     }
-                    if ((num < 630134280000000000)) {
-                        return new System.DateTime((num - 36000000000), System.DateTimeKind.Utc);
+                    if ((ticks < 630134280000000000)) {
+                        return new System.DateTime((ticks - 36000000000), System.DateTimeKind.Utc);
                     }
-                    if ((num < 630267336000000000)) {
-                        return new System.DateTime(num, System.DateTimeKind.Utc);
+                    if ((ticks < 630267336000000000)) {
+                        return new System.DateTime(ticks, System.DateTimeKind.Utc);
                     }
-                    if ((num < 630448740000000000)) {
-                        return new System.DateTime((num - 36000000000), System.DateTimeKind.Utc);
+                    if ((ticks < 630448740000000000)) {
+                        return new System.DateTime((ticks - 36000000000), System.DateTimeKind.Utc);
                     }
-                    if ((num < 630448776000000000)) {
-                        return new System.DateTime((num - 36000000000), System.DateTimeKind.Utc);
+                    if ((ticks < 630448776000000000)) {
+                        return new System.DateTime((ticks - 36000000000), System.DateTimeKind.Utc);
                     }
-                    if ((num < 630581832000000000)) {
-                        return new System.DateTime(num, System.DateTimeKind.Utc);
+                    if ((ticks < 630581832000000000)) {
+                        return new System.DateTime(ticks, System.DateTimeKind.Utc);
                     }
-                    if ((num < 630769284000000000)) {
-                        return new System.DateTime((num - 36000000000), System.DateTimeKind.Utc);
+                    if ((ticks < 630769284000000000)) {
+                        return new System.DateTime((ticks - 36000000000), System.DateTimeKind.Utc);
                     }
-                    if ((num < 630769320000000000)) {
-                        return new System.DateTime((num - 36000000000), System.DateTimeKind.Utc);
+                    if ((ticks < 630769320000000000)) {
+                        return new System.DateTime((ticks - 36000000000), System.DateTimeKind.Utc);
                     }
-                    return new System.DateTime(num, System.DateTimeKind.Utc);
+                    return new System.DateTime(ticks, System.DateTimeKind.Utc);
                 }
-                if ((num < 632027268000000000)) {
-                    if ((num < 631083780000000000)) {
-                        return new System.DateTime((num - 36000000000), System.DateTimeKind.Utc);
+                if ((ticks < 632027268000000000)) {
+                    if ((ticks < 631083780000000000)) {
+                        return new System.DateTime((ticks - 36000000000), System.DateTimeKind.Utc);
                     }
-                    if ((num < 631083816000000000)) {
-                        return new System.DateTime((num - 36000000000), System.DateTimeKind.Utc);
+                    if ((ticks < 631083816000000000)) {
+                        return new System.DateTime((ticks - 36000000000), System.DateTimeKind.Utc);
                     }
-                    if ((num < 631210824000000000)) {
-                        return new System.DateTime(num, System.DateTimeKind.Utc);
+                    if ((ticks < 631210824000000000)) {
+                        return new System.DateTime(ticks, System.DateTimeKind.Utc);
                     }
-                    if ((num < 631398276000000000)) {
-                        return new System.DateTime((num - 36000000000), System.DateTimeKind.Utc);
+                    if ((ticks < 631398276000000000)) {
+                        return new System.DateTime((ticks - 36000000000), System.DateTimeKind.Utc);
                     }
-                    if ((num < 631398312000000000)) {
-                        return new System.DateTime((num - 36000000000), System.DateTimeKind.Utc);
+                    if ((ticks < 631398312000000000)) {
+                        return new System.DateTime((ticks - 36000000000), System.DateTimeKind.Utc);
                     }
-                    if ((num < 631531368000000000)) {
-                        return new System.DateTime(num, System.DateTimeKind.Utc);
+                    if ((ticks < 631531368000000000)) {
+                        return new System.DateTime(ticks, System.DateTimeKind.Utc);
                     }
-                    if ((num < 631712772000000000)) {
-                        return new System.DateTime((num - 36000000000), System.DateTimeKind.Utc);
+                    if ((ticks < 631712772000000000)) {
+                        return new System.DateTime((ticks - 36000000000), System.DateTimeKind.Utc);
                     }
-                    if ((num < 631712808000000000)) {
-                        return new System.DateTime((num - 36000000000), System.DateTimeKind.Utc);
+                    if ((ticks < 631712808000000000)) {
+                        return new System.DateTime((ticks - 36000000000), System.DateTimeKind.Utc);
                     }
-                    if ((num < 631845864000000000)) {
-                        return new System.DateTime(num, System.DateTimeKind.Utc);
+                    if ((ticks < 631845864000000000)) {
+                        return new System.DateTime(ticks, System.DateTimeKind.Utc);
                     }
-                    return new System.DateTime((num - 36000000000), System.DateTimeKind.Utc);
+                    return new System.DateTime((ticks - 36000000000), System.DateTimeKind.Utc);
                 }
-                if ((num < 632976840000000000)) {
-                    if ((num < 632027304000000000)) {
-                        return new System.DateTime((num - 36000000000), System.DateTimeKind.Utc);
+                if ((ticks < 632976840000000000)) {
+                    if ((ticks < 632027304000000000)) {
+                        return new System.DateTime((ticks - 36000000000), System.DateTimeKind.Utc);
                     }
-                    if ((num < 632160360000000000)) {
-                        return new System.DateTime(num, System.DateTimeKind.Utc);
+                    if ((ticks < 632160360000000000)) {
+                        return new System.DateTime(ticks, System.DateTimeKind.Utc);
                     }
-                    if ((num < 632347812000000000)) {
-                        return new System.DateTime((num - 36000000000), System.DateTimeKind.Utc);
+                    if ((ticks < 632347812000000000)) {
+                        return new System.DateTime((ticks - 36000000000), System.DateTimeKind.Utc);
                     }
-                    if ((num < 632347848000000000)) {
-                        return new System.DateTime((num - 36000000000), System.DateTimeKind.Utc);
+                    if ((ticks < 632347848000000000)) {
+                        return new System.DateTime((ticks - 36000000000), System.DateTimeKind.Utc);
                     }
-                    if ((num < 632474856000000000)) {
-                        return new System.DateTime(num, System.DateTimeKind.Utc);
+                    if ((ticks < 632474856000000000)) {
+                        return new System.DateTime(ticks, System.DateTimeKind.Utc);
                     }
-                    if ((num < 632662308000000000)) {
-                        return new System.DateTime((num - 36000000000), System.DateTimeKind.Utc);
+                    if ((ticks < 632662308000000000)) {
+                        return new System.DateTime((ticks - 36000000000), System.DateTimeKind.Utc);
                     }
-                    if ((num < 632662344000000000)) {
-                        return new System.DateTime((num - 36000000000), System.DateTimeKind.Utc);
+                    if ((ticks < 632662344000000000)) {
+                        return new System.DateTime((ticks - 36000000000), System.DateTimeKind.Utc);
                     }
-                    if ((num < 632789352000000000)) {
-                        return new System.DateTime(num, System.DateTimeKind.Utc);
+                    if ((ticks < 632789352000000000)) {
+                        return new System.DateTime(ticks, System.DateTimeKind.Utc);
                     }
-                    return new System.DateTime((num - 36000000000), System.DateTimeKind.Utc);
+                    return new System.DateTime((ticks - 36000000000), System.DateTimeKind.Utc);
                 }
-                if ((num < 634053384000000000)) {
-                    if ((num < 633103848000000000)) {
-                        return new System.DateTime(num, System.DateTimeKind.Utc);
+                if ((ticks < 634053384000000000)) {
+                    if ((ticks < 633103848000000000)) {
+                        return new System.DateTime(ticks, System.DateTimeKind.Utc);
                     }
-                    if ((num < 633291300000000000)) {
-                        return new System.DateTime((num - 36000000000), System.DateTimeKind.Utc);
+                    if ((ticks < 633291300000000000)) {
+                        return new System.DateTime((ticks - 36000000000), System.DateTimeKind.Utc);
                     }
-                    if ((num < 633291336000000000)) {
-                        return new System.DateTime((num - 36000000000), System.DateTimeKind.Utc);
+                    if ((ticks < 633291336000000000)) {
+                        return new System.DateTime((ticks - 36000000000), System.DateTimeKind.Utc);
                     }
-                    if ((num < 633424392000000000)) {
-                        return new System.DateTime(num, System.DateTimeKind.Utc);
+                    if ((ticks < 633424392000000000)) {
+                        return new System.DateTime(ticks, System.DateTimeKind.Utc);
                     }
-                    if ((num < 633605796000000000)) {
-                        return new System.DateTime((num - 36000000000), System.DateTimeKind.Utc);
+                    if ((ticks < 633605796000000000)) {
+                        return new System.DateTime((ticks - 36000000000), System.DateTimeKind.Utc);
                     }
-                    if ((num < 633605832000000000)) {
-                        return new System.DateTime((num - 36000000000), System.DateTimeKind.Utc);
+                    if ((ticks < 633605832000000000)) {
+                        return new System.DateTime((ticks - 36000000000), System.DateTimeKind.Utc);
                     }
-                    if ((num < 633738888000000000)) {
-                        return new System.DateTime(num, System.DateTimeKind.Utc);
+                    if ((ticks < 633738888000000000)) {
+                        return new System.DateTime(ticks, System.DateTimeKind.Utc);
                     }
-                    if ((num < 633920292000000000)) {
-                        return new System.DateTime((num - 36000000000), System.DateTimeKind.Utc);
+                    if ((ticks < 633920292000000000)) {
+                        return new System.DateTime((ticks - 36000000000), System.DateTimeKind.Utc);
                     }
-                    if ((num < 633920328000000000)) {
-                        return new System.DateTime((num - 36000000000), System.DateTimeKind.Utc);
+                    if ((ticks < 633920328000000000)) {
+                        return new System.DateTime((ticks - 36000000000), System.DateTimeKind.Utc);
                     }
-                    return new System.DateTime(num, System.DateTimeKind.Utc);
+                    return new System.DateTime(ticks, System.DateTimeKind.Utc);
                 }
-                if ((num < 635184324000000000)) {
-                    if ((num < 634240836000000000)) {
-                        return new System.DateTime((num - 36000000000), System.DateTimeKind.Utc);
+                if ((ticks < 635184324000000000)) {
+                    if ((ticks < 634240836000000000)) {
+                        return new System.DateTime((ticks - 36000000000), System.DateTimeKind.Utc);
                     }
-                    if ((num < 634240872000000000)) {
-                        return new System.DateTime((num - 36000000000), System.DateTimeKind.Utc);
+                    if ((ticks < 634240872000000000)) {
+                        return new System.DateTime((ticks - 36000000000), System.DateTimeKind.Utc);
                     }
-                    if ((num < 634367880000000000)) {
-                        return new System.DateTime(num, System.DateTimeKind.Utc);
+                    if ((ticks < 634367880000000000)) {
+                        return new System.DateTime(ticks, System.DateTimeKind.Utc);
                     }
-                    if ((num < 634555332000000000)) {
-                        return new System.DateTime((num - 36000000000), System.DateTimeKind.Utc);
+                    if ((ticks < 634555332000000000)) {
+                        return new System.DateTime((ticks - 36000000000), System.DateTimeKind.Utc);
                     }
-                    if ((num < 634555368000000000)) {
-                        return new System.DateTime((num - 36000000000), System.DateTimeKind.Utc);
+                    if ((ticks < 634555368000000000)) {
+                        return new System.DateTime((ticks - 36000000000), System.DateTimeKind.Utc);
                     }
-                    if ((num < 634682376000000000)) {
-                        return new System.DateTime(num, System.DateTimeKind.Utc);
+                    if ((ticks < 634682376000000000)) {
+                        return new System.DateTime(ticks, System.DateTimeKind.Utc);
                     }
-                    if ((num < 634869828000000000)) {
-                        return new System.DateTime((num - 36000000000), System.DateTimeKind.Utc);
+                    if ((ticks < 634869828000000000)) {
+                        return new System.DateTime((ticks - 36000000000), System.DateTimeKind.Utc);
                     }
-                    if ((num < 634869864000000000)) {
-                        return new System.DateTime((num - 36000000000), System.DateTimeKind.Utc);
+                    if ((ticks < 634869864000000000)) {
+                        return new System.DateTime((ticks - 36000000000), System.DateTimeKind.Utc);
                     }
-                    if ((num < 635002920000000000)) {
-                        return new System.DateTime(num, System.DateTimeKind.Utc);
+                    if ((ticks < 635002920000000000)) {
+                        return new System.DateTime(ticks, System.DateTimeKind.Utc);
                     }
-                    return new System.DateTime((num - 36000000000), System.DateTimeKind.Utc);
+                    return new System.DateTime((ticks - 36000000000), System.DateTimeKind.Utc);
                 }
-                if ((num < 636133896000000000)) {
-                    if ((num < 635184360000000000)) {
-                        return new System.DateTime((num - 36000000000), System.DateTimeKind.Utc);
+                if ((ticks < 636133896000000000)) {
+                    if ((ticks < 635184360000000000)) {
+                        return new System.DateTime((ticks - 36000000000), System.DateTimeKind.Utc);
                     }
-                    if ((num < 635317416000000000)) {
-                        return new System.DateTime(num, System.DateTimeKind.Utc);
+                    if ((ticks < 635317416000000000)) {
+                        return new System.DateTime(ticks, System.DateTimeKind.Utc);
                     }
-                    if ((num < 635498820000000000)) {
-                        return new System.DateTime((num - 36000000000), System.DateTimeKind.Utc);
+                    if ((ticks < 635498820000000000)) {
+                        return new System.DateTime((ticks - 36000000000), System.DateTimeKind.Utc);
                     }
-                    if ((num < 635498856000000000)) {
-                        return new System.DateTime((num - 36000000000), System.DateTimeKind.Utc);
+                    if ((ticks < 635498856000000000)) {
+                        return new System.DateTime((ticks - 36000000000), System.DateTimeKind.Utc);
                     }
-                    if ((num < 635631912000000000)) {
-                        return new System.DateTime(num, System.DateTimeKind.Utc);
+                    if ((ticks < 635631912000000000)) {
+                        return new System.DateTime(ticks, System.DateTimeKind.Utc);
                     }
-                    if ((num < 635813316000000000)) {
-                        return new System.DateTime((num - 36000000000), System.DateTimeKind.Utc);
+                    if ((ticks < 635813316000000000)) {
+                        return new System.DateTime((ticks - 36000000000), System.DateTimeKind.Utc);
                     }
-                    if ((num < 635813352000000000)) {
-                        return new System.DateTime((num - 36000000000), System.DateTimeKind.Utc);
+                    if ((ticks < 635813352000000000)) {
+                        return new System.DateTime((ticks - 36000000000), System.DateTimeKind.Utc);
                     }
-                    if ((num < 635946408000000000)) {
-                        return new System.DateTime(num, System.DateTimeKind.Utc);
+                    if ((ticks < 635946408000000000)) {
+                        return new System.DateTime(ticks, System.DateTimeKind.Utc);
                     }
-                    return new System.DateTime((num - 36000000000), System.DateTimeKind.Utc);
+                    return new System.DateTime((ticks - 36000000000), System.DateTimeKind.Utc);
                 }
-                if ((num < 637210440000000000)) {
-                    if ((num < 636260904000000000)) {
-                        return new System.DateTime(num, System.DateTimeKind.Utc);
+                if ((ticks < 637210440000000000)) {
+                    if ((ticks < 636260904000000000)) {
+                        return new System.DateTime(ticks, System.DateTimeKind.Utc);
                     }
-                    if ((num < 636448356000000000)) {
-                        return new System.DateTime((num - 36000000000), System.DateTimeKind.Utc);
+                    if ((ticks < 636448356000000000)) {
+                        return new System.DateTime((ticks - 36000000000), System.DateTimeKind.Utc);
                     }
-                    if ((num < 636448392000000000)) {
-                        return new System.DateTime((num - 36000000000), System.DateTimeKind.Utc);
+                    if ((ticks < 636448392000000000)) {
+                        return new System.DateTime((ticks - 36000000000), System.DateTimeKind.Utc);
                     }
-                    if ((num < 636575400000000000)) {
-                        return new System.DateTime(num, System.DateTimeKind.Utc);
+                    if ((ticks < 636575400000000000)) {
+                        return new System.DateTime(ticks, System.DateTimeKind.Utc);
                     }
-                    if ((num < 636762852000000000)) {
-                        return new System.DateTime((num - 36000000000), System.DateTimeKind.Utc);
+                    if ((ticks < 636762852000000000)) {
+                        return new System.DateTime((ticks - 36000000000), System.DateTimeKind.Utc);
                     }
-                    if ((num < 636762888000000000)) {
-                        return new System.DateTime((num - 36000000000), System.DateTimeKind.Utc);
+                    if ((ticks < 636762888000000000)) {
+                        return new System.DateTime((ticks - 36000000000), System.DateTimeKind.Utc);
                     }
-                    if ((num < 636895944000000000)) {
-                        return new System.DateTime(num, System.DateTimeKind.Utc);
+                    if ((ticks < 636895944000000000)) {
+                        return new System.DateTime(ticks, System.DateTimeKind.Utc);
                     }
-                    if ((num < 637077348000000000)) {
-                        return new System.DateTime((num - 36000000000), System.DateTimeKind.Utc);
+                    if ((ticks < 637077348000000000)) {
+                        return new System.DateTime((ticks - 36000000000), System.DateTimeKind.Utc);
                     }
-                    if ((num < 637077384000000000)) {
-                        return new System.DateTime((num - 36000000000), System.DateTimeKind.Utc);
+                    if ((ticks < 637077384000000000)) {
+                        return new System.DateTime((ticks - 36000000000), System.DateTimeKind.Utc);
                     }
-                    return new System.DateTime(num, System.DateTimeKind.Utc);
+                    return new System.DateTime(ticks, System.DateTimeKind.Utc);
                 }
-                if ((num < 637391844000000000)) {
-                    return new System.DateTime((num - 36000000000), System.DateTimeKind.Utc);
+                if ((ticks < 637391844000000000)) {
+                    return new System.DateTime((ticks - 36000000000), System.DateTimeKind.Utc);
                 }
-                if ((num < 637391880000000000)) {
-                    return new System.DateTime((num - 36000000000), System.DateTimeKind.Utc);
+                if ((ticks < 637391880000000000)) {
+                    return new System.DateTime((ticks - 36000000000), System.DateTimeKind.Utc);
                 }
-                if ((num < 637524936000000000)) {
-                    return new System.DateTime(num, System.DateTimeKind.Utc);
+                if ((ticks < 637524936000000000)) {
+                    return new System.DateTime(ticks, System.DateTimeKind.Utc);
                 }
-                if ((num < 637712388000000000)) {
-                    return new System.DateTime((num - 36000000000), System.DateTimeKind.Utc);
+                if ((ticks < 637712388000000000)) {
+                    return new System.DateTime((ticks - 36000000000), System.DateTimeKind.Utc);
                 }
-                if ((num < 637712424000000000)) {
-                    return new System.DateTime((num - 36000000000), System.DateTimeKind.Utc);
+                if ((ticks < 637712424000000000)) {
+                    return new System.DateTime((ticks - 36000000000), System.DateTimeKind.Utc);
                 }
-                if ((num < 637839432000000000)) {
-                    return new System.DateTime(num, System.DateTimeKind.Utc);
+                if ((ticks < 637839432000000000)) {
+                    return new System.DateTime(ticks, System.DateTimeKind.Utc);
                 }
-                if ((num < 638026884000000000)) {
-                    return new System.DateTime((num - 36000000000), System.DateTimeKind.Utc);
+                if ((ticks < 638026884000000000)) {
+                    return new System.DateTime((ticks - 36000000000), System.DateTimeKind.Utc);
                 }
-                if ((num < 638026920000000000)) {
-                    return new System.DateTime((num - 36000000000), System.DateTimeKind.Utc);
+                if ((ticks < 638026920000000000)) {
+                    return new System.DateTime((ticks - 36000000000), System.DateTimeKind.Utc);
                 }
-                if ((num < 638153928000000000)) {
-                    return new System.DateTime(num, System.DateTimeKind.Utc);
+                if ((ticks < 638153928000000000)) {
+                    return new System.DateTime(ticks, System.DateTimeKind.Utc);
                 }
-                return new System.DateTime((num - 36000000000), System.DateTimeKind.Utc);
+                return new System.DateTime((ticks - 36000000000), System.DateTimeKind.Utc);
             }
-            if ((num < 639284904000000000)) {
-                if ((num < 638341416000000000)) {
-                    return new System.DateTime((num - 36000000000), System.DateTimeKind.Utc);
+            if ((ticks < 639284904000000000)) {
+                if ((ticks < 638341416000000000)) {
+                    return new System.DateTime((ticks - 36000000000), System.DateTimeKind.Utc);
                 }
-                if ((num < 638474472000000000)) {
-                    return new System.DateTime(num, System.DateTimeKind.Utc);
+                if ((ticks < 638474472000000000)) {
+                    return new System.DateTime(ticks, System.DateTimeKind.Utc);
                 }
-                if ((num < 638655876000000000)) {
-                    return new System.DateTime((num - 36000000000), System.DateTimeKind.Utc);
+                if ((ticks < 638655876000000000)) {
+                    return new System.DateTime((ticks - 36000000000), System.DateTimeKind.Utc);
                 }
-                if ((num < 638655912000000000)) {
-                    return new System.DateTime((num - 36000000000), System.DateTimeKind.Utc);
+                if ((ticks < 638655912000000000)) {
+                    return new System.DateTime((ticks - 36000000000), System.DateTimeKind.Utc);
                 }
-                if ((num < 638788968000000000)) {
-                    return new System.DateTime(num, System.DateTimeKind.Utc);
+                if ((ticks < 638788968000000000)) {
+                    return new System.DateTime(ticks, System.DateTimeKind.Utc);
                 }
-                if ((num < 638970372000000000)) {
-                    return new System.DateTime((num - 36000000000), System.DateTimeKind.Utc);
+                if ((ticks < 638970372000000000)) {
+                    return new System.DateTime((ticks - 36000000000), System.DateTimeKind.Utc);
                 }
-                if ((num < 638970408000000000)) {
-                    return new System.DateTime((num - 36000000000), System.DateTimeKind.Utc);
+                if ((ticks < 638970408000000000)) {
+                    return new System.DateTime((ticks - 36000000000), System.DateTimeKind.Utc);
                 }
-                if ((num < 639103464000000000)) {
-                    return new System.DateTime(num, System.DateTimeKind.Utc);
+                if ((ticks < 639103464000000000)) {
+                    return new System.DateTime(ticks, System.DateTimeKind.Utc);
                 }
-                return new System.DateTime((num - 36000000000), System.DateTimeKind.Utc);
+                return new System.DateTime((ticks - 36000000000), System.DateTimeKind.Utc);
             }
-            if ((num < 640367496000000000)) {
-                if ((num < 639417960000000000)) {
-                    return new System.DateTime(num, System.DateTimeKind.Utc);
+            if ((ticks < 640367496000000000)) {
+                if ((ticks < 639417960000000000)) {
+                    return new System.DateTime(ticks, System.DateTimeKind.Utc);
                 }
-                if ((num < 639605412000000000)) {
-                    return new System.DateTime((num - 36000000000), System.DateTimeKind.Utc);
+                if ((ticks < 639605412000000000)) {
+                    return new System.DateTime((ticks - 36000000000), System.DateTimeKind.Utc);
                 }
-                if ((num < 639605448000000000)) {
-                    return new System.DateTime((num - 36000000000), System.DateTimeKind.Utc);
+                if ((ticks < 639605448000000000)) {
+                    return new System.DateTime((ticks - 36000000000), System.DateTimeKind.Utc);
                 }
-                if ((num < 639732456000000000)) {
-                    return new System.DateTime(num, System.DateTimeKind.Utc);
+                if ((ticks < 639732456000000000)) {
+                    return new System.DateTime(ticks, System.DateTimeKind.Utc);
                 }
-                if ((num < 639919908000000000)) {
-                    return new System.DateTime((num - 36000000000), System.DateTimeKind.Utc);
+                if ((ticks < 639919908000000000)) {
+                    return new System.DateTime((ticks - 36000000000), System.DateTimeKind.Utc);
                 }
-                if ((num < 639919944000000000)) {
-                    return new System.DateTime((num - 36000000000), System.DateTimeKind.Utc);
+                if ((ticks < 639919944000000000)) {
+                    return new System.DateTime((ticks - 36000000000), System.DateTimeKind.Utc);
                 }
-                if ((num < 640046952000000000)) {
-                    return new System.DateTime(num, System.DateTimeKind.Utc);
+                if ((ticks < 640046952000000000)) {
+                    return new System.DateTime(ticks, System.DateTimeKind.Utc);
                 }
-                if ((num < 640234404000000000)) {
-                    return new System.DateTime((num - 36000000000), System.DateTimeKind.Utc);
+                if ((ticks < 640234404000000000)) {
+                    return new System.DateTime((ticks - 36000000000), System.DateTimeKind.Utc);
                 }
-                if ((num < 640234440000000000)) {
-                    return new System.DateTime((num - 36000000000), System.DateTimeKind.Utc);
+                if ((ticks < 640234440000000000)) {
+                    return new System.DateTime((ticks - 36000000000), System.DateTimeKind.Utc);
                 }
-                return new System.DateTime(num, System.DateTimeKind.Utc);
+                return new System.DateTime(ticks, System.DateTimeKind.Utc);
             }
-            if ((num < 641498436000000000)) {
-                if ((num < 640548900000000000)) {
-                    return new System.DateTime((num - 36000000000), System.DateTimeKind.Utc);
+            if ((ticks < 641498436000000000)) {
+                if ((ticks < 640548900000000000)) {
+                    return new System.DateTime((ticks - 36000000000), System.DateTimeKind.Utc);
                 }
-                if ((num < 640548936000000000)) {
-                    return new System.DateTime((num - 36000000000), System.DateTimeKind.Utc);
+                if ((ticks < 640548936000000000)) {
+                    return new System.DateTime((ticks - 36000000000), System.DateTimeKind.Utc);
                 }
-                if ((num < 640681992000000000)) {
-                    return new System.DateTime(num, System.DateTimeKind.Utc);
+                if ((ticks < 640681992000000000)) {
+                    return new System.DateTime(ticks, System.DateTimeKind.Utc);
                 }
-                if ((num < 640863396000000000)) {
-                    return new System.DateTime((num - 36000000000), System.DateTimeKind.Utc);
+                if ((ticks < 640863396000000000)) {
+                    return new System.DateTime((ticks - 36000000000), System.DateTimeKind.Utc);
                 }
-                if ((num < 640863432000000000)) {
-                    return new System.DateTime((num - 36000000000), System.DateTimeKind.Utc);
+                if ((ticks < 640863432000000000)) {
+                    return new System.DateTime((ticks - 36000000000), System.DateTimeKind.Utc);
                 }
-                if ((num < 640996488000000000)) {
-                    return new System.DateTime(num, System.DateTimeKind.Utc);
+                if ((ticks < 640996488000000000)) {
+                    return new System.DateTime(ticks, System.DateTimeKind.Utc);
                 }
-                if ((num < 641183940000000000)) {
-                    return new System.DateTime((num - 36000000000), System.DateTimeKind.Utc);
+                if ((ticks < 641183940000000000)) {
+                    return new System.DateTime((ticks - 36000000000), System.DateTimeKind.Utc);
                 }
-                if ((num < 641183976000000000)) {
-                    return new System.DateTime((num - 36000000000), System.DateTimeKind.Utc);
+                if ((ticks < 641183976000000000)) {
+                    return new System.DateTime((ticks - 36000000000), System.DateTimeKind.Utc);
                 }
-                if ((num < 641310984000000000)) {
-                    return new System.DateTime(num, System.DateTimeKind.Utc);
+                if ((ticks < 641310984000000000)) {
+                    return new System.DateTime(ticks, System.DateTimeKind.Utc);
                 }
-                return new System.DateTime((num - 36000000000), System.DateTimeKind.Utc);
+                return new System.DateTime((ticks - 36000000000), System.DateTimeKind.Utc);
             }
-            if ((num < 642441960000000000)) {
-                if ((num < 641498472000000000)) {
-                    return new System.DateTime((num - 36000000000), System.DateTimeKind.Utc);
+            if ((ticks < 642441960000000000)) {
+                if ((ticks < 641498472000000000)) {
+                    return new System.DateTime((ticks - 36000000000), System.DateTimeKind.Utc);
                 }
-                if ((num < 641625480000000000)) {
-                    return new System.DateTime(num, System.DateTimeKind.Utc);
+                if ((ticks < 641625480000000000)) {
+                    return new System.DateTime(ticks, System.DateTimeKind.Utc);
                 }
-                if ((num < 641812932000000000)) {
-                    return new System.DateTime((num - 36000000000), System.DateTimeKind.Utc);
+                if ((ticks < 641812932000000000)) {
+                    return new System.DateTime((ticks - 36000000000), System.DateTimeKind.Utc);
                 }
-                if ((num < 641812968000000000)) {
-                    return new System.DateTime((num - 36000000000), System.DateTimeKind.Utc);
+                if ((ticks < 641812968000000000)) {
+                    return new System.DateTime((ticks - 36000000000), System.DateTimeKind.Utc);
                 }
-                if ((num < 641939976000000000)) {
-                    return new System.DateTime(num, System.DateTimeKind.Utc);
+                if ((ticks < 641939976000000000)) {
+                    return new System.DateTime(ticks, System.DateTimeKind.Utc);
                 }
-                if ((num < 642127428000000000)) {
-                    return new System.DateTime((num - 36000000000), System.DateTimeKind.Utc);
+                if ((ticks < 642127428000000000)) {
+                    return new System.DateTime((ticks - 36000000000), System.DateTimeKind.Utc);
                 }
-                if ((num < 642127464000000000)) {
-                    return new System.DateTime((num - 36000000000), System.DateTimeKind.Utc);
+                if ((ticks < 642127464000000000)) {
+                    return new System.DateTime((ticks - 36000000000), System.DateTimeKind.Utc);
                 }
-                if ((num < 642260520000000000)) {
-                    return new System.DateTime(num, System.DateTimeKind.Utc);
+                if ((ticks < 642260520000000000)) {
+                    return new System.DateTime(ticks, System.DateTimeKind.Utc);
                 }
-                return new System.DateTime((num - 36000000000), System.DateTimeKind.Utc);
+                return new System.DateTime((ticks - 36000000000), System.DateTimeKind.Utc);
             }
-            if ((num < 642575016000000000)) {
-                return new System.DateTime(num, System.DateTimeKind.Utc);
+            if ((ticks < 642575016000000000)) {
+                return new System.DateTime(ticks, System.DateTimeKind.Utc);
             }
-            if ((num < 642756420000000000)) {
-                return new System.DateTime((num - 36000000000), System.DateTimeKind.Utc);
+            if ((ticks < 642756420000000000)) {
+                return new System.DateTime((ticks - 36000000000), System.DateTimeKind.Utc);
             }
-            if ((num < 642756456000000000)) {
-                return new System.DateTime((num - 36000000000), System.DateTimeKind.Utc);
+            if ((ticks < 642756456000000000)) {
+                return new System.DateTime((ticks - 36000000000), System.DateTimeKind.Utc);
             }
-            return new System.DateTime(num, System.DateTimeKind.Utc);
+            return new System.DateTime(ticks, System.DateTimeKind.Utc);
         }
     }
 }

@@ -35,294 +35,294 @@ namespace DorroRio.TimeZone
       // Offsets are in ticks of 100 ns. 36000000000 is 3600 s (+1 h, CET), 72000000000 is 7200 s
       // (+2 h, CEST) and 49200000000 is 4920 s (+1 h 22 min, LMT). These are the same second
       // counts that the threshold lists pass to TimeZoneOffset.
-      long i = utc.Ticks;
+      long ticks = utc.Ticks;
 
       // The outer tests split the range into blocks of about ten periods, and the inner tests run
       // in ascending order. Each branch's lower bound is therefore the previous test's value. A
       // new boundary must keep that order and go into the first block whose outer bound is greater
       // than it. Every bound is exclusive, so a moment exactly at a switch already gets the new
       // offset.
-      if (i < 613689732000000000L)
+      if (ticks < 613689732000000000L)
       {
         // Before the first switch the LMT offset applies, with no lower limit.
-        if (i < 594216814800000000L)
-          return new DateTime(i + 49200000000L, DateTimeKind.Unspecified);
-        if (i < 612297720000000000L)
-          return new DateTime(i + 36000000000L, DateTimeKind.Unspecified);
-        if (i < 612783396000000000L)
-          return new DateTime(i + 72000000000L, DateTimeKind.Unspecified);
-        if (i < 612910404000000000L)
-          return new DateTime(i + 36000000000L, DateTimeKind.Unspecified);
-        if (i < 613073700000000000L)
-          return new DateTime(i + 72000000000L, DateTimeKind.Unspecified);
-        if (i < 613230948000000000L)
-          return new DateTime(i + 36000000000L, DateTimeKind.Unspecified);
-        if (i < 613388196000000000L)
-          return new DateTime(i + 72000000000L, DateTimeKind.Unspecified);
+        if (ticks < 594216814800000000L)
+          return new DateTime(ticks + 49200000000L, DateTimeKind.Unspecified);
+        if (ticks < 612297720000000000L)
+          return new DateTime(ticks + 36000000000L, DateTimeKind.Unspecified);
+        if (ticks < 612783396000000000L)
+          return new DateTime(ticks + 72000000000L, DateTimeKind.Unspecified);
+        if (ticks < 612910404000000000L)
+          return new DateTime(ticks + 36000000000L, DateTimeKind.Unspecified);
+        if (ticks < 613073700000000000L)
+          return new DateTime(ticks + 72000000000L, DateTimeKind.Unspecified);
+        if (ticks < 613230948000000000L)
+          return new DateTime(ticks + 36000000000L, DateTimeKind.Unspecified);
+        if (ticks < 613388196000000000L)
+          return new DateTime(ticks + 72000000000L, DateTimeKind.Unspecified);
         // This branch and the next both give +1 h. The split at 613466748000000000 mirrors a CET
         // entry followed by another CET entry in the threshold lists (3281986800 and 3292966800).
         // No clock change happens there, and the split changes no result.
-        if (i < 613466748000000000L)
-          return new DateTime(i + 36000000000L, DateTimeKind.Unspecified);
-        if (i < 613576548000000000L)
-          return new DateTime(i + 36000000000L, DateTimeKind.Unspecified);
+        if (ticks < 613466748000000000L)
+          return new DateTime(ticks + 36000000000L, DateTimeKind.Unspecified);
+        if (ticks < 613576548000000000L)
+          return new DateTime(ticks + 36000000000L, DateTimeKind.Unspecified);
         // From 613576548000000000 up to this block's bound of 613689732000000000, summer time (+2
         // h) applies. The next block starts again on +1 h.
-        return new DateTime(i + 72000000000L, DateTimeKind.Unspecified);
+        return new DateTime(ticks + 72000000000L, DateTimeKind.Unspecified);
       }
       // From here on the periods alternate. Each +2 h branch ends at an autumn switch and each +1
       // h branch ends at a spring switch.
-      if (i < 626795748000000000L)
+      if (ticks < 626795748000000000L)
       {
         // This is the same kind of split as above. 625427964000000000 separates two +1 h periods
         // (4478108400 and 4488483600 in the lists) without a clock change.
-        if (i < 625427964000000000L)
-          return new DateTime(i + 36000000000L, DateTimeKind.Unspecified);
-        if (i < 625531716000000000L)
-          return new DateTime(i + 36000000000L, DateTimeKind.Unspecified);
-        if (i < 625688964000000000L)
-          return new DateTime(i + 72000000000L, DateTimeKind.Unspecified);
-        if (i < 625846212000000000L)
-          return new DateTime(i + 36000000000L, DateTimeKind.Unspecified);
-        if (i < 626009508000000000L)
-          return new DateTime(i + 72000000000L, DateTimeKind.Unspecified);
-        if (i < 626166756000000000L)
-          return new DateTime(i + 36000000000L, DateTimeKind.Unspecified);
-        if (i < 626324004000000000L)
-          return new DateTime(i + 72000000000L, DateTimeKind.Unspecified);
-        if (i < 626481252000000000L)
-          return new DateTime(i + 36000000000L, DateTimeKind.Unspecified);
-        if (i < 626638500000000000L)
-          return new DateTime(i + 72000000000L, DateTimeKind.Unspecified);
-        return new DateTime(i + 36000000000L, DateTimeKind.Unspecified);
+        if (ticks < 625427964000000000L)
+          return new DateTime(ticks + 36000000000L, DateTimeKind.Unspecified);
+        if (ticks < 625531716000000000L)
+          return new DateTime(ticks + 36000000000L, DateTimeKind.Unspecified);
+        if (ticks < 625688964000000000L)
+          return new DateTime(ticks + 72000000000L, DateTimeKind.Unspecified);
+        if (ticks < 625846212000000000L)
+          return new DateTime(ticks + 36000000000L, DateTimeKind.Unspecified);
+        if (ticks < 626009508000000000L)
+          return new DateTime(ticks + 72000000000L, DateTimeKind.Unspecified);
+        if (ticks < 626166756000000000L)
+          return new DateTime(ticks + 36000000000L, DateTimeKind.Unspecified);
+        if (ticks < 626324004000000000L)
+          return new DateTime(ticks + 72000000000L, DateTimeKind.Unspecified);
+        if (ticks < 626481252000000000L)
+          return new DateTime(ticks + 36000000000L, DateTimeKind.Unspecified);
+        if (ticks < 626638500000000000L)
+          return new DateTime(ticks + 72000000000L, DateTimeKind.Unspecified);
+        return new DateTime(ticks + 36000000000L, DateTimeKind.Unspecified);
       }
-      if (i < 628374276000000000L)
+      if (ticks < 628374276000000000L)
       {
-        if (i < 626952996000000000L)
-          return new DateTime(i + 72000000000L, DateTimeKind.Unspecified);
-        if (i < 627110244000000000L)
-          return new DateTime(i + 36000000000L, DateTimeKind.Unspecified);
-        if (i < 627267492000000000L)
-          return new DateTime(i + 72000000000L, DateTimeKind.Unspecified);
-        if (i < 627424740000000000L)
-          return new DateTime(i + 36000000000L, DateTimeKind.Unspecified);
-        if (i < 627581988000000000L)
-          return new DateTime(i + 72000000000L, DateTimeKind.Unspecified);
-        if (i < 627739236000000000L)
-          return new DateTime(i + 36000000000L, DateTimeKind.Unspecified);
-        if (i < 627902532000000000L)
-          return new DateTime(i + 72000000000L, DateTimeKind.Unspecified);
-        if (i < 628059780000000000L)
-          return new DateTime(i + 36000000000L, DateTimeKind.Unspecified);
-        if (i < 628217028000000000L)
-          return new DateTime(i + 72000000000L, DateTimeKind.Unspecified);
-        return new DateTime(i + 36000000000L, DateTimeKind.Unspecified);
+        if (ticks < 626952996000000000L)
+          return new DateTime(ticks + 72000000000L, DateTimeKind.Unspecified);
+        if (ticks < 627110244000000000L)
+          return new DateTime(ticks + 36000000000L, DateTimeKind.Unspecified);
+        if (ticks < 627267492000000000L)
+          return new DateTime(ticks + 72000000000L, DateTimeKind.Unspecified);
+        if (ticks < 627424740000000000L)
+          return new DateTime(ticks + 36000000000L, DateTimeKind.Unspecified);
+        if (ticks < 627581988000000000L)
+          return new DateTime(ticks + 72000000000L, DateTimeKind.Unspecified);
+        if (ticks < 627739236000000000L)
+          return new DateTime(ticks + 36000000000L, DateTimeKind.Unspecified);
+        if (ticks < 627902532000000000L)
+          return new DateTime(ticks + 72000000000L, DateTimeKind.Unspecified);
+        if (ticks < 628059780000000000L)
+          return new DateTime(ticks + 36000000000L, DateTimeKind.Unspecified);
+        if (ticks < 628217028000000000L)
+          return new DateTime(ticks + 72000000000L, DateTimeKind.Unspecified);
+        return new DateTime(ticks + 36000000000L, DateTimeKind.Unspecified);
       }
-      if (i < 629952804000000000L)
+      if (ticks < 629952804000000000L)
       {
-        if (i < 628531524000000000L)
-          return new DateTime(i + 72000000000L, DateTimeKind.Unspecified);
-        if (i < 628688772000000000L)
-          return new DateTime(i + 36000000000L, DateTimeKind.Unspecified);
-        if (i < 628846020000000000L)
-          return new DateTime(i + 72000000000L, DateTimeKind.Unspecified);
-        if (i < 629003268000000000L)
-          return new DateTime(i + 36000000000L, DateTimeKind.Unspecified);
-        if (i < 629160516000000000L)
-          return new DateTime(i + 72000000000L, DateTimeKind.Unspecified);
-        if (i < 629317764000000000L)
-          return new DateTime(i + 36000000000L, DateTimeKind.Unspecified);
-        if (i < 629475012000000000L)
-          return new DateTime(i + 72000000000L, DateTimeKind.Unspecified);
-        if (i < 629638308000000000L)
-          return new DateTime(i + 36000000000L, DateTimeKind.Unspecified);
-        if (i < 629819748000000000L)
-          return new DateTime(i + 72000000000L, DateTimeKind.Unspecified);
-        return new DateTime(i + 36000000000L, DateTimeKind.Unspecified);
+        if (ticks < 628531524000000000L)
+          return new DateTime(ticks + 72000000000L, DateTimeKind.Unspecified);
+        if (ticks < 628688772000000000L)
+          return new DateTime(ticks + 36000000000L, DateTimeKind.Unspecified);
+        if (ticks < 628846020000000000L)
+          return new DateTime(ticks + 72000000000L, DateTimeKind.Unspecified);
+        if (ticks < 629003268000000000L)
+          return new DateTime(ticks + 36000000000L, DateTimeKind.Unspecified);
+        if (ticks < 629160516000000000L)
+          return new DateTime(ticks + 72000000000L, DateTimeKind.Unspecified);
+        if (ticks < 629317764000000000L)
+          return new DateTime(ticks + 36000000000L, DateTimeKind.Unspecified);
+        if (ticks < 629475012000000000L)
+          return new DateTime(ticks + 72000000000L, DateTimeKind.Unspecified);
+        if (ticks < 629638308000000000L)
+          return new DateTime(ticks + 36000000000L, DateTimeKind.Unspecified);
+        if (ticks < 629819748000000000L)
+          return new DateTime(ticks + 72000000000L, DateTimeKind.Unspecified);
+        return new DateTime(ticks + 36000000000L, DateTimeKind.Unspecified);
       }
-      if (i < 631531332000000000L)
+      if (ticks < 631531332000000000L)
       {
-        if (i < 630134244000000000L)
-          return new DateTime(i + 72000000000L, DateTimeKind.Unspecified);
-        if (i < 630267300000000000L)
-          return new DateTime(i + 36000000000L, DateTimeKind.Unspecified);
-        if (i < 630448740000000000L)
-          return new DateTime(i + 72000000000L, DateTimeKind.Unspecified);
-        if (i < 630581796000000000L)
-          return new DateTime(i + 36000000000L, DateTimeKind.Unspecified);
-        if (i < 630769284000000000L)
-          return new DateTime(i + 72000000000L, DateTimeKind.Unspecified);
-        if (i < 630896292000000000L)
-          return new DateTime(i + 36000000000L, DateTimeKind.Unspecified);
-        if (i < 631083780000000000L)
-          return new DateTime(i + 72000000000L, DateTimeKind.Unspecified);
-        if (i < 631210788000000000L)
-          return new DateTime(i + 36000000000L, DateTimeKind.Unspecified);
-        if (i < 631398276000000000L)
-          return new DateTime(i + 72000000000L, DateTimeKind.Unspecified);
-        return new DateTime(i + 36000000000L, DateTimeKind.Unspecified);
+        if (ticks < 630134244000000000L)
+          return new DateTime(ticks + 72000000000L, DateTimeKind.Unspecified);
+        if (ticks < 630267300000000000L)
+          return new DateTime(ticks + 36000000000L, DateTimeKind.Unspecified);
+        if (ticks < 630448740000000000L)
+          return new DateTime(ticks + 72000000000L, DateTimeKind.Unspecified);
+        if (ticks < 630581796000000000L)
+          return new DateTime(ticks + 36000000000L, DateTimeKind.Unspecified);
+        if (ticks < 630769284000000000L)
+          return new DateTime(ticks + 72000000000L, DateTimeKind.Unspecified);
+        if (ticks < 630896292000000000L)
+          return new DateTime(ticks + 36000000000L, DateTimeKind.Unspecified);
+        if (ticks < 631083780000000000L)
+          return new DateTime(ticks + 72000000000L, DateTimeKind.Unspecified);
+        if (ticks < 631210788000000000L)
+          return new DateTime(ticks + 36000000000L, DateTimeKind.Unspecified);
+        if (ticks < 631398276000000000L)
+          return new DateTime(ticks + 72000000000L, DateTimeKind.Unspecified);
+        return new DateTime(ticks + 36000000000L, DateTimeKind.Unspecified);
       }
-      if (i < 633103812000000000L)
+      if (ticks < 633103812000000000L)
       {
-        if (i < 631712772000000000L)
-          return new DateTime(i + 72000000000L, DateTimeKind.Unspecified);
-        if (i < 631845828000000000L)
-          return new DateTime(i + 36000000000L, DateTimeKind.Unspecified);
-        if (i < 632027268000000000L)
-          return new DateTime(i + 72000000000L, DateTimeKind.Unspecified);
-        if (i < 632160324000000000L)
-          return new DateTime(i + 36000000000L, DateTimeKind.Unspecified);
-        if (i < 632347812000000000L)
-          return new DateTime(i + 72000000000L, DateTimeKind.Unspecified);
-        if (i < 632474820000000000L)
-          return new DateTime(i + 36000000000L, DateTimeKind.Unspecified);
-        if (i < 632662308000000000L)
-          return new DateTime(i + 72000000000L, DateTimeKind.Unspecified);
-        if (i < 632789316000000000L)
-          return new DateTime(i + 36000000000L, DateTimeKind.Unspecified);
-        if (i < 632976804000000000L)
-          return new DateTime(i + 72000000000L, DateTimeKind.Unspecified);
-        return new DateTime(i + 36000000000L, DateTimeKind.Unspecified);
+        if (ticks < 631712772000000000L)
+          return new DateTime(ticks + 72000000000L, DateTimeKind.Unspecified);
+        if (ticks < 631845828000000000L)
+          return new DateTime(ticks + 36000000000L, DateTimeKind.Unspecified);
+        if (ticks < 632027268000000000L)
+          return new DateTime(ticks + 72000000000L, DateTimeKind.Unspecified);
+        if (ticks < 632160324000000000L)
+          return new DateTime(ticks + 36000000000L, DateTimeKind.Unspecified);
+        if (ticks < 632347812000000000L)
+          return new DateTime(ticks + 72000000000L, DateTimeKind.Unspecified);
+        if (ticks < 632474820000000000L)
+          return new DateTime(ticks + 36000000000L, DateTimeKind.Unspecified);
+        if (ticks < 632662308000000000L)
+          return new DateTime(ticks + 72000000000L, DateTimeKind.Unspecified);
+        if (ticks < 632789316000000000L)
+          return new DateTime(ticks + 36000000000L, DateTimeKind.Unspecified);
+        if (ticks < 632976804000000000L)
+          return new DateTime(ticks + 72000000000L, DateTimeKind.Unspecified);
+        return new DateTime(ticks + 36000000000L, DateTimeKind.Unspecified);
       }
-      if (i < 634682340000000000L)
+      if (ticks < 634682340000000000L)
       {
-        if (i < 633291300000000000L)
-          return new DateTime(i + 72000000000L, DateTimeKind.Unspecified);
-        if (i < 633424356000000000L)
-          return new DateTime(i + 36000000000L, DateTimeKind.Unspecified);
-        if (i < 633605796000000000L)
-          return new DateTime(i + 72000000000L, DateTimeKind.Unspecified);
-        if (i < 633738852000000000L)
-          return new DateTime(i + 36000000000L, DateTimeKind.Unspecified);
-        if (i < 633920292000000000L)
-          return new DateTime(i + 72000000000L, DateTimeKind.Unspecified);
-        if (i < 634053348000000000L)
-          return new DateTime(i + 36000000000L, DateTimeKind.Unspecified);
-        if (i < 634240836000000000L)
-          return new DateTime(i + 72000000000L, DateTimeKind.Unspecified);
-        if (i < 634367844000000000L)
-          return new DateTime(i + 36000000000L, DateTimeKind.Unspecified);
-        if (i < 634555332000000000L)
-          return new DateTime(i + 72000000000L, DateTimeKind.Unspecified);
-        return new DateTime(i + 36000000000L, DateTimeKind.Unspecified);
+        if (ticks < 633291300000000000L)
+          return new DateTime(ticks + 72000000000L, DateTimeKind.Unspecified);
+        if (ticks < 633424356000000000L)
+          return new DateTime(ticks + 36000000000L, DateTimeKind.Unspecified);
+        if (ticks < 633605796000000000L)
+          return new DateTime(ticks + 72000000000L, DateTimeKind.Unspecified);
+        if (ticks < 633738852000000000L)
+          return new DateTime(ticks + 36000000000L, DateTimeKind.Unspecified);
+        if (ticks < 633920292000000000L)
+          return new DateTime(ticks + 72000000000L, DateTimeKind.Unspecified);
+        if (ticks < 634053348000000000L)
+          return new DateTime(ticks + 36000000000L, DateTimeKind.Unspecified);
+        if (ticks < 634240836000000000L)
+          return new DateTime(ticks + 72000000000L, DateTimeKind.Unspecified);
+        if (ticks < 634367844000000000L)
+          return new DateTime(ticks + 36000000000L, DateTimeKind.Unspecified);
+        if (ticks < 634555332000000000L)
+          return new DateTime(ticks + 72000000000L, DateTimeKind.Unspecified);
+        return new DateTime(ticks + 36000000000L, DateTimeKind.Unspecified);
       }
-      if (i < 636260868000000000L)
+      if (ticks < 636260868000000000L)
       {
-        if (i < 634869828000000000L)
-          return new DateTime(i + 72000000000L, DateTimeKind.Unspecified);
-        if (i < 635002884000000000L)
-          return new DateTime(i + 36000000000L, DateTimeKind.Unspecified);
-        if (i < 635184324000000000L)
-          return new DateTime(i + 72000000000L, DateTimeKind.Unspecified);
-        if (i < 635317380000000000L)
-          return new DateTime(i + 36000000000L, DateTimeKind.Unspecified);
-        if (i < 635498820000000000L)
-          return new DateTime(i + 72000000000L, DateTimeKind.Unspecified);
-        if (i < 635631876000000000L)
-          return new DateTime(i + 36000000000L, DateTimeKind.Unspecified);
-        if (i < 635813316000000000L)
-          return new DateTime(i + 72000000000L, DateTimeKind.Unspecified);
-        if (i < 635946372000000000L)
-          return new DateTime(i + 36000000000L, DateTimeKind.Unspecified);
-        if (i < 636133860000000000L)
-          return new DateTime(i + 72000000000L, DateTimeKind.Unspecified);
-        return new DateTime(i + 36000000000L, DateTimeKind.Unspecified);
+        if (ticks < 634869828000000000L)
+          return new DateTime(ticks + 72000000000L, DateTimeKind.Unspecified);
+        if (ticks < 635002884000000000L)
+          return new DateTime(ticks + 36000000000L, DateTimeKind.Unspecified);
+        if (ticks < 635184324000000000L)
+          return new DateTime(ticks + 72000000000L, DateTimeKind.Unspecified);
+        if (ticks < 635317380000000000L)
+          return new DateTime(ticks + 36000000000L, DateTimeKind.Unspecified);
+        if (ticks < 635498820000000000L)
+          return new DateTime(ticks + 72000000000L, DateTimeKind.Unspecified);
+        if (ticks < 635631876000000000L)
+          return new DateTime(ticks + 36000000000L, DateTimeKind.Unspecified);
+        if (ticks < 635813316000000000L)
+          return new DateTime(ticks + 72000000000L, DateTimeKind.Unspecified);
+        if (ticks < 635946372000000000L)
+          return new DateTime(ticks + 36000000000L, DateTimeKind.Unspecified);
+        if (ticks < 636133860000000000L)
+          return new DateTime(ticks + 72000000000L, DateTimeKind.Unspecified);
+        return new DateTime(ticks + 36000000000L, DateTimeKind.Unspecified);
       }
-      if (i < 637839396000000000L)
+      if (ticks < 637839396000000000L)
       {
-        if (i < 636448356000000000L)
-          return new DateTime(i + 72000000000L, DateTimeKind.Unspecified);
-        if (i < 636575364000000000L)
-          return new DateTime(i + 36000000000L, DateTimeKind.Unspecified);
-        if (i < 636762852000000000L)
-          return new DateTime(i + 72000000000L, DateTimeKind.Unspecified);
-        if (i < 636895908000000000L)
-          return new DateTime(i + 36000000000L, DateTimeKind.Unspecified);
-        if (i < 637077348000000000L)
-          return new DateTime(i + 72000000000L, DateTimeKind.Unspecified);
-        if (i < 637210404000000000L)
-          return new DateTime(i + 36000000000L, DateTimeKind.Unspecified);
-        if (i < 637391844000000000L)
-          return new DateTime(i + 72000000000L, DateTimeKind.Unspecified);
-        if (i < 637524900000000000L)
-          return new DateTime(i + 36000000000L, DateTimeKind.Unspecified);
-        if (i < 637712388000000000L)
-          return new DateTime(i + 72000000000L, DateTimeKind.Unspecified);
-        return new DateTime(i + 36000000000L, DateTimeKind.Unspecified);
+        if (ticks < 636448356000000000L)
+          return new DateTime(ticks + 72000000000L, DateTimeKind.Unspecified);
+        if (ticks < 636575364000000000L)
+          return new DateTime(ticks + 36000000000L, DateTimeKind.Unspecified);
+        if (ticks < 636762852000000000L)
+          return new DateTime(ticks + 72000000000L, DateTimeKind.Unspecified);
+        if (ticks < 636895908000000000L)
+          return new DateTime(ticks + 36000000000L, DateTimeKind.Unspecified);
+        if (ticks < 637077348000000000L)
+          return new DateTime(ticks + 72000000000L, DateTimeKind.Unspecified);
+        if (ticks < 637210404000000000L)
+          return new DateTime(ticks + 36000000000L, DateTimeKind.Unspecified);
+        if (ticks < 637391844000000000L)
+          return new DateTime(ticks + 72000000000L, DateTimeKind.Unspecified);
+        if (ticks < 637524900000000000L)
+          return new DateTime(ticks + 36000000000L, DateTimeKind.Unspecified);
+        if (ticks < 637712388000000000L)
+          return new DateTime(ticks + 72000000000L, DateTimeKind.Unspecified);
+        return new DateTime(ticks + 36000000000L, DateTimeKind.Unspecified);
       }
-      if (i < 639417924000000000L)
+      if (ticks < 639417924000000000L)
       {
-        if (i < 638026884000000000L)
-          return new DateTime(i + 72000000000L, DateTimeKind.Unspecified);
-        if (i < 638153892000000000L)
-          return new DateTime(i + 36000000000L, DateTimeKind.Unspecified);
-        if (i < 638341380000000000L)
-          return new DateTime(i + 72000000000L, DateTimeKind.Unspecified);
-        if (i < 638474436000000000L)
-          return new DateTime(i + 36000000000L, DateTimeKind.Unspecified);
-        if (i < 638655876000000000L)
-          return new DateTime(i + 72000000000L, DateTimeKind.Unspecified);
-        if (i < 638788932000000000L)
-          return new DateTime(i + 36000000000L, DateTimeKind.Unspecified);
-        if (i < 638970372000000000L)
-          return new DateTime(i + 72000000000L, DateTimeKind.Unspecified);
-        if (i < 639103428000000000L)
-          return new DateTime(i + 36000000000L, DateTimeKind.Unspecified);
-        if (i < 639284868000000000L)
-          return new DateTime(i + 72000000000L, DateTimeKind.Unspecified);
-        return new DateTime(i + 36000000000L, DateTimeKind.Unspecified);
+        if (ticks < 638026884000000000L)
+          return new DateTime(ticks + 72000000000L, DateTimeKind.Unspecified);
+        if (ticks < 638153892000000000L)
+          return new DateTime(ticks + 36000000000L, DateTimeKind.Unspecified);
+        if (ticks < 638341380000000000L)
+          return new DateTime(ticks + 72000000000L, DateTimeKind.Unspecified);
+        if (ticks < 638474436000000000L)
+          return new DateTime(ticks + 36000000000L, DateTimeKind.Unspecified);
+        if (ticks < 638655876000000000L)
+          return new DateTime(ticks + 72000000000L, DateTimeKind.Unspecified);
+        if (ticks < 638788932000000000L)
+          return new DateTime(ticks + 36000000000L, DateTimeKind.Unspecified);
+        if (ticks < 638970372000000000L)
+          return new DateTime(ticks + 72000000000L, DateTimeKind.Unspecified);
+        if (ticks < 639103428000000000L)
+          return new DateTime(ticks + 36000000000L, DateTimeKind.Unspecified);
+        if (ticks < 639284868000000000L)
+          return new DateTime(ticks + 72000000000L, DateTimeKind.Unspecified);
+        return new DateTime(ticks + 36000000000L, DateTimeKind.Unspecified);
       }
-      if (i < 640996452000000000L)
+      if (ticks < 640996452000000000L)
       {
-        if (i < 639605412000000000L)
-          return new DateTime(i + 72000000000L, DateTimeKind.Unspecified);
-        if (i < 639732420000000000L)
-          return new DateTime(i + 36000000000L, DateTimeKind.Unspecified);
-        if (i < 639919908000000000L)
-          return new DateTime(i + 72000000000L, DateTimeKind.Unspecified);
-        if (i < 640046916000000000L)
-          return new DateTime(i + 36000000000L, DateTimeKind.Unspecified);
-        if (i < 640234404000000000L)
-          return new DateTime(i + 72000000000L, DateTimeKind.Unspecified);
-        if (i < 640367460000000000L)
-          return new DateTime(i + 36000000000L, DateTimeKind.Unspecified);
-        if (i < 640548900000000000L)
-          return new DateTime(i + 72000000000L, DateTimeKind.Unspecified);
-        if (i < 640681956000000000L)
-          return new DateTime(i + 36000000000L, DateTimeKind.Unspecified);
-        if (i < 640863396000000000L)
-          return new DateTime(i + 72000000000L, DateTimeKind.Unspecified);
-        return new DateTime(i + 36000000000L, DateTimeKind.Unspecified);
+        if (ticks < 639605412000000000L)
+          return new DateTime(ticks + 72000000000L, DateTimeKind.Unspecified);
+        if (ticks < 639732420000000000L)
+          return new DateTime(ticks + 36000000000L, DateTimeKind.Unspecified);
+        if (ticks < 639919908000000000L)
+          return new DateTime(ticks + 72000000000L, DateTimeKind.Unspecified);
+        if (ticks < 640046916000000000L)
+          return new DateTime(ticks + 36000000000L, DateTimeKind.Unspecified);
+        if (ticks < 640234404000000000L)
+          return new DateTime(ticks + 72000000000L, DateTimeKind.Unspecified);
+        if (ticks < 640367460000000000L)
+          return new DateTime(ticks + 36000000000L, DateTimeKind.Unspecified);
+        if (ticks < 640548900000000000L)
+          return new DateTime(ticks + 72000000000L, DateTimeKind.Unspecified);
+        if (ticks < 640681956000000000L)
+          return new DateTime(ticks + 36000000000L, DateTimeKind.Unspecified);
+        if (ticks < 640863396000000000L)
+          return new DateTime(ticks + 72000000000L, DateTimeKind.Unspecified);
+        return new DateTime(ticks + 36000000000L, DateTimeKind.Unspecified);
       }
-      if (i < 642574980000000000L)
+      if (ticks < 642574980000000000L)
       {
-        if (i < 641183940000000000L)
-          return new DateTime(i + 72000000000L, DateTimeKind.Unspecified);
-        if (i < 641310948000000000L)
-          return new DateTime(i + 36000000000L, DateTimeKind.Unspecified);
-        if (i < 641498436000000000L)
-          return new DateTime(i + 72000000000L, DateTimeKind.Unspecified);
-        if (i < 641625444000000000L)
-          return new DateTime(i + 36000000000L, DateTimeKind.Unspecified);
-        if (i < 641812932000000000L)
-          return new DateTime(i + 72000000000L, DateTimeKind.Unspecified);
-        if (i < 641939940000000000L)
-          return new DateTime(i + 36000000000L, DateTimeKind.Unspecified);
-        if (i < 642127428000000000L)
-          return new DateTime(i + 72000000000L, DateTimeKind.Unspecified);
-        if (i < 642260484000000000L)
-          return new DateTime(i + 36000000000L, DateTimeKind.Unspecified);
-        if (i < 642441924000000000L)
-          return new DateTime(i + 72000000000L, DateTimeKind.Unspecified);
-        return new DateTime(i + 36000000000L, DateTimeKind.Unspecified);
+        if (ticks < 641183940000000000L)
+          return new DateTime(ticks + 72000000000L, DateTimeKind.Unspecified);
+        if (ticks < 641310948000000000L)
+          return new DateTime(ticks + 36000000000L, DateTimeKind.Unspecified);
+        if (ticks < 641498436000000000L)
+          return new DateTime(ticks + 72000000000L, DateTimeKind.Unspecified);
+        if (ticks < 641625444000000000L)
+          return new DateTime(ticks + 36000000000L, DateTimeKind.Unspecified);
+        if (ticks < 641812932000000000L)
+          return new DateTime(ticks + 72000000000L, DateTimeKind.Unspecified);
+        if (ticks < 641939940000000000L)
+          return new DateTime(ticks + 36000000000L, DateTimeKind.Unspecified);
+        if (ticks < 642127428000000000L)
+          return new DateTime(ticks + 72000000000L, DateTimeKind.Unspecified);
+        if (ticks < 642260484000000000L)
+          return new DateTime(ticks + 36000000000L, DateTimeKind.Unspecified);
+        if (ticks < 642441924000000000L)
+          return new DateTime(ticks + 72000000000L, DateTimeKind.Unspecified);
+        return new DateTime(ticks + 36000000000L, DateTimeKind.Unspecified);
       }
       // The last summer period ends at 642756420000000000.
-      if (i < 642756420000000000L)
-        return new DateTime(i + 72000000000L, DateTimeKind.Unspecified);
+      if (ticks < 642756420000000000L)
+        return new DateTime(ticks + 72000000000L, DateTimeKind.Unspecified);
       // Every later instant gets +1 h, including instants past the last listed threshold. new
       // DateTime throws ArgumentOutOfRangeException when the sum passes DateTime.MaxValue, for
       // example for DateTime.MaxValue itself.
-      return new DateTime(i + 36000000000L, DateTimeKind.Unspecified);
+      return new DateTime(ticks + 36000000000L, DateTimeKind.Unspecified);
     }
 
     /// <summary>
@@ -343,413 +343,413 @@ namespace DorroRio.TimeZone
       // occur. They fall in a −1 h branch: a clock time 30 minutes into the gap maps to the UTC
       // instant 30 minutes after the switch. Passing that result back through UtcToLocal gives a
       // clock time one hour later than the input.
-      long i = local.Ticks;
+      long ticks = local.Ticks;
 
       // This tree is nested differently from UtcToLocal. The first outer test holds nine groups of
       // its own, and the later groups are flat. Tests still ascend within each level, so new
       // bounds must be inserted in order in the same way.
-      if (i < 634367916000000000L)
+      if (ticks < 634367916000000000L)
       {
-        if (i < 613388268000000000L)
+        if (ticks < 613388268000000000L)
         {
           // This is the LMT to CET change at UTC 594216814800000000. The last LMT reading is
           // 594216814800000000 + 49200000000 = 594216864000000000. CET starts at
           // 594216814800000000 + 36000000000 = 594216850800000000, so the clock went back 22
           // minutes. That fold is resolved the opposite way from the summer folds: from
           // 594216850800000000 on, the CET (−1 h) reading is used.
-          if (i < 594216850800000000L)
-            return new DateTime(Math.Max(i - 49200000000L, 0L), DateTimeKind.Utc);
-          if (i < 612297792000000000L)
-            return new DateTime(i - 36000000000L, DateTimeKind.Utc);
+          if (ticks < 594216850800000000L)
+            return new DateTime(Math.Max(ticks - 49200000000L, 0L), DateTimeKind.Utc);
+          if (ticks < 612297792000000000L)
+            return new DateTime(ticks - 36000000000L, DateTimeKind.Utc);
           // This branch covers summer time up to the start of the autumn fold, 612783432000000000.
-          if (i < 612783432000000000L)
-            return new DateTime(i - 72000000000L, DateTimeKind.Utc);
+          if (ticks < 612783432000000000L)
+            return new DateTime(ticks - 72000000000L, DateTimeKind.Utc);
           // The fold hour has its own branch to mirror the two-offset entry (CEST, then CET) in
           // the local threshold list. It uses the same −2 h as the branch above, so the split
           // changes no result.
-          if (i < 612783468000000000L)
-            return new DateTime(i - 72000000000L, DateTimeKind.Utc);
-          if (i < 612910476000000000L)
-            return new DateTime(i - 36000000000L, DateTimeKind.Utc);
-          if (i < 613073736000000000L)
-            return new DateTime(i - 72000000000L, DateTimeKind.Utc);
-          if (i < 613073772000000000L)
-            return new DateTime(i - 72000000000L, DateTimeKind.Utc);
-          if (i < 613231020000000000L)
-            return new DateTime(i - 36000000000L, DateTimeKind.Utc);
-          return new DateTime(i - 72000000000L, DateTimeKind.Utc);
+          if (ticks < 612783468000000000L)
+            return new DateTime(ticks - 72000000000L, DateTimeKind.Utc);
+          if (ticks < 612910476000000000L)
+            return new DateTime(ticks - 36000000000L, DateTimeKind.Utc);
+          if (ticks < 613073736000000000L)
+            return new DateTime(ticks - 72000000000L, DateTimeKind.Utc);
+          if (ticks < 613073772000000000L)
+            return new DateTime(ticks - 72000000000L, DateTimeKind.Utc);
+          if (ticks < 613231020000000000L)
+            return new DateTime(ticks - 36000000000L, DateTimeKind.Utc);
+          return new DateTime(ticks - 72000000000L, DateTimeKind.Utc);
         }
-        if (i < 626009544000000000L)
+        if (ticks < 626009544000000000L)
         {
           // This branch and the next both give −1 h. 613466784000000000 is the CET-to-CET boundary
           // read on the clock (613466748000000000 + 1 h), not a clock change.
-          if (i < 613466784000000000L)
-            return new DateTime(i - 36000000000L, DateTimeKind.Utc);
+          if (ticks < 613466784000000000L)
+            return new DateTime(ticks - 36000000000L, DateTimeKind.Utc);
           // 613576620000000000 is the spring switch 613576548000000000 + 2 h, the end of the
           // skipped hour. Like every gap, that hour is mapped with −1 h.
-          if (i < 613576620000000000L)
-            return new DateTime(i - 36000000000L, DateTimeKind.Utc);
-          if (i < 613689768000000000L)
-            return new DateTime(i - 72000000000L, DateTimeKind.Utc);
-          if (i < 613689804000000000L)
-            return new DateTime(i - 72000000000L, DateTimeKind.Utc);
+          if (ticks < 613576620000000000L)
+            return new DateTime(ticks - 36000000000L, DateTimeKind.Utc);
+          if (ticks < 613689768000000000L)
+            return new DateTime(ticks - 72000000000L, DateTimeKind.Utc);
+          if (ticks < 613689804000000000L)
+            return new DateTime(ticks - 72000000000L, DateTimeKind.Utc);
           // This is the clock reading of the next CET-to-CET boundary (625427964000000000 + 1 h).
           // It is not a change either.
-          if (i < 625428000000000000L)
-            return new DateTime(i - 36000000000L, DateTimeKind.Utc);
-          if (i < 625531788000000000L)
-            return new DateTime(i - 36000000000L, DateTimeKind.Utc);
-          if (i < 625689000000000000L)
-            return new DateTime(i - 72000000000L, DateTimeKind.Utc);
-          if (i < 625689036000000000L)
-            return new DateTime(i - 72000000000L, DateTimeKind.Utc);
-          if (i < 625846284000000000L)
-            return new DateTime(i - 36000000000L, DateTimeKind.Utc);
-          return new DateTime(i - 72000000000L, DateTimeKind.Utc);
+          if (ticks < 625428000000000000L)
+            return new DateTime(ticks - 36000000000L, DateTimeKind.Utc);
+          if (ticks < 625531788000000000L)
+            return new DateTime(ticks - 36000000000L, DateTimeKind.Utc);
+          if (ticks < 625689000000000000L)
+            return new DateTime(ticks - 72000000000L, DateTimeKind.Utc);
+          if (ticks < 625689036000000000L)
+            return new DateTime(ticks - 72000000000L, DateTimeKind.Utc);
+          if (ticks < 625846284000000000L)
+            return new DateTime(ticks - 36000000000L, DateTimeKind.Utc);
+          return new DateTime(ticks - 72000000000L, DateTimeKind.Utc);
         }
-        if (i < 626953068000000000L)
+        if (ticks < 626953068000000000L)
         {
-          if (i < 626009580000000000L)
-            return new DateTime(i - 72000000000L, DateTimeKind.Utc);
-          if (i < 626166828000000000L)
-            return new DateTime(i - 36000000000L, DateTimeKind.Utc);
-          if (i < 626324040000000000L)
-            return new DateTime(i - 72000000000L, DateTimeKind.Utc);
-          if (i < 626324076000000000L)
-            return new DateTime(i - 72000000000L, DateTimeKind.Utc);
-          if (i < 626481324000000000L)
-            return new DateTime(i - 36000000000L, DateTimeKind.Utc);
-          if (i < 626638536000000000L)
-            return new DateTime(i - 72000000000L, DateTimeKind.Utc);
-          if (i < 626638572000000000L)
-            return new DateTime(i - 72000000000L, DateTimeKind.Utc);
-          if (i < 626795820000000000L)
-            return new DateTime(i - 36000000000L, DateTimeKind.Utc);
-          return new DateTime(i - 72000000000L, DateTimeKind.Utc);
+          if (ticks < 626009580000000000L)
+            return new DateTime(ticks - 72000000000L, DateTimeKind.Utc);
+          if (ticks < 626166828000000000L)
+            return new DateTime(ticks - 36000000000L, DateTimeKind.Utc);
+          if (ticks < 626324040000000000L)
+            return new DateTime(ticks - 72000000000L, DateTimeKind.Utc);
+          if (ticks < 626324076000000000L)
+            return new DateTime(ticks - 72000000000L, DateTimeKind.Utc);
+          if (ticks < 626481324000000000L)
+            return new DateTime(ticks - 36000000000L, DateTimeKind.Utc);
+          if (ticks < 626638536000000000L)
+            return new DateTime(ticks - 72000000000L, DateTimeKind.Utc);
+          if (ticks < 626638572000000000L)
+            return new DateTime(ticks - 72000000000L, DateTimeKind.Utc);
+          if (ticks < 626795820000000000L)
+            return new DateTime(ticks - 36000000000L, DateTimeKind.Utc);
+          return new DateTime(ticks - 72000000000L, DateTimeKind.Utc);
         }
-        if (i < 628059852000000000L)
+        if (ticks < 628059852000000000L)
         {
-          if (i < 627110316000000000L)
-            return new DateTime(i - 36000000000L, DateTimeKind.Utc);
-          if (i < 627267528000000000L)
-            return new DateTime(i - 72000000000L, DateTimeKind.Utc);
-          if (i < 627267564000000000L)
-            return new DateTime(i - 72000000000L, DateTimeKind.Utc);
-          if (i < 627424812000000000L)
-            return new DateTime(i - 36000000000L, DateTimeKind.Utc);
-          if (i < 627582024000000000L)
-            return new DateTime(i - 72000000000L, DateTimeKind.Utc);
-          if (i < 627582060000000000L)
-            return new DateTime(i - 72000000000L, DateTimeKind.Utc);
-          if (i < 627739308000000000L)
-            return new DateTime(i - 36000000000L, DateTimeKind.Utc);
-          if (i < 627902568000000000L)
-            return new DateTime(i - 72000000000L, DateTimeKind.Utc);
-          if (i < 627902604000000000L)
-            return new DateTime(i - 72000000000L, DateTimeKind.Utc);
-          return new DateTime(i - 36000000000L, DateTimeKind.Utc);
+          if (ticks < 627110316000000000L)
+            return new DateTime(ticks - 36000000000L, DateTimeKind.Utc);
+          if (ticks < 627267528000000000L)
+            return new DateTime(ticks - 72000000000L, DateTimeKind.Utc);
+          if (ticks < 627267564000000000L)
+            return new DateTime(ticks - 72000000000L, DateTimeKind.Utc);
+          if (ticks < 627424812000000000L)
+            return new DateTime(ticks - 36000000000L, DateTimeKind.Utc);
+          if (ticks < 627582024000000000L)
+            return new DateTime(ticks - 72000000000L, DateTimeKind.Utc);
+          if (ticks < 627582060000000000L)
+            return new DateTime(ticks - 72000000000L, DateTimeKind.Utc);
+          if (ticks < 627739308000000000L)
+            return new DateTime(ticks - 36000000000L, DateTimeKind.Utc);
+          if (ticks < 627902568000000000L)
+            return new DateTime(ticks - 72000000000L, DateTimeKind.Utc);
+          if (ticks < 627902604000000000L)
+            return new DateTime(ticks - 72000000000L, DateTimeKind.Utc);
+          return new DateTime(ticks - 36000000000L, DateTimeKind.Utc);
         }
-        if (i < 629160552000000000L)
+        if (ticks < 629160552000000000L)
         {
-          if (i < 628217064000000000L)
-            return new DateTime(i - 72000000000L, DateTimeKind.Utc);
-          if (i < 628217100000000000L)
-            return new DateTime(i - 72000000000L, DateTimeKind.Utc);
-          if (i < 628374348000000000L)
-            return new DateTime(i - 36000000000L, DateTimeKind.Utc);
-          if (i < 628531560000000000L)
-            return new DateTime(i - 72000000000L, DateTimeKind.Utc);
-          if (i < 628531596000000000L)
-            return new DateTime(i - 72000000000L, DateTimeKind.Utc);
-          if (i < 628688844000000000L)
-            return new DateTime(i - 36000000000L, DateTimeKind.Utc);
-          if (i < 628846056000000000L)
-            return new DateTime(i - 72000000000L, DateTimeKind.Utc);
-          if (i < 628846092000000000L)
-            return new DateTime(i - 72000000000L, DateTimeKind.Utc);
-          if (i < 629003340000000000L)
-            return new DateTime(i - 36000000000L, DateTimeKind.Utc);
-          return new DateTime(i - 72000000000L, DateTimeKind.Utc);
+          if (ticks < 628217064000000000L)
+            return new DateTime(ticks - 72000000000L, DateTimeKind.Utc);
+          if (ticks < 628217100000000000L)
+            return new DateTime(ticks - 72000000000L, DateTimeKind.Utc);
+          if (ticks < 628374348000000000L)
+            return new DateTime(ticks - 36000000000L, DateTimeKind.Utc);
+          if (ticks < 628531560000000000L)
+            return new DateTime(ticks - 72000000000L, DateTimeKind.Utc);
+          if (ticks < 628531596000000000L)
+            return new DateTime(ticks - 72000000000L, DateTimeKind.Utc);
+          if (ticks < 628688844000000000L)
+            return new DateTime(ticks - 36000000000L, DateTimeKind.Utc);
+          if (ticks < 628846056000000000L)
+            return new DateTime(ticks - 72000000000L, DateTimeKind.Utc);
+          if (ticks < 628846092000000000L)
+            return new DateTime(ticks - 72000000000L, DateTimeKind.Utc);
+          if (ticks < 629003340000000000L)
+            return new DateTime(ticks - 36000000000L, DateTimeKind.Utc);
+          return new DateTime(ticks - 72000000000L, DateTimeKind.Utc);
         }
-        if (i < 630134316000000000L)
+        if (ticks < 630134316000000000L)
         {
-          if (i < 629160588000000000L)
-            return new DateTime(i - 72000000000L, DateTimeKind.Utc);
-          if (i < 629317836000000000L)
-            return new DateTime(i - 36000000000L, DateTimeKind.Utc);
-          if (i < 629475048000000000L)
-            return new DateTime(i - 72000000000L, DateTimeKind.Utc);
-          if (i < 629475084000000000L)
-            return new DateTime(i - 72000000000L, DateTimeKind.Utc);
-          if (i < 629638380000000000L)
-            return new DateTime(i - 36000000000L, DateTimeKind.Utc);
-          if (i < 629819784000000000L)
-            return new DateTime(i - 72000000000L, DateTimeKind.Utc);
-          if (i < 629819820000000000L)
-            return new DateTime(i - 72000000000L, DateTimeKind.Utc);
-          if (i < 629952876000000000L)
-            return new DateTime(i - 36000000000L, DateTimeKind.Utc);
-          return new DateTime(i - 72000000000L, DateTimeKind.Utc);
+          if (ticks < 629160588000000000L)
+            return new DateTime(ticks - 72000000000L, DateTimeKind.Utc);
+          if (ticks < 629317836000000000L)
+            return new DateTime(ticks - 36000000000L, DateTimeKind.Utc);
+          if (ticks < 629475048000000000L)
+            return new DateTime(ticks - 72000000000L, DateTimeKind.Utc);
+          if (ticks < 629475084000000000L)
+            return new DateTime(ticks - 72000000000L, DateTimeKind.Utc);
+          if (ticks < 629638380000000000L)
+            return new DateTime(ticks - 36000000000L, DateTimeKind.Utc);
+          if (ticks < 629819784000000000L)
+            return new DateTime(ticks - 72000000000L, DateTimeKind.Utc);
+          if (ticks < 629819820000000000L)
+            return new DateTime(ticks - 72000000000L, DateTimeKind.Utc);
+          if (ticks < 629952876000000000L)
+            return new DateTime(ticks - 36000000000L, DateTimeKind.Utc);
+          return new DateTime(ticks - 72000000000L, DateTimeKind.Utc);
         }
-        if (i < 631210860000000000L)
+        if (ticks < 631210860000000000L)
         {
-          if (i < 630267372000000000L)
-            return new DateTime(i - 36000000000L, DateTimeKind.Utc);
-          if (i < 630448776000000000L)
-            return new DateTime(i - 72000000000L, DateTimeKind.Utc);
-          if (i < 630448812000000000L)
-            return new DateTime(i - 72000000000L, DateTimeKind.Utc);
-          if (i < 630581868000000000L)
-            return new DateTime(i - 36000000000L, DateTimeKind.Utc);
-          if (i < 630769320000000000L)
-            return new DateTime(i - 72000000000L, DateTimeKind.Utc);
-          if (i < 630769356000000000L)
-            return new DateTime(i - 72000000000L, DateTimeKind.Utc);
-          if (i < 630896364000000000L)
-            return new DateTime(i - 36000000000L, DateTimeKind.Utc);
-          if (i < 631083816000000000L)
-            return new DateTime(i - 72000000000L, DateTimeKind.Utc);
-          if (i < 631083852000000000L)
-            return new DateTime(i - 72000000000L, DateTimeKind.Utc);
-          return new DateTime(i - 36000000000L, DateTimeKind.Utc);
+          if (ticks < 630267372000000000L)
+            return new DateTime(ticks - 36000000000L, DateTimeKind.Utc);
+          if (ticks < 630448776000000000L)
+            return new DateTime(ticks - 72000000000L, DateTimeKind.Utc);
+          if (ticks < 630448812000000000L)
+            return new DateTime(ticks - 72000000000L, DateTimeKind.Utc);
+          if (ticks < 630581868000000000L)
+            return new DateTime(ticks - 36000000000L, DateTimeKind.Utc);
+          if (ticks < 630769320000000000L)
+            return new DateTime(ticks - 72000000000L, DateTimeKind.Utc);
+          if (ticks < 630769356000000000L)
+            return new DateTime(ticks - 72000000000L, DateTimeKind.Utc);
+          if (ticks < 630896364000000000L)
+            return new DateTime(ticks - 36000000000L, DateTimeKind.Utc);
+          if (ticks < 631083816000000000L)
+            return new DateTime(ticks - 72000000000L, DateTimeKind.Utc);
+          if (ticks < 631083852000000000L)
+            return new DateTime(ticks - 72000000000L, DateTimeKind.Utc);
+          return new DateTime(ticks - 36000000000L, DateTimeKind.Utc);
         }
-        if (i < 632347848000000000L)
+        if (ticks < 632347848000000000L)
         {
-          if (i < 631398312000000000L)
-            return new DateTime(i - 72000000000L, DateTimeKind.Utc);
-          if (i < 631398348000000000L)
-            return new DateTime(i - 72000000000L, DateTimeKind.Utc);
-          if (i < 631531404000000000L)
-            return new DateTime(i - 36000000000L, DateTimeKind.Utc);
-          if (i < 631712808000000000L)
-            return new DateTime(i - 72000000000L, DateTimeKind.Utc);
-          if (i < 631712844000000000L)
-            return new DateTime(i - 72000000000L, DateTimeKind.Utc);
-          if (i < 631845900000000000L)
-            return new DateTime(i - 36000000000L, DateTimeKind.Utc);
-          if (i < 632027304000000000L)
-            return new DateTime(i - 72000000000L, DateTimeKind.Utc);
-          if (i < 632027340000000000L)
-            return new DateTime(i - 72000000000L, DateTimeKind.Utc);
-          if (i < 632160396000000000L)
-            return new DateTime(i - 36000000000L, DateTimeKind.Utc);
-          return new DateTime(i - 72000000000L, DateTimeKind.Utc);
+          if (ticks < 631398312000000000L)
+            return new DateTime(ticks - 72000000000L, DateTimeKind.Utc);
+          if (ticks < 631398348000000000L)
+            return new DateTime(ticks - 72000000000L, DateTimeKind.Utc);
+          if (ticks < 631531404000000000L)
+            return new DateTime(ticks - 36000000000L, DateTimeKind.Utc);
+          if (ticks < 631712808000000000L)
+            return new DateTime(ticks - 72000000000L, DateTimeKind.Utc);
+          if (ticks < 631712844000000000L)
+            return new DateTime(ticks - 72000000000L, DateTimeKind.Utc);
+          if (ticks < 631845900000000000L)
+            return new DateTime(ticks - 36000000000L, DateTimeKind.Utc);
+          if (ticks < 632027304000000000L)
+            return new DateTime(ticks - 72000000000L, DateTimeKind.Utc);
+          if (ticks < 632027340000000000L)
+            return new DateTime(ticks - 72000000000L, DateTimeKind.Utc);
+          if (ticks < 632160396000000000L)
+            return new DateTime(ticks - 36000000000L, DateTimeKind.Utc);
+          return new DateTime(ticks - 72000000000L, DateTimeKind.Utc);
         }
-        if (i < 633291372000000000L)
+        if (ticks < 633291372000000000L)
         {
-          if (i < 632347884000000000L)
-            return new DateTime(i - 72000000000L, DateTimeKind.Utc);
-          if (i < 632474892000000000L)
-            return new DateTime(i - 36000000000L, DateTimeKind.Utc);
-          if (i < 632662344000000000L)
-            return new DateTime(i - 72000000000L, DateTimeKind.Utc);
-          if (i < 632662380000000000L)
-            return new DateTime(i - 72000000000L, DateTimeKind.Utc);
-          if (i < 632789388000000000L)
-            return new DateTime(i - 36000000000L, DateTimeKind.Utc);
-          if (i < 632976840000000000L)
-            return new DateTime(i - 72000000000L, DateTimeKind.Utc);
-          if (i < 632976876000000000L)
-            return new DateTime(i - 72000000000L, DateTimeKind.Utc);
-          if (i < 633103884000000000L)
-            return new DateTime(i - 36000000000L, DateTimeKind.Utc);
-          return new DateTime(i - 72000000000L, DateTimeKind.Utc);
+          if (ticks < 632347884000000000L)
+            return new DateTime(ticks - 72000000000L, DateTimeKind.Utc);
+          if (ticks < 632474892000000000L)
+            return new DateTime(ticks - 36000000000L, DateTimeKind.Utc);
+          if (ticks < 632662344000000000L)
+            return new DateTime(ticks - 72000000000L, DateTimeKind.Utc);
+          if (ticks < 632662380000000000L)
+            return new DateTime(ticks - 72000000000L, DateTimeKind.Utc);
+          if (ticks < 632789388000000000L)
+            return new DateTime(ticks - 36000000000L, DateTimeKind.Utc);
+          if (ticks < 632976840000000000L)
+            return new DateTime(ticks - 72000000000L, DateTimeKind.Utc);
+          if (ticks < 632976876000000000L)
+            return new DateTime(ticks - 72000000000L, DateTimeKind.Utc);
+          if (ticks < 633103884000000000L)
+            return new DateTime(ticks - 36000000000L, DateTimeKind.Utc);
+          return new DateTime(ticks - 72000000000L, DateTimeKind.Utc);
         }
-        if (i < 633424428000000000L)
-          return new DateTime(i - 36000000000L, DateTimeKind.Utc);
-        if (i < 633605832000000000L)
-          return new DateTime(i - 72000000000L, DateTimeKind.Utc);
-        if (i < 633605868000000000L)
-          return new DateTime(i - 72000000000L, DateTimeKind.Utc);
-        if (i < 633738924000000000L)
-          return new DateTime(i - 36000000000L, DateTimeKind.Utc);
-        if (i < 633920328000000000L)
-          return new DateTime(i - 72000000000L, DateTimeKind.Utc);
-        if (i < 633920364000000000L)
-          return new DateTime(i - 72000000000L, DateTimeKind.Utc);
-        if (i < 634053420000000000L)
-          return new DateTime(i - 36000000000L, DateTimeKind.Utc);
-        if (i < 634240872000000000L)
-          return new DateTime(i - 72000000000L, DateTimeKind.Utc);
-        if (i < 634240908000000000L)
-          return new DateTime(i - 72000000000L, DateTimeKind.Utc);
-        return new DateTime(i - 36000000000L, DateTimeKind.Utc);
+        if (ticks < 633424428000000000L)
+          return new DateTime(ticks - 36000000000L, DateTimeKind.Utc);
+        if (ticks < 633605832000000000L)
+          return new DateTime(ticks - 72000000000L, DateTimeKind.Utc);
+        if (ticks < 633605868000000000L)
+          return new DateTime(ticks - 72000000000L, DateTimeKind.Utc);
+        if (ticks < 633738924000000000L)
+          return new DateTime(ticks - 36000000000L, DateTimeKind.Utc);
+        if (ticks < 633920328000000000L)
+          return new DateTime(ticks - 72000000000L, DateTimeKind.Utc);
+        if (ticks < 633920364000000000L)
+          return new DateTime(ticks - 72000000000L, DateTimeKind.Utc);
+        if (ticks < 634053420000000000L)
+          return new DateTime(ticks - 36000000000L, DateTimeKind.Utc);
+        if (ticks < 634240872000000000L)
+          return new DateTime(ticks - 72000000000L, DateTimeKind.Utc);
+        if (ticks < 634240908000000000L)
+          return new DateTime(ticks - 72000000000L, DateTimeKind.Utc);
+        return new DateTime(ticks - 36000000000L, DateTimeKind.Utc);
       }
-      if (i < 635498856000000000L)
+      if (ticks < 635498856000000000L)
       {
-        if (i < 634555368000000000L)
-          return new DateTime(i - 72000000000L, DateTimeKind.Utc);
-        if (i < 634555404000000000L)
-          return new DateTime(i - 72000000000L, DateTimeKind.Utc);
-        if (i < 634682412000000000L)
-          return new DateTime(i - 36000000000L, DateTimeKind.Utc);
-        if (i < 634869864000000000L)
-          return new DateTime(i - 72000000000L, DateTimeKind.Utc);
-        if (i < 634869900000000000L)
-          return new DateTime(i - 72000000000L, DateTimeKind.Utc);
-        if (i < 635002956000000000L)
-          return new DateTime(i - 36000000000L, DateTimeKind.Utc);
-        if (i < 635184360000000000L)
-          return new DateTime(i - 72000000000L, DateTimeKind.Utc);
-        if (i < 635184396000000000L)
-          return new DateTime(i - 72000000000L, DateTimeKind.Utc);
-        if (i < 635317452000000000L)
-          return new DateTime(i - 36000000000L, DateTimeKind.Utc);
-        return new DateTime(i - 72000000000L, DateTimeKind.Utc);
+        if (ticks < 634555368000000000L)
+          return new DateTime(ticks - 72000000000L, DateTimeKind.Utc);
+        if (ticks < 634555404000000000L)
+          return new DateTime(ticks - 72000000000L, DateTimeKind.Utc);
+        if (ticks < 634682412000000000L)
+          return new DateTime(ticks - 36000000000L, DateTimeKind.Utc);
+        if (ticks < 634869864000000000L)
+          return new DateTime(ticks - 72000000000L, DateTimeKind.Utc);
+        if (ticks < 634869900000000000L)
+          return new DateTime(ticks - 72000000000L, DateTimeKind.Utc);
+        if (ticks < 635002956000000000L)
+          return new DateTime(ticks - 36000000000L, DateTimeKind.Utc);
+        if (ticks < 635184360000000000L)
+          return new DateTime(ticks - 72000000000L, DateTimeKind.Utc);
+        if (ticks < 635184396000000000L)
+          return new DateTime(ticks - 72000000000L, DateTimeKind.Utc);
+        if (ticks < 635317452000000000L)
+          return new DateTime(ticks - 36000000000L, DateTimeKind.Utc);
+        return new DateTime(ticks - 72000000000L, DateTimeKind.Utc);
       }
-      if (i < 636448428000000000L)
+      if (ticks < 636448428000000000L)
       {
-        if (i < 635498892000000000L)
-          return new DateTime(i - 72000000000L, DateTimeKind.Utc);
-        if (i < 635631948000000000L)
-          return new DateTime(i - 36000000000L, DateTimeKind.Utc);
-        if (i < 635813352000000000L)
-          return new DateTime(i - 72000000000L, DateTimeKind.Utc);
-        if (i < 635813388000000000L)
-          return new DateTime(i - 72000000000L, DateTimeKind.Utc);
-        if (i < 635946444000000000L)
-          return new DateTime(i - 36000000000L, DateTimeKind.Utc);
-        if (i < 636133896000000000L)
-          return new DateTime(i - 72000000000L, DateTimeKind.Utc);
-        if (i < 636133932000000000L)
-          return new DateTime(i - 72000000000L, DateTimeKind.Utc);
-        if (i < 636260940000000000L)
-          return new DateTime(i - 36000000000L, DateTimeKind.Utc);
-        return new DateTime(i - 72000000000L, DateTimeKind.Utc);
+        if (ticks < 635498892000000000L)
+          return new DateTime(ticks - 72000000000L, DateTimeKind.Utc);
+        if (ticks < 635631948000000000L)
+          return new DateTime(ticks - 36000000000L, DateTimeKind.Utc);
+        if (ticks < 635813352000000000L)
+          return new DateTime(ticks - 72000000000L, DateTimeKind.Utc);
+        if (ticks < 635813388000000000L)
+          return new DateTime(ticks - 72000000000L, DateTimeKind.Utc);
+        if (ticks < 635946444000000000L)
+          return new DateTime(ticks - 36000000000L, DateTimeKind.Utc);
+        if (ticks < 636133896000000000L)
+          return new DateTime(ticks - 72000000000L, DateTimeKind.Utc);
+        if (ticks < 636133932000000000L)
+          return new DateTime(ticks - 72000000000L, DateTimeKind.Utc);
+        if (ticks < 636260940000000000L)
+          return new DateTime(ticks - 36000000000L, DateTimeKind.Utc);
+        return new DateTime(ticks - 72000000000L, DateTimeKind.Utc);
       }
-      if (i < 637524972000000000L)
+      if (ticks < 637524972000000000L)
       {
-        if (i < 636575436000000000L)
-          return new DateTime(i - 36000000000L, DateTimeKind.Utc);
-        if (i < 636762888000000000L)
-          return new DateTime(i - 72000000000L, DateTimeKind.Utc);
-        if (i < 636762924000000000L)
-          return new DateTime(i - 72000000000L, DateTimeKind.Utc);
-        if (i < 636895980000000000L)
-          return new DateTime(i - 36000000000L, DateTimeKind.Utc);
-        if (i < 637077384000000000L)
-          return new DateTime(i - 72000000000L, DateTimeKind.Utc);
-        if (i < 637077420000000000L)
-          return new DateTime(i - 72000000000L, DateTimeKind.Utc);
-        if (i < 637210476000000000L)
-          return new DateTime(i - 36000000000L, DateTimeKind.Utc);
-        if (i < 637391880000000000L)
-          return new DateTime(i - 72000000000L, DateTimeKind.Utc);
-        if (i < 637391916000000000L)
-          return new DateTime(i - 72000000000L, DateTimeKind.Utc);
-        return new DateTime(i - 36000000000L, DateTimeKind.Utc);
+        if (ticks < 636575436000000000L)
+          return new DateTime(ticks - 36000000000L, DateTimeKind.Utc);
+        if (ticks < 636762888000000000L)
+          return new DateTime(ticks - 72000000000L, DateTimeKind.Utc);
+        if (ticks < 636762924000000000L)
+          return new DateTime(ticks - 72000000000L, DateTimeKind.Utc);
+        if (ticks < 636895980000000000L)
+          return new DateTime(ticks - 36000000000L, DateTimeKind.Utc);
+        if (ticks < 637077384000000000L)
+          return new DateTime(ticks - 72000000000L, DateTimeKind.Utc);
+        if (ticks < 637077420000000000L)
+          return new DateTime(ticks - 72000000000L, DateTimeKind.Utc);
+        if (ticks < 637210476000000000L)
+          return new DateTime(ticks - 36000000000L, DateTimeKind.Utc);
+        if (ticks < 637391880000000000L)
+          return new DateTime(ticks - 72000000000L, DateTimeKind.Utc);
+        if (ticks < 637391916000000000L)
+          return new DateTime(ticks - 72000000000L, DateTimeKind.Utc);
+        return new DateTime(ticks - 36000000000L, DateTimeKind.Utc);
       }
-      if (i < 638655912000000000L)
+      if (ticks < 638655912000000000L)
       {
-        if (i < 637712424000000000L)
-          return new DateTime(i - 72000000000L, DateTimeKind.Utc);
-        if (i < 637712460000000000L)
-          return new DateTime(i - 72000000000L, DateTimeKind.Utc);
-        if (i < 637839468000000000L)
-          return new DateTime(i - 36000000000L, DateTimeKind.Utc);
-        if (i < 638026920000000000L)
-          return new DateTime(i - 72000000000L, DateTimeKind.Utc);
-        if (i < 638026956000000000L)
-          return new DateTime(i - 72000000000L, DateTimeKind.Utc);
-        if (i < 638153964000000000L)
-          return new DateTime(i - 36000000000L, DateTimeKind.Utc);
-        if (i < 638341416000000000L)
-          return new DateTime(i - 72000000000L, DateTimeKind.Utc);
-        if (i < 638341452000000000L)
-          return new DateTime(i - 72000000000L, DateTimeKind.Utc);
-        if (i < 638474508000000000L)
-          return new DateTime(i - 36000000000L, DateTimeKind.Utc);
-        return new DateTime(i - 72000000000L, DateTimeKind.Utc);
+        if (ticks < 637712424000000000L)
+          return new DateTime(ticks - 72000000000L, DateTimeKind.Utc);
+        if (ticks < 637712460000000000L)
+          return new DateTime(ticks - 72000000000L, DateTimeKind.Utc);
+        if (ticks < 637839468000000000L)
+          return new DateTime(ticks - 36000000000L, DateTimeKind.Utc);
+        if (ticks < 638026920000000000L)
+          return new DateTime(ticks - 72000000000L, DateTimeKind.Utc);
+        if (ticks < 638026956000000000L)
+          return new DateTime(ticks - 72000000000L, DateTimeKind.Utc);
+        if (ticks < 638153964000000000L)
+          return new DateTime(ticks - 36000000000L, DateTimeKind.Utc);
+        if (ticks < 638341416000000000L)
+          return new DateTime(ticks - 72000000000L, DateTimeKind.Utc);
+        if (ticks < 638341452000000000L)
+          return new DateTime(ticks - 72000000000L, DateTimeKind.Utc);
+        if (ticks < 638474508000000000L)
+          return new DateTime(ticks - 36000000000L, DateTimeKind.Utc);
+        return new DateTime(ticks - 72000000000L, DateTimeKind.Utc);
       }
-      if (i < 639605484000000000L)
+      if (ticks < 639605484000000000L)
       {
-        if (i < 638655948000000000L)
-          return new DateTime(i - 72000000000L, DateTimeKind.Utc);
-        if (i < 638789004000000000L)
-          return new DateTime(i - 36000000000L, DateTimeKind.Utc);
-        if (i < 638970408000000000L)
-          return new DateTime(i - 72000000000L, DateTimeKind.Utc);
-        if (i < 638970444000000000L)
-          return new DateTime(i - 72000000000L, DateTimeKind.Utc);
-        if (i < 639103500000000000L)
-          return new DateTime(i - 36000000000L, DateTimeKind.Utc);
-        if (i < 639284904000000000L)
-          return new DateTime(i - 72000000000L, DateTimeKind.Utc);
-        if (i < 639284940000000000L)
-          return new DateTime(i - 72000000000L, DateTimeKind.Utc);
-        if (i < 639417996000000000L)
-          return new DateTime(i - 36000000000L, DateTimeKind.Utc);
-        return new DateTime(i - 72000000000L, DateTimeKind.Utc);
+        if (ticks < 638655948000000000L)
+          return new DateTime(ticks - 72000000000L, DateTimeKind.Utc);
+        if (ticks < 638789004000000000L)
+          return new DateTime(ticks - 36000000000L, DateTimeKind.Utc);
+        if (ticks < 638970408000000000L)
+          return new DateTime(ticks - 72000000000L, DateTimeKind.Utc);
+        if (ticks < 638970444000000000L)
+          return new DateTime(ticks - 72000000000L, DateTimeKind.Utc);
+        if (ticks < 639103500000000000L)
+          return new DateTime(ticks - 36000000000L, DateTimeKind.Utc);
+        if (ticks < 639284904000000000L)
+          return new DateTime(ticks - 72000000000L, DateTimeKind.Utc);
+        if (ticks < 639284940000000000L)
+          return new DateTime(ticks - 72000000000L, DateTimeKind.Utc);
+        if (ticks < 639417996000000000L)
+          return new DateTime(ticks - 36000000000L, DateTimeKind.Utc);
+        return new DateTime(ticks - 72000000000L, DateTimeKind.Utc);
       }
-      if (i < 640682028000000000L)
+      if (ticks < 640682028000000000L)
       {
-        if (i < 639732492000000000L)
-          return new DateTime(i - 36000000000L, DateTimeKind.Utc);
-        if (i < 639919944000000000L)
-          return new DateTime(i - 72000000000L, DateTimeKind.Utc);
-        if (i < 639919980000000000L)
-          return new DateTime(i - 72000000000L, DateTimeKind.Utc);
-        if (i < 640046988000000000L)
-          return new DateTime(i - 36000000000L, DateTimeKind.Utc);
-        if (i < 640234440000000000L)
-          return new DateTime(i - 72000000000L, DateTimeKind.Utc);
-        if (i < 640234476000000000L)
-          return new DateTime(i - 72000000000L, DateTimeKind.Utc);
-        if (i < 640367532000000000L)
-          return new DateTime(i - 36000000000L, DateTimeKind.Utc);
-        if (i < 640548936000000000L)
-          return new DateTime(i - 72000000000L, DateTimeKind.Utc);
-        if (i < 640548972000000000L)
-          return new DateTime(i - 72000000000L, DateTimeKind.Utc);
-        return new DateTime(i - 36000000000L, DateTimeKind.Utc);
+        if (ticks < 639732492000000000L)
+          return new DateTime(ticks - 36000000000L, DateTimeKind.Utc);
+        if (ticks < 639919944000000000L)
+          return new DateTime(ticks - 72000000000L, DateTimeKind.Utc);
+        if (ticks < 639919980000000000L)
+          return new DateTime(ticks - 72000000000L, DateTimeKind.Utc);
+        if (ticks < 640046988000000000L)
+          return new DateTime(ticks - 36000000000L, DateTimeKind.Utc);
+        if (ticks < 640234440000000000L)
+          return new DateTime(ticks - 72000000000L, DateTimeKind.Utc);
+        if (ticks < 640234476000000000L)
+          return new DateTime(ticks - 72000000000L, DateTimeKind.Utc);
+        if (ticks < 640367532000000000L)
+          return new DateTime(ticks - 36000000000L, DateTimeKind.Utc);
+        if (ticks < 640548936000000000L)
+          return new DateTime(ticks - 72000000000L, DateTimeKind.Utc);
+        if (ticks < 640548972000000000L)
+          return new DateTime(ticks - 72000000000L, DateTimeKind.Utc);
+        return new DateTime(ticks - 36000000000L, DateTimeKind.Utc);
       }
-      if (i < 641812968000000000L)
+      if (ticks < 641812968000000000L)
       {
-        if (i < 640863432000000000L)
-          return new DateTime(i - 72000000000L, DateTimeKind.Utc);
-        if (i < 640863468000000000L)
-          return new DateTime(i - 72000000000L, DateTimeKind.Utc);
-        if (i < 640996524000000000L)
-          return new DateTime(i - 36000000000L, DateTimeKind.Utc);
-        if (i < 641183976000000000L)
-          return new DateTime(i - 72000000000L, DateTimeKind.Utc);
-        if (i < 641184012000000000L)
-          return new DateTime(i - 72000000000L, DateTimeKind.Utc);
-        if (i < 641311020000000000L)
-          return new DateTime(i - 36000000000L, DateTimeKind.Utc);
-        if (i < 641498472000000000L)
-          return new DateTime(i - 72000000000L, DateTimeKind.Utc);
-        if (i < 641498508000000000L)
-          return new DateTime(i - 72000000000L, DateTimeKind.Utc);
-        if (i < 641625516000000000L)
-          return new DateTime(i - 36000000000L, DateTimeKind.Utc);
-        return new DateTime(i - 72000000000L, DateTimeKind.Utc);
+        if (ticks < 640863432000000000L)
+          return new DateTime(ticks - 72000000000L, DateTimeKind.Utc);
+        if (ticks < 640863468000000000L)
+          return new DateTime(ticks - 72000000000L, DateTimeKind.Utc);
+        if (ticks < 640996524000000000L)
+          return new DateTime(ticks - 36000000000L, DateTimeKind.Utc);
+        if (ticks < 641183976000000000L)
+          return new DateTime(ticks - 72000000000L, DateTimeKind.Utc);
+        if (ticks < 641184012000000000L)
+          return new DateTime(ticks - 72000000000L, DateTimeKind.Utc);
+        if (ticks < 641311020000000000L)
+          return new DateTime(ticks - 36000000000L, DateTimeKind.Utc);
+        if (ticks < 641498472000000000L)
+          return new DateTime(ticks - 72000000000L, DateTimeKind.Utc);
+        if (ticks < 641498508000000000L)
+          return new DateTime(ticks - 72000000000L, DateTimeKind.Utc);
+        if (ticks < 641625516000000000L)
+          return new DateTime(ticks - 36000000000L, DateTimeKind.Utc);
+        return new DateTime(ticks - 72000000000L, DateTimeKind.Utc);
       }
-      if (i < 642756492000000000L)
+      if (ticks < 642756492000000000L)
       {
-        if (i < 641813004000000000L)
-          return new DateTime(i - 72000000000L, DateTimeKind.Utc);
-        if (i < 641940012000000000L)
-          return new DateTime(i - 36000000000L, DateTimeKind.Utc);
-        if (i < 642127464000000000L)
-          return new DateTime(i - 72000000000L, DateTimeKind.Utc);
-        if (i < 642127500000000000L)
-          return new DateTime(i - 72000000000L, DateTimeKind.Utc);
-        if (i < 642260556000000000L)
-          return new DateTime(i - 36000000000L, DateTimeKind.Utc);
-        if (i < 642441960000000000L)
-          return new DateTime(i - 72000000000L, DateTimeKind.Utc);
-        if (i < 642441996000000000L)
-          return new DateTime(i - 72000000000L, DateTimeKind.Utc);
-        if (i < 642575052000000000L)
-          return new DateTime(i - 36000000000L, DateTimeKind.Utc);
+        if (ticks < 641813004000000000L)
+          return new DateTime(ticks - 72000000000L, DateTimeKind.Utc);
+        if (ticks < 641940012000000000L)
+          return new DateTime(ticks - 36000000000L, DateTimeKind.Utc);
+        if (ticks < 642127464000000000L)
+          return new DateTime(ticks - 72000000000L, DateTimeKind.Utc);
+        if (ticks < 642127500000000000L)
+          return new DateTime(ticks - 72000000000L, DateTimeKind.Utc);
+        if (ticks < 642260556000000000L)
+          return new DateTime(ticks - 36000000000L, DateTimeKind.Utc);
+        if (ticks < 642441960000000000L)
+          return new DateTime(ticks - 72000000000L, DateTimeKind.Utc);
+        if (ticks < 642441996000000000L)
+          return new DateTime(ticks - 72000000000L, DateTimeKind.Utc);
+        if (ticks < 642575052000000000L)
+          return new DateTime(ticks - 36000000000L, DateTimeKind.Utc);
         // For the last summer period the fold hour is not split out. Everything from
         // 642575052000000000 up to 642756492000000000 gets −2 h, which gives the same results as
         // the split branches elsewhere.
-        return new DateTime(i - 72000000000L, DateTimeKind.Utc);
+        return new DateTime(ticks - 72000000000L, DateTimeKind.Utc);
       }
       // Every clock time after the last listed fold is treated as +1 h.
-      return new DateTime(i - 36000000000L, DateTimeKind.Utc);
+      return new DateTime(ticks - 36000000000L, DateTimeKind.Utc);
     }
 
     /// <summary>
@@ -765,273 +765,273 @@ namespace DorroRio.TimeZone
       // result is the switch that ends that hour.
       if (current.Kind != DateTimeKind.Utc)
         current = ((ITimeConverter)this).LocalToUtc(current);
-      long i = current.Ticks;
+      long ticks = current.Ticks;
 
       // The comparisons use <, so a moment exactly at a switch returns the following switch. Tests
       // ascend inside each block, as in UtcToLocal.
-      if (i < 625531716000000000L)
+      if (ticks < 625531716000000000L)
       {
-        if (i < 594216814800000000L)
+        if (ticks < 594216814800000000L)
           return new DateTime(594216814800000000L, DateTimeKind.Utc);
-        if (i < 612297720000000000L)
+        if (ticks < 612297720000000000L)
           return new DateTime(612297720000000000L, DateTimeKind.Utc);
-        if (i < 612783396000000000L)
+        if (ticks < 612783396000000000L)
           return new DateTime(612783396000000000L, DateTimeKind.Utc);
-        if (i < 612910404000000000L)
+        if (ticks < 612910404000000000L)
           return new DateTime(612910404000000000L, DateTimeKind.Utc);
-        if (i < 613073700000000000L)
+        if (ticks < 613073700000000000L)
           return new DateTime(613073700000000000L, DateTimeKind.Utc);
-        if (i < 613230948000000000L)
+        if (ticks < 613230948000000000L)
           return new DateTime(613230948000000000L, DateTimeKind.Utc);
-        if (i < 613388196000000000L)
+        if (ticks < 613388196000000000L)
           return new DateTime(613388196000000000L, DateTimeKind.Utc);
         // After 613388196000000000 the next change is 613576548000000000. The boundary at
         // 613466748000000000 keeps +1 h on both sides, so it is skipped.
-        if (i < 613576548000000000L)
+        if (ticks < 613576548000000000L)
           return new DateTime(613576548000000000L, DateTimeKind.Utc);
-        if (i < 613689732000000000L)
+        if (ticks < 613689732000000000L)
           return new DateTime(613689732000000000L, DateTimeKind.Utc);
         // 625531716000000000 follows 613689732000000000 directly, skipping 625427964000000000 for
         // the same reason.
         return new DateTime(625531716000000000L, DateTimeKind.Utc);
       }
-      if (i < 627110244000000000L)
+      if (ticks < 627110244000000000L)
       {
-        if (i < 625688964000000000L)
+        if (ticks < 625688964000000000L)
           return new DateTime(625688964000000000L, DateTimeKind.Utc);
-        if (i < 625846212000000000L)
+        if (ticks < 625846212000000000L)
           return new DateTime(625846212000000000L, DateTimeKind.Utc);
-        if (i < 626009508000000000L)
+        if (ticks < 626009508000000000L)
           return new DateTime(626009508000000000L, DateTimeKind.Utc);
-        if (i < 626166756000000000L)
+        if (ticks < 626166756000000000L)
           return new DateTime(626166756000000000L, DateTimeKind.Utc);
-        if (i < 626324004000000000L)
+        if (ticks < 626324004000000000L)
           return new DateTime(626324004000000000L, DateTimeKind.Utc);
-        if (i < 626481252000000000L)
+        if (ticks < 626481252000000000L)
           return new DateTime(626481252000000000L, DateTimeKind.Utc);
-        if (i < 626638500000000000L)
+        if (ticks < 626638500000000000L)
           return new DateTime(626638500000000000L, DateTimeKind.Utc);
-        if (i < 626795748000000000L)
+        if (ticks < 626795748000000000L)
           return new DateTime(626795748000000000L, DateTimeKind.Utc);
-        if (i < 626952996000000000L)
+        if (ticks < 626952996000000000L)
           return new DateTime(626952996000000000L, DateTimeKind.Utc);
         return new DateTime(627110244000000000L, DateTimeKind.Utc);
       }
-      if (i < 628688772000000000L)
+      if (ticks < 628688772000000000L)
       {
-        if (i < 627267492000000000L)
+        if (ticks < 627267492000000000L)
           return new DateTime(627267492000000000L, DateTimeKind.Utc);
-        if (i < 627424740000000000L)
+        if (ticks < 627424740000000000L)
           return new DateTime(627424740000000000L, DateTimeKind.Utc);
-        if (i < 627581988000000000L)
+        if (ticks < 627581988000000000L)
           return new DateTime(627581988000000000L, DateTimeKind.Utc);
-        if (i < 627739236000000000L)
+        if (ticks < 627739236000000000L)
           return new DateTime(627739236000000000L, DateTimeKind.Utc);
-        if (i < 627902532000000000L)
+        if (ticks < 627902532000000000L)
           return new DateTime(627902532000000000L, DateTimeKind.Utc);
-        if (i < 628059780000000000L)
+        if (ticks < 628059780000000000L)
           return new DateTime(628059780000000000L, DateTimeKind.Utc);
-        if (i < 628217028000000000L)
+        if (ticks < 628217028000000000L)
           return new DateTime(628217028000000000L, DateTimeKind.Utc);
-        if (i < 628374276000000000L)
+        if (ticks < 628374276000000000L)
           return new DateTime(628374276000000000L, DateTimeKind.Utc);
-        if (i < 628531524000000000L)
+        if (ticks < 628531524000000000L)
           return new DateTime(628531524000000000L, DateTimeKind.Utc);
         return new DateTime(628688772000000000L, DateTimeKind.Utc);
       }
-      if (i < 630267300000000000L)
+      if (ticks < 630267300000000000L)
       {
-        if (i < 628846020000000000L)
+        if (ticks < 628846020000000000L)
           return new DateTime(628846020000000000L, DateTimeKind.Utc);
-        if (i < 629003268000000000L)
+        if (ticks < 629003268000000000L)
           return new DateTime(629003268000000000L, DateTimeKind.Utc);
-        if (i < 629160516000000000L)
+        if (ticks < 629160516000000000L)
           return new DateTime(629160516000000000L, DateTimeKind.Utc);
-        if (i < 629317764000000000L)
+        if (ticks < 629317764000000000L)
           return new DateTime(629317764000000000L, DateTimeKind.Utc);
-        if (i < 629475012000000000L)
+        if (ticks < 629475012000000000L)
           return new DateTime(629475012000000000L, DateTimeKind.Utc);
-        if (i < 629638308000000000L)
+        if (ticks < 629638308000000000L)
           return new DateTime(629638308000000000L, DateTimeKind.Utc);
-        if (i < 629819748000000000L)
+        if (ticks < 629819748000000000L)
           return new DateTime(629819748000000000L, DateTimeKind.Utc);
-        if (i < 629952804000000000L)
+        if (ticks < 629952804000000000L)
           return new DateTime(629952804000000000L, DateTimeKind.Utc);
-        if (i < 630134244000000000L)
+        if (ticks < 630134244000000000L)
           return new DateTime(630134244000000000L, DateTimeKind.Utc);
         return new DateTime(630267300000000000L, DateTimeKind.Utc);
       }
-      if (i < 631845828000000000L)
+      if (ticks < 631845828000000000L)
       {
-        if (i < 630448740000000000L)
+        if (ticks < 630448740000000000L)
           return new DateTime(630448740000000000L, DateTimeKind.Utc);
-        if (i < 630581796000000000L)
+        if (ticks < 630581796000000000L)
           return new DateTime(630581796000000000L, DateTimeKind.Utc);
-        if (i < 630769284000000000L)
+        if (ticks < 630769284000000000L)
           return new DateTime(630769284000000000L, DateTimeKind.Utc);
-        if (i < 630896292000000000L)
+        if (ticks < 630896292000000000L)
           return new DateTime(630896292000000000L, DateTimeKind.Utc);
-        if (i < 631083780000000000L)
+        if (ticks < 631083780000000000L)
           return new DateTime(631083780000000000L, DateTimeKind.Utc);
-        if (i < 631210788000000000L)
+        if (ticks < 631210788000000000L)
           return new DateTime(631210788000000000L, DateTimeKind.Utc);
-        if (i < 631398276000000000L)
+        if (ticks < 631398276000000000L)
           return new DateTime(631398276000000000L, DateTimeKind.Utc);
-        if (i < 631531332000000000L)
+        if (ticks < 631531332000000000L)
           return new DateTime(631531332000000000L, DateTimeKind.Utc);
-        if (i < 631712772000000000L)
+        if (ticks < 631712772000000000L)
           return new DateTime(631712772000000000L, DateTimeKind.Utc);
         return new DateTime(631845828000000000L, DateTimeKind.Utc);
       }
-      if (i < 633424356000000000L)
+      if (ticks < 633424356000000000L)
       {
-        if (i < 632027268000000000L)
+        if (ticks < 632027268000000000L)
           return new DateTime(632027268000000000L, DateTimeKind.Utc);
-        if (i < 632160324000000000L)
+        if (ticks < 632160324000000000L)
           return new DateTime(632160324000000000L, DateTimeKind.Utc);
-        if (i < 632347812000000000L)
+        if (ticks < 632347812000000000L)
           return new DateTime(632347812000000000L, DateTimeKind.Utc);
-        if (i < 632474820000000000L)
+        if (ticks < 632474820000000000L)
           return new DateTime(632474820000000000L, DateTimeKind.Utc);
-        if (i < 632662308000000000L)
+        if (ticks < 632662308000000000L)
           return new DateTime(632662308000000000L, DateTimeKind.Utc);
-        if (i < 632789316000000000L)
+        if (ticks < 632789316000000000L)
           return new DateTime(632789316000000000L, DateTimeKind.Utc);
-        if (i < 632976804000000000L)
+        if (ticks < 632976804000000000L)
           return new DateTime(632976804000000000L, DateTimeKind.Utc);
-        if (i < 633103812000000000L)
+        if (ticks < 633103812000000000L)
           return new DateTime(633103812000000000L, DateTimeKind.Utc);
-        if (i < 633291300000000000L)
+        if (ticks < 633291300000000000L)
           return new DateTime(633291300000000000L, DateTimeKind.Utc);
         return new DateTime(633424356000000000L, DateTimeKind.Utc);
       }
-      if (i < 635002884000000000L)
+      if (ticks < 635002884000000000L)
       {
-        if (i < 633605796000000000L)
+        if (ticks < 633605796000000000L)
           return new DateTime(633605796000000000L, DateTimeKind.Utc);
-        if (i < 633738852000000000L)
+        if (ticks < 633738852000000000L)
           return new DateTime(633738852000000000L, DateTimeKind.Utc);
-        if (i < 633920292000000000L)
+        if (ticks < 633920292000000000L)
           return new DateTime(633920292000000000L, DateTimeKind.Utc);
-        if (i < 634053348000000000L)
+        if (ticks < 634053348000000000L)
           return new DateTime(634053348000000000L, DateTimeKind.Utc);
-        if (i < 634240836000000000L)
+        if (ticks < 634240836000000000L)
           return new DateTime(634240836000000000L, DateTimeKind.Utc);
-        if (i < 634367844000000000L)
+        if (ticks < 634367844000000000L)
           return new DateTime(634367844000000000L, DateTimeKind.Utc);
-        if (i < 634555332000000000L)
+        if (ticks < 634555332000000000L)
           return new DateTime(634555332000000000L, DateTimeKind.Utc);
-        if (i < 634682340000000000L)
+        if (ticks < 634682340000000000L)
           return new DateTime(634682340000000000L, DateTimeKind.Utc);
-        if (i < 634869828000000000L)
+        if (ticks < 634869828000000000L)
           return new DateTime(634869828000000000L, DateTimeKind.Utc);
         return new DateTime(635002884000000000L, DateTimeKind.Utc);
       }
-      if (i < 636575364000000000L)
+      if (ticks < 636575364000000000L)
       {
-        if (i < 635184324000000000L)
+        if (ticks < 635184324000000000L)
           return new DateTime(635184324000000000L, DateTimeKind.Utc);
-        if (i < 635317380000000000L)
+        if (ticks < 635317380000000000L)
           return new DateTime(635317380000000000L, DateTimeKind.Utc);
-        if (i < 635498820000000000L)
+        if (ticks < 635498820000000000L)
           return new DateTime(635498820000000000L, DateTimeKind.Utc);
-        if (i < 635631876000000000L)
+        if (ticks < 635631876000000000L)
           return new DateTime(635631876000000000L, DateTimeKind.Utc);
-        if (i < 635813316000000000L)
+        if (ticks < 635813316000000000L)
           return new DateTime(635813316000000000L, DateTimeKind.Utc);
-        if (i < 635946372000000000L)
+        if (ticks < 635946372000000000L)
           return new DateTime(635946372000000000L, DateTimeKind.Utc);
-        if (i < 636133860000000000L)
+        if (ticks < 636133860000000000L)
           return new DateTime(636133860000000000L, DateTimeKind.Utc);
-        if (i < 636260868000000000L)
+        if (ticks < 636260868000000000L)
           return new DateTime(636260868000000000L, DateTimeKind.Utc);
-        if (i < 636448356000000000L)
+        if (ticks < 636448356000000000L)
           return new DateTime(636448356000000000L, DateTimeKind.Utc);
         return new DateTime(636575364000000000L, DateTimeKind.Utc);
       }
-      if (i < 638153892000000000L)
+      if (ticks < 638153892000000000L)
       {
-        if (i < 636762852000000000L)
+        if (ticks < 636762852000000000L)
           return new DateTime(636762852000000000L, DateTimeKind.Utc);
-        if (i < 636895908000000000L)
+        if (ticks < 636895908000000000L)
           return new DateTime(636895908000000000L, DateTimeKind.Utc);
-        if (i < 637077348000000000L)
+        if (ticks < 637077348000000000L)
           return new DateTime(637077348000000000L, DateTimeKind.Utc);
-        if (i < 637210404000000000L)
+        if (ticks < 637210404000000000L)
           return new DateTime(637210404000000000L, DateTimeKind.Utc);
-        if (i < 637391844000000000L)
+        if (ticks < 637391844000000000L)
           return new DateTime(637391844000000000L, DateTimeKind.Utc);
-        if (i < 637524900000000000L)
+        if (ticks < 637524900000000000L)
           return new DateTime(637524900000000000L, DateTimeKind.Utc);
-        if (i < 637712388000000000L)
+        if (ticks < 637712388000000000L)
           return new DateTime(637712388000000000L, DateTimeKind.Utc);
-        if (i < 637839396000000000L)
+        if (ticks < 637839396000000000L)
           return new DateTime(637839396000000000L, DateTimeKind.Utc);
-        if (i < 638026884000000000L)
+        if (ticks < 638026884000000000L)
           return new DateTime(638026884000000000L, DateTimeKind.Utc);
         return new DateTime(638153892000000000L, DateTimeKind.Utc);
       }
-      if (i < 639732420000000000L)
+      if (ticks < 639732420000000000L)
       {
-        if (i < 638341380000000000L)
+        if (ticks < 638341380000000000L)
           return new DateTime(638341380000000000L, DateTimeKind.Utc);
-        if (i < 638474436000000000L)
+        if (ticks < 638474436000000000L)
           return new DateTime(638474436000000000L, DateTimeKind.Utc);
-        if (i < 638655876000000000L)
+        if (ticks < 638655876000000000L)
           return new DateTime(638655876000000000L, DateTimeKind.Utc);
-        if (i < 638788932000000000L)
+        if (ticks < 638788932000000000L)
           return new DateTime(638788932000000000L, DateTimeKind.Utc);
-        if (i < 638970372000000000L)
+        if (ticks < 638970372000000000L)
           return new DateTime(638970372000000000L, DateTimeKind.Utc);
-        if (i < 639103428000000000L)
+        if (ticks < 639103428000000000L)
           return new DateTime(639103428000000000L, DateTimeKind.Utc);
-        if (i < 639284868000000000L)
+        if (ticks < 639284868000000000L)
           return new DateTime(639284868000000000L, DateTimeKind.Utc);
-        if (i < 639417924000000000L)
+        if (ticks < 639417924000000000L)
           return new DateTime(639417924000000000L, DateTimeKind.Utc);
-        if (i < 639605412000000000L)
+        if (ticks < 639605412000000000L)
           return new DateTime(639605412000000000L, DateTimeKind.Utc);
         return new DateTime(639732420000000000L, DateTimeKind.Utc);
       }
-      if (i < 641310948000000000L)
+      if (ticks < 641310948000000000L)
       {
-        if (i < 639919908000000000L)
+        if (ticks < 639919908000000000L)
           return new DateTime(639919908000000000L, DateTimeKind.Utc);
-        if (i < 640046916000000000L)
+        if (ticks < 640046916000000000L)
           return new DateTime(640046916000000000L, DateTimeKind.Utc);
-        if (i < 640234404000000000L)
+        if (ticks < 640234404000000000L)
           return new DateTime(640234404000000000L, DateTimeKind.Utc);
-        if (i < 640367460000000000L)
+        if (ticks < 640367460000000000L)
           return new DateTime(640367460000000000L, DateTimeKind.Utc);
-        if (i < 640548900000000000L)
+        if (ticks < 640548900000000000L)
           return new DateTime(640548900000000000L, DateTimeKind.Utc);
-        if (i < 640681956000000000L)
+        if (ticks < 640681956000000000L)
           return new DateTime(640681956000000000L, DateTimeKind.Utc);
-        if (i < 640863396000000000L)
+        if (ticks < 640863396000000000L)
           return new DateTime(640863396000000000L, DateTimeKind.Utc);
-        if (i < 640996452000000000L)
+        if (ticks < 640996452000000000L)
           return new DateTime(640996452000000000L, DateTimeKind.Utc);
-        if (i < 641183940000000000L)
+        if (ticks < 641183940000000000L)
           return new DateTime(641183940000000000L, DateTimeKind.Utc);
         return new DateTime(641310948000000000L, DateTimeKind.Utc);
       }
-      if (i < 641498436000000000L)
+      if (ticks < 641498436000000000L)
         return new DateTime(641498436000000000L, DateTimeKind.Utc);
-      if (i < 641625444000000000L)
+      if (ticks < 641625444000000000L)
         return new DateTime(641625444000000000L, DateTimeKind.Utc);
-      if (i < 641812932000000000L)
+      if (ticks < 641812932000000000L)
         return new DateTime(641812932000000000L, DateTimeKind.Utc);
-      if (i < 641939940000000000L)
+      if (ticks < 641939940000000000L)
         return new DateTime(641939940000000000L, DateTimeKind.Utc);
-      if (i < 642127428000000000L)
+      if (ticks < 642127428000000000L)
         return new DateTime(642127428000000000L, DateTimeKind.Utc);
-      if (i < 642260484000000000L)
+      if (ticks < 642260484000000000L)
         return new DateTime(642260484000000000L, DateTimeKind.Utc);
-      if (i < 642441924000000000L)
+      if (ticks < 642441924000000000L)
         return new DateTime(642441924000000000L, DateTimeKind.Utc);
-      if (i < 642574980000000000L)
+      if (ticks < 642574980000000000L)
         return new DateTime(642574980000000000L, DateTimeKind.Utc);
-      if (i < 642756420000000000L)
+      if (ticks < 642756420000000000L)
         return new DateTime(642756420000000000L, DateTimeKind.Utc);
       // After the last summer period the result is 642815100000000000. That is the end of the
       // final UTC threshold: 6216822000 s + 58064688000 s, times 10^7.
