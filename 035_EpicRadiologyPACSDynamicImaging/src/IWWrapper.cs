@@ -47,11 +47,11 @@ namespace Epic.Radiology
       return assembly; // will be null if we couldn't load it from either the vendor or local path
     }
 
-    private static Assembly loadAssembly(string directory)
+    private static Assembly loadAssembly(string assemblyPath)
     {
-      if (!File.Exists(directory))
+      if (!File.Exists(assemblyPath))
         return null;
-      return Assembly.LoadFrom(directory);
+      return Assembly.LoadFrom(assemblyPath);
     }
 
     /// <summary>
