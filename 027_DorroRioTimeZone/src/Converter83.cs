@@ -30,55 +30,55 @@ namespace DorroRio.TimeZone
 		/// new offset.
 		/// </summary>
 		DateTime ITimeConverter.UtcToLocal(DateTime utc) {
-			var x = utc.Ticks;
+			var ticks = utc.Ticks;
 			// Split at the first MDT change to keep comparison depth low. Each branch tests only
 			// its own upper bound, because the lower bound was settled by the test before it.
-			if (x < 629644644000000000L) {
-				if (x < 606208572000000000L) {
-					return new DateTime(Math.Max(x - 266320000000L, 0L), DateTimeKind.Unspecified); // LMT
+			if (ticks < 629644644000000000L) {
+				if (ticks < 606208572000000000L) {
+					return new DateTime(Math.Max(ticks - 266320000000L, 0L), DateTimeKind.Unspecified); // LMT
 				}
-				if (x < 607925304000000000L) {
-					return new DateTime(x - 252000000000L, DateTimeKind.Unspecified); // MST
+				if (ticks < 607925304000000000L) {
+					return new DateTime(ticks - 252000000000L, DateTimeKind.Unspecified); // MST
 				}
-				if (x < 609007896000000000L) {
-					return new DateTime(x - 216000000000L, DateTimeKind.Unspecified); // CST
+				if (ticks < 609007896000000000L) {
+					return new DateTime(ticks - 216000000000L, DateTimeKind.Unspecified); // CST
 				}
-				if (x < 609153048000000000L) {
-					return new DateTime(x - 252000000000L, DateTimeKind.Unspecified); // MST
+				if (ticks < 609153048000000000L) {
+					return new DateTime(ticks - 252000000000L, DateTimeKind.Unspecified); // MST
 				}
-				if (x < 609284376000000000L) {
-					return new DateTime(x - 216000000000L, DateTimeKind.Unspecified); // CST
+				if (ticks < 609284376000000000L) {
+					return new DateTime(ticks - 216000000000L, DateTimeKind.Unspecified); // CST
 				}
-				if (x < 609442524000000000L) {
-					return new DateTime(x - 252000000000L, DateTimeKind.Unspecified); // MST
+				if (ticks < 609442524000000000L) {
+					return new DateTime(ticks - 252000000000L, DateTimeKind.Unspecified); // MST
 				}
-				if (x < 612617688000000000L) {
-					return new DateTime(x - 216000000000L, DateTimeKind.Unspecified); // CST
+				if (ticks < 612617688000000000L) {
+					return new DateTime(ticks - 216000000000L, DateTimeKind.Unspecified); // CST
 				}
-				if (x < 614740572000000000L) {
-					return new DateTime(x - 252000000000L, DateTimeKind.Unspecified); // MST
+				if (ticks < 614740572000000000L) {
+					return new DateTime(ticks - 252000000000L, DateTimeKind.Unspecified); // MST
 				}
-				if (x < 621356256000000000L) {
-					return new DateTime(x - 288000000000L, DateTimeKind.Unspecified); // PST
+				if (ticks < 621356256000000000L) {
+					return new DateTime(ticks - 288000000000L, DateTimeKind.Unspecified); // PST
 				}
-				return new DateTime(x - 252000000000L, DateTimeKind.Unspecified); // MST
+				return new DateTime(ticks - 252000000000L, DateTimeKind.Unspecified); // MST
 			}
-			if (x < 629820000000000000L) {
-				return new DateTime(x - 216000000000L, DateTimeKind.Unspecified); // MDT
+			if (ticks < 629820000000000000L) {
+				return new DateTime(ticks - 216000000000L, DateTimeKind.Unspecified); // MDT
 			}
-			if (x < 629959140000000000L) {
-				return new DateTime(x - 252000000000L, DateTimeKind.Unspecified); // MST
+			if (ticks < 629959140000000000L) {
+				return new DateTime(ticks - 252000000000L, DateTimeKind.Unspecified); // MST
 			}
-			if (x < 630134496000000000L) {
-				return new DateTime(x - 216000000000L, DateTimeKind.Unspecified); // MDT
+			if (ticks < 630134496000000000L) {
+				return new DateTime(ticks - 216000000000L, DateTimeKind.Unspecified); // MDT
 			}
-			if (x < 630273636000000000L) {
-				return new DateTime(x - 252000000000L, DateTimeKind.Unspecified); // MST
+			if (ticks < 630273636000000000L) {
+				return new DateTime(ticks - 252000000000L, DateTimeKind.Unspecified); // MST
 			}
-			if (x < 630448992000000000L) {
-				return new DateTime(x - 216000000000L, DateTimeKind.Unspecified); // MDT
+			if (ticks < 630448992000000000L) {
+				return new DateTime(ticks - 216000000000L, DateTimeKind.Unspecified); // MDT
 			}
-			return new DateTime(x - 252000000000L, DateTimeKind.Unspecified); // MST
+			return new DateTime(ticks - 252000000000L, DateTimeKind.Unspecified); // MST
 		}
 
 		/// <summary>
@@ -86,78 +86,78 @@ namespace DorroRio.TimeZone
 		/// in force on one side of it. The result is tagged Utc whatever the Kind of the input.
 		/// </summary>
 		DateTime ITimeConverter.LocalToUtc(DateTime local) {
-			var x = local.Ticks;
-			if (x < 612617472000000000L) {
-				if (x < 606208320000000000L) {
-					return new DateTime(x + 266320000000L, DateTimeKind.Utc); // LMT
+			var ticks = local.Ticks;
+			if (ticks < 612617472000000000L) {
+				if (ticks < 606208320000000000L) {
+					return new DateTime(ticks + 266320000000L, DateTimeKind.Utc); // LMT
 				}
 				// Local times in the skipped hour before this bound, when MST gives way to CST,
 				// still get MST's +7 h, so they map to a UTC time after the change.
-				if (x < 607925088000000000L) {
-					return new DateTime(x + 252000000000L, DateTimeKind.Utc); // MST
+				if (ticks < 607925088000000000L) {
+					return new DateTime(ticks + 252000000000L, DateTimeKind.Utc); // MST
 				}
 				// When the clock moves back an hour, the hour from this bound to the next is
 				// repeated. Both branches use the earlier, CST offset, so an ambiguous time
 				// resolves to its first occurrence. The split only marks the start of the overlap.
-				if (x < 609007644000000000L) {
-					return new DateTime(x + 216000000000L, DateTimeKind.Utc); // CST
+				if (ticks < 609007644000000000L) {
+					return new DateTime(ticks + 216000000000L, DateTimeKind.Utc); // CST
 				}
-				if (x < 609007680000000000L) {
-					return new DateTime(x + 216000000000L, DateTimeKind.Utc); // CST
+				if (ticks < 609007680000000000L) {
+					return new DateTime(ticks + 216000000000L, DateTimeKind.Utc); // CST
 				}
-				if (x < 609152832000000000L) {
-					return new DateTime(x + 252000000000L, DateTimeKind.Utc); // MST
+				if (ticks < 609152832000000000L) {
+					return new DateTime(ticks + 252000000000L, DateTimeKind.Utc); // MST
 				}
-				if (x < 609284124000000000L) {
-					return new DateTime(x + 216000000000L, DateTimeKind.Utc); // CST
+				if (ticks < 609284124000000000L) {
+					return new DateTime(ticks + 216000000000L, DateTimeKind.Utc); // CST
 				}
-				if (x < 609284160000000000L) {
-					return new DateTime(x + 216000000000L, DateTimeKind.Utc); // CST
+				if (ticks < 609284160000000000L) {
+					return new DateTime(ticks + 216000000000L, DateTimeKind.Utc); // CST
 				}
-				if (x < 609442308000000000L) {
-					return new DateTime(x + 252000000000L, DateTimeKind.Utc); // MST
+				if (ticks < 609442308000000000L) {
+					return new DateTime(ticks + 252000000000L, DateTimeKind.Utc); // MST
 				}
-				return new DateTime(x + 216000000000L, DateTimeKind.Utc); // CST
+				return new DateTime(ticks + 216000000000L, DateTimeKind.Utc); // CST
 			}
-			if (x < 630273420000000000L) {
-				if (x < 614740284000000000L) {
-					return new DateTime(x + 252000000000L, DateTimeKind.Utc); // MST
+			if (ticks < 630273420000000000L) {
+				if (ticks < 614740284000000000L) {
+					return new DateTime(ticks + 252000000000L, DateTimeKind.Utc); // MST
 				}
 				// The same one-hour overlap applies at each switch to a later offset: this MST/PST
 				// split and each MDT pair below. The earlier offset wins in every case.
-				if (x < 614740320000000000L) {
-					return new DateTime(x + 252000000000L, DateTimeKind.Utc); // MST
+				if (ticks < 614740320000000000L) {
+					return new DateTime(ticks + 252000000000L, DateTimeKind.Utc); // MST
 				}
-				if (x < 621356004000000000L) {
-					return new DateTime(x + 288000000000L, DateTimeKind.Utc); // PST
+				if (ticks < 621356004000000000L) {
+					return new DateTime(ticks + 288000000000L, DateTimeKind.Utc); // PST
 				}
-				if (x < 629644428000000000L) {
-					return new DateTime(x + 252000000000L, DateTimeKind.Utc); // MST
+				if (ticks < 629644428000000000L) {
+					return new DateTime(ticks + 252000000000L, DateTimeKind.Utc); // MST
 				}
-				if (x < 629819748000000000L) {
-					return new DateTime(x + 216000000000L, DateTimeKind.Utc); // MDT
+				if (ticks < 629819748000000000L) {
+					return new DateTime(ticks + 216000000000L, DateTimeKind.Utc); // MDT
 				}
-				if (x < 629819784000000000L) {
-					return new DateTime(x + 216000000000L, DateTimeKind.Utc); // MDT
+				if (ticks < 629819784000000000L) {
+					return new DateTime(ticks + 216000000000L, DateTimeKind.Utc); // MDT
 				}
-				if (x < 629958924000000000L) {
-					return new DateTime(x + 252000000000L, DateTimeKind.Utc); // MST
+				if (ticks < 629958924000000000L) {
+					return new DateTime(ticks + 252000000000L, DateTimeKind.Utc); // MST
 				}
-				if (x < 630134244000000000L) {
-					return new DateTime(x + 216000000000L, DateTimeKind.Utc); // MDT
+				if (ticks < 630134244000000000L) {
+					return new DateTime(ticks + 216000000000L, DateTimeKind.Utc); // MDT
 				}
-				if (x < 630134280000000000L) {
-					return new DateTime(x + 216000000000L, DateTimeKind.Utc); // MDT
+				if (ticks < 630134280000000000L) {
+					return new DateTime(ticks + 216000000000L, DateTimeKind.Utc); // MDT
 				}
-				return new DateTime(x + 252000000000L, DateTimeKind.Utc); // MST
+				return new DateTime(ticks + 252000000000L, DateTimeKind.Utc); // MST
 			}
-			if (x < 630448740000000000L) {
-				return new DateTime(x + 216000000000L, DateTimeKind.Utc); // MDT
+			if (ticks < 630448740000000000L) {
+				return new DateTime(ticks + 216000000000L, DateTimeKind.Utc); // MDT
 			}
-			if (x < 630448776000000000L) {
-				return new DateTime(x + 216000000000L, DateTimeKind.Utc); // MDT
+			if (ticks < 630448776000000000L) {
+				return new DateTime(ticks + 216000000000L, DateTimeKind.Utc); // MDT
 			}
-			return new DateTime(x + 252000000000L, DateTimeKind.Utc); // MST
+			return new DateTime(ticks + 252000000000L, DateTimeKind.Utc); // MST
 		}
 
 		/// <summary>
@@ -170,52 +170,52 @@ namespace DorroRio.TimeZone
 				current = ((ITimeConverter)this).LocalToUtc(current);
 			}
 
-			var x = current.Ticks;
-			if (x < 629644644000000000L) {
-				if (x < 606208572000000000L) {
+			var ticks = current.Ticks;
+			if (ticks < 629644644000000000L) {
+				if (ticks < 606208572000000000L) {
 					// The trailing comment names the offset that takes effect at the returned
 					// instant, not the one in force before it.
 					return new DateTime(606208572000000000L, DateTimeKind.Utc); // MST (-07:00)
 				}
-				if (x < 607925304000000000L) {
+				if (ticks < 607925304000000000L) {
 					return new DateTime(607925304000000000L, DateTimeKind.Utc); // CST (-06:00)
 				}
-				if (x < 609007896000000000L) {
+				if (ticks < 609007896000000000L) {
 					return new DateTime(609007896000000000L, DateTimeKind.Utc); // MST (-07:00)
 				}
-				if (x < 609153048000000000L) {
+				if (ticks < 609153048000000000L) {
 					return new DateTime(609153048000000000L, DateTimeKind.Utc); // CST (-06:00)
 				}
-				if (x < 609284376000000000L) {
+				if (ticks < 609284376000000000L) {
 					return new DateTime(609284376000000000L, DateTimeKind.Utc); // MST (-07:00)
 				}
-				if (x < 609442524000000000L) {
+				if (ticks < 609442524000000000L) {
 					return new DateTime(609442524000000000L, DateTimeKind.Utc); // CST (-06:00)
 				}
-				if (x < 612617688000000000L) {
+				if (ticks < 612617688000000000L) {
 					return new DateTime(612617688000000000L, DateTimeKind.Utc); // MST (-07:00)
 				}
-				if (x < 614740572000000000L) {
+				if (ticks < 614740572000000000L) {
 					return new DateTime(614740572000000000L, DateTimeKind.Utc); // PST (-08:00)
 				}
-				if (x < 621356256000000000L) {
+				if (ticks < 621356256000000000L) {
 					return new DateTime(621356256000000000L, DateTimeKind.Utc); // MST (-07:00)
 				}
 				return new DateTime(629644644000000000L, DateTimeKind.Utc); // MDT (-06:00)
 			}
-			if (x < 629820000000000000L) {
+			if (ticks < 629820000000000000L) {
 				return new DateTime(629820000000000000L, DateTimeKind.Utc); // MST (-07:00)
 			}
-			if (x < 629959140000000000L) {
+			if (ticks < 629959140000000000L) {
 				return new DateTime(629959140000000000L, DateTimeKind.Utc); // MDT (-06:00)
 			}
-			if (x < 630134496000000000L) {
+			if (ticks < 630134496000000000L) {
 				return new DateTime(630134496000000000L, DateTimeKind.Utc); // MST (-07:00)
 			}
-			if (x < 630273636000000000L) {
+			if (ticks < 630273636000000000L) {
 				return new DateTime(630273636000000000L, DateTimeKind.Utc); // MDT (-06:00)
 			}
-			if (x < 630448992000000000L) {
+			if (ticks < 630448992000000000L) {
 				return new DateTime(630448992000000000L, DateTimeKind.Utc); // MST (-07:00)
 			}
 			// Past the last real change, every input gets this one fixed far-off instant. It
