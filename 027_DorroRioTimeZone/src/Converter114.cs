@@ -11,86 +11,86 @@ namespace DorroRio.TimeZone {
     /// LMT entry's offset. The result is Unspecified because it is a wall-clock value.
     /// </summary>
     System.DateTime ITimeConverter.UtcToLocal(System.DateTime utc) {
-      long num = utc.Ticks;
-      if (num < 596110535000000000L) {
-        return new System.DateTime(num + 217000000000L, System.DateTimeKind.Unspecified);
+      long ticks = utc.Ticks;
+      if (ticks < 596110535000000000L) {
+        return new System.DateTime(ticks + 217000000000L, System.DateTimeKind.Unspecified);
       }
-      if (num < 612440140000000000L) {
-        return new System.DateTime(num + 212000000000L, System.DateTimeKind.Unspecified);
+      if (ticks < 612440140000000000L) {
+        return new System.DateTime(ticks + 212000000000L, System.DateTimeKind.Unspecified);
       }
-      if (num < 612635382000000000L) {
-        return new System.DateTime(num + 234000000000L, System.DateTimeKind.Unspecified);
+      if (ticks < 612635382000000000L) {
+        return new System.DateTime(ticks + 234000000000L, System.DateTimeKind.Unspecified);
       }
-      if (num < 612729594000000000L) {
-        return new System.DateTime(num + 198000000000L, System.DateTimeKind.Unspecified);
+      if (ticks < 612729594000000000L) {
+        return new System.DateTime(ticks + 198000000000L, System.DateTimeKind.Unspecified);
       }
-      if (num < 615594582000000000L) {
-        return new System.DateTime(num + 234000000000L, System.DateTimeKind.Unspecified);
+      if (ticks < 615594582000000000L) {
+        return new System.DateTime(ticks + 234000000000L, System.DateTimeKind.Unspecified);
       }
       // The next three branches all add 216000000000. They stay separate so each bound lines up
       // with a threshold entry, where the abbreviation changes but the offset does not.
-      if (num < 621743688000000000L) {
-        return new System.DateTime(num + 216000000000L, System.DateTimeKind.Unspecified);
+      if (ticks < 621743688000000000L) {
+        return new System.DateTime(ticks + 216000000000L, System.DateTimeKind.Unspecified);
       }
-      if (num < 633663432000000000L) {
-        return new System.DateTime(num + 216000000000L, System.DateTimeKind.Unspecified);
+      if (ticks < 633663432000000000L) {
+        return new System.DateTime(ticks + 216000000000L, System.DateTimeKind.Unspecified);
       }
-      if (num < 633810276000000000L) {
-        return new System.DateTime(num + 216000000000L, System.DateTimeKind.Unspecified);
+      if (ticks < 633810276000000000L) {
+        return new System.DateTime(ticks + 216000000000L, System.DateTimeKind.Unspecified);
       }
-      if (num < 633978756000000000L) {
-        return new System.DateTime(num + 252000000000L, System.DateTimeKind.Unspecified);
+      if (ticks < 633978756000000000L) {
+        return new System.DateTime(ticks + 252000000000L, System.DateTimeKind.Unspecified);
       }
-      return new System.DateTime(num + 216000000000L, System.DateTimeKind.Unspecified);
+      return new System.DateTime(ticks + 216000000000L, System.DateTimeKind.Unspecified);
     }
     /// <summary>
     /// Local bounds are the UTC change instant plus the offset taking effect. For example,
     /// 596110535000000000 + 212000000000 = 596110747000000000.
     /// </summary>
     System.DateTime ITimeConverter.LocalToUtc(System.DateTime local) {
-      long num = local.Ticks;
+      long ticks = local.Ticks;
       // This outer split keeps the later BDST periods apart from the long earlier run of bounds.
-      if (num < 633810528000000000L) {
-        if (num < 596110747000000000L) {
-          return new System.DateTime(System.Math.Max(num - 217000000000L, 0L), System.DateTimeKind.Utc);
+      if (ticks < 633810528000000000L) {
+        if (ticks < 596110747000000000L) {
+          return new System.DateTime(System.Math.Max(ticks - 217000000000L, 0L), System.DateTimeKind.Utc);
         }
-        if (num < 612440374000000000L) {
-          return new System.DateTime(num - 212000000000L, System.DateTimeKind.Utc);
+        if (ticks < 612440374000000000L) {
+          return new System.DateTime(ticks - 212000000000L, System.DateTimeKind.Utc);
         }
         // When the clock moves back from 23400 s to 19800 s, local times from 612635580000000000
         // up to 612635616000000000 occur twice. This branch and the next both subtract
         // 234000000000, so an ambiguous hour resolves to the earlier, pre-change offset.
-        if (num < 612635580000000000L) {
-          return new System.DateTime(num - 234000000000L, System.DateTimeKind.Utc);
+        if (ticks < 612635580000000000L) {
+          return new System.DateTime(ticks - 234000000000L, System.DateTimeKind.Utc);
         }
-        if (num < 612635616000000000L) {
-          return new System.DateTime(num - 234000000000L, System.DateTimeKind.Utc);
+        if (ticks < 612635616000000000L) {
+          return new System.DateTime(ticks - 234000000000L, System.DateTimeKind.Utc);
         }
-        if (num < 612729828000000000L) {
-          return new System.DateTime(num - 198000000000L, System.DateTimeKind.Utc);
+        if (ticks < 612729828000000000L) {
+          return new System.DateTime(ticks - 198000000000L, System.DateTimeKind.Utc);
         }
-        if (num < 615594798000000000L) {
-          return new System.DateTime(num - 234000000000L, System.DateTimeKind.Utc);
+        if (ticks < 615594798000000000L) {
+          return new System.DateTime(ticks - 234000000000L, System.DateTimeKind.Utc);
         }
         // This is the second half of an ambiguous hour after the move from 23400 s to 21600 s. It
         // keeps the earlier 234000000000 offset.
-        if (num < 615594816000000000L) {
-          return new System.DateTime(num - 234000000000L, System.DateTimeKind.Utc);
+        if (ticks < 615594816000000000L) {
+          return new System.DateTime(ticks - 234000000000L, System.DateTimeKind.Utc);
         }
-        if (num < 621743904000000000L) {
-          return new System.DateTime(num - 216000000000L, System.DateTimeKind.Utc);
+        if (ticks < 621743904000000000L) {
+          return new System.DateTime(ticks - 216000000000L, System.DateTimeKind.Utc);
         }
-        return new System.DateTime(num - 216000000000L, System.DateTimeKind.Utc);
+        return new System.DateTime(ticks - 216000000000L, System.DateTimeKind.Utc);
       }
       // Local times from 633978972000000000 up to 633979008000000000 repeat when BDST (25200 s)
       // ends. Both branches keep the BDST offset, so ambiguous input maps to the earlier instant.
-      if (num < 633978972000000000L) {
-        return new System.DateTime(num - 252000000000L, System.DateTimeKind.Utc);
+      if (ticks < 633978972000000000L) {
+        return new System.DateTime(ticks - 252000000000L, System.DateTimeKind.Utc);
       }
-      if (num < 633979008000000000L) {
-        return new System.DateTime(num - 252000000000L, System.DateTimeKind.Utc);
+      if (ticks < 633979008000000000L) {
+        return new System.DateTime(ticks - 252000000000L, System.DateTimeKind.Utc);
       }
-      return new System.DateTime(num - 216000000000L, System.DateTimeKind.Utc);
+      return new System.DateTime(ticks - 216000000000L, System.DateTimeKind.Utc);
     }
     /// <summary>
     /// Any non-UTC kind, including Unspecified, is treated as local wall time and converted first.
@@ -102,26 +102,26 @@ namespace DorroRio.TimeZone {
       if (current.Kind != System.DateTimeKind.Utc) {
         current = ((ITimeConverter)this).LocalToUtc(current);
       }
-      long num = current.Ticks;
-      if (num < 596110535000000000L) {
+      long ticks = current.Ticks;
+      if (ticks < 596110535000000000L) {
         return new System.DateTime(596110535000000000L, System.DateTimeKind.Utc);
       }
-      if (num < 612440140000000000L) {
+      if (ticks < 612440140000000000L) {
         return new System.DateTime(612440140000000000L, System.DateTimeKind.Utc);
       }
-      if (num < 612635382000000000L) {
+      if (ticks < 612635382000000000L) {
         return new System.DateTime(612635382000000000L, System.DateTimeKind.Utc);
       }
-      if (num < 612729594000000000L) {
+      if (ticks < 612729594000000000L) {
         return new System.DateTime(612729594000000000L, System.DateTimeKind.Utc);
       }
-      if (num < 615594582000000000L) {
+      if (ticks < 615594582000000000L) {
         return new System.DateTime(615594582000000000L, System.DateTimeKind.Utc);
       }
-      if (num < 633810276000000000L) {
+      if (ticks < 633810276000000000L) {
         return new System.DateTime(633810276000000000L, System.DateTimeKind.Utc);
       }
-      if (num < 633978756000000000L) {
+      if (ticks < 633978756000000000L) {
         return new System.DateTime(633978756000000000L, System.DateTimeKind.Utc);
       }
       // Past the last listed change, this always returns this fixed instant, whatever the input.
@@ -306,200 +306,6 @@ namespace DorroRio.TimeZone {
     public string TimeZoneName {
       get {
         return "Asia/Dhaka";
-      }
-    }
-  }
-}
-namespace DorroRio.TimeZone {
-  /// <summary>
-  /// Holds Dili's offset history. The same rules apply: tick bounds in ascending order, and tables
-  /// that must agree with each other and with the threshold lists.
-  /// </summary>
-  internal sealed class Converter115 : ITimeConverter, ITimeZoneThresholdInfoProvider {
-    System.DateTime ITimeConverter.UtcToLocal(System.DateTime utc) {
-      long num = utc.Ticks;
-      // 301400000000 ticks is 30140 s, the LMT offset in the first threshold entry.
-      if (num < 603051826600000000L) {
-        return new System.DateTime(num + 301400000000L, System.DateTimeKind.Unspecified);
-      }
-      if (num < 612564444000000000L) {
-        return new System.DateTime(num + 288000000000L, System.DateTimeKind.Unspecified);
-      }
-      // The next two branches both add 324000000000, because JST-9 and TLT-9 share one offset but
-      // end at different bounds.
-      if (num < 613695420000000000L) {
-        return new System.DateTime(num + 324000000000L, System.DateTimeKind.Unspecified);
-      }
-      if (num < 623354940000000000L) {
-        return new System.DateTime(num + 324000000000L, System.DateTimeKind.Unspecified);
-      }
-      if (num < 631047168000000000L) {
-        return new System.DateTime(num + 288000000000L, System.DateTimeKind.Unspecified);
-      }
-      return new System.DateTime(num + 324000000000L, System.DateTimeKind.Unspecified);
-    }
-    System.DateTime ITimeConverter.LocalToUtc(System.DateTime local) {
-      long num = local.Ticks;
-      if (num < 603052114600000000L) {
-        return new System.DateTime(System.Math.Max(num - 301400000000L, 0L), System.DateTimeKind.Utc);
-      }
-      if (num < 612564768000000000L) {
-        return new System.DateTime(num - 288000000000L, System.DateTimeKind.Utc);
-      }
-      if (num < 613695744000000000L) {
-        return new System.DateTime(num - 324000000000L, System.DateTimeKind.Utc);
-      }
-      // The move back from 32400 s to 28800 s makes local times from 623355228000000000 up to
-      // 623355264000000000 repeat. Both branches keep 324000000000, so ambiguous input maps to the
-      // earlier instant.
-      if (num < 623355228000000000L) {
-        return new System.DateTime(num - 324000000000L, System.DateTimeKind.Utc);
-      }
-      if (num < 623355264000000000L) {
-        return new System.DateTime(num - 324000000000L, System.DateTimeKind.Utc);
-      }
-      if (num < 631047492000000000L) {
-        return new System.DateTime(num - 288000000000L, System.DateTimeKind.Utc);
-      }
-      return new System.DateTime(num - 324000000000L, System.DateTimeKind.Utc);
-    }
-    /// <summary>
-    /// The bound 613695420000000000 is left out because the offset is the same on both sides of it.
-    /// Non-UTC input is read as local time first.
-    /// </summary>
-    System.DateTime ITimeConverter.GetNextDSTChange(System.DateTime current) {
-      if (current.Kind != System.DateTimeKind.Utc) {
-        current = ((ITimeConverter)this).LocalToUtc(current);
-      }
-      long num = current.Ticks;
-      if (num < 603051826600000000L) {
-        return new System.DateTime(603051826600000000L, System.DateTimeKind.Utc);
-      }
-      if (num < 612564444000000000L) {
-        return new System.DateTime(612564444000000000L, System.DateTimeKind.Utc);
-      }
-      if (num < 623354940000000000L) {
-        return new System.DateTime(623354940000000000L, System.DateTimeKind.Utc);
-      }
-      if (num < 631047168000000000L) {
-        return new System.DateTime(631047168000000000L, System.DateTimeKind.Utc);
-      }
-      // After the last change, this always returns this fixed instant.
-      return new System.DateTime(642814812000000000L, System.DateTimeKind.Utc);
-    }
-    private readonly object _lockUtcObj = new object();
-    private System.Collections.Generic.IReadOnlyList<DorroRio.ITimeZoneThreshold> _utcThresholds;
-    System.Collections.Generic.IReadOnlyList<DorroRio.ITimeZoneThreshold> ITimeZoneThresholdInfoProvider.GetUtcThresholds() {
-      if (this._utcThresholds == null) {
-        lock (this._lockUtcObj) {
-          if (this._utcThresholds == null) {
-            this._utcThresholds = InitializeUtcThresholds();
-          }
-        }
-      }
-      return this._utcThresholds;
-    }
-    /// <summary>
-    /// Entry seconds convert to ticks the same way as in Converter114. For example, 2240494660 s +
-    /// 58064688000 s = 60305182660 s, which is the first UtcToLocal bound.
-    /// </summary>
-    private static System.Collections.ObjectModel.ReadOnlyCollection<DorroRio.ITimeZoneThreshold> InitializeUtcThresholds() {
-      System.Collections.Generic.List<DorroRio.ITimeZoneThreshold> list = new System.Collections.Generic.List<DorroRio.ITimeZoneThreshold>();
-      System.Collections.Generic.List<DorroRio.ITimeZoneOffset> list2 = new System.Collections.Generic.List<DorroRio.ITimeZoneOffset>();
-      list2.Add(new DorroRio.TimeZone.TimeZoneOffset(30140, "LMT"));
-      DorroRio.ITimeZoneThreshold item = new DorroRio.TimeZone.TimeZoneThreshold(2240494660L, list2);
-      list.Add(item);
-      list2 = new System.Collections.Generic.List<DorroRio.ITimeZoneOffset>();
-      list2.Add(new DorroRio.TimeZone.TimeZoneOffset(28800, "TLT-8"));
-      item = new DorroRio.TimeZone.TimeZoneThreshold(3191756400L, list2);
-      list.Add(item);
-      list2 = new System.Collections.Generic.List<DorroRio.ITimeZoneOffset>();
-      list2.Add(new DorroRio.TimeZone.TimeZoneOffset(32400, "JST-9"));
-      item = new DorroRio.TimeZone.TimeZoneThreshold(3304854000L, list2);
-      list.Add(item);
-      list2 = new System.Collections.Generic.List<DorroRio.ITimeZoneOffset>();
-      list2.Add(new DorroRio.TimeZone.TimeZoneOffset(32400, "TLT-9"));
-      item = new DorroRio.TimeZone.TimeZoneThreshold(4270806000L, list2);
-      list.Add(item);
-      list2 = new System.Collections.Generic.List<DorroRio.ITimeZoneOffset>();
-      list2.Add(new DorroRio.TimeZone.TimeZoneOffset(28800, "WITA-8"));
-      item = new DorroRio.TimeZone.TimeZoneThreshold(5040028800L, list2);
-      list.Add(item);
-      list2 = new System.Collections.Generic.List<DorroRio.ITimeZoneOffset>();
-      list2.Add(new DorroRio.TimeZone.TimeZoneOffset(32400, "TLT-9"));
-      item = new DorroRio.TimeZone.TimeZoneThreshold(6216793200L, list2);
-      list.Add(item);
-      return new System.Collections.ObjectModel.ReadOnlyCollection<DorroRio.ITimeZoneThreshold>(list);
-    }
-    private readonly object _lockLocalObj = new object();
-    private System.Collections.Generic.IReadOnlyList<DorroRio.ITimeZoneThreshold> _localThresholds;
-    System.Collections.Generic.IReadOnlyList<DorroRio.ITimeZoneThreshold> ITimeZoneThresholdInfoProvider.GetLocalThresholds() {
-      if (this._localThresholds == null) {
-        lock (this._lockLocalObj) {
-          if (this._localThresholds == null) {
-            this._localThresholds = InitializeLocalThresholds();
-          }
-        }
-      }
-      return this._localThresholds;
-    }
-    private static System.Collections.ObjectModel.ReadOnlyCollection<DorroRio.ITimeZoneThreshold> InitializeLocalThresholds() {
-      System.Collections.Generic.List<DorroRio.ITimeZoneThreshold> list = new System.Collections.Generic.List<DorroRio.ITimeZoneThreshold>();
-      System.Collections.Generic.List<DorroRio.ITimeZoneOffset> list2 = new System.Collections.Generic.List<DorroRio.ITimeZoneOffset>();
-      list2.Add(new DorroRio.TimeZone.TimeZoneOffset(30140, "LMT"));
-      DorroRio.ITimeZoneThreshold item = new DorroRio.TimeZone.TimeZoneThreshold(2240523460L, list2);
-      list.Add(item);
-      list2 = new System.Collections.Generic.List<DorroRio.ITimeZoneOffset>();
-      list2.Add(new DorroRio.TimeZone.TimeZoneOffset(28800, "TLT-8"));
-      item = new DorroRio.TimeZone.TimeZoneThreshold(3191788800L, list2);
-      list.Add(item);
-      list2 = new System.Collections.Generic.List<DorroRio.ITimeZoneOffset>();
-      list2.Add(new DorroRio.TimeZone.TimeZoneOffset(32400, "JST-9"));
-      item = new DorroRio.TimeZone.TimeZoneThreshold(3304886400L, list2);
-      list.Add(item);
-      list2 = new System.Collections.Generic.List<DorroRio.ITimeZoneOffset>();
-      list2.Add(new DorroRio.TimeZone.TimeZoneOffset(32400, "TLT-9"));
-      item = new DorroRio.TimeZone.TimeZoneThreshold(4270834800L, list2);
-      list.Add(item);
-      // The clock moves back from 32400 s to 28800 s at UTC 4270806000, so local 4270834800 up to
-      // 4270838400 repeats. Both offsets are listed, the earlier one first.
-      list2 = new System.Collections.Generic.List<DorroRio.ITimeZoneOffset>();
-      list2.Add(new DorroRio.TimeZone.TimeZoneOffset(32400, "TLT-9"));
-      list2.Add(new DorroRio.TimeZone.TimeZoneOffset(28800, "WITA-8"));
-      item = new DorroRio.TimeZone.TimeZoneThreshold(4270838400L, list2);
-      list.Add(item);
-      list2 = new System.Collections.Generic.List<DorroRio.ITimeZoneOffset>();
-      list2.Add(new DorroRio.TimeZone.TimeZoneOffset(28800, "WITA-8"));
-      item = new DorroRio.TimeZone.TimeZoneThreshold(5040061200L, list2);
-      list.Add(item);
-      list2 = new System.Collections.Generic.List<DorroRio.ITimeZoneOffset>();
-      list2.Add(new DorroRio.TimeZone.TimeZoneOffset(32400, "TLT-9"));
-      item = new DorroRio.TimeZone.TimeZoneThreshold(6216825600L, list2);
-      list.Add(item);
-      return new System.Collections.ObjectModel.ReadOnlyCollection<DorroRio.ITimeZoneThreshold>(list);
-    }
-    private readonly object _lockInfoObj = new object();
-    private DorroRio.TimeZone.TimeZoneThresholdInfo _infoObj;
-    DorroRio.TimeZone.TimeZoneThresholdInfo ITimeZoneThresholdInfoProvider.ThresholdInfo {
-      get {
-        if (this._infoObj == null) {
-          lock (this._lockInfoObj) {
-            if (this._infoObj == null) {
-              this._infoObj = new DorroRio.TimeZone.TimeZoneThresholdInfo(this);
-            }
-          }
-        }
-        return this._infoObj;
-      }
-    }
-    public string TimeZoneId {
-      get {
-        return "115";
-      }
-    }
-    public string TimeZoneName {
-      get {
-        return "Asia/Dili";
       }
     }
   }
