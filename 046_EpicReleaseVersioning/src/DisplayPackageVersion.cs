@@ -137,12 +137,12 @@ namespace Epic.Release.Versioning
         public static string GetMajorVersionDisplayName(MajorVersion majorVersion)
         {
             // Falls back to the enum member name when the value has no description.
-            var str = majorVersion.ToDescription();
-            if (string.IsNullOrEmpty(str))
+            var displayName = majorVersion.ToDescription();
+            if (string.IsNullOrEmpty(displayName))
             {
-                str = majorVersion.ToString();
+                displayName = majorVersion.ToString();
             }
-            return str;
+            return displayName;
         }
 
         public bool Equals(DisplayPackageVersion other)

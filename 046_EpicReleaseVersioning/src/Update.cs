@@ -59,12 +59,12 @@ namespace Epic.Release.Versioning
             // Skips as many characters as the parent major has digits; the rest must parse as an
             // int or construction fails.
             string number = this.Name.Substring(parentVersion.Major.ToString().Length);
-            if (!Int32.TryParse(number, out int num))
+            if (!Int32.TryParse(number, out int updateNumber))
             {
                 throw new ArgumentException("The name does not contain a valid update number.", "name");
             }
             // Updates with the same prefix letter sort by parent major, minor, then this number.
-            this._sortVersion = new Version(parentVersion.Major, parentVersion.Minor, num);
+            this._sortVersion = new Version(parentVersion.Major, parentVersion.Minor, updateNumber);
             if (string.IsNullOrEmpty(locale))
             {
                 this.Locale = Update.DefaultLocale;

@@ -50,27 +50,27 @@ namespace Epic.Release.Versioning
         {
             // Accepts "Name (Locale)" or a bare name; for example "Fix (en-US)" removes updates
             // named "Fix" with locale "en-US".
-            int num = nameAndLocale.LastIndexOf("(");
-            int num2 = nameAndLocale.LastIndexOf(")");
-            if (num != -1)
+            int openParenIndex = nameAndLocale.LastIndexOf("(");
+            int closeParenIndex = nameAndLocale.LastIndexOf(")");
+            if (openParenIndex != -1)
             {
                 // Drops the character before "(", which is assumed to be the separating space, so
                 // "Fix (en-US)" gives "Fix".
-                string text = nameAndLocale.Substring(0, num - 1);
-                if (num2 != -1)
+                string name = nameAndLocale.Substring(0, openParenIndex - 1);
+                if (closeParenIndex != -1)
                 {
-                    int num3 = num2 - num - 1;
-                    string @string = nameAndLocale.Substring(num + 1, num3);
-                    return RemoveAllWithNameLocale(text, @string) > 0;
+                    int localeLength = closeParenIndex - openParenIndex - 1;
+                    string locale = nameAndLocale.Substring(openParenIndex + 1, localeLength);
+                    return RemoveAllWithNameLocale(name, locale) > 0;
                 }
                 // With "(" but no closing ")", every locale of the name is removed.
-                return RemoveAllWithName(text) > 0;
+                return RemoveAllWithName(name) > 0;
             }
             return RemoveAllWithName(nameAndLocale) > 0;
         }
         private int RemoveAllWithNameLocale(string name, string locale)
         {
-            int num = 0;
+            int removedCount = 0;
             // Walks backwards so that removing an entry does not shift the indexes still to be
             // visited.
             for (int i = _items.Count - 1; i >= 0; i--)
@@ -78,23 +78,23 @@ namespace Epic.Release.Versioning
                 if (StringComparer.OrdinalIgnoreCase.Equals(base[i].Name, name) && StringComparer.OrdinalIgnoreCase.Equals(base[i].Locale, locale))
                 {
                     _items.RemoveAt(i);
-                    num++;
+                    removedCount++;
                 }
             }
-            return num;
+            return removedCount;
         }
         private int RemoveAllWithName(string name)
         {
-            int num = 0;
+            int removedCount = 0;
             for (int i = _items.Count - 1; i >= 0; i--)
             {
                 if (StringComparer.OrdinalIgnoreCase.Equals(base[i].Name, name))
                 {
                     _items.RemoveAt(i);
-                    num++;
+                    removedCount++;
                 }
             }
-            return num;
+            return removedCount;
         }
         /// <summary>
         /// Compares both collections in sorted order, so insertion order does not matter; on a
@@ -107,23 +107,23 @@ namespace Epic.Release.Versioning
                 // A null other compares as smaller than this instance.
                 return (success ? 0 : 1);
             }
-            List<Update> list = new List<Update>(this);
-            list.Sort();
-            List<Update> list2 = new List<Update>(other);
-            list2.Sort();
-            for (int i = 0; i < Math.Min(list.Count, list2.Count); i++)
+            List<Update> thisSorted = new List<Update>(this);
+            thisSorted.Sort();
+            List<Update> otherSorted = new List<Update>(other);
+            otherSorted.Sort();
+            for (int i = 0; i < Math.Min(thisSorted.Count, otherSorted.Count); i++)
             {
-                int num = list[i].CompareTo(list2[i]);
-                if (num > 0)
+                int comparison = thisSorted[i].CompareTo(otherSorted[i]);
+                if (comparison > 0)
                 {
                     return 1;
                 }
-                if (num < 0)
+                if (comparison < 0)
                 {
                     return -1;
                 }
             }
-            return list.Count.CompareTo(list2.Count);
+            return thisSorted.Count.CompareTo(otherSorted.Count);
         }
         public string[] ToStringArray()
         {

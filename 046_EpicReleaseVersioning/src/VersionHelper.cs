@@ -214,11 +214,11 @@ namespace Epic.Release.Versioning
             }
             // An empty sequence returns 0.0.0.0.
             Version maxVersion = new Version(0, 0, 0, 0);
-            foreach (Version versVal in versions)
+            foreach (Version version in versions)
             {
-                if (versVal > maxVersion)
+                if (version > maxVersion)
                 {
-                    maxVersion = versVal;
+                    maxVersion = version;
                 }
             }
             return maxVersion;
