@@ -18,7 +18,7 @@ namespace Epic.Release.Deployment.Zip
       #region Members
 
       private readonly IFileSystemInfoFactory _fileSystemInfoFactory;
-      private readonly IFileSystemOperations _fIleSystemOperations;
+      private readonly IFileSystemOperations _fileSystemOperations;
 
       #endregion
 
@@ -42,7 +42,7 @@ namespace Epic.Release.Deployment.Zip
          )
       {
          _fileSystemInfoFactory = fileSystemInfoFactory ?? throw new ArgumentNullException(nameof(fileSystemInfoFactory));
-         _fIleSystemOperations = fIleSystemOperations ?? throw new ArgumentNullException(nameof(fIleSystemOperations));
+         _fileSystemOperations = fIleSystemOperations ?? throw new ArgumentNullException(nameof(fIleSystemOperations));
       }
 
       /// <summary>
@@ -276,7 +276,7 @@ namespace Epic.Release.Deployment.Zip
                         {
                            // A file that cannot be opened or read is counted as failed, not as
                            // different, and the loop goes on with the next entry.
-                           if (_fIleSystemOperations.Compare.StreamsAreIdentical(zipStream, localStream))
+                           if (_fileSystemOperations.Compare.StreamsAreIdentical(zipStream, localStream))
                            {
                               identicalFiles++;
                            }
