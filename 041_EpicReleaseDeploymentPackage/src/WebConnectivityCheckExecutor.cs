@@ -89,9 +89,9 @@ namespace Epic.Release.Deployment.Package
                 return false;
             }
 
-            bool attemptedToStartWithHttpes = config.RequestUrl.Scheme == Uri.UriSchemeHttps;
+            bool attemptedToStartWithHttps = config.RequestUrl.Scheme == Uri.UriSchemeHttps;
             string scheme = validation.GetRequestedUrlScheme();
-            return attemptedToStartWithHttpes && scheme == Uri.UriSchemeHttp;
+            return attemptedToStartWithHttps && scheme == Uri.UriSchemeHttp;
         }
 
         private void SubscribeToValidationEvents(WebRequestValidation validation)
