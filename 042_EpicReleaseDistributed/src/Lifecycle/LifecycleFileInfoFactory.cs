@@ -6,23 +6,23 @@ namespace Epic.Release.Distributed.Lifecycle
     {
         public IFileInfo GetConfigurationFile()
         {
-            IDirectoryInfo programDataDirectory = GetProgamDataDirectory();
+            IDirectoryInfo programDataDirectory = GetProgramDataDirectory();
             return programDataDirectory.GetFile(LifecycleConstants.ConfigurationFilePath);
         }
 
         public IFileInfo GetContextFile()
         {
-            IDirectoryInfo programDataDirectory = GetProgamDataDirectory();
+            IDirectoryInfo programDataDirectory = GetProgramDataDirectory();
             return programDataDirectory.GetFile(LifecycleConstants.ContextFilePath);
         }
 
         public IFileInfo GetResultsFile()
         {
-            IDirectoryInfo programDataDirectory = GetProgamDataDirectory();
+            IDirectoryInfo programDataDirectory = GetProgramDataDirectory();
             return programDataDirectory.GetFile(LifecycleConstants.ResultsFilePath);
         }
 
-        private static IDirectoryInfo GetProgamDataDirectory()
+        private static IDirectoryInfo GetProgramDataDirectory()
         {
             var context = ClientContextFactory.GetClientContext();
             return context.RegistryModule.ProgramDataDirectory;

@@ -98,7 +98,7 @@ namespace Epic.Release.Distributed.Actions.IO
                     {
                         foreach (ZipDestination zipDestination in _model.ZipDestinations)
                         {
-                            ZipFilePackage IntialWipZipData = new ZipFilePackage()
+                            ZipFilePackage initialWipZipData = new ZipFilePackage()
                             {
                                 DeleteExtraFiles = zipDestination.DeleteExtraFiles,
                                 ZipFilePath = tempContentFile,
@@ -106,9 +106,9 @@ namespace Epic.Release.Distributed.Actions.IO
                                 ZipSubPath = zipDestination.ZipSubPath
                             };
 
-                            using (SubscribeTo(IntialWipZipData))
+                            using (SubscribeTo(initialWipZipData))
                             {
-                                IInstallable installable = IntialWipZipData;
+                                IInstallable installable = initialWipZipData;
                                 installable.Install(false, false);
                             }
                         }
