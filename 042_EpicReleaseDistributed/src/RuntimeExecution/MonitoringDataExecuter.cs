@@ -95,7 +95,7 @@ namespace Epic.Release.Distributed.RuntimeExecution
                     // starts.
                     CurrentRunSkipped = true;
 
-                    // Per ADO #957754, the Data Provider Service is declared as a dependent service of the Client
+                    // The Data Provider Service is declared as a dependent service of the Client
                     // Service. The Client Service will be stopped when pre-uninstall occurs. This creates a
                     // deadlock because Windows Installer will attempt to stop the Data Provider before stopping
                     // the Client Service. If we check for the DataProvider service and it is running, there is
