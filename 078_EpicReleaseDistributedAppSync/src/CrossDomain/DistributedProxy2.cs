@@ -400,7 +400,7 @@ namespace Epic.Release.Distributed.AppSync.CrossDomain
                 }
                 else
                 {
-                    _logger.WriteMessage("Update requested for " + GetAppDescription(app), (int)Constants.ForceUpdateEventID);
+                    _logger.WriteMessage("Update requested for " + GetAppDescription(app), Constants.ForceUpdateEventID);
                     success = true;
                 }
 
