@@ -269,18 +269,18 @@ namespace Epic.Release.DistributedClient
         /// </summary>
         private bool ShouldExitLoop(IParsedArguments parsedArgs, int statusCode)
         {
-            if (parsedArgs.HasFlag(InstallFlags.RunNonPersistentServiceTask) && statusCode != 0)
+            if (parsedArgs.HasFlag(InstallFlags.RunNonPersistentServiceTask) && statusCode != (int)DistributedStatusCode.Success)
             {
-                if (statusCode == -1020)
+                if (statusCode == (int)DistributedStatusCode.AgentUpdated)
                 {
                     return true;
                 }
-                if (statusCode == -1010 && _failCounter < MaxLoopsWithFailures)
+                if (statusCode == (int)DistributedStatusCode.NotAllActionsSucceeded && _failCounter < MaxLoopsWithFailures)
                 {
                     ++_failCounter;
                     return false;
                 }
-                if (statusCode == -1000 && _loopCounter < MaxLoopsWithoutFailures)
+                if (statusCode == (int)DistributedStatusCode.NotAllActionsCompleted && _loopCounter < MaxLoopsWithoutFailures)
                 {
                     ++_loopCounter;
                     _failCounter = 0;
