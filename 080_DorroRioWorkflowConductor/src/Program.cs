@@ -22,7 +22,7 @@ namespace DorroRio.WorkflowConductor
             bool absoluteFailure = false;
             string wfcVersion;
             string major, minor;
-            VersionLookup evl;
+            VersionLookup versionLookup;
             string interconnectURL;
 
             for (int i = 0; i < args.Length; ++i)
@@ -50,7 +50,7 @@ namespace DorroRio.WorkflowConductor
             wfcVersion = "";
             major = "";
             minor = "";
-            evl = null;
+            versionLookup = null;
 
             //For configureable environments we can skip the environment ID and just check the registry for the InterconnectInstanceURI
             interconnectURL = GetInterconnectURL();
@@ -65,12 +65,12 @@ namespace DorroRio.WorkflowConductor
                 // 404 or 503. Either flag alone is enough to abort.
                 if (failed || absoluteFailure)
                 {
-                    EpicMessageBox emb = new EpicMessageBox();
-                    emb.SetUI(Properties.Resources.CouldNotLaunchWorkflow + Environment.NewLine + Environment.NewLine
+                    EpicMessageBox messageBox = new EpicMessageBox();
+                    messageBox.SetUI(Properties.Resources.CouldNotLaunchWorkflow + Environment.NewLine + Environment.NewLine
                        + string.Format(Properties.Resources.UnableConnect, interconnectURL)
                        + Environment.NewLine + Environment.NewLine + lastError,
                        Properties.Resources.OK, Properties.Resources.WorkflowConductorLauncher);
-                    emb.ShowDialog();
+                    messageBox.ShowDialog();
                     return;
                 }
 
@@ -88,21 +88,21 @@ namespace DorroRio.WorkflowConductor
                 string lastError = "";
                 //This code now uses the DorroRio.EnvironmentVersionLookup DLL, which returns the database version instead of the Interconnect version.  
                 //However, in the case of Workflow Conductor the database version should still equal the Interconnect version for all release versions.
-                wfcVersion = ECFVersionLookupLoop(environmentID, retryTime, ref evl, ref failed, ref lastError);
+                wfcVersion = ECFVersionLookupLoop(environmentID, retryTime, ref versionLookup, ref failed, ref lastError);
 
                 if (failed)
                 {
                     // Every exit path releases the lookup connection before showing a dialog or
                     // returning.
-                    if (evl != null)
+                    if (versionLookup != null)
                     {
-                        evl.RemoveConnection();
-                        evl = null;
+                        versionLookup.RemoveConnection();
+                        versionLookup = null;
                     }
-                    EpicMessageBox emb = new EpicMessageBox();
-                    emb.SetUI(string.Format(Properties.Resources.FailedConnectEnvironment0, environmentID)
+                    EpicMessageBox messageBox = new EpicMessageBox();
+                    messageBox.SetUI(string.Format(Properties.Resources.FailedConnectEnvironment0, environmentID)
                         + Environment.NewLine + Environment.NewLine + lastError, Properties.Resources.OK, Properties.Resources.WorkflowConductorLauncher);
-                    emb.ShowDialog();
+                    messageBox.ShowDialog();
                     return;
                 }
 
@@ -126,32 +126,32 @@ namespace DorroRio.WorkflowConductor
 
             if (!string.IsNullOrWhiteSpace(wfcVersion))
             {
-                LaunchApplication(evl, wfcVersion, major, minor, commandLine);
+                LaunchApplication(versionLookup, wfcVersion, major, minor, commandLine);
             }
             else
             {
-                if (evl != null)
+                if (versionLookup != null)
                 {
-                    evl.RemoveConnection();
-                    evl = null;
+                    versionLookup.RemoveConnection();
+                    versionLookup = null;
                 }
-                EpicMessageBox emb = new EpicMessageBox();
-                emb.SetUI(string.Format(Properties.Resources.FailedConnectEnvironment0, environmentID)
+                EpicMessageBox messageBox = new EpicMessageBox();
+                messageBox.SetUI(string.Format(Properties.Resources.FailedConnectEnvironment0, environmentID)
                     + Environment.NewLine + Environment.NewLine + string.Format(Properties.Resources.InvalidVersionReturned0, wfcVersion), Properties.Resources.OK, Properties.Resources.WorkflowConductorLauncher);
-                emb.ShowDialog();
+                messageBox.ShowDialog();
             }
         }
 
-        static void LaunchApplication(VersionLookup evl, string wfcVersion, string major, string minor, string fullCommandLine)
+        static void LaunchApplication(VersionLookup versionLookup, string wfcVersion, string major, string minor, string fullCommandLine)
         {
             string workflowConductorPath = "";
             string workingDirectory = "";
 
             //This code now uses the DorroRio.EnvironmentVersionLookup DLL, which returns the database version instead of the Interconnect version.  
             //However, in the case of Workflow Conductor the database version should still equal the Interconnect version for all release versions.
-            if (evl is object)
+            if (versionLookup is object)
             {
-                workflowConductorPath = evl.EpicRegistryInstallLocationForDatabaseVersion();
+                workflowConductorPath = versionLookup.EpicRegistryInstallLocationForDatabaseVersion();
             }
             else
             {
@@ -175,15 +175,15 @@ namespace DorroRio.WorkflowConductor
                 }
                 catch
                 {
-                    if (evl != null)
+                    if (versionLookup != null)
                     {
-                        evl.RemoveConnection();
-                        evl = null;
+                        versionLookup.RemoveConnection();
+                        versionLookup = null;
                     }
-                    EpicMessageBox emb = new EpicMessageBox();
-                    emb.SetUI(string.Format(Properties.Resources.CouldNotLaunchWorkflow2, wfcVersion)
+                    EpicMessageBox messageBox = new EpicMessageBox();
+                    messageBox.SetUI(string.Format(Properties.Resources.CouldNotLaunchWorkflow2, wfcVersion)
                         + Environment.NewLine + Environment.NewLine + Properties.Resources.UnableDetermineInstall, Properties.Resources.OK, Properties.Resources.WorkflowConductorLauncher);
-                    emb.ShowDialog();
+                    messageBox.ShowDialog();
                     return;
                 }
             }
@@ -205,36 +205,36 @@ namespace DorroRio.WorkflowConductor
             }
             else
             {
-                if (evl != null)
+                if (versionLookup != null)
                 {
                     try
                     {
                         // Failing to log must not stop the connection from being removed or the
                         // dialog from being shown.
-                        evl.LogConnectionFailure("Workflow Conductor");
+                        versionLookup.LogConnectionFailure("Workflow Conductor");
                     }
                     catch (Exception) { }
-                    evl.RemoveConnection();
-                    evl = null;
+                    versionLookup.RemoveConnection();
+                    versionLookup = null;
                 }
-                EpicMessageBox emb = new EpicMessageBox();
-                emb.SetUI(string.Format(Properties.Resources.CouldNotLaunchWorkflow2, wfcVersion)
+                EpicMessageBox messageBox = new EpicMessageBox();
+                messageBox.SetUI(string.Format(Properties.Resources.CouldNotLaunchWorkflow2, wfcVersion)
                     + Environment.NewLine + Environment.NewLine + string.Format(Properties.Resources.WorkflowConductorNot, workflowConductorPath), Properties.Resources.OK, Properties.Resources.WorkflowConductorLauncher);
-                emb.ShowDialog();
+                messageBox.ShowDialog();
             }
         }
 
-        static string ECFVersionLookupLoop(string environmentID, int retryTime, ref VersionLookup evl, ref bool failed, ref string lastError)
+        static string ECFVersionLookupLoop(string environmentID, int retryTime, ref VersionLookup versionLookup, ref bool failed, ref string lastError)
         {
             string wfcVersion = "";
             int numberOfRetries = 0;
 
             do
             {
-                evl = new VersionLookup();
+                versionLookup = new VersionLookup();
                 try
                 {
-                    evl.CreateConnection(environmentID);
+                    versionLookup.CreateConnection(environmentID);
                     failed = false;
                 }
                 catch (Exception ex)
@@ -253,7 +253,7 @@ namespace DorroRio.WorkflowConductor
 
             if (!failed)
             {
-                wfcVersion = evl.Version();
+                wfcVersion = versionLookup.Version();
             }
 
             return wfcVersion;
@@ -262,7 +262,7 @@ namespace DorroRio.WorkflowConductor
         static string InterconnectVersionLookupLoop(string interconnectURL, int retryTime, ref bool failed, ref bool absoluteFailure, ref string lastError)
         {
             string wfcVersion = "";
-            int numberOfRetires = 0;
+            int numberOfRetries = 0;
             string newestVersionInstalled = VersionSelectionHelper.VerifyWithMostRecentVersionInstalledCheck(AppType.WORKFLOWCONDUCTOR, "");
 
             do
@@ -280,13 +280,13 @@ namespace DorroRio.WorkflowConductor
                         absoluteFailure = true;
                     }
                     lastError = ex.Message;
-                    if (retryTime > 0 && numberOfRetires < retryTime && absoluteFailure == false)
+                    if (retryTime > 0 && numberOfRetries < retryTime && absoluteFailure == false)
                     {
                         System.Threading.Thread.Sleep(1000);
                     }
-                    numberOfRetires++;
+                    numberOfRetries++;
                 }
-            } while (failed && absoluteFailure == false && numberOfRetires <= retryTime);
+            } while (failed && absoluteFailure == false && numberOfRetries <= retryTime);
             return wfcVersion;
         }
 
@@ -322,14 +322,14 @@ namespace DorroRio.WorkflowConductor
                         {
                             //The result comes back as a JSON object MajorVersion
                             //Deserialize it
-                            JavaScriptSerializer ser = new JavaScriptSerializer();
+                            JavaScriptSerializer serializer = new JavaScriptSerializer();
                             // A null result from a response that is not a JSON object throws on
                             // ContainsKey. That exception and any parse failure are swallowed, so
                             // the version stays empty and Main shows the invalid version dialog.
-                            var obj = ser.DeserializeObject(rawResponse) as Dictionary<string, object>;
-                            if (obj.ContainsKey("majorVersion"))
+                            var result = serializer.DeserializeObject(rawResponse) as Dictionary<string, object>;
+                            if (result.ContainsKey("majorVersion"))
                             {
-                                wfcVersion = obj["majorVersion"] as string;
+                                wfcVersion = result["majorVersion"] as string;
                             }
                         }
                         catch (Exception){ }
