@@ -45,13 +45,11 @@ public class ActivationData : IDistributedActionData, IActivationData
         // The factory type comes from the generic argument. The configuration type is the runtime
         // type, which may be a subclass of TConfiguration. Both names are assembly-qualified so
         // they can be resolved by name on-premise.
-        var activationData = new ActivationData
+        return new ActivationData
         {
             ActivationTypeName = typeof(TFactory).AssemblyQualifiedName,
             ActivationConfigurationTypeName = configuration.GetType().AssemblyQualifiedName,
             ActivationConfigurationData = JsonSerializationHelper.ConvertToJson(configuration)
         };
-
-        return activationData;
     }
 }

@@ -366,8 +366,7 @@ namespace Epic.Release.Distributed.ActionWorkers
             // The destination is looked up by file name and hash, the same key used for the
             // download, so this resolves to the downloaded copy.
             IDestinationFileInfo fileInfoWithHash = new DestinationFileInfo(Data.FileName, Data.FileHash);
-            IFileInfo fileInfo = _clientContext.DownloadHelper.GetDestinationProvider(fileInfoWithHash).GetDestinationFile();
-            return fileInfo;
+            return _clientContext.DownloadHelper.GetDestinationProvider(fileInfoWithHash).GetDestinationFile();
         }
 
         private bool CheckFileIntegrity(IFileInfo file)
@@ -394,8 +393,7 @@ namespace Epic.Release.Distributed.ActionWorkers
                                       FileName = file.FullName,
                                       Arguments = GetCommandLineArgs()
                                   };
-            var p = new Process { StartInfo = processInfo };
-            return p;
+            return new Process { StartInfo = processInfo };
         }
 
         /// <summary>
@@ -522,11 +520,10 @@ namespace Epic.Release.Distributed.ActionWorkers
         public static PreviouslyInstalledVersionsList GetDefault()
         {
             // This starts with an empty list so callers can add entries without a null check.
-            var list = new PreviouslyInstalledVersionsList
+            return new PreviouslyInstalledVersionsList
             {
                 InstalledVersions = new System.Collections.Generic.List<PreviouslyInstalledVersion>()
             };
-            return list;
         }
     }
 

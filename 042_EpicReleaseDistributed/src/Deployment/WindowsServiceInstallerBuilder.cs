@@ -13,7 +13,7 @@ namespace Epic.Release.Distributed.Deployment
         /// </summary>
         public override IInstallable Build(IWindowsServiceInstallInfo configuration)
         {
-            var installer = new WindowsServiceInstaller
+            return new WindowsServiceInstaller
             {
                 Name = configuration.Name,
                 DisplayName = configuration.DisplayName,
@@ -26,8 +26,6 @@ namespace Epic.Release.Distributed.Deployment
                 DelayedAutoStart = configuration.DelayedAutoStart,
                 RunFailureActionsOnNonCrashFailures = configuration.RunFailureActionsOnNonCrashFailures
             };
-
-            return installer;
         }
     }
 }

@@ -138,15 +138,13 @@ namespace Epic.Release.Distributed.Executers
             // The three flags are passed by position and must match the constructor's order: F,
             // GA, then NPP. NPD is not passed, so an NPD-only run reaches ImageManagementExecuter
             // with this last value false.
-            RunContextExecuterInput input = new RunContextExecuterInput(
+            return new RunContextExecuterInput(
                 _input.RunContextControllers,
                 _input.RuntimeExecuters,
                 _input.ExecuterContext,
                 _input.Arguments.HasFlag(InstallFlags.F),
                 _input.Arguments.HasFlag(InstallFlags.GA),
                 _input.Arguments.HasFlag(InstallFlags.NPP));
-
-            return input;
         }
     }
 }

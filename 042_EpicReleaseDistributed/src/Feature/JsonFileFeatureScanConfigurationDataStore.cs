@@ -57,8 +57,7 @@ namespace Epic.Release.Distributed.Feature
                 using (var sr = new StreamReader(stream, Encoding.Unicode))
                 {
                     var json = await sr.ReadToEndAsync();
-                    var rawData = JsonSerializationHelper.ConvertFromJson<FeatureScanSettings>(json);
-                    return rawData;
+                    return JsonSerializationHelper.ConvertFromJson<FeatureScanSettings>(json);
                 }
             }
             catch (System.Exception e)

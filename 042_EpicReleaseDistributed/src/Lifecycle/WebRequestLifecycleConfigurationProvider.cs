@@ -24,8 +24,7 @@ namespace Epic.Release.Distributed.Lifecycle
         {
             // The response is deserialized as the concrete LifecycleSubsystemConfiguration and
             // handed back through its interface.
-            var configuration = await _webRequestRunner.ExecuteWebRequestAsync<LifecycleSubsystemConfiguration>( new GetLifecycleConfiguration() );
-            return configuration;
+            return await _webRequestRunner.ExecuteWebRequestAsync<LifecycleSubsystemConfiguration>( new GetLifecycleConfiguration() );
         }
     }
 }

@@ -57,8 +57,7 @@ namespace Epic.Release.Distributed.OpenTelemetry
                 string appsettingsPath = Path.Combine(Path.GetDirectoryName(servicePath), AppSettingsFileName);
                 string appsettingsContent = File.ReadAllText(appsettingsPath);
                 JObject jsonObject = JObject.Parse(appsettingsContent);
-                bool isGatewayCollector = (bool)jsonObject.SelectToken("CollectorConfigurationParameters.GatewayCollector");
-                return isGatewayCollector;
+                return (bool)jsonObject.SelectToken("CollectorConfigurationParameters.GatewayCollector");
             }
             catch (Exception)
             {

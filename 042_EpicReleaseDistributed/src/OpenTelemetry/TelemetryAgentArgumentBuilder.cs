@@ -72,7 +72,7 @@ namespace Epic.Release.Distributed.OpenTelemetry
                 // Gateway input takes priority whenever it was supplied. It produces a single
                 // endpoint from its URL. The certificate paths are quoted so that paths with
                 // spaces stay one argument.
-                var gatewayCollectorArgumentBuilderInput = $"{CollectorConstants.InstallArgument}" +
+                return $"{CollectorConstants.InstallArgument}" +
                 $" {CollectorConstants.ForceArgument}" +
                 $" {CollectorConstants.GatewayCollectorArgument}" +
                 $" {CollectorConstants.MetricsExportEndpointArgument}" +
@@ -81,8 +81,6 @@ namespace Epic.Release.Distributed.OpenTelemetry
                 $" {CollectorConstants.MemoryHardLimitArgument} {_gatewayCollectorArgumentBuilderInput.MemoryHardLimitMB}" +
                 $" {CollectorConstants.TlsCertificateFilePathArgument} \"{_gatewayCollectorArgumentBuilderInput.CertificateFilePath}\"" +
                 $" {CollectorConstants.TlsKeyFilePathArgument} \"{_gatewayCollectorArgumentBuilderInput.CertificateKeyFilePath}\"";
-
-                return gatewayCollectorArgumentBuilderInput;
             }
 
             // Without gateway input, the settings are always set here, because the other

@@ -278,8 +278,7 @@ namespace Epic.Release.Distributed.ProcessorQueues
             await LockAsync(token);
             try
             {
-                T result = securedFunc();
-                return result;
+                return securedFunc();
             }
             finally
             {

@@ -432,8 +432,7 @@ namespace Epic.Release.Distributed.RunContext
                 _checkInStats = null;
             }
 
-            var isAllowed = await BeforeCheckInAsync();
-            return isAllowed;
+            return await BeforeCheckInAsync();
         }
 
         private bool LoadUseCheckInCounters()

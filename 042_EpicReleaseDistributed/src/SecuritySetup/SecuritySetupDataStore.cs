@@ -46,12 +46,11 @@ namespace Epic.Release.Distributed.SecuritySetup
             {
                 var jsonFileParser = _fileSystemJsonFactory.GetJsonFileParser<SecuritySetupSettingsModel>(configFile);
                 var parsedConfig = jsonFileParser.ParseOrCreateJson(SecuritySetupSettingsModel.GetDefault);
-                var savedSettings = new SecuritySetupSettings
+                return new SecuritySetupSettings
                 {
                     EpicKeyChangesEnabled = parsedConfig.JsonObject.EpicKeyChangesEnabled,
                     IsParentImage = parsedConfig.JsonObject.IsParentImage,
                 };
-                return savedSettings;
             }
             catch (Exception ex)
             {

@@ -47,15 +47,13 @@ namespace Epic.Release.Distributed.SystemInformation
                 }
             }
 
-            SystemProcessorSpecifications toReturn = new SystemProcessorSpecifications
+            return new SystemProcessorSpecifications
             {
                 CpuLogicalProcessors = lProcessors,
                 CpuCores = cCores,
                 CpuClockSpeed = clockSpeed,
                 CpuName = cpuName,
             };
-
-            return toReturn;
         }
 
         /// <summary>
@@ -337,14 +335,12 @@ namespace Epic.Release.Distributed.SystemInformation
                     break;
                 }
             }
-            SystemOsSpecifications toReturn = new SystemOsSpecifications
+            return new SystemOsSpecifications
             {
                 OsCaption = osCaption,
                 OsVersion = osVersion,
                 OsArchitecture = osArchitecture,
             };
-
-            return toReturn;
         }
 
         /// <summary>
@@ -360,8 +356,7 @@ namespace Epic.Release.Distributed.SystemInformation
                 foreach (ManagementObject queryObj in managementObjects)
                 {
                     string wmiDateTimeString = (string)queryObj["LastBootUpTime"];
-                    DateTime dateTime = ConvertWmiDateTimeStringToDateTime(wmiDateTimeString);
-                    return dateTime;
+                    return ConvertWmiDateTimeStringToDateTime(wmiDateTimeString);
                 }
             }
 

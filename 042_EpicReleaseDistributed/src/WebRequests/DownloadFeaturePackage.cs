@@ -38,8 +38,7 @@ namespace Epic.Release.Distributed.WebRequests
         {
             // Shape is featureId/job/force, such as "5/-1/…" with no job. There is no
             // ignoreMaxConnections segment.
-            string body = _featureId + "/" + (_jobId ?? -1) + "/" + this.InForceContext().ToString();
-            return body;
+            return _featureId + "/" + (_jobId ?? -1) + "/" + this.InForceContext().ToString();
         }
     }
 }

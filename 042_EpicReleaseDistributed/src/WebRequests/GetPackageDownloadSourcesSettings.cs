@@ -36,8 +36,7 @@ namespace Epic.Release.Distributed.WebRequests
             // The force segment must bring its own leading slash, as the "/False" fallback does.
             // For example, file 12 and job 34 give "12/34/False".
             var isForceParameter = string.IsNullOrWhiteSpace(GetIsForceParameter()) ? $"/{false}" : GetIsForceParameter();
-            var parameters = _packageFileId + "/" + _jobId + isForceParameter;
-            return parameters;
+            return _packageFileId + "/" + _jobId + isForceParameter;
         }
     }
 }

@@ -152,8 +152,7 @@ namespace Epic.Release.Distributed.Actions.IO
             var downloadFileOperation = new DownloadFileOperation(_model.DownloadData, _jobId);
             using (SubscribeTo(downloadFileOperation))
             {
-                IDistributedOperationResult downloadFileResult = await downloadFileOperation.ExecuteAsync();
-                return downloadFileResult;
+                return await downloadFileOperation.ExecuteAsync();
             }
         }
     }

@@ -188,15 +188,13 @@ namespace Epic.Release.Distributed.Actions.IO
             // A new input is built so IconPath holds the resolved absolute path. Only the name,
             // comment, parameters and folder are copied; other values of the original input do not
             // reach this installer.
-            var shortcutInstaller = new ShortcutInstaller(new ShortcutInstallerInput(_shortcutInstallerInput.ApplicationName)
+            return new ShortcutInstaller(new ShortcutInstallerInput(_shortcutInstallerInput.ApplicationName)
             {
                 IconPath = resolvedIconPath,
                 IdentifyingComment = _shortcutInstallerInput.IdentifyingComment,
                 Parameters = _shortcutInstallerInput.Parameters,
                 ShortcutFolder = _shortcutInstallerInput.ShortcutFolder,
             }, new ShortcutOperations());
-
-            return shortcutInstaller;
         }
 
         #endregion Methods

@@ -204,8 +204,7 @@ namespace Epic.Release.Distributed.RunContext.ScheduledTask
         private static DateTime GetRandomStartTime()
         {
             var randomDelayToStartTimers = Data.RandomTimeGenerator.Instance.FromMinutes(5);
-            var startTime = DateTime.Now + randomDelayToStartTimers + TimeSpan.FromMinutes(StartDelayMinutes);
-            return startTime;
+            return DateTime.Now + randomDelayToStartTimers + TimeSpan.FromMinutes(StartDelayMinutes);
         }
     }
 }

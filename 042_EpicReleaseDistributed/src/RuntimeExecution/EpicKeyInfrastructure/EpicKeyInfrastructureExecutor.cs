@@ -197,8 +197,7 @@ public class EpicKeyInfrastructureExecutor : RepeatableExecuterBase
     {
         if (keysToSave.MachineEnvironmentKeys.Any())
         {
-            var response = await _webRequestRunner.ExecuteWebRequestAsync<ModifyKeysResponse>(new SaveEpicKeysToBeRegistered(keysToSave));
-            return response;
+            return await _webRequestRunner.ExecuteWebRequestAsync<ModifyKeysResponse>(new SaveEpicKeysToBeRegistered(keysToSave));
         }
 
         // return success with no response
@@ -213,8 +212,7 @@ public class EpicKeyInfrastructureExecutor : RepeatableExecuterBase
     {
         if (keysToUpdate.Any())
         {
-            var response = await _webRequestRunner.ExecuteWebRequestAsync<ModifyKeysResponse>(new UpdateEpicKeysAreSaved(keysToUpdate));
-            return response;
+            return await _webRequestRunner.ExecuteWebRequestAsync<ModifyKeysResponse>(new UpdateEpicKeysAreSaved(keysToUpdate));
         }
 
         // return success with no response

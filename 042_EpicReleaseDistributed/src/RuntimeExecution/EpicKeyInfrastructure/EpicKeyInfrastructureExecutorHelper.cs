@@ -147,7 +147,7 @@ namespace Epic.Release.Distributed.RuntimeExecution.EpicKeyInfrastructure
                     _keyInfrastructure.CreateAndSaveKeyPairForGuid();
                 }
 
-                var result = new MachineEnvironmentEpicKey
+                return new MachineEnvironmentEpicKey
                 {
                     EnvironmentId = environmentToConnect.EnvironmentId,
                     KeyGuid = Guid.Parse(_keyInfrastructure.MachineGuid),
@@ -155,8 +155,6 @@ namespace Epic.Release.Distributed.RuntimeExecution.EpicKeyInfrastructure
                     Saved = true,
                     Rotate = true,
                 };
-
-                return result;
             }
             else
             {

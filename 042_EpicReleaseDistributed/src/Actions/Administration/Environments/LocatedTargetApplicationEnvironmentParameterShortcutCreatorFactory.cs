@@ -21,7 +21,7 @@ namespace Epic.Release.Distributed.Actions.Administration.Environments
 
             // The model is passed twice, as the shortcut input and as the file info used to locate
             // the target. A null ShortcutEnvironmentInformation makes the constructor throw.
-            var installer = new LocatedTargetApplicationEnvironmentShortcutCreator(
+            return new LocatedTargetApplicationEnvironmentShortcutCreator(
                 model,
                 model.ShortcutEnvironmentInformation,
                 model)
@@ -29,8 +29,6 @@ namespace Epic.Release.Distributed.Actions.Administration.Environments
                 Locations = model.Locations,
                 EnvironmentParameterSpecifier = model.EnvironmentParameterSpecifier
             };
-
-            return installer;
         }
     }
 }

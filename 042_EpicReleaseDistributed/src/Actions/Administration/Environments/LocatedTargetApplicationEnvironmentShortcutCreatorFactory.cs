@@ -23,7 +23,7 @@ namespace Epic.Release.Distributed.Actions.Administration.Environments
             // The id-name list goes through the constructor that wraps it in
             // ShortcutEnvironmentInformation, so this factory and the parameter factory produce
             // the same creator type.
-            var installer = new LocatedTargetApplicationEnvironmentShortcutCreator(
+            return new LocatedTargetApplicationEnvironmentShortcutCreator(
                 model,
                 model.EnvironmentIdNames,
                 model)
@@ -31,8 +31,6 @@ namespace Epic.Release.Distributed.Actions.Administration.Environments
                 Locations = model.Locations,
                 EnvironmentParameterSpecifier = model.EnvironmentParameterSpecifier
             };
-
-            return installer;
         }
     }
 }
