@@ -137,10 +137,10 @@ namespace Epic.Release.Distributed.ProcessorQueues
                     return;
                 }
                 
-                var ex2 = new ProcessorQueueException("Error occurred while processing parallel queue.", ex);
+                var queueException = new ProcessorQueueException("Error occurred while processing parallel queue.", ex);
                 
-                OnDebug(ex2);
-                OnError(new ErrorData(ex2));
+                OnDebug(queueException);
+                OnError(new ErrorData(queueException));
             }
             finally
             {
