@@ -95,7 +95,7 @@ namespace Epic.Release.Distributed.Feature
                     // Null settings leave an empty file and still report success.
                     if (featureScanSettings != null)
                     {
-                        var json = JsonSerializationHelper.ConvertToJson((object)featureScanSettings);
+                        var json = JsonSerializationHelper.ConvertToJson(featureScanSettings);
                         sr.Write(json);
                     }
 
