@@ -56,8 +56,7 @@ namespace Epic.Release.Deployment.Package
         {
             // Use the normal messöage type ot prevent console spam
             var decompressorFactory = new EpicPackDecompressorFactory(MessageType.Normal);
-            var decompressor = decompressorFactory.GetDecompressor(compressionType);
-            return decompressor;
+            return decompressorFactory.GetDecompressor(compressionType);
         }
     }
 }

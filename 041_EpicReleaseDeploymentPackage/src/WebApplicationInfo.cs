@@ -19,7 +19,7 @@ namespace Epic.Release.Deployment.Package
             // bool? and then unwrapped with .Value, so a null result throws
             // InvalidOperationException and stops the rebuild. The other nullable reads keep null,
             // which stays distinct from false or zero.
-            IWebApplicationInfo info = new WebApplicationInfo(webApplicationId, webSiteName)
+            return new WebApplicationInfo(webApplicationId, webSiteName)
             {
                 ApplicationRootPath = deserializedObject.GetPropertyOrDefault<string>("ApplicationRootPath"),
                 ApplicationPoolCredential = deserializedObject.GetPropertyOrDefault<PSCredential>("ApplicationPoolCredential"),
@@ -41,8 +41,6 @@ namespace Epic.Release.Deployment.Package
                 AllowSubDirConfig = deserializedObject.GetPropertyOrDefault<bool?>("AllowSubDirConfig"),
                 SkipMachineKeySetup = deserializedObject.GetPropertyOrDefault<bool>("SkipMachineKeySetup", false)
             };
-
-            return info;
         }
 
         /// <summary>

@@ -63,8 +63,7 @@ namespace Epic.Release.Deployment.Package
             var type = deserializedObject.GetPropertyOrDefault<ServiceFailureActionType>(nameof(ServiceFailureAction.Type));
             var delay = deserializedObject.GetPropertyOrDefault<TimeSpan>(nameof(ServiceFailureAction.Delay));
 
-            var action = new ServiceFailureAction(type, delay);
-            return action;
+            return new ServiceFailureAction(type, delay);
         }
 
         /// <summary>
