@@ -184,8 +184,7 @@ namespace Epic.Release.Distributed.AgentInvoker
                 // to the default image. Load failures of BitmapImage may surface only later,
                 // outside this catch.
                 Uri imageUri = new Uri(fileNameAndPath);
-                var imageToLoad = new System.Windows.Media.Imaging.BitmapImage(imageUri);
-                return imageToLoad;
+                return new System.Windows.Media.Imaging.BitmapImage(imageUri);
             }
             catch (Exception ex)
             {
@@ -211,8 +210,7 @@ namespace Epic.Release.Distributed.AgentInvoker
                 return true;
             }
 
-            bool launchSucceedAppSuccessful = await RunAppAsync(succeedAppPath, succeedAppArgs, launchAppID);
-            return launchSucceedAppSuccessful;
+            return await RunAppAsync(succeedAppPath, succeedAppArgs, launchAppID);
         }
 
         public async Task<bool> LaunchAppOnFailureAsync(IParsedArguments inputArgs)
@@ -238,8 +236,7 @@ namespace Epic.Release.Distributed.AgentInvoker
             //There is no failure action specified, but the update was completed or cancelled successfully, so just launch the succeed action
             if (string.IsNullOrEmpty(failAppPath))
             {
-                bool launchedSuccessAction = await LaunchAppOnSuccessAsync(inputArgs);
-                return launchedSuccessAction;
+                return await LaunchAppOnSuccessAsync(inputArgs);
             }
 
             //We will consider a failure to launch the fail path as OK...

@@ -104,9 +104,7 @@ namespace Epic.Release.Distributed.AgentInvoker
                 }
             }
 
-            BlockScreenArguments result = new BlockScreenArguments(blockUserInteraction, showSplashImage, launchApp, errorTextToDisplay);
-
-            return result;
+            return new BlockScreenArguments(blockUserInteraction, showSplashImage, launchApp, errorTextToDisplay);
         }
 
         private static readonly string[] FlagPrefixes = new[] { "-" };
@@ -125,8 +123,7 @@ namespace Epic.Release.Distributed.AgentInvoker
             try
             {
                 var argumentParser = new ArgumentParser<AgentInvokerFlags>(FlagPrefixes);
-                var parsedArgs = argumentParser.Parse(argsArray);
-                return parsedArgs;
+                return argumentParser.Parse(argsArray);
             }
             catch(Exception ex)
             {
