@@ -90,8 +90,7 @@ namespace DorroRio.Printing.Distributed.DistributedActions
         public override async Task<RegistrationResult> TryRegisterClientWithTokenAsync(string registrationToken)
         {
             // Only the token is passed. Tokenless registration is turned off for this provider.
-            var response = await RegisterClientWithArguments("-K " + CommandLineArgument.Quote(registrationToken));
-            return response;
+            return await RegisterClientWithArguments("-K " + CommandLineArgument.Quote(registrationToken));
         }
 
         /// <inheritdoc />
