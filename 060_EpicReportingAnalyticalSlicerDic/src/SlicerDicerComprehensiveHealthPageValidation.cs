@@ -54,12 +54,10 @@ namespace Epic.Reporting.Analytical.SlicerDicer.Distributed
             // Only an explicit false selects http; null and true both select https.
             string scheme = (useHttps == false) ? Uri.UriSchemeHttp : Uri.UriSchemeHttps;
 
-            var uri = new UriBuilder(scheme, Hostname)
+            return new UriBuilder(scheme, Hostname)
             {
                 Path = webAppName + HealthApiUrl
             }.Uri;
-
-            return uri;
         }
 
         private string GetValidationDescription(ValidationStatus validationStatus)
