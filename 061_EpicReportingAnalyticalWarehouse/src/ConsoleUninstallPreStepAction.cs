@@ -97,9 +97,7 @@ namespace Epic.Reporting.Analytical.Warehouse.Distributed
             {
                 // Reached only when validation succeeded with no mapped status and no skip
                 // request. The helper's result is returned as is.
-                IDistributedOperationResult result = await _actionHelper.RunConsoleActionsAsync(_input);
-
-                return result;
+                return await _actionHelper.RunConsoleActionsAsync(_input);
             }
         }
     }

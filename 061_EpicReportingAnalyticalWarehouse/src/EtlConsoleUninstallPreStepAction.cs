@@ -108,9 +108,7 @@ namespace Epic.Reporting.Analytical.Warehouse.Distributed
                 
                 // Runs after the ETL and console steps, so a failure there prevents end-install
                 // from starting only by leaving Status null.
-                IDistributedOperationResult endInstallResult = await _actionHelper.RunEndInstallActionsAsync(_input);
-
-                return endInstallResult;
+                return await _actionHelper.RunEndInstallActionsAsync(_input);
             }
         }
     }

@@ -101,9 +101,7 @@ namespace Epic.Reporting.Analytical.Warehouse.Distributed
                 }
                 
                 // End-install always follows the ETL steps, never runs alone.
-                IDistributedOperationResult endInstallResult = await _actionHelper.RunEndInstallActionsAsync(_input);
-
-                return endInstallResult;
+                return await _actionHelper.RunEndInstallActionsAsync(_input);
             }
         }
     }

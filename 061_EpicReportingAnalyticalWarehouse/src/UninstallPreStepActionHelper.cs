@@ -94,8 +94,7 @@ namespace Epic.Reporting.Analytical.Warehouse.Distributed
         public async Task<IDistributedOperationResult> RunEndInstallActionsAsync(IEtlUninstallPreStepActionInput input)
         {
             OnDebug($"Running {input.EndInstallExeInfo.FileName}");
-            var result = await RunExeAsync(input.EndInstallExeInfo);
-            return result;
+            return await RunExeAsync(input.EndInstallExeInfo);
         }
 
         /// <inheritdoc />
@@ -112,8 +111,7 @@ namespace Epic.Reporting.Analytical.Warehouse.Distributed
         private async Task<IDistributedOperationResult> RunConsoleExeActionsAsync(IConsoleUninstallPreStepActionInput input)
         {
             OnDebug($"Running {input.ConsoleExeInfo.FileName}");
-            var result = await RunExeAsync(input.ConsoleExeInfo);
-            return result;
+            return await RunExeAsync(input.ConsoleExeInfo);
         }
 
         /// <summary>
@@ -157,8 +155,7 @@ namespace Epic.Reporting.Analytical.Warehouse.Distributed
             var action = _localExeActionFactory.Build(fileInfoProvider);
             using (SubscribeTo(action))
             {
-                var result = await action.ExecuteAsync();
-                return result;
+                return await action.ExecuteAsync();
             }
         }
 
