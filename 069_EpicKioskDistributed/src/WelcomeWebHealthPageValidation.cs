@@ -67,8 +67,7 @@ namespace Epic.Kiosk.Distributed
 			var validationStatus = GetValidationStatusFromHealthCheckStatuses(uniqueStatuses);
 			var validationMessage = GetValidationMessageFromStatus(validationStatus);
 
-			var validationResult = new ValidationResult(validationStatus, validationMessage);
-			return validationResult;
+			return new ValidationResult(validationStatus, validationMessage);
 		}
 
 		/// <summary>
