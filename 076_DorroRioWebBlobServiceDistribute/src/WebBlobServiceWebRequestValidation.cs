@@ -63,7 +63,7 @@ namespace DorroRio.WebBlobService.Distributed
         {
             // The request always goes to localhost on the machine under validation; certificate
             // errors are ignored because the certificate name will not match localhost.
-            var configuration = new WebRequestValidationConfiguration(
+            return new WebRequestValidationConfiguration(
                 BuildWebBlobServiceHealthApiUrl(LocalHost, versionedWebApp, WebBlobServiceWebRequestValidation.HealthCheckPage, environmentName, requireSSL),
                 websiteName,
                 string.IsNullOrWhiteSpace(environmentName)
@@ -72,8 +72,6 @@ namespace DorroRio.WebBlobService.Distributed
             {
                 IgnoreCertificateValidationErrors = true
             };
-
-            return configuration;
         }
 
         private static Uri BuildWebBlobServiceHealthApiUrl(string host, string versionedWebApp, string healthPage, string environmentName, bool requireSSL)
