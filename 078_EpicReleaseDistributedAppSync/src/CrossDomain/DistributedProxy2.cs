@@ -146,9 +146,7 @@ namespace Epic.Release.Distributed.AppSync.CrossDomain
             if (!IsAgentInstalled()) return ForceUpdateResult.SatelliteNotFullyInstalled;
 
             // TotalMilliseconds is truncated to int; spans beyond int range overflow.
-            ForceUpdateResult returnValue = await RequestUpdateInternalAsync(app, (int) timeout.TotalMilliseconds);
-
-            return returnValue;
+            return await RequestUpdateInternalAsync(app, (int) timeout.TotalMilliseconds);
         }
 
         internal virtual Guid GetAgentId()
