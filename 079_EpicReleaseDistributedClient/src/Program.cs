@@ -255,8 +255,7 @@ namespace Epic.Release.DistributedClient
             ILifecycleComponentFactory lifecycleComponentFactory = new ConfigurationBasedLifecycleComponentFactory(jsonFileCacheDecorator, jsonConfigurationHashProvider);
             ILifecycleManagementContextDataStore contextDataStore = new JsonFileLifecycleManagementContextDataStore(lifecycleFileInfoFactory.GetContextFile());
             ILifecycleResultsReporter resultsReporter = new WebRequestResultsReporter();
-            LifecycleManagementExecutor executor = new LifecycleManagementExecutor(lifecycleComponentFactory, contextDataStore, resultsReporter, CurrentTimeProxy.Get());
-            return executor;
+            return new LifecycleManagementExecutor(lifecycleComponentFactory, contextDataStore, resultsReporter, CurrentTimeProxy.Get());
         }
 
 
