@@ -317,7 +317,7 @@ namespace Epic.Release.Distributed.Install
             var processInput = new ProcessRunnerInput(CommandLineUtilityName)
             {
                 CommandArgs = "/C TIMEOUT "
-                              + 10
+                              + InstallConstants.SecondsForCleanup
                               + @" && rmdir """
                               + topInstallDir
                               + @""" /s /q",

@@ -3,10 +3,13 @@ using Epic.Release.Diagnostics;
 using Epic.Release.Distributed.Executers;
 using Epic.Release.Distributed.Install;
 using Epic.Release.Distributed.Lifecycle;
+using Epic.Release.Distributed.MachineNameSync;
+using Epic.Release.Distributed.OpenTelemetry;
 using Epic.Release.Distributed.Registration;
 using Epic.Release.Distributed.Registry;
 using Epic.Release.Distributed.RunContext.Service;
 using Epic.Release.Distributed.RunContext.Settings;
+using Epic.Release.Distributed.SystemInformation;
 using Epic.Release.Distributed.WebRequests;
 using Epic.Release.Extensions;
 using Epic.Release.Threading;
@@ -407,9 +410,9 @@ namespace Epic.Release.Distributed.RunContext
             await RunRepeatedTaskAndWaitForStartAsync(_input.RuntimeExecuters.LifecycleManagementExecuter,
                 LifecycleConstants.DefaultLifecycleManagementInterval);
             await StartCustomNonCheckInWithKuiperTasks();
-            await RunRepeatedTaskAndWaitForStartAsync(_input.RuntimeExecuters.SystemInformationReporter, TimeSpan.FromMinutes(5));
-            await RunRepeatedTaskAndWaitForStartAsync(_input.RuntimeExecuters.CloudServiceTokenRetriever, TimeSpan.FromMinutes(5));
-            await RunRepeatedTaskAndWaitForStartAsync(_input.RuntimeExecuters.MachineNameSyncExecuter, TimeSpan.FromMinutes(5));
+            await RunRepeatedTaskAndWaitForStartAsync(_input.RuntimeExecuters.SystemInformationReporter, TimeSpan.FromMinutes(SystemInformationConstants.SystemInformationRunReportInterval));
+            await RunRepeatedTaskAndWaitForStartAsync(_input.RuntimeExecuters.CloudServiceTokenRetriever, TimeSpan.FromMinutes(CollectorConstants.AccessTokenRetrievalRunIntervalInMinutes));
+            await RunRepeatedTaskAndWaitForStartAsync(_input.RuntimeExecuters.MachineNameSyncExecuter, TimeSpan.FromMinutes(MachineNameSyncConstants.MachineNameSyncIntervalInMinutes));
         }
 
         private async Task<bool> RunBeforeCheckInAsync()
