@@ -28,8 +28,7 @@ namespace DorroRio.PoolManager.Shared.Distributed.Actions
 			try
 			{
 				// 32-bit view, matching the registry location the install check reads.
-				var rv = RegistryView.Registry32;
-				using (var key = _registryKeyFactory.OpenBaseKey(RegistryHive.LocalMachine, rv))
+				using (var key = _registryKeyFactory.OpenBaseKey(RegistryHive.LocalMachine, RegistryView.Registry32))
 				{
 					if (PrerequisiteHelper.IsCitrixInstalled(key))
 					{

@@ -28,8 +28,7 @@ namespace DorroRio.PoolManager.Shared.Distributed.Actions
 		{
 			try
 			{
-				var rv = RegistryView.Registry32;
-				using (var key = _registryKeyFactory.OpenBaseKey(RegistryHive.LocalMachine, rv))
+				using (var key = _registryKeyFactory.OpenBaseKey(RegistryHive.LocalMachine, RegistryView.Registry32))
 				{
 					// When both clients are installed, only the Citrix message is reported.
 					if (PrerequisiteHelper.IsCitrixInstalled(key))
