@@ -227,7 +227,7 @@ namespace Epic.Release.Deployment.Package
         /// messageType is printed as a raw integer. For type 2 and text X the message is "Type: 2",
         /// a blank line, "Message:", then X on its own line.
         /// </summary>
-        public static MessageEventArgs<ErrorData> GetDepPkgMSDeployProcessUnkown(int messageType, string eventMessage, object target)
+        public static MessageEventArgs<ErrorData> GetDepPkgMSDeployProcessUnknown(int messageType, string eventMessage, object target)
         {
             return KnowledgebaseProviderBase.MakeError(new ApplicationException($"Type: {messageType}\r\n\r\nMessage:\r\n{eventMessage}"), "24704", "DepPkgMSDeployProcessUnknown", ErrorDataType.ProcessException, target);
         }

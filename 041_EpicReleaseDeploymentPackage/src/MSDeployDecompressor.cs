@@ -77,7 +77,7 @@ namespace Epic.Release.Deployment.Package {
                     case System.Diagnostics.TraceLevel.Off:
                     default: {
                             ErrorThrown = true;
-                            _owner.OnError(Knowledgebase.GetDepPkgMSDeployProcessUnkown((int)msDeployEvent.EventLevel, message, this));
+                            _owner.OnError(Knowledgebase.GetDepPkgMSDeployProcessUnknown((int)msDeployEvent.EventLevel, message, this));
                             break;
                         }
                 }
