@@ -33,7 +33,7 @@ namespace Epic.Release.Distributed.OAuth2
             // The IV comes from SecurityModule.DefaultIVForDistributedTokens, and Decrypt supplies
             // the same value. A token made here decrypts only when both sides use that IV.
             Security.AsymmetricHybridEncryptorWithStaticIV rsaEncryptor =
-                new Security.AsymmetricHybridEncryptorWithStaticIV(2048, encryptionKey, SecurityModule.DefaultIVForDistributedTokens);
+                new Security.AsymmetricHybridEncryptorWithStaticIV(DistributedSecurityConstants.KeySize, encryptionKey, SecurityModule.DefaultIVForDistributedTokens);
 
             // The payload is serialized to JSON bytes, so Decrypt<T> must be called with a T that
             // this JSON maps back onto.
@@ -66,7 +66,7 @@ namespace Epic.Release.Distributed.OAuth2
                 throw new ArgumentNullException("decryptionKey");
             }
 
-            Security.AsymmetricHybridEncryptor rsaEncryptor = new Security.AsymmetricHybridEncryptor(2048, decryptionKey);
+            Security.AsymmetricHybridEncryptor rsaEncryptor = new Security.AsymmetricHybridEncryptor(DistributedSecurityConstants.KeySize, decryptionKey);
 
             // Rebuilds the cipher from the token's key and data plus the IV that Encrypt used.
             var rsaCipher = new Security.AsymmetricHybridCipherData
