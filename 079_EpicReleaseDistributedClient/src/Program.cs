@@ -255,8 +255,7 @@ namespace Epic.Release.DistributedClient
             ILifecycleComponentFactory lifecycleComponentFactory = new ConfigurationBasedLifecycleComponentFactory(jsonFileCacheDecorator, jsonConfigurationHashProvider);
             ILifecycleManagementContextDataStore contextDataStore = new JsonFileLifecycleManagementContextDataStore(lifecycleFileInfoFactory.GetContextFile());
             ILifecycleResultsReporter resultsReporter = new WebRequestResultsReporter();
-            LifecycleManagementExecutor executor = new LifecycleManagementExecutor(lifecycleComponentFactory, contextDataStore, resultsReporter, CurrentTimeProxy.Get());
-            return executor;
+            return new LifecycleManagementExecutor(lifecycleComponentFactory, contextDataStore, resultsReporter, CurrentTimeProxy.Get());
         }
 
 
@@ -269,18 +268,18 @@ namespace Epic.Release.DistributedClient
         /// </summary>
         private bool ShouldExitLoop(IParsedArguments parsedArgs, int statusCode)
         {
-            if (parsedArgs.HasFlag(InstallFlags.RunNonPersistentServiceTask) && statusCode != 0)
+            if (parsedArgs.HasFlag(InstallFlags.RunNonPersistentServiceTask) && statusCode != (int)DistributedStatusCode.Success)
             {
-                if (statusCode == -1020)
+                if (statusCode == (int)DistributedStatusCode.AgentUpdated)
                 {
                     return true;
                 }
-                if (statusCode == -1010 && _failCounter < MaxLoopsWithFailures)
+                if (statusCode == (int)DistributedStatusCode.NotAllActionsSucceeded && _failCounter < MaxLoopsWithFailures)
                 {
                     ++_failCounter;
                     return false;
                 }
-                if (statusCode == -1000 && _loopCounter < MaxLoopsWithoutFailures)
+                if (statusCode == (int)DistributedStatusCode.NotAllActionsCompleted && _loopCounter < MaxLoopsWithoutFailures)
                 {
                     ++_loopCounter;
                     _failCounter = 0;

@@ -146,9 +146,7 @@ namespace Epic.Release.Distributed.AppSync.CrossDomain
             if (!IsAgentInstalled()) return ForceUpdateResult.SatelliteNotFullyInstalled;
 
             // TotalMilliseconds is truncated to int; spans beyond int range overflow.
-            ForceUpdateResult returnValue = await RequestUpdateInternalAsync(app, (int) timeout.TotalMilliseconds);
-
-            return returnValue;
+            return await RequestUpdateInternalAsync(app, (int) timeout.TotalMilliseconds);
         }
 
         internal virtual Guid GetAgentId()
@@ -400,7 +398,7 @@ namespace Epic.Release.Distributed.AppSync.CrossDomain
                 }
                 else
                 {
-                    _logger.WriteMessage("Update requested for " + GetAppDescription(app), (int)Constants.ForceUpdateEventID);
+                    _logger.WriteMessage("Update requested for " + GetAppDescription(app), Constants.ForceUpdateEventID);
                     success = true;
                 }
 
