@@ -33,629 +33,629 @@ namespace DorroRio.TimeZone
 		{
 			// All comparisons use raw ticks (10,000,000 per second). Every boundary test is strict
 			// "<", so an instant exactly on a transition gets the offset that starts there.
-			Int64 num = utc.Ticks;
+			Int64 ticks = utc.Ticks;
 
 			// Binary-style split: the outer tests narrow the range to roughly a decade before the
 			// inner chains pick the exact period. The inner chains are linear, so the order of the
 			// tests matters. Each bound must be greater than the one before it, or later branches
 			// become unreachable.
-			if (num < 634670460000000000L)
+			if (ticks < 634670460000000000L)
 			{
-				if (num < 620669304000000000L)
+				if (ticks < 620669304000000000L)
 				{
 					// Before the first transition the zone used 5 h 9 min 30 s behind universal
 					// time. A result below zero ticks is clamped to DateTime.MinValue.
-					if (num < 603105017700000000L)
+					if (ticks < 603105017700000000L)
 					{
-						return new DateTime(Math.Max(num - 185700000000L, 0L), DateTimeKind.Unspecified);
+						return new DateTime(Math.Max(ticks - 185700000000L, 0L), DateTimeKind.Unspecified);
 					}
-					else if (num < 619462260000000000L)
+					else if (ticks < 619462260000000000L)
 					{
-						return new DateTime(num - 180000000000L, DateTimeKind.Unspecified);
+						return new DateTime(ticks - 180000000000L, DateTimeKind.Unspecified);
 					}
-					else if (num < 619562556000000000L)
+					else if (ticks < 619562556000000000L)
 					{
-						return new DateTime(num - 180000000000L, DateTimeKind.Unspecified);
+						return new DateTime(ticks - 180000000000L, DateTimeKind.Unspecified);
 					}
-					else if (num < 619719768000000000L)
+					else if (ticks < 619719768000000000L)
 					{
-						return new DateTime(num - 144000000000L, DateTimeKind.Unspecified);
+						return new DateTime(ticks - 144000000000L, DateTimeKind.Unspecified);
 					}
-					else if (num < 619877052000000000L)
+					else if (ticks < 619877052000000000L)
 					{
-						return new DateTime(num - 180000000000L, DateTimeKind.Unspecified);
+						return new DateTime(ticks - 180000000000L, DateTimeKind.Unspecified);
 					}
-					else if (num < 620040312000000000L)
+					else if (ticks < 620040312000000000L)
 					{
-						return new DateTime(num - 144000000000L, DateTimeKind.Unspecified);
+						return new DateTime(ticks - 144000000000L, DateTimeKind.Unspecified);
 					}
-					else if (num < 620191548000000000L)
+					else if (ticks < 620191548000000000L)
 					{
-						return new DateTime(num - 180000000000L, DateTimeKind.Unspecified);
+						return new DateTime(ticks - 180000000000L, DateTimeKind.Unspecified);
 					}
-					else if (num < 620354808000000000L)
+					else if (ticks < 620354808000000000L)
 					{
-						return new DateTime(num - 144000000000L, DateTimeKind.Unspecified);
+						return new DateTime(ticks - 144000000000L, DateTimeKind.Unspecified);
 					}
-					else if (num < 620512092000000000L)
+					else if (ticks < 620512092000000000L)
 					{
-						return new DateTime(num - 180000000000L, DateTimeKind.Unspecified);
+						return new DateTime(ticks - 180000000000L, DateTimeKind.Unspecified);
 					}
 					// Last range of this block. It runs up to the outer bound 620669304000000000
 					// and uses daylight time.
-					return new DateTime(num - 144000000000L, DateTimeKind.Unspecified);
+					return new DateTime(ticks - 144000000000L, DateTimeKind.Unspecified);
 				}
-				else if (num < 622247832000000000L)
+				else if (ticks < 622247832000000000L)
 				{
-					if (num < 620826588000000000L)
+					if (ticks < 620826588000000000L)
 					{
-						return new DateTime(num - 180000000000L, DateTimeKind.Unspecified);
+						return new DateTime(ticks - 180000000000L, DateTimeKind.Unspecified);
 					}
-					else if (num < 620983800000000000L)
+					else if (ticks < 620983800000000000L)
 					{
-						return new DateTime(num - 144000000000L, DateTimeKind.Unspecified);
+						return new DateTime(ticks - 144000000000L, DateTimeKind.Unspecified);
 					}
-					else if (num < 621141084000000000L)
+					else if (ticks < 621141084000000000L)
 					{
-						return new DateTime(num - 180000000000L, DateTimeKind.Unspecified);
+						return new DateTime(ticks - 180000000000L, DateTimeKind.Unspecified);
 					}
-					else if (num < 621298296000000000L)
+					else if (ticks < 621298296000000000L)
 					{
-						return new DateTime(num - 144000000000L, DateTimeKind.Unspecified);
+						return new DateTime(ticks - 144000000000L, DateTimeKind.Unspecified);
 					}
-					else if (num < 621455580000000000L)
+					else if (ticks < 621455580000000000L)
 					{
-						return new DateTime(num - 180000000000L, DateTimeKind.Unspecified);
+						return new DateTime(ticks - 180000000000L, DateTimeKind.Unspecified);
 					}
-					else if (num < 621612792000000000L)
+					else if (ticks < 621612792000000000L)
 					{
-						return new DateTime(num - 144000000000L, DateTimeKind.Unspecified);
+						return new DateTime(ticks - 144000000000L, DateTimeKind.Unspecified);
 					}
-					else if (num < 621770076000000000L)
+					else if (ticks < 621770076000000000L)
 					{
-						return new DateTime(num - 180000000000L, DateTimeKind.Unspecified);
+						return new DateTime(ticks - 180000000000L, DateTimeKind.Unspecified);
 					}
-					else if (num < 621933336000000000L)
+					else if (ticks < 621933336000000000L)
 					{
-						return new DateTime(num - 144000000000L, DateTimeKind.Unspecified);
+						return new DateTime(ticks - 144000000000L, DateTimeKind.Unspecified);
 					}
-					else if (num < 622090620000000000L)
+					else if (ticks < 622090620000000000L)
 					{
-						return new DateTime(num - 180000000000L, DateTimeKind.Unspecified);
+						return new DateTime(ticks - 180000000000L, DateTimeKind.Unspecified);
 					}
-					return new DateTime(num - 144000000000L, DateTimeKind.Unspecified);
+					return new DateTime(ticks - 144000000000L, DateTimeKind.Unspecified);
 				}
-				else if (num < 623663100000000000L)
+				else if (ticks < 623663100000000000L)
 				{
-					if (num < 622405116000000000L)
+					if (ticks < 622405116000000000L)
 					{
-						return new DateTime(num - 180000000000L, DateTimeKind.Unspecified);
+						return new DateTime(ticks - 180000000000L, DateTimeKind.Unspecified);
 					}
-					else if (num < 622562328000000000L)
+					else if (ticks < 622562328000000000L)
 					{
-						return new DateTime(num - 144000000000L, DateTimeKind.Unspecified);
+						return new DateTime(ticks - 144000000000L, DateTimeKind.Unspecified);
 					}
-					else if (num < 622719612000000000L)
+					else if (ticks < 622719612000000000L)
 					{
-						return new DateTime(num - 180000000000L, DateTimeKind.Unspecified);
+						return new DateTime(ticks - 180000000000L, DateTimeKind.Unspecified);
 					}
-					else if (num < 622876824000000000L)
+					else if (ticks < 622876824000000000L)
 					{
-						return new DateTime(num - 144000000000L, DateTimeKind.Unspecified);
+						return new DateTime(ticks - 144000000000L, DateTimeKind.Unspecified);
 					}
-					else if (num < 623034108000000000L)
+					else if (ticks < 623034108000000000L)
 					{
-						return new DateTime(num - 180000000000L, DateTimeKind.Unspecified);
+						return new DateTime(ticks - 180000000000L, DateTimeKind.Unspecified);
 					}
-					else if (num < 623191320000000000L)
+					else if (ticks < 623191320000000000L)
 					{
-						return new DateTime(num - 144000000000L, DateTimeKind.Unspecified);
+						return new DateTime(ticks - 144000000000L, DateTimeKind.Unspecified);
 					}
-					else if (num < 623249172000000000L)
+					else if (ticks < 623249172000000000L)
 					{
-						return new DateTime(num - 180000000000L, DateTimeKind.Unspecified);
+						return new DateTime(ticks - 180000000000L, DateTimeKind.Unspecified);
 					}
-					else if (num < 623348604000000000L)
+					else if (ticks < 623348604000000000L)
 					{
-						return new DateTime(num - 180000000000L, DateTimeKind.Unspecified);
+						return new DateTime(ticks - 180000000000L, DateTimeKind.Unspecified);
 					}
-					else if (num < 623511864000000000L)
+					else if (ticks < 623511864000000000L)
 					{
-						return new DateTime(num - 144000000000L, DateTimeKind.Unspecified);
+						return new DateTime(ticks - 144000000000L, DateTimeKind.Unspecified);
 					}
 					// Standard time from 623511864000000000 up to the outer bound
 					// 623663100000000000.
-					return new DateTime(num - 180000000000L, DateTimeKind.Unspecified);
+					return new DateTime(ticks - 180000000000L, DateTimeKind.Unspecified);
 				}
-				else if (num < 625241628000000000L)
+				else if (ticks < 625241628000000000L)
 				{
-					if (num < 623826360000000000L)
+					if (ticks < 623826360000000000L)
 					{
-						return new DateTime(num - 144000000000L, DateTimeKind.Unspecified);
+						return new DateTime(ticks - 144000000000L, DateTimeKind.Unspecified);
 					}
-					else if (num < 623983644000000000L)
+					else if (ticks < 623983644000000000L)
 					{
-						return new DateTime(num - 180000000000L, DateTimeKind.Unspecified);
+						return new DateTime(ticks - 180000000000L, DateTimeKind.Unspecified);
 					}
-					else if (num < 624140856000000000L)
+					else if (ticks < 624140856000000000L)
 					{
-						return new DateTime(num - 144000000000L, DateTimeKind.Unspecified);
+						return new DateTime(ticks - 144000000000L, DateTimeKind.Unspecified);
 					}
-					else if (num < 624298140000000000L)
+					else if (ticks < 624298140000000000L)
 					{
-						return new DateTime(num - 180000000000L, DateTimeKind.Unspecified);
+						return new DateTime(ticks - 180000000000L, DateTimeKind.Unspecified);
 					}
-					else if (num < 624455352000000000L)
+					else if (ticks < 624455352000000000L)
 					{
-						return new DateTime(num - 144000000000L, DateTimeKind.Unspecified);
+						return new DateTime(ticks - 144000000000L, DateTimeKind.Unspecified);
 					}
-					else if (num < 624612636000000000L)
+					else if (ticks < 624612636000000000L)
 					{
-						return new DateTime(num - 180000000000L, DateTimeKind.Unspecified);
+						return new DateTime(ticks - 180000000000L, DateTimeKind.Unspecified);
 					}
-					else if (num < 624769848000000000L)
+					else if (ticks < 624769848000000000L)
 					{
-						return new DateTime(num - 144000000000L, DateTimeKind.Unspecified);
+						return new DateTime(ticks - 144000000000L, DateTimeKind.Unspecified);
 					}
-					else if (num < 624927132000000000L)
+					else if (ticks < 624927132000000000L)
 					{
-						return new DateTime(num - 180000000000L, DateTimeKind.Unspecified);
+						return new DateTime(ticks - 180000000000L, DateTimeKind.Unspecified);
 					}
-					else if (num < 625084344000000000L)
+					else if (ticks < 625084344000000000L)
 					{
-						return new DateTime(num - 144000000000L, DateTimeKind.Unspecified);
+						return new DateTime(ticks - 144000000000L, DateTimeKind.Unspecified);
 					}
-					return new DateTime(num - 180000000000L, DateTimeKind.Unspecified);
+					return new DateTime(ticks - 180000000000L, DateTimeKind.Unspecified);
 				}
-				else if (num < 626802012000000000L)
+				else if (ticks < 626802012000000000L)
 				{
-					if (num < 625404888000000000L)
+					if (ticks < 625404888000000000L)
 					{
-						return new DateTime(num - 144000000000L, DateTimeKind.Unspecified);
+						return new DateTime(ticks - 144000000000L, DateTimeKind.Unspecified);
 					}
-					else if (num < 625556124000000000L)
+					else if (ticks < 625556124000000000L)
 					{
-						return new DateTime(num - 180000000000L, DateTimeKind.Unspecified);
+						return new DateTime(ticks - 180000000000L, DateTimeKind.Unspecified);
 					}
-					else if (num < 625719384000000000L)
+					else if (ticks < 625719384000000000L)
 					{
-						return new DateTime(num - 144000000000L, DateTimeKind.Unspecified);
+						return new DateTime(ticks - 144000000000L, DateTimeKind.Unspecified);
 					}
-					else if (num < 625876668000000000L)
+					else if (ticks < 625876668000000000L)
 					{
-						return new DateTime(num - 180000000000L, DateTimeKind.Unspecified);
+						return new DateTime(ticks - 180000000000L, DateTimeKind.Unspecified);
 					}
-					else if (num < 626033880000000000L)
+					else if (ticks < 626033880000000000L)
 					{
-						return new DateTime(num - 144000000000L, DateTimeKind.Unspecified);
+						return new DateTime(ticks - 144000000000L, DateTimeKind.Unspecified);
 					}
-					else if (num < 626191164000000000L)
+					else if (ticks < 626191164000000000L)
 					{
-						return new DateTime(num - 180000000000L, DateTimeKind.Unspecified);
+						return new DateTime(ticks - 180000000000L, DateTimeKind.Unspecified);
 					}
-					else if (num < 626348376000000000L)
+					else if (ticks < 626348376000000000L)
 					{
-						return new DateTime(num - 144000000000L, DateTimeKind.Unspecified);
+						return new DateTime(ticks - 144000000000L, DateTimeKind.Unspecified);
 					}
-					else if (num < 626505660000000000L)
+					else if (ticks < 626505660000000000L)
 					{
-						return new DateTime(num - 180000000000L, DateTimeKind.Unspecified);
+						return new DateTime(ticks - 180000000000L, DateTimeKind.Unspecified);
 					}
-					else if (num < 626662872000000000L)
+					else if (ticks < 626662872000000000L)
 					{
-						return new DateTime(num - 144000000000L, DateTimeKind.Unspecified);
+						return new DateTime(ticks - 144000000000L, DateTimeKind.Unspecified);
 					}
-					return new DateTime(num - 180000000000L, DateTimeKind.Unspecified);
+					return new DateTime(ticks - 180000000000L, DateTimeKind.Unspecified);
 				}
-				else if (num < 628380540000000000L)
+				else if (ticks < 628380540000000000L)
 				{
-					if (num < 626977368000000000L)
+					if (ticks < 626977368000000000L)
 					{
-						return new DateTime(num - 144000000000L, DateTimeKind.Unspecified);
+						return new DateTime(ticks - 144000000000L, DateTimeKind.Unspecified);
 					}
-					else if (num < 627116508000000000L)
+					else if (ticks < 627116508000000000L)
 					{
-						return new DateTime(num - 180000000000L, DateTimeKind.Unspecified);
+						return new DateTime(ticks - 180000000000L, DateTimeKind.Unspecified);
 					}
-					else if (num < 627297912000000000L)
+					else if (ticks < 627297912000000000L)
 					{
-						return new DateTime(num - 144000000000L, DateTimeKind.Unspecified);
+						return new DateTime(ticks - 144000000000L, DateTimeKind.Unspecified);
 					}
-					else if (num < 627431004000000000L)
+					else if (ticks < 627431004000000000L)
 					{
-						return new DateTime(num - 180000000000L, DateTimeKind.Unspecified);
+						return new DateTime(ticks - 180000000000L, DateTimeKind.Unspecified);
 					}
-					else if (num < 627612408000000000L)
+					else if (ticks < 627612408000000000L)
 					{
-						return new DateTime(num - 144000000000L, DateTimeKind.Unspecified);
+						return new DateTime(ticks - 144000000000L, DateTimeKind.Unspecified);
 					}
-					else if (num < 627745500000000000L)
+					else if (ticks < 627745500000000000L)
 					{
-						return new DateTime(num - 180000000000L, DateTimeKind.Unspecified);
+						return new DateTime(ticks - 180000000000L, DateTimeKind.Unspecified);
 					}
-					else if (num < 627926904000000000L)
+					else if (ticks < 627926904000000000L)
 					{
-						return new DateTime(num - 144000000000L, DateTimeKind.Unspecified);
+						return new DateTime(ticks - 144000000000L, DateTimeKind.Unspecified);
 					}
-					else if (num < 628066044000000000L)
+					else if (ticks < 628066044000000000L)
 					{
-						return new DateTime(num - 180000000000L, DateTimeKind.Unspecified);
+						return new DateTime(ticks - 180000000000L, DateTimeKind.Unspecified);
 					}
-					else if (num < 628241400000000000L)
+					else if (ticks < 628241400000000000L)
 					{
-						return new DateTime(num - 144000000000L, DateTimeKind.Unspecified);
+						return new DateTime(ticks - 144000000000L, DateTimeKind.Unspecified);
 					}
-					return new DateTime(num - 180000000000L, DateTimeKind.Unspecified);
+					return new DateTime(ticks - 180000000000L, DateTimeKind.Unspecified);
 				}
-				else if (num < 629959068000000000L)
+				else if (ticks < 629959068000000000L)
 				{
-					if (num < 628555896000000000L)
+					if (ticks < 628555896000000000L)
 					{
-						return new DateTime(num - 144000000000L, DateTimeKind.Unspecified);
+						return new DateTime(ticks - 144000000000L, DateTimeKind.Unspecified);
 					}
-					else if (num < 628695036000000000L)
+					else if (ticks < 628695036000000000L)
 					{
-						return new DateTime(num - 180000000000L, DateTimeKind.Unspecified);
+						return new DateTime(ticks - 180000000000L, DateTimeKind.Unspecified);
 					}
-					else if (num < 628876440000000000L)
+					else if (ticks < 628876440000000000L)
 					{
-						return new DateTime(num - 144000000000L, DateTimeKind.Unspecified);
+						return new DateTime(ticks - 144000000000L, DateTimeKind.Unspecified);
 					}
-					else if (num < 629009532000000000L)
+					else if (ticks < 629009532000000000L)
 					{
-						return new DateTime(num - 180000000000L, DateTimeKind.Unspecified);
+						return new DateTime(ticks - 180000000000L, DateTimeKind.Unspecified);
 					}
-					else if (num < 629190936000000000L)
+					else if (ticks < 629190936000000000L)
 					{
-						return new DateTime(num - 144000000000L, DateTimeKind.Unspecified);
+						return new DateTime(ticks - 144000000000L, DateTimeKind.Unspecified);
 					}
-					else if (num < 629324028000000000L)
+					else if (ticks < 629324028000000000L)
 					{
-						return new DateTime(num - 180000000000L, DateTimeKind.Unspecified);
+						return new DateTime(ticks - 180000000000L, DateTimeKind.Unspecified);
 					}
-					else if (num < 629505432000000000L)
+					else if (ticks < 629505432000000000L)
 					{
-						return new DateTime(num - 144000000000L, DateTimeKind.Unspecified);
+						return new DateTime(ticks - 144000000000L, DateTimeKind.Unspecified);
 					}
-					else if (num < 629644572000000000L)
+					else if (ticks < 629644572000000000L)
 					{
-						return new DateTime(num - 180000000000L, DateTimeKind.Unspecified);
+						return new DateTime(ticks - 180000000000L, DateTimeKind.Unspecified);
 					}
-					else if (num < 629819928000000000L)
+					else if (ticks < 629819928000000000L)
 					{
-						return new DateTime(num - 144000000000L, DateTimeKind.Unspecified);
+						return new DateTime(ticks - 144000000000L, DateTimeKind.Unspecified);
 					}
-					return new DateTime(num - 180000000000L, DateTimeKind.Unspecified);
+					return new DateTime(ticks - 180000000000L, DateTimeKind.Unspecified);
 				}
-				else if (num < 631537596000000000L)
+				else if (ticks < 631537596000000000L)
 				{
-					if (num < 630134424000000000L)
+					if (ticks < 630134424000000000L)
 					{
-						return new DateTime(num - 144000000000L, DateTimeKind.Unspecified);
+						return new DateTime(ticks - 144000000000L, DateTimeKind.Unspecified);
 					}
-					else if (num < 630273564000000000L)
+					else if (ticks < 630273564000000000L)
 					{
-						return new DateTime(num - 180000000000L, DateTimeKind.Unspecified);
+						return new DateTime(ticks - 180000000000L, DateTimeKind.Unspecified);
 					}
-					else if (num < 630448920000000000L)
+					else if (ticks < 630448920000000000L)
 					{
-						return new DateTime(num - 144000000000L, DateTimeKind.Unspecified);
+						return new DateTime(ticks - 144000000000L, DateTimeKind.Unspecified);
 					}
-					else if (num < 630588060000000000L)
+					else if (ticks < 630588060000000000L)
 					{
-						return new DateTime(num - 180000000000L, DateTimeKind.Unspecified);
+						return new DateTime(ticks - 180000000000L, DateTimeKind.Unspecified);
 					}
-					else if (num < 630769464000000000L)
+					else if (ticks < 630769464000000000L)
 					{
-						return new DateTime(num - 144000000000L, DateTimeKind.Unspecified);
+						return new DateTime(ticks - 144000000000L, DateTimeKind.Unspecified);
 					}
-					else if (num < 630902556000000000L)
+					else if (ticks < 630902556000000000L)
 					{
-						return new DateTime(num - 180000000000L, DateTimeKind.Unspecified);
+						return new DateTime(ticks - 180000000000L, DateTimeKind.Unspecified);
 					}
-					else if (num < 631083960000000000L)
+					else if (ticks < 631083960000000000L)
 					{
-						return new DateTime(num - 144000000000L, DateTimeKind.Unspecified);
+						return new DateTime(ticks - 144000000000L, DateTimeKind.Unspecified);
 					}
-					else if (num < 631217052000000000L)
+					else if (ticks < 631217052000000000L)
 					{
-						return new DateTime(num - 180000000000L, DateTimeKind.Unspecified);
+						return new DateTime(ticks - 180000000000L, DateTimeKind.Unspecified);
 					}
-					else if (num < 631398456000000000L)
+					else if (ticks < 631398456000000000L)
 					{
-						return new DateTime(num - 144000000000L, DateTimeKind.Unspecified);
+						return new DateTime(ticks - 144000000000L, DateTimeKind.Unspecified);
 					}
-					return new DateTime(num - 180000000000L, DateTimeKind.Unspecified);
+					return new DateTime(ticks - 180000000000L, DateTimeKind.Unspecified);
 				}
-				else if (num < 633091932000000000L)
+				else if (ticks < 633091932000000000L)
 				{
-					if (num < 631712952000000000L)
+					if (ticks < 631712952000000000L)
 					{
-						return new DateTime(num - 144000000000L, DateTimeKind.Unspecified);
+						return new DateTime(ticks - 144000000000L, DateTimeKind.Unspecified);
 					}
-					else if (num < 631852092000000000L)
+					else if (ticks < 631852092000000000L)
 					{
-						return new DateTime(num - 180000000000L, DateTimeKind.Unspecified);
+						return new DateTime(ticks - 180000000000L, DateTimeKind.Unspecified);
 					}
-					else if (num < 632027448000000000L)
+					else if (ticks < 632027448000000000L)
 					{
-						return new DateTime(num - 144000000000L, DateTimeKind.Unspecified);
+						return new DateTime(ticks - 144000000000L, DateTimeKind.Unspecified);
 					}
-					else if (num < 632166588000000000L)
+					else if (ticks < 632166588000000000L)
 					{
-						return new DateTime(num - 180000000000L, DateTimeKind.Unspecified);
+						return new DateTime(ticks - 180000000000L, DateTimeKind.Unspecified);
 					}
-					else if (num < 632347992000000000L)
+					else if (ticks < 632347992000000000L)
 					{
-						return new DateTime(num - 144000000000L, DateTimeKind.Unspecified);
+						return new DateTime(ticks - 144000000000L, DateTimeKind.Unspecified);
 					}
-					else if (num < 632481084000000000L)
+					else if (ticks < 632481084000000000L)
 					{
-						return new DateTime(num - 180000000000L, DateTimeKind.Unspecified);
+						return new DateTime(ticks - 180000000000L, DateTimeKind.Unspecified);
 					}
-					else if (num < 632662488000000000L)
+					else if (ticks < 632662488000000000L)
 					{
-						return new DateTime(num - 144000000000L, DateTimeKind.Unspecified);
+						return new DateTime(ticks - 144000000000L, DateTimeKind.Unspecified);
 					}
-					else if (num < 632795580000000000L)
+					else if (ticks < 632795580000000000L)
 					{
-						return new DateTime(num - 180000000000L, DateTimeKind.Unspecified);
+						return new DateTime(ticks - 180000000000L, DateTimeKind.Unspecified);
 					}
-					else if (num < 632976984000000000L)
+					else if (ticks < 632976984000000000L)
 					{
-						return new DateTime(num - 144000000000L, DateTimeKind.Unspecified);
+						return new DateTime(ticks - 144000000000L, DateTimeKind.Unspecified);
 					}
-					return new DateTime(num - 180000000000L, DateTimeKind.Unspecified);
+					return new DateTime(ticks - 180000000000L, DateTimeKind.Unspecified);
 				}
-				else if (num < 633297528000000000L)
+				else if (ticks < 633297528000000000L)
 				{
-					return new DateTime(num - 144000000000L, DateTimeKind.Unspecified);
+					return new DateTime(ticks - 144000000000L, DateTimeKind.Unspecified);
 				}
-				else if (num < 633406428000000000L)
+				else if (ticks < 633406428000000000L)
 				{
-					return new DateTime(num - 180000000000L, DateTimeKind.Unspecified);
+					return new DateTime(ticks - 180000000000L, DateTimeKind.Unspecified);
 				}
-				else if (num < 633612024000000000L)
+				else if (ticks < 633612024000000000L)
 				{
-					return new DateTime(num - 144000000000L, DateTimeKind.Unspecified);
+					return new DateTime(ticks - 144000000000L, DateTimeKind.Unspecified);
 				}
-				else if (num < 633720924000000000L)
+				else if (ticks < 633720924000000000L)
 				{
-					return new DateTime(num - 180000000000L, DateTimeKind.Unspecified);
+					return new DateTime(ticks - 180000000000L, DateTimeKind.Unspecified);
 				}
-				else if (num < 633926520000000000L)
+				else if (ticks < 633926520000000000L)
 				{
-					return new DateTime(num - 144000000000L, DateTimeKind.Unspecified);
+					return new DateTime(ticks - 144000000000L, DateTimeKind.Unspecified);
 				}
-				else if (num < 634041468000000000L)
+				else if (ticks < 634041468000000000L)
 				{
-					return new DateTime(num - 180000000000L, DateTimeKind.Unspecified);
+					return new DateTime(ticks - 180000000000L, DateTimeKind.Unspecified);
 				}
-				else if (num < 634247064000000000L)
+				else if (ticks < 634247064000000000L)
 				{
-					return new DateTime(num - 144000000000L, DateTimeKind.Unspecified);
+					return new DateTime(ticks - 144000000000L, DateTimeKind.Unspecified);
 				}
-				else if (num < 634355964000000000L)
+				else if (ticks < 634355964000000000L)
 				{
-					return new DateTime(num - 180000000000L, DateTimeKind.Unspecified);
+					return new DateTime(ticks - 180000000000L, DateTimeKind.Unspecified);
 				}
-				else if (num < 634561560000000000L)
+				else if (ticks < 634561560000000000L)
 				{
-					return new DateTime(num - 144000000000L, DateTimeKind.Unspecified);
+					return new DateTime(ticks - 144000000000L, DateTimeKind.Unspecified);
 				}
 				// Standard time from 634561560000000000 up to 634670460000000000, where the next
 				// outer block starts.
-				return new DateTime(num - 180000000000L, DateTimeKind.Unspecified);
+				return new DateTime(ticks - 180000000000L, DateTimeKind.Unspecified);
 			}
-			else if (num < 636248988000000000L)
+			else if (ticks < 636248988000000000L)
 			{
-				if (num < 634876056000000000L)
+				if (ticks < 634876056000000000L)
 				{
-					return new DateTime(num - 144000000000L, DateTimeKind.Unspecified);
+					return new DateTime(ticks - 144000000000L, DateTimeKind.Unspecified);
 				}
-				else if (num < 634984956000000000L)
+				else if (ticks < 634984956000000000L)
 				{
-					return new DateTime(num - 180000000000L, DateTimeKind.Unspecified);
+					return new DateTime(ticks - 180000000000L, DateTimeKind.Unspecified);
 				}
-				else if (num < 635190552000000000L)
+				else if (ticks < 635190552000000000L)
 				{
-					return new DateTime(num - 144000000000L, DateTimeKind.Unspecified);
+					return new DateTime(ticks - 144000000000L, DateTimeKind.Unspecified);
 				}
-				else if (num < 635299452000000000L)
+				else if (ticks < 635299452000000000L)
 				{
-					return new DateTime(num - 180000000000L, DateTimeKind.Unspecified);
+					return new DateTime(ticks - 180000000000L, DateTimeKind.Unspecified);
 				}
-				else if (num < 635505048000000000L)
+				else if (ticks < 635505048000000000L)
 				{
-					return new DateTime(num - 144000000000L, DateTimeKind.Unspecified);
+					return new DateTime(ticks - 144000000000L, DateTimeKind.Unspecified);
 				}
-				else if (num < 635613948000000000L)
+				else if (ticks < 635613948000000000L)
 				{
-					return new DateTime(num - 180000000000L, DateTimeKind.Unspecified);
+					return new DateTime(ticks - 180000000000L, DateTimeKind.Unspecified);
 				}
-				else if (num < 635819544000000000L)
+				else if (ticks < 635819544000000000L)
 				{
-					return new DateTime(num - 144000000000L, DateTimeKind.Unspecified);
+					return new DateTime(ticks - 144000000000L, DateTimeKind.Unspecified);
 				}
-				else if (num < 635934492000000000L)
+				else if (ticks < 635934492000000000L)
 				{
-					return new DateTime(num - 180000000000L, DateTimeKind.Unspecified);
+					return new DateTime(ticks - 180000000000L, DateTimeKind.Unspecified);
 				}
-				else if (num < 636140088000000000L)
+				else if (ticks < 636140088000000000L)
 				{
-					return new DateTime(num - 144000000000L, DateTimeKind.Unspecified);
+					return new DateTime(ticks - 144000000000L, DateTimeKind.Unspecified);
 				}
-				return new DateTime(num - 180000000000L, DateTimeKind.Unspecified);
+				return new DateTime(ticks - 180000000000L, DateTimeKind.Unspecified);
 			}
-			else if (num < 637827516000000000L)
+			else if (ticks < 637827516000000000L)
 			{
-				if (num < 636454584000000000L)
+				if (ticks < 636454584000000000L)
 				{
-					return new DateTime(num - 144000000000L, DateTimeKind.Unspecified);
+					return new DateTime(ticks - 144000000000L, DateTimeKind.Unspecified);
 				}
-				else if (num < 636563484000000000L)
+				else if (ticks < 636563484000000000L)
 				{
-					return new DateTime(num - 180000000000L, DateTimeKind.Unspecified);
+					return new DateTime(ticks - 180000000000L, DateTimeKind.Unspecified);
 				}
-				else if (num < 636769080000000000L)
+				else if (ticks < 636769080000000000L)
 				{
-					return new DateTime(num - 144000000000L, DateTimeKind.Unspecified);
+					return new DateTime(ticks - 144000000000L, DateTimeKind.Unspecified);
 				}
-				else if (num < 636877980000000000L)
+				else if (ticks < 636877980000000000L)
 				{
-					return new DateTime(num - 180000000000L, DateTimeKind.Unspecified);
+					return new DateTime(ticks - 180000000000L, DateTimeKind.Unspecified);
 				}
-				else if (num < 637083576000000000L)
+				else if (ticks < 637083576000000000L)
 				{
-					return new DateTime(num - 144000000000L, DateTimeKind.Unspecified);
+					return new DateTime(ticks - 144000000000L, DateTimeKind.Unspecified);
 				}
-				else if (num < 637192476000000000L)
+				else if (ticks < 637192476000000000L)
 				{
-					return new DateTime(num - 180000000000L, DateTimeKind.Unspecified);
+					return new DateTime(ticks - 180000000000L, DateTimeKind.Unspecified);
 				}
-				else if (num < 637398072000000000L)
+				else if (ticks < 637398072000000000L)
 				{
-					return new DateTime(num - 144000000000L, DateTimeKind.Unspecified);
+					return new DateTime(ticks - 144000000000L, DateTimeKind.Unspecified);
 				}
-				else if (num < 637513020000000000L)
+				else if (ticks < 637513020000000000L)
 				{
-					return new DateTime(num - 180000000000L, DateTimeKind.Unspecified);
+					return new DateTime(ticks - 180000000000L, DateTimeKind.Unspecified);
 				}
-				else if (num < 637718616000000000L)
+				else if (ticks < 637718616000000000L)
 				{
-					return new DateTime(num - 144000000000L, DateTimeKind.Unspecified);
+					return new DateTime(ticks - 144000000000L, DateTimeKind.Unspecified);
 				}
-				return new DateTime(num - 180000000000L, DateTimeKind.Unspecified);
+				return new DateTime(ticks - 180000000000L, DateTimeKind.Unspecified);
 			}
-			else if (num < 639406044000000000L)
+			else if (ticks < 639406044000000000L)
 			{
-				if (num < 638033112000000000L)
+				if (ticks < 638033112000000000L)
 				{
-					return new DateTime(num - 144000000000L, DateTimeKind.Unspecified);
+					return new DateTime(ticks - 144000000000L, DateTimeKind.Unspecified);
 				}
-				else if (num < 638142012000000000L)
+				else if (ticks < 638142012000000000L)
 				{
-					return new DateTime(num - 180000000000L, DateTimeKind.Unspecified);
+					return new DateTime(ticks - 180000000000L, DateTimeKind.Unspecified);
 				}
-				else if (num < 638347608000000000L)
+				else if (ticks < 638347608000000000L)
 				{
-					return new DateTime(num - 144000000000L, DateTimeKind.Unspecified);
+					return new DateTime(ticks - 144000000000L, DateTimeKind.Unspecified);
 				}
-				else if (num < 638456508000000000L)
+				else if (ticks < 638456508000000000L)
 				{
-					return new DateTime(num - 180000000000L, DateTimeKind.Unspecified);
+					return new DateTime(ticks - 180000000000L, DateTimeKind.Unspecified);
 				}
-				else if (num < 638662104000000000L)
+				else if (ticks < 638662104000000000L)
 				{
-					return new DateTime(num - 144000000000L, DateTimeKind.Unspecified);
+					return new DateTime(ticks - 144000000000L, DateTimeKind.Unspecified);
 				}
-				else if (num < 638771004000000000L)
+				else if (ticks < 638771004000000000L)
 				{
-					return new DateTime(num - 180000000000L, DateTimeKind.Unspecified);
+					return new DateTime(ticks - 180000000000L, DateTimeKind.Unspecified);
 				}
-				else if (num < 638976600000000000L)
+				else if (ticks < 638976600000000000L)
 				{
-					return new DateTime(num - 144000000000L, DateTimeKind.Unspecified);
+					return new DateTime(ticks - 144000000000L, DateTimeKind.Unspecified);
 				}
-				else if (num < 639085500000000000L)
+				else if (ticks < 639085500000000000L)
 				{
-					return new DateTime(num - 180000000000L, DateTimeKind.Unspecified);
+					return new DateTime(ticks - 180000000000L, DateTimeKind.Unspecified);
 				}
-				else if (num < 639291096000000000L)
+				else if (ticks < 639291096000000000L)
 				{
-					return new DateTime(num - 144000000000L, DateTimeKind.Unspecified);
+					return new DateTime(ticks - 144000000000L, DateTimeKind.Unspecified);
 				}
-				return new DateTime(num - 180000000000L, DateTimeKind.Unspecified);
+				return new DateTime(ticks - 180000000000L, DateTimeKind.Unspecified);
 			}
-			else if (num < 640984572000000000L)
+			else if (ticks < 640984572000000000L)
 			{
-				if (num < 639611640000000000L)
+				if (ticks < 639611640000000000L)
 				{
-					return new DateTime(num - 144000000000L, DateTimeKind.Unspecified);
+					return new DateTime(ticks - 144000000000L, DateTimeKind.Unspecified);
 				}
-				else if (num < 639720540000000000L)
+				else if (ticks < 639720540000000000L)
 				{
-					return new DateTime(num - 180000000000L, DateTimeKind.Unspecified);
+					return new DateTime(ticks - 180000000000L, DateTimeKind.Unspecified);
 				}
-				else if (num < 639926136000000000L)
+				else if (ticks < 639926136000000000L)
 				{
-					return new DateTime(num - 144000000000L, DateTimeKind.Unspecified);
+					return new DateTime(ticks - 144000000000L, DateTimeKind.Unspecified);
 				}
-				else if (num < 640035036000000000L)
+				else if (ticks < 640035036000000000L)
 				{
-					return new DateTime(num - 180000000000L, DateTimeKind.Unspecified);
+					return new DateTime(ticks - 180000000000L, DateTimeKind.Unspecified);
 				}
-				else if (num < 640240632000000000L)
+				else if (ticks < 640240632000000000L)
 				{
-					return new DateTime(num - 144000000000L, DateTimeKind.Unspecified);
+					return new DateTime(ticks - 144000000000L, DateTimeKind.Unspecified);
 				}
-				else if (num < 640349532000000000L)
+				else if (ticks < 640349532000000000L)
 				{
-					return new DateTime(num - 180000000000L, DateTimeKind.Unspecified);
+					return new DateTime(ticks - 180000000000L, DateTimeKind.Unspecified);
 				}
-				else if (num < 640555128000000000L)
+				else if (ticks < 640555128000000000L)
 				{
-					return new DateTime(num - 144000000000L, DateTimeKind.Unspecified);
+					return new DateTime(ticks - 144000000000L, DateTimeKind.Unspecified);
 				}
-				else if (num < 640664028000000000L)
+				else if (ticks < 640664028000000000L)
 				{
-					return new DateTime(num - 180000000000L, DateTimeKind.Unspecified);
+					return new DateTime(ticks - 180000000000L, DateTimeKind.Unspecified);
 				}
-				else if (num < 640869624000000000L)
+				else if (ticks < 640869624000000000L)
 				{
-					return new DateTime(num - 144000000000L, DateTimeKind.Unspecified);
+					return new DateTime(ticks - 144000000000L, DateTimeKind.Unspecified);
 				}
-				return new DateTime(num - 180000000000L, DateTimeKind.Unspecified);
+				return new DateTime(ticks - 180000000000L, DateTimeKind.Unspecified);
 			}
-			else if (num < 642557052000000000L)
+			else if (ticks < 642557052000000000L)
 			{
-				if (num < 641190168000000000L)
+				if (ticks < 641190168000000000L)
 				{
-					return new DateTime(num - 144000000000L, DateTimeKind.Unspecified);
+					return new DateTime(ticks - 144000000000L, DateTimeKind.Unspecified);
 				}
-				else if (num < 641299068000000000L)
+				else if (ticks < 641299068000000000L)
 				{
-					return new DateTime(num - 180000000000L, DateTimeKind.Unspecified);
+					return new DateTime(ticks - 180000000000L, DateTimeKind.Unspecified);
 				}
-				else if (num < 641504664000000000L)
+				else if (ticks < 641504664000000000L)
 				{
-					return new DateTime(num - 144000000000L, DateTimeKind.Unspecified);
+					return new DateTime(ticks - 144000000000L, DateTimeKind.Unspecified);
 				}
-				else if (num < 641613564000000000L)
+				else if (ticks < 641613564000000000L)
 				{
-					return new DateTime(num - 180000000000L, DateTimeKind.Unspecified);
+					return new DateTime(ticks - 180000000000L, DateTimeKind.Unspecified);
 				}
-				else if (num < 641819160000000000L)
+				else if (ticks < 641819160000000000L)
 				{
-					return new DateTime(num - 144000000000L, DateTimeKind.Unspecified);
+					return new DateTime(ticks - 144000000000L, DateTimeKind.Unspecified);
 				}
-				else if (num < 641928060000000000L)
+				else if (ticks < 641928060000000000L)
 				{
-					return new DateTime(num - 180000000000L, DateTimeKind.Unspecified);
+					return new DateTime(ticks - 180000000000L, DateTimeKind.Unspecified);
 				}
-				else if (num < 642133656000000000L)
+				else if (ticks < 642133656000000000L)
 				{
-					return new DateTime(num - 144000000000L, DateTimeKind.Unspecified);
+					return new DateTime(ticks - 144000000000L, DateTimeKind.Unspecified);
 				}
-				else if (num < 642242556000000000L)
+				else if (ticks < 642242556000000000L)
 				{
-					return new DateTime(num - 180000000000L, DateTimeKind.Unspecified);
+					return new DateTime(ticks - 180000000000L, DateTimeKind.Unspecified);
 				}
-				else if (num < 642448152000000000L)
+				else if (ticks < 642448152000000000L)
 				{
-					return new DateTime(num - 144000000000L, DateTimeKind.Unspecified);
+					return new DateTime(ticks - 144000000000L, DateTimeKind.Unspecified);
 				}
-				return new DateTime(num - 180000000000L, DateTimeKind.Unspecified);
+				return new DateTime(ticks - 180000000000L, DateTimeKind.Unspecified);
 			}
-			else if (num < 642762648000000000L)
+			else if (ticks < 642762648000000000L)
 			{
 				// Last daylight period in the table, ending at 642762648000000000.
-				return new DateTime(num - 144000000000L, DateTimeKind.Unspecified);
+				return new DateTime(ticks - 144000000000L, DateTimeKind.Unspecified);
 			}
 			// Everything past the last listed transition is treated as standard time, 5 h behind,
 			// with no further daylight periods. A value within 5 h of DateTime.MinValue cannot
 			// reach here, but near the top of the range subtraction cannot overflow either.
-			return new DateTime(num - 180000000000L, DateTimeKind.Unspecified);
+			return new DateTime(ticks - 180000000000L, DateTimeKind.Unspecified);
 		}
 		
 		/// <summary>
@@ -667,900 +667,900 @@ namespace DorroRio.TimeZone
 		DateTime ITimeConverter.LocalToUtc(DateTime local)
 		{
 			// Strict "<" throughout: a wall time exactly on a bound belongs to the later range.
-			Int64 num = local.Ticks;
+			Int64 ticks = local.Ticks;
 
 			// Outer split at 629644428000000000 differs from the UtcToLocal split. The outer and
 			// inner bounds here are local ticks and must not be copied from the universal table.
-			if (num < 629644428000000000L)
+			if (ticks < 629644428000000000L)
 			{
-				if (num < 620354628000000000L)
+				if (ticks < 620354628000000000L)
 				{
-					if (num < 603104837700000000L)
+					if (ticks < 603104837700000000L)
 					{
 						// Before the first transition, add back 5 h 9 min 30 s. Example: local
 						// 603104837700000000 is 603105017700000000 minus 185700000000, so the
 						// first universal bound maps to itself.
-						return new DateTime(num + 185700000000L, DateTimeKind.Utc);
+						return new DateTime(ticks + 185700000000L, DateTimeKind.Utc);
 					}
-					else if (num < 619462080000000000L)
+					else if (ticks < 619462080000000000L)
 					{
-						return new DateTime(num + 180000000000L, DateTimeKind.Utc);
+						return new DateTime(ticks + 180000000000L, DateTimeKind.Utc);
 					}
-					else if (num < 619562412000000000L)
+					else if (ticks < 619562412000000000L)
 					{
-						return new DateTime(num + 180000000000L, DateTimeKind.Utc);
+						return new DateTime(ticks + 180000000000L, DateTimeKind.Utc);
 					}
-					else if (num < 619719588000000000L)
+					else if (ticks < 619719588000000000L)
 					{
-						return new DateTime(num + 144000000000L, DateTimeKind.Utc);
+						return new DateTime(ticks + 144000000000L, DateTimeKind.Utc);
 					}
-					else if (num < 619719624000000000L)
+					else if (ticks < 619719624000000000L)
 					{
-						return new DateTime(num + 144000000000L, DateTimeKind.Utc);
+						return new DateTime(ticks + 144000000000L, DateTimeKind.Utc);
 					}
-					else if (num < 619876908000000000L)
+					else if (ticks < 619876908000000000L)
 					{
-						return new DateTime(num + 180000000000L, DateTimeKind.Utc);
+						return new DateTime(ticks + 180000000000L, DateTimeKind.Utc);
 					}
-					else if (num < 620040132000000000L)
+					else if (ticks < 620040132000000000L)
 					{
-						return new DateTime(num + 144000000000L, DateTimeKind.Utc);
+						return new DateTime(ticks + 144000000000L, DateTimeKind.Utc);
 					}
-					else if (num < 620040168000000000L)
+					else if (ticks < 620040168000000000L)
 					{
-						return new DateTime(num + 144000000000L, DateTimeKind.Utc);
+						return new DateTime(ticks + 144000000000L, DateTimeKind.Utc);
 					}
-					else if (num < 620191404000000000L)
+					else if (ticks < 620191404000000000L)
 					{
-						return new DateTime(num + 180000000000L, DateTimeKind.Utc);
+						return new DateTime(ticks + 180000000000L, DateTimeKind.Utc);
 					}
 					// Daylight time up to the outer bound 620354628000000000. The next block opens
 					// with that year's repeated hour.
-					return new DateTime(num + 144000000000L, DateTimeKind.Utc);
+					return new DateTime(ticks + 144000000000L, DateTimeKind.Utc);
 				}
-				else if (num < 621298152000000000L)
+				else if (ticks < 621298152000000000L)
 				{
 					// Repeated hour carried across the block boundary: 620354628000000000 to
 					// 620354664000000000 still maps with +4 h.
-					if (num < 620354664000000000L)
+					if (ticks < 620354664000000000L)
 					{
-						return new DateTime(num + 144000000000L, DateTimeKind.Utc);
+						return new DateTime(ticks + 144000000000L, DateTimeKind.Utc);
 					}
-					else if (num < 620511948000000000L)
+					else if (ticks < 620511948000000000L)
 					{
-						return new DateTime(num + 180000000000L, DateTimeKind.Utc);
+						return new DateTime(ticks + 180000000000L, DateTimeKind.Utc);
 					}
-					else if (num < 620669124000000000L)
+					else if (ticks < 620669124000000000L)
 					{
-						return new DateTime(num + 144000000000L, DateTimeKind.Utc);
+						return new DateTime(ticks + 144000000000L, DateTimeKind.Utc);
 					}
-					else if (num < 620669160000000000L)
+					else if (ticks < 620669160000000000L)
 					{
-						return new DateTime(num + 144000000000L, DateTimeKind.Utc);
+						return new DateTime(ticks + 144000000000L, DateTimeKind.Utc);
 					}
-					else if (num < 620826444000000000L)
+					else if (ticks < 620826444000000000L)
 					{
-						return new DateTime(num + 180000000000L, DateTimeKind.Utc);
+						return new DateTime(ticks + 180000000000L, DateTimeKind.Utc);
 					}
-					else if (num < 620983620000000000L)
+					else if (ticks < 620983620000000000L)
 					{
-						return new DateTime(num + 144000000000L, DateTimeKind.Utc);
+						return new DateTime(ticks + 144000000000L, DateTimeKind.Utc);
 					}
-					else if (num < 620983656000000000L)
+					else if (ticks < 620983656000000000L)
 					{
-						return new DateTime(num + 144000000000L, DateTimeKind.Utc);
+						return new DateTime(ticks + 144000000000L, DateTimeKind.Utc);
 					}
-					else if (num < 621140940000000000L)
+					else if (ticks < 621140940000000000L)
 					{
-						return new DateTime(num + 180000000000L, DateTimeKind.Utc);
+						return new DateTime(ticks + 180000000000L, DateTimeKind.Utc);
 					}
-					return new DateTime(num + 144000000000L, DateTimeKind.Utc);
+					return new DateTime(ticks + 144000000000L, DateTimeKind.Utc);
 				}
-				else if (num < 622404972000000000L)
+				else if (ticks < 622404972000000000L)
 				{
-					if (num < 621455436000000000L)
+					if (ticks < 621455436000000000L)
 					{
-						return new DateTime(num + 180000000000L, DateTimeKind.Utc);
+						return new DateTime(ticks + 180000000000L, DateTimeKind.Utc);
 					}
-					else if (num < 621612612000000000L)
+					else if (ticks < 621612612000000000L)
 					{
-						return new DateTime(num + 144000000000L, DateTimeKind.Utc);
+						return new DateTime(ticks + 144000000000L, DateTimeKind.Utc);
 					}
-					else if (num < 621612648000000000L)
+					else if (ticks < 621612648000000000L)
 					{
-						return new DateTime(num + 144000000000L, DateTimeKind.Utc);
+						return new DateTime(ticks + 144000000000L, DateTimeKind.Utc);
 					}
-					else if (num < 621769932000000000L)
+					else if (ticks < 621769932000000000L)
 					{
-						return new DateTime(num + 180000000000L, DateTimeKind.Utc);
+						return new DateTime(ticks + 180000000000L, DateTimeKind.Utc);
 					}
-					else if (num < 621933156000000000L)
+					else if (ticks < 621933156000000000L)
 					{
-						return new DateTime(num + 144000000000L, DateTimeKind.Utc);
+						return new DateTime(ticks + 144000000000L, DateTimeKind.Utc);
 					}
-					else if (num < 621933192000000000L)
+					else if (ticks < 621933192000000000L)
 					{
-						return new DateTime(num + 144000000000L, DateTimeKind.Utc);
+						return new DateTime(ticks + 144000000000L, DateTimeKind.Utc);
 					}
-					else if (num < 622090476000000000L)
+					else if (ticks < 622090476000000000L)
 					{
-						return new DateTime(num + 180000000000L, DateTimeKind.Utc);
+						return new DateTime(ticks + 180000000000L, DateTimeKind.Utc);
 					}
-					else if (num < 622247652000000000L)
+					else if (ticks < 622247652000000000L)
 					{
-						return new DateTime(num + 144000000000L, DateTimeKind.Utc);
+						return new DateTime(ticks + 144000000000L, DateTimeKind.Utc);
 					}
-					else if (num < 622247688000000000L)
+					else if (ticks < 622247688000000000L)
 					{
-						return new DateTime(num + 144000000000L, DateTimeKind.Utc);
+						return new DateTime(ticks + 144000000000L, DateTimeKind.Utc);
 					}
 					// Standard time from 622247688000000000 up to the outer bound
 					// 622404972000000000.
-					return new DateTime(num + 180000000000L, DateTimeKind.Utc);
+					return new DateTime(ticks + 180000000000L, DateTimeKind.Utc);
 				}
-				else if (num < 623348460000000000L)
+				else if (ticks < 623348460000000000L)
 				{
 					// Block opens with the daylight range and its repeated hour, so the first two
 					// branches both add 4 h.
-					if (num < 622562148000000000L)
+					if (ticks < 622562148000000000L)
 					{
-						return new DateTime(num + 144000000000L, DateTimeKind.Utc);
+						return new DateTime(ticks + 144000000000L, DateTimeKind.Utc);
 					}
-					else if (num < 622562184000000000L)
+					else if (ticks < 622562184000000000L)
 					{
-						return new DateTime(num + 144000000000L, DateTimeKind.Utc);
+						return new DateTime(ticks + 144000000000L, DateTimeKind.Utc);
 					}
-					else if (num < 622719468000000000L)
+					else if (ticks < 622719468000000000L)
 					{
-						return new DateTime(num + 180000000000L, DateTimeKind.Utc);
+						return new DateTime(ticks + 180000000000L, DateTimeKind.Utc);
 					}
-					else if (num < 622876644000000000L)
+					else if (ticks < 622876644000000000L)
 					{
-						return new DateTime(num + 144000000000L, DateTimeKind.Utc);
+						return new DateTime(ticks + 144000000000L, DateTimeKind.Utc);
 					}
-					else if (num < 622876680000000000L)
+					else if (ticks < 622876680000000000L)
 					{
-						return new DateTime(num + 144000000000L, DateTimeKind.Utc);
+						return new DateTime(ticks + 144000000000L, DateTimeKind.Utc);
 					}
-					else if (num < 623033964000000000L)
+					else if (ticks < 623033964000000000L)
 					{
-						return new DateTime(num + 180000000000L, DateTimeKind.Utc);
+						return new DateTime(ticks + 180000000000L, DateTimeKind.Utc);
 					}
-					else if (num < 623191140000000000L)
+					else if (ticks < 623191140000000000L)
 					{
-						return new DateTime(num + 144000000000L, DateTimeKind.Utc);
+						return new DateTime(ticks + 144000000000L, DateTimeKind.Utc);
 					}
-					else if (num < 623191176000000000L)
+					else if (ticks < 623191176000000000L)
 					{
-						return new DateTime(num + 144000000000L, DateTimeKind.Utc);
+						return new DateTime(ticks + 144000000000L, DateTimeKind.Utc);
 					}
-					return new DateTime(num + 180000000000L, DateTimeKind.Utc);
+					return new DateTime(ticks + 180000000000L, DateTimeKind.Utc);
 				}
-				else if (num < 624455172000000000L)
+				else if (ticks < 624455172000000000L)
 				{
-					if (num < 623511684000000000L)
+					if (ticks < 623511684000000000L)
 					{
-						return new DateTime(num + 144000000000L, DateTimeKind.Utc);
+						return new DateTime(ticks + 144000000000L, DateTimeKind.Utc);
 					}
-					else if (num < 623511720000000000L)
+					else if (ticks < 623511720000000000L)
 					{
-						return new DateTime(num + 144000000000L, DateTimeKind.Utc);
+						return new DateTime(ticks + 144000000000L, DateTimeKind.Utc);
 					}
-					else if (num < 623662956000000000L)
+					else if (ticks < 623662956000000000L)
 					{
-						return new DateTime(num + 180000000000L, DateTimeKind.Utc);
+						return new DateTime(ticks + 180000000000L, DateTimeKind.Utc);
 					}
-					else if (num < 623826180000000000L)
+					else if (ticks < 623826180000000000L)
 					{
-						return new DateTime(num + 144000000000L, DateTimeKind.Utc);
+						return new DateTime(ticks + 144000000000L, DateTimeKind.Utc);
 					}
-					else if (num < 623826216000000000L)
+					else if (ticks < 623826216000000000L)
 					{
-						return new DateTime(num + 144000000000L, DateTimeKind.Utc);
+						return new DateTime(ticks + 144000000000L, DateTimeKind.Utc);
 					}
-					else if (num < 623983500000000000L)
+					else if (ticks < 623983500000000000L)
 					{
-						return new DateTime(num + 180000000000L, DateTimeKind.Utc);
+						return new DateTime(ticks + 180000000000L, DateTimeKind.Utc);
 					}
-					else if (num < 624140676000000000L)
+					else if (ticks < 624140676000000000L)
 					{
-						return new DateTime(num + 144000000000L, DateTimeKind.Utc);
+						return new DateTime(ticks + 144000000000L, DateTimeKind.Utc);
 					}
-					else if (num < 624140712000000000L)
+					else if (ticks < 624140712000000000L)
 					{
-						return new DateTime(num + 144000000000L, DateTimeKind.Utc);
+						return new DateTime(ticks + 144000000000L, DateTimeKind.Utc);
 					}
-					else if (num < 624297996000000000L)
+					else if (ticks < 624297996000000000L)
 					{
-						return new DateTime(num + 180000000000L, DateTimeKind.Utc);
+						return new DateTime(ticks + 180000000000L, DateTimeKind.Utc);
 					}
-					return new DateTime(num + 144000000000L, DateTimeKind.Utc);
+					return new DateTime(ticks + 144000000000L, DateTimeKind.Utc);
 				}
-				else if (num < 625404744000000000L)
+				else if (ticks < 625404744000000000L)
 				{
-					if (num < 624455208000000000L)
+					if (ticks < 624455208000000000L)
 					{
-						return new DateTime(num + 144000000000L, DateTimeKind.Utc);
+						return new DateTime(ticks + 144000000000L, DateTimeKind.Utc);
 					}
-					else if (num < 624612492000000000L)
+					else if (ticks < 624612492000000000L)
 					{
-						return new DateTime(num + 180000000000L, DateTimeKind.Utc);
+						return new DateTime(ticks + 180000000000L, DateTimeKind.Utc);
 					}
-					else if (num < 624769668000000000L)
+					else if (ticks < 624769668000000000L)
 					{
-						return new DateTime(num + 144000000000L, DateTimeKind.Utc);
+						return new DateTime(ticks + 144000000000L, DateTimeKind.Utc);
 					}
-					else if (num < 624769704000000000L)
+					else if (ticks < 624769704000000000L)
 					{
-						return new DateTime(num + 144000000000L, DateTimeKind.Utc);
+						return new DateTime(ticks + 144000000000L, DateTimeKind.Utc);
 					}
-					else if (num < 624926988000000000L)
+					else if (ticks < 624926988000000000L)
 					{
-						return new DateTime(num + 180000000000L, DateTimeKind.Utc);
+						return new DateTime(ticks + 180000000000L, DateTimeKind.Utc);
 					}
-					else if (num < 625084164000000000L)
+					else if (ticks < 625084164000000000L)
 					{
-						return new DateTime(num + 144000000000L, DateTimeKind.Utc);
+						return new DateTime(ticks + 144000000000L, DateTimeKind.Utc);
 					}
-					else if (num < 625084200000000000L)
+					else if (ticks < 625084200000000000L)
 					{
-						return new DateTime(num + 144000000000L, DateTimeKind.Utc);
+						return new DateTime(ticks + 144000000000L, DateTimeKind.Utc);
 					}
-					else if (num < 625241484000000000L)
+					else if (ticks < 625241484000000000L)
 					{
-						return new DateTime(num + 180000000000L, DateTimeKind.Utc);
+						return new DateTime(ticks + 180000000000L, DateTimeKind.Utc);
 					}
-					return new DateTime(num + 144000000000L, DateTimeKind.Utc);
+					return new DateTime(ticks + 144000000000L, DateTimeKind.Utc);
 				}
-				else if (num < 626505516000000000L)
+				else if (ticks < 626505516000000000L)
 				{
-					if (num < 625555980000000000L)
+					if (ticks < 625555980000000000L)
 					{
-						return new DateTime(num + 180000000000L, DateTimeKind.Utc);
+						return new DateTime(ticks + 180000000000L, DateTimeKind.Utc);
 					}
-					else if (num < 625719204000000000L)
+					else if (ticks < 625719204000000000L)
 					{
-						return new DateTime(num + 144000000000L, DateTimeKind.Utc);
+						return new DateTime(ticks + 144000000000L, DateTimeKind.Utc);
 					}
-					else if (num < 625719240000000000L)
+					else if (ticks < 625719240000000000L)
 					{
-						return new DateTime(num + 144000000000L, DateTimeKind.Utc);
+						return new DateTime(ticks + 144000000000L, DateTimeKind.Utc);
 					}
-					else if (num < 625876524000000000L)
+					else if (ticks < 625876524000000000L)
 					{
-						return new DateTime(num + 180000000000L, DateTimeKind.Utc);
+						return new DateTime(ticks + 180000000000L, DateTimeKind.Utc);
 					}
-					else if (num < 626033700000000000L)
+					else if (ticks < 626033700000000000L)
 					{
-						return new DateTime(num + 144000000000L, DateTimeKind.Utc);
+						return new DateTime(ticks + 144000000000L, DateTimeKind.Utc);
 					}
-					else if (num < 626033736000000000L)
+					else if (ticks < 626033736000000000L)
 					{
-						return new DateTime(num + 144000000000L, DateTimeKind.Utc);
+						return new DateTime(ticks + 144000000000L, DateTimeKind.Utc);
 					}
-					else if (num < 626191020000000000L)
+					else if (ticks < 626191020000000000L)
 					{
-						return new DateTime(num + 180000000000L, DateTimeKind.Utc);
+						return new DateTime(ticks + 180000000000L, DateTimeKind.Utc);
 					}
-					else if (num < 626348196000000000L)
+					else if (ticks < 626348196000000000L)
 					{
-						return new DateTime(num + 144000000000L, DateTimeKind.Utc);
+						return new DateTime(ticks + 144000000000L, DateTimeKind.Utc);
 					}
-					else if (num < 626348232000000000L)
+					else if (ticks < 626348232000000000L)
 					{
-						return new DateTime(num + 144000000000L, DateTimeKind.Utc);
+						return new DateTime(ticks + 144000000000L, DateTimeKind.Utc);
 					}
-					return new DateTime(num + 180000000000L, DateTimeKind.Utc);
+					return new DateTime(ticks + 180000000000L, DateTimeKind.Utc);
 				}
-				else if (num < 627612228000000000L)
+				else if (ticks < 627612228000000000L)
 				{
-					if (num < 626662692000000000L)
+					if (ticks < 626662692000000000L)
 					{
-						return new DateTime(num + 144000000000L, DateTimeKind.Utc);
+						return new DateTime(ticks + 144000000000L, DateTimeKind.Utc);
 					}
-					else if (num < 626662728000000000L)
+					else if (ticks < 626662728000000000L)
 					{
-						return new DateTime(num + 144000000000L, DateTimeKind.Utc);
+						return new DateTime(ticks + 144000000000L, DateTimeKind.Utc);
 					}
-					else if (num < 626801868000000000L)
+					else if (ticks < 626801868000000000L)
 					{
-						return new DateTime(num + 180000000000L, DateTimeKind.Utc);
+						return new DateTime(ticks + 180000000000L, DateTimeKind.Utc);
 					}
-					else if (num < 626977188000000000L)
+					else if (ticks < 626977188000000000L)
 					{
-						return new DateTime(num + 144000000000L, DateTimeKind.Utc);
+						return new DateTime(ticks + 144000000000L, DateTimeKind.Utc);
 					}
-					else if (num < 626977224000000000L)
+					else if (ticks < 626977224000000000L)
 					{
-						return new DateTime(num + 144000000000L, DateTimeKind.Utc);
+						return new DateTime(ticks + 144000000000L, DateTimeKind.Utc);
 					}
-					else if (num < 627116364000000000L)
+					else if (ticks < 627116364000000000L)
 					{
-						return new DateTime(num + 180000000000L, DateTimeKind.Utc);
+						return new DateTime(ticks + 180000000000L, DateTimeKind.Utc);
 					}
-					else if (num < 627297732000000000L)
+					else if (ticks < 627297732000000000L)
 					{
-						return new DateTime(num + 144000000000L, DateTimeKind.Utc);
+						return new DateTime(ticks + 144000000000L, DateTimeKind.Utc);
 					}
-					else if (num < 627297768000000000L)
+					else if (ticks < 627297768000000000L)
 					{
-						return new DateTime(num + 144000000000L, DateTimeKind.Utc);
+						return new DateTime(ticks + 144000000000L, DateTimeKind.Utc);
 					}
-					else if (num < 627430860000000000L)
+					else if (ticks < 627430860000000000L)
 					{
-						return new DateTime(num + 180000000000L, DateTimeKind.Utc);
+						return new DateTime(ticks + 180000000000L, DateTimeKind.Utc);
 					}
-					return new DateTime(num + 144000000000L, DateTimeKind.Utc);
+					return new DateTime(ticks + 144000000000L, DateTimeKind.Utc);
 				}
-				else if (num < 628555752000000000L)
+				else if (ticks < 628555752000000000L)
 				{
-					if (num < 627612264000000000L)
+					if (ticks < 627612264000000000L)
 					{
-						return new DateTime(num + 144000000000L, DateTimeKind.Utc);
+						return new DateTime(ticks + 144000000000L, DateTimeKind.Utc);
 					}
-					else if (num < 627745356000000000L)
+					else if (ticks < 627745356000000000L)
 					{
-						return new DateTime(num + 180000000000L, DateTimeKind.Utc);
+						return new DateTime(ticks + 180000000000L, DateTimeKind.Utc);
 					}
-					else if (num < 627926724000000000L)
+					else if (ticks < 627926724000000000L)
 					{
-						return new DateTime(num + 144000000000L, DateTimeKind.Utc);
+						return new DateTime(ticks + 144000000000L, DateTimeKind.Utc);
 					}
-					else if (num < 627926760000000000L)
+					else if (ticks < 627926760000000000L)
 					{
-						return new DateTime(num + 144000000000L, DateTimeKind.Utc);
+						return new DateTime(ticks + 144000000000L, DateTimeKind.Utc);
 					}
-					else if (num < 628065900000000000L)
+					else if (ticks < 628065900000000000L)
 					{
-						return new DateTime(num + 180000000000L, DateTimeKind.Utc);
+						return new DateTime(ticks + 180000000000L, DateTimeKind.Utc);
 					}
-					else if (num < 628241220000000000L)
+					else if (ticks < 628241220000000000L)
 					{
-						return new DateTime(num + 144000000000L, DateTimeKind.Utc);
+						return new DateTime(ticks + 144000000000L, DateTimeKind.Utc);
 					}
-					else if (num < 628241256000000000L)
+					else if (ticks < 628241256000000000L)
 					{
-						return new DateTime(num + 144000000000L, DateTimeKind.Utc);
+						return new DateTime(ticks + 144000000000L, DateTimeKind.Utc);
 					}
-					else if (num < 628380396000000000L)
+					else if (ticks < 628380396000000000L)
 					{
-						return new DateTime(num + 180000000000L, DateTimeKind.Utc);
+						return new DateTime(ticks + 180000000000L, DateTimeKind.Utc);
 					}
-					return new DateTime(num + 144000000000L, DateTimeKind.Utc);
+					return new DateTime(ticks + 144000000000L, DateTimeKind.Utc);
 				}
-				else if (num < 628694892000000000L)
+				else if (ticks < 628694892000000000L)
 				{
 					// Near the end of the first half, ranges hang directly off the outer test in
 					// the same daylight, repeated-hour, standard order.
-					return new DateTime(num + 180000000000L, DateTimeKind.Utc);
+					return new DateTime(ticks + 180000000000L, DateTimeKind.Utc);
 				}
-				else if (num < 628876260000000000L)
+				else if (ticks < 628876260000000000L)
 				{
-					return new DateTime(num + 144000000000L, DateTimeKind.Utc);
+					return new DateTime(ticks + 144000000000L, DateTimeKind.Utc);
 				}
-				else if (num < 628876296000000000L)
+				else if (ticks < 628876296000000000L)
 				{
-					return new DateTime(num + 144000000000L, DateTimeKind.Utc);
+					return new DateTime(ticks + 144000000000L, DateTimeKind.Utc);
 				}
-				else if (num < 629009388000000000L)
+				else if (ticks < 629009388000000000L)
 				{
-					return new DateTime(num + 180000000000L, DateTimeKind.Utc);
+					return new DateTime(ticks + 180000000000L, DateTimeKind.Utc);
 				}
-				else if (num < 629190756000000000L)
+				else if (ticks < 629190756000000000L)
 				{
-					return new DateTime(num + 144000000000L, DateTimeKind.Utc);
+					return new DateTime(ticks + 144000000000L, DateTimeKind.Utc);
 				}
-				else if (num < 629190792000000000L)
+				else if (ticks < 629190792000000000L)
 				{
-					return new DateTime(num + 144000000000L, DateTimeKind.Utc);
+					return new DateTime(ticks + 144000000000L, DateTimeKind.Utc);
 				}
-				else if (num < 629323884000000000L)
+				else if (ticks < 629323884000000000L)
 				{
-					return new DateTime(num + 180000000000L, DateTimeKind.Utc);
+					return new DateTime(ticks + 180000000000L, DateTimeKind.Utc);
 				}
-				else if (num < 629505252000000000L)
+				else if (ticks < 629505252000000000L)
 				{
-					return new DateTime(num + 144000000000L, DateTimeKind.Utc);
+					return new DateTime(ticks + 144000000000L, DateTimeKind.Utc);
 				}
-				else if (num < 629505288000000000L)
+				else if (ticks < 629505288000000000L)
 				{
-					return new DateTime(num + 144000000000L, DateTimeKind.Utc);
+					return new DateTime(ticks + 144000000000L, DateTimeKind.Utc);
 				}
 				// Standard time from 629505288000000000 up to the split at 629644428000000000.
-				return new DateTime(num + 180000000000L, DateTimeKind.Utc);
+				return new DateTime(ticks + 180000000000L, DateTimeKind.Utc);
 			}
-			else if (num < 640240452000000000L)
+			else if (ticks < 640240452000000000L)
 			{
-				if (num < 630769284000000000L)
+				if (ticks < 630769284000000000L)
 				{
-					if (num < 629819748000000000L)
+					if (ticks < 629819748000000000L)
 					{
-						return new DateTime(num + 144000000000L, DateTimeKind.Utc);
+						return new DateTime(ticks + 144000000000L, DateTimeKind.Utc);
 					}
-					else if (num < 629819784000000000L)
+					else if (ticks < 629819784000000000L)
 					{
-						return new DateTime(num + 144000000000L, DateTimeKind.Utc);
+						return new DateTime(ticks + 144000000000L, DateTimeKind.Utc);
 					}
-					else if (num < 629958924000000000L)
+					else if (ticks < 629958924000000000L)
 					{
-						return new DateTime(num + 180000000000L, DateTimeKind.Utc);
+						return new DateTime(ticks + 180000000000L, DateTimeKind.Utc);
 					}
-					else if (num < 630134244000000000L)
+					else if (ticks < 630134244000000000L)
 					{
-						return new DateTime(num + 144000000000L, DateTimeKind.Utc);
+						return new DateTime(ticks + 144000000000L, DateTimeKind.Utc);
 					}
-					else if (num < 630134280000000000L)
+					else if (ticks < 630134280000000000L)
 					{
-						return new DateTime(num + 144000000000L, DateTimeKind.Utc);
+						return new DateTime(ticks + 144000000000L, DateTimeKind.Utc);
 					}
-					else if (num < 630273420000000000L)
+					else if (ticks < 630273420000000000L)
 					{
-						return new DateTime(num + 180000000000L, DateTimeKind.Utc);
+						return new DateTime(ticks + 180000000000L, DateTimeKind.Utc);
 					}
-					else if (num < 630448740000000000L)
+					else if (ticks < 630448740000000000L)
 					{
-						return new DateTime(num + 144000000000L, DateTimeKind.Utc);
+						return new DateTime(ticks + 144000000000L, DateTimeKind.Utc);
 					}
-					else if (num < 630448776000000000L)
+					else if (ticks < 630448776000000000L)
 					{
-						return new DateTime(num + 144000000000L, DateTimeKind.Utc);
+						return new DateTime(ticks + 144000000000L, DateTimeKind.Utc);
 					}
-					else if (num < 630587916000000000L)
+					else if (ticks < 630587916000000000L)
 					{
-						return new DateTime(num + 180000000000L, DateTimeKind.Utc);
+						return new DateTime(ticks + 180000000000L, DateTimeKind.Utc);
 					}
 					// Daylight time up to the inner bound 630769284000000000. The next block
 					// begins with that year's repeated hour.
-					return new DateTime(num + 144000000000L, DateTimeKind.Utc);
+					return new DateTime(ticks + 144000000000L, DateTimeKind.Utc);
 				}
-				else if (num < 631712808000000000L)
+				else if (ticks < 631712808000000000L)
 				{
-					if (num < 630769320000000000L)
+					if (ticks < 630769320000000000L)
 					{
-						return new DateTime(num + 144000000000L, DateTimeKind.Utc);
+						return new DateTime(ticks + 144000000000L, DateTimeKind.Utc);
 					}
-					else if (num < 630902412000000000L)
+					else if (ticks < 630902412000000000L)
 					{
-						return new DateTime(num + 180000000000L, DateTimeKind.Utc);
+						return new DateTime(ticks + 180000000000L, DateTimeKind.Utc);
 					}
-					else if (num < 631083780000000000L)
+					else if (ticks < 631083780000000000L)
 					{
-						return new DateTime(num + 144000000000L, DateTimeKind.Utc);
+						return new DateTime(ticks + 144000000000L, DateTimeKind.Utc);
 					}
-					else if (num < 631083816000000000L)
+					else if (ticks < 631083816000000000L)
 					{
-						return new DateTime(num + 144000000000L, DateTimeKind.Utc);
+						return new DateTime(ticks + 144000000000L, DateTimeKind.Utc);
 					}
-					else if (num < 631216908000000000L)
+					else if (ticks < 631216908000000000L)
 					{
-						return new DateTime(num + 180000000000L, DateTimeKind.Utc);
+						return new DateTime(ticks + 180000000000L, DateTimeKind.Utc);
 					}
-					else if (num < 631398276000000000L)
+					else if (ticks < 631398276000000000L)
 					{
-						return new DateTime(num + 144000000000L, DateTimeKind.Utc);
+						return new DateTime(ticks + 144000000000L, DateTimeKind.Utc);
 					}
-					else if (num < 631398312000000000L)
+					else if (ticks < 631398312000000000L)
 					{
-						return new DateTime(num + 144000000000L, DateTimeKind.Utc);
+						return new DateTime(ticks + 144000000000L, DateTimeKind.Utc);
 					}
-					else if (num < 631537452000000000L)
+					else if (ticks < 631537452000000000L)
 					{
-						return new DateTime(num + 180000000000L, DateTimeKind.Utc);
+						return new DateTime(ticks + 180000000000L, DateTimeKind.Utc);
 					}
-					return new DateTime(num + 144000000000L, DateTimeKind.Utc);
+					return new DateTime(ticks + 144000000000L, DateTimeKind.Utc);
 				}
-				else if (num < 632795436000000000L)
+				else if (ticks < 632795436000000000L)
 				{
-					if (num < 631851948000000000L)
+					if (ticks < 631851948000000000L)
 					{
-						return new DateTime(num + 180000000000L, DateTimeKind.Utc);
+						return new DateTime(ticks + 180000000000L, DateTimeKind.Utc);
 					}
-					else if (num < 632027268000000000L)
+					else if (ticks < 632027268000000000L)
 					{
-						return new DateTime(num + 144000000000L, DateTimeKind.Utc);
+						return new DateTime(ticks + 144000000000L, DateTimeKind.Utc);
 					}
-					else if (num < 632027304000000000L)
+					else if (ticks < 632027304000000000L)
 					{
-						return new DateTime(num + 144000000000L, DateTimeKind.Utc);
+						return new DateTime(ticks + 144000000000L, DateTimeKind.Utc);
 					}
-					else if (num < 632166444000000000L)
+					else if (ticks < 632166444000000000L)
 					{
-						return new DateTime(num + 180000000000L, DateTimeKind.Utc);
+						return new DateTime(ticks + 180000000000L, DateTimeKind.Utc);
 					}
-					else if (num < 632347812000000000L)
+					else if (ticks < 632347812000000000L)
 					{
-						return new DateTime(num + 144000000000L, DateTimeKind.Utc);
+						return new DateTime(ticks + 144000000000L, DateTimeKind.Utc);
 					}
-					else if (num < 632347848000000000L)
+					else if (ticks < 632347848000000000L)
 					{
-						return new DateTime(num + 144000000000L, DateTimeKind.Utc);
+						return new DateTime(ticks + 144000000000L, DateTimeKind.Utc);
 					}
-					else if (num < 632480940000000000L)
+					else if (ticks < 632480940000000000L)
 					{
-						return new DateTime(num + 180000000000L, DateTimeKind.Utc);
+						return new DateTime(ticks + 180000000000L, DateTimeKind.Utc);
 					}
-					else if (num < 632662308000000000L)
+					else if (ticks < 632662308000000000L)
 					{
-						return new DateTime(num + 144000000000L, DateTimeKind.Utc);
+						return new DateTime(ticks + 144000000000L, DateTimeKind.Utc);
 					}
-					else if (num < 632662344000000000L)
+					else if (ticks < 632662344000000000L)
 					{
-						return new DateTime(num + 144000000000L, DateTimeKind.Utc);
+						return new DateTime(ticks + 144000000000L, DateTimeKind.Utc);
 					}
-					return new DateTime(num + 180000000000L, DateTimeKind.Utc);
+					return new DateTime(ticks + 180000000000L, DateTimeKind.Utc);
 				}
-				else if (num < 633926340000000000L)
+				else if (ticks < 633926340000000000L)
 				{
-					if (num < 632976804000000000L)
+					if (ticks < 632976804000000000L)
 					{
-						return new DateTime(num + 144000000000L, DateTimeKind.Utc);
+						return new DateTime(ticks + 144000000000L, DateTimeKind.Utc);
 					}
-					else if (num < 632976840000000000L)
+					else if (ticks < 632976840000000000L)
 					{
-						return new DateTime(num + 144000000000L, DateTimeKind.Utc);
+						return new DateTime(ticks + 144000000000L, DateTimeKind.Utc);
 					}
-					else if (num < 633091788000000000L)
+					else if (ticks < 633091788000000000L)
 					{
-						return new DateTime(num + 180000000000L, DateTimeKind.Utc);
+						return new DateTime(ticks + 180000000000L, DateTimeKind.Utc);
 					}
-					else if (num < 633297348000000000L)
+					else if (ticks < 633297348000000000L)
 					{
-						return new DateTime(num + 144000000000L, DateTimeKind.Utc);
+						return new DateTime(ticks + 144000000000L, DateTimeKind.Utc);
 					}
-					else if (num < 633297384000000000L)
+					else if (ticks < 633297384000000000L)
 					{
-						return new DateTime(num + 144000000000L, DateTimeKind.Utc);
+						return new DateTime(ticks + 144000000000L, DateTimeKind.Utc);
 					}
-					else if (num < 633406284000000000L)
+					else if (ticks < 633406284000000000L)
 					{
-						return new DateTime(num + 180000000000L, DateTimeKind.Utc);
+						return new DateTime(ticks + 180000000000L, DateTimeKind.Utc);
 					}
-					else if (num < 633611844000000000L)
+					else if (ticks < 633611844000000000L)
 					{
-						return new DateTime(num + 144000000000L, DateTimeKind.Utc);
+						return new DateTime(ticks + 144000000000L, DateTimeKind.Utc);
 					}
-					else if (num < 633611880000000000L)
+					else if (ticks < 633611880000000000L)
 					{
-						return new DateTime(num + 144000000000L, DateTimeKind.Utc);
+						return new DateTime(ticks + 144000000000L, DateTimeKind.Utc);
 					}
-					else if (num < 633720780000000000L)
+					else if (ticks < 633720780000000000L)
 					{
-						return new DateTime(num + 180000000000L, DateTimeKind.Utc);
+						return new DateTime(ticks + 180000000000L, DateTimeKind.Utc);
 					}
-					return new DateTime(num + 144000000000L, DateTimeKind.Utc);
+					return new DateTime(ticks + 144000000000L, DateTimeKind.Utc);
 				}
-				else if (num < 634875912000000000L)
+				else if (ticks < 634875912000000000L)
 				{
-					if (num < 633926376000000000L)
+					if (ticks < 633926376000000000L)
 					{
-						return new DateTime(num + 144000000000L, DateTimeKind.Utc);
+						return new DateTime(ticks + 144000000000L, DateTimeKind.Utc);
 					}
-					else if (num < 634041324000000000L)
+					else if (ticks < 634041324000000000L)
 					{
-						return new DateTime(num + 180000000000L, DateTimeKind.Utc);
+						return new DateTime(ticks + 180000000000L, DateTimeKind.Utc);
 					}
-					else if (num < 634246884000000000L)
+					else if (ticks < 634246884000000000L)
 					{
-						return new DateTime(num + 144000000000L, DateTimeKind.Utc);
+						return new DateTime(ticks + 144000000000L, DateTimeKind.Utc);
 					}
-					else if (num < 634246920000000000L)
+					else if (ticks < 634246920000000000L)
 					{
-						return new DateTime(num + 144000000000L, DateTimeKind.Utc);
+						return new DateTime(ticks + 144000000000L, DateTimeKind.Utc);
 					}
-					else if (num < 634355820000000000L)
+					else if (ticks < 634355820000000000L)
 					{
-						return new DateTime(num + 180000000000L, DateTimeKind.Utc);
+						return new DateTime(ticks + 180000000000L, DateTimeKind.Utc);
 					}
-					else if (num < 634561380000000000L)
+					else if (ticks < 634561380000000000L)
 					{
-						return new DateTime(num + 144000000000L, DateTimeKind.Utc);
+						return new DateTime(ticks + 144000000000L, DateTimeKind.Utc);
 					}
-					else if (num < 634561416000000000L)
+					else if (ticks < 634561416000000000L)
 					{
-						return new DateTime(num + 144000000000L, DateTimeKind.Utc);
+						return new DateTime(ticks + 144000000000L, DateTimeKind.Utc);
 					}
-					else if (num < 634670316000000000L)
+					else if (ticks < 634670316000000000L)
 					{
-						return new DateTime(num + 180000000000L, DateTimeKind.Utc);
+						return new DateTime(ticks + 180000000000L, DateTimeKind.Utc);
 					}
-					return new DateTime(num + 144000000000L, DateTimeKind.Utc);
+					return new DateTime(ticks + 144000000000L, DateTimeKind.Utc);
 				}
-				else if (num < 635934348000000000L)
+				else if (ticks < 635934348000000000L)
 				{
-					if (num < 634984812000000000L)
+					if (ticks < 634984812000000000L)
 					{
-						return new DateTime(num + 180000000000L, DateTimeKind.Utc);
+						return new DateTime(ticks + 180000000000L, DateTimeKind.Utc);
 					}
-					else if (num < 635190372000000000L)
+					else if (ticks < 635190372000000000L)
 					{
-						return new DateTime(num + 144000000000L, DateTimeKind.Utc);
+						return new DateTime(ticks + 144000000000L, DateTimeKind.Utc);
 					}
-					else if (num < 635190408000000000L)
+					else if (ticks < 635190408000000000L)
 					{
-						return new DateTime(num + 144000000000L, DateTimeKind.Utc);
+						return new DateTime(ticks + 144000000000L, DateTimeKind.Utc);
 					}
-					else if (num < 635299308000000000L)
+					else if (ticks < 635299308000000000L)
 					{
-						return new DateTime(num + 180000000000L, DateTimeKind.Utc);
+						return new DateTime(ticks + 180000000000L, DateTimeKind.Utc);
 					}
-					else if (num < 635504868000000000L)
+					else if (ticks < 635504868000000000L)
 					{
-						return new DateTime(num + 144000000000L, DateTimeKind.Utc);
+						return new DateTime(ticks + 144000000000L, DateTimeKind.Utc);
 					}
-					else if (num < 635504904000000000L)
+					else if (ticks < 635504904000000000L)
 					{
-						return new DateTime(num + 144000000000L, DateTimeKind.Utc);
+						return new DateTime(ticks + 144000000000L, DateTimeKind.Utc);
 					}
-					else if (num < 635613804000000000L)
+					else if (ticks < 635613804000000000L)
 					{
-						return new DateTime(num + 180000000000L, DateTimeKind.Utc);
+						return new DateTime(ticks + 180000000000L, DateTimeKind.Utc);
 					}
-					else if (num < 635819364000000000L)
+					else if (ticks < 635819364000000000L)
 					{
-						return new DateTime(num + 144000000000L, DateTimeKind.Utc);
+						return new DateTime(ticks + 144000000000L, DateTimeKind.Utc);
 					}
-					else if (num < 635819400000000000L)
+					else if (ticks < 635819400000000000L)
 					{
-						return new DateTime(num + 144000000000L, DateTimeKind.Utc);
+						return new DateTime(ticks + 144000000000L, DateTimeKind.Utc);
 					}
-					return new DateTime(num + 180000000000L, DateTimeKind.Utc);
+					return new DateTime(ticks + 180000000000L, DateTimeKind.Utc);
 				}
-				else if (num < 637083396000000000L)
+				else if (ticks < 637083396000000000L)
 				{
-					if (num < 636139908000000000L)
+					if (ticks < 636139908000000000L)
 					{
-						return new DateTime(num + 144000000000L, DateTimeKind.Utc);
+						return new DateTime(ticks + 144000000000L, DateTimeKind.Utc);
 					}
-					else if (num < 636139944000000000L)
+					else if (ticks < 636139944000000000L)
 					{
-						return new DateTime(num + 144000000000L, DateTimeKind.Utc);
+						return new DateTime(ticks + 144000000000L, DateTimeKind.Utc);
 					}
-					else if (num < 636248844000000000L)
+					else if (ticks < 636248844000000000L)
 					{
-						return new DateTime(num + 180000000000L, DateTimeKind.Utc);
+						return new DateTime(ticks + 180000000000L, DateTimeKind.Utc);
 					}
-					else if (num < 636454404000000000L)
+					else if (ticks < 636454404000000000L)
 					{
-						return new DateTime(num + 144000000000L, DateTimeKind.Utc);
+						return new DateTime(ticks + 144000000000L, DateTimeKind.Utc);
 					}
-					else if (num < 636454440000000000L)
+					else if (ticks < 636454440000000000L)
 					{
-						return new DateTime(num + 144000000000L, DateTimeKind.Utc);
+						return new DateTime(ticks + 144000000000L, DateTimeKind.Utc);
 					}
-					else if (num < 636563340000000000L)
+					else if (ticks < 636563340000000000L)
 					{
-						return new DateTime(num + 180000000000L, DateTimeKind.Utc);
+						return new DateTime(ticks + 180000000000L, DateTimeKind.Utc);
 					}
-					else if (num < 636768900000000000L)
+					else if (ticks < 636768900000000000L)
 					{
-						return new DateTime(num + 144000000000L, DateTimeKind.Utc);
+						return new DateTime(ticks + 144000000000L, DateTimeKind.Utc);
 					}
-					else if (num < 636768936000000000L)
+					else if (ticks < 636768936000000000L)
 					{
-						return new DateTime(num + 144000000000L, DateTimeKind.Utc);
+						return new DateTime(ticks + 144000000000L, DateTimeKind.Utc);
 					}
-					else if (num < 636877836000000000L)
+					else if (ticks < 636877836000000000L)
 					{
-						return new DateTime(num + 180000000000L, DateTimeKind.Utc);
+						return new DateTime(ticks + 180000000000L, DateTimeKind.Utc);
 					}
-					return new DateTime(num + 144000000000L, DateTimeKind.Utc);
+					return new DateTime(ticks + 144000000000L, DateTimeKind.Utc);
 				}
-				else if (num < 638032968000000000L)
+				else if (ticks < 638032968000000000L)
 				{
-					if (num < 637083432000000000L)
+					if (ticks < 637083432000000000L)
 					{
-						return new DateTime(num + 144000000000L, DateTimeKind.Utc);
+						return new DateTime(ticks + 144000000000L, DateTimeKind.Utc);
 					}
-					else if (num < 637192332000000000L)
+					else if (ticks < 637192332000000000L)
 					{
-						return new DateTime(num + 180000000000L, DateTimeKind.Utc);
+						return new DateTime(ticks + 180000000000L, DateTimeKind.Utc);
 					}
-					else if (num < 637397892000000000L)
+					else if (ticks < 637397892000000000L)
 					{
-						return new DateTime(num + 144000000000L, DateTimeKind.Utc);
+						return new DateTime(ticks + 144000000000L, DateTimeKind.Utc);
 					}
-					else if (num < 637397928000000000L)
+					else if (ticks < 637397928000000000L)
 					{
-						return new DateTime(num + 144000000000L, DateTimeKind.Utc);
+						return new DateTime(ticks + 144000000000L, DateTimeKind.Utc);
 					}
-					else if (num < 637512876000000000L)
+					else if (ticks < 637512876000000000L)
 					{
-						return new DateTime(num + 180000000000L, DateTimeKind.Utc);
+						return new DateTime(ticks + 180000000000L, DateTimeKind.Utc);
 					}
-					else if (num < 637718436000000000L)
+					else if (ticks < 637718436000000000L)
 					{
-						return new DateTime(num + 144000000000L, DateTimeKind.Utc);
+						return new DateTime(ticks + 144000000000L, DateTimeKind.Utc);
 					}
-					else if (num < 637718472000000000L)
+					else if (ticks < 637718472000000000L)
 					{
-						return new DateTime(num + 144000000000L, DateTimeKind.Utc);
+						return new DateTime(ticks + 144000000000L, DateTimeKind.Utc);
 					}
-					else if (num < 637827372000000000L)
+					else if (ticks < 637827372000000000L)
 					{
-						return new DateTime(num + 180000000000L, DateTimeKind.Utc);
+						return new DateTime(ticks + 180000000000L, DateTimeKind.Utc);
 					}
-					return new DateTime(num + 144000000000L, DateTimeKind.Utc);
+					return new DateTime(ticks + 144000000000L, DateTimeKind.Utc);
 				}
-				else if (num < 639085356000000000L)
+				else if (ticks < 639085356000000000L)
 				{
-					if (num < 638141868000000000L)
+					if (ticks < 638141868000000000L)
 					{
-						return new DateTime(num + 180000000000L, DateTimeKind.Utc);
+						return new DateTime(ticks + 180000000000L, DateTimeKind.Utc);
 					}
-					else if (num < 638347428000000000L)
+					else if (ticks < 638347428000000000L)
 					{
-						return new DateTime(num + 144000000000L, DateTimeKind.Utc);
+						return new DateTime(ticks + 144000000000L, DateTimeKind.Utc);
 					}
-					else if (num < 638347464000000000L)
+					else if (ticks < 638347464000000000L)
 					{
-						return new DateTime(num + 144000000000L, DateTimeKind.Utc);
+						return new DateTime(ticks + 144000000000L, DateTimeKind.Utc);
 					}
-					else if (num < 638456364000000000L)
+					else if (ticks < 638456364000000000L)
 					{
-						return new DateTime(num + 180000000000L, DateTimeKind.Utc);
+						return new DateTime(ticks + 180000000000L, DateTimeKind.Utc);
 					}
-					else if (num < 638661924000000000L)
+					else if (ticks < 638661924000000000L)
 					{
-						return new DateTime(num + 144000000000L, DateTimeKind.Utc);
+						return new DateTime(ticks + 144000000000L, DateTimeKind.Utc);
 					}
-					else if (num < 638661960000000000L)
+					else if (ticks < 638661960000000000L)
 					{
-						return new DateTime(num + 144000000000L, DateTimeKind.Utc);
+						return new DateTime(ticks + 144000000000L, DateTimeKind.Utc);
 					}
-					else if (num < 638770860000000000L)
+					else if (ticks < 638770860000000000L)
 					{
-						return new DateTime(num + 180000000000L, DateTimeKind.Utc);
+						return new DateTime(ticks + 180000000000L, DateTimeKind.Utc);
 					}
-					else if (num < 638976420000000000L)
+					else if (ticks < 638976420000000000L)
 					{
-						return new DateTime(num + 144000000000L, DateTimeKind.Utc);
+						return new DateTime(ticks + 144000000000L, DateTimeKind.Utc);
 					}
-					else if (num < 638976456000000000L)
+					else if (ticks < 638976456000000000L)
 					{
-						return new DateTime(num + 144000000000L, DateTimeKind.Utc);
+						return new DateTime(ticks + 144000000000L, DateTimeKind.Utc);
 					}
-					return new DateTime(num + 180000000000L, DateTimeKind.Utc);
+					return new DateTime(ticks + 180000000000L, DateTimeKind.Utc);
 				}
-				else if (num < 639290916000000000L)
+				else if (ticks < 639290916000000000L)
 				{
-					return new DateTime(num + 144000000000L, DateTimeKind.Utc);
+					return new DateTime(ticks + 144000000000L, DateTimeKind.Utc);
 				}
-				else if (num < 639290952000000000L)
+				else if (ticks < 639290952000000000L)
 				{
-					return new DateTime(num + 144000000000L, DateTimeKind.Utc);
+					return new DateTime(ticks + 144000000000L, DateTimeKind.Utc);
 				}
-				else if (num < 639405900000000000L)
+				else if (ticks < 639405900000000000L)
 				{
-					return new DateTime(num + 180000000000L, DateTimeKind.Utc);
+					return new DateTime(ticks + 180000000000L, DateTimeKind.Utc);
 				}
-				else if (num < 639611460000000000L)
+				else if (ticks < 639611460000000000L)
 				{
-					return new DateTime(num + 144000000000L, DateTimeKind.Utc);
+					return new DateTime(ticks + 144000000000L, DateTimeKind.Utc);
 				}
-				else if (num < 639611496000000000L)
+				else if (ticks < 639611496000000000L)
 				{
-					return new DateTime(num + 144000000000L, DateTimeKind.Utc);
+					return new DateTime(ticks + 144000000000L, DateTimeKind.Utc);
 				}
-				else if (num < 639720396000000000L)
+				else if (ticks < 639720396000000000L)
 				{
-					return new DateTime(num + 180000000000L, DateTimeKind.Utc);
+					return new DateTime(ticks + 180000000000L, DateTimeKind.Utc);
 				}
-				else if (num < 639925956000000000L)
+				else if (ticks < 639925956000000000L)
 				{
-					return new DateTime(num + 144000000000L, DateTimeKind.Utc);
+					return new DateTime(ticks + 144000000000L, DateTimeKind.Utc);
 				}
-				else if (num < 639925992000000000L)
+				else if (ticks < 639925992000000000L)
 				{
-					return new DateTime(num + 144000000000L, DateTimeKind.Utc);
+					return new DateTime(ticks + 144000000000L, DateTimeKind.Utc);
 				}
-				else if (num < 640034892000000000L)
+				else if (ticks < 640034892000000000L)
 				{
-					return new DateTime(num + 180000000000L, DateTimeKind.Utc);
+					return new DateTime(ticks + 180000000000L, DateTimeKind.Utc);
 				}
 				// Daylight time up to 640240452000000000. The next outer block begins with that
 				// year's repeated hour.
-				return new DateTime(num + 144000000000L, DateTimeKind.Utc);
+				return new DateTime(ticks + 144000000000L, DateTimeKind.Utc);
 			}
-			else if (num < 641190024000000000L)
+			else if (ticks < 641190024000000000L)
 			{
-				if (num < 640240488000000000L)
+				if (ticks < 640240488000000000L)
 				{
-					return new DateTime(num + 144000000000L, DateTimeKind.Utc);
+					return new DateTime(ticks + 144000000000L, DateTimeKind.Utc);
 				}
-				else if (num < 640349388000000000L)
+				else if (ticks < 640349388000000000L)
 				{
-					return new DateTime(num + 180000000000L, DateTimeKind.Utc);
+					return new DateTime(ticks + 180000000000L, DateTimeKind.Utc);
 				}
-				else if (num < 640554948000000000L)
+				else if (ticks < 640554948000000000L)
 				{
-					return new DateTime(num + 144000000000L, DateTimeKind.Utc);
+					return new DateTime(ticks + 144000000000L, DateTimeKind.Utc);
 				}
-				else if (num < 640554984000000000L)
+				else if (ticks < 640554984000000000L)
 				{
-					return new DateTime(num + 144000000000L, DateTimeKind.Utc);
+					return new DateTime(ticks + 144000000000L, DateTimeKind.Utc);
 				}
-				else if (num < 640663884000000000L)
+				else if (ticks < 640663884000000000L)
 				{
-					return new DateTime(num + 180000000000L, DateTimeKind.Utc);
+					return new DateTime(ticks + 180000000000L, DateTimeKind.Utc);
 				}
-				else if (num < 640869444000000000L)
+				else if (ticks < 640869444000000000L)
 				{
-					return new DateTime(num + 144000000000L, DateTimeKind.Utc);
+					return new DateTime(ticks + 144000000000L, DateTimeKind.Utc);
 				}
-				else if (num < 640869480000000000L)
+				else if (ticks < 640869480000000000L)
 				{
-					return new DateTime(num + 144000000000L, DateTimeKind.Utc);
+					return new DateTime(ticks + 144000000000L, DateTimeKind.Utc);
 				}
-				else if (num < 640984428000000000L)
+				else if (ticks < 640984428000000000L)
 				{
-					return new DateTime(num + 180000000000L, DateTimeKind.Utc);
+					return new DateTime(ticks + 180000000000L, DateTimeKind.Utc);
 				}
-				return new DateTime(num + 144000000000L, DateTimeKind.Utc);
+				return new DateTime(ticks + 144000000000L, DateTimeKind.Utc);
 			}
-			else if (num < 642242412000000000L)
+			else if (ticks < 642242412000000000L)
 			{
-				if (num < 641298924000000000L)
+				if (ticks < 641298924000000000L)
 				{
-					return new DateTime(num + 180000000000L, DateTimeKind.Utc);
+					return new DateTime(ticks + 180000000000L, DateTimeKind.Utc);
 				}
-				else if (num < 641504484000000000L)
+				else if (ticks < 641504484000000000L)
 				{
-					return new DateTime(num + 144000000000L, DateTimeKind.Utc);
+					return new DateTime(ticks + 144000000000L, DateTimeKind.Utc);
 				}
-				else if (num < 641504520000000000L)
+				else if (ticks < 641504520000000000L)
 				{
-					return new DateTime(num + 144000000000L, DateTimeKind.Utc);
+					return new DateTime(ticks + 144000000000L, DateTimeKind.Utc);
 				}
-				else if (num < 641613420000000000L)
+				else if (ticks < 641613420000000000L)
 				{
-					return new DateTime(num + 180000000000L, DateTimeKind.Utc);
+					return new DateTime(ticks + 180000000000L, DateTimeKind.Utc);
 				}
-				else if (num < 641818980000000000L)
+				else if (ticks < 641818980000000000L)
 				{
-					return new DateTime(num + 144000000000L, DateTimeKind.Utc);
+					return new DateTime(ticks + 144000000000L, DateTimeKind.Utc);
 				}
-				else if (num < 641819016000000000L)
+				else if (ticks < 641819016000000000L)
 				{
-					return new DateTime(num + 144000000000L, DateTimeKind.Utc);
+					return new DateTime(ticks + 144000000000L, DateTimeKind.Utc);
 				}
-				else if (num < 641927916000000000L)
+				else if (ticks < 641927916000000000L)
 				{
-					return new DateTime(num + 180000000000L, DateTimeKind.Utc);
+					return new DateTime(ticks + 180000000000L, DateTimeKind.Utc);
 				}
-				else if (num < 642133476000000000L)
+				else if (ticks < 642133476000000000L)
 				{
-					return new DateTime(num + 144000000000L, DateTimeKind.Utc);
+					return new DateTime(ticks + 144000000000L, DateTimeKind.Utc);
 				}
-				else if (num < 642133512000000000L)
+				else if (ticks < 642133512000000000L)
 				{
-					return new DateTime(num + 144000000000L, DateTimeKind.Utc);
+					return new DateTime(ticks + 144000000000L, DateTimeKind.Utc);
 				}
-				return new DateTime(num + 180000000000L, DateTimeKind.Utc);
+				return new DateTime(ticks + 180000000000L, DateTimeKind.Utc);
 			}
-			else if (num < 642447972000000000L)
+			else if (ticks < 642447972000000000L)
 			{
 				// Last daylight range in the table, followed by its repeated hour.
-				return new DateTime(num + 144000000000L, DateTimeKind.Utc);
+				return new DateTime(ticks + 144000000000L, DateTimeKind.Utc);
 			}
-			else if (num < 642448008000000000L)
+			else if (ticks < 642448008000000000L)
 			{
-				return new DateTime(num + 144000000000L, DateTimeKind.Utc);
+				return new DateTime(ticks + 144000000000L, DateTimeKind.Utc);
 			}
-			else if (num < 642556908000000000L)
+			else if (ticks < 642556908000000000L)
 			{
-				return new DateTime(num + 180000000000L, DateTimeKind.Utc);
+				return new DateTime(ticks + 180000000000L, DateTimeKind.Utc);
 			}
-			else if (num < 642762468000000000L)
+			else if (ticks < 642762468000000000L)
 			{
-				return new DateTime(num + 144000000000L, DateTimeKind.Utc);
+				return new DateTime(ticks + 144000000000L, DateTimeKind.Utc);
 			}
-			else if (num < 642762504000000000L)
+			else if (ticks < 642762504000000000L)
 			{
-				return new DateTime(num + 144000000000L, DateTimeKind.Utc);
+				return new DateTime(ticks + 144000000000L, DateTimeKind.Utc);
 			}
 			// Every later wall time is treated as standard time, so 5 h is added. Within 5 h of
 			// DateTime.MaxValue the constructor throws ArgumentOutOfRangeException.
-			return new DateTime(num + 180000000000L, DateTimeKind.Utc);
+			return new DateTime(ticks + 180000000000L, DateTimeKind.Utc);
 		}
 		
 		/// <summary>
@@ -1579,610 +1579,610 @@ namespace DorroRio.TimeZone
 			}
 			
 			// The bounds below are universal ticks matching UtcToLocal. Each branch returns its
-			// own bound, so the answer is always the smallest listed transition greater than num.
-			Int64 num = current.Ticks;
+			// own bound, so the answer is always the smallest listed transition greater than ticks.
+			Int64 ticks = current.Ticks;
 
 			// Outer split at 634984956000000000 is itself a transition. An input exactly equal to
 			// it falls to the next block and gets the following change.
-			if (num < 634984956000000000L)
+			if (ticks < 634984956000000000L)
 			{
-				if (num < 620826588000000000L)
+				if (ticks < 620826588000000000L)
 				{
-					if (num < 603105017700000000L)
+					if (ticks < 603105017700000000L)
 					{
 						return new DateTime(603105017700000000L, DateTimeKind.Utc);
 					}
-					else if (num < 619562556000000000L)
+					else if (ticks < 619562556000000000L)
 					{
 						return new DateTime(619562556000000000L, DateTimeKind.Utc);
 					}
-					else if (num < 619719768000000000L)
+					else if (ticks < 619719768000000000L)
 					{
 						return new DateTime(619719768000000000L, DateTimeKind.Utc);
 					}
-					else if (num < 619877052000000000L)
+					else if (ticks < 619877052000000000L)
 					{
 						return new DateTime(619877052000000000L, DateTimeKind.Utc);
 					}
-					else if (num < 620040312000000000L)
+					else if (ticks < 620040312000000000L)
 					{
 						return new DateTime(620040312000000000L, DateTimeKind.Utc);
 					}
-					else if (num < 620191548000000000L)
+					else if (ticks < 620191548000000000L)
 					{
 						return new DateTime(620191548000000000L, DateTimeKind.Utc);
 					}
-					else if (num < 620354808000000000L)
+					else if (ticks < 620354808000000000L)
 					{
 						return new DateTime(620354808000000000L, DateTimeKind.Utc);
 					}
-					else if (num < 620512092000000000L)
+					else if (ticks < 620512092000000000L)
 					{
 						return new DateTime(620512092000000000L, DateTimeKind.Utc);
 					}
-					else if (num < 620669304000000000L)
+					else if (ticks < 620669304000000000L)
 					{
 						return new DateTime(620669304000000000L, DateTimeKind.Utc);
 					}
 					return new DateTime(620826588000000000L, DateTimeKind.Utc);
 				}
-				else if (num < 622405116000000000L)
+				else if (ticks < 622405116000000000L)
 				{
-					if (num < 620983800000000000L)
+					if (ticks < 620983800000000000L)
 					{
 						return new DateTime(620983800000000000L, DateTimeKind.Utc);
 					}
-					else if (num < 621141084000000000L)
+					else if (ticks < 621141084000000000L)
 					{
 						return new DateTime(621141084000000000L, DateTimeKind.Utc);
 					}
-					else if (num < 621298296000000000L)
+					else if (ticks < 621298296000000000L)
 					{
 						return new DateTime(621298296000000000L, DateTimeKind.Utc);
 					}
-					else if (num < 621455580000000000L)
+					else if (ticks < 621455580000000000L)
 					{
 						return new DateTime(621455580000000000L, DateTimeKind.Utc);
 					}
-					else if (num < 621612792000000000L)
+					else if (ticks < 621612792000000000L)
 					{
 						return new DateTime(621612792000000000L, DateTimeKind.Utc);
 					}
-					else if (num < 621770076000000000L)
+					else if (ticks < 621770076000000000L)
 					{
 						return new DateTime(621770076000000000L, DateTimeKind.Utc);
 					}
-					else if (num < 621933336000000000L)
+					else if (ticks < 621933336000000000L)
 					{
 						return new DateTime(621933336000000000L, DateTimeKind.Utc);
 					}
-					else if (num < 622090620000000000L)
+					else if (ticks < 622090620000000000L)
 					{
 						return new DateTime(622090620000000000L, DateTimeKind.Utc);
 					}
-					else if (num < 622247832000000000L)
+					else if (ticks < 622247832000000000L)
 					{
 						return new DateTime(622247832000000000L, DateTimeKind.Utc);
 					}
 					return new DateTime(622405116000000000L, DateTimeKind.Utc);
 				}
-				else if (num < 623983644000000000L)
+				else if (ticks < 623983644000000000L)
 				{
-					if (num < 622562328000000000L)
+					if (ticks < 622562328000000000L)
 					{
 						return new DateTime(622562328000000000L, DateTimeKind.Utc);
 					}
-					else if (num < 622719612000000000L)
+					else if (ticks < 622719612000000000L)
 					{
 						return new DateTime(622719612000000000L, DateTimeKind.Utc);
 					}
-					else if (num < 622876824000000000L)
+					else if (ticks < 622876824000000000L)
 					{
 						return new DateTime(622876824000000000L, DateTimeKind.Utc);
 					}
-					else if (num < 623034108000000000L)
+					else if (ticks < 623034108000000000L)
 					{
 						return new DateTime(623034108000000000L, DateTimeKind.Utc);
 					}
-					else if (num < 623191320000000000L)
+					else if (ticks < 623191320000000000L)
 					{
 						return new DateTime(623191320000000000L, DateTimeKind.Utc);
 					}
-					else if (num < 623348604000000000L)
+					else if (ticks < 623348604000000000L)
 					{
 						return new DateTime(623348604000000000L, DateTimeKind.Utc);
 					}
-					else if (num < 623511864000000000L)
+					else if (ticks < 623511864000000000L)
 					{
 						return new DateTime(623511864000000000L, DateTimeKind.Utc);
 					}
-					else if (num < 623663100000000000L)
+					else if (ticks < 623663100000000000L)
 					{
 						return new DateTime(623663100000000000L, DateTimeKind.Utc);
 					}
-					else if (num < 623826360000000000L)
+					else if (ticks < 623826360000000000L)
 					{
 						return new DateTime(623826360000000000L, DateTimeKind.Utc);
 					}
 					return new DateTime(623983644000000000L, DateTimeKind.Utc);
 				}
-				else if (num < 625556124000000000L)
+				else if (ticks < 625556124000000000L)
 				{
-					if (num < 624140856000000000L)
+					if (ticks < 624140856000000000L)
 					{
 						return new DateTime(624140856000000000L, DateTimeKind.Utc);
 					}
-					else if (num < 624298140000000000L)
+					else if (ticks < 624298140000000000L)
 					{
 						return new DateTime(624298140000000000L, DateTimeKind.Utc);
 					}
-					else if (num < 624455352000000000L)
+					else if (ticks < 624455352000000000L)
 					{
 						return new DateTime(624455352000000000L, DateTimeKind.Utc);
 					}
-					else if (num < 624612636000000000L)
+					else if (ticks < 624612636000000000L)
 					{
 						return new DateTime(624612636000000000L, DateTimeKind.Utc);
 					}
-					else if (num < 624769848000000000L)
+					else if (ticks < 624769848000000000L)
 					{
 						return new DateTime(624769848000000000L, DateTimeKind.Utc);
 					}
-					else if (num < 624927132000000000L)
+					else if (ticks < 624927132000000000L)
 					{
 						return new DateTime(624927132000000000L, DateTimeKind.Utc);
 					}
-					else if (num < 625084344000000000L)
+					else if (ticks < 625084344000000000L)
 					{
 						return new DateTime(625084344000000000L, DateTimeKind.Utc);
 					}
-					else if (num < 625241628000000000L)
+					else if (ticks < 625241628000000000L)
 					{
 						return new DateTime(625241628000000000L, DateTimeKind.Utc);
 					}
-					else if (num < 625404888000000000L)
+					else if (ticks < 625404888000000000L)
 					{
 						return new DateTime(625404888000000000L, DateTimeKind.Utc);
 					}
 					return new DateTime(625556124000000000L, DateTimeKind.Utc);
 				}
-				else if (num < 627116508000000000L)
+				else if (ticks < 627116508000000000L)
 				{
-					if (num < 625719384000000000L)
+					if (ticks < 625719384000000000L)
 					{
 						return new DateTime(625719384000000000L, DateTimeKind.Utc);
 					}
-					else if (num < 625876668000000000L)
+					else if (ticks < 625876668000000000L)
 					{
 						return new DateTime(625876668000000000L, DateTimeKind.Utc);
 					}
-					else if (num < 626033880000000000L)
+					else if (ticks < 626033880000000000L)
 					{
 						return new DateTime(626033880000000000L, DateTimeKind.Utc);
 					}
-					else if (num < 626191164000000000L)
+					else if (ticks < 626191164000000000L)
 					{
 						return new DateTime(626191164000000000L, DateTimeKind.Utc);
 					}
-					else if (num < 626348376000000000L)
+					else if (ticks < 626348376000000000L)
 					{
 						return new DateTime(626348376000000000L, DateTimeKind.Utc);
 					}
-					else if (num < 626505660000000000L)
+					else if (ticks < 626505660000000000L)
 					{
 						return new DateTime(626505660000000000L, DateTimeKind.Utc);
 					}
-					else if (num < 626662872000000000L)
+					else if (ticks < 626662872000000000L)
 					{
 						return new DateTime(626662872000000000L, DateTimeKind.Utc);
 					}
-					else if (num < 626802012000000000L)
+					else if (ticks < 626802012000000000L)
 					{
 						return new DateTime(626802012000000000L, DateTimeKind.Utc);
 					}
-					else if (num < 626977368000000000L)
+					else if (ticks < 626977368000000000L)
 					{
 						return new DateTime(626977368000000000L, DateTimeKind.Utc);
 					}
 					return new DateTime(627116508000000000L, DateTimeKind.Utc);
 				}
-				else if (num < 628695036000000000L)
+				else if (ticks < 628695036000000000L)
 				{
-					if (num < 627297912000000000L)
+					if (ticks < 627297912000000000L)
 					{
 						return new DateTime(627297912000000000L, DateTimeKind.Utc);
 					}
-					else if (num < 627431004000000000L)
+					else if (ticks < 627431004000000000L)
 					{
 						return new DateTime(627431004000000000L, DateTimeKind.Utc);
 					}
-					else if (num < 627612408000000000L)
+					else if (ticks < 627612408000000000L)
 					{
 						return new DateTime(627612408000000000L, DateTimeKind.Utc);
 					}
-					else if (num < 627745500000000000L)
+					else if (ticks < 627745500000000000L)
 					{
 						return new DateTime(627745500000000000L, DateTimeKind.Utc);
 					}
-					else if (num < 627926904000000000L)
+					else if (ticks < 627926904000000000L)
 					{
 						return new DateTime(627926904000000000L, DateTimeKind.Utc);
 					}
-					else if (num < 628066044000000000L)
+					else if (ticks < 628066044000000000L)
 					{
 						return new DateTime(628066044000000000L, DateTimeKind.Utc);
 					}
-					else if (num < 628241400000000000L)
+					else if (ticks < 628241400000000000L)
 					{
 						return new DateTime(628241400000000000L, DateTimeKind.Utc);
 					}
-					else if (num < 628380540000000000L)
+					else if (ticks < 628380540000000000L)
 					{
 						return new DateTime(628380540000000000L, DateTimeKind.Utc);
 					}
-					else if (num < 628555896000000000L)
+					else if (ticks < 628555896000000000L)
 					{
 						return new DateTime(628555896000000000L, DateTimeKind.Utc);
 					}
 					return new DateTime(628695036000000000L, DateTimeKind.Utc);
 				}
-				else if (num < 630273564000000000L)
+				else if (ticks < 630273564000000000L)
 				{
-					if (num < 628876440000000000L)
+					if (ticks < 628876440000000000L)
 					{
 						return new DateTime(628876440000000000L, DateTimeKind.Utc);
 					}
-					else if (num < 629009532000000000L)
+					else if (ticks < 629009532000000000L)
 					{
 						return new DateTime(629009532000000000L, DateTimeKind.Utc);
 					}
-					else if (num < 629190936000000000L)
+					else if (ticks < 629190936000000000L)
 					{
 						return new DateTime(629190936000000000L, DateTimeKind.Utc);
 					}
-					else if (num < 629324028000000000L)
+					else if (ticks < 629324028000000000L)
 					{
 						return new DateTime(629324028000000000L, DateTimeKind.Utc);
 					}
-					else if (num < 629505432000000000L)
+					else if (ticks < 629505432000000000L)
 					{
 						return new DateTime(629505432000000000L, DateTimeKind.Utc);
 					}
-					else if (num < 629644572000000000L)
+					else if (ticks < 629644572000000000L)
 					{
 						return new DateTime(629644572000000000L, DateTimeKind.Utc);
 					}
-					else if (num < 629819928000000000L)
+					else if (ticks < 629819928000000000L)
 					{
 						return new DateTime(629819928000000000L, DateTimeKind.Utc);
 					}
-					else if (num < 629959068000000000L)
+					else if (ticks < 629959068000000000L)
 					{
 						return new DateTime(629959068000000000L, DateTimeKind.Utc);
 					}
-					else if (num < 630134424000000000L)
+					else if (ticks < 630134424000000000L)
 					{
 						return new DateTime(630134424000000000L, DateTimeKind.Utc);
 					}
 					return new DateTime(630273564000000000L, DateTimeKind.Utc);
 				}
-				else if (num < 631852092000000000L)
+				else if (ticks < 631852092000000000L)
 				{
-					if (num < 630448920000000000L)
+					if (ticks < 630448920000000000L)
 					{
 						return new DateTime(630448920000000000L, DateTimeKind.Utc);
 					}
-					else if (num < 630588060000000000L)
+					else if (ticks < 630588060000000000L)
 					{
 						return new DateTime(630588060000000000L, DateTimeKind.Utc);
 					}
-					else if (num < 630769464000000000L)
+					else if (ticks < 630769464000000000L)
 					{
 						return new DateTime(630769464000000000L, DateTimeKind.Utc);
 					}
-					else if (num < 630902556000000000L)
+					else if (ticks < 630902556000000000L)
 					{
 						return new DateTime(630902556000000000L, DateTimeKind.Utc);
 					}
-					else if (num < 631083960000000000L)
+					else if (ticks < 631083960000000000L)
 					{
 						return new DateTime(631083960000000000L, DateTimeKind.Utc);
 					}
-					else if (num < 631217052000000000L)
+					else if (ticks < 631217052000000000L)
 					{
 						return new DateTime(631217052000000000L, DateTimeKind.Utc);
 					}
-					else if (num < 631398456000000000L)
+					else if (ticks < 631398456000000000L)
 					{
 						return new DateTime(631398456000000000L, DateTimeKind.Utc);
 					}
-					else if (num < 631537596000000000L)
+					else if (ticks < 631537596000000000L)
 					{
 						return new DateTime(631537596000000000L, DateTimeKind.Utc);
 					}
-					else if (num < 631712952000000000L)
+					else if (ticks < 631712952000000000L)
 					{
 						return new DateTime(631712952000000000L, DateTimeKind.Utc);
 					}
 					return new DateTime(631852092000000000L, DateTimeKind.Utc);
 				}
-				else if (num < 633406428000000000L)
+				else if (ticks < 633406428000000000L)
 				{
-					if (num < 632027448000000000L)
+					if (ticks < 632027448000000000L)
 					{
 						return new DateTime(632027448000000000L, DateTimeKind.Utc);
 					}
-					else if (num < 632166588000000000L)
+					else if (ticks < 632166588000000000L)
 					{
 						return new DateTime(632166588000000000L, DateTimeKind.Utc);
 					}
-					else if (num < 632347992000000000L)
+					else if (ticks < 632347992000000000L)
 					{
 						return new DateTime(632347992000000000L, DateTimeKind.Utc);
 					}
-					else if (num < 632481084000000000L)
+					else if (ticks < 632481084000000000L)
 					{
 						return new DateTime(632481084000000000L, DateTimeKind.Utc);
 					}
-					else if (num < 632662488000000000L)
+					else if (ticks < 632662488000000000L)
 					{
 						return new DateTime(632662488000000000L, DateTimeKind.Utc);
 					}
-					else if (num < 632795580000000000L)
+					else if (ticks < 632795580000000000L)
 					{
 						return new DateTime(632795580000000000L, DateTimeKind.Utc);
 					}
-					else if (num < 632976984000000000L)
+					else if (ticks < 632976984000000000L)
 					{
 						return new DateTime(632976984000000000L, DateTimeKind.Utc);
 					}
-					else if (num < 633091932000000000L)
+					else if (ticks < 633091932000000000L)
 					{
 						return new DateTime(633091932000000000L, DateTimeKind.Utc);
 					}
-					else if (num < 633297528000000000L)
+					else if (ticks < 633297528000000000L)
 					{
 						return new DateTime(633297528000000000L, DateTimeKind.Utc);
 					}
 					return new DateTime(633406428000000000L, DateTimeKind.Utc);
 				}
-				else if (num < 633612024000000000L)
+				else if (ticks < 633612024000000000L)
 				{
 					return new DateTime(633612024000000000L, DateTimeKind.Utc);
 				}
-				else if (num < 633720924000000000L)
+				else if (ticks < 633720924000000000L)
 				{
 					return new DateTime(633720924000000000L, DateTimeKind.Utc);
 				}
-				else if (num < 633926520000000000L)
+				else if (ticks < 633926520000000000L)
 				{
 					return new DateTime(633926520000000000L, DateTimeKind.Utc);
 				}
-				else if (num < 634041468000000000L)
+				else if (ticks < 634041468000000000L)
 				{
 					return new DateTime(634041468000000000L, DateTimeKind.Utc);
 				}
-				else if (num < 634247064000000000L)
+				else if (ticks < 634247064000000000L)
 				{
 					return new DateTime(634247064000000000L, DateTimeKind.Utc);
 				}
-				else if (num < 634355964000000000L)
+				else if (ticks < 634355964000000000L)
 				{
 					return new DateTime(634355964000000000L, DateTimeKind.Utc);
 				}
-				else if (num < 634561560000000000L)
+				else if (ticks < 634561560000000000L)
 				{
 					return new DateTime(634561560000000000L, DateTimeKind.Utc);
 				}
-				else if (num < 634670460000000000L)
+				else if (ticks < 634670460000000000L)
 				{
 					return new DateTime(634670460000000000L, DateTimeKind.Utc);
 				}
-				else if (num < 634876056000000000L)
+				else if (ticks < 634876056000000000L)
 				{
 					return new DateTime(634876056000000000L, DateTimeKind.Utc);
 				}
 				return new DateTime(634984956000000000L, DateTimeKind.Utc);
 			}
-			else if (num < 636563484000000000L)
+			else if (ticks < 636563484000000000L)
 			{
-				if (num < 635190552000000000L)
+				if (ticks < 635190552000000000L)
 				{
 					return new DateTime(635190552000000000L, DateTimeKind.Utc);
 				}
-				else if (num < 635299452000000000L)
+				else if (ticks < 635299452000000000L)
 				{
 					return new DateTime(635299452000000000L, DateTimeKind.Utc);
 				}
-				else if (num < 635505048000000000L)
+				else if (ticks < 635505048000000000L)
 				{
 					return new DateTime(635505048000000000L, DateTimeKind.Utc);
 				}
-				else if (num < 635613948000000000L)
+				else if (ticks < 635613948000000000L)
 				{
 					return new DateTime(635613948000000000L, DateTimeKind.Utc);
 				}
-				else if (num < 635819544000000000L)
+				else if (ticks < 635819544000000000L)
 				{
 					return new DateTime(635819544000000000L, DateTimeKind.Utc);
 				}
-				else if (num < 635934492000000000L)
+				else if (ticks < 635934492000000000L)
 				{
 					return new DateTime(635934492000000000L, DateTimeKind.Utc);
 				}
-				else if (num < 636140088000000000L)
+				else if (ticks < 636140088000000000L)
 				{
 					return new DateTime(636140088000000000L, DateTimeKind.Utc);
 				}
-				else if (num < 636248988000000000L)
+				else if (ticks < 636248988000000000L)
 				{
 					return new DateTime(636248988000000000L, DateTimeKind.Utc);
 				}
-				else if (num < 636454584000000000L)
+				else if (ticks < 636454584000000000L)
 				{
 					return new DateTime(636454584000000000L, DateTimeKind.Utc);
 				}
 				return new DateTime(636563484000000000L, DateTimeKind.Utc);
 			}
-			else if (num < 638142012000000000L)
+			else if (ticks < 638142012000000000L)
 			{
-				if (num < 636769080000000000L)
+				if (ticks < 636769080000000000L)
 				{
 					return new DateTime(636769080000000000L, DateTimeKind.Utc);
 				}
-				else if (num < 636877980000000000L)
+				else if (ticks < 636877980000000000L)
 				{
 					return new DateTime(636877980000000000L, DateTimeKind.Utc);
 				}
-				else if (num < 637083576000000000L)
+				else if (ticks < 637083576000000000L)
 				{
 					return new DateTime(637083576000000000L, DateTimeKind.Utc);
 				}
-				else if (num < 637192476000000000L)
+				else if (ticks < 637192476000000000L)
 				{
 					return new DateTime(637192476000000000L, DateTimeKind.Utc);
 				}
-				else if (num < 637398072000000000L)
+				else if (ticks < 637398072000000000L)
 				{
 					return new DateTime(637398072000000000L, DateTimeKind.Utc);
 				}
-				else if (num < 637513020000000000L)
+				else if (ticks < 637513020000000000L)
 				{
 					return new DateTime(637513020000000000L, DateTimeKind.Utc);
 				}
-				else if (num < 637718616000000000L)
+				else if (ticks < 637718616000000000L)
 				{
 					return new DateTime(637718616000000000L, DateTimeKind.Utc);
 				}
-				else if (num < 637827516000000000L)
+				else if (ticks < 637827516000000000L)
 				{
 					return new DateTime(637827516000000000L, DateTimeKind.Utc);
 				}
-				else if (num < 638033112000000000L)
+				else if (ticks < 638033112000000000L)
 				{
 					return new DateTime(638033112000000000L, DateTimeKind.Utc);
 				}
 				return new DateTime(638142012000000000L, DateTimeKind.Utc);
 			}
-			else if (num < 639720540000000000L)
+			else if (ticks < 639720540000000000L)
 			{
-				if (num < 638347608000000000L)
+				if (ticks < 638347608000000000L)
 				{
 					return new DateTime(638347608000000000L, DateTimeKind.Utc);
 				}
-				else if (num < 638456508000000000L)
+				else if (ticks < 638456508000000000L)
 				{
 					return new DateTime(638456508000000000L, DateTimeKind.Utc);
 				}
-				else if (num < 638662104000000000L)
+				else if (ticks < 638662104000000000L)
 				{
 					return new DateTime(638662104000000000L, DateTimeKind.Utc);
 				}
-				else if (num < 638771004000000000L)
+				else if (ticks < 638771004000000000L)
 				{
 					return new DateTime(638771004000000000L, DateTimeKind.Utc);
 				}
-				else if (num < 638976600000000000L)
+				else if (ticks < 638976600000000000L)
 				{
 					return new DateTime(638976600000000000L, DateTimeKind.Utc);
 				}
-				else if (num < 639085500000000000L)
+				else if (ticks < 639085500000000000L)
 				{
 					return new DateTime(639085500000000000L, DateTimeKind.Utc);
 				}
-				else if (num < 639291096000000000L)
+				else if (ticks < 639291096000000000L)
 				{
 					return new DateTime(639291096000000000L, DateTimeKind.Utc);
 				}
-				else if (num < 639406044000000000L)
+				else if (ticks < 639406044000000000L)
 				{
 					return new DateTime(639406044000000000L, DateTimeKind.Utc);
 				}
-				else if (num < 639611640000000000L)
+				else if (ticks < 639611640000000000L)
 				{
 					return new DateTime(639611640000000000L, DateTimeKind.Utc);
 				}
 				return new DateTime(639720540000000000L, DateTimeKind.Utc);
 			}
-			else if (num < 641299068000000000L)
+			else if (ticks < 641299068000000000L)
 			{
-				if (num < 639926136000000000L)
+				if (ticks < 639926136000000000L)
 				{
 					return new DateTime(639926136000000000L, DateTimeKind.Utc);
 				}
-				else if (num < 640035036000000000L)
+				else if (ticks < 640035036000000000L)
 				{
 					return new DateTime(640035036000000000L, DateTimeKind.Utc);
 				}
-				else if (num < 640240632000000000L)
+				else if (ticks < 640240632000000000L)
 				{
 					return new DateTime(640240632000000000L, DateTimeKind.Utc);
 				}
-				else if (num < 640349532000000000L)
+				else if (ticks < 640349532000000000L)
 				{
 					return new DateTime(640349532000000000L, DateTimeKind.Utc);
 				}
-				else if (num < 640555128000000000L)
+				else if (ticks < 640555128000000000L)
 				{
 					return new DateTime(640555128000000000L, DateTimeKind.Utc);
 				}
-				else if (num < 640664028000000000L)
+				else if (ticks < 640664028000000000L)
 				{
 					return new DateTime(640664028000000000L, DateTimeKind.Utc);
 				}
-				else if (num < 640869624000000000L)
+				else if (ticks < 640869624000000000L)
 				{
 					return new DateTime(640869624000000000L, DateTimeKind.Utc);
 				}
-				else if (num < 640984572000000000L)
+				else if (ticks < 640984572000000000L)
 				{
 					return new DateTime(640984572000000000L, DateTimeKind.Utc);
 				}
-				else if (num < 641190168000000000L)
+				else if (ticks < 641190168000000000L)
 				{
 					return new DateTime(641190168000000000L, DateTimeKind.Utc);
 				}
 				return new DateTime(641299068000000000L, DateTimeKind.Utc);
 			}
-			else if (num < 641504664000000000L)
+			else if (ticks < 641504664000000000L)
 			{
 				return new DateTime(641504664000000000L, DateTimeKind.Utc);
 			}
-			else if (num < 641613564000000000L)
+			else if (ticks < 641613564000000000L)
 			{
 				return new DateTime(641613564000000000L, DateTimeKind.Utc);
 			}
-			else if (num < 641819160000000000L)
+			else if (ticks < 641819160000000000L)
 			{
 				return new DateTime(641819160000000000L, DateTimeKind.Utc);
 			}
-			else if (num < 641928060000000000L)
+			else if (ticks < 641928060000000000L)
 			{
 				return new DateTime(641928060000000000L, DateTimeKind.Utc);
 			}
-			else if (num < 642133656000000000L)
+			else if (ticks < 642133656000000000L)
 			{
 				return new DateTime(642133656000000000L, DateTimeKind.Utc);
 			}
-			else if (num < 642242556000000000L)
+			else if (ticks < 642242556000000000L)
 			{
 				return new DateTime(642242556000000000L, DateTimeKind.Utc);
 			}
-			else if (num < 642448152000000000L)
+			else if (ticks < 642448152000000000L)
 			{
 				return new DateTime(642448152000000000L, DateTimeKind.Utc);
 			}
-			else if (num < 642557052000000000L)
+			else if (ticks < 642557052000000000L)
 			{
 				return new DateTime(642557052000000000L, DateTimeKind.Utc);
 			}
-			else if (num < 642762648000000000L)
+			else if (ticks < 642762648000000000L)
 			{
 				// Last listed daylight start.
 				return new DateTime(642762648000000000L, DateTimeKind.Utc);
 			}
 			// Past the final table entry, the fixed value 642815316000000000 is returned
-			// regardless of num. For inputs at or beyond that value, the result is not later than
+			// regardless of ticks. For inputs at or beyond that value, the result is not later than
 			// the input.
 			return new DateTime(642815316000000000L, DateTimeKind.Utc);
 		}
