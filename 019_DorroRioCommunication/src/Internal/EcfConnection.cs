@@ -1196,8 +1196,8 @@ namespace DorroRio.Communication.Internal
 				WriteString(ClientVersion, networkStream);
 				networkStream.ConnectionStep = "Reading DbServer ProtocolVersion";
 				int length = ReadHandshakeData(buffer, endTime2, networkStream);
-				string text = Encoding.GetString(buffer, 0, length);
-				ValidateProtocolVersion(networkStream, text);
+				string serverProtocolVersion = Encoding.GetString(buffer, 0, length);
+				ValidateProtocolVersion(networkStream, serverProtocolVersion);
 				networkStream.ConnectionStep = "Reading Encoding and Endianness";
 				length = ReadHandshakeData(buffer, endTime2, networkStream);
 				ValidateEndianSetting(networkStream, length, buffer);
@@ -1221,41 +1221,41 @@ namespace DorroRio.Communication.Internal
 
 				networkStream.ConnectionStep = "Reading ServerCapabilities";
 				length = ReadHandshakeData(buffer, endTime2, networkStream);
-				string text2 = Encoding.GetString(buffer, 0, length);
+				string serverCapabilities = Encoding.GetString(buffer, 0, length);
 
 				if (buffer[0] == 0)
 				{
 					throw new EcfConnectionException(Properties.Resources.EcfConnection_ServerNotSupportCapab, HostName, Port, ServerInfo.ProcessId, "15125");
 				}
 
-				if (text2.Contains("BulkRPCv2"))
+				if (serverCapabilities.Contains("BulkRPCv2"))
 				{
 					ClientInfo.BulkRPCv2 = true;
 				}
 
-				if (text2.Contains("Stream"))
+				if (serverCapabilities.Contains("Stream"))
 				{
 					ClientInfo.StreamSupport = true;
 				}
 
-				if (text2.Contains("EKI"))
+				if (serverCapabilities.Contains("EKI"))
 				{
 					ServerInfo.EkiSupport = true;
 				}
 
-				if (text2.Contains("InstantTypes"))
+				if (serverCapabilities.Contains("InstantTypes"))
 				{
 					ServerInfo.InstantTypesSupport = true;
 				}
 
 				//if the server tells us it is encrypting, flip on transport layer security
-				if (text2.Contains("TLS"))
+				if (serverCapabilities.Contains("TLS"))
 				{
 					networkStream.TransportLayerSecurity = true;
 					ReadHandshakeData(buffer, endTime2, networkStream);
 				}
 
-				if (text2.Contains("SelectiveEnc"))
+				if (serverCapabilities.Contains("SelectiveEnc"))
 				{
 					ServerInfo.EnabledForSelectiveEnc = true;
 				}
@@ -1265,7 +1265,7 @@ namespace DorroRio.Communication.Internal
 				}
 
 				//indicates server supports the new EncryptedBulk command
-				if (text2.Contains("EncryptedBulk"))
+				if (serverCapabilities.Contains("EncryptedBulk"))
 				{
 					ServerInfo.EncryptedBulkRPCSupport = true;
 				}
@@ -1346,7 +1346,7 @@ namespace DorroRio.Communication.Internal
 				networkStream.ConnectionStep = "Reading Server Process Global Information";
 				length = ReadHandshakeData(buffer, endTime2, networkStream);
 				string serverInfo = Encoding.GetString(buffer, 0, length);
-				ProcessServerInfo(text2, serverInfo, Thread.CurrentThread.CurrentCulture.Name);
+				ProcessServerInfo(serverCapabilities, serverInfo, Thread.CurrentThread.CurrentCulture.Name);
 
 				if (_connShare && _scpSettings.UseScpServer)
 				{
@@ -1852,26 +1852,26 @@ namespace DorroRio.Communication.Internal
 				}
 			}
 
-			string text = applicationName;
+			string sessionHash = applicationName;
 
 			for (int i = 0; i < hashBytes.Length; i += 4)
 			{
-				text = text + "," + ToUnsignedInt(hashBytes, i).ToString();
+				sessionHash = sessionHash + "," + ToUnsignedInt(hashBytes, i).ToString();
 			}
 
-			return text;
+			return sessionHash;
 		}
 
 		private static uint ToUnsignedInt(byte[] bytes, int offset)
 		{
-			uint num = 0u;
+			uint value = 0u;
 
 			for (int i = 3; i >= 0; i--)
 			{
-				num += (uint)((uint)bytes[offset + i] << 8 * (3 - i));
+				value += (uint)((uint)bytes[offset + i] << 8 * (3 - i));
 			}
 
-			return num;
+			return value;
 		}
 
 		private static byte[] FromHexString(string hexString)
