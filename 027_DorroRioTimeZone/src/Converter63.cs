@@ -102,14 +102,14 @@ namespace DorroRio.TimeZone
         {
             List<ITimeZoneThreshold> convRet = new List<ITimeZoneThreshold>();
             List<ITimeZoneOffset> offsets = new List<ITimeZoneOffset>();
-            offsets.Add(new TimeZoneOffset((Int32)816, "LMT"));
+            offsets.Add(new TimeZoneOffset(816, "LMT"));
             // Thresholds are in seconds, each paired with the offset in force. The local value
             // 2482447584 is this one plus 3600, matching the tick cutoffs.
-            ITimeZoneThreshold threshold = new TimeZoneThreshold((Int64)2482443984L, offsets);
+            ITimeZoneThreshold threshold = new TimeZoneThreshold(2482443984L, offsets);
             convRet.Add(threshold);
             offsets = new List<ITimeZoneOffset>();
-            offsets.Add(new TimeZoneOffset((Int32)3600, "WAT-1"));
-            threshold = new TimeZoneThreshold((Int64)6216822000L, offsets);
+            offsets.Add(new TimeZoneOffset(3600, "WAT-1"));
+            threshold = new TimeZoneThreshold(6216822000L, offsets);
             convRet.Add(threshold);
 
             return new ReadOnlyCollection<ITimeZoneThreshold>(convRet);
@@ -134,12 +134,12 @@ namespace DorroRio.TimeZone
         {
             List<ITimeZoneThreshold> convRet = new List<ITimeZoneThreshold>();
             List<ITimeZoneOffset> offsets = new List<ITimeZoneOffset>();
-            offsets.Add(new TimeZoneOffset((Int32)816, "LMT"));
-            ITimeZoneThreshold threshold = new TimeZoneThreshold((Int64)2482447584L, offsets);
+            offsets.Add(new TimeZoneOffset(816, "LMT"));
+            ITimeZoneThreshold threshold = new TimeZoneThreshold(2482447584L, offsets);
             convRet.Add(threshold);
             offsets = new List<ITimeZoneOffset>();
-            offsets.Add(new TimeZoneOffset((Int32)3600, "WAT-1"));
-            threshold = new TimeZoneThreshold((Int64)6216825600L, offsets);
+            offsets.Add(new TimeZoneOffset(3600, "WAT-1"));
+            threshold = new TimeZoneThreshold(6216825600L, offsets);
             convRet.Add(threshold);
 
             return new ReadOnlyCollection<ITimeZoneThreshold>(convRet);

@@ -95,16 +95,16 @@ namespace DorroRio.TimeZone
         {
             List<ITimeZoneThreshold> convRet = new List<ITimeZoneThreshold>();
             List<ITimeZoneOffset> offsets = new List<ITimeZoneOffset>();
-            offsets.Add(new TimeZoneOffset((Int32)(-968), "LMT"));
+            offsets.Add(new TimeZoneOffset((-968), "LMT"));
             // The UTC and local lists hold identical seconds values because the modern offset is
             // 0. A change to one list must be mirrored in the other.
-            ITimeZoneThreshold threshold = new TimeZoneThreshold((Int64)2240525768L, offsets);
+            ITimeZoneThreshold threshold = new TimeZoneThreshold(2240525768L, offsets);
             convRet.Add(threshold);
             offsets = new List<ITimeZoneOffset>();
             // Offsets are in seconds east of UTC. 0 here matches the plain-tick return in
             // UtcToLocal.
-            offsets.Add(new TimeZoneOffset((Int32)0, "GMT0"));
-            threshold = new TimeZoneThreshold((Int64)6216825600L, offsets);
+            offsets.Add(new TimeZoneOffset(0, "GMT0"));
+            threshold = new TimeZoneThreshold(6216825600L, offsets);
             convRet.Add(threshold);
 
             return new ReadOnlyCollection<ITimeZoneThreshold>(convRet);
@@ -129,12 +129,12 @@ namespace DorroRio.TimeZone
         {
             List<ITimeZoneThreshold> convRet = new List<ITimeZoneThreshold>();
             List<ITimeZoneOffset> offsets = new List<ITimeZoneOffset>();
-            offsets.Add(new TimeZoneOffset((Int32)(-968), "LMT"));
-            ITimeZoneThreshold threshold = new TimeZoneThreshold((Int64)2240525768L, offsets);
+            offsets.Add(new TimeZoneOffset((-968), "LMT"));
+            ITimeZoneThreshold threshold = new TimeZoneThreshold(2240525768L, offsets);
             convRet.Add(threshold);
             offsets = new List<ITimeZoneOffset>();
-            offsets.Add(new TimeZoneOffset((Int32)0, "GMT0"));
-            threshold = new TimeZoneThreshold((Int64)6216825600L, offsets);
+            offsets.Add(new TimeZoneOffset(0, "GMT0"));
+            threshold = new TimeZoneThreshold(6216825600L, offsets);
             convRet.Add(threshold);
 
             return new ReadOnlyCollection<ITimeZoneThreshold>(convRet);

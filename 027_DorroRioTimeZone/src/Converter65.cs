@@ -96,14 +96,14 @@ namespace DorroRio.TimeZone
         {
             List<ITimeZoneThreshold> convRet = new List<ITimeZoneThreshold>();
             List<ITimeZoneOffset> offsets = new List<ITimeZoneOffset>();
-            offsets.Add(new TimeZoneOffset((Int32)(-968), "LMT"));
+            offsets.Add(new TimeZoneOffset((-968), "LMT"));
             // Seconds thresholds with their offsets. The local and UTC lists match because the
             // final offset is 0.
-            ITimeZoneThreshold threshold = new TimeZoneThreshold((Int64)2240525768L, offsets);
+            ITimeZoneThreshold threshold = new TimeZoneThreshold(2240525768L, offsets);
             convRet.Add(threshold);
             offsets = new List<ITimeZoneOffset>();
-            offsets.Add(new TimeZoneOffset((Int32)0, "GMT0"));
-            threshold = new TimeZoneThreshold((Int64)6216825600L, offsets);
+            offsets.Add(new TimeZoneOffset(0, "GMT0"));
+            threshold = new TimeZoneThreshold(6216825600L, offsets);
             convRet.Add(threshold);
 
             return new ReadOnlyCollection<ITimeZoneThreshold>(convRet);
@@ -128,12 +128,12 @@ namespace DorroRio.TimeZone
         {
             List<ITimeZoneThreshold> convRet = new List<ITimeZoneThreshold>();
             List<ITimeZoneOffset> offsets = new List<ITimeZoneOffset>();
-            offsets.Add(new TimeZoneOffset((Int32)(-968), "LMT"));
-            ITimeZoneThreshold threshold = new TimeZoneThreshold((Int64)2240525768L, offsets);
+            offsets.Add(new TimeZoneOffset((-968), "LMT"));
+            ITimeZoneThreshold threshold = new TimeZoneThreshold(2240525768L, offsets);
             convRet.Add(threshold);
             offsets = new List<ITimeZoneOffset>();
-            offsets.Add(new TimeZoneOffset((Int32)0, "GMT0"));
-            threshold = new TimeZoneThreshold((Int64)6216825600L, offsets);
+            offsets.Add(new TimeZoneOffset(0, "GMT0"));
+            threshold = new TimeZoneThreshold(6216825600L, offsets);
             convRet.Add(threshold);
 
             return new ReadOnlyCollection<ITimeZoneThreshold>(convRet);

@@ -94,14 +94,14 @@ namespace DorroRio.TimeZone
         {
             List<ITimeZoneThreshold> convRet = new List<ITimeZoneThreshold>();
             List<ITimeZoneOffset> offsets = new List<ITimeZoneOffset>();
-            offsets.Add(new TimeZoneOffset((Int32)816, "LMT"));
+            offsets.Add(new TimeZoneOffset(816, "LMT"));
             // The local list uses 2482447584, this value plus 3600. The same 3600 s gap separates
             // 6216822000 and 6216825600.
-            ITimeZoneThreshold threshold = new TimeZoneThreshold((Int64)2482443984L, offsets);
+            ITimeZoneThreshold threshold = new TimeZoneThreshold(2482443984L, offsets);
             convRet.Add(threshold);
             offsets = new List<ITimeZoneOffset>();
-            offsets.Add(new TimeZoneOffset((Int32)3600, "WAT-1"));
-            threshold = new TimeZoneThreshold((Int64)6216822000L, offsets);
+            offsets.Add(new TimeZoneOffset(3600, "WAT-1"));
+            threshold = new TimeZoneThreshold(6216822000L, offsets);
             convRet.Add(threshold);
 
             return new ReadOnlyCollection<ITimeZoneThreshold>(convRet);
@@ -126,12 +126,12 @@ namespace DorroRio.TimeZone
         {
             List<ITimeZoneThreshold> convRet = new List<ITimeZoneThreshold>();
             List<ITimeZoneOffset> offsets = new List<ITimeZoneOffset>();
-            offsets.Add(new TimeZoneOffset((Int32)816, "LMT"));
-            ITimeZoneThreshold threshold = new TimeZoneThreshold((Int64)2482447584L, offsets);
+            offsets.Add(new TimeZoneOffset(816, "LMT"));
+            ITimeZoneThreshold threshold = new TimeZoneThreshold(2482447584L, offsets);
             convRet.Add(threshold);
             offsets = new List<ITimeZoneOffset>();
-            offsets.Add(new TimeZoneOffset((Int32)3600, "WAT-1"));
-            threshold = new TimeZoneThreshold((Int64)6216825600L, offsets);
+            offsets.Add(new TimeZoneOffset(3600, "WAT-1"));
+            threshold = new TimeZoneThreshold(6216825600L, offsets);
             convRet.Add(threshold);
 
             return new ReadOnlyCollection<ITimeZoneThreshold>(convRet);
