@@ -316,7 +316,7 @@ namespace DorroRio.Communication
         {
             // Only checks that the cursor is not -1. A fresh or reset list reports true even when
             // its string is empty.
-            return (_startingIndex != (int)-1);
+            return (_startingIndex != -1);
         }
 
         /// <summary>

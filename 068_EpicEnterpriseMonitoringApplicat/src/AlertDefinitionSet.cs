@@ -863,7 +863,7 @@ namespace Epic.EnterpriseMonitoring.ApplicationData
                     this.ContactMethod = alertUser.ContactMethod;
                     // AlertGroupID is nullable, so it is tested before being read; the block below
                     // sets the same value again.
-                    this.AlertGroupID = (int?)(alertUser.IsAlertGroupIDNull() ? null : (int?)alertUser.AlertGroupID);
+                    this.AlertGroupID = alertUser.IsAlertGroupIDNull() ? null : (int?)alertUser.AlertGroupID;
                     this.Username = alertUser.Username;
                     this.EmailAddress = alertUser.EmailAddress;
 

@@ -36,7 +36,7 @@ namespace DorroRio.Internationalization
             {
                 // Pattern 0 renders -1234.5 as (1,234.50) under "N2" in a culture using ',' and
                 // '.'. When useParenthesis is false, the culture's own negative pattern is kept.
-                nfi.NumberNegativePattern = (int)0; //0 indicates use of parenthesis
+                nfi.NumberNegativePattern = 0; //0 indicates use of parenthesis
             }
 
             if (groupDigits == false)
@@ -73,7 +73,7 @@ namespace DorroRio.Internationalization
 
             if (useParenthesis)
             {
-                nfi.NumberNegativePattern = (int)0; //0 indicates use of parenthesis
+                nfi.NumberNegativePattern = 0; //0 indicates use of parenthesis
             }
 
             if (!groupDigits)

@@ -1086,7 +1086,7 @@ namespace DorroRio.Communication.Serialization
             var keyLen = 0;
             if (dataStore == DataStore.Dictionary)
             {
-                var keyValue = (String)this.SerializationState.GetKey();
+                var keyValue = this.SerializationState.GetKey();
                 keyBytes = encoding.GetBytes(keyValue);
                 if (IsEncrypted)
                 {
