@@ -55,7 +55,7 @@ namespace Epic.Clinical.ICU.ICUMonitor.Logging
 
         /// <summary>
         /// When true, Log will add messages to a queue.  When flushed to disk, we clear the queue.  
-        /// There's no maximum queue length, so be judicious.  Update due to CSR 1376791: Measuring app health
+        /// There's no maximum queue length, so be judicious.  Measuring app health
         /// now on somewhat often basis.  Address the exception queue separately.
         /// </summary>
         public static bool IsLoggingEnabled { get; private set; } = false;
@@ -93,7 +93,7 @@ namespace Epic.Clinical.ICU.ICUMonitor.Logging
                 // The clock only runs when logging is enabled, so TimeSinceLaunch stays at zero
                 // otherwise.
                 startupWatch.Start();
-                // Need to spark logging thread this way to fix memory leak - RP000000530227
+                // Need to spark logging thread this way to fix memory leak
                 Task.Factory.StartNew(LogMessagesFromBuffer, CancellationToken.None, TaskCreationOptions.LongRunning, TaskScheduler.Default);
             }
         }

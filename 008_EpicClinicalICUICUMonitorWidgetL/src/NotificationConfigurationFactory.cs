@@ -338,7 +338,7 @@ namespace Epic.Clinical.ICU.ICUMonitor.WidgetLibrary.LayoutControls
         /// </summary>
         private string GetSeverityFromPriority(string priority)
         {
-            // NOTE RE:4107172: If we read a notification with a priority other than CRITICAL, VERY_IMPORTANT or IMPORTANT, then assume it is NORMAL and continue as normal
+            // NOTE: If we read a notification with a priority other than CRITICAL, VERY_IMPORTANT or IMPORTANT, then assume it is NORMAL and continue as normal
             switch (priority) {
                 case PRIORITY_NORMAL:
                     return SEVERITY_NORMAL;

@@ -1304,7 +1304,7 @@ namespace Epic.Clinical.ICU.ICUMonitor.WidgetLibrary.VideoControls
         }
 
         /*
-         * HACK for 2014 (4.0) to fix Bug 115491:
+         * HACK for 2014 (4.0):
          * Covers second flash surface to help paint it correctly 
          * before swapping the layouts.
          */

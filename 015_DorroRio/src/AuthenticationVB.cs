@@ -132,7 +132,7 @@ namespace DorroRio.Authentication.VBIntegration
             // device uses.
             bool initializeSuccessResult = intAuthDevice.Initialize(this, passedInProperties, out errorMessage, out this._persistent);
 
-            // Added logic to add device to list if it requires persistence --  UEM 164585
+            // Added logic to add device to list if it requires persistence
             // Errors were occuring due to the device being removed from the list due to the fact that pretty
             // much every side effects-less method is being called multiple times when performing authentication
             if (initializeSuccessResult || this._persistent)

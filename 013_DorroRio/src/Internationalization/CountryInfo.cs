@@ -1020,7 +1020,7 @@ namespace DorroRio.Internationalization
 			cultureInfo.NumberFormat.PercentPositivePattern = (int)userCountryInfo.PercentPositiveFormat;
 
 			//
-			// HG-161 (3317)  Use latest country setting for separators
+			// Use latest country setting for separators
 			//
 			var dateTimeCulture = cultureInfo.DateTimeFormat;
 			if (userCountryInfo.TimeSeparator != null && dateTimeCulture.TimeSeparator != userCountryInfo.TimeSeparator)

@@ -73,7 +73,7 @@ namespace DorroRio.Serialization {
                         DelegateSerializationInfo[] delegateInfos;
                         if (!TryGetDelegateSerializationInfos(obj, out delegateInfos)) {
                           string delegates = GetDelegatesString(delegateInfos);
-                          if (!delegates.Contains("BarcodeDataService") && !delegates.Contains("FolderList") && !delegates.Contains("RequestSortingCriteria")) { // Filter out old known internal bugs. Tickets DE18508, DE18509 and DE18510 were written to address this.
+                          if (!delegates.Contains("BarcodeDataService") && !delegates.Contains("FolderList") && !delegates.Contains("RequestSortingCriteria")) { // Filter out old known internal bugs.
                             Exception e = new SerializationException("Attempting to serialize delegate with methods " + delegates + " will fail in .NET Core. All methods must be declared members, non-dynamic, and non-lambda.");
                             // Logged at most once per day per key; the key includes the first
                             // declaring type, so different types log separately.
@@ -115,7 +115,7 @@ namespace DorroRio.Serialization {
 
         Type[] genericArgs;
         Type[] parameters = null;
-        if (declaringType == null || method is System.Reflection.Emit.DynamicMethod || methodName.Contains("<")) { // Bug 1347797 - CreateContainerAsync is passed to ObjectHubClient via roslyn injection. It was failing to serialize. Could not retrieve the declaring type or method name. The '<' check is a general list of other special method names used by the compiler, such as '<ExecuteHelperDialog>b__0'.
+        if (declaringType == null || method is System.Reflection.Emit.DynamicMethod || methodName.Contains("<")) { // CreateContainerAsync is passed to ObjectHubClient via roslyn injection. It was failing to serialize. Could not retrieve the declaring type or method name. The '<' check is a general list of other special method names used by the compiler, such as '<ExecuteHelperDialog>b__0'.
           methodCanBeResolved = false;
           genericArgs = new Type[0];
         } else {

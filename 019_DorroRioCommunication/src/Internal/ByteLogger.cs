@@ -76,7 +76,7 @@ namespace DorroRio.Communication.Internal
                 + " bytes read"
                 + "\r\n\r\n");
 
-            // EPT 28959 (esp section re Read) - this was failing w/ 3.13.2.2 as a result of our crypto handling,
+            // This was failing w/ 3.13.2.2 as a result of our crypto handling,
             // although it's possible that bug has been resolved and we may no longer need this. However, there could
             // be other places where hyphens are handled incorrectly so not sure we want to get rid of this.
             string str = Encoding.GetString(buffer); // turn read bytes into string, including nulls

@@ -121,11 +121,11 @@ namespace DorroRio.Printing.Deployment.PrintConfigFile
          /// <summary>
          /// This XmlAttributeOverrides handles the xml elements under "EventManager" node 
          /// for EPS 8.3 config file EpicPrintServiceHost.config.Init.xml, this file is a variant 
-         /// of EpicPrintServiceHost.config.xml  that was created in 8.3: WS 191895 / SB 235825
+         /// of EpicPrintServiceHost.config.xml  that was created in 8.3
          /// In EPS 8.4 this issuse/bug is now corrected by Epic, and that's handled by EPSEPS2018PrintConfigFile
          /// through CreateEpsConfigFile84Override() 
          /// Similar changes were made to print config file EpicPrintService.config.xml for EPS 2017
-         /// EpicPrintService.config.xml used prior to 2017 (WS 38347 created EPS 2017 bug)
+         /// EpicPrintService.config.xml used prior to 2017
          /// </summary>
          get { return PrintConfigurationHelper.CreateEpsConfigFilePre84Override(); }
       }
