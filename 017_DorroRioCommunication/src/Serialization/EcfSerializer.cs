@@ -709,7 +709,7 @@ namespace DorroRio.Communication.Serialization
             else if (typeof(System.Collections.IList).IsAssignableFrom(typeOfPropertyType))
             {
               
-                Type elementType = propertyType.IsGenericType ? GetGenericInterfaceArgument(propertyType, typeof(IList<>), 0) : null;
+                Type elementType = propertyType.IsGenericType ? DorroRio.Extensions.TypeExtensions.GetGenericInterfaceArgumentTypes(propertyType, typeof(IList<>))?[0] : null;
                 // A generic list type gives its element type through IList<T>. Otherwise the element
                 // type comes from the first generic base class. Example: class Rows :
                 // List<Row> gives Row.
@@ -747,7 +747,7 @@ namespace DorroRio.Communication.Serialization
             }
             else if (typeof(System.Collections.IDictionary).IsAssignableFrom(typeOfPropertyType))
             {
-                Type elementType = propertyType.IsGenericType ? GetGenericInterfaceArgument(propertyType, typeof(IDictionary<,>), 1) : null;
+                Type elementType = propertyType.IsGenericType ? DorroRio.Extensions.TypeExtensions.GetGenericInterfaceArgumentTypes(propertyType, typeof(IDictionary<,>))?[1] : null;
                 // A generic dictionary type gives its value type through IDictionary<,>. Otherwise
                 // takes the value type of the first generic base class. Example: class Map :
                 // Dictionary<string, Item> gives Item.
@@ -834,18 +834,6 @@ namespace DorroRio.Communication.Serialization
             {
                 propertyValue = null; // in case this is a nullable value type
             }
-        }
-
-        private static Type GetGenericInterfaceArgument(Type type, Type genericInterface, int index)
-        {
-            foreach (Type intType in type.GetInterfaces())
-            {
-                if (intType.IsGenericType && intType.GetGenericTypeDefinition() == genericInterface)
-                {
-                    return intType.GetGenericArguments()[index];
-                }
-            }
-            return null;
         }
 
         Dictionary<string, object> IEcfSerializer.ConnectionContexts
