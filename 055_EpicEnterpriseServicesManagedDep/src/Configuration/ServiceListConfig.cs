@@ -49,24 +49,11 @@ namespace Epic.EnterpriseServices.ManagedDeployment.Configuration
         /// <inheritdoc />
         public override int GetHashCode()
         {
-            // Hashes the element counts of the three lists that Equals compares, so equal configs hash alike.
+            // Hashes the contents of the three lists that Equals compares, in any order, so equal configs hash alike.
             return EqualityHelper.CompositeHashCode(
-                CountItems(ServiceClasses),
-                CountItems(Services),
-                CountItems(ServiceCategories));
-        }
-
-        private static int CountItems(System.Collections.IEnumerable items)
-        {
-            int count = 0;
-            if (items != null)
-            {
-                foreach (object item in items)
-                {
-                    count++;
-                }
-            }
-            return count;
+                EqualityHelper.SafeGetCollectionHashCode(null, ServiceClasses),
+                EqualityHelper.SafeGetCollectionHashCode(null, Services),
+                EqualityHelper.SafeGetCollectionHashCode(null, ServiceCategories));
         }
 
         /// <summary>
