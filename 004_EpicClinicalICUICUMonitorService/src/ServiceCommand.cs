@@ -410,8 +410,8 @@ namespace Epic.Clinical.ICU.ICUMonitor.Services
 
                     for (int i = 0; i < arrRetVal.Length; i++)
                     {
-                        // Each pass re-splits the original value, so every element of arrRetVal
-                        // ends up as the same fully rebuilt string.
+                        // Each pass re-splits the original value and resolves every item, and
+                        // element i of arrRetVal takes resolved item i.
                         keyValueSplit = value.Split(new char[] { ';' });
 
                         for (int j = 0; j < keyValueSplit.Length; j++)
@@ -440,7 +440,7 @@ namespace Epic.Clinical.ICU.ICUMonitor.Services
                                 }
                             }
                         }
-                        arrRetVal[i] = String.Join(";", keyValueSplit);
+                        arrRetVal[i] = keyValueSplit[i];
                     }
 
                     return arrRetVal;
