@@ -82,14 +82,14 @@ namespace Epic.Clinical.ICU.ICUMonitor.Utilities
 		{
 			if (inputString == null) return null;
 
-			// The replacements run in order. Since "&amp;" is decoded after "&quot;", an input of
+			// The replacements run in order. Since "&amp;" is decoded last, an input of
 			// "&amp;lt;" comes out as "&lt;" and is not decoded a second time.
 			string result = Regex.Replace(inputString, "&quot;", "\"");    //quotation mark
-			result = Regex.Replace(result, "&amp;", "&");   //ampersand
 			result = Regex.Replace(result, "&#39;", "'");  //apostrophe
 			result = Regex.Replace(result, "&lt;", "<");   //less-than sign
 			result = Regex.Replace(result, "&gt;", ">");   //greater-than sign
 			result = Regex.Replace(result, "&nbsp;", " ");  //space
+			result = Regex.Replace(result, "&amp;", "&");   //ampersand
 			return result;
 		}
 
