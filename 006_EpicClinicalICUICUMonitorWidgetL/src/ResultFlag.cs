@@ -19,15 +19,15 @@ namespace Epic.Clinical.ICU.ICUMonitor.WidgetLibrary.Converters
         public string Icon { get { return _flag + ICON_SUFFIX_SVG;} }
 
         public string ForegroundColor { get {
-            // Abnormal is checked before critical, so a result that is both uses the abnormal
+            // Critical is checked before abnormal, so a result that is both uses the critical
             // brush.
-            if(IsAbnormal)
-            {
-                return ForegroundAbnormal;
-            }
             if(IsCritical)
             {
                 return ForegroundCritical;
+            }
+            if(IsAbnormal)
+            {
+                return ForegroundAbnormal;
             }
             return ForegroundNormal;
         } }

@@ -13,5 +13,11 @@ namespace Proofs.Tests.ICUMonitorConverters
             Assert.True(NurseStationHelpers.IsPAFColumnEmpty(" ", null));
             Assert.False(NurseStationHelpers.IsPAFColumnEmpty(null, "icon"));
         }
+
+        [Fact]
+        public void AResultFlaggedAbnormalAndCriticalShowsInTheCriticalBrush()
+        {
+            Assert.Equal("CriticalForegroundBrush", new ResultFlag("LL", true, true).ForegroundColor);
+        }
     }
 }
