@@ -67,15 +67,15 @@ namespace Epic.Clinical.ICU.ICUMonitor.WidgetLibrary.Converters
                     dynamicHeightOfCell = Math.Min(dynamicHeightOfCell, CELL_DEFAULT_MIN_HEIGHT);
                     height = dynamicHeightOfCell;
                     break;
-                // Roomy gives the smallest fixed height. Compact and any unknown category give the
+                // Compact gives the smallest fixed height. Roomy and any unknown category give the
                 // tallest, 60.
-                case DisplayDensityCategory.Roomy:
+                case DisplayDensityCategory.Compact:
                     height = CELL_DEFAULT_MIN_HEIGHT_OF_CELL;
                     break;
                 case DisplayDensityCategory.Cozy:
                     height = CELL_COZY_MIN_HEIGHT_OF_CELL;
                     break;
-                case DisplayDensityCategory.Compact:
+                case DisplayDensityCategory.Roomy:
                 default:
                     height = CELL_DEFAULT_MIN_HEIGHT;
                     break;
