@@ -139,6 +139,7 @@ namespace Epic.Clinical.ICU.ICUMonitor.WidgetLibrary.LayoutControls
 					if (loadResult.Success && loadResult.FileData != null)
 					{
 						this.PatientPhoto = loadResult.FileData;
+						Notify("PatientPhoto");
 					}
 				}
 				catch(Exception error)
