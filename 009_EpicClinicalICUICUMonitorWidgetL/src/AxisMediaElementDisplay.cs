@@ -1607,8 +1607,8 @@ namespace Epic.Clinical.ICU.ICUMonitor.WidgetLibrary.VideoControls
                 // This block only runs when PTZ control was created.
                 if (_patCamera != null && CreatedPTZControl)
                 {
+                    _patCamServiceProvider.SendCommand(VideoControls.Utils.VAPIX_COMMAND.DROP_PTZ_CONTROL_QUEUE, null, true);
                     _patCamServiceProvider.Dispose();
-                    _patCamServiceProvider.SendCommand(VideoControls.Utils.VAPIX_COMMAND.DROP_PTZ_CONTROL_QUEUE, null, false);
                     _patCamServiceProvider.Log = null;
                 }
 
