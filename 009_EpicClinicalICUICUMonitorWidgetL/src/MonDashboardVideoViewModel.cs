@@ -68,8 +68,8 @@ namespace Epic.Clinical.ICU.ICUMonitor.WidgetLibrary.VideoControls
             }
             else if (errorObj.ErrorCode == ErrorEvent.AudioConflictError)
             {
-                ShowErrorMessageHeader(Properties.Resources.AudioConflictError);
                 Disconnect();
+                ShowErrorMessageHeader(Properties.Resources.AudioConflictError);
             }
             else if (errorObj.ErrorCode == ErrorEvent.PlaySoundError)
             {

@@ -134,8 +134,8 @@ namespace Epic.Clinical.ICU.ICUMonitor.WidgetLibrary.VideoControls
             }
             if (errorObj.ErrorCode == ErrorEvent.AudioConflictError)
             {
-                ShowErrorMessage(Resources.AudioConflictError);
                 Disconnect();
+                ShowErrorMessage(Resources.AudioConflictError);
             }
             else
             {
