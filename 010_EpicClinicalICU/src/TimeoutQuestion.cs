@@ -235,10 +235,12 @@ namespace Epic.Clinical.ICU
                 {
                     CurrentQuestion.IsCurrent = false;
                 }
-                // Runs for both true and false. The nested false call therefore also points
-                // CurrentQuestion at the old question before it is reassigned here. Setting false
-                // leaves CurrentQuestion pointing at this instance.
-                CurrentQuestion = this;
+                // Only setting true makes this instance the current question; setting false leaves
+                // CurrentQuestion as it is.
+                if (value)
+                {
+                    CurrentQuestion = this;
+                }
                 _isCurrent = value;
                 NotifyPropertyChanged("IsCurrent");
             }

@@ -61,5 +61,17 @@ namespace Proofs.Tests.ClinicalICU
             Assert.Null(held.Medications);
             Assert.Equal(new DateTime(2026, 1, 1, 8, 0, 0), held.MedicationLoadInstant);
         }
+
+        [Fact]
+        public void SettingAQuestionCurrentClearsTheCurrentOneAfterAnotherIsSetNotCurrent()
+        {
+            var first = new TimeoutQuestion { IsCurrent = true };
+            var second = new TimeoutQuestion { IsCurrent = false };
+            var third = new TimeoutQuestion { IsCurrent = true };
+
+            Assert.False(first.IsCurrent);
+            Assert.False(second.IsCurrent);
+            Assert.True(third.IsCurrent);
+        }
     }
 }
