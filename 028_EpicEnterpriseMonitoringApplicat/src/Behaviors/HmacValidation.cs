@@ -108,7 +108,14 @@ namespace Epic.EnterpriseMonitoring.ApplicationLogic.Behaviors
 
             byte[] sharedKey = client.HmacKey;
             byte[] computedHmac = _hmacHashCalculator.ComputeHmac(sharedKey, inputs);
-            if (!computedHmac.SequenceEqual(clientHMAC))
+            // Every byte is compared whatever the earlier ones held, so the time taken does not
+            // tell how much of the HMAC matched.
+            int difference = computedHmac.Length ^ clientHMAC.Length;
+            for (int i = 0; i < computedHmac.Length; i++)
+            {
+                difference |= computedHmac[i] ^ clientHMAC[i % clientHMAC.Length];
+            }
+            if (difference != 0)
             {
                 LogAndThrowUnauthorized("Message integrity check failed", inputs);
             }
