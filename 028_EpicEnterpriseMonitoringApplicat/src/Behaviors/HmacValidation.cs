@@ -111,9 +111,9 @@ namespace Epic.EnterpriseMonitoring.ApplicationLogic.Behaviors
             // Every byte is compared whatever the earlier ones held, so the time taken does not
             // tell how much of the HMAC matched.
             int difference = computedHmac.Length ^ clientHMAC.Length;
-            for (int i = 0; i < computedHmac.Length; i++)
+            for (int i = 0; i < computedHmac.Length && i < clientHMAC.Length; i++)
             {
-                difference |= computedHmac[i] ^ clientHMAC[i % clientHMAC.Length];
+                difference |= computedHmac[i] ^ clientHMAC[i];
             }
             if (difference != 0)
             {
