@@ -4,6 +4,7 @@ using System.ServiceModel.Channels;
 using System.ServiceModel.Description;
 using System.ServiceModel.Dispatcher;
 using System.Text;
+using System.Threading;
 using ClientToken = Epic.EnterpriseMonitoring.ApplicationData.ClientToken;
 
 namespace Epic.EnterpriseMonitoring.Behaviors
@@ -11,9 +12,9 @@ namespace Epic.EnterpriseMonitoring.Behaviors
     internal class ClientTokenCreator : IParameterInspector
     {
         private readonly ClientSecret _credentials;
-        private readonly ClientToken _clientToken;
+        private readonly ThreadLocal<ClientToken> _clientToken;
 
-        internal ClientTokenCreator(ClientSecret credentials, ClientToken clientToken)
+        internal ClientTokenCreator(ClientSecret credentials, ThreadLocal<ClientToken> clientToken)
         {
             _credentials = credentials;
             _clientToken = clientToken;
@@ -21,9 +22,10 @@ namespace Epic.EnterpriseMonitoring.Behaviors
 
         public object BeforeCall(string operationName, object[] inputs)
         {
-            // Mutates the token shared with ClientTokenInjector; the injector sends whatever was
-            // last written here.
-            FillToken(_clientToken, operationName, inputs);
+            // Each call fills a new token and leaves it in this thread's slot shared with
+            // ClientTokenInjector, which sends it for this call.
+            _clientToken.Value = new ClientToken();
+            FillToken(_clientToken.Value, operationName, inputs);
             return null;
         }
 

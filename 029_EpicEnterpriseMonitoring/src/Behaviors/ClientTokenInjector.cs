@@ -2,6 +2,7 @@ using System.ServiceModel;
 using System.ServiceModel.Channels;
 using System.ServiceModel.Description;
 using System.ServiceModel.Dispatcher;
+using System.Threading;
 using ClientToken = Epic.EnterpriseMonitoring.ApplicationData.ClientToken;
 
 namespace Epic.EnterpriseMonitoring.Behaviors
@@ -13,13 +14,13 @@ namespace Epic.EnterpriseMonitoring.Behaviors
     {
         private const string CredentialNamespace = "urn:fenvelia-com:EnterpriseMonitoring.2019-02.Services";
 
-        private readonly ClientToken _clientToken;
+        private readonly ThreadLocal<ClientToken> _clientToken;
 
         /// <summary>
         /// Constructor
         /// </summary>
-        /// <param name="clientToken">Shared ClientToken object</param>
-        internal ClientTokenInjector(ClientToken clientToken)
+        /// <param name="clientToken">Slot shared with the ClientTokenCreators, holding each thread's current ClientToken</param>
+        internal ClientTokenInjector(ThreadLocal<ClientToken> clientToken)
         {
             _clientToken = clientToken;
         }
@@ -29,7 +30,7 @@ namespace Epic.EnterpriseMonitoring.Behaviors
         {
             // The token is serialized when the request is sent, after the parameter inspectors
             // have filled it for this call.
-            MessageHeader clientTokenHeader = MessageHeader.CreateHeader("ClientToken", CredentialNamespace, _clientToken);
+            MessageHeader clientTokenHeader = MessageHeader.CreateHeader("ClientToken", CredentialNamespace, _clientToken.Value);
             request.Headers.Add(clientTokenHeader);
             return null;
         }

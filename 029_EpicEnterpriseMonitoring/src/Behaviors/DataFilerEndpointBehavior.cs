@@ -1,6 +1,7 @@
 using System.ServiceModel.Description;
 using System.ServiceModel.Channels;
 using System.ServiceModel.Dispatcher;
+using System.Threading;
 using ClientToken = Epic.EnterpriseMonitoring.ApplicationData.ClientToken;
 
 namespace Epic.EnterpriseMonitoring.Behaviors
@@ -19,15 +20,15 @@ namespace Epic.EnterpriseMonitoring.Behaviors
 
         public void ApplyClientBehavior(ServiceEndpoint endpoint, ClientRuntime clientRuntime)
         {
-            // One token is shared by every operation's creator and the single injector, so
-            // concurrent calls on this endpoint write to the same object.
-            var clientToken = new ClientToken();
+            // Every operation's creator and the single injector share this slot; each call's creator
+            // puts a new token in its thread's slot, so concurrent calls never write to one object.
+            var clientToken = new ThreadLocal<ClientToken>();
             foreach (var anOperation in clientRuntime.ClientOperations)
             {
                 anOperation.ClientParameterInspectors.Add(new ClientTokenCreator(_credentials, clientToken));
             }
-            // A single injector covers all operations; each creator refills the token before its
-            // request is sent.
+            // A single injector covers all operations; it runs on the calling thread right after
+            // that call's creator, so it sends the token made for the call.
             clientRuntime.ClientMessageInspectors.Add(new ClientTokenInjector(clientToken));
         }
 
