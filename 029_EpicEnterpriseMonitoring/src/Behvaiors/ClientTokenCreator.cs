@@ -3,6 +3,7 @@ using System;
 using System.Security.Cryptography;
 using System.ServiceModel.Dispatcher;
 using System.Text;
+using System.Threading;
 
 namespace Epic.EnterpriseMonitoring.Behvaiors
 {
@@ -12,18 +13,19 @@ namespace Epic.EnterpriseMonitoring.Behvaiors
     internal class ClientTokenCreator : IParameterInspector
     {
         private readonly ClientSecret _credentials;
-        private readonly ClientToken _clientToken;
+        private readonly ThreadLocal<ClientToken> _clientToken;
 
-        internal ClientTokenCreator(ClientSecret credentials, ClientToken clientToken)
+        internal ClientTokenCreator(ClientSecret credentials, ThreadLocal<ClientToken> clientToken)
         {
             _credentials = credentials;
             _clientToken = clientToken;
         }
         public object BeforeCall(string operationName, object[] inputs)
         {
-            // This runs per operation before the message is built, so the shared token is filled
-            // in before ClientTokenInjector serializes it into the header.
-            FillToken(_clientToken, operationName, inputs);
+            // This runs per operation before the message is built, so this call's own token is filled
+            // in before ClientTokenInjector, next on the same thread, serializes it into the header.
+            _clientToken.Value = new ClientToken();
+            FillToken(_clientToken.Value, operationName, inputs);
             return null; // Don't need to track as invocation is short-lived.
         }
         public void AfterCall(string operationName, object[] outputs, object returnValue, object correlationState)

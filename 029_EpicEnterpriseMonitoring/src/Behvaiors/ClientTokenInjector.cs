@@ -2,6 +2,7 @@ using Epic.EnterpriseMonitoring.ApplicationData;
 using System.ServiceModel;
 using System.ServiceModel.Channels;
 using System.ServiceModel.Dispatcher;
+using System.Threading;
 
 namespace Epic.EnterpriseMonitoring.Behvaiors
 {
@@ -18,9 +19,9 @@ namespace Epic.EnterpriseMonitoring.Behvaiors
         /// The header namespace and the "ClientToken" name must match what the service reads.
         /// </summary>
         private const string CredentialNamespace = "urn:fenvelia-com:EnterpriseMonitoring.2019-02.Services";
-        private readonly ClientToken _clientToken;
+        private readonly ThreadLocal<ClientToken> _clientToken;
 
-        internal ClientTokenInjector(ClientToken clientToken)
+        internal ClientTokenInjector(ThreadLocal<ClientToken> clientToken)
         {
             _clientToken = clientToken;
         }
@@ -28,9 +29,9 @@ namespace Epic.EnterpriseMonitoring.Behvaiors
 
         public object BeforeSendRequest(ref Message request, IClientChannel channel)
         {
-            // The header serializes the shared token as it stands now; ClientTokenCreator must
-            // already have refreshed it for this call.
-            MessageHeader authHeader = MessageHeader.CreateHeader("ClientToken", CredentialNamespace, _clientToken);
+            // The header serializes this thread's token; ClientTokenCreator has just made it for
+            // this call.
+            MessageHeader authHeader = MessageHeader.CreateHeader("ClientToken", CredentialNamespace, _clientToken.Value);
             request.Headers.Add(authHeader);
             return null; // Don't need to track as invocation is short-lived
         }

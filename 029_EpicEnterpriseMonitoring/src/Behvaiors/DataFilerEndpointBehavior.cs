@@ -3,6 +3,7 @@ using System.ServiceModel;
 using System.ServiceModel.Channels;
 using System.ServiceModel.Description;
 using System.ServiceModel.Dispatcher;
+using System.Threading;
 
 
 namespace Epic.EnterpriseMonitoring.Behvaiors
@@ -19,8 +20,8 @@ namespace Epic.EnterpriseMonitoring.Behvaiors
         }
         public void ApplyClientBehavior(ServiceEndpoint endpoint, ClientRuntime clientRuntime)
         {
-            // One global token per endpoint for generation it will be updated before each request
-            var clientToken = new ClientToken();
+            // One token slot per endpoint; each request's creator puts a new token in its thread's slot
+            var clientToken = new ThreadLocal<ClientToken>();
 
             //This take care of the encoded message security header generation on client side 
             foreach (var operation in clientRuntime.ClientOperations)
