@@ -47,9 +47,9 @@ namespace Epic.EnterpriseServices.Deployment
 
 		private void Dispose(bool disposing)
 		{
-			AuditMessages();
 			if (disposing)
 			{
+				AuditMessages();
 				GC.SuppressFinalize(this);
 			}
 		}
