@@ -2,6 +2,7 @@ using System.IO;
 using System.Linq;
 using System.Threading.Tasks;
 using Epic.Release.Administration.Web.Branding.Color;
+using Epic.Release.IO;
 using Xunit;
 
 namespace Proofs.Tests.EpicReleaseAdministration
@@ -92,6 +93,19 @@ namespace Proofs.Tests.EpicReleaseAdministration
 
             Assert.True(sorted.Wait(10000));
             Assert.Equal(new[] { "Base", "Link" }, sorted.Result.Select(v => v.Name));
+        }
+
+        [Fact]
+        public void ColorPaletteWriter_KeepsThePaletteFileWhenThePaletteHasNoColors()
+        {
+            string dir = ProgramRunner.TempFolder("palette");
+            File.WriteAllText(Path.Combine(dir, "colors.scss"), "$primary: #ffffff !default;\n");
+            var palette = new ColorPalette { RelativePath = "colors.scss", Groups = new[] { new ColorGroup { Variables = new ColorVariable[0] } } };
+            var files = new SystemFileSystemInfoFactory();
+
+            new ColorPaletteWriter().UpdateBrandedColors(palette, files.GetDirectory(dir), files, false);
+
+            Assert.Equal("$primary: #ffffff !default;\n", File.ReadAllText(Path.Combine(dir, "colors.scss")));
         }
     }
 }

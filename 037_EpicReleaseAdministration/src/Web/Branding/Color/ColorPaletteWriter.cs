@@ -44,17 +44,18 @@ namespace Epic.Release.Administration.Web.Branding.Color
             // With whatIf only the messages above are produced and the file is not opened.
             if (!whatIf)
             {
-                // This constructor truncates the existing file. With no variables the error is
-                // reported and the file is left empty.
+                var sortedColorVariables = palette.GetSortedColorVariables();
+
+                // With no variables the error is reported and the file is left as it is.
+                if (sortedColorVariables.Count == 0)
+                {
+                    base.OnError(Knowledgebase.GetColorPaletteWriteError(colorPaletteFile.FullName));
+                    return;
+                }
+
+                // This constructor truncates the existing file.
                 using (StreamWriter sw = new StreamWriter(colorPaletteFile.FullName))
                 {
-                    var sortedColorVariables = palette.GetSortedColorVariables();
-
-                    if (sortedColorVariables.Count == 0)
-                    {
-                        base.OnError(Knowledgebase.GetColorPaletteWriteError(colorPaletteFile.FullName));
-                    }
-
                     foreach (var colorVar in sortedColorVariables)
                     {
                         var finalColors = string.Join(", ", colorVar.GetStringColorValues());
