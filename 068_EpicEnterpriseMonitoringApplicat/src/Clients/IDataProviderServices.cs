@@ -55,7 +55,7 @@ namespace Epic.EnterpriseMonitoring.ApplicationData.Clients
         [XmlSerializerFormat]
         GetCurrentAlertsResponse GetCurrentAlerts(GetCurrentAlertsRequest request);
 
-        [OperationContract(Action = "urn:fenvelia-com:EnterpriseMonitoring.2010.DataProviderServices.GetSystemPulseVersion", ReplyAction = "urn:fenvelia-com:EnterpriseMonitoring.2010.DataProviderServices.GetSystemPulseVersion")]
+        [OperationContract(Action = "urn:fenvelia-com:EnterpriseMonitoring.2010.DataProviderServices.GetSystemPulseVersion", ReplyAction = "urn:fenvelia-com:EnterpriseMonitoring.2010.DataProviderServices.GetSystemPulseVersionResponse")]
         [XmlSerializerFormat]
         GetSystemPulseVersionResponse GetSystemPulseVersion(GetSystemPulseVersionRequest request);
     }
