@@ -199,6 +199,23 @@ namespace Proofs.Tests.EpicReleaseDistributed
             }
         }
 
+        private sealed class ResumedDownload : Epic.Release.Distributed.WebRequests.IExternalDownloadRequest
+        {
+            public Uri Url => new Uri("http://127.0.0.1/pkg.bin");
+            public CancellationToken CancellationToken => default;
+            public bool SupportPartialDownload => false;
+            public long StartBytes => 5000;
+            public Stream DestinationStream => null;
+            public IReadOnlyDictionary<string, string> RequestHeaders => null;
+        }
+
+        [Fact]
+        public void Resumed_download_asks_for_the_bytes_after_those_on_disk()
+        {
+            var request = new Epic.Release.Distributed.WebRequests.HttpRequestBuilder().BuildDownloadRequest(new ResumedDownload());
+            Assert.Equal("bytes=5000-", request.Headers.Range?.ToString());
+        }
+
         [Fact]
         public void Feature_scan_reports_each_check_to_the_server()
         {

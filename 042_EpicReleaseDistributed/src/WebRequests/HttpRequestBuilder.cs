@@ -62,7 +62,7 @@ namespace Epic.Release.Distributed.WebRequests
 
             AddRequestHeaders(webRequest.RequestHeaders, httpRequestMessage);
 
-            if (webRequest.SupportPartialDownload)
+            if (webRequest.SupportPartialDownload || webRequest.StartBytes > 0)
             {
                 // Open-ended range. Example: StartBytes 5000 sends bytes=5000-, resuming at byte
                 // 5000 through the end.
