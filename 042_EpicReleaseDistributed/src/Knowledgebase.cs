@@ -262,7 +262,7 @@ namespace Epic.Release.Distributed {
         internal static ErrorData GetDirectoryCopyError(string sourcePath, string destinationPath, IAutomationObservable target) {
             Exception inner = new IOException("Failed to copy directory " + sourcePath + " to " + destinationPath + ".");
             // Only the two paths are reported; there is no underlying exception to attach.
-            return KnowledgebaseProviderBase.CreateErrorData(inner, "45632", "DirectoryCopyError", ErrorDataType.StorageIssue, target);
+            return KnowledgebaseProviderBase.CreateErrorData(inner, "45362", "DirectoryCopyError", ErrorDataType.StorageIssue, target);
         }
 
         internal static ErrorData GetBitsNotConfiguredError(string source, string destinationFileName, IAutomationObservable target) {

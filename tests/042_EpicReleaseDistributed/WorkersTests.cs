@@ -217,6 +217,14 @@ namespace Proofs.Tests.EpicReleaseDistributed
         }
 
         [Fact]
+        public void Directory_copy_error_has_its_code_in_the_agent_series()
+        {
+            var error = (Epic.Release.Diagnostics.KnowledgebaseErrorData)typeof(Knowledgebase)
+                .GetMethod("GetDirectoryCopyError", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, new object[] { "from", "to", null });
+            Assert.Equal("45362", error.ErrorCode);
+        }
+
+        [Fact]
         public void Feature_scan_reports_each_check_to_the_server()
         {
             // The server's feature-scan settings, as the settings processor saves them: two registry checks.
