@@ -94,6 +94,14 @@ namespace Proofs.Tests.EpicReleaseDistributed
             return _domain.GetData("value");
         }
 
+        /// <summary>Sets a value under the agent's key in the domain's registry.</summary>
+        public void SetValue(string name, object value)
+        {
+            _domain.SetData("name", name);
+            _domain.SetData("value", value);
+            _domain.DoCallBack(Write);
+        }
+
         private static void Open()
         {
             Registry.LocalMachine.OpenSubKey("SOFTWARE")?.Dispose();
@@ -142,6 +150,12 @@ namespace Proofs.Tests.EpicReleaseDistributed
             r.SetValue("InstallCompleted", 1);
             r.SetValue("CheckInInterval", 60);
             r.SetValue("ProgramDataPath", (string)data("programData"));
+        }
+
+        private static void Write()
+        {
+            using (var key = RegistryKey.OpenBaseKey(RegistryHive.LocalMachine, RegistryView.Registry32).OpenSubKey(KeyPath, true))
+                key.SetValue((string)AppDomain.CurrentDomain.GetData("name"), AppDomain.CurrentDomain.GetData("value"));
         }
 
         private static void Read()

@@ -51,7 +51,11 @@ namespace Proofs.Tests.EpicReleaseDistributed
         /// knows the machine by its GUID and key and holds its settings, the given machine data and its jobs; the agent's
         /// registry is as its install leaves it. Hands on the exit codes and the stand-in's data after the runs.
         /// </summary>
-        private static (int[] Codes, JObject Data) RunAgainstServer(string dir, JObject settings, JObject machine, params string[][] runs)
+        private static (int[] Codes, JObject Data) RunAgainstServer(string dir, JObject settings, JObject machine, params string[][] runs) =>
+            RunAgainstServer(dir, settings, machine, null, runs);
+
+        /// <summary>As above, handing the seeded agent to the given action before the runs.</summary>
+        private static (int[] Codes, JObject Data) RunAgainstServer(string dir, JObject settings, JObject machine, Action<AgentDomain> seeded, params string[][] runs)
         {
             ProgramRunner.CopyBeside(dir, "DistributedManagementServer.exe", "Epic.Release.dll", "Newtonsoft.Json.dll");
             string programData = Path.Combine(dir, "ProgramData");
@@ -83,6 +87,7 @@ namespace Proofs.Tests.EpicReleaseDistributed
                     AgentDomain agent = AgentDomain.Clean();
                     agent.SeedInstalled(url, machineKey.ExportCspBlob(true), serverKey.ExportCspBlob(false), guid, AgentDomain.Exe, programData);
                     Assert.Equal("listening on " + url, server.StandardOutput.ReadLine());
+                    seeded?.Invoke(agent);
                     codes.AddRange(runs.Select(agent.Run));
                 }
                 finally
@@ -148,6 +153,17 @@ namespace Proofs.Tests.EpicReleaseDistributed
             var alias = ((JObject)run.Data["MachineAliases"]).Properties().Single();
             Assert.StartsWith(Dns.GetHostName().ToLowerInvariant(), alias.Name);
             Assert.Equal((string)run.Data["Machines"][0]["ClientGuid"], (string)alias.Value);
+        }
+
+        [Fact]
+        public void A_run_after_an_install_of_unknown_status_checks_with_the_server_and_marks_the_install_complete()
+        {
+            AgentDomain agent = null;
+            var run = RunAgainstServer(ProgramRunner.TempFolder("agent-status"), new JObject(), new JObject { ["GroupAssociation"] = "Clinics", ["Jobs"] = new JArray() },
+                seeded => { agent = seeded; seeded.SetValue("InstallCompleted", 0); }, new[] { "/GA" });
+
+            Assert.Equal(new[] { 0 }, run.Codes);
+            Assert.Equal(1, agent.Value("InstallCompleted"));
         }
 
         [Fact]

@@ -219,8 +219,8 @@ namespace Epic.Release.Distributed.RunContext
             try
             {
                 var reportingInstallStatus = _input.ClientContext.RegistryModule.ReadValue<int>("InstallCompleted");
-                // Only -90 triggers the ping. A value of 1 means it already succeeded, and any
-                // other value is only warned about. Errors are logged and do not stop the run.
+                // A value of 1 means it already succeeded. Any other value pings, and a value
+                // other than -90 is warned about first. Errors are logged and do not stop the run.
                 if (reportingInstallStatus == 1)
                 {
                     return;
@@ -230,7 +230,6 @@ namespace Epic.Release.Distributed.RunContext
                 else if (reportingInstallStatus != -90)
                 {
                     OnWarning($"Installation completion status is set to {reportingInstallStatus} indicating incomplete install.");
-                    return;
                 }
 
                 OnVerbose("Verifying Satellite can communicate with Kuiper.");
