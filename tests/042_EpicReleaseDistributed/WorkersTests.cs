@@ -199,6 +199,31 @@ namespace Proofs.Tests.EpicReleaseDistributed
             }
         }
 
+        private sealed class ResumedDownload : Epic.Release.Distributed.WebRequests.IExternalDownloadRequest
+        {
+            public Uri Url => new Uri("http://127.0.0.1/pkg.bin");
+            public CancellationToken CancellationToken => default;
+            public bool SupportPartialDownload => false;
+            public long StartBytes => 5000;
+            public Stream DestinationStream => null;
+            public IReadOnlyDictionary<string, string> RequestHeaders => null;
+        }
+
+        [Fact]
+        public void Resumed_download_asks_for_the_bytes_after_those_on_disk()
+        {
+            var request = new Epic.Release.Distributed.WebRequests.HttpRequestBuilder().BuildDownloadRequest(new ResumedDownload());
+            Assert.Equal("bytes=5000-", request.Headers.Range?.ToString());
+        }
+
+        [Fact]
+        public void Directory_copy_error_has_its_code_in_the_agent_series()
+        {
+            var error = (Epic.Release.Diagnostics.KnowledgebaseErrorData)typeof(Knowledgebase)
+                .GetMethod("GetDirectoryCopyError", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, new object[] { "from", "to", null });
+            Assert.Equal("45362", error.ErrorCode);
+        }
+
         [Fact]
         public void Feature_scan_reports_each_check_to_the_server()
         {
