@@ -417,9 +417,12 @@ namespace Epic.Clinical.ICU.ICUMonitor.Services
                         for (int j = 0; j < keyValueSplit.Length; j++)
                         {
                             pos = keyValueSplit[j].IndexOf(':');
-                            // Each ';'-separated item must contain ':'. If it does not, IndexOf
-                            // returns -1 and Substring throws, and nothing here catches that
-                            // exception.
+                            // An item without ':', such as the empty item after a trailing ';', is
+                            // kept as written.
+                            if (pos < 0)
+                            {
+                                continue;
+                            }
                             key = keyValueSplit[j].Substring(0, pos);
                             possibleValue = keyValueSplit[j].Substring(pos + 1);
 

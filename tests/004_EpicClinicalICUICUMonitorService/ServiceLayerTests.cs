@@ -42,6 +42,17 @@ namespace Proofs.Tests.ICUMonitorServices
         }
 
         [Fact]
+        public void IniParametersWithATrailingSemicolonStillResolve()
+        {
+            var layer = ServiceLayer.Instance;
+            layer.AddIdentifiers("Header", new ECFCommand("Header", "Epic.Clinical.ICU.GetHeader"));
+            var patient = new ActivePatientSnapshot(new PatientIdentification("Z123", "C9", "PROOFS"), null);
+
+            var header = (GetHeaderRequest)layer.BuildCommandRequest("Header", "^INIParameters=MODE:ROOM;PAT:<PatientID>;", null, patient);
+            Assert.Equal(new[] { "MODE:ROOM", "PAT:Z123", "" }, header.INIParameters);
+        }
+
+        [Fact]
         public void PreferencesAreKeyedLeftToRight()
         {
             var preferences = new UserPreferenceManager();
