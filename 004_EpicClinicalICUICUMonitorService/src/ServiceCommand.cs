@@ -141,9 +141,9 @@ namespace Epic.Clinical.ICU.ICUMonitor.Services
         /// <returns>The generated request object.</returns>
         public object GenerateRequestObject(string parameters, object[] values, string requestQualifiedName = null, ActivePatientSnapshot patientSnapshot = null)
         {
-            // This assumes CommandName contains a dot. Without one, LastIndexOf returns -1 and
-            // Substring throws.
-            string @namespace = CommandName.Substring(0, CommandName.LastIndexOf('.'));
+            // The namespace is the text before the last dot. Without a dot it is empty, which only
+            // an explicit request type name can work with.
+            string @namespace = CommandName.Substring(0, Math.Max(CommandName.LastIndexOf('.'), 0));
             string assemblyQualifiedName = null;
             Type requestType = null;
 

@@ -53,6 +53,15 @@ namespace Proofs.Tests.ICUMonitorServices
         }
 
         [Fact]
+        public void ACommandNameWithoutADotUsesItsNamedRequestType()
+        {
+            var layer = ServiceLayer.Instance;
+            layer.AddIdentifiers("PlainHeader", new ECFCommand("PlainHeader", "GetHeader") { RequestQualifiedName = typeof(GetHeaderRequest).AssemblyQualifiedName });
+
+            Assert.IsType<GetHeaderRequest>(layer.BuildCommandRequest("PlainHeader", "^INIParameters=MODE:ROOM", null, null));
+        }
+
+        [Fact]
         public void PreferencesAreKeyedLeftToRight()
         {
             var preferences = new UserPreferenceManager();
