@@ -43,7 +43,8 @@ namespace Epic.Clinical.ICU.ICUMonitor.WidgetLibrary.LayoutControls.ViewModels
         /// <param name="patient">The patient.</param>
         /// <param name="ievid">The IEVID.</param>
         /// <param name="ievln">The IEVLN.</param>
-        void CancelStartEvent(PatientIdentification patient, string ievid, string ievln);
+        /// <returns>true if the server answered the cancel, false otherwise.</returns>
+        bool CancelStartEvent(PatientIdentification patient, string ievid, string ievln);
 
         /// <summary>
         /// Gets the remote room alarm from server.

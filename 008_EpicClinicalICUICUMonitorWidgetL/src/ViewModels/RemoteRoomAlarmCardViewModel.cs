@@ -51,7 +51,8 @@ namespace Epic.Clinical.ICU.ICUMonitor.WidgetLibrary.LayoutControls.ViewModels
         /// The user canceled the start event. Cancel it and refile an end event
         /// </summary>
         /// <param name="patient">Patient key</param>
-        void CancelStartEvent(PatientIdentification patient, string ievid, string ievln);
+        /// <returns>Whether the server answered the cancel</returns>
+        bool CancelStartEvent(PatientIdentification patient, string ievid, string ievln);
     }
 
     /// <summary>
@@ -204,7 +205,11 @@ namespace Epic.Clinical.ICU.ICUMonitor.WidgetLibrary.LayoutControls.ViewModels
             }
 
             //  Cancel the alarm in the server, cancel it locally, too
-            RemoteRoomAlarmCardViewModelFactory.CancelStartEvent(Patient, RemoteRoomAlarm.IEVID, RemoteRoomAlarm.IEVLN);
+            if (!RemoteRoomAlarmCardViewModelFactory.CancelStartEvent(Patient, RemoteRoomAlarm.IEVID, RemoteRoomAlarm.IEVLN))
+            {
+                //  The server couldn't cancel the alarm
+                return;
+            }
             RemoteRoomAlarm.CancelAlarm();
             HasAlarm = false;
         }
@@ -385,9 +390,10 @@ namespace Epic.Clinical.ICU.ICUMonitor.WidgetLibrary.LayoutControls.ViewModels
         /// <param name="patient">Patient key</param>
         /// <param name="ievid">Cancel event id</param>
         /// <param name="ievln">Cancel event line</param>
-        public void CancelStartEvent(PatientIdentification patient, string ievid, string ievln)
+        /// <returns>Whether the server answered the cancel</returns>
+        public bool CancelStartEvent(PatientIdentification patient, string ievid, string ievln)
         {
-            FileEvent(patient, true, true, ievid, ievln);
+            return FileEvent(patient, true, true, ievid, ievln) != null;
         }
 
         /// <summary>
