@@ -135,6 +135,20 @@ namespace Proofs.Tests.DorroRioCore
         }
     }
 
+    public class CommentRemoverTests
+    {
+        [Fact]
+        public void ProcessJavascript_FindsABlockCommentOpenedAfterOneClosesOnTheSameLine()
+        {
+            string file = System.IO.Path.GetTempFileName();
+            System.IO.File.WriteAllLines(file, new[] { "a(); /* one */ b(); /* two", "still comment", "*/ c();" });
+            var code = new List<string>();
+            Assert.True(DorroRio.Parsers.CommentRemover.ProcessJavascript(code.Add, file));
+            System.IO.File.Delete(file);
+            Assert.Equal(new[] { "a();", " b();", " c();" }, code);
+        }
+    }
+
     [ChangeTracking.ConfirmTrackingAllChanges]
     public class Tank : ChangeTracking.BaseImplementation
     {

@@ -77,7 +77,7 @@ namespace DorroRio.Parsers
                     if (inBlockComment)
                         index += blockCommentStartMarker.Length;
                 }
-                if (inBlockComment)
+                while (inBlockComment)
                 {
                     // charsOfInterestBlock holds only the end marker's first character, so quotes
                     // inside a comment are ignored. Both quote flags are passed by ref but no
@@ -86,13 +86,18 @@ namespace DorroRio.Parsers
                     if (index2 >= 0)
                     {
                         //Found block comment end, keep iterating lines.
-                        inBlockComment = false;
-                        // Text after the end marker is passed on as is and is not checked for
-                        // further comments on the same line.
-                        var actualLine = line.Substring(index2 + blockCommentEndMarker.Length).TrimEnd();
+                        // Text after the end marker is checked for further comments on the same
+                        // line, and the code in front of the next one is passed on.
+                        int start = index2 + blockCommentEndMarker.Length;
+                        index = FindMarker(line, start, lineCommentMarker, blockCommentStartMarker, charsOfInterestComment, ref doubleQuotesContinued, ref singleQuotesContinued, out inBlockComment);
+                        var actualLine = (index >= 0 ? line.Remove(index) : line).Substring(start).TrimEnd();
                         if (actualLine.Trim() != "")
                             lineProcessor(actualLine);
+                        if (inBlockComment)
+                            index += blockCommentStartMarker.Length;
                     }
+                    else
+                        break;
                 }
             }
         }
