@@ -131,6 +131,19 @@ namespace Proofs.Tests.DorroRioCore
             Assert.DoesNotContain("RefPath", text.ToString());
         }
 
+        public class LabelledList : List<int>
+        {
+            public string Label { get; set; }
+        }
+
+        [Fact]
+        public void GenericXmlSerializer_WritesTheOwnPropertiesOfACollection()
+        {
+            var text = new StringWriter();
+            GenericXmlSerializer.Serialize(text, new LabelledList { 1 });
+            Assert.Contains("Name=\"Label\"", text.ToString());
+        }
+
         [Fact]
         public void EDate_OutOfRangeDateParts_AreNotParsed()
         {

@@ -202,15 +202,15 @@ namespace DorroRio.Serialization
                         }
                         
                         // skip where the collection type itself defines a property of the same name
-                        if ((valueDict != null) && (valueDict.GetType().GetProperty(property.Name, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.FlattenHierarchy) != null))
+                        if ((valueDict != null) && (typeof(IDictionary).GetProperty(property.Name, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.FlattenHierarchy) != null))
                         {
                             continue;
                         }
-                        else if ((valueList != null) && (valueList.GetType().GetProperty(property.Name, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.FlattenHierarchy) != null))
+                        else if ((valueList != null) && (typeof(IList).GetProperty(property.Name, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.FlattenHierarchy) != null))
                         {
                             continue;
                         }
-                        else if ((valueEnum != null) && (valueEnum.GetType().GetProperty(property.Name, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.FlattenHierarchy) != null))
+                        else if ((valueEnum != null) && (typeof(IEnumerable).GetProperty(property.Name, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.FlattenHierarchy) != null))
                         {
                             continue;
                         }
