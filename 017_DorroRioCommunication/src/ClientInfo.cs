@@ -227,8 +227,9 @@ namespace DorroRio.Communication
 			if (listAll || !string.IsNullOrEmpty(this.LoggedInUserId))
 			{
 				// Spaces become dots here and Parse turns dots back into spaces, e.g. "a b" is
-				// written as "a.b".
-				stringBuilder.AppendLine(propertyNamePrefix + "LoggedInUserId: " + (this.LoggedInUserId ?? "").Replace(' ', '.'));
+				// written as "a.b". A dot of the id itself is written as ". .", which holds the
+				// only space in the value, e.g. "a.b" is written as "a. .b".
+				stringBuilder.AppendLine(propertyNamePrefix + "LoggedInUserId: " + string.Join(". .", (this.LoggedInUserId ?? "").Split('.').Select(part => part.Replace(' ', '.'))));
 				stringBuilder.AppendLine(propertyNamePrefix + "IsBackgroundUser: " + this.IsBackgroundUser.ToString());
 			}
 			if (listAll || !string.IsNullOrEmpty(this.CurrentBatchId))
@@ -404,8 +405,9 @@ namespace DorroRio.Communication
 							clientInfo.DefaultCommandTimeout = int.Parse(line.Substring(startIndex + 1).Trim());
 						else if (key == propertyNamePrefix + "LoggedInUserId")
 						{
-							// Reverses the space-to-dot swap done in ToString.
-							clientInfo.LoggedInUserId = line.Substring(startIndex + 1).Trim().Replace('.', ' ');
+							// Reverses the space-to-dot swap done in ToString, and turns each ". ."
+							// back into the dot it stands for.
+							clientInfo.LoggedInUserId = string.Join(".", line.Substring(startIndex + 1).Trim().Split(new[] { ". ." }, StringSplitOptions.None).Select(part => part.Replace('.', ' ')));
 						}
 						else if (key == propertyNamePrefix + "CurrentBatchId")
 						{

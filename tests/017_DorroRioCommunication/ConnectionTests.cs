@@ -79,6 +79,16 @@ namespace Proofs.Tests.DorroRioCommunication
         }
 
         [Fact]
+        public void ToStringAndParse_KeepADottedUserId()
+        {
+            ClientInfo info = ClientInfo.Parse("ServerHostName: db01\nServerPort: 7000\nSharedConnectionSessionId: S1\nWorkstationId: W1\n" +
+                "ConnectionInstant: 1\nEncryptionKey: K\nLoggedInUserId: a.b", "", false);
+            Assert.Equal("a b", info.LoggedInUserId);
+            typeof(ClientInfo).GetProperty("LoggedInUserId").SetValue(info, "j.smith");
+            Assert.Equal("j.smith", ClientInfo.Parse(info.ToString(), "", false).LoggedInUserId);
+        }
+
+        [Fact]
         public void Connect_RefusesAnApplicationWithoutTheEnvironmentsFixedKey()
         {
             using (EcfServer server = StartServer())
