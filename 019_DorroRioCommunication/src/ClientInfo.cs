@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.ComponentModel;
 using System.Net;
 using System.Text;
@@ -182,8 +183,9 @@ namespace DorroRio.Communication
 
             if (listAll || !String.IsNullOrEmpty(this.LoggedInUserId))
             {
+                // Spaces become dots and a dot of the id itself becomes ". .", which Parse reverses.
                 string id = this.LoggedInUserId ?? String.Empty;
-                sb.AppendLine(propertyNamePrefix + "LoggedInUserId: " + id.Replace(' ','.'));
+                sb.AppendLine(propertyNamePrefix + "LoggedInUserId: " + String.Join(". .", id.Split('.').Select(part => part.Replace(' ', '.'))));
                 sb.AppendLine(propertyNamePrefix + "IsBackgroundUser: " + this.IsBackgroundUser.ToString());
             }
 
@@ -425,7 +427,7 @@ namespace DorroRio.Communication
                     }
                     else if (key == propertyNamePrefix + "LoggedInUserId")
                     {
-                        info.LoggedInUserId = line.Substring(delimiterIndex + 1).Trim().Replace('.', ' ');
+                        info.LoggedInUserId = String.Join(".", line.Substring(delimiterIndex + 1).Trim().Split(new[] { ". ." }, StringSplitOptions.None).Select(part => part.Replace('.', ' ')));
                     }
                     else if (key == propertyNamePrefix + "CurrentBatchId")
                     {
