@@ -129,6 +129,21 @@ namespace Proofs.Tests.OperationalDatabase
         }
 
         [Fact]
+        public void AppConnectionKeepsItsDirectoriesWhenNoneAreGiven()
+        {
+            string dir = ProgramRunner.TempFolder("odb-dirs");
+            string module = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Epic.Release.Communication.OperationalDatabase.dll");
+            (string output, string error) = Pwsh.Run(
+                "Import-Module '" + module + "'; $d = '" + dir + "'\n" +
+                "Save-AppConnectionConfiguration -Path \"$d/AppConnection.config\"\n" +
+                "Save-AppConnectionConfiguration -Path \"$d/AppConnection.config\" -WorkstationId WS1 -Overwrite\n");
+            Assert.True(error == "", error + output);
+            var file = new DorroRio.Models.ApplicationConfigFile(Path.Combine(dir, "AppConnection.config"));
+            file.Load();
+            Assert.Equal(new[] { dir }, file.EnvironmentDirectories);
+        }
+
+        [Fact]
         public void EcfExportWritesEveryPathAfterOneThatHoldsTheEnvironmentsAlready()
         {
             string dir = ProgramRunner.TempFolder("odb-paths");

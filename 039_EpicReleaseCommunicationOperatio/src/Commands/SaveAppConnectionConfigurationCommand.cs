@@ -96,11 +96,11 @@ namespace Epic.Release.Communication.OperationalDatabase.Commands
                     configFile.UseComputerName = UseComputerName;
                 }
 
-                // The directory list is rebuilt from EnvironmentDirectories alone. If the
-                // parameter is null, the saved list is empty. Duplicate entries are skipped.
-                configFile.EnvironmentDirectories.Clear();
+                // When EnvironmentDirectories is given, the directory list is rebuilt from it alone.
+                // If the parameter is null, the current list is kept. Duplicate entries are skipped.
                 if (EnvironmentDirectories != null)
                 {
+                    configFile.EnvironmentDirectories.Clear();
                     foreach (var directory in EnvironmentDirectories)
                     {
                         if (!configFile.EnvironmentDirectories.Contains(directory))
