@@ -40,15 +40,7 @@ public class ProofsInstaller : InstallablePackageBase, ISelfContainedInstaller {
                 "'type=' + $p.GetType().Name; 'before=' + ($p | Test-ECSMPackage).Status; $p | Install-ECSMPackage -WhatIf | Out-Null; " +
                 "'whatif=' + ($p | Test-ECSMPackage).Status; $p | Install-ECSMPackage | Out-Null; 'installed=' + ($p | Test-ECSMPackage).Status; " +
                 "$p | Uninstall-ECSMPackage | Out-Null; 'uninstalled=' + ($p | Test-ECSMPackage).Status; New-ECSMSelfContainedPackage -IgnoreAbsentFile",
-                d =>
-                {
-                    File.WriteAllText(Path.Combine(d, "ProofsInstaller.cs"), InstallerSource);
-                    string bin = AppDomain.CurrentDomain.BaseDirectory;
-                    string refs = string.Join(" ", new[] { "Epic.Release.Administration.dll", "Epic.Release.dll", "Epic.Release.Versioning.dll", "System.Management.Automation.dll" }
-                        .Select(f => "-r:" + Path.Combine(bin, f)));
-                    ProgramRunner.Start("mcs", "-target:library -out:ProofsInstaller.dll " + refs + " ProofsInstaller.cs", d).WaitForExit();
-                    File.Copy(Path.Combine(d, "ProofsInstaller.dll"), Path.Combine(d, "C:\\sc\\ProofsInstaller.dll"));
-                });
+                CompileInstaller);
 
             Assert.Contains("type=ProofsInstaller", output);
             Assert.Contains("before=Absent", output);
@@ -56,6 +48,27 @@ public class ProofsInstaller : InstallablePackageBase, ISelfContainedInstaller {
             Assert.Contains("installed=Installed", output);
             Assert.Contains("uninstalled=Absent", output);
             Assert.Contains("missing mandatory parameters: Path", AdminPwsh.Flat(error));
+        }
+
+        private static void CompileInstaller(string d)
+        {
+            File.WriteAllText(Path.Combine(d, "ProofsInstaller.cs"), InstallerSource);
+            string bin = AppDomain.CurrentDomain.BaseDirectory;
+            string refs = string.Join(" ", new[] { "Epic.Release.Administration.dll", "Epic.Release.dll", "Epic.Release.Versioning.dll", "System.Management.Automation.dll" }
+                .Select(f => "-r:" + Path.Combine(bin, f)));
+            ProgramRunner.Start("mcs", "-target:library -out:ProofsInstaller.dll " + refs + " ProofsInstaller.cs", d).WaitForExit();
+            File.Copy(Path.Combine(d, "ProofsInstaller.dll"), Path.Combine(d, "C:\\sc\\ProofsInstaller.dll"));
+        }
+
+        [Fact]
+        public void SelfContainedPackage_GivesEveryPipelineRecordTheDynamicParameters()
+        {
+            var (output, error, dir) = AdminPwsh.Run(
+                "[pscustomobject]@{ IgnoreAbsentFile = $false }, [pscustomobject]@{ IgnoreAbsentFile = $false } | " +
+                "New-ECSMSelfContainedPackage -Path 'C:\\sc\\ProofsInstaller.dll' -Destination dest | % { 'package=' + $_ }",
+                CompileInstaller);
+
+            Assert.Equal(2, output.Split('\n').Count(line => line.Trim() == "package=Type: ProofsInstaller, Proofs to dest"));
         }
 
         [Fact]

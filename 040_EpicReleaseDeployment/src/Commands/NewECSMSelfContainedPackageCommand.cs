@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Management.Automation;
+using System.Reflection;
 
 using Epic.Release.Automation;
 using Epic.Release.Data;
@@ -26,6 +27,11 @@ namespace Epic.Release.Deployment.Commands
         /// because GetDynamicParameters may trigger the load first.
         /// </summary>
         private ErrorRecord _lastInstallerCreationError;
+        /// <summary>
+        /// The parameters object handed out by GetDynamicParameters. PowerShell binds the dynamic
+        /// parameter values into it once, so ProcessRecord copies them into each installer loaded later.
+        /// </summary>
+        private object _dynamicParameters;
 
         public NewECSMSelfContainedPackageCommand()
             : base()
@@ -73,6 +79,10 @@ namespace Epic.Release.Deployment.Commands
             }
             if (installer != null)
             {
+                if (_dynamicParameters != null)
+                    foreach (PropertyInfo property in _dynamicParameters.GetType().GetProperties())
+                        if (property.CanWrite)
+                            property.SetValue(installer.Parameters, property.GetValue(_dynamicParameters));
                 // Parameters are flushed while the observer is attached, and the installer is
                 // written only after that.
                 using (new CmdletObserver(this, installer))
@@ -81,7 +91,7 @@ namespace Epic.Release.Deployment.Commands
             }
 
             // Reset after every record, so the next pipeline input loads a fresh installer even
-            // when its path is unchanged.
+            // when its path is unchanged; the bound dynamic parameter values are copied into it.
             this.ResetInstaller();
         }
 
@@ -127,7 +137,7 @@ namespace Epic.Release.Deployment.Commands
         public object GetDynamicParameters()
         {
             // Null when there is no installer, so no dynamic parameters are offered.
-            return _installer.Value?.Parameters;
+            return _dynamicParameters = _installer.Value?.Parameters;
         }
 
         void IModuleAssemblyInitializer.OnImport()
