@@ -126,6 +126,17 @@ namespace Proofs.Tests.ManagedDeployment
         }
 
         [Fact]
+        public void KnownServices_KeepTheirCategoriesThroughTheXmlSerializer()
+        {
+            var config = new KnownServicesConfig();
+            config.Categories["Billing"] = new WebServiceCategory { Classes = { "Bill" }, Services = { "Claims" } };
+            var serializer = new System.Xml.Serialization.XmlSerializer(typeof(KnownServicesConfig));
+            var text = new StringWriter();
+            serializer.Serialize(text, config);
+            Assert.Equal(config, serializer.Deserialize(new StringReader(text.ToString())));
+        }
+
+        [Fact]
         public void CopyXmlSection_AddsADirectChildOfTheRoot()
         {
             XmlDocument destination = Doc("<configuration />");

@@ -20,24 +20,25 @@ namespace Epic.EnterpriseServices.ManagedDeployment.Configuration
         public KnownServicesConfig() { }
 
         /// <summary>
-        /// On read, returns the dictionary values, so the keys are not written. On write, the list
-        /// is only stored in the backing field, and Categories is not rebuilt from it here.
+        /// On read, returns copies of the dictionary values, each named by its key. On write, the array
+        /// is stored in the backing field, and Categories is rebuilt from it by name.
         /// </summary>
         [XmlArray("Categories")]
-        public List<WebServiceCategory> XmlSerializableCategories
+        public WebServiceCategory[] XmlSerializableCategories
         {
             get
             { // The deserializer needs an object field, so we convert to a serializable list then convert back.
-                // The backing list is returned only when Categories has been set to null.
-                return Categories == null ? _xmlSerializableCategories : Categories.Values.ToList();
+                // The backing array is returned only when Categories has been set to null.
+                return Categories == null ? _xmlSerializableCategories : Categories.Select(pair => new WebServiceCategory { Name = pair.Key, Classes = pair.Value.Classes, Services = pair.Value.Services }).ToArray();
             }
             set
             {
                 _xmlSerializableCategories = value;
+                Categories = value?.ToDictionary(category => category.Name);
             }
         }
 
-        private List<WebServiceCategory> _xmlSerializableCategories;
+        private WebServiceCategory[] _xmlSerializableCategories;
         
         /// <summary>
         /// Matches entries by key ignoring case and by value using WebServiceCategory equality, so
@@ -97,6 +98,12 @@ namespace Epic.EnterpriseServices.ManagedDeployment.Configuration
             Classes = new List<string>();
             Services = new List<string>();
         }
+
+        /// <summary>
+        /// The category's key in KnownServicesConfig.Categories, as the XML form carries it.
+        /// </summary>
+        [XmlAttribute]
+        public string Name { get; set; }
 
         public List<string> Classes { get; set; }
         public List<string> Services { get; set; }
