@@ -57,8 +57,9 @@ namespace Proofs.Tests.ICUMonitorServices
         {
             var layer = ServiceLayer.Instance;
             layer.AddIdentifiers("PlainHeader", new ECFCommand("PlainHeader", "GetHeader") { RequestQualifiedName = typeof(GetHeaderRequest).AssemblyQualifiedName });
+            var patient = new ActivePatientSnapshot(new PatientIdentification("Z123", "C9", "PROOFS"), null);
 
-            Assert.IsType<GetHeaderRequest>(layer.BuildCommandRequest("PlainHeader", "^INIParameters=MODE:ROOM", null, null));
+            Assert.IsType<GetHeaderRequest>(layer.BuildCommandRequest("PlainHeader", "^INIParameters=MODE:ROOM", null, patient));
         }
 
         [Fact]
