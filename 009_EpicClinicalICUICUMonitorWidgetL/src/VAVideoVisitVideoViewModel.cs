@@ -152,7 +152,7 @@ namespace Epic.Clinical.ICU.ICUMonitor.WidgetLibrary.VideoControls
                 return;
             }
 
-            if (Model.IsCaptureImageAllowed && !Model.IsReadOnly && this.Model.PatientContext == PatientContext.InPatientChart)
+            if (Model.IsCaptureImageAllowed && !Model.IsReadOnly && this.Model.PatientContext == PatientContext.InPatientChart && !Model.IsMultiParty)
             {
                 FeatureModel.EnableScreenshot = true;
                 
@@ -191,7 +191,7 @@ namespace Epic.Clinical.ICU.ICUMonitor.WidgetLibrary.VideoControls
             {
                 ShowWaitingMessage(Resources.WaitingOtherParty);
 
-                if (this.LocalCamera.CoercedCameraType == CameraTypeEnum.Axis.ToString() && Model.EnvironmentType != "2")
+                if (this.LocalCamera != null && this.LocalCamera.CoercedCameraType == CameraTypeEnum.Axis.ToString() && Model.EnvironmentType != "2")
                 {
                     ShowDeprecationMessageHeader(Resources.AxisDeprecationWarning, true, false);
 
@@ -250,7 +250,7 @@ namespace Epic.Clinical.ICU.ICUMonitor.WidgetLibrary.VideoControls
 
             if (Model.RemoteDevice != null && _prevDeviceID != vidDeviceID)
             {
-                _prevDeviceID = Model.RemoteDevice.DeviceID;
+                _prevDeviceID = vidDeviceID;
 
                 _remCameraOk = false;
                 ShowWaitingMessage(Resources.ConnectingCamera);
