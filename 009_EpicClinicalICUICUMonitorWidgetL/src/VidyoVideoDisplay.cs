@@ -361,7 +361,8 @@ namespace Epic.Clinical.ICU.ICUMonitor.WidgetLibrary.VideoControls
             // below.
             if (IsVideoVisit)
             {
-                _vidyoCore.Resize((int)this.ActualWidth, (int)this.ActualHeight);
+                // The size is read on the UI thread, as this callback may arrive on a core thread.
+                _vidyoCore.Resize((int)Dispatcher.Invoke(() => this.ActualWidth), (int)Dispatcher.Invoke(() => this.ActualHeight));
                 return;
             }
 
@@ -573,7 +574,7 @@ namespace Epic.Clinical.ICU.ICUMonitor.WidgetLibrary.VideoControls
                 }
                 else if (_canMousePTZControl == true)
                 {
-                    _vidyoCore.Center(_startX, _startY, (int)this.ActualWidth, (int)this.ActualHeight);
+                    _vidyoCore.Center(_startX, _startY, (int)Dispatcher.Invoke(() => this.ActualWidth), (int)Dispatcher.Invoke(() => this.ActualHeight));
                 }
                 // State is cleared here, so a release with any other button leaves a press
                 // pending.
@@ -610,8 +611,8 @@ namespace Epic.Clinical.ICU.ICUMonitor.WidgetLibrary.VideoControls
                     int deltaX = x - _startX;
                     int deltaY = y - _startY;
 
-                    int localRegionX = (int)(this.ActualWidth);
-                    int localRegionY = (int)(this.ActualHeight);
+                    int localRegionX = (int)Dispatcher.Invoke(() => this.ActualWidth);
+                    int localRegionY = (int)Dispatcher.Invoke(() => this.ActualHeight);
 
                     _vidyoCore.DynamicPanTilt(deltaX, deltaY, localRegionX, localRegionY);
                 }
