@@ -516,6 +516,10 @@ namespace Epic.Clinical.ICU.ICUMonitor.Services.ClientIntegrationAgent
         public void Dispose()
         {
             HyperdriveConstants.LogMessage("Disposing HyperdriveCommunicator", TraceEventType.Information);
+            if (_subspaceTokenRefresher != null)
+            {
+                ScheduledBackgroundJobManager.Instance.EndJob(_subspaceTokenRefresher);
+            }
             CleanSocket();
 
             // Both incoming and outgoing message queues will need to empty-out -- and there could be a lag
@@ -669,7 +673,11 @@ namespace Epic.Clinical.ICU.ICUMonitor.Services.ClientIntegrationAgent
                 _subspaceToken = await GetSubspaceAccessToken(true);
                 
                 // The token is renewed every 50 minutes, starting only after the first token has
-                // been obtained.
+                // been obtained. A refresher from an earlier subscribe is ended first.
+                if (_subspaceTokenRefresher != null)
+                {
+                    ScheduledBackgroundJobManager.Instance.EndJob(_subspaceTokenRefresher);
+                }
                 CreateScheduledBackgroundJobArgs subspaceTokenRefresherScheduler = new CreateScheduledBackgroundJobArgs
                 {
                     ExecutionInterval = TimeSpan.FromMinutes(50),
