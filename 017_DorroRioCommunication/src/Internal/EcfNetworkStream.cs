@@ -244,8 +244,7 @@ namespace DorroRio.Communication.Internal
 					throw new InvalidOperationException(Properties.Resources.EcfNetworkStream_CannotDisableTLSAfterEnable);
 				}
 				// The callback reads TlsRequireCrl during the handshake, so set it before this.
-				var ss = new SslStream(_stream, false, ValidateRemoteCertificateCallback);
-				TryEnableTLS(ss, _certificateServerName, HostName, Port);
+				var ss = TryEnableTLS(() => new SslStream(_stream, false, ValidateRemoteCertificateCallback), _certificateServerName, HostName, Port);
 				_stream = ss;
 				_tls = true;
 			}
@@ -513,18 +512,21 @@ namespace DorroRio.Communication.Internal
 		}
 
 
-		internal static void TryEnableTLS(
-			SslStream ss,
+		internal static SslStream TryEnableTLS(
+			Func<SslStream> createStream,
 			string certificateServerName,
 			string hostName,
 			int port)
 		{
 			// Only authentication failures wrapping a Win32Exception are retried; other exceptions
 			// leave at once. The certificate is matched against certificateServerName, or hostName
-			// when that is empty.
+			// when that is empty. Each try gets a new SslStream, as a failed one cannot
+			// authenticate again.
+			SslStream ss = null;
 			int tries = 1;
 			while (tries <= TLSMaxTries)
 			{
+				ss = createStream();
 				try
 				{
 					ss.AuthenticateAsClient(
@@ -547,6 +549,7 @@ namespace DorroRio.Communication.Internal
 				}
 				break;
 			}
+			return ss;
 		}
 
 		private static bool IsTimeoutException(Exception ex)

@@ -193,8 +193,7 @@ namespace DorroRio.Communication.Internal
                     throw new InvalidOperationException(Properties.Resources.EcfNetworkStream_CannotDisableTLSAfterEnable);
                 }
 
-                SslStream stream = new SslStream(this._stream, false, new RemoteCertificateValidationCallback(ValidateRemoteCertificateCallback));
-                TryEnableTLS(stream, this._certificateServerName, this.HostName, this.Port);
+                SslStream stream = TryEnableTLS(() => new SslStream(this._stream, false, new RemoteCertificateValidationCallback(ValidateRemoteCertificateCallback)), this._certificateServerName, this.HostName, this.Port);
 
                 // The stream is swapped only after a successful handshake, so a failed handshake
                 // leaves the plain stream in place.
@@ -404,17 +403,19 @@ namespace DorroRio.Communication.Internal
         /// Tries to enable TLS.  Treats certain errors as recoverable and will retry a specified
         /// number of times before exiting with an error.
         /// </summary>
-        /// <param name="ss"></param>
+        /// <param name="createStream">Gives a new SslStream for each try, as a failed one cannot authenticate again.</param>
         /// <param name="certificateServerName"></param>
         /// <param name="hostName"></param>
         /// <param name="port"></param>
-        internal static void TryEnableTLS(SslStream ss, String certificateServerName, String hostName, int port)
+        internal static SslStream TryEnableTLS(Func<SslStream> createStream, String certificateServerName, String hostName, int port)
         {
             // The handshake is tried at most three times, and only when the inner cause is a
             // Win32Exception. Any other failure is thrown at once.
+            SslStream ss = null;
             int tries = 1;
             while (tries <= TLSMaxTries)
             {
+                ss = createStream();
                 try
                 {
                     // When set, the certificate server name overrides the host name as the name
@@ -432,6 +433,7 @@ namespace DorroRio.Communication.Internal
                     continue;
                 }
             }
+            return ss;
         }
 
 
