@@ -362,7 +362,8 @@ namespace Epic.Clinical.ICU.ICUMonitor.WidgetLibrary.VideoControls
             if (IsVideoVisit)
             {
                 // The size is read on the UI thread, as this callback may arrive on a core thread.
-                _vidyoCore.Resize((int)Dispatcher.Invoke(() => this.ActualWidth), (int)Dispatcher.Invoke(() => this.ActualHeight));
+                Size size = Dispatcher.Invoke(() => new Size(this.ActualWidth, this.ActualHeight));
+                _vidyoCore.Resize((int)size.Width, (int)size.Height);
                 return;
             }
 
@@ -574,7 +575,8 @@ namespace Epic.Clinical.ICU.ICUMonitor.WidgetLibrary.VideoControls
                 }
                 else if (_canMousePTZControl == true)
                 {
-                    _vidyoCore.Center(_startX, _startY, (int)Dispatcher.Invoke(() => this.ActualWidth), (int)Dispatcher.Invoke(() => this.ActualHeight));
+                    Size size = Dispatcher.Invoke(() => new Size(this.ActualWidth, this.ActualHeight));
+                    _vidyoCore.Center(_startX, _startY, (int)size.Width, (int)size.Height);
                 }
                 // State is cleared here, so a release with any other button leaves a press
                 // pending.
@@ -611,8 +613,9 @@ namespace Epic.Clinical.ICU.ICUMonitor.WidgetLibrary.VideoControls
                     int deltaX = x - _startX;
                     int deltaY = y - _startY;
 
-                    int localRegionX = (int)Dispatcher.Invoke(() => this.ActualWidth);
-                    int localRegionY = (int)Dispatcher.Invoke(() => this.ActualHeight);
+                    Size size = Dispatcher.Invoke(() => new Size(this.ActualWidth, this.ActualHeight));
+                    int localRegionX = (int)(size.Width);
+                    int localRegionY = (int)(size.Height);
 
                     _vidyoCore.DynamicPanTilt(deltaX, deltaY, localRegionX, localRegionY);
                 }
